@@ -74,13 +74,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <summary>
         /// The lock of the batch edits' progress count (BTag.Report in BKeyword.WordEdit, .UrlEdit).
         /// </summary>
-        private static readonly object v3bpfSnBR7 = new object();
+        private static readonly object ProgressLock = new object();
 
         /// <summary>
         /// The lock of the progress count that AddParameter (BKeyword.UrlParam) raises for accounts
         /// outside the conversion system.
         /// </summary>
-        private static readonly object DCPpFvnyy8 = new object();
+        private static readonly object ProgressTotalLock = new object();
 
         /// <summary>
         /// The columns a batch edit reads besides its own: id, plan and group, tag, local status and

@@ -407,7 +407,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             cmd.ExecuteDataReader(_Index, item => RestoreGroupKeywordItem(item, aProgress, _Index, _SourceCommand, commands, ref i), 10000, true);
             BTag.ExequteCommand(commands, _Index, 0);
             // The final report with 0 closes the progress after all rows have been handled.
-            BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+            BTag.Report(aProgress, ProgressLock, ref i, 0);
             BKeywordEditor.UpdateTagRepeat(_Index, groupId);
         }
 

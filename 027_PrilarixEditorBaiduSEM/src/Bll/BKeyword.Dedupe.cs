@@ -423,7 +423,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }, 10000, true);
                 // Sends the last partial batch left after the reader finishes.
                 BTag.ExequteCommand(_Command, _Index);
-                BTag.Report(aProgress, v3bpfSnBR7, ref i);
+                BTag.Report(aProgress, ProgressLock, ref i);
                 // Runs after the inserts so the account's UUID is set once re-add tags exist.
                 AddMaterialID.SetUUID(acc);
 
@@ -514,7 +514,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     return true;
                 }, 10000, true);
                 BTag.ExequteCommand(commands, _Index);
-                BTag.Report(aProgress, v3bpfSnBR7, ref i);
+                BTag.Report(aProgress, ProgressLock, ref i);
                 groupid.AddRange(_group);
                 planid.AddRange(_plan);
                 groupid = groupid.Distinct().ToList();
@@ -585,7 +585,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     return true;
                 }, 10000, true);
                 BTag.ExequteCommand(commands, _Index);
-                BTag.Report(aProgress, v3bpfSnBR7, ref i);
+                BTag.Report(aProgress, ProgressLock, ref i);
 
                 groupid.AddRange(_group);
                 groupid = groupid.Distinct().ToList();

@@ -107,7 +107,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         private static bool RestoreGroupKeywordItem(DataReaderItem item, Progress aProgress, DBIndex _Index, Command _SourceCommand, List<Command> commands, ref int i)
         {
             if ((int)item[KeywordEditor.Tag] == 0) return true;
-            if (BTag.Report(aProgress, v3bpfSnBR7, ref i) == false) return false;
+            if (BTag.Report(aProgress, ProgressLock, ref i) == false) return false;
             var id = (long)item[KeywordEditor.KeywordId];
             int tag = (int)item[KeywordEditor.Tag] == (int)ETag.新增 ? (int)ETag.新增 : (int)ETag.修改;
             commands.Add(KeywordEditor.Update(KeywordEditor.KeywordId == id, KeywordEditor.Tag == tag));

@@ -78,7 +78,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     return true;
                 }
-                var _Report = BTag.Report(aProgress, v3bpfSnBR7, ref CurrentNum);
+                var _Report = BTag.Report(aProgress, ProgressLock, ref CurrentNum);
                 if (_Report == false) return false;
                 plaid_deleteOrect(acc, item, list, out string LocalStatus);
                 int tag = (int)ETag.修改;
@@ -117,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // Flushes commands still pending after the reader finishes; the third argument 0 marks
             // this final call.
             BTag.ExequteCommand(commands, _Index, 0);
-            BTag.Report(aProgress, v3bpfSnBR7, ref CurrentNum, 0);
+            BTag.Report(aProgress, ProgressLock, ref CurrentNum, 0);
             // Even on cancel, the final flush and progress report above have already run, so
             // partial restores remain in place.
             if (aProgress != null && aProgress.IsCancel)

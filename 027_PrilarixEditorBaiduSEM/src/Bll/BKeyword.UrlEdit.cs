@@ -253,11 +253,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					}
 					planID.Add((long)item[Sem.KeywordEditor.PlanId]);
 					count++;
-					BTag.Report(aProgress, v3bpfSnBR7, ref count, 0);
+					BTag.Report(aProgress, ProgressLock, ref count, 0);
 					return true;
 				}, 10000, true);
 				BTag.ExequteCommand(commands, dIndex, 0);
-				BTag.Report(aProgress, v3bpfSnBR7, ref count, 0);
+				BTag.Report(aProgress, ProgressLock, ref count, 0);
 				planID = planID.Distinct().ToList();
 				_planid.AddRange(planID);
 				// The repeat tags are refreshed here for the parent ids gathered in this pass.
@@ -461,11 +461,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 						BTag.CommandAdd(commands, Sem.KeywordEditor, array, item[Sem.KeywordEditor.KeywordId]);
 					}
 					count++;
-					BTag.Report(_progress, v3bpfSnBR7, ref count, 0);
+					BTag.Report(_progress, ProgressLock, ref count, 0);
 					return true;
 				}, 10000, true);
 				BTag.ExequteCommand(commands, tableIndex, 0);
-				BTag.Report(_progress, v3bpfSnBR7, ref count, 0);
+				BTag.Report(_progress, ProgressLock, ref count, 0);
 				// 1 means the pass finished; it is not a count of changed rows.
 				return 1;
 			}

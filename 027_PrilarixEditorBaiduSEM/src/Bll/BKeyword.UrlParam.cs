@@ -23,7 +23,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <param name="column">关键词列</param>
         /// <param name="value">值</param>
         /// <param name="parameterArray">参数数组</param>
-        private static void BAIplE3mEE(Prilarix.Data.V3.Column column, object value, Prilarix.Data.V3.ParameterArray parameterArray)
+        private static void SetColumnParameter(Prilarix.Data.V3.Column column, object value, Prilarix.Data.V3.ParameterArray parameterArray)
         {
             string name = column.Name;
             if (name == ConstJw.C2584 || name == ConstJw.C2620 || name == ConstJw.C2664)
@@ -78,9 +78,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static void AddParameter(Prilarix.Common.Progress aProgress, long aAcc, Prilarix.Editor.BaiduSEM.Model.GetExSelectedModel _model, 
             int _count, Prilarix.Editor.BaiduSEM.Model.MUrlParam urlParam, ref bool _Resu)
         {
-            // Per-call state for the reader callback: val.sp runs once per row and reads the
+            // Per-call state for the reader callback: val.AddRow runs once per row and reads the
             // progress, URL defaults, table index and column list from here.
-            BKeyword.gc val = new BKeyword.gc();
+            BKeyword.AddParameterState val = new BKeyword.AddParameterState();
             val.aProgress = aProgress;
             val.urlParam = urlParam;
             val.aAcc = aAcc;
@@ -111,7 +111,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // Several accounts can add to the same progress bar, so the read of the
                     // current value, the addition and the write must stay under this lock as one
                     // step.
-                    lock (DCPpFvnyy8)
+                    lock (ProgressTotalLock)
                     {
                         // A progress value that cannot be converted is treated as 0, and this
                         // account's rows are added on top.
@@ -153,11 +153,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // afterwards.
                 val.i = 0;
                 val.commands = new List<Command>();
-                // Rows are streamed into val.sp with 10000 as the last numeric argument. The
+                // Rows are streamed into val.AddRow with 10000 as the last numeric argument. The
                 // collected commands are executed only after the reader has finished.
-                command2.ExecuteDataReader(val._Index, new Func<Prilarix.Data.V3.DataReaderItem, bool>(val.sp), 10000, true);
+                command2.ExecuteDataReader(val._Index, new Func<Prilarix.Data.V3.DataReaderItem, bool>(val.AddRow), 10000, true);
                 BTag.ExequteCommand(val.commands, val._Index, 0);
-                BTag.Report(val.aProgress, v3bpfSnBR7, ref val.i, 0);
+                BTag.Report(val.aProgress, ProgressLock, ref val.i, 0);
             }
             catch (Exception ex2)
             {
@@ -181,7 +181,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <param name="parameterArray">参数数组</param>
         /// <param name="newLocalStatus">新的本地状态</param>
         /// <returns>状态</returns>
-        private static bool xTspQ5MPVP(Prilarix.Data.V3.DataReaderItem reader, List<Prilarix.Data.V3.SqlColumn> columns, string localStatus, string pcPara, string mobilePara,
+        private static bool AddKeywordParameter(Prilarix.Data.V3.DataReaderItem reader, List<Prilarix.Data.V3.SqlColumn> columns, string localStatus, string pcPara, string mobilePara,
             string pcDomain, string mobileDomain, Prilarix.Editor.BaiduSEM.Model.MUrlParam urlParam,
             long keywordId, ref Prilarix.Data.V3.ParameterArray parameterArray, ref string newLocalStatus)
         {
@@ -301,9 +301,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <param name="_planid">涉及的计划Id</param>
         public static void DeleteParameter(Prilarix.Common.Progress aProgress, long aAcc, GetExSelectedModel _model, out List<long> _planid)
         {
-            // Per-call state for the sq reader callback. planID collects the plan of each touched
+            // Per-call state for the DeleteRow reader callback. planID collects the plan of each touched
             // keyword.
-            BKeyword.gd val = new BKeyword.gd();
+            BKeyword.DeleteParameterState val = new BKeyword.DeleteParameterState();
             val.aProgress = aProgress;
             val.aAcc = aAcc;
             // _planid is assigned before the try, so the caller always gets a list. It stays empty
@@ -337,9 +337,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     _model);
                 val.i = 0;
                 val.commands = new List<Command>();
-                command.ExecuteDataReader(val._Index, new Func<Prilarix.Data.V3.DataReaderItem, bool>(val.sq), 10000, true);
+                command.ExecuteDataReader(val._Index, new Func<Prilarix.Data.V3.DataReaderItem, bool>(val.DeleteRow), 10000, true);
                 BTag.ExequteCommand(val.commands, val._Index, 0);
-                BTag.Report(val.aProgress, v3bpfSnBR7, ref val.i, 0);
+                BTag.Report(val.aProgress, ProgressLock, ref val.i, 0);
                 // A keyword's plan can be recorded once per keyword, so duplicates are removed.
                 // For example, plan ids 5, 5, 7 become 5, 7.
                 _planid.AddRange(Enumerable.Distinct<long>((IEnumerable<long>)val.planID).ToList());
@@ -353,7 +353,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <summary>
         /// 执行
         /// </summary>
-        private static bool yxrpPrgmDn(Prilarix.Data.V3.DataReaderItem reader, List<Prilarix.Data.V3.SqlColumn> columns, string localStatus,
+        private static bool DeleteKeywordParameter(Prilarix.Data.V3.DataReaderItem reader, List<Prilarix.Data.V3.SqlColumn> columns, string localStatus,
             long keywordId,
             ref Prilarix.Data.V3.ParameterArray parameterArray, ref string newLocalStatus)
         {
@@ -570,7 +570,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <param name="repeat">重复标识</param>
         /// <param name="columns">附加列</param>
         /// <returns></returns>
-        internal static Prilarix.Data.V3.DataReaderItem? hyyp6TimTq(Prilarix.Data.V3.DBIndex item,
+        internal static Prilarix.Data.V3.DataReaderItem? IsExistsKeyword(Prilarix.Data.V3.DBIndex item,
             long aGroupId, long repeat, 
             List<Prilarix.Data.V3.SqlColumn> columns)
         {
@@ -609,7 +609,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <param name="aKeywordId"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        internal static Prilarix.Data.V3.DataReaderItem? JrFpYZtNAQ(Prilarix.Data.V3.DBIndex item,
+        internal static Prilarix.Data.V3.DataReaderItem? GetKeywordById(Prilarix.Data.V3.DBIndex item,
             long aKeywordId, List<Prilarix.Data.V3.SqlColumn> columns)
         {
             List<Prilarix.Data.V3.SqlColumn> list = new List<Prilarix.Data.V3.SqlColumn>
@@ -643,7 +643,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <param name="aKeyword"></param>
         /// <param name="column"></param>
         /// <returns></returns>
-        internal static long? yQwp2OAubS(Prilarix.Data.V3.DBIndex item,
+        internal static long? GetKeywordField(Prilarix.Data.V3.DBIndex item,
             long aGroupId, string aKeyword, Prilarix.Data.V3.SqlColumn column)
         {
             Prilarix.Data.V3.Command command = Prilarix.Data.V3.Sem.KeywordList.Select(column);
@@ -656,11 +656,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         #endregion
 
         /// <summary>
-        /// AddParameter's per-call state (BKeyword.UrlParam): sp runs once per keyword row, adds the
-        /// tracking parameters to its links (xTspQ5MPVP) and queues the row's update, in the form of
+        /// AddParameter's per-call state (BKeyword.UrlParam): AddRow runs once per keyword row, adds the
+        /// tracking parameters to its links (AddKeywordParameter) and queues the row's update, in the form of
         /// EditPrice's row callback (BKeyword.UrlEdit).
         /// </summary>
-        private sealed class gc
+        private sealed class AddParameterState
         {
             public Progress aProgress;
             public MUrlParam urlParam;
@@ -674,11 +674,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             public int i;
             public List<Command> commands;
 
-            public bool sp(DataReaderItem item)
+            public bool AddRow(DataReaderItem item)
             {
                 ParameterArray parameterArray = new ParameterArray();
                 string localStatus = string.Empty;
-                if (xTspQ5MPVP(item, _Column, "[]", _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam,
+                if (AddKeywordParameter(item, _Column, "[]", _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam,
                     (long)item[Sem.KeywordEditor.KeywordId], ref parameterArray, ref localStatus))
                 {
                     parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
@@ -687,17 +687,17 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     BTag.CommandAdd(commands, Sem.KeywordEditor, parameterArray, item[Sem.KeywordEditor.KeywordId]);
                 }
                 i++;
-                BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+                BTag.Report(aProgress, ProgressLock, ref i, 0);
                 return true;
             }
         }
 
         /// <summary>
-        /// DeleteParameter's per-call state (BKeyword.UrlParam): sq runs once per keyword row, strips the
-        /// tracking parameters from its links (yxrpPrgmDn), queues the row's update and records its
+        /// DeleteParameter's per-call state (BKeyword.UrlParam): DeleteRow runs once per keyword row, strips the
+        /// tracking parameters from its links (DeleteKeywordParameter), queues the row's update and records its
         /// plan, in the form of EditPrice's row callback (BKeyword.UrlEdit).
         /// </summary>
-        private sealed class gd
+        private sealed class DeleteParameterState
         {
             public Progress aProgress;
             public long aAcc;
@@ -707,11 +707,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             public int i;
             public List<Command> commands;
 
-            public bool sq(DataReaderItem item)
+            public bool DeleteRow(DataReaderItem item)
             {
                 ParameterArray parameterArray = new ParameterArray();
                 string localStatus = string.Empty;
-                if (yxrpPrgmDn(item, _Column, "[]", (long)item[Sem.KeywordEditor.KeywordId], ref parameterArray, ref localStatus))
+                if (DeleteKeywordParameter(item, _Column, "[]", (long)item[Sem.KeywordEditor.KeywordId], ref parameterArray, ref localStatus))
                 {
                     parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
                     parameterArray.Add(Sem.KeywordEditor.ModifiedTime, DateTime.Now);
@@ -720,7 +720,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     planID.Add((long)item[Sem.KeywordEditor.PlanId]);
                 }
                 i++;
-                BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+                BTag.Report(aProgress, ProgressLock, ref i, 0);
                 return true;
             }
         }

@@ -265,7 +265,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         // Every row that is visited advances the progress count, including skipped
                         // and failed ones.
                         i++;
-                        BTag.Report(aProgress, v3bpfSnBR7, ref i, 1);
+                        BTag.Report(aProgress, ProgressLock, ref i, 1);
                     }
                 }, 10000);
 
@@ -277,7 +277,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 BTag.ExequteCommand(commands, _Index);
 
                 // A final report with step 0 follows the batch execution.
-                BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+                BTag.Report(aProgress, ProgressLock, ref i, 0);
 
                 // Repeat tags are refreshed only after the updates are saved, so they see the new
                 // keyword values for the touched campaigns.
@@ -558,7 +558,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         finally
                         {
                             i++;
-                            BTag.Report(aProgress, v3bpfSnBR7, ref i, 1);
+                            BTag.Report(aProgress, ProgressLock, ref i, 1);
                         }
                     }, 10000);
 
@@ -568,7 +568,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                     BTag.ExequteCommand(commands, _Index);
 
-                    BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+                    BTag.Report(aProgress, ProgressLock, ref i, 0);
 
                     BKeywordEditor.UpdateTagRepeat(_Index, _ParentIds.ToList());
 
@@ -850,7 +850,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         finally
                         {
                             i++;
-                            BTag.Report(aProgress, v3bpfSnBR7, ref i, 1);
+                            BTag.Report(aProgress, ProgressLock, ref i, 1);
                         }
                     }, 10000);
 
@@ -858,7 +858,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                     BTag.ExequteCommand(commands, _Index);
 
-                    BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+                    BTag.Report(aProgress, ProgressLock, ref i, 0);
 
                     BKeywordEditor.UpdateTagRepeat(_Index, _ParentIds.ToList());
 
@@ -1131,7 +1131,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         finally
                         {
                             i++;
-                            BTag.Report(aProgress, v3bpfSnBR7, ref i, 1);
+                            BTag.Report(aProgress, ProgressLock, ref i, 1);
                         }
                     }, 10000);
 
@@ -1140,7 +1140,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                     BTag.ExequteCommand(commands, _Index);
 
-                    BTag.Report(aProgress, v3bpfSnBR7, ref i, 0);
+                    BTag.Report(aProgress, ProgressLock, ref i, 0);
 
                     // Repeat tags are refreshed after the batch is saved, for every campaign that
                     // had a row queued.
