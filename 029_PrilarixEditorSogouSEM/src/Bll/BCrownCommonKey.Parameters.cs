@@ -155,7 +155,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // The reader fills parameters from these columns, so both column sets must be
                 // listed here for the data to be captured.
                 _Column.AddRange(mAllColumns);
-                _Column.AddRange(loxwB9pmFR);
+                _Column.AddRange(ExtraEditColumns);
 
                 if (aProgress != null && aProgress.IsCancel)
                 {

@@ -34,7 +34,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 if ((aProgress != null && aProgress.IsCancel) || (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected))
                     return;
                 List<SqlColumn> cols = BCrownCommonKey.mAllColumns;
-                cols.AddRange(loxwB9pmFR);
+                cols.AddRange(ExtraEditColumns);
                 DBIndex _Index = DBKeyHelper.GetTableIndex(acc);
                 List<long> _ParentIds = new List<long>();
                 if (aProgress != null && aProgress.IsCancel) return;

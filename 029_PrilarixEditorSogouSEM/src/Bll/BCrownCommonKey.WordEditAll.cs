@@ -25,7 +25,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         // The extra columns these word edits' selects read beyond mAllColumns: their rows read only the Id,
         // the chosen columns and the row model, all in mAllColumns, so none (a hidden column list, written so).
-        private static readonly List<SqlColumn> loxwB9pmFR = new List<SqlColumn>();
+        private static readonly List<SqlColumn> ExtraEditColumns = new List<SqlColumn>();
 
         internal static void SetModelColumnValue(MCrownCommonKey aModel, Column aColumn, string aValue) => SetColumnValue(aModel, aColumn, aValue);
 
@@ -56,7 +56,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // extends the static list itself, and the extra columns are appended again on
                 // every call.
                 List<SqlColumn> cols = BCrownCommonKey.mAllColumns;
-                cols.AddRange(loxwB9pmFR);
+                cols.AddRange(ExtraEditColumns);
                 DBIndex _Index = DBKeyHelper.GetTableIndex(acc);
 
                 ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
@@ -186,7 +186,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 List<long> GroupIds = new List<long>();
                 List<Command> commands = new List<Command>();
                 List<SqlColumn> cols = BCrownCommonKey.mAllColumns;
-                cols.AddRange(loxwB9pmFR);
+                cols.AddRange(ExtraEditColumns);
                 // Building the Regex once outside the row loop avoids recompiling the pattern for
                 // every row.
                 Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
@@ -298,7 +298,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 List<long> GroupIds = new List<long>();
                 List<Command> commands = new List<Command>();
                 List<SqlColumn> cols = BCrownCommonKey.mAllColumns;
-                cols.AddRange(loxwB9pmFR);
+                cols.AddRange(ExtraEditColumns);
                 DBIndex _Index = DBKeyHelper.GetTableIndex(acc);
                 List<long> _ParentIds = new List<long>();
                 if (aProgress != null && aProgress.IsCancel) return;

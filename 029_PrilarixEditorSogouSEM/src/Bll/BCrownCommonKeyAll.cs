@@ -183,7 +183,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 string _MOPara = DefaultValueConfig.mMPara;
                 List<SqlColumn> _Column = new List<SqlColumn>();
                 _Column = BCrownCommonKey.mAllColumns;
-                _Column.AddRange(loxwB9pmFR);
+                _Column.AddRange(ExtraEditColumns);
                 if (aProgress != null && aProgress.IsCancel) return;
                 Command command = Sem.CrownCommonKeyEditor.Select(_Column.ToArray());
                 // The inner join keeps only rows that have an AdvancedStylesList record, because

@@ -144,7 +144,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					string pcPara = DefaultValueConfig.mPCPara;
 					string moPara = DefaultValueConfig.mMPara;
 					List<SqlColumn> columns = BCrownList.mAllColumns;
-					columns.AddRange(BCrownList.SKaih7fU1I);
+					columns.AddRange(BCrownList.ExtraEditColumns);
 					if (aProgress != null && aProgress.IsCancel)
 					{
 						return;
@@ -230,7 +230,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						else
 						{
 							parameterArray.Add(sqlColumn.Column, newUrl.NewValue, false);
-							zbdipNoTID(mCrownList, sqlColumn.Column, newUrl.NewValue);
+							SetRowValue(mCrownList, sqlColumn.Column, newUrl.NewValue);
 							flag1 = flag1 | flag;
 						}
 					}

@@ -41,7 +41,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // The row handler reads plan and group ids from AdvancedStylesList, so those
                 // columns must be part of the select list.
                 _Column.AddRange(mAllColumns);
-                _Column.AddRange(SKaih7fU1I);
+                _Column.AddRange(ExtraEditColumns);
 
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -392,7 +392,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 List<SqlColumn> _Columns = new List<SqlColumn>();
                 _Columns.AddRange(mAllColumns);
-                _Columns.AddRange(SKaih7fU1I);
+                _Columns.AddRange(ExtraEditColumns);
                 var _SelectSourceCommand = BCrownListEditor.GetJoinSelectCommand(mAllColumns);
 
                 // Cards are read and marked per source account, against that account's own

@@ -31,7 +31,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					return;
 				}
 				List<SqlColumn> columns = mAllColumns;
-				columns.AddRange(SKaih7fU1I);
+				columns.AddRange(ExtraEditColumns);
 				DBIndex index = DBKeyHelper.GetTableIndex(acc);
 				List<long> parentIds = new List<long>();
 				List<long> planIds = new List<long>();
@@ -95,7 +95,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 							{
 								flag1 |= flag;
 								parameter.Add(column1, uRLEditResult.NewValue, false);
-								zbdipNoTID(mCrownList, column1, uRLEditResult.NewValue);
+								SetRowValue(mCrownList, column1, uRLEditResult.NewValue);
 							}
 						}
 					}
@@ -106,7 +106,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						{
 							flag1 |= flag;
 							parameter.Add(column1, uRLEditResult1.NewValue, false);
-							zbdipNoTID(mCrownList, column1, uRLEditResult1.NewValue);
+							SetRowValue(mCrownList, column1, uRLEditResult1.NewValue);
 						}
 					}
 				}

@@ -278,10 +278,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
 		// The extra columns these word edits' selects read beyond mAllColumns: the rows' ad group and plan
 		// (a hidden column list, written from what the rows read).
-		internal static readonly List<SqlColumn> SKaih7fU1I = new List<SqlColumn> { Sem.CrownListEditor.AdgroupId, Sem.CrownListEditor.PlanId };
+		internal static readonly List<SqlColumn> ExtraEditColumns = new List<SqlColumn> { Sem.CrownListEditor.AdgroupId, Sem.CrownListEditor.PlanId };
 
 		// A hidden name of the row-model setter: one edited cell onto the list model (BCrownList.PasteFromGrid's SetCrownListRowValue).
-		private static void zbdipNoTID(MCrownList aModel, Column aColumn, string aValue) => SetCrownListRowValue(aModel, aColumn, aValue);
+		private static void SetRowValue(MCrownList aModel, Column aColumn, string aValue) => SetCrownListRowValue(aModel, aColumn, aValue);
 
 		public static void WordEditDelete(Progress aProgress, long acc, GetExSelectedModel _model, WordDeleteEditModel wordDeleteEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
 		{
@@ -300,7 +300,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				List<long> groupIds = new List<long>();
 				List<Command> commands = new List<Command>();
 				List<SqlColumn> columns = mAllColumns;
-				columns.AddRange(SKaih7fU1I);
+				columns.AddRange(ExtraEditColumns);
 				DBIndex index = DBKeyHelper.GetTableIndex(acc);
 				ConcurrentBag<long> parentIds = new ConcurrentBag<long>();
 				if (aProgress != null && aProgress.IsCancel)
@@ -365,7 +365,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					if (!string.IsNullOrEmpty((string)item[column.Column]))
 					{
 						prameter.Add(column.Column, "", false);
-						zbdipNoTID(mCrownList, column.Column, "");
+						SetRowValue(mCrownList, column.Column, "");
 						flag1 |= flag;
 					}
 				}
@@ -404,7 +404,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				List<long> groupIds = new List<long>();
 				List<Command> commands = new List<Command>();
 				List<SqlColumn> columns = mAllColumns;
-				columns.AddRange(SKaih7fU1I);
+				columns.AddRange(ExtraEditColumns);
 				// The regex is built once from FindString and the options and is shared by every
 				// row.
 				Regex regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
@@ -460,7 +460,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					if (wordEditResult.Result)
 					{
 						parameter.Add(column.Column, wordEditResult.NewValue, false);
-						zbdipNoTID(mCrownList, column.Column, wordEditResult.NewValue);
+						SetRowValue(mCrownList, column.Column, wordEditResult.NewValue);
 						flag1 |= flag;
 					}
 				}
@@ -493,7 +493,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				List<long> groupIds = new List<long>();
 				List<Command> commands = new List<Command>();
 				List<SqlColumn> columns = mAllColumns;
-				columns.AddRange(SKaih7fU1I);
+				columns.AddRange(ExtraEditColumns);
 				DBIndex index = DBKeyHelper.GetTableIndex(acc);
 				List<long> parentIds = new List<long>();
 				if (aProgress != null && aProgress.IsCancel)
@@ -552,7 +552,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						}
 
 						parameter.Add(column.Column, wordEditResult.NewValue, false);
-						zbdipNoTID(mCrownList, column.Column, wordEditResult.NewValue);
+						SetRowValue(mCrownList, column.Column, wordEditResult.NewValue);
 						hasChange = true;
 					}
 				}

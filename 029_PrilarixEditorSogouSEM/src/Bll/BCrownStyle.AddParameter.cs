@@ -160,7 +160,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 List<SqlColumn> _Column = new List<SqlColumn>();
                 _Column.AddRange(mAllColumns);
-                _Column.AddRange(DdkivFBFF2);
+                _Column.AddRange(ExtraEditColumns);
 
                 var command = Sem.CrownStyleEditor.Select(_Column.ToArray());
                 // The inner join limits the update to records that also have a row in

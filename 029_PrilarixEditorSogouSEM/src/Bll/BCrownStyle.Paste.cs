@@ -131,7 +131,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 var _Column = new List<SqlColumn>();
                 _Column.AddRange(mAllColumns);
-                _Column.AddRange(DdkivFBFF2);
+                _Column.AddRange(ExtraEditColumns);
 
                 if (aProgress != null && aProgress.IsCancel)
                     return;

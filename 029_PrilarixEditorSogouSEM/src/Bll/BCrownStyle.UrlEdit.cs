@@ -39,7 +39,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 if (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected) { return; }
 
                 List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
-                Columns.AddRange(DdkivFBFF2);
+                Columns.AddRange(ExtraEditColumns);
 
                 var _Index = DBKeyHelper.GetTableIndex(acc);
 

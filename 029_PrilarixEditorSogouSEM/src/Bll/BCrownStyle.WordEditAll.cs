@@ -43,7 +43,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 var GroupIds = new List<long>();
                 List<Command> commands = new List<Command>();
                 List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
-                Columns.AddRange(DdkivFBFF2);
+                Columns.AddRange(ExtraEditColumns);
 
                 var _Index = DBKeyHelper.GetTableIndex(acc);
 
@@ -154,7 +154,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 var GroupIds = new List<long>();
                 List<Command> commands = new List<Command>();
                 List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
-                Columns.AddRange(DdkivFBFF2);
+                Columns.AddRange(ExtraEditColumns);
 
                 // The search regex is built once per account and shared by every record, instead
                 // of being rebuilt for each row.
@@ -255,7 +255,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 var GroupIds = new List<long>();
                 List<Command> commands = new List<Command>();
                 List<SqlColumn> Columns = new List<SqlColumn>(mAllColumns);
-                Columns.AddRange(DdkivFBFF2);
+                Columns.AddRange(ExtraEditColumns);
 
                 var _Index = DBKeyHelper.GetTableIndex(acc);
 

@@ -13,7 +13,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// The columns the word edits' rows are read for beside mAllColumns: the five sub-chains and both picture urls,
         /// which ReadCrownStyle reads and the edited columns are among.
         /// </summary>
-        private static List<SqlColumn> DdkivFBFF2 = new List<SqlColumn>
+        private static List<SqlColumn> ExtraEditColumns = new List<SqlColumn>
         {
             Sem.CrownStyleEditor.SubChain1Name, Sem.CrownStyleEditor.SubChain1Url, Sem.CrownStyleEditor.SubChain2Name, Sem.CrownStyleEditor.SubChain2Url,
             Sem.CrownStyleEditor.SubChain3Name, Sem.CrownStyleEditor.SubChain3Url, Sem.CrownStyleEditor.SubChain4Name, Sem.CrownStyleEditor.SubChain4Url,
