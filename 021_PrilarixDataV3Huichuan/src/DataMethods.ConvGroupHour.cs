@@ -186,15 +186,15 @@ namespace Prilarix.Data.V3.Huichuan
             // result from any of them skips the rest and the data rows are never written. Each
             // uses InsertOrIgnore, so rows that already exist are kept as they are and a repeated
             // batch does not fail here.
-            if (HuiChuan.AccountReportHour.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupReportHour.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0
+            if (HuiChuan.AccountReportHour.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupReportHour.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0
                 )
             {
                 // Reached only when all three preparatory writes returned zero or more. The return
                 // value is the count from this final insert alone. Rows added by the preparatory
                 // writes are not counted and are not undone if this insert fails.
-                return HuiChuan.ConvertReportGroupHourBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth));
+                return HuiChuan.ConvertReportGroupHourBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth));
             }
             // -1 tells the caller that a preparatory write failed. Rows written by an earlier
             // preparatory step in this call stay in place.
@@ -256,12 +256,12 @@ namespace Prilarix.Data.V3.Huichuan
             
             // Same three placeholder writes as the plain conversion method. Only the target table
             // of the final insert differs.
-            if (HuiChuan.AccountReportHour.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupReportHour.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0
+            if (HuiChuan.AccountReportHour.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupReportHour.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0
                 )
             {
-                return HuiChuan.ConvertCustomReportGroupHourBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth));
+                return HuiChuan.ConvertCustomReportGroupHourBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth));
             }
             return -1;
         }
@@ -326,12 +326,12 @@ namespace Prilarix.Data.V3.Huichuan
             
             // Same three placeholder writes as the plain conversion method. Only the target table
             // of the final insert differs.
-            if (HuiChuan.AccountReportHour.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupReportHour.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0
+            if (HuiChuan.AccountReportHour.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupReportHour.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0
                 )
             {
-                return HuiChuan.LandingPageReportGroupHourBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth));
+                return HuiChuan.LandingPageReportGroupHourBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth));
             }
             return -1;
         }
@@ -404,14 +404,14 @@ namespace Prilarix.Data.V3.Huichuan
             }
             // Same order as the hourly methods, but the account and group placeholders go to the
             // city-region tables. The group list table is shared with the hourly path.
-            if (HuiChuan.AccountReportCityRegion.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupReportCityRegion.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0
+            if (HuiChuan.AccountReportCityRegion.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupReportCityRegion.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0
                 )
             {
                 // The result is the number of city conversion rows inserted. If a placeholder
                 // write failed, -1 is returned instead.
-                return HuiChuan.ConvertReportGroupCityBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth));
+                return HuiChuan.ConvertReportGroupCityBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth));
             }
             return -1;
         }
@@ -469,12 +469,12 @@ namespace Prilarix.Data.V3.Huichuan
             }
             // Same city-region placeholder writes as the plain city conversion method. Only the
             // target table of the final insert differs.
-            if (HuiChuan.AccountReportCityRegion.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0 &&
-                HuiChuan.GroupReportCityRegion.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth)) >= 0
+            if (HuiChuan.AccountReportCityRegion.InsertOrIgnore(AccountReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupList.InsertOrIgnore(GroupListItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0 &&
+                HuiChuan.GroupReportCityRegion.InsertOrIgnore(GroupReportItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth)) >= 0
                 )
             {
-                return HuiChuan.ConvertCustomReportGroupCityBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(M46W42Qeci(auth));
+                return HuiChuan.ConvertCustomReportGroupCityBase.Insert(DataParametersItems.ToArray()).ExecuteNonQuery(GetAuthIndex(auth));
             }
             return -1;
         }

@@ -200,7 +200,7 @@ namespace Prilarix.Data.V3.Huichuan
 		private DBIndex GetScope(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex GetExecuteAuth(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex ResolveAuth(Auth auth) => GetAuthDBIndex(auth);
-		private DBIndex M46W42Qeci(Auth auth) => GetAuthDBIndex(auth);
+		private DBIndex GetAuthIndex(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex eAuth(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex Conn(Auth auth) => GetAuthDBIndex(auth);
 		private DBIndex GetOptions(Auth auth) => GetAuthDBIndex(auth);
