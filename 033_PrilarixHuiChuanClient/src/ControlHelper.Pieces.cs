@@ -1,14 +1,14 @@
-// What the ControlHelper pieces .8/.17/.18/.25/.33/_-_Copy and MainWindow.ControlHelper call and no file holds, written from those calls:
-// - log (.33): the client's shared log, as LogHelper.Log; IsCanEdit (the senior screens): AuthorityManager's check;
-// - BuildControlConfig (.25), CombJs (MainWindow.ControlHelper): serialisers as Builders.cs's, handing on to GetCidData;
+// What the ControlHelper pieces .ZongHeBiWen/.ExtendDataSource/.ConvertByTable/.SeniorNavigation/.InputModels/_-_Copy and MainWindow.ControlHelper call and no file holds, written from those calls:
+// - log (.InputModels): the client's shared log, as LogHelper.Log; IsCanEdit (the senior screens): AuthorityManager's check;
+// - BuildControlConfig (.SeniorNavigation), CombJs (MainWindow.ControlHelper): serialisers as Builders.cs's, handing on to GetCidData;
 // - TextEditer, PauseEditer (MainWindow.ControlHelper): the editors whose member names are its setting keys
 //   (nameof), with just those members; AppLogger.Logger: the client's shared log;
-// - GetGuanLianResetEditorLevelSetting (.33): the component level field, as the built .31 gives it
+// - GetGuanLianResetEditorLevelSetting (.InputModels): the component level field, as the built .AppStructJson gives it
 //   (a report select on the level column, with one empty option);
 // - LogModel.ilogger (_-_Copy): the client's shared log under that name;
-// - Table_116_offline_scan_apply (.18), EditModelKey (.17): the setting keys their fields take. No file shows
+// - Table_116_offline_scan_apply (.ConvertByTable), EditModelKey (.ExtendDataSource): the setting keys their fields take. No file shows
 //   their values: each key is its own name (a choice);
-// - EditModelValue, Pot (.17): the setting values; no file shows them: each the value its name says (FIXED_WIDTH_170
+// - EditModelValue, Pot (.ExtendDataSource): the setting values; no file shows them: each the value its name says (FIXED_WIDTH_170
 //   "170", PIC_1_1 "1:1", Y "true"), and Pot.PAUSE, given to IsRequired beside IsDetect's Y, "true" (choices).
 using System.Collections.Generic;
 using log4net;

@@ -238,15 +238,15 @@ namespace App
         internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
     }
 
-    // App.LogUtil.Error (ControlHelper.28).
+    // App.LogUtil.Error (ControlHelper.SupremeTemplate).
     internal static class LogUtil
     {
         internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
     }
 }
 
-// AppLogging.Logger.Log (ControlHelper.14), Prilarix.Common.LogCore.LogHelper.Instance.Logger (ControlHelper.22)
-// and Prilarix.Common.Log4NetLogger.ApplicationLogger (ControlHelper.6): the client's log under those names.
+// AppLogging.Logger.Log (ControlHelper.CardBannerContent), Prilarix.Common.LogCore.LogHelper.Instance.Logger (ControlHelper.MixedWindowTemplates)
+// and Prilarix.Common.Log4NetLogger.ApplicationLogger (ControlHelper.WindowIndustry): the client's log under those names.
 namespace AppLogging
 {
     internal static class Logger

@@ -1,4 +1,4 @@
-// Written from its one caller, ControlHelper.17's GetExtendEditorDataSource, which no part held:
+// Written from its one caller, ControlHelper.ExtendDataSource's GetExtendEditorDataSource, which no part held:
 // the four component kinds it switches on, numbered in the order it names them.
 namespace Prilarix.HuiChuan.Client
 {
