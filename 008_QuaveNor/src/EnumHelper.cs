@@ -367,7 +367,7 @@ namespace QuaveNor
         velsalix = Velsalix,
         [AttachBinderData("阿里汇川")]
         Huichuan = HuiChuan,
-        // The platform 033 ExportHelper.6 gives a HuiChuan material-center video's uri (the MaterialMc* tables).
+        // The platform 033 ExportHelper.FastAddIdeas gives a HuiChuan material-center video's uri (the MaterialMc* tables).
         [AttachBinderData("阿里汇川")]
         MediaCenter = HuiChuan,
         [AttachBinderData("百度信息流")]

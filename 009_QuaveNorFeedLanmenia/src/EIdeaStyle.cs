@@ -194,7 +194,7 @@ namespace QuaveNor.Feed.Lanmenia
 		IMAGE_BANNER_300_400 = 0x40000007,
 		// 033 FastAdd.10's strengthened banner idea (强化推广创意, pictures 2 and 3 required): no value shows, numbered after the largest.
 		BannerStrongPlus = 0x40000008,
-		// 033 ExportHelper.6's names (pinyin): big, three and small pictures, horizontal, vertical and TopView videos, the
+		// 033 ExportHelper.FastAddIdeas's names (pinyin): big, three and small pictures, horizontal, vertical and TopView videos, the
 		// vertical picture (aliases, by the fast-add cell each fills: BigPic, ThreePic, SmallPic, HorVideo, VerVideo, TopviewVideo, ShuPic).
 		DaTu = BigPic,
 		SanTu = ThreePic,
@@ -203,7 +203,7 @@ namespace QuaveNor.Feed.Lanmenia
 		ShuShiPin = VerticalVideo,
 		TopView = TopViewVerticalVideo,
 		ShuPic = VerticalPic,
-		// 033 ExportHelper.4's names for the same styles (aliases, by the same cells: 组图 is ThreePic above).
+		// 033 ExportHelper.FormatList's names for the same styles (aliases, by the same cells: 组图 is ThreePic above).
 		万能卡片 = BigPic,
 		大图文 = SmallPic,
 		大视频 = HorizontalVideo,

@@ -1,7 +1,7 @@
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>
-    /// The names 033 ExportHelper.4 (formatList) reads an idea row by (a BIdea.Select row: Idea with IdeaList, MaterialMcVideo
+    /// The names 033 ExportHelper.FormatList (formatList) reads an idea row by (a BIdea.Select row: Idea with IdeaList, MaterialMcVideo
     /// and IdeaPubEdit), each handing on to the column of that row that holds it (no columns of their own).
     /// </summary>
     public partial class Idea

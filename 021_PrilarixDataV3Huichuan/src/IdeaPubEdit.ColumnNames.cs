@@ -1,7 +1,7 @@
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>
-    /// 033 ExportHelper.6 (AddIdea) reads the pause of a BIdea.Select row as IdeaPubEdit's: the row's pause is Idea's.
+    /// 033 ExportHelper.FastAddIdeas (AddIdea) reads the pause of a BIdea.Select row as IdeaPubEdit's: the row's pause is Idea's.
     /// </summary>
     public partial class IdeaPubEdit
     {

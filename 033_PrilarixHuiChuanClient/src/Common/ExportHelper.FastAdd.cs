@@ -1,4 +1,4 @@
-// ExportHelper.GetFastAdd(fileName), the form FastAdd.xaml.cs calls beside ExportHelper.6's grid form: the rows of a
+// ExportHelper.GetFastAdd(fileName), the form FastAdd.xaml.cs calls beside ExportHelper.FastAddIdeas's grid form: the rows of a
 // fast-add CSV file (MFastAdd's CsvReader form, read as 013's MFastAdd.GetList reads its template: system code page,
 // header row, one row per line).
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Client.Common
     // Prilarix.HuiChuan.Client.MyLogger).
     using MyLogger = Prilarix.HuiChuan.Client.MyLog;
 
-    // GetNumContent and FullfileNameAttachNum, moved word for word from ExportHelper.6.cs so that the grids' exports
+    // GetNumContent and FullfileNameAttachNum, moved word for word from ExportHelper.FastAddIdeas.cs so that the grids' exports
     // can use them.
     public partial class ExportHelper
     {

@@ -1,4 +1,4 @@
-// The members ExportHelper.4/.6 (GetFastAdd → LoadFastAdd → formatListFromGroupData and the export rows) call and no
+// The members ExportHelper.FormatList/.FastAddIdeas (GetFastAdd → LoadFastAdd → formatListFromGroupData and the export rows) call and no
 // file holds, written from their callers on the built data layer (021 HuiChuan tables, 032 Bll, HcMaterialHelper).
 using System;
 using System.Collections.Generic;

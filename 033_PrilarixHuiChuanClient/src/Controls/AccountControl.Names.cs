@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Client.Common
     {
         // ExportHelper.ExportDetails (AccountControl's 导出明细): the selected keys' day report for the report
         // settings' dates, written to a CSV file, read through the built report reader of the level (1 account,
-        // 2 group, 3 plan, 4 idea, 5 keyword), as ExportHelper.9's ExportReport reads them. ExportHelper.cs's own form
+        // 2 group, 3 plan, 4 idea, 5 keyword), as ExportHelper.MaterialReport's ExportReport reads them. ExportHelper.cs's own form
         // reads an older report layer (Prilarix.HuiChuan.Reports.Report) no part holds and stays out with that file.
         public static void ExportDetails(List<SelectedIndex<long>> _keys, List<SqlColumn> sqlColumns, int keyCount, string _title, int _Hierarchy, Func<DataReaderItem, SqlColumn, object> getExportConvertValue)
         {

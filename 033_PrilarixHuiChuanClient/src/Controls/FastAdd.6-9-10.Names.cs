@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     }
 
     // PKM506dwcF (.6's copy of a row to the list): the copy's group and plan, new edits from the row's texts as
-    // ExportHelper.4 reads a group (budget -1 for no limit, pause "暂停"); the group's id is the account's group of
+    // ExportHelper.FormatList reads a group (budget -1 for no limit, pause "暂停"); the group's id is the account's group of
     // that name, if any; the plan is new (its name is made unique after).
     internal static partial class PKM506dwcF
     {
@@ -99,7 +99,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             };
         }
 
-        // The budget texts .6 and ExportHelper.4 write: "无限额"/"不限成本" (or empty) is -1, else the number.
+        // The budget texts .6 and ExportHelper.FormatList write: "无限额"/"不限成本" (or empty) is -1, else the number.
         private static double ToBudget(string aText)
             => string.IsNullOrEmpty(aText) || aText == "无限额" || aText == "不限成本" ? -1 : MyConvert.ToDouble(aText);
     }

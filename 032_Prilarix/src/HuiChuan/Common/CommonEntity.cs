@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Common
         Common = Custom,
         // 033 FastAdd.5's IdeaClick: the procedural creative under that name (alias).
         ProceduralIdea = Procedural,
-        // 033 ExportHelper.4: the procedural creative, and the ordinary creative of an idea row (aliases).
+        // 033 ExportHelper.FormatList: the procedural creative, and the ordinary creative of an idea row (aliases).
         程序化创意 = Procedural,
         通投 = Custom,
     }
