@@ -252,9 +252,9 @@ namespace Prilarix.HuiChuan.Model
         // The same switch's two cases that call nothing: no meaning shown, numbered after ProceduralIdea.
         ZJZS = 102,
         SPZS = 103,
-        // 033 CopyManager, BatchAddManager, EditManager, ModuleBatchCopy, UploadManager.3 and the senior/component
+        // 033 CopyManager, BatchAddManager, EditManager, ModuleBatchCopy, UploadManager.CreateIdea and the senior/component
         // controls name these types so: each the type its case's business class or editor handles (ModuleBatchCopy's
-        // smart-component cases by the SEMSenior editor each passes; UploadManager.3's Component by its
+        // smart-component cases by the SEMSenior editor each passes; UploadManager.CreateIdea's Component by its
         // structured-description editor; ComponentLongText by the ComponentLongLabelEditor its control uses).
         [AttachBinderData("关键词")] KEYWORD = Keyword,
         [AttachBinderData("关键词")] 关键词 = Keyword,
