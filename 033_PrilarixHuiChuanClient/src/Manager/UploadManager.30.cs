@@ -1,6 +1,0 @@
-namespace Prilarix.HuiChuan.Client.Manager
-{
-    public partial class UploadManager
-    {
-    }
-}
