@@ -18,7 +18,7 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleStrategySelect's charge types for the web-page (Traffic, Normal) and form targets, both per click (aliases).
 		CpcOrder = CPC,
 		CpcForm = CPC,
-		// 033 FastAdd.6/.8: the eCPM, procedural-CPC and conversion-cost charge types; no values shown, numbered after the largest.
+		// 033 FastAdd.ChangeFields/.CreateIdea: the eCPM, procedural-CPC and conversion-cost charge types; no values shown, numbered after the largest.
 		ECPM = 6,
 		ProcedureCPC = 7,
 		ConversionCost = 8,

@@ -65,10 +65,10 @@ namespace QuaveNor.Feed.Lanmenia
 		Intelligent = Smart,
 		// 033 PlanControl's mode for a plan with none stored: the even (standard) pacing, as Standard (alias).
 		EVEN = Standard,
-		// 033 FastAdd.7: the explore delivery mode; no value shown, the next power of two.
+		// 033 FastAdd.InitiateRequests: the explore delivery mode; no value shown, the next power of two.
 		EXPLORE = 536870912,
-		// 033 TargetingAdd/FastAdd.3: the feed (Moment) mode opens the feed targeting editor, as Feed; the keyword-auto
-		// mode FastAdd.3 fixes opens the keyword (search) editor, as 关键词 (aliases).
+		// 033 TargetingAdd/FastAdd.BatchModify: the feed (Moment) mode opens the feed targeting editor, as Feed; the keyword-auto
+		// mode FastAdd.BatchModify fixes opens the keyword (search) editor, as 关键词 (aliases).
 		[AttachBinderData("信息流模式")] Moment = Feed,
 		[AttachBinderData("搜索模式")] 关键词自动 = Search,
 		// 033 DeepBidEditor: the accelerated and the uniform (even) delivery, as ACCELERATED and Standard (aliases).

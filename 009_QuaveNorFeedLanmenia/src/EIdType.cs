@@ -16,7 +16,7 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleCopyPlan's and ModuleCopyIdea's names for the (feed) idea ids they list (aliases).
 		IDEA_ID = Idea,
 		Feed = Idea,
-		// 033 FastAdd.7's names for the plan and idea ids it lists (aliases).
+		// 033 FastAdd.InitiateRequests's names for the plan and idea ids it lists (aliases).
 		PlanId = Plan,
 		IdeaId = Idea,
 		// 033 IdeaControl's lookup of one idea by its own id (alias).

@@ -177,8 +177,8 @@ namespace QuaveNor.Feed.Lanmenia
 		SmallImg = SmallPic,
 		ThreeImg = ThreePic,
 		VerImg = VerticalPic,
-		// 033 FastAdd.8's names: one picture (big) and three pictures (aliases); the 1080 picture, the 30s and 1080
-		// videos and FastAdd.7's app-download association style show no value, numbered after the largest.
+		// 033 FastAdd.CreateIdea's names: one picture (big) and three pictures (aliases); the 1080 picture, the 30s and 1080
+		// videos and FastAdd.InitiateRequests's app-download association style show no value, numbered after the largest.
 		Pic = BigPic,
 		Pic3 = ThreePic,
 		Pic1080 = 0x40000001,
@@ -192,7 +192,7 @@ namespace QuaveNor.Feed.Lanmenia
 		IMAGE_1080_1920 = 0x40000005,
 		IMAGE_BANNER_640_300 = 0x40000006,
 		IMAGE_BANNER_300_400 = 0x40000007,
-		// 033 FastAdd.10's strengthened banner idea (强化推广创意, pictures 2 and 3 required): no value shows, numbered after the largest.
+		// 033 FastAdd.ImportUpdate's strengthened banner idea (强化推广创意, pictures 2 and 3 required): no value shows, numbered after the largest.
 		BannerStrongPlus = 0x40000008,
 		// 033 ExportHelper.FastAddIdeas's names (pinyin): big, three and small pictures, horizontal, vertical and TopView videos, the
 		// vertical picture (aliases, by the fast-add cell each fills: BigPic, ThreePic, SmallPic, HorVideo, VerVideo, TopviewVideo, ShuPic).

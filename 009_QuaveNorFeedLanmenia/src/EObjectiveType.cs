@@ -135,14 +135,14 @@ namespace QuaveNor.Feed.Lanmenia
 		推广网页 = LandingPage,
 		IOS推广 = IOSApp,
 		小程序唤起 = 0x20000013,
-		// 033 FastAdd.7: the marketing objectives its publish checks (no value shown, numbered after the largest).
+		// 033 FastAdd.InitiateRequests: the marketing objectives its publish checks (no value shown, numbered after the largest).
 		MARKETING = 0x20000014,
 		MARKETINGDETAIL = 0x20000015,
-		// 033 FastAdd.9's objective counts: leads, visits and orders; no values shown, numbered after the largest.
+		// 033 FastAdd.ImportColumns's objective counts: leads, visits and orders; no values shown, numbered after the largest.
 		Leads = 0x20000016,
 		Visited = 0x20000017,
 		SalesOrder = 0x20000018,
-		// 033 FastAdd.3's app edit: the iOS and Android app-download objectives (its iOS and Android branches), aliases;
+		// 033 FastAdd.BatchModify's app edit: the iOS and Android app-download objectives (its iOS and Android branches), aliases;
 		// the discovery objective (no app details) shows no value, numbered after the largest (a choice).
 		期望APP下载_IOS = IOSApp,
 		期望APP下载_安卓 = AndroidApp,

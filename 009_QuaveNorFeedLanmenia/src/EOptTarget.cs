@@ -105,7 +105,7 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleNewCopy.3 GetPlanUploadModes: the leads mini-app target (the plan keeps its stored bid and convert
 		// info for it); no value shown, numbered after the largest.
 		leadsMiniApp = 189,
-		// 033 FastAdd.6/.7: the standard target (no value shown, numbered after the largest) and the form-component
+		// 033 FastAdd.ChangeFields/.InitiateRequests: the standard target (no value shown, numbered after the largest) and the form-component
 		// target, the form target (alias).
 		STD = 192,
 		表单组件 = 表单,

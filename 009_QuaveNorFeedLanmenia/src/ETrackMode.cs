@@ -74,7 +74,7 @@ namespace QuaveNor.Feed.Lanmenia
 		PXGame = 27,
 		跟踪APP下载链接 = 28,
 		跟踪落地页打开 = 29,
-		// 033 FastAdd.4: the track mode of a cleared conversion goal, not set (as None, alias).
+		// 033 FastAdd.ConvertGoal: the track mode of a cleared conversion goal, not set (as None, alias).
 		[AttachBinderData("未设置")] Unknow = None,
 		// 033 Plan/PlanEditControl's default conversion groups: APK and web tracking are the groups PlanCreateControl picks
 		// at the same step (4 the activation API, 3 the web API), the deep-unused site group its site-page group (-2,

@@ -129,9 +129,9 @@ namespace Prilarix.ExControl
 		EquallyStep = GradientDecline,
 		FixedBid = Price,
 		OcpcBid = 28,
-		// 033 FastAdd.6: no limit, as NotLimit (alias).
+		// 033 FastAdd.ChangeFields: no limit, as NotLimit (alias).
 		无限额 = NotLimit,
-		// 033 FastAdd.2's budget edit: a change of the value, and a fixed value (aliases).
+		// 033 FastAdd.EditDialogs's budget edit: a change of the value, and a fixed value.
 		变 = ChangePrice,
 		定值 = Price,
 		// 033 Plan/PlanEditControl's budget: no budget (stored as -1) and a set budget (aliases).

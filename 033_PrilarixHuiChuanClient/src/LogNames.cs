@@ -292,13 +292,13 @@ namespace ClientLogging
 
 namespace Prilarix.HuiChuan.Client
 {
-    // Log4NetHelper.Error(name, ex) (FastAdd.6): the same log under that name.
+    // Log4NetHelper.Error(name, ex) (FastAdd.ChangeFields): the same log under that name.
     internal static class Log4NetHelper
     {
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
     }
 
-    // ApplicationLogo.JwLog (FastAdd.8): the same log under that name.
+    // ApplicationLogo.JwLog (FastAdd.CreateIdea): the same log under that name.
     internal static class ApplicationLogo
     {
         internal static ILog JwLog => Log.Logger;
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Client
 
 namespace Prilarix.HuiChuan.Client.MyLoger
 {
-    // MyLoger.MyLoger.ErrorLog (FastAdd.9): the same log under that name.
+    // MyLoger.MyLoger.ErrorLog (FastAdd.ImportColumns): the same log under that name.
     internal static class MyLoger
     {
         internal static ILog ErrorLog => HuiChuan.Client.Log.Logger;
@@ -316,7 +316,7 @@ namespace Prilarix.HuiChuan.Client.MyLoger
 
 namespace Prilarix.HuiChuan.Client
 {
-    // Log.Info(GetType(), text) and Log.Error(GetType(), text, ex) (FastAdd.10): the text on the client's log.
+    // Log.Info(GetType(), text) and Log.Error(GetType(), text, ex) (FastAdd.ImportUpdate): the text on the client's log.
     internal static partial class Log
     {
         internal static void Info(Type aType, string message) => Logger.Info(message);

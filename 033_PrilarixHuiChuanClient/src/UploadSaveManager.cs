@@ -623,7 +623,7 @@ namespace Prilarix.HuiChuan.Client
                 return 0;
             }
         }
-        // FastAdd.7's name for UpdateProcedural (the published procedural creatives' local rows).
+        // FastAdd.InitiateRequests's name for UpdateProcedural (the published procedural creatives' local rows).
         internal static int SavePlan(DBIndex dBIndex, ProceduralIdeaInfo[] objects) => UpdateProcedural(dBIndex, objects);
         /// <summary>
         /// 更新大智投稿，并且返回是否更新成功

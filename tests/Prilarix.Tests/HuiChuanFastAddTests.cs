@@ -10,7 +10,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The HuiChuan fast-add drawer's publish (033 Controls/FastAdd.7, InitiateRequests): once the platform has
+    /// The HuiChuan fast-add drawer's publish (033 Controls/FastAdd.InitiateRequests, InitiateRequests): once the platform has
     /// taken a plan, FastAddSaveManager.UpdatePlan writes it into the account's local V3 store under its new id,
     /// moving the rows that still hang on the plan's temporary local id over to it. The store keeps the writes.
     /// </summary>

@@ -43,7 +43,7 @@ namespace QuaveNor.Feed.Lanmenia.Model
 
         public bool? Paused { get; set; }
 
-        // PauseStatus (033 FastAdd.6's idea switch): the pause as a number on Paused, 1 paused and 0 running.
+        // PauseStatus (033 FastAdd.ChangeFields's idea switch): the pause as a number on Paused, 1 paused and 0 running.
         [Newtonsoft.Json.JsonIgnore]
         public int PauseStatus { get => Paused == true ? 1 : 0; set => Paused = value == 1; }
 

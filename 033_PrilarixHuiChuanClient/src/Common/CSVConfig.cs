@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Client.Common
         /// </summary>
         public static CsvConfiguration GetConfig(int maxRow) => GetConfig();
 
-        // GetConfig(out hasHeader) (FastAdd.9's header read): the default layout, and whether it takes the first row as the header.
+        // GetConfig(out hasHeader) (FastAdd.ImportColumns's header read): the default layout, and whether it takes the first row as the header.
         public static CsvConfiguration GetConfig(out bool hasHeaderRecord)
         {
             var config = GetConfig();
@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Client.Common
             return config;
         }
 
-        // SetWrite(file, headers) (FastAdd.9's CSV import): the header row read from a file, kept under the file's name.
+        // SetWrite(file, headers) (FastAdd.ImportColumns's CSV import): the header row read from a file, kept under the file's name.
         internal static readonly System.Collections.Generic.Dictionary<string, string[]> WriteHeaders = new System.Collections.Generic.Dictionary<string, string[]>();
         public static void SetWrite(string fileName, string[] headers) => WriteHeaders[fileName] = headers;
 

@@ -1,4 +1,4 @@
-// The forms FastAdd.10's import reports its end in, handing on to what CustomProgress does: ReportResult is
+// The forms FastAdd.ImportUpdate's import reports its end in, handing on to what CustomProgress does: ReportResult is
 // Complete (counts, error file, tips), ReportFailed is TaskException (the import failed), CustomErrorReport shows
 // the counts with its message as the tip (a refused file has no error file).
 namespace Prilarix.HuiChuan.Client.Controls

@@ -1,4 +1,4 @@
-// Members FastAdd.xaml.cs, its view and its pieces (.2-.9) call and no file holds, written from their callers.
+// Members FastAdd.xaml.cs, its view and its pieces (FastAdd.*.cs) call and no file holds, written from their callers.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         // Ph655rc7cW: the uploaded videos' ids.
         private VideoIdeaManagement Ph655rc7cW => mVManagement;
 
-        // The import grid's columns from their configs: FastAdd.9's CreateColumn (the state filter, the templated columns
+        // The import grid's columns from their configs: FastAdd.ImportColumns's CreateColumn (the state filter, the templated columns
         // with their row and header buttons, the plain "viewpage" columns).
         private ExGridMemColumn GetExColumnByCode(ExColumnConfigModel aModel) => CreateColumn(aModel);
 
@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         private void RefreshGrid() => FilterDataGrid();
 
         private void JwGroupBox_Objective_Selected(KeyValueItem aItem) => OptTargetChecked(aItem);
-        // RebindAccountList (FastAdd.6, after the row list changes): the objective group's counts over the rows again.
+        // RebindAccountList (FastAdd.ChangeFields, after the row list changes): the objective group's counts over the rows again.
         private void RebindAccountList() => UpdateObjectiveCount();
 
         // The rows an import left in mDelayImport join the row list, and the grid and buttons follow.
@@ -54,8 +54,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
 
 
-        // The batch buttons and a row's button (wired by FastAdd.9's column templates): the edit named by the tag,
-        // FastAdd.2's Fast.
+        // The batch buttons and a row's button (wired by FastAdd.ImportColumns's column templates): the edit named by the tag,
+        // FastAdd.EditDialogs's Fast.
         private void OpenBatchAddBtn(string aTag, List<MFastAdd> aItems) => Fast(aTag, aItems);
 
         // The toolbar and panels as the rows stand: data shown when rows exist, publish and retry when they can run.
@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         // The edit bar over the grid, on the checked rows: the ideas' titles, words and new ideas in the idea-content
-        // dialog, the address and the bid in theirs (FastAdd.10's callbacks write the result to the rows).
+        // dialog, the address and the bid in theirs (FastAdd.ImportUpdate's callbacks write the result to the rows).
         private void btUpdateTitle_Click(object sender, RoutedEventArgs e) => OpenIdeaContent("创意标题改写", true);
         private void btUpdateCreativeWord_Click(object sender, RoutedEventArgs e) => OpenIdeaContent("创意词改写", true);
         private void btnUpdateIdea_Click(object sender, RoutedEventArgs e) => OpenIdeaContent("创意添加", false);
@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             var rows = QkR5ZERGFS;
             var module = new ModuleFastIdeaContent();
-            // The dialog's submit writes the ideas back to the checked rows (FastAdd.10's UpdateIdeaContentAction).
+            // The dialog's submit writes the ideas back to the checked rows (FastAdd.ImportUpdate's UpdateIdeaContentAction).
             module.ClickSubmit += (a, d) => UpdateIdeaContentAction(a, d, rows, aDefaultSelect);
             ShellWindow.PopupShowDialog(aTitle, module, Window.GetWindow(this));
         }

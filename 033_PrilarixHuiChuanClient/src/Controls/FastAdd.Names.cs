@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal const string 通过执行成功 = "#通过执行成功";
     }
 
-    // ExStrings.btnPublishing (FastAdd.7, a row's status while it goes out): the hidden-string placeholder.
+    // ExStrings.btnPublishing (FastAdd.InitiateRequests, a row's status while it goes out): the hidden-string placeholder.
     internal static class ExStrings
     {
         internal const string btnPublishing = "#btnPublishing";
@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
     public partial class FastAdd
     {
-        // AllowSubmit (GetValue, on publish): the rows' publish, FastAdd.7's InitiateRequests (true when every row went out).
+        // AllowSubmit (GetValue, on publish): the rows' publish, FastAdd.InitiateRequests's InitiateRequests (true when every row went out).
         private bool AllowSubmit(List<MFastAdd> aList) => InitiateRequests(aList);
     }
 }

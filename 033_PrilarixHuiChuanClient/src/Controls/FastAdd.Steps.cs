@@ -1,4 +1,4 @@
-// FastAdd.7's calls into FastAdd.8's steps under the names .7 uses.
+// FastAdd.InitiateRequests's calls into FastAdd.CreateIdea's steps under the names .InitiateRequests uses.
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia;
@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class FastAdd
     {
-        // FastAdd.7 calls FastAdd.8's steps under these names.
+        // FastAdd.InitiateRequests calls FastAdd.CreateIdea's steps under these names.
         private void CheckPlanTypesChange(MFastAdd aItem, List<GetFeatureMap.FeatureType> aFeatures) => FeatureFilter(aItem, aFeatures);
         private string EditProceduralIdeaInfo(long aAccountId, MFastAdd aItem, out ProceduralIdeaEdit aEdit) => CreateConfigJson(aAccountId, aItem, out aEdit);
         private string TranformIdeaInfo(IdeaGridItem aIdea, MFastAdd aItem, int aIndex, long aAccountId, List<KeyValueItem> aWildcards, ref IdeaEdit aEdit)

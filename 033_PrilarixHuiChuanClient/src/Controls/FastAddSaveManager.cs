@@ -98,7 +98,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 LogHelper.Error($"{ulong.Parse("8778420309270560999")} 01-03");
             }
         }
-        // FastAdd.7's name for SavePlanInfo (the published plan's local rows, as UpdateGroup does for the group).
+        // FastAdd.InitiateRequests's name for SavePlanInfo (the published plan's local rows, as UpdateGroup does for the group).
         public static void UpdatePlan(long aAccId, long? _OldId, PlanInfo aModel) => SavePlanInfo(aAccId, _OldId, aModel);
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SavePlanInfo(long aAccId, long? _OldId, PlanInfo aModel)

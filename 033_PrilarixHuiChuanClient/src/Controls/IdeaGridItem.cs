@@ -174,7 +174,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public string GroupName { get => cgroup_name; set => cgroup_name = value; }
 
-        // ClonesTo<T>() (FastAdd.5's IdeaClick): the copy under the name and form it calls.
+        // ClonesTo<T>() (FastAdd.ItemClicks's IdeaClick): the copy under the name and form it calls.
         public T ClonesTo<T>() where T : IdeaGridItem => (T)Copy();
 
         /// <summary>

@@ -2419,7 +2419,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
-        // VCustomType (FastAdd.5's IdeaClick: rows of one kind of custom idea are edited together): the numeric idea type.
+        // VCustomType (FastAdd.ItemClicks's IdeaClick: rows of one kind of custom idea are edited together): the numeric idea type.
         public int? VCustomType => this.ideaTypeVal;
         private string source;
         /// <summary>

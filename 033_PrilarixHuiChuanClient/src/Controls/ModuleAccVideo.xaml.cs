@@ -4,9 +4,9 @@ using Prilarix.Common;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>
-    /// FastAdd.3's per-account box of its batch template-mode edit (BatchModify_TemplateMode), which no part holds:
+    /// FastAdd.BatchModify's per-account box of its batch template-mode edit (BatchModify_TemplateMode), which no part holds:
     /// written from that caller in its plainest form, the link group it hides and the account's conversion goal
-    /// (ModuleConvert, as FastAdd.4's batch goal edit shows it), whose choice goes on to SelectTemplateMode.
+    /// (ModuleConvert, as FastAdd.ConvertGoal's batch goal edit shows it), whose choice goes on to SelectTemplateMode.
     /// </summary>
     public partial class ModuleAccVideo : UserControlPopup, IResultFilter<KeyValueItem>
     {

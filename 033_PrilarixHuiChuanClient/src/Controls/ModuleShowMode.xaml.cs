@@ -5,7 +5,7 @@ using QuaveNor;
 using Prilarix.Common;
 using Prilarix.Data;
 using QuaveNor.Feed.Lanmenia;
-// FastAdd.5's RegionClick, its only caller, sets and reads the client's show modes (Default, Accuracy).
+// FastAdd.ItemClicks's RegionClick, its only caller, sets and reads the client's show modes (Default, Accuracy).
 using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
 
 namespace Prilarix.HuiChuan.Client.Controls

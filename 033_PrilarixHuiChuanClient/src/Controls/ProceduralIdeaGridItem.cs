@@ -13,10 +13,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public List<string> TitlesContent { get; set; }
 
-        // Clone() (FastAdd.5's AssignmentIdeaProperties): the copy under the name it calls.
+        // Clone() (FastAdd.ItemClicks's AssignmentIdeaProperties): the copy under the name it calls.
         public ProceduralIdeaGridItem Clone() => CopyGrid();
 
-        // IdeaContentStr (FastAdd.5, the row's idea summary): its materials by kind, in the form the import writes it
+        // IdeaContentStr (FastAdd.ItemClicks, the row's idea summary): its materials by kind, in the form the import writes it
         // (ExportHelper.FastAddIdeas), counted as MFastAdd.Verify tells the kinds apart (video styles, three pictures, the rest single).
         public string IdeaContentStr => string.Format("创意样式：单图{0}个、三图{1}个、视频{2}个",
             IdeaSource?.Count(s => s.Style != QuaveNor.Feed.Lanmenia.EIdeaStyle.Three && s.Style != QuaveNor.Feed.Lanmenia.EIdeaStyle.Screen && s.Style != QuaveNor.Feed.Lanmenia.EIdeaStyle.InScreen) ?? 0,

@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Client
 namespace Prilarix.HuiChuan.Client.Common
 {
     // The headers of Target/TargetControl's two tabs, which its code-behind compares to tell them apart. Values chosen:
-    // the code shows none; FastAdd.3's names for the two kinds of targeting (自定义, 定向包).
+    // the code shows none; FastAdd.BatchModify's names for the two kinds of targeting (自定义, 定向包).
     public static class CommonDefind
     {
         public const string Target_Standing = "自定义";

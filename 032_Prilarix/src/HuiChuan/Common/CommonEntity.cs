@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Common
 
         // 033 MFastAdd: the ordinary (custom) creative, as against the procedural one (alias).
         Common = Custom,
-        // 033 FastAdd.5's IdeaClick: the procedural creative under that name (alias).
+        // 033 FastAdd.ItemClicks's IdeaClick: the procedural creative under that name (alias).
         ProceduralIdea = Procedural,
         // 033 ExportHelper.FormatList: the procedural creative, and the ordinary creative of an idea row (aliases).
         程序化创意 = Procedural,
@@ -416,7 +416,7 @@ namespace Prilarix.HuiChuan.Common
         DoubleColumn = 7,
         Mix = 8,
         Default = 9,
-        // FastAdd.5's RegionClick stores this text in the row and reads "精准" back as Accuracy.
+        // FastAdd.ItemClicks's RegionClick stores this text in the row and reads "精准" back as Accuracy.
         [AttachBinderData("精准")]
         Accuracy = 10,
         Normal = 11,

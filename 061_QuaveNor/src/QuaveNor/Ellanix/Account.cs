@@ -185,7 +185,7 @@ namespace QuaveNor.Ellanix
             [Newtonsoft.Json.JsonIgnore] public long Acc => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AccOpenId1 => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AccountGUID => Aid;
-            // 033 FastAdd.3's name for it.
+            // 033 FastAdd.BatchModify's name for it.
             [Newtonsoft.Json.JsonIgnore] public long _AccId => Aid;
             public string AName { get; set; }
             public Prilarix.Common.EPlatform Plat { get; set; } = Prilarix.Common.EPlatform.Baidu;
