@@ -1,4 +1,4 @@
-// The names FastAdd.3 (the batch delivery/app/package/template-mode edits) and FastAdd.4 (the batch conversion
+// The names FastAdd.BatchModify (the batch delivery/app/package/template-mode edits) and FastAdd.ConvertGoal (the batch conversion
 // goal, track and filter edits) call that no built file holds, handing on to what the client already does.
 using System;
 using System.Collections.Generic;
@@ -14,13 +14,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class FastAdd
     {
-        // .3's template-mode edit hands each account's result on as .4's goal edit does: the whitelisted accounts'
+        // .BatchModify's template-mode edit hands each account's result on as .ConvertGoal's goal edit does: the whitelisted accounts'
         // conversion info to BatchModifyConvertInfo, the others' chosen goal to BatchModifyTransfromGoal.
         private void BatchModify_TemplateMode(List<MFastAdd> rows, PlanConvertInfoType value) => BatchModifyConvertInfo(rows, value);
 
         private void SelectTemplateMode(List<MFastAdd> rows, KeyValueItem value) => BatchModifyTransfromGoal(rows, value);
 
-        // .3's prefill of an account's box with its one selected row: the row's current goal, as .4 prefills ModuleConvert.
+        // .BatchModify's prefill of an account's box with its one selected row: the row's current goal, as .ConvertGoal prefills ModuleConvert.
         private void SetPreValueBox(ModuleAccVideo box, MFastAdd row)
         {
             var goal = GetConvertGoalItem(row);
@@ -29,13 +29,13 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
-    // FastAdd.3's error box (text, title, cancel button): 017's JwMessageBox.ShowError(title, text, cancel).
+    // FastAdd.BatchModify's error box (text, title, cancel button): 017's JwMessageBox.ShowError(title, text, cancel).
     internal static class JwxMessageBox
     {
         internal static MessageBoxResult ShowError(string aText, string aTitle, bool aShowCancel) => JwMessageBox.ShowError(aTitle, aText, aShowCancel);
     }
 
-    // FastAdd.3: the objective's default targeting when the rows of an account hold different packages (FastAdd.2's
+    // FastAdd.BatchModify: the objective's default targeting when the rows of an account hold different packages (FastAdd.EditDialogs's
     // BLocalTargetingTemplate.GetDefaultTargeting, on BPlan).
     internal static class EObjectiveTypeTargetingExtensions
     {
@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
 namespace Prilarix.HuiChuan.Client
 {
-    // __ZLog.Log (FastAdd.4): the client's shared logger.
+    // __ZLog.Log (FastAdd.ConvertGoal): the client's shared logger.
     internal static class __ZLog
     {
         internal static ILog Log => HuiChuan.Client.Log.Logger;
@@ -56,7 +56,7 @@ namespace Prilarix.HuiChuan.Model
 {
     internal static partial class Global
     {
-        // Global.AppMessageBox(text, caption, cancel) (FastAdd.4's failure messages): JwMessageBox.Show(text, caption, cancel).
+        // Global.AppMessageBox(text, caption, cancel) (FastAdd.ConvertGoal's failure messages): JwMessageBox.Show(text, caption, cancel).
         internal static MessageBoxResult AppMessageBox(string aText, string aCaption, bool aShowCancel) => JwMessageBox.Show(aText, aCaption, aShowCancel);
     }
 }

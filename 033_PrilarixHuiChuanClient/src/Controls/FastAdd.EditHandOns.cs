@@ -1,4 +1,4 @@
-// Names FastAdd.2 (Fast, the batch edits by a button's title) and FastAdd.5 (the grid's edit popups) call and no
+// Names FastAdd.EditDialogs (Fast, the batch edits by a button's title) and FastAdd.ItemClicks (the grid's edit popups) call and no
 // piece holds under that name: hand-ons to the handlers that do the work, and the few names written from their callers.
 using System;
 using System.Collections.Generic;
@@ -14,33 +14,33 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         // _dataItems (Fast): the rows the last batch edit was opened on, for the edit that takes none (IdeaBatchAddUseCreate).
         private List<MFastAdd> _dataItems = new List<MFastAdd>();
-        // ListSelectedItems (FastAdd.5, the procedural dialog's accounts): the rows checked in the grid.
+        // ListSelectedItems (FastAdd.ItemClicks, the procedural dialog's accounts): the rows checked in the grid.
         private List<MFastAdd> ListSelectedItems => QkR5ZERGFS;
         // GetWindow(this): the window that holds the drawer, owner of its popups.
         private static Window GetWindow(DependencyObject aElement) => Window.GetWindow(aElement);
 
-        // Fast's edits under the names FastAdd.5 gives them: the on/off popup of the targeting bid, expansion and
+        // Fast's edits under the names FastAdd.ItemClicks gives them: the on/off popup of the targeting bid, expansion and
         // procedural switches; the region (show mode) popup; the idea dialog on the rows the edit was opened on.
         private void OpenFeedIdea(string aTitle, bool? aValue, List<MFastAdd> aItems, Action<bool?, MFastAdd> aSetData, bool isAll) => AutoTargetingClick(aTitle, aValue, aItems, aSetData, isAll);
         private void EditTargetings(List<MFastAdd> aItems) => RegionClick(aItems);
         private void IdeaBatchAddUseCreate() => IdeaClick(_dataItems);
 
-        // Win_ClickSubmit as the popups' submit calls it (FastAdd.5's IdeaClick and UpdateVideoClick): the link popup writes its
+        // Win_ClickSubmit as the popups' submit calls it (FastAdd.ItemClicks's IdeaClick and UpdateVideoClick): the link popup writes its
         // address to the checked rows as the address edit does (UpdateUrlCommad); the idea dialog's write-back to the rows is
-        // FastAdd.10's UpdateIdeaContentAction (OpenIdeaContent hooks it); here its checked result closes it.
+        // FastAdd.ImportUpdate's UpdateIdeaContentAction (OpenIdeaContent hooks it); here its checked result closes it.
         private IResult Win_ClickSubmit(UserControlPopup.ButtonType a, UserControlPopup data) => data is ModuleName ? UpdateUrlCommad(a, data) : data.ResultFilter();
 
-        // FeedBatch (Fast's 修改投放配置): the chosen optimisation target and delivery on the rows, FastAdd.6's SetOptTarget.
+        // FeedBatch (Fast's 修改投放配置): the chosen optimisation target and delivery on the rows, FastAdd.ChangeFields's SetOptTarget.
         private void FeedBatch(List<MFastAdd> aItems, EOptTarget aOptTarget, EDelivery aDelivery) => SetOptTarget(aItems, aOptTarget, aDelivery);
         // RefreshIds (after an account change, before Verify): the row's account-bound values (conversion, link, app and
-        // the account's idea logo) taken again for the new account, FastAdd.6's ChangeIdeaLinkUrl, which nothing else calls.
+        // the account's idea logo) taken again for the new account, FastAdd.ChangeFields's ChangeIdeaLinkUrl, which nothing else calls.
         private void RefreshIds(MFastAdd aItem) => ChangeIdeaLinkUrl(aItem);
         // EditAddCpc (成本撬动): no piece holds this edit and no button or column passes that title; a partial method
         // with no body is a call that does nothing.
         partial void EditAddCpc(List<MFastAdd> aItems);
     }
 
-    // BLocalTargetingTemplate (FastAdd.2's account change): a targeting package's id by its name in an account (0: none),
+    // BLocalTargetingTemplate (FastAdd.EditDialogs's account change): a targeting package's id by its name in an account (0: none),
     // and an objective's default targeting.
     internal static class BLocalTargetingTemplate
     {
@@ -49,13 +49,13 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static Targeting GetDefaultTargeting(EObjectiveType aType) => Prilarix.HuiChuan.Bll.BPlan.GetDefaultTargeting(aType);
     }
 
-    // CustomMessageBox.ShowInfo(text, caption, showCancel) (FastAdd.5's schedule check): the information box.
+    // CustomMessageBox.ShowInfo(text, caption, showCancel) (FastAdd.ItemClicks's schedule check): the information box.
     internal static class CustomMessageBox
     {
         internal static void ShowInfo(string aText, string aCaption, bool aShowCancel) => JwMessageBox.Show(aText, aCaption, aShowCancel);
     }
 
-    // TrackingClickName.Add.FastAdd.DataGridClick.* (FastAdd.5's tracking labels and the video popup's title): the
+    // TrackingClickName.Add.FastAdd.DataGridClick.* (FastAdd.ItemClicks's tracking labels and the video popup's title): the
     // hidden-string placeholder ("#" and the key), as TrackingConst's.
     internal static class TrackingClickName
     {
@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BPlan
     {
-        // GetDefaultTargeting(objective) (FastAdd.2, through BLocalTargetingTemplate): a new plan's default targeting, its
+        // GetDefaultTargeting(objective) (FastAdd.EditDialogs, through BLocalTargetingTemplate): a new plan's default targeting, its
         // platform the one Add_auto gives a plan under a group of that objective.
         internal static Targeting GetDefaultTargeting(EObjectiveType aType) => BPlanEditorTargeting.GetDefaultModel(GetPlatformKeyword((int)aType))[0];
     }

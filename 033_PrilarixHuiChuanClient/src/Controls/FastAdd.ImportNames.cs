@@ -1,5 +1,5 @@
-// Names FastAdd.6 (row edits, copy to the list), FastAdd.9 (the import grid's columns, CSV header read) and
-// FastAdd.10 (the file import, the idea write-back) call and no part holds, written from their calls; where a built
+// Names FastAdd.ChangeFields (row edits, copy to the list), FastAdd.ImportColumns (the import grid's columns, CSV header read) and
+// FastAdd.ImportUpdate (the file import, the idea write-back) call and no part holds, written from their calls; where a built
 // member does the work, a one-line hand-on.
 using System;
 using System.Collections.Generic;
@@ -19,21 +19,21 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class FastAdd
     {
-        // The row list and the grid and toolbar after an import (.10): the built row list and its refreshes.
+        // The row list and the grid and toolbar after an import (.ImportUpdate): the built row list and its refreshes.
         private List<MFastAdd> FastAddItems => CPG5xgKgWp;
         private void RefreshImportGrid() => RefreshImportList();
         private void RefreshButtons() => UpdatebtnBachAddfd();
 
-        // LessOneHundred (.10, after an import): the import button stays usable while the list holds fewer than one
+        // LessOneHundred (.ImportUpdate, after an import): the import button stays usable while the list holds fewer than one
         // hundred rows (the limit is the name's; a choice).
         private void LessOneHundred() => SetButtonEnabled(CPG5xgKgWp.Count < 100);
 
-        // ReadImportKeys (.10): one key per row of the file (account, group and plan name: a repeat is the same plan
+        // ReadImportKeys (.ImportUpdate): one key per row of the file (account, group and plan name: a repeat is the same plan
         // twice, a choice), read as the built import reads the file.
         private List<string> ReadImportKeys(string fileName)
             => ExportHelper.GetFastAdd(fileName).Select(o => string.Join(",", o.AccountId, o.GroupName, o.PlanName)).ToList();
 
-        // A cell's button (.9's product-id column, Tag the column): that row's edit of the column.
+        // A cell's button (.ImportColumns's product-id column, Tag the column): that row's edit of the column.
         private void MyBTN_Click(object sender, RoutedEventArgs e)
         {
             var element = sender as FrameworkElement;
@@ -56,14 +56,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
-    // EStatusInfo (.6's idea switch, written to IdeaEdit.PauseStatus): running 0, paused 1, as PauseStatus reads them.
+    // EStatusInfo (.ChangeFields's idea switch, written to IdeaEdit.PauseStatus): running 0, paused 1, as PauseStatus reads them.
     internal enum EStatusInfo
     {
         启用 = 0,
         暂停 = 1
     }
 
-    // PKM506dwcF (.6's copy of a row to the list): the copy's group and plan, new edits from the row's texts as
+    // PKM506dwcF (.ChangeFields's copy of a row to the list): the copy's group and plan, new edits from the row's texts as
     // ExportHelper.FormatList reads a group (budget -1 for no limit, pause "暂停"); the group's id is the account's group of
     // that name, if any; the plan is new (its name is made unique after).
     internal static partial class PKM506dwcF
@@ -99,25 +99,25 @@ namespace Prilarix.HuiChuan.Client.Controls
             };
         }
 
-        // The budget texts .6 and ExportHelper.FormatList write: "无限额"/"不限成本" (or empty) is -1, else the number.
+        // The budget texts .ChangeFields and ExportHelper.FormatList write: "无限额"/"不限成本" (or empty) is -1, else the number.
         private static double ToBudget(string aText)
             => string.IsNullOrEmpty(aText) || aText == "无限额" || aText == "不限成本" ? -1 : MyConvert.ToDouble(aText);
     }
 
-    // WmsServerDal.MkKvClickUrlByAccountId (.6, a row's new link): the account's approved idea logo (Key its id,
+    // WmsServerDal.MkKvClickUrlByAccountId (.ChangeFields, a row's new link): the account's approved idea logo (Key its id,
     // Value its name), as UCAddPlan reads it; none when the account has none.
     internal static class WmsServerDal
     {
         internal static KeyValueItem MkKvClickUrlByAccountId(long accountId) => UCAddPlan.GetApprovedLogo(accountId);
     }
 
-    // IdeaLogoHelper.ConvertHash (.10): a logo's id from its name in the account (UCAddPlan.GetLogoId).
+    // IdeaLogoHelper.ConvertHash (.ImportUpdate): a logo's id from its name in the account (UCAddPlan.GetLogoId).
     internal static class IdeaLogoHelper
     {
         internal static long ConvertHash(long accountId, string logoName) => UCAddPlan.GetLogoId(accountId, logoName);
     }
 
-    // ImportHandler (.10's file import): the rows of a fast-add file as the built import reads them (ExportHelper's
+    // ImportHandler (.ImportUpdate's file import): the rows of a fast-add file as the built import reads them (ExportHelper's
     // CSV form), the progress moved on per row and its Tag the rows that failed (none fail there: a bad row is kept
     // and Verify marks it); a row's industries as FastAddManager turns them into ids.
     internal static class ImportHandler
@@ -146,7 +146,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static int[] ConvertIndustry(long accountId, string industry) => FastAddManager.ConvertIndustry(accountId, industry);
     }
 
-    // ModuleProgress.TaskAddType / TaskType (.10's progress kinds) and Progress.Init: the kinds name the progress's key.
+    // ModuleProgress.TaskAddType / TaskType (.ImportUpdate's progress kinds) and Progress.Init: the kinds name the progress's key.
     internal static class ModuleProgress
     {
         internal enum TaskAddType { FastAdded }
@@ -159,7 +159,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             => aProgress.Key = aAddType + "." + aType;
     }
 
-    // JwActivity (.9's CSV header read): the wait over a progress whose work (ProgressRunMain) is set just after the
+    // JwActivity (.ImportColumns's CSV header read): the wait over a progress whose work (ProgressRunMain) is set just after the
     // call, so it runs once the caller returns; RemoveWaitPage ends it; OpenMessageWindow is the message box.
     internal class JwActivity
     {
