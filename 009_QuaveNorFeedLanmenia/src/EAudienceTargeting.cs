@@ -30,7 +30,7 @@ namespace QuaveNor.Feed.Lanmenia
 		BOTH = AudienceAndExcludeUser,
 		// 033 SmartCreate AddTargeting: no audience targeting set (as NotSet, alias).
 		none = Unlimited,
-		// 033 ModuleNewCopy.3's names for the same modes: none, include only, exclude only, both (aliases).
+		// 033 ModuleNewCopy.UploadModes's names for the same modes: none, include only, exclude only, both (aliases).
 		none_activate = Unlimited,
 		audience = AudienceUser,
 		audienceExceptOnly = ExcludeUser,

@@ -102,7 +102,7 @@ namespace QuaveNor.Feed.Lanmenia
 		OptConvert = Conv,
 		ConvertMax = 187,
 		销售线索收集 = 188,
-		// 033 ModuleNewCopy.3 GetPlanUploadModes: the leads mini-app target (the plan keeps its stored bid and convert
+		// 033 ModuleNewCopy.UploadModes GetPlanUploadModes: the leads mini-app target (the plan keeps its stored bid and convert
 		// info for it); no value shown, numbered after the largest.
 		leadsMiniApp = 189,
 		// 033 FastAdd.ChangeFields/.InitiateRequests: the standard target (no value shown, numbered after the largest) and the form-component

@@ -434,7 +434,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         #endregion
 
-        // ModuleNewCopy.3/.4: the unit row (plans hang under it) and the activity-account row; numbered after the
+        // ModuleNewCopy.UploadModes/.ValidNames: the unit row (plans hang under it) and the activity-account row; numbered after the
         // largest.
         Unit = 500006,
         HuoDongAccount = 500007,

@@ -34,7 +34,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         long MaterialId { get; set; }
         /// <summary>
         /// The keys of the row this value belongs to and of its group and plan rows, which the copy's child rows
-        /// name as their ParentKey (ModuleNewCopy.3/.4 read them).
+        /// name as their ParentKey (ModuleNewCopy.UploadModes/.ValidNames read them).
         /// </summary>
         string Key { get; set; }
         string GroupId { get; set; }

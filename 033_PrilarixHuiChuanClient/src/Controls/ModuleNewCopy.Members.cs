@@ -1,6 +1,6 @@
-// Members that ModuleNewCopy's pieces (.xaml.cs, .2, .3, .4, .7) name and no piece declares: the hidden names of
+// Members that ModuleNewCopy's pieces (.xaml.cs, .Readers, .UploadModes, .ValidNames, .Publish) name and no piece declares: the hidden names of
 // its row set, accounts, readers and pre-loaded lookups point at the fields the main piece holds; Upload's worker
-// hands on to the publish (.7); the group copy adds the group on the target account and stores it locally.
+// hands on to the publish (.Publish); the group copy adds the group on the target account and stores it locally.
 using System;
 using System.Collections.Generic;
 using Prilarix.Data.V3;
@@ -12,17 +12,17 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class ModuleNewCopy
     {
-        // DkPWTfy8s3c (.3, .4, .7): the copy rows, the set InitControl fills and the grid shows.
+        // DkPWTfy8s3c (.UploadModes, .ValidNames, .Publish): the copy rows, the set InitControl fills and the grid shows.
         HashSet<NewCopyDataItem> DkPWTfy8s3c => AllDataItem;
 
         // jt7WTEBMGJD: the target account (its database, uploads, white list); QkdWTGme7Pn: the source account.
         long jt7WTEBMGJD => TargetAccountId;
         long QkdWTGme7Pn => SourceAccountId;
 
-        // s2uWTVicNGB (.4 ValidGroupName): the source groups' reader (GroupEditor rows).
+        // s2uWTVicNGB (.ValidNames ValidGroupName): the source groups' reader (GroupEditor rows).
         DataReader s2uWTVicNGB => DataReaderGroup;
 
-        // The per-plan pre-loads GetIdeaUploadModes (.3) reads: logo, tag (industry, label), common source text.
+        // The per-plan pre-loads GetIdeaUploadModes (.UploadModes) reads: logo, tag (industry, label), common source text.
         Dictionary<long, IdeaLogoModel> mwFWTIxSYmZ => Pre_Logo;
         Dictionary<long, IdeaTagItem> dR3WTBP50te => Pre_Tag;
         Dictionary<long, string> vgJWTcViTcL => Pre_Title;
@@ -35,11 +35,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         const string default_1_3_1_path_2 = "#default_1_3_1_path_2";
         const string default_1_3_1_path_3 = "#default_1_3_1_path_3";
 
-        // Upload (.2) runs this on a pool thread: the publish of the selected rows (.7).
+        // Upload (.Readers) runs this on a pool thread: the publish of the selected rows (.Publish).
         void UploadWorker() => PublishButtonClick();
 
         /// <summary>
-        /// CopyAccountGroup(group) (.7 PublishButtonClick): adds the group on the target account (HuiChuan API) and
+        /// CopyAccountGroup(group) (.Publish PublishButtonClick): adds the group on the target account (HuiChuan API) and
         /// stores the returned group in the target's local database, as the client's other group copies do
         /// (EasyCopyHelper, FastAdd). A failed add gives the API's first fail message.
         /// </summary>
@@ -71,7 +71,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
     public partial class ModuleSchedule
     {
-        // ModuleNewCopy.3's end date for a plan with none: the open-ended date ModuleSchedule writes (_UnlimitDate).
+        // ModuleNewCopy.UploadModes's end date for a plan with none: the open-ended date ModuleSchedule writes (_UnlimitDate).
         internal static DateTime EndDefDateTime => _UnlimitDate;
     }
 

@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         string Key_;
         public string Key { get => Key_ ?? ToString(); set => Key_ = value; }
 
-        // Source and MaterialId (ModuleNewCopy.2 GetGroupUploadModes): the row's source value and its target material id.
+        // Source and MaterialId (ModuleNewCopy.Readers GetGroupUploadModes): the row's source value and its target material id.
         public INewCopyValue Source => SourceValue;
         public long MaterialId => TargetValue.MaterialId;
 
