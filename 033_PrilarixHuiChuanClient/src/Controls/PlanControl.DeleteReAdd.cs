@@ -1,4 +1,4 @@
-// PlanControl's delete-and-re-add (.2 wires it on the button, the menu and the hotkey), on 032 BPlan.DeleteReAddPlan.
+// PlanControl's delete-and-re-add (.InitEvents wires it on the button, the menu and the hotkey), on 032 BPlan.DeleteReAddPlan.
 using System;
 using System.Windows;
 using System.Windows.Controls;

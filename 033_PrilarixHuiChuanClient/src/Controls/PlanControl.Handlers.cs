@@ -1,4 +1,4 @@
-// The handlers and members PlanControl.2.xaml.cs wires and no piece holds, written in the form of the
+// The handlers and members PlanControl.InitEvents.cs wires and no piece holds, written in the form of the
 // family's GroupControl (the same menus, on the same managers and the 032 BPlan entry points).
 using Prilarix.Common;
 using Prilarix.Control;
@@ -34,7 +34,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         #endregion
 
         #region 快捷键
-        // The hotkey names .2 binds (7570 add, 7670 delete-and-re-add, 7614 copy, 7640 cut, 7580 delete, 7626 paste,
+        // The hotkey names .InitEvents binds (7570 add, 7670 delete-and-re-add, 7614 copy, 7640 cut, 7580 delete, 7626 paste,
         // 7596 restore, 7548 select all), as the senior screens bind the same names; the screen's add is its batch add.
         private void Hotkey1_Executed(object sender, ExecutedRoutedEventArgs e) => RunHotkey(BatchAddExist_Click);
         private void Hotkey3_Executed(object sender, ExecutedRoutedEventArgs e) => RunHotkey(DeleteReAdd_Click);

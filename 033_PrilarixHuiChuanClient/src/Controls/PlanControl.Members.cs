@@ -35,8 +35,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             this.JwDataGrid_Plan.ToRefreshData();
         }
 
-        // The names the pieces give the screen's state: .2's constructor and search list, .3's last grid
-        // condition and sort cache (hidden names), .6's template key and group filter.
+        // The names the pieces give the screen's state: .InitEvents's constructor and search list, .Commands's last grid
+        // condition and sort cache (hidden names), .AdvSearch's template key and group filter.
         private string controlName;
         private RoutedCommand hotkeyCommand1, hotkeyCommand2, hotkeyCommand3, hotkeyCommand4, hotkeyCommand5,
             hotkeyCommand6, hotkeyCommand7, hotkeyCommand8, hotkeyCommand9;
@@ -48,12 +48,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         private static List<MSearchColumnType> AdvSearchColumnSpecial { get => _searchColumnType; set => _searchColumnType = value; }
         private static List<ColumnConfigEnum> _ColumnSpecial;
         // ModuleName: the storage key of the plan screen's search templates, in the form of GroupControl's
-        // "搜索模块_组" (a choice); smGroup/smSearchGroup: the key suffix and title of .6's group filter (a choice).
+        // "搜索模块_组" (a choice); smGroup/smSearchGroup: the key suffix and title of .AdvSearch's group filter (a choice).
         private string ModuleName => "搜索模块_计划";
         private const string smGroup = "_推广组";
         private const string smSearchGroup = "推广组";
 
-        // Logger (.6) and MainMetroApp.Logger (the core): the client's log.
+        // Logger (.AdvSearch) and MainMetroApp.Logger (the core): the client's log.
         private static class Logger
         {
             internal static void Error(string message, Exception ex) => LogHelper.Error(message, ex);
@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         /// <summary>
-        /// Columns and the grid (.2's InitColumns): the core's InitDataGrid, then the search list from
+        /// Columns and the grid (.InitEvents's InitColumns): the core's InitDataGrid, then the search list from
         /// every display column on a worker thread, as GroupControl's InitStatic does.
         /// </summary>
         private void InitColumns()
@@ -180,7 +180,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
-        #region 搜索 (.2's names for .6's search-index, load and template members)
+        #region 搜索 (.InitEvents's names for .AdvSearch's search-index, load and template members)
         private SearchIndex[] GetSearchIndex(ExGridDataCondition condition) => getSelectedAccount(condition);
 
         private IJwDataGridItem[] LoadGridData(ExGridDataCondition condition) => loadIndexsAction(condition);
@@ -266,7 +266,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         #endregion
 
         /// <summary>
-        /// 选中动态ids (the search cache's command, .2's GetSearchSource)
+        /// 选中动态ids (the search cache's command, .InitEvents's GetSearchSource)
         /// </summary>
         /// <returns></returns>
         private Command GetSearchSource()

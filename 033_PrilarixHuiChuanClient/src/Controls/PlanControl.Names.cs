@@ -1,4 +1,4 @@
-// The names the plan screen (PlanControl.2.xaml.cs) gives its run and gate helpers and its column save,
+// The names the plan screen (PlanControl.InitEvents.cs) gives its run and gate helpers and its column save,
 // handing on to what the client has (GroupControl.Names.cs: DialogHelper).
 using System;
 using System.Collections.Generic;

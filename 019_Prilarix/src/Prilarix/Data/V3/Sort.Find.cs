@@ -3,7 +3,7 @@ using System;
 namespace Prilarix.Data.V3
 {
     /// <summary>
-    /// sort.Items.Find(match) (033 KeywordControl, GroupControl, PlanControl.3): the first sort item that matches, as
+    /// sort.Items.Find(match) (033 KeywordControl, GroupControl, PlanControl.Commands): the first sort item that matches, as
     /// List.Find gives it, on the array Sort keeps its items in.
     /// </summary>
     public static class SortItemsExtensions
