@@ -55,7 +55,7 @@ namespace Prilarix.Data.V3.Baidufeed
         private readonly Column _docId = new Column("DocId", DataType.Int32);
         private readonly Column _channelId = new Column("ChannelId", DataType.Int32);
         private readonly Column _openurl = new Column("Openurl", DataType.String, 256);
-        // The plan's placement list that 013 ExportHelper.6 exports (its row filler reads it).
+        // The plan's placement list that 013 ExportHelper.SmartExportGrid exports (its row filler reads it).
         private readonly Column _placeList = new Column("PlaceList", DataType.String, 256);
         /// <summary>
         /// UpdateTime is the only column not described in the schema JSON; it carries no desc.

@@ -218,7 +218,7 @@ namespace QuaveNor.Model
 
         public string openurl { get; set; }
 
-        /// <summary> 013 ExportHelper.6 reads the app by these names: appName, channelId (0 when absent) and the channel's name. </summary>
+        /// <summary> 013 ExportHelper.SmartExportGrid reads the app by these names: appName, channelId (0 when absent) and the channel's name. </summary>
         [Newtonsoft.Json.JsonIgnore]
         public string AppName { get => appName; set => appName = value; }
         [Newtonsoft.Json.JsonIgnore]

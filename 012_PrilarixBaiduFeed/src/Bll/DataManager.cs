@@ -26,7 +26,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
         public System.Collections.Generic.List<KeyValueItem> GetAccounts(bool readData) => FeedHelpers.FeedDataHelper.GetAccountItems(readData);
 
-        /// <summary> 013 ExportHelper.6 reads the account's feed rows and writes its export log through DataManager.DB. </summary>
+        /// <summary> 013 ExportHelper.SmartExportGrid reads the account's feed rows and writes its export log through DataManager.DB. </summary>
         public static FeedDatabase DB { get; } = new FeedDatabase();
 
         private static readonly DataMethods dataMethods = new DataMethods();

@@ -9,7 +9,7 @@ using BaiduFeedManager = Prilarix.Data.V3.BaiduFeed.BaiduFeedManager;
 namespace Prilarix.Baidu.Feed.Bll
 {
     /// <summary>
-    /// Written from its caller (013 ExportHelper.6 SmartExport): DataManager.DB opens an account's
+    /// Written from its caller (013 ExportHelper.SmartExportGrid SmartExport): DataManager.DB opens an account's
     /// feed database for reading rows, and the statistics store that the export log goes to.
     /// </summary>
     public class FeedDatabase

@@ -1,6 +1,6 @@
 // ExportArticle/ImportArticle as 013 ArticleControl's export and import buttons call them, in the article
-// file layout of ExportHelper.15 (ImportArticleCSV/UploadArticles, out): one column per tag (默认标签 for
-// articles without tags), each cell an article text. ExportHelper.8's two methods of these names (out) carry
+// file layout of ExportHelper.ImportCsv (ImportArticleCSV/UploadArticles, out): one column per tag (默认标签 for
+// articles without tags), each cell an article text. ExportHelper.ApiSelections's two methods of these names (out) carry
 // the idea export's and import's bodies, which read idea fields an article row does not have.
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 {
     /// <summary>
     /// The plan cell readers that ExportHelper.GetToPlan (ExportHelper.cs) calls, moved word for
-    /// word out of ExportHelper.8.cs, which waits on the creative export gaps.
+    /// word out of ExportHelper.ApiSelections.cs, which waits on the creative export gaps.
     /// </summary>
     public partial class ExportHelper
     {

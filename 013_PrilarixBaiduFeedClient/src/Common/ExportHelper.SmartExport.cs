@@ -12,7 +12,7 @@ using BaiduFeedManager = Prilarix.Data.V3.BaiduFeed.BaiduFeedManager;
 namespace Prilarix.Baidu.Feed.Client.Common
 {
     /// <summary>
-    /// The members SmartExport (ExportHelper.6) calls, written from it: the plans it exports (the
+    /// The members SmartExport (ExportHelper.SmartExportGrid) calls, written from it: the plans it exports (the
     /// database that DataManager.DB.Open("") opens), their apps, the rows it writes, and the texts
     /// of the plan fields.
     /// </summary>

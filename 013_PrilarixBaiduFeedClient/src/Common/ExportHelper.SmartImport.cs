@@ -11,10 +11,10 @@ using Search = QuaveNor.Baidu.Feed.Search;
 namespace Prilarix.Baidu.Feed.Client.Common
 {
     /// <summary>
-    /// The readings ExportHelper.SmartImport (ExportHelper.4) turns a row's texts with: the plan's
+    /// The readings ExportHelper.SmartImport (ExportHelper.SmartImportFile) turns a row's texts with: the plan's
     /// hand on to the readings ExportHelper.FastAdd/.Plan give under their names; a group's texts are
     /// looked up by description in the BaiduFeedEnum tables (a text no table holds is dropped);
-    /// GetApp is moved word for word from ExportHelper.11, which stays out.
+    /// GetApp is moved word for word from ExportHelper.AppInfo, which stays out.
     /// </summary>
     public partial class ExportHelper
     {

@@ -9,7 +9,7 @@ using static Prilarix.Data.V3.BaiduFeed;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
-    // The helpers 013 ExportHelper.SmartImport (ExportHelper.4) calls and no part holds under these
+    // The helpers 013 ExportHelper.SmartImport (ExportHelper.SmartImportFile) calls and no part holds under these
     // names, written from that caller.
 
     /// <summary>The feed module requests, each through the connection BaseApi.Current holds.</summary>

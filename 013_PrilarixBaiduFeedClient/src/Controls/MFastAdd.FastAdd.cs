@@ -29,7 +29,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public System.Windows.Visibility FastAdd_State => EditVisibility;
 
         /// <summary>
-        /// 013 FastAdd.2's import of a fast-add CSV file: the rows read as ExportHelper.4 reads
+        /// 013 FastAdd.2's import of a fast-add CSV file: the rows read as ExportHelper.SmartImportFile reads
         /// them (system code page, header row, one MFastAdd per row); start is called once the
         /// file is open, progress with the percentage of rows read.
         /// </summary>

@@ -4,7 +4,7 @@ using PlanEdit = QuaveNor.Model.PlanBfEdit;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>
-    /// The fields of a row that 013 ExportHelper.SmartImport (ExportHelper.4) reads and writes beside
+    /// The fields of a row that 013 ExportHelper.SmartImport (ExportHelper.SmartImportFile) reads and writes beside
     /// the row's own: the module feed it creates (name, raw type and images, page templates, app
     /// info), the host and sign-in cookies a row may carry, the plan/group edits it builds and the
     /// row's error text, written from that caller, one property each, of the type it uses.

@@ -94,7 +94,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public string ULink { get; set; }
         public string ULinkScheme { get; set; }
 
-        // The plan fields SmartExport's row filler (ExportHelper.6) sets.
+        // The plan fields SmartExport's row filler (ExportHelper.SmartExportGrid) sets.
         public string WebSite { get; set; }
         public string PlaceList { get; set; }
         public string PlaceNumber { get; set; }

@@ -3,7 +3,7 @@ using System;
 namespace Prilarix.Baidu.Feed.Client.Controls.Progress
 {
     /// <summary>
-    /// Written from its caller (013 ExportHelper.6): runs a step under the client's progress popup,
+    /// Written from its caller (013 ExportHelper.SmartExportGrid): runs a step under the client's progress popup,
     /// handing on to CustomProgressBar.Run.
     /// </summary>
     public static class MProgress

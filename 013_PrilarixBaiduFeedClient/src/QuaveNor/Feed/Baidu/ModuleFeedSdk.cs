@@ -1,4 +1,4 @@
-// The Baidu feed module SDK level that 013 ExportHelper.SmartImport (Common/ExportHelper.4.cs) calls
+// The Baidu feed module SDK level that 013 ExportHelper.SmartImport (Common/ExportHelper.SmartImportFile.cs) calls
 // and no part holds: the web connection a row's host and sign-in cookies select (BaseApi), the
 // feed-module request and its raw-content models, written from that caller. The paths of the
 // module operations are not in any part, so each request names its operation (no working value

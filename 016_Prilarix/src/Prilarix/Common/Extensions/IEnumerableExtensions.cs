@@ -38,7 +38,7 @@ namespace Prilarix.Common.Extensions
             }
         }
 
-        /// <summary> The items in lists of at most size items, in order (013 ExportHelper.6 writes its rows so). </summary>
+        /// <summary> The items in lists of at most size items, in order (013 ExportHelper.SmartExportGrid writes its rows so). </summary>
         public static IEnumerable<List<T>> Batch<T>(this IEnumerable<T> items, int size)
         {
             var batch = new List<T>(size);

@@ -6,7 +6,7 @@ namespace Prilarix.Common.Extensions
 
     public static class StringExtensions
     {
-        /// <summary> Whether the text holds anything but white space (013 ExportHelper.6). </summary>
+        /// <summary> Whether the text holds anything but white space (013 ExportHelper.SmartExportGrid). </summary>
         public static bool HasValue(this string data) => !string.IsNullOrWhiteSpace(data);
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3
     public partial class BaiduFeed
     {
         /// <summary>
-        /// Written from its callers (013 ExportHelper.6 SmartExport): the plans of an account with
+        /// Written from its callers (013 ExportHelper.SmartExportGrid SmartExport): the plans of an account with
         /// their creatives and clicks, and the apps of the account's plans, read from the account's
         /// database.
         /// </summary>
@@ -112,7 +112,7 @@ namespace Prilarix.Data.V3
     }
 
     /// <summary>
-    /// Rows of an account's feed database as 013 ExportHelper.6 reads them through
+    /// Rows of an account's feed database as 013 ExportHelper.SmartExportGrid reads them through
     /// DataManager.DB.Open(..).BaiduFeed_*Get(..).ReadList&lt;BaiduFeedDb.*&gt;().
     /// </summary>
     public static class BaiduFeedDb
