@@ -27,7 +27,7 @@ namespace Prilarix.Baidu.Feed
         /// </summary>
         internal static ILog stLog => Log;
 
-        // 013 FastAdd.2 logs through LogHelper.Instance: the same log.
+        // 013 FastAdd.Result logs through LogHelper.Instance: the same log.
         internal static ILog Instance => Log;
 
         /// <summary>

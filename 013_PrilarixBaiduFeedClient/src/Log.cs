@@ -40,7 +40,7 @@ namespace Prilarix.Baidu.Feed.Client
     internal static class MyLog
     {
         internal static ILog logger => Client.Log.Default;
-        // 013 FastAdd.6's form (MyLog.Error(message) and MyLog.Error(message, ex)).
+        // 013 FastAdd.FastBatchAdd's form (MyLog.Error(message) and MyLog.Error(message, ex)).
         internal static void Error(string message) => Client.Log.Error(message);
         internal static void Error(string message, Exception ex) => Client.Log.Error(message, ex);
         // 013 GroupCreateControl's form (MyLog.LogHelper.Error(...)).

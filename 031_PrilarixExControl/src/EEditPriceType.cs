@@ -60,7 +60,7 @@ namespace Prilarix.ExControl
 		// of its bid editor, numbered after the last member.
 		输入 = Price,
 		不设置 = None,
-		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.10's Custom are above) (an alias).
+		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.UpdateResults's Custom are above).
 		Maunal = Price,
 		加 = 11,
 		减 = 12,

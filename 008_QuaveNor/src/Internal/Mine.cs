@@ -298,7 +298,7 @@ namespace QuaveNor
 		ExclusiveMediaCategory = IndustryCategory,
 		// 013 ModuleConvertNew: the conversion target table above, under the name it gives it.
 		Trans = OcpcTransType,
-		// 013 FastAdd.7: the creative style names of a row's ideas (IdeaTypeInt), IdeaType.
+		// 013 FastAdd.Images: the creative style names of a row's ideas (IdeaTypeInt), IdeaType.
 		欲植入灵犀创意列表样式 = IdeaType,
 		// 013 SmartCreate ProgrammedIdea: the programmed creative's style names (0 small, 1 big, 2 three
 		// images, 3 video), numbered after the last (a choice).

@@ -12,7 +12,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         /// <summary>
         /// The imported rows kept for the next drawer (FastAddDrawer's close prompts), as 033
-        /// FastAdd.6 MdataSoure does on its list: with fs false and booInt 0 it reports whether rows
+        /// FastAdd.FastBatchAdd MdataSoure does on its list: with fs false and booInt 0 it reports whether rows
         /// are kept (and stops handing them on); fs true hands them on to the next FastAdd
         /// (InitFunc's tsmDataSour) and returns true; fs false with booInt 1 drops them.
         /// </summary>
@@ -38,7 +38,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         /// <summary>
-        /// GetValue's submit of the rows: the upload FastAdd.6 runs (plans, groups, then ideas
+        /// GetValue's submit of the rows: the upload FastAdd.FastBatchAdd runs (plans, groups, then ideas
         /// through the 008/012 feed APIs).
         /// </summary>
         private bool Add(List<MFastAdd> adds) => FastBatchAdd(adds);
@@ -49,7 +49,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>FastBatchAdd's count check: the rows of this import.</summary>
         private List<MFastAdd> list_import => j4gv0U6Mh1;
 
-        // The batch's subject and bid-type modes (Verify's arguments; .7 clears app and
+        // The batch's subject and bid-type modes (Verify's arguments; .Images clears app and
         // conversion data in mode 3). Nothing in these sources sets them: 0 is a choice.
         private int GyRMAAv1LJ;
         private int pGTMHy6NTb;
@@ -66,11 +66,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             StackPanel_Operate.Visibility = aVisible ? Visibility.Visible : Visibility.Collapsed;
         }
 
-        /// <summary>The template download: FastAdd.2's copy of the blank template.</summary>
+        /// <summary>The template download: FastAdd.Result's copy of the blank template.</summary>
         private void JwButton_DownloadTemplate_Click(object sender, RoutedEventArgs e)
             => btnFastAllAddGetTemple_Click(sender, e);
 
-        /// <summary>The import: FastAdd.2's read of the chosen file.</summary>
+        /// <summary>The import: FastAdd.Result's read of the chosen file.</summary>
         private void JwButton_Import_Click(object sender, RoutedEventArgs e)
             => btnExportTemple_Click(sender, e);
 
@@ -97,7 +97,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 UpdateSubjectCount();
         }
 
-        /// <summary>The subject filter: FastAdd.2's condition and view handlers.</summary>
+        /// <summary>The subject filter: FastAdd.Result's condition and view handlers.</summary>
         private bool JwGroupBox_Subject_Selecting(List<KeyValueItem> newValue, List<KeyValueItem> oldValue)
             => OnConditionChange(newValue, oldValue);
 
@@ -128,13 +128,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             DataGrid_Import.Items.Refresh();
         }
 
-        /// <summary>The checked rows (FastAdd.7's TryGetSelectedData), under the names the pieces use.</summary>
+        /// <summary>The checked rows (FastAdd.Images's TryGetSelectedData), under the names the pieces use.</summary>
         private bool TryGetSelectedItems(out List<MFastAdd> aItems) => TryGetSelectedData(out aItems);
 
         private bool GetChecked(out List<MFastAdd> aItems) => TryGetSelectedData(out aItems);
 
         /// <summary>
-        /// An edit cell's button (FastAdd.8's template): the cell's row, in the editor of the
+        /// An edit cell's button (FastAdd.Ulink's template): the cell's row, in the editor of the
         /// column the cell shows (the scheme link or the link).
         /// </summary>
         private void OnEditClick(object sender, RoutedEventArgs e)
@@ -155,7 +155,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             aRow.NotifyPropertyChanged(string.Empty);
         }
 
-        /// <summary>The whole list's group rename (FastAdd.3's Modify_BatchGroupName on every row).</summary>
+        /// <summary>The whole list's group rename (FastAdd.NameBatch's Modify_BatchGroupName on every row).</summary>
         private void ModifyBatchGroupName()
         {
             Modify_BatchGroupName(DataGrid_Import.GetAllDataList<MFastAdd>());
@@ -179,7 +179,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         /// <summary>
         /// The local files of a video's poster frames ("id,id,…" of the account's images), as
-        /// FastAdd.7's GetImagePaths reads image files.
+        /// FastAdd.Images's GetImagePaths reads image files.
         /// </summary>
         private string[] GetPosterImage(long accountId, string aPosterIds)
         {

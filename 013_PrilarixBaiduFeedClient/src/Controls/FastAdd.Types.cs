@@ -12,7 +12,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         internal static log4net.ILog Creat(Type aType) => log4net.LogManager.GetLogger(aType);
     }
 
-    /// <summary>The logger FastAdd.7's upload errors go to.</summary>
+    /// <summary>The logger FastAdd.Images's upload errors go to.</summary>
     internal static class LogServer
     {
         internal static log4net.ILog GetWesternDateLogger() => FLog.Creat(typeof(FastAdd));
@@ -26,7 +26,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     }
 
     /// <summary>
-    /// The signed-in user FastAdd.2's plan search reads (GlobalStatus.Token.Users.UserId). No part
+    /// The signed-in user FastAdd.Result's plan search reads (GlobalStatus.Token.Users.UserId). No part
     /// holds the sign-in's token; the sign-in stand-in refuses, so no user is signed in (0).
     /// </summary>
     internal static class GlobalStatus
@@ -57,7 +57,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     }
 
     /// <summary>
-    /// The plan picker FastAdd.2's search opens: ModulePlanSelect over the client's accounts (the
+    /// The plan picker FastAdd.Result's search opens: ModulePlanSelect over the client's accounts (the
     /// user's own ones); the first chosen plan, or null when cancelled.
     /// </summary>
     internal static class PlanCommon
@@ -90,7 +90,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     }
 
     /// <summary>
-    /// The log of a match whose result is not what was asked (FastAdd.2's unmatched ideas): how many
+    /// The log of a match whose result is not what was asked (FastAdd.Result's unmatched ideas): how many
     /// rows were matched and how many the match listed.
     /// </summary>
     internal static class ExceptionalProcessing
@@ -106,7 +106,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>
-    /// The landing channel of a fast-add plan (FastAdd.6: "拓展渠道=>常规链接api：1，贴片api：4").
+    /// The landing channel of a fast-add plan (FastAdd.FastBatchAdd: "拓展渠道=>常规链接api：1，贴片api：4").
     /// </summary>
     internal enum EBaiduLandings
     {
@@ -114,7 +114,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         常规组件api推广 = 4,
     }
 
-    /// <summary>The plan subject FastAdd.6 gives an e-shop type (the e-commerce store subject, 7).</summary>
+    /// <summary>The plan subject FastAdd.FastBatchAdd gives an e-shop type (the e-commerce store subject, 7).</summary>
     internal enum EBaiduMaterialSubject
     {
         雷达 = 7,
@@ -136,7 +136,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     }
 
     /// <summary>
-    /// FastAdd.6's uploads of a row's media: a local video (FeedDataHelper.UploadVideo, as the
+    /// FastAdd.FastBatchAdd's uploads of a row's media: a local video (FeedDataHelper.UploadVideo, as the
     /// batch add publishes it; Key the video id, null on failure) and a video's stored size (the
     /// account's video table, as r1C0sDWh6yUKiKhEak.GetVideoSize reads it; 0x0 when not stored).
     /// </summary>
@@ -157,7 +157,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
     }
 
-    /// <summary>FastAdd.6's material of a creative (IdeaMaterialHelper.UploadMaterials, as the batch add builds it).</summary>
+    /// <summary>FastAdd.FastBatchAdd's material of a creative (IdeaMaterialHelper.UploadMaterials, as the batch add builds it).</summary>
     internal static class MaterialAdd
     {
         internal static QuaveNor.Baidu.Feed.Model.Material GetMaterialId(long accountId, IdeaContent idea, string url, out string error) =>

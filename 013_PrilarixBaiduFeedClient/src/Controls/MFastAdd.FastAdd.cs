@@ -10,7 +10,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public partial class MFastAdd
     {
         /// <summary>
-        /// 013 FastAdd.3's check after a row's account is repaired: the row's own plan subject and
+        /// 013 FastAdd.NameBatch's check after a row's account is repaired: the row's own plan subject and
         /// group bid type, as FastAdd's other callers pass them.
         /// </summary>
         public bool Verify() => Verify(Plan.Subject.Value, Group.Bidtype.Value);
@@ -18,18 +18,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>The row's place in its import file (FastAdd keeps rows in this order).</summary>
         public int Idx { get; set; }
 
-        /// <summary>FastAdd.6's creative of a row's idea item: CreateIdea, as the batch add builds it.</summary>
+        /// <summary>FastAdd.FastBatchAdd's creative of a row's idea item: CreateIdea, as the batch add builds it.</summary>
         internal QuaveNor.Model.IdeaBfEdit ToIdeaEdit(long planId, long groupId, Prilarix.Common.KeyValueItem videoItem, QuaveNor.Baidu.Feed.Model.Material material, BatchAddRuleIdeaGridItem gridItem)
             => CreateIdea(planId, groupId, videoItem, material, gridItem);
 
-        /// <summary>FastAdd.2's mark on a row whose ideas a match replaces.</summary>
+        /// <summary>FastAdd.Result's mark on a row whose ideas a match replaces.</summary>
         public bool changeIdea { get; set; }
 
-        /// <summary>FastAdd.8's edit-cell visibility: the row's edit visibility.</summary>
+        /// <summary>FastAdd.Ulink's edit-cell visibility: the row's edit visibility.</summary>
         public System.Windows.Visibility FastAdd_State => EditVisibility;
 
         /// <summary>
-        /// 013 FastAdd.2's import of a fast-add CSV file: the rows read as ExportHelper.SmartImportFile reads
+        /// 013 FastAdd.Result's import of a fast-add CSV file: the rows read as ExportHelper.SmartImportFile reads
         /// them (system code page, header row, one MFastAdd per row); start is called once the
         /// file is open, progress with the percentage of rows read.
         /// </summary>

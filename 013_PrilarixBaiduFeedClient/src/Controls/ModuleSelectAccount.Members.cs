@@ -8,12 +8,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public partial class ModuleSelectAccount
     {
         /// <summary>
-        /// The name FastAdd.3 gives the account list box (its repair popup sets its style).
+        /// The name FastAdd.NameBatch gives the account list box (its repair popup sets its style).
         /// </summary>
         public JwComboBox JwComboBox_Input => JwComboBox_AccList;
 
         /// <summary>
-        /// FastAdd.3's read of the chosen accounts: id as Key and name as Value, as
+        /// FastAdd.NameBatch's read of the chosen accounts: id as Key and name as Value, as
         /// ModuleSelectAccountBatch hands them on.
         /// </summary>
         public List<KeyValueItem> AccKeyValues =>

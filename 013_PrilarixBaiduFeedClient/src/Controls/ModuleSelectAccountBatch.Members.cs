@@ -3,7 +3,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public partial class ModuleSelectAccountBatch
     {
         /// <summary>
-        /// FastAdd.3's form (batch repair): the title, the line naming the rows, and the hint,
+        /// FastAdd.NameBatch's form (batch repair): the title, the line naming the rows, and the hint,
         /// handed on to the account picker's title and description.
         /// </summary>
         public void SetTitle(string aTitle, string aItem, string aDesc)

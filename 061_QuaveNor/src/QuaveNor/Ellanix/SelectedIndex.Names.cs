@@ -2,7 +2,7 @@ namespace QuaveNor.Ellanix
 {
     public partial struct SelectedIndex<T>
     {
-        // 013 FastAdd.6's form: a data level's view id in the first place (the plat field), read back as ViewId.
+        // 013 FastAdd.FastBatchAdd's form: a data level's view id in the first place (the plat field), read back as ViewId.
         public SelectedIndex(long _viewId, long _accid, System.Collections.Generic.List<T> _keys) : this((int)_viewId, _accid, _keys)
         {
         }
