@@ -79,7 +79,7 @@ namespace Prilarix.Baidu.Feed.Model
 		DropList_Unit,
 		DropList_Group,
 		SearchFilter_State,
-		// 013 GroupControl.8 saves the grid's columns under the grid's name: its column set above.
+		// 013 GroupControl.GridHandlers saves the grid's columns under the grid's name: its column set above.
 		JwDataGrid_Group = Group_Main,
 		// 013 FastAdd's column groups (beside Import) and its rule-idea status column, numbered on after SearchFilter_State (a choice).
 		Link = SearchFilter_State + 1,

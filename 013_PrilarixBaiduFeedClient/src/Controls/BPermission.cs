@@ -1,4 +1,4 @@
-// 013 GroupControl.8's permission and column-set calls (Bll.BPermission), which no part holds: the
+// 013 GroupControl.GridHandlers's permission and column-set calls (Bll.BPermission), which no part holds: the
 // permission state is the client's check (ClientHelper.CheckPermission, the trial gate stays as it is),
 // and the hidden column-list save hands on to ColumnConfigHelper.SaveConfig (PlanControl's save).
 using System.Collections.ObjectModel;

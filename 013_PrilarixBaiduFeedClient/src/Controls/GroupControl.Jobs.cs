@@ -1,4 +1,4 @@
-// 013 GroupControl: the members that its pieces .5/.8 call and no file holds, written from their
+// 013 GroupControl: the members that its pieces .Buttons/.GridHandlers call and no file holds, written from their
 // callers in PlanControl's form (SelectedIndex.Execute over the selected accounts, one progress per
 // account on QuaveNor.Baidu.Feed.Group), and the names they call handed on to what the pieces do.
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 {
     public partial class GroupControl
     {
-        /// <summary>.8's edit popup's subject (GetSubject): the edited unit's subject, as .8 reads it for the same popup (BPlan.GetSubjectByGroupId).</summary>
+        /// <summary>.GridHandlers's edit popup's subject (GetSubject): the edited unit's subject, as .GridHandlers reads it for the same popup (BPlan.GetSubjectByGroupId).</summary>
         int? m5bVTLeD2X
         {
             get
@@ -57,21 +57,21 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
 
-        /// <summary>.8's advanced-search filters of the product/app name (text) and app id (number) columns: the generic value filter, as PlanControl's other columns.</summary>
+        /// <summary>.GridHandlers's advanced-search filters of the product/app name (text) and app id (number) columns: the generic value filter, as PlanControl's other columns.</summary>
         WhereBuilder FilterStrWhere(Column column, Prilarix.Control.MSearchFilter filter) => AdvSearchManager.FilterValue(column, filter.FilterItem);
 
         WhereBuilder FilterLong(Column column, Prilarix.Control.MSearchFilter filter) => AdvSearchManager.FilterValue(column, filter.FilterItem);
 
-        /// <summary>.5's run over the selected units: PlanControl's SelectedIndex.Execute.</summary>
+        /// <summary>.Buttons's run over the selected units: PlanControl's SelectedIndex.Execute.</summary>
         IResult ExecuteMulti<T>(System.Func<List<QuaveNor.Model.SelectedIndex<T>>> getKeys, System.Func<QuaveNor.Model.SelectedIndex<T>, List<IProgress>> action, string title) => SelectedIndex.Execute(getKeys, action, title);
 
-        /// <summary>The selected units by platform and account (.4's GetSelectedIndexes).</summary>
+        /// <summary>The selected units by platform and account (.FilterWhere's GetSelectedIndexes).</summary>
         List<QuaveNor.Model.SelectedIndex<long>> GetSelectedGroupKeys() => GetSelectedIndexes();
 
         /// <summary>The permission check PlanControl makes (EditHelper.HasPermission).</summary>
         bool CheckAccountPermission(EPermissionOper oper) => EditHelper.HasPermission(oper);
 
-        /// <summary>The one selected unit (.4's GetOneData).</summary>
+        /// <summary>The one selected unit (.FilterWhere's GetOneData).</summary>
         GroupItem GetGroupData() => GetOneData();
 
         /// <summary>The edit's unit: the grid's selected row, as the double-click reads it.</summary>
@@ -130,7 +130,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             });
         }
 
-        /// <summary>The units the create popup gives for one account (.4's GroupCreateControl_Clicked), added in chunks of the platform's limit, as PlanControl's PlanCreateControl_ClickSubmit adds plans.</summary>
+        /// <summary>The units the create popup gives for one account (.FilterWhere's GroupCreateControl_Clicked), added in chunks of the platform's limit, as PlanControl's PlanCreateControl_ClickSubmit adds plans.</summary>
         static List<IProgress> AddProgress(QuaveNor.Model.SelectedIndex<GroupEdit> item)
             => Chunks(item, EOperationType.Add, edits => FeedGroup.Add(item.accId, edits.ToArray()), edit => edit?.GroupName);
 

@@ -1,4 +1,4 @@
-// Hidden members of 013 GroupControl that its pieces (.8, .9) name and no file declares, written
+// Hidden members of 013 GroupControl that its pieces (.GridHandlers, .DataSource) name and no file declares, written
 // from their callers: the advanced search's template key (a hidden text, answering "#"
 // and its name), the drop-list column sets and searchable columns, and the grid's search cache.
 using System.Collections.Generic;
@@ -10,19 +10,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 {
     public partial class GroupControl
     {
-        /// <summary>The advanced search's template key (.8, .9).</summary>
+        /// <summary>The advanced search's template key (.GridHandlers, .DataSource).</summary>
         static readonly string I9rVuINk9D = "#I9rVuINk9D";
 
-        /// <summary>The column sets of the advanced search's drop lists, filled by .9's static constructor.</summary>
+        /// <summary>The column sets of the advanced search's drop lists, filled by .DataSource's static constructor.</summary>
         static List<ColumnConfigEnum> DPWV1HdlZt;
 
-        /// <summary>The advanced search's custom columns, filled by .9's static constructor.</summary>
+        /// <summary>The advanced search's custom columns, filled by .DataSource's static constructor.</summary>
         static List<MSearchColumnType> FJEVa75pun;
 
-        /// <summary>The grid's search cache (.8 stores the grid's sort on it, .9 reads its rows): the one the constructor builds.</summary>
+        /// <summary>The grid's search cache (.GridHandlers stores the grid's sort on it, .DataSource reads its rows): the one the constructor builds.</summary>
         SearchCache xWCVLZkftL => m_SearchCache;
 
-        /// <summary>The grid's search indexes for a condition (.9), under the name .9 calls: .8's OnGetGridWhereHandler builds them.</summary>
+        /// <summary>The grid's search indexes for a condition (.DataSource), under the name .DataSource calls: .GridHandlers's OnGetGridWhereHandler builds them.</summary>
         SearchIndex[] GetSearchIndex(ExGridDataCondition condition) => OnGetGridWhereHandler(condition);
 
         /// <summary>MainControl's column-set refresh (Control_Group.RefreshColumns): the grid's ResetColumns does it.</summary>

@@ -1,6 +1,6 @@
 // 013 GroupControl: the handlers that the core (GroupControl.xaml.cs) wires under the names of its
 // version, handing on (the grid's tracking handlers in PlanControl's form) to the pieces that do the same job under theirs; the grid's
-// double-click moved word for word from the other version GroupControl.2.xaml.cs (left out).
+// double-click moved word for word from the other version GroupControl.BindCrowds.cs (left out).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,7 +25,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>The group-name event under the hidden name the double-click raises: the built ClickGroupNameEvent.</summary>
         Action<KeyValueItem> QNxVFqTx06 => ClickGroupNameEvent;
 
-        /// <summary>The search cache's command (constructor): .8's search command.</summary>
+        /// <summary>The search cache's command (constructor): .GridHandlers's search command.</summary>
         Command GetDatabaseIndex() => OnGetSearchCommandHandler();
 
         SearchIndex[] SearchIndexHandler(ExGridDataCondition condition) => DataCondition(condition);
@@ -34,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         IJwDataGridItem SummaryRow(ExGridDataCondition condition, List<IJwDataGridItem> rows) => DataList_Foot(condition, rows);
 
-        /// <summary>The grid's summary row (.9's DataList_Foot), in PlanControl's form: the group totals over BGroup.SummaryColumn for the grid's search indexes.</summary>
+        /// <summary>The grid's summary row (.DataSource's DataList_Foot), in PlanControl's form: the group totals over BGroup.SummaryColumn for the grid's search indexes.</summary>
         IJwDataGridItem GetFootItem(ExGridDataCondition condition, List<IJwDataGridItem> rows)
         {
             try
@@ -50,7 +50,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
 
-        /// <summary>The grid's redraw that .8's BeginRefreshView queues: the grid's FreshChontrol, as .9's ResetItems redraws it.</summary>
+        /// <summary>The grid's redraw that .GridHandlers's BeginRefreshView queues: the grid's FreshChontrol, as .DataSource's ResetItems redraws it.</summary>
         void RefreshView() => JwDataGrid_Group.FreshChontrol();
 
         void ColumnHeaderChanged() => JwDataGrid_Group_OnChooserChanged();
@@ -83,7 +83,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         // The core's copy menu: the three copy targets (to accounts, to the current account, to the same
         // account) are the unit copy popup (CopySet picks the target accounts), the export tool box the
-        // piece's smart export, batch edit the unit edit popup (.8).
+        // piece's smart export, batch edit the unit edit popup (.GridHandlers).
         void CopyItem_CopyToAccount_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
 
         void CopyItem_CopyCurrent_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
@@ -130,7 +130,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 高级复制: each selected unit copied Num times into the picked plans (or its own plan), in
         /// PlanControl's form (JwButtonBoxItem_CopyNum_Click/CopyNum_ClickSubmit) on EasyCopyHelper.GroupCopy,
-        /// with the popup the other version .12 opens (ModuleCopyNumGroup).
+        /// with the popup the other version .ToolButtons opens (ModuleCopyNumGroup).
         /// </summary>
         void Button_EasyCopy_Click(object sender, RoutedEventArgs e)
         {
@@ -254,12 +254,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
     }
 
-    /// <summary>The advanced-search box's template list in the form GroupControl.9 calls: its templates become the box's items (the drop lists' column sets are the search popup's).</summary>
+    /// <summary>The advanced-search box's template list in the form GroupControl.DataSource calls: its templates become the box's items (the drop lists' column sets are the search popup's).</summary>
     static class ExAdvSearchGroupForms
     {
         internal static void InitSearchTemplates(this ExAdvSearch search, MSearchTemplates templates, List<ColumnConfigEnum> dropLists) => search.ItemsSource = templates;
 
-        /// <summary>GroupControl.9's custom columns for the platform: the built box keeps no column list; the search popup takes them from the screen (.8's IniAdvSearch).</summary>
+        /// <summary>GroupControl.DataSource's custom columns for the platform: the built box keeps no column list; the search popup takes them from the screen (.GridHandlers's IniAdvSearch).</summary>
         internal static void InitCustomColumns(this ExAdvSearch search, int platform, List<MSearchColumnType> columns) { }
     }
 }

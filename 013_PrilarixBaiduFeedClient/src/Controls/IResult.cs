@@ -9,7 +9,7 @@ public interface IResult
 
 	ResultFail[] Fails { get; }
 
-	/// <summary>GroupControl.4's name for the result states (IResult.EState.执行成功): the client's ResultState.</summary>
+	/// <summary>GroupControl.FilterWhere's name for the result states (IResult.EState.执行成功): the client's ResultState.</summary>
 	public static class EState
 	{
 		public const ResultState 执行成功 = ResultState.Success;

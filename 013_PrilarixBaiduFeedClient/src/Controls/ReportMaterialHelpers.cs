@@ -63,7 +63,7 @@ namespace Prilarix.Control
     }
 
     /// <summary>
-    /// 013 GroupControl.4's notice (TipPopWindow.PopupShow(text, title, showCancel)): SystemUtil's notice.
+    /// 013 GroupControl.FilterWhere's notice (TipPopWindow.PopupShow(text, title, showCancel)): SystemUtil's notice.
     /// </summary>
     public static class TipPopWindow
     {

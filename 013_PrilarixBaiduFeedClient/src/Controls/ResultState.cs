@@ -15,7 +15,7 @@ public enum ResultState
 	Ok = Success,
 	// UploadMaterialToLibrary's name for a good upload: the same state as Success.
 	Succeed = Success,
-	// GroupControl.8's name for a good edit (as EState): the same state as Success.
+	// GroupControl.GridHandlers's name for a good edit (as EState): the same state as Success.
 	Successful = Success,
 	// ImageControl's name for a popup's good result: the same state as Success.
 	成功 = Success,
