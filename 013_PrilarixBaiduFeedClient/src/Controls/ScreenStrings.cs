@@ -48,7 +48,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common
         internal const string DateDayTimeString = "yyyyMMddHHmmss";
     }
 
-    // ModuleObjectLinkSelector.2 logs its failures under this text.
+    // ModuleObjectLinkSelector.Popup logs its failures under this text.
     internal static class Err
     {
         internal static string RequestError => "#" + nameof(RequestError);
@@ -57,7 +57,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-    // ModuleObjectLinkSelector.2's message for an empty link.
+    // ModuleObjectLinkSelector.Popup's message for an empty link.
     internal static class TextLibrary
     {
         internal static class CENTER
