@@ -15,7 +15,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
     {
         private sealed partial class aag
         {
-            // CropImage stands once, in ModuleNewCopy.6's piece of this class; dhc is its owner.
+            // CropImage stands once, in ModuleNewCopy.PlanPublisher's piece of this class; dhc is its owner.
             private ModuleNewCopy dhc => owner;
 
             internal string CropImageList(string text)
