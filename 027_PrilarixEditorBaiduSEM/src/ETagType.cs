@@ -106,7 +106,7 @@ namespace Prilarix.Editor.BaiduSEM
         Unit = 238,
         删除 = 239,
         无 = 240,
-        // 028 UploadManager.3 (keyword upload) names the task detail's ids so: the added, edited and deleted rows.
+        // 028 UploadManager.Keywords (keyword upload) names the task detail's ids so: the added, edited and deleted rows.
         [AttachBinderData("修改")]
         修改ID = Update,
         [AttachBinderData("新增")]

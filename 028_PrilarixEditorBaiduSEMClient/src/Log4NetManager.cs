@@ -1,4 +1,4 @@
-// Log4NetManager: the logger 028 UploadManager.4 writes its creative upload errors to
+// Log4NetManager: the logger 028 UploadManager.Ideas writes its creative upload errors to
 // (Log4NetManager.Instance.logerror), written from its caller: the client's LogHelper logger.
 using log4net;
 

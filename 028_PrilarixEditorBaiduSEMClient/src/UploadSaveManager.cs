@@ -20,15 +20,15 @@ namespace Prilarix.Editor.BaiduSEM.Client
         internal static int Delete_StateZero(DBIndex index, List<long> aPrimaryId) => SavePlan(index, aPrimaryId);
         internal static int Save_Status0(DBIndex index, long aOldId, long aNewId, string aTagFlag) => SaveNewIdPlan(index, aOldId, aNewId, aTagFlag);
         internal static int UpdateBaiduOk(DBIndex index, List<long> aPrimaryId) => UpdatePlan(index, aPrimaryId);
-        // The forms UploadManager.4 calls after a creative edit, add and delete: UpdateIdea, SaveNewIdIdea, SaveIdea.
+        // The forms UploadManager.Ideas calls after a creative edit, add and delete: UpdateIdea, SaveNewIdIdea, SaveIdea.
         internal static int SaveIdeaUploadResult(DBIndex index, List<long> aPrimaryId) => UpdateIdea(index, aPrimaryId);
         internal static int SaveIdeaUploadAddResult(DBIndex index, long aOldId, long aNewId) => SaveNewIdIdea(index, aOldId, aNewId);
         internal static int DeleteIdeaUploadResult(DBIndex index, List<long> aPrimaryId) => SaveIdea(index, aPrimaryId);
-        // The forms UploadManager.3 calls after a keyword edit, add and delete: UpdateKeyword, SaveNewIdKeyword, SaveKeyword.
+        // The forms UploadManager.Keywords calls after a keyword edit, add and delete: UpdateKeyword, SaveNewIdKeyword, SaveKeyword.
         internal static int RsyncUploadOnlyEditId(DBIndex index, List<long> aPrimaryId) => UpdateKeyword(index, aPrimaryId);
         internal static int RsyncUploadAddId(DBIndex index, long aOldId, long aNewId) => SaveNewIdKeyword(index, aOldId, aNewId);
         internal static int RsyncUploadOnlyDelId(DBIndex index, List<long> aPrimaryId) => SaveKeyword(index, aPrimaryId);
-        /// <summary>The stored marker of a cleared URL, sent as ""; the marker UploadManager.3 compares the URLs with.</summary>
+        /// <summary>The stored marker of a cleared URL, sent as ""; the marker UploadManager.Keywords compares the URLs with.</summary>
         internal const string DESTINATION_URL_NONE = "K99999";
 
         #region 保存结构到本地数据

@@ -355,7 +355,7 @@ public class GroupEdit
 		}
 	}
 
-	// The unit's URLs, tracking parameters and segment recommendation, which 028 UploadManager.3
+	// The unit's URLs, tracking parameters and segment recommendation, which 028 UploadManager.Keywords
 	// (RetrieveGroup) fills from GroupEditor; not passed on by ToInfo.
 	public string PcFinalUrl { get; set; }
 

@@ -4,7 +4,7 @@ using QuaveNor.Model;
 namespace QuaveNor.SEM
 {
     /// <summary>
-    /// The creative requests 028 UploadManager.4 sends (add, edit, delete), handed on to QuaveNor.Idea as
+    /// The creative requests 028 UploadManager.Ideas sends (add, edit, delete), handed on to QuaveNor.Idea as
     /// the plan requests are (Plan.Upload.cs).
     /// </summary>
     public partial class Idea
@@ -18,7 +18,7 @@ namespace QuaveNor.SEM
     }
 
     /// <summary>
-    /// The request credentials of a Baidu SEM account, as 028 UploadManager.4 asks them: the client's
+    /// The request credentials of a Baidu SEM account, as 028 UploadManager.Ideas asks them: the client's
     /// AuthHelper's.
     /// </summary>
     public static class AuthHelper

@@ -124,7 +124,7 @@ namespace Prilarix.Editor.BaiduSEM.Model
         [AttachBinderData("推广组")] 组 = Group,
         // 028 Controls/ModuleImageSelector (the id of a picked local image; numbered after the largest)
         Image = 31,
-        // 028 UploadManager.3 (RunProgress) names the plan and unit steps so.
+        // 028 UploadManager.Keywords (RunProgress) names the plan and unit steps so.
         [AttachBinderData("推广计划")] 推广计划 = Plan,
         [AttachBinderData("推广组")] 推广单元 = Group,
     }

@@ -1,4 +1,4 @@
-// Written from its caller (028 UploadManager.3's keyword upload): the texts of its task log lines and the
+// Written from its caller (028 UploadManager.Keywords's keyword upload): the texts of its task log lines and the
 // reasons it logs for keywords it does not send.
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
@@ -8,10 +8,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
     /// <summary>The texts of the keyword upload's task log.</summary>
     internal static class MySchedulesConfig
     {
-        // A choice: the name written for an item whose name is not known, "" as UploadItem and UploadManager.2 write it.
+        // A choice: the name written for an item whose name is not known, "" as UploadItem and UploadManager.Adgroups write it.
         internal const string NOTNAME = "";
 
-        // A choice: the progress text of done {0} and failed {1}, as UploadManager.5 writes it at the same step.
+        // A choice: the progress text of done {0} and failed {1}, as UploadManager.TargetPackages writes it at the same step.
         internal const string ProcessText = "上传成功：{0}；上传失败：{1}";
     }
 

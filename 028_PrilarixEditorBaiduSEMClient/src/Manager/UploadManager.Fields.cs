@@ -5,7 +5,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
     /// <summary>
     /// The fields that the UploadManager pieces (.2-.6, _new_) read and no piece declares, typed from
-    /// their callers: the static column arrays that the static constructor (.6) fills, the lists
+    /// their callers: the static column arrays that the static constructor (.Constructors) fills, the lists
     /// that the constructor starts, the database index the selects and updates run on, the account
     /// the requests are made for, and the plans and ad groups whose upload failed.
     /// </summary>
@@ -26,7 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         private List<long> _list_clean;
         private List<long> _list_clean2;
 
-        /// <summary>The database index that .6 writes the uploaded image segments to.</summary>
+        /// <summary>The database index that .Constructors writes the uploaded image segments to.</summary>
         private DBIndex _db;
 
         /// <summary>The database index the selects, updates and deletes of .2-.5 and _new_ run on.</summary>
@@ -41,10 +41,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// <summary>Plans whose upload failed: their ad groups and keywords are left out of the request.</summary>
         private List<long> a50wpbrIN6 = new List<long>();
 
-        /// <summary>The keyword columns RetrieveKeword (.3) reads: the client's keyword column list that .6 fills.</summary>
+        /// <summary>The keyword columns RetrieveKeword (.Keywords) reads: the client's keyword column list that .Constructors fills.</summary>
         private static SqlColumn[] EohwDUhWgj => _keywordColumn;
 
-        /// <summary>The group columns RetrieveGroup (.3) reads: the edited values and the listed ones it compares them with.</summary>
+        /// <summary>The group columns RetrieveGroup (.Keywords) reads: the edited values and the listed ones it compares them with.</summary>
         private static readonly SqlColumn[] mb2w7h41Yl =
         {
             Sem.GroupList.PlanId, Sem.GroupEditor.GroupId, Sem.GroupEditor.GroupName, Sem.GroupEditor.PcFinalUrl,

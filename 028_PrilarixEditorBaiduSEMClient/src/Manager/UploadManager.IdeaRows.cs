@@ -10,8 +10,8 @@ using IdeaEdit = QuaveNor.Model.IdeaEdit;
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
     /// <summary>
-    /// The creative upload's rows and names (.4's UploadIdea): GetIdeaEdits moved word for word from
-    /// UploadManager.5.cs (the oCPC piece, left out); the hidden column lists and pause readers the
+    /// The creative upload's rows and names (.Ideas's UploadIdea): GetIdeaEdits moved word for word from
+    /// UploadManager.TargetPackages.cs (the oCPC piece, left out); the hidden column lists and pause readers the
     /// rows read, written from their callers.
     /// </summary>
     public partial class UploadManager
@@ -85,7 +85,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             return items.ToArray();
         }
 
-        /// <summary>The creatives' changed fields, under the name .4's DoEdit asks them by (GetIdeaEdits).</summary>
+        /// <summary>The creatives' changed fields, under the name .Ideas's DoEdit asks them by (GetIdeaEdits).</summary>
         private IdeaEdit[] Getideaedits(List<long> ids)
         {
             return GetIdeaEdits(ids);
@@ -108,7 +108,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             Sem.IdeaEditor.Pause, Sem.IdeaEditor.OldPause, Sem.IdeaEditor.MiniProgramUrl, Sem.IdeaEditor.OldMiniProgramUrl,
         };
 
-        /// <summary>The creative columns .4's Getideaeditsadd reads for new creatives.</summary>
+        /// <summary>The creative columns .Ideas's Getideaeditsadd reads for new creatives.</summary>
         private static readonly SqlColumn[] aQAw6hPgSW =
         {
             Sem.IdeaList.GroupId, Sem.IdeaList.PlanId, Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.Title, Sem.IdeaEditor.Tabs,
@@ -116,7 +116,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             Sem.IdeaEditor.Pause, Sem.IdeaEditor.MiniProgramUrl,
         };
 
-        /// <summary>The keyword columns .4's GetKeywords reads: the edited values and the downloaded ones as "Original...".</summary>
+        /// <summary>The keyword columns .Ideas's GetKeywords reads: the edited values and the downloaded ones as "Original...".</summary>
         private static readonly SqlColumn[] sMXwn80hw9 =
         {
             Sem.KeywordList.GroupId, Sem.KeywordEditor.KeywordId, Sem.KeywordEditor.DeeplinkUrl, Sem.KeywordEditor.Tabs,

@@ -7,7 +7,7 @@ using Prilarix.Login.V4;
 using System.Collections.Generic;
 using System.Linq;
 
-// Moved word for word from UploadManager.6.cs (the image segment upload that .2 reaches).
+// Moved word for word from UploadManager.Constructors.cs (the image segment upload that .Adgroups reaches).
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
     public partial class UploadManager

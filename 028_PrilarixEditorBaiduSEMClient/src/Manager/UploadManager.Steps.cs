@@ -68,13 +68,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             return pause == 1;
         }
 
-        /// <summary>The stored pause flag as .3 reads it: GetBool.</summary>
+        /// <summary>The stored pause flag as .Keywords reads it: GetBool.</summary>
         private static bool PauseToBool(int pause) => GetBool(pause);
 
-        /// <summary>The plan step as .3's RunProgress starts it: UpdatePlan.</summary>
+        /// <summary>The plan step as .Keywords's RunProgress starts it: UpdatePlan.</summary>
         private ProgressState RunProgressPlan(Progress progress, IProgress parent, Dictionary<ETagType, List<long>> value) => UpdatePlan(progress, parent, value);
 
-        /// <summary>The unit (ad group) step as .3's RunProgress starts it: UpdateGroup.</summary>
+        /// <summary>The unit (ad group) step as .Keywords's RunProgress starts it: UpdateGroup.</summary>
         private ProgressState RunProgressFlow(Progress progress, IProgress parent, Dictionary<ETagType, List<long>> value) => UpdateGroup(progress, parent, value);
 
         /// <summary>
@@ -216,8 +216,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
         /// <summary>
         /// 新建 step of one material type (keywords, creatives, URLs, oCPC): its ids are the task detail
-        /// UploadWindow.SetProgress set on the task. Creatives hand on to .4's UploadIdea, keywords to .3's
-        /// RunProgress; the piece that uploads oCPC (.5) is left out of the build, so the ids of the others
+        /// UploadWindow.SetProgress set on the task. Creatives hand on to .Ideas's UploadIdea, keywords to .Keywords's
+        /// RunProgress; the piece that uploads oCPC (.TargetPackages) is left out of the build, so the ids of the others
         /// are written to the task log as not uploaded and the step fails.
         /// </summary>
         private ProgressState UploadItem(Progress progress, IProgress parent, EMaterialType type)

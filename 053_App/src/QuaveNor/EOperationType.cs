@@ -82,7 +82,7 @@ namespace QuaveNor
         删除 = Delete,
         [AttachBinderData("添加")]
         添加 = Add,
-        // 028 UploadManager.3 asks the limit of its keyword edits so.
+        // 028 UploadManager.Keywords asks the limit of its keyword edits so.
         [AttachBinderData("更新")]
         修改 = Update,
         // 013 VideoControl asks the limit of its video shares: no member of that meaning, numbered after Copy (a choice).

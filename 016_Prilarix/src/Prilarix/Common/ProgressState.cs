@@ -152,7 +152,7 @@ namespace Prilarix.Common
     // 013 GroupControl's batch edits: a batch that has run to its end (its rejections only logged).
     On = Success,
     成功 = Success,
-    // 028 UploadManager.3: a keyword upload with errors.
+    // 028 UploadManager.Keywords: a keyword upload with errors.
     失败 = Fail,
     // 065 MainControl counts the report downloads still gathering their data (running) beside the waiting ones.
     Gathering = Progress,

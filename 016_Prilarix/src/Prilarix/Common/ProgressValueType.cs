@@ -31,9 +31,9 @@ namespace Prilarix.Common
     // 030 UploadManager's stages (numbered after the largest value).
     AnimateMode = 7,
     CUSTOM = 8,
-    // Text shown as set, 028 UploadManager.4's creative upload ("强制显示文字"): Text.
+    // Text shown as set, 028 UploadManager.Ideas's creative upload ("强制显示文字"): Text.
     Custom = Text,
-    // A time shown in seconds, 028 UploadManager.3's keyword upload: Time.
+    // A time shown in seconds, 028 UploadManager.Keywords's keyword upload: Time.
     秒 = Time,
   }
 }

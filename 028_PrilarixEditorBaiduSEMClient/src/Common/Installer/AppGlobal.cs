@@ -1,4 +1,4 @@
-// Written from its caller (028 UploadManager.3, Common.Installer.AppGlobal.Log.Error): the client's logger, LogHelper's.
+// Written from its caller (028 UploadManager.Keywords, Common.Installer.AppGlobal.Log.Error): the client's logger, LogHelper's.
 namespace Prilarix.Editor.BaiduSEM.Client.Common.Installer
 {
     internal static class AppGlobal

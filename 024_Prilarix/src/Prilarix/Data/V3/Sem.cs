@@ -1115,7 +1115,7 @@ namespace Prilarix.Data.V3
                 public Column Performance { get; } public Column PlanId { get; } public Column PlanName { get; } public const string Platform_Name = "platform";
                 public Column Repeat { get; } public const string RepeatTag_Name = "repeattag"; public Column SchemaCount { get; } public Column Status { get; }
                 public const string Status_Name = "status"; public Column The { get; } public Column UnitId { get; }
-                // 028 UploadManager.3 compares the edited group with these listed values.
+                // 028 UploadManager.Keywords compares the edited group with these listed values.
                 public Column MaxPrice { get; } public Column NegativeWords { get; } public Column ExactNegativeWords { get; } public Column Pause { get; }
             }
             public class GroupReport : SEM.TableReport

@@ -4,7 +4,7 @@ using QuaveNor.SEM.Baidu;
 namespace QuaveNor.SEM.Model
 {
     /// <summary>
-    /// 百度搜索推广图片创意新增请求。Written from its caller (028 UploadManager.2/.6): a batch of segments.
+    /// 百度搜索推广图片创意新增请求。Written from its caller (028 UploadManager.Adgroups/.Constructors): a batch of segments.
     /// </summary>
     public class ImageSegmentAdd
     {
@@ -12,7 +12,7 @@ namespace QuaveNor.SEM.Model
     }
 
     /// <summary>
-    /// 新增的图片创意：类型、描述与 Base64 图片内容（028 UploadManager.3 fills it from ImageSegmentEditor）。
+    /// 新增的图片创意：类型、描述与 Base64 图片内容（028 UploadManager.Keywords fills it from ImageSegmentEditor）。
     /// </summary>
     public class AddImageSegmentType
     {
@@ -22,7 +22,7 @@ namespace QuaveNor.SEM.Model
     }
 
     /// <summary>
-    /// 图片创意编辑请求（028 UploadManager.3）。
+    /// 图片创意编辑请求（028 UploadManager.Keywords）。
     /// </summary>
     public class ImageSegmentEdit
     {
@@ -30,7 +30,7 @@ namespace QuaveNor.SEM.Model
     }
 
     /// <summary>
-    /// 图片创意编辑项：图片ID与描述（028 UploadManager.3 fills it from ImageSegmentEditor; the stored
+    /// 图片创意编辑项：图片ID与描述（028 UploadManager.Keywords fills it from ImageSegmentEditor; the stored
     /// segment of the list is QuaveNor.SEM.Baidu.ImageSegmentInfo）。
     /// </summary>
     public class ImageSegmentInfo
@@ -40,7 +40,7 @@ namespace QuaveNor.SEM.Model
     }
 
     /// <summary>
-    /// 百度搜索推广目标包（OCPC）新增/编辑请求。Written from its caller (028 UploadManager.5): the
+    /// 百度搜索推广目标包（OCPC）新增/编辑请求。Written from its caller (028 UploadManager.TargetPackages): the
     /// fields it fills from OcpcEditor/OcpcList.
     /// </summary>
     public class TargetPackageEdit
