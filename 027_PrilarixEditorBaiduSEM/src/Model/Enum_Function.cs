@@ -51,7 +51,7 @@ namespace Prilarix.Editor.BaiduSEM.Model
         oCPC = 7,
         // 028 Controls/Modules/BatchTreeHelper (SelectedPlanDataReader's default type)
         None = NONE,
-        // 028 Controls/GroupControl.7 (推广单元: a unit is the editor's group)
+        // 028 Controls/GroupControl.CopyPaste (推广单元: a unit is the editor's group)
         Unit = Group,
         // 028 Controls/QuickAction (上传方案: the locally made plans handed to UploadWindow)
         制作 = 8,

@@ -1,4 +1,4 @@
-// GroupControl.2.cs's Button_Export_Click and WriteRowData, moved word for word: another version of the
+// GroupControl.Hotkeys.cs's Button_Export_Click and WriteRowData, moved word for word: another version of the
 // group export on helpers no part holds (WindowHelper.ShowMessage/ShowMessageYesNo, KeyPorgressResult,
 // Progress.CustomPro.bProgress, GetDataReaders, GetExportValue, Client.AppConfig); left out in Prilarix.csproj.
 // Built: Common/ExportHelpers.Export, called by GroupControl.Handlers.cs Button_Export_Click.

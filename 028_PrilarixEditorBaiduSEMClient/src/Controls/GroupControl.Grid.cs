@@ -1,4 +1,4 @@
-// The group grid's refresh, command and search indexes, moved word for word out of GroupControl.2.cs (which
+// The group grid's refresh, command and search indexes, moved word for word out of GroupControl.Hotkeys.cs (which
 // stays out), its log calls pointed at the client's log (LogHelper.Log) in place of a Client.AppConfig
 // that no part holds.
 using Prilarix.Common;

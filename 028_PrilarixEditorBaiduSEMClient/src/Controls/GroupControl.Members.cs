@@ -2,9 +2,9 @@
 // (as PlanControl.Members.cs for the plan screen): the hidden-named fields the constructor sets (the
 // advanced-search key, the hotkey commands, the grid's search cache, the group-name click handlers),
 // the three cell-template closures and the four custom filter delegates of the column map, handing
-// on to the filters of GroupControl.2.xaml.cs; the constructor's InitData/GetSearchQuery/Init steps
-// (GroupControl.2.cs's wiring, the grid's command of GroupControl.Grid.cs, then InitDataGrid); and the
-// names the advanced-search piece (.5) reads.
+// on to the filters of GroupControl.Constructor.cs; the constructor's InitData/GetSearchQuery/Init steps
+// (GroupControl.Hotkeys.cs's wiring, the grid's command of GroupControl.Grid.cs, then InitDataGrid); and the
+// names the advanced-search piece (.AdvSearch) reads.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -55,7 +55,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The grid's columns: a column's display column and search field. </summary>
         private void ConvertGridDataColumn(Column column, out ExGridDataColumn columnDataTemplate, out MSearchColumnType mseachColumn) => h1gGcjb7gJ(column, out columnDataTemplate, out mseachColumn);
 
-        // The custom filters of the column map, handing on to the filters of GroupControl.2.xaml.cs
+        // The custom filters of the column map, handing on to the filters of GroupControl.Constructor.cs
         // (choice: the number-range button columns take the mobile bid-ratio filter, the platform
         // column the code lookup, the two text button columns the text and PC bid-ratio filters).
         private WhereBuilder feFG8BCSNN(SqlColumn column, MSearchFilter filter) => GetLongWithDefault(column, filter);
@@ -88,7 +88,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             public void abf() => _tempalte = abe.CellTemplate("GroupTemplateColumn");
         }
 
-        /// <summary> The step before the cache: the screen's events, grid delegates and hotkeys wired (GroupControl.2.cs). </summary>
+        /// <summary> The step before the cache: the screen's events, grid delegates and hotkeys wired (GroupControl.Hotkeys.cs). </summary>
         private void InitData() => AfterInitializeComponent();
 
         /// <summary> The grid's query (GroupControl.Grid.cs). </summary>
