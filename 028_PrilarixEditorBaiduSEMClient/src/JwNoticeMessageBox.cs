@@ -1,4 +1,4 @@
-// The notice box KeywordControl.5 shows (JwNoticeMessageBox.Show(text, title, showCancel)), which no part
+// The notice box KeywordControl.Buttons shows (JwNoticeMessageBox.Show(text, title, showCancel)), which no part
 // holds: the library's message box in the same form.
 namespace Prilarix.Control
 {

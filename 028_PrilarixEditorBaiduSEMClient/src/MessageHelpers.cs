@@ -1,5 +1,5 @@
 // The message boxes the Baidu SEM client's screens show under the names they call (IpConvert and GroupEdit's
-// Msg.Alert/Msg.Info, KeywordControl's MessageBoxX.Alert with a title, KeywordControl.6's Box.Info,
+// Msg.Alert/Msg.Info, KeywordControl's MessageBoxX.Alert with a title, KeywordControl.RepeatKeywords's Box.Info,
 // LeftGuideControl's MsgHelper.Tip, CustomProgress's Toast.Info with a title, ImportManager's ExMessageBoxsExpand.Show with a title and
 // whether a Cancel button shows, TaskProgress's MessagePopup.ShowClewInfo): each shows the text in the editor's message box (JwMessageBox) with an OK
 // button.

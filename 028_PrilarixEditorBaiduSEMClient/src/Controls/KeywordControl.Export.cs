@@ -1,6 +1,6 @@
-// KeywordControl.4's btn_export_Click, moved word for word: another version of the keyword export (an Excel
+// KeywordControl.GridData's btn_export_Click, moved word for word: another version of the keyword export (an Excel
 // export with another product's smart filter, BindKeywordManager/JwComponent/ExcelHelper, CustomProgress.ShowProgressBar);
-// the export that is built is .9's ExportKeywordsToCsv. Left out in Prilarix.csproj.
+// the export that is built is .ExportCsv's ExportKeywordsToCsv. Left out in Prilarix.csproj.
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Control;

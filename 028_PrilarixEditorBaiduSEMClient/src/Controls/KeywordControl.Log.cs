@@ -1,4 +1,4 @@
-// The logger KeywordControl.4 writes to as _log, which none of the screen's pieces declares: the client's log.
+// The logger KeywordControl.GridData writes to as _log, which none of the screen's pieces declares: the client's log.
 using System;
 using log4net;
 

@@ -1,10 +1,10 @@
 // The members KeywordControl's pieces call and none of them declares, written from their callers (as
-// PlanControl.Members.cs): the handlers .3 wires hand on to the handlers of .4-.9 that do the same job
+// PlanControl.Members.cs): the handlers .InitEvents wires hand on to the handlers of .GridData to .ExportCsv that do the same job
 // with the command managers; the grid and editor delegates hand on to the selection and search-index
 // methods beside them; the hidden-named fields are the ones the pieces share (the grid cache, the last
 // grid condition, the last bound account, the tag cache, the last URL/word/bid values); the hidden
-// column builders, templates and filters are .2's cases handed to .3's searches and .10's templates;
-// the repeat-search names of .7 are the aliases and columns its derived tables read.
+// column builders, templates and filters are .BuildColumn's cases handed to .InitEvents's searches and .ColumnTemplates's templates;
+// the repeat-search names of .RepeatSearch are the aliases and columns its derived tables read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,7 +60,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The bid popup's last value. </summary>
         private MEditPriceItem eMSepsMWeE { get => editItem; set => editItem = value; }
 
-        // The hotkey commands .3 binds beside the ones KeywordControl.xaml.cs declares.
+        // The hotkey commands .InitEvents binds beside the ones KeywordControl.xaml.cs declares.
         private static readonly RoutedCommand addCommand = new RoutedCommand();
         private static readonly RoutedCommand deleteReAddCommand = new RoutedCommand();
         private static readonly RoutedCommand maximizeCommand = new RoutedCommand();
@@ -70,9 +70,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #endregion
 
-        #region 重复关键词检索的别名与列名 (.7)
+        #region 重复关键词检索的别名与列名 (.RepeatSearch)
 
-        // values chosen: the aliases of .7's derived tables and count columns, in .8's form (T1, T2, T3);
+        // values chosen: the aliases of .RepeatSearch's derived tables and count columns, in .AdvSearch's form (T1, T2, T3);
         // the column names are the names of the columns the joins read back.
         private const string RepeatCountAlias = "repeatcount";
         private const string RepeatCountColumnName = RepeatCountAlias;
@@ -94,16 +94,16 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private static string JoinMatchTypeColumnName => MatchTypeColumnName;
         private static string PlanMatchTypeColumnName => MatchTypeColumnName;
 
-        /// <summary> The keyword tag states .7 filters on. </summary>
+        /// <summary> The keyword tag states .RepeatSearch filters on. </summary>
         private enum ECacheCmdTagType
         {
-            // values chosen: 0 is the untagged row (.3/.8 test RepeatTag != 0), 3 the first review
-            // failure .8 leaves out; Repeat is numbered after them.
+            // values chosen: 0 is the untagged row (.InitEvents/.AdvSearch test RepeatTag != 0), 3 the first review
+            // failure .AdvSearch leaves out; Repeat is numbered after them.
             Normal = 0,
             Repeat = 4,
         }
 
-        /// <summary> The count column's alias .8 names. </summary>
+        /// <summary> The count column's alias .AdvSearch names. </summary>
         private static class JwColumnType
         {
             // value chosen: the alias the count column is read back under
@@ -113,18 +113,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The grid filter keys. </summary>
         private static class GridSearchType
         {
-            // value chosen: the key .8's OnCurrentAdvSearchChanged gives the advanced search
+            // value chosen: the key .AdvSearch's OnCurrentAdvSearchChanged gives the advanced search
             public const string AdvancedSearch = "高级搜索";
         }
 
-        /// <summary> The log .9 writes to. </summary>
+        /// <summary> The log .ExportCsv writes to. </summary>
         private static class LogManager
         {
             internal static log4net.ILog LcU9D52Zs1 => LogHelper.Log;
         }
 
         /// <summary>
-        /// The binding of .4's report-statistics column to one account: the account's report table
+        /// The binding of .GridData's report-statistics column to one account: the account's report table
         /// registered on its index (as GetSearchIndex does for each index), so that the column's
         /// rows come from that account; no account (null) leaves the registrations as they are.
         /// </summary>
@@ -142,13 +142,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #endregion
 
-        #region 列与模板 (.2)
+        #region 列与模板 (.BuildColumn)
 
         private void HhVFvLWHew(SqlColumn sqlColumn, out ExGridDataColumn gridColumn, out MSearchColumnType searchColumn) => BuildColumn(sqlColumn, out gridColumn, out searchColumn);
 
         private List<ExGridDataColumn> CreateColumns(out int fixedColumnIndex) => GetColumns(out fixedColumnIndex);
 
-        // The cell templates of .2's template columns: the view's resources (.10), a choice per column
+        // The cell templates of .BuildColumn's template columns: the view's resources (.ColumnTemplates), a choice per column
         // kind: the error and tag columns the text block and combo box, the tab, image, video and
         // landing-page columns the read-only text, the last two template columns the bid price and text.
         private DataTemplate MvtKIapcTD() => GetColumnTemplate_seTextBlock();
@@ -160,7 +160,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private DataTemplate gaBKPbVaH() => GetColumnTemplate_seBidPrice();
         private DataTemplate IIRK6t0aA() => GetColumnTemplate_seText();
 
-        // The custom filters of .2's columns: .3's searches for the same kind of column (status,
+        // The custom filters of .BuildColumn's columns: .InitEvents's searches for the same kind of column (status,
         // comma-listed tabs, coded material filters, the price with the group's price behind it).
         private WhereBuilder NcOFdakyww(SqlColumn column, MSearchFilter filter) => GetAdvSearch_StatusSearch(column, filter);
         private WhereBuilder fUdFUmrqeo(SqlColumn column, MSearchFilter filter) => GetAdvSearch_ListSearch(column, filter);
@@ -171,7 +171,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #region 初始化与数据
 
-        /// <summary> The grid's query (.4's NewCommand). </summary>
+        /// <summary> The grid's query (.GridData's NewCommand). </summary>
         private Command GetSearchConnection() => NewCommand();
 
         private Command lVVF9GDV4G() => NewCommand();
@@ -216,7 +216,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private Dictionary<long, List<long>> GetUploadTargets() => GetSelectedKeyDictionary();
 
         /// <summary>
-        /// The count ParaEditManager.AddParameter takes where .6 passes it (the count of the selected
+        /// The count ParaEditManager.AddParameter takes where .RepeatKeywords passes it (the count of the selected
         /// keywords, as the other piece's handlers pass GetSelectedCount).
         /// </summary>
         private int GetAccountId() => CountSelectedCount();
@@ -278,18 +278,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #region 工具栏与菜单
 
-        /// <summary> The export: the keywords of the grid's search to a CSV file (.9), as QueryOutput. </summary>
+        /// <summary> The export: the keywords of the grid's search to a CSV file (.ExportCsv), as QueryOutput. </summary>
         private void Button_Export_Click(object sender, RoutedEventArgs e) => QueryOutput_Click(sender, e);
 
         private void Button_AddBatch_Click(object sender, RoutedEventArgs e) => Button_BatchAdd_Click(sender, e);
 
-        /// <summary> Import: the keyword upload window (.5), as the upload menu item. </summary>
+        /// <summary> Import: the keyword upload window (.Buttons), as the upload menu item. </summary>
         private void Button_Import_Click(object sender, RoutedEventArgs e) => Button_Upload_Click(sender, e);
 
-        /// <summary> The tracking parameters: the URL-parameter edit of the selection (.5). </summary>
+        /// <summary> The tracking parameters: the URL-parameter edit of the selection (.Buttons). </summary>
         private void Button_SetTrackUrl_Click(object sender, RoutedEventArgs e) => Button_ParaEdit_Click(sender, e);
 
-        // The option menu's six items: .6's handlers in their order (the monitor naming in KeywordControl.TrackUrl.cs).
+        // The option menu's six items: .RepeatKeywords's handlers in their order (the monitor naming in KeywordControl.TrackUrl.cs).
         private void MenuItem_Option1_Click(object sender, RoutedEventArgs e) => Button_SetTrackName_OnClick(sender, e);
         private void MenuItem_Option2_Click(object sender, RoutedEventArgs e) => Button_SetMonitor_OnClick(sender, e);
         private void MenuItem_Option3_Click(object sender, RoutedEventArgs e) => BaiduSem_EditPlanLinkStyle_OnClick(sender, e);
@@ -299,7 +299,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         /// <summary>
         /// The batch menu's eleven items are the eleven ways of deleting repeated keywords
-        /// (EDelRepeatKeywordType, in its order), handed to .6's DelRepeatKey.
+        /// (EDelRepeatKeywordType, in its order), handed to .RepeatKeywords's DelRepeatKey.
         /// </summary>
         private void BatchMenu_Click(object sender, RoutedEventArgs e)
         {
@@ -311,7 +311,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
         }
 
-        /// <summary> The query's output: the keywords of the grid's search to a CSV file (.9). </summary>
+        /// <summary> The query's output: the keywords of the grid's search to a CSV file (.ExportCsv). </summary>
         private void QueryOutput_Click(object sender, RoutedEventArgs e)
         {
             try
@@ -354,7 +354,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The keyword names of the selection to the clipboard (CopyManager's name-only copy). </summary>
         private void CopyName_Click(object sender, RoutedEventArgs e) => Copy_Click(sender, e);
 
-        // The hotkeys .3 binds beyond add, batch add, delete and re-add, copy and cut (a choice:
+        // The hotkeys .InitEvents binds beyond add, batch add, delete and re-add, copy and cut (a choice:
         // the toolbar's other commands): delete, restore, paste, select all.
         private void ExtraA_Executed(object sender, ExecutedRoutedEventArgs e) => Button_Delete_Click(null, null);
         private void ExtraB_Executed(object sender, ExecutedRoutedEventArgs e) => Button_Restore_Click(null, null);
@@ -363,7 +363,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #endregion
 
-        #region 导出 (.9)
+        #region 导出 (.ExportCsv)
 
         private bool aRxFyCfy4X(ReadingExceptionOccurredArgs args) => ReadingException_Occurred(args);
 
@@ -377,7 +377,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #endregion
 
-        #region 调价与粘贴 (.5)
+        #region 调价与粘贴 (.Buttons)
 
         /// <summary> The bid popup's work: the keywords' prices set to the given bid, account by account (as EditPrice). </summary>
         private sealed class BidWorkState
@@ -444,7 +444,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         #endregion
     }
 
-    /// <summary> .9's UpdateKeywordColumns: the grid's column headers coloured for the column set. </summary>
+    /// <summary> .ExportCsv's UpdateKeywordColumns: the grid's column headers coloured for the column set. </summary>
     internal static class KeywordControlColumnExtensions
     {
         internal static void UpdateExGridDataColumn(this ColumnConfigEnum type, IList<DataGridColumn> columns) => Common.ModuleManager.Instance.SetColumnHeaderColor(type, columns);
@@ -453,7 +453,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
 namespace Prilarix.Bll.SEM.DataColumns
 {
-    /// <summary> The keyword grid's columns .4 names on this layer. </summary>
+    /// <summary> The keyword grid's columns .GridData names on this layer. </summary>
     internal static class BKeyword
     {
         /// <summary> The report-statistics column: the keyword report table's key column (a choice). </summary>

@@ -1,4 +1,4 @@
-// KeywordControl.6's Button_SetMonitor_OnClick, moved word for word (the option menu's second item): the SetTrackUrl
+// KeywordControl.RepeatKeywords's Button_SetMonitor_OnClick, moved word for word (the option menu's second item): the SetTrackUrl
 // popup, then ParaEditManager.AddOrModifyHostParameter with its template.
 using System;
 using System.Windows;
