@@ -1,5 +1,5 @@
 // The members GroupControl.Hotkeys.cs wires and none of the built pieces declares, written from their callers
-// and from the plan screen's same handlers (PlanControl.3/.4): the toolbar, menu and hotkey handlers
+// and from the plan screen's same handlers (PlanControl.FormatValues/.Buttons): the toolbar, menu and hotkey handlers
 // hand on to the command managers (CopyManager, DeleteManager, RestoreManager), UploadWindow,
 // ModuleBatchAdd, DownloadMulti and ExportHelpers; the grid and editor delegates hand on to the
 // selection built here and to the advanced-search handlers of .5. Button_Add_Click and GroupMain are

@@ -20,7 +20,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
-    // Button_Export_Click, moved word for word from PlanControl.2.xaml.cs: another version of the plan
+    // Button_Export_Click, moved word for word from PlanControl.InitEvents.cs: another version of the plan
     // export on another data layer (Bll.Entities.PlanList.BPlan, Column.Col, Sem.DB.Query/ExecuteReader,
     // CsvHelper's old CsvConfiguration). Left out; the built export is Common/ExportHelpers.Export, which
     // PlanControl.Members.cs's Button_Export_Click hands on to.

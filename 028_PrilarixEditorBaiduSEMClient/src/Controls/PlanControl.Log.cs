@@ -1,4 +1,4 @@
-// The logger PlanControl.6 writes to as _mLogger, which none of the screen's pieces declares: the client's log.
+// The logger PlanControl.ExportSelected writes to as _mLogger, which none of the screen's pieces declares: the client's log.
 using System;
 using log4net;
 

@@ -1,5 +1,5 @@
 // The members PlanControl's pieces call and none of them declares, written from their callers: the
-// toolbar, menu and hotkey handlers that .2 wires hand on to the handlers of .3/.4 that do the same
+// toolbar, menu and hotkey handlers that .InitEvents wires hand on to the handlers of .FormatValues/.Buttons that do the same
 // job with the command managers (CopyManager, DeleteManager, RestoreManager, ModuleWordEdit...); the
 // grid and editor delegates hand on to the selection and search-index methods beside them; the
 // hidden-named fields are the ones the pieces share (cache, last grid condition, hotkey commands,
