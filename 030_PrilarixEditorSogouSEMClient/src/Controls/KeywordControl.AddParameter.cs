@@ -1,5 +1,5 @@
-// Button_AddParameter_Click moved word for word out of KeywordControl.4.xaml.cs: it hands the parameters to
-// ParaEditManager.AddParameter, whose file waits on the crown Bll pieces, so this piece waits with it while .4 builds.
+// Button_AddParameter_Click moved word for word out of KeywordControl.Buttons.cs: it hands the parameters to
+// ParaEditManager.AddParameter, whose file waits on the crown Bll pieces, so this piece waits with it while .Buttons builds.
 using System;
 using FloiIq8FKMFc6DEuZB;
 using puTnbee9a9KWkFtmbF;

@@ -1,7 +1,7 @@
-// The members KeywordControl.7 (the export with the checked columns, the batch bid edit, the copy into the
+// The members KeywordControl.ExportEdit (the export with the checked columns, the batch bid edit, the copy into the
 // chosen groups and the search bar) calls and no piece held, written from its calls on the pieces beside it:
 // the price item and the targets come from the bid and paste popups the tab opens elsewhere (ModuleBid,
-// ModuleBatchCopy), the selection and the refresh from .6, the cell text from .3's GetValue.
+// ModuleBatchCopy), the selection and the refresh from .AdvSearch, the cell text from .Handlers's GetValue.
 using System.Collections.Generic;
 using System.Windows;
 using Prilarix.Data.V3;

@@ -1,4 +1,4 @@
-// The export route KeywordControl.2's Command_Export names and no part held: the status proxy that runs
+// The export route KeywordControl.InitEvents's Command_Export names and no part held: the status proxy that runs
 // an export with a step callback (EditorSem.statusProxy.ExportTask, CustomProgress), the selected rows of
 // the grid for the chosen columns (ExportKeyword), the report path and its CSV writer (ReportFilePath,
 // ReportCSV.CreateReport), and the notice (WPFMessageBox). Written from that caller in the form of

@@ -1,4 +1,4 @@
-// The holders KeywordControl.4 reaches under hidden names, which no file held, written from its calls (as
+// The holders KeywordControl.Buttons reaches under hidden names, which no file held, written from its calls (as
 // the plain-named handlers of PlanControl beside it): F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7 is the notice with a
 // title that PlanControl shows as MessageTipHelper.Show; rfeWg67BMn8jntMLi3.pXukyWOjI is the log its caught
 // errors go to (the editor's log, as KeywordControl's LogHelper.Logger); eF1gNkfIgrDGqMmU0u.GVAXKhmUFR is a

@@ -372,7 +372,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             public int Index { get; set; }
         }
 
-        /// <summary> The data text the tab's tracking clicks carry (value chosen: the one .2's export click passes). </summary>
+        /// <summary> The data text the tab's tracking clicks carry (value chosen: the one .InitEvents's export click passes). </summary>
         private static class Version
         {
             internal const string VersionParamBig = "2018全新界面触发";

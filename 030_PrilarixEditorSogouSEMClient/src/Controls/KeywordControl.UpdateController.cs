@@ -1,4 +1,4 @@
-// The batch bid update KeywordControl.3's bid edit calls through the SDK's name
+// The batch bid update KeywordControl.Handlers's bid edit calls through the SDK's name
 // (SDK.Sogou.V3.Keyword.UpdateController.UpdateKeywordWithPrice, with EUpdateControllerType and UpdateHelperV4),
 // which no part held: written from that call on the editor's own bid edit (BKeyword.EditPrice), which sets the
 // price of the account's chosen keywords in the local database and marks them for upload, as the other bid

@@ -1,4 +1,4 @@
-// The two batch jobs KeywordControl.4 hands to ParaEditManager under hidden names, written from its calls:
+// The two batch jobs KeywordControl.Buttons hands to ParaEditManager under hidden names, written from its calls:
 // Xbs9o0T9OX (the batch edit, which CrownListControl calls as BatchEdit) opens the client's batch popup
 // (ModuleBatchAdd) for that material; yRG9krx9Xp applies the tracking template set in
 // SetTrackUrl to the selected keywords of each account (BKeyword.TrackURL) while the progress popup shows.

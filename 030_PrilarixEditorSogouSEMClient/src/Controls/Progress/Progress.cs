@@ -1,4 +1,4 @@
-// The export run KeywordControl.7 starts as new Progress.Progress(title, tip, work), which no file held: the
+// The export run KeywordControl.ExportEdit starts as new Progress.Progress(title, tip, work), which no file held: the
 // work runs under the client's progress popup (CustomProgress.Run) with a progress of that title.
 using System;
 
