@@ -44,7 +44,7 @@ namespace Prilarix.Editor.SogouSEM
 		NEW = Add,
 		[AttachBinderData("修改")]
 		UPDATE = Update,
-		// 030 UploadManager.2's keyword/idea task (Do).
+		// 030 UploadManager.KeywordIdeaTasks's keyword/idea task (Do).
 		[AttachBinderData("删除")]
 		DeleteKeywordEditorUpload = Delete,
 		[AttachBinderData("新增")]

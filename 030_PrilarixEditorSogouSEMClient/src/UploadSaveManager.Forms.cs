@@ -23,14 +23,14 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static int SaveGroup_2(GroupInfo[] groups, List<Command> command) => INSERT_GROUP(groups, command);
         internal static int SaveGroup_3(DBIndex aIndex, List<long> groupIds) => DELETE_GROUP_BY_GROUPID(aIndex, groupIds);
 
-        // Keywords and ideas (UploadManager.2.cs): added (local id to platform id), edited, deleted.
+        // Keywords and ideas (UploadManager.KeywordIdeaTasks.cs): added (local id to platform id), edited, deleted.
         internal static int UploadKeywordEditor(long oldId, long newId, KeywordInfo info, int? status, List<Command> command) => UPDATE_KEYWORDID(oldId, newId, info, status, command);
         internal static int Report_Sogou_KeywordEditor_Delete(DBIndex aIndex, List<long> ids) => DELETE_KEYWORDS(aIndex, ids);
         internal static int Report_Sogou_Idea_add(long oldId, long newId, IdeaInfo info, int? status, List<Command> command) => UPDATE_IDEAID(oldId, newId, info, status, command);
         internal static int Report_Sogou_Idea_Edit(IdeaInfo[] infos, List<Command> command, List<long> ids) => INSERT_IDEAS(infos, command, ids);
         internal static int Report_Sogou_Idea_Delete(DBIndex aIndex, List<long> ids) => DELETE_IDEAS(aIndex, ids);
 
-        // Crown lists and crown common keys under the hidden names UploadManager.4/.5 call: edited,
+        // Crown lists and crown common keys under the hidden names UploadManager.CrownLists/.CommonKeys call: edited,
         // added (local id to platform id), deleted.
         internal static int NILeRrV33w(CrownListType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_LISTS(items, command, ids);
         internal static int oSheA5k3VW(long oldId, long newId, CrownListType item, int? status, List<Command> command) => UPDATE_CROWNLISTID(oldId, newId, item, status, command);
@@ -39,7 +39,7 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static int CcSeCpi8YC(long oldId, long newId, CrownCommonKeyType item, int? status, List<Command> command) => UPDATE_CROWNCOMMONKEYID(oldId, newId, item, status, command);
         internal static int ah2eTIJ5TV(DBIndex aIndex, List<long> ids) => DELETE_CROWN_COMMONKEYS(aIndex, ids);
 
-        // Crown styles (UploadManager.3.cs): edited, added (local id to platform id), deleted.
+        // Crown styles (UploadManager.CrownStyles.cs): edited, added (local id to platform id), deleted.
         internal static int ModifyUploadCrown(CpcExtraIdeaType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_STYLES(items, command, ids);
         internal static int AddUploadCrown(long oldId, long newId, CpcExtraIdeaType item, int? subChainStatus, int? picStatus, List<Command> command) => UPDATE_CROWNID(oldId, newId, item, subChainStatus, picStatus, command);
         internal static int DeleteUpload(DBIndex aIndex, List<long> ids) => DELETE_CROWN_STYLES(aIndex, ids);

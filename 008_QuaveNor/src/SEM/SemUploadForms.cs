@@ -6,7 +6,7 @@ namespace QuaveNor.SEM
     public partial class Keyword
     {
         // Answered in the form of the plan and idea requests (UploadReturn, Plan.Upload.cs): 028 UploadManager.Keywords
-        // reads the deleted items by Id; 030 UploadManager.2 reads Fails and Datas as before.
+        // reads the deleted items by Id; 030 UploadManager.KeywordIdeaTasks reads Fails and Datas as before.
         public static UploadReturn<QuaveNor.Model.KeywordInfo> Add(Auth auth, QuaveNor.Model.KeywordEdit[] datas) => UploadReturn<QuaveNor.Model.KeywordInfo>.From(QuaveNor.Keyword.Add(auth, datas), a => a);
         public static UploadReturn<QuaveNor.Model.KeywordInfo> Edit(Auth auth, QuaveNor.Model.KeywordEdit[] datas) => UploadReturn<QuaveNor.Model.KeywordInfo>.From(QuaveNor.Keyword.Edit(auth, datas), a => a);
         public static UploadReturn<UploadDeleted> Delete(Auth auth, QuaveNor.SEM.Model.KeywordDelete data)

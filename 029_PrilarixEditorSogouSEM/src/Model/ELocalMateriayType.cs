@@ -258,7 +258,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 		CpcCrownListTag = CrownList,
 		[AttachBinderData("计算机皇冠通用词")]
 		CpcCrownCommonKeyTag = CrownCommonKey,
-		// 030 UploadManager.3 names the crown styles so.
+		// 030 UploadManager.CrownStyles names the crown styles so.
 		[AttachBinderData("计算机皇冠样式")]
 		SuperDynamic = CrownStyle
 	}

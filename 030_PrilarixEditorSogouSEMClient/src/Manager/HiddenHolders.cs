@@ -13,7 +13,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         }
     }
 
-    // UploadManager.3's lookup of its texts by key.
+    // UploadManager.CrownStyles's lookup of its texts by key.
     internal static class TextManager
     {
         internal static string Get(string key) => "#" + key;

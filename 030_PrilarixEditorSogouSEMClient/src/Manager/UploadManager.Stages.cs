@@ -18,13 +18,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         private Dictionary<ELocalMateriayType, Dictionary<ETagType, List<long>>> _Value;
         private Progress _AccountProgress, _PlanProgress, _GroupProgress;
 
-        // The names the group piece and the column sets (UploadManager.6.cs) give UploadContent's values.
+        // The names the group piece and the column sets (UploadManager.ColumnSets.cs) give UploadContent's values.
         private long accountId => _Key;
         private DBIndex db => DBIndex;
         private ProgressGroup progressSum => _Progress;
         private List<long> failPlanIds => Plan_Del_List ?? (Plan_Del_List = new List<long>());
         private List<long> failGroupIds => WiNyLgVuGI ?? (WiNyLgVuGI = new List<long>());
-        // The same values under the hidden names the keyword, idea and crown pieces (.2, .4, .5) use:
+        // The same values under the hidden names the keyword, idea and crown pieces (.KeywordIdeaTasks, .CrownLists, .CommonKeys) use:
         // the task's progress, account, database, and the plans and groups whose upload failed.
         private ProgressGroup yS9yZ5LcVa => _Progress;
         private long YlUyVsqP69 => _Key;
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         private static bool IntToBool(int value) => value == 1;
         private static bool ConvertToBoolean(int value) => value == 1;
 
-        /// <summary>The ideas' edits as UploadManager.2's idea tasks ask for them (GetIdeas, moved from .3).</summary>
+        /// <summary>The ideas' edits as UploadManager.KeywordIdeaTasks's idea tasks ask for them (GetIdeas, moved from .CrownStyles).</summary>
         private QuaveNor.Model.IdeaEdit[] GenerateIdeaEdits(List<long> ids, List<QuaveNor.Model.IdeaEdit> fails) => GetIdeas(ids, fails);
     }
 

@@ -285,7 +285,7 @@ namespace QuaveNor
         // after CreateIdea, a choice); CrownCommonKeyControl reads the crown common words' status as 短语.
         [AttachBinderData("皇冠样式")]
         AdvancedStyle = 38,
-        // 030 UploadManager.3 names the crown styles (the advanced styles) so.
+        // 030 UploadManager.CrownStyles names the crown styles (the advanced styles) so.
         [AttachBinderData("皇冠样式")]
         SuperDynamic = AdvancedStyle,
         [AttachBinderData("超级皇冠通用词")]
