@@ -5,7 +5,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
     public partial class UploadManager
     {
-        // The hidden names UploadProc (UploadManager.4.cs) calls the crown list's add, edit and delete by.
+        // The hidden names UploadProc (UploadManager.CrownLists.cs) calls the crown list's add, edit and delete by.
         private void R4Py8HVrLa(Progress pro, List<long> items) => IdeaAddSogouProc(pro, items);
         private void hdhylA5Ps6(Progress pro, List<long> items) => IdeaUpdateSogouProc(pro, items);
         private void Uxpy9KGPiI(Progress pro, List<long> items) => IdeaDeleteSogouProc(pro, items);

@@ -6,7 +6,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
     public partial class UploadManager
     {
-        // The forms UploadManager.3's crown-style upload calls: its own delete, edit and add
+        // The forms UploadManager.CrownStyles's crown-style upload calls: its own delete, edit and add
         // steps, its log, and the picture file's bytes (sent as the style's picture; the JSON carries them base64).
         private static ILog _logger => LogHelper.Log;
         private void Delete(Progress progress, List<long> ids) => DeleteIdea(progress, ids);
