@@ -1,7 +1,7 @@
 using System.Runtime;
 using System.Runtime.CompilerServices;
 
-namespace EAKnHDoFpCx18i0gdb
+namespace Prilarix.HuiChuan.Client
 {
     /// <summary>
     /// Shared logger for this client code; errors from the methods above go here.

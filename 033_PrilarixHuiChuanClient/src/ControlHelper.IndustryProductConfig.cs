@@ -79,7 +79,7 @@ namespace Prilarix.HuiChuan.Client
             {
                 // Each builder logs under its own message key (4964, 5034, 5104). A log line then
                 // shows which template failed. Give any new template builder a distinct key too.
-                EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(4964), ex);
+                Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(4964), ex);
                 // Null here means the layout could not be built. No partial string is ever
                 // returned, because localItem is discarded on failure.
                 return null;
@@ -176,7 +176,7 @@ namespace Prilarix.HuiChuan.Client
             catch (Exception ex)
             {
                 // Message key 5034 marks a failure in this template's builder alone.
-                EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(5034), ex);
+                Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(5034), ex);
                 // Callers must handle null from this method exactly as from the other two.
                 return null;
             }
@@ -242,7 +242,7 @@ namespace Prilarix.HuiChuan.Client
             catch (Exception ex)
             {
                 // Message key 5104 marks a failure in this template's builder alone.
-                EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(5104), ex);
+                Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(5104), ex);
                 // Null means no layout for this template. The caller decides how to handle that.
                 return null;
             }

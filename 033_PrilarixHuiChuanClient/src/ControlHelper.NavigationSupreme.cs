@@ -1,4 +1,4 @@
-using EAKnHDoFpCx18i0gdb;
+using Prilarix.HuiChuan.Client;
 using Prilarix.Common;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl.Models;

@@ -8,12 +8,12 @@ namespace Prilarix.HuiChuan.Client
 {
     internal static class LogHelper
     {
-        internal static ILog Log => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Log => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
-        internal static ILog Logger => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Logger => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
         // LogHelper.Default (BatchAddStrategy): the same log under that name.
-        internal static ILog Default => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Default => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
         internal static void Error(string message)
         {

@@ -1,6 +1,6 @@
 // Log: the name the HuiChuan client's screens give their error log (Log.Error, Log.Logger,
 // Log.Instance_Error), written from those calls: every member writes to the client's shared logger
-// (EAKnHDoFpCx18i0gdb.ClientLog.Logger); MainControl names it LogManager (LogManager.Worker). A screen that declares its own Log field keeps using it.
+// (Prilarix.HuiChuan.Client.ClientLog.Logger); MainControl names it LogManager (LogManager.Worker). A screen that declares its own Log field keeps using it.
 using System;
 using log4net;
 
@@ -8,25 +8,25 @@ namespace Prilarix.HuiChuan.Client
 {
     internal static partial class Log
     {
-        internal static ILog Logger => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Logger => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
-        internal static ILog Instance_Error => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Instance_Error => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
         // Log.Instance.Error (ModuleTargetPackage).
         internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
 
         // SeniorEditor/ModuleURLEdit's name for the same log (Log.Grasp.Error).
-        internal static ILog Grasp => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Grasp => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
         // Manager/WordEditManager's and SeniorEditor/ModuleWordEdit's names for the same log (Log.WriteLog().Error, Log.log.Logger.Error).
-        internal static ILog WriteLog() => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog WriteLog() => Prilarix.HuiChuan.Client.ClientLog.Logger;
         internal static readonly LogHelper.LogInstance log = LogHelper.Instance;
 
         // MainControl's worker log (LogManager.Worker, LogManager naming this class there).
-        internal static ILog Worker => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog Worker => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
         // SmartCreatePlanModel's name for the same log (Log.LogInfo.Error).
-        internal static ILog LogInfo => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static ILog LogInfo => Prilarix.HuiChuan.Client.ClientLog.Logger;
 
         internal static void Error(string message)
         {

@@ -25,7 +25,7 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static class Private
         {
-            internal static ILog WriteLog => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+            internal static ILog WriteLog => Prilarix.HuiChuan.Client.ClientLog.Logger;
         }
     }
 

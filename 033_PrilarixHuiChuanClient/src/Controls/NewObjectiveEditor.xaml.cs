@@ -15,7 +15,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using MessageBox = Prilarix.Control.JwMessageBox;
-using EAKnHDoFpCx18i0gdb;
+using Prilarix.HuiChuan.Client;
 using GHNq0XPexM8iHBgsEQ;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -110,7 +110,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (System.Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8700), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8700), ex);
 				list.Clear();
 			}
 			return list;
@@ -153,7 +153,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (System.Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8700), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8700), ex);
 				list.Clear();
 			}
 			return list;
@@ -190,7 +190,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (System.Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8746), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8746), ex);
 				list.Clear();
 			}
 			return list;

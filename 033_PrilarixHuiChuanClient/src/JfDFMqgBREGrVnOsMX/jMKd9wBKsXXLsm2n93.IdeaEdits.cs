@@ -9,7 +9,7 @@ using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
-using EAKnHDoFpCx18i0gdb;
+using Prilarix.HuiChuan.Client;
 using GHNq0XPexM8iHBgsEQ;
 
 namespace JfDFMqgBREGrVnOsMX

@@ -69,7 +69,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8306), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8306), ex);
 			}
 			return apps;
 		}
@@ -116,7 +116,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
 			}
 			return packages;
 		}
@@ -142,7 +142,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8350), ex);
 			}
 			return result;
 		}
@@ -183,7 +183,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8402), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8402), ex);
 				return null;
 			}
 		}
@@ -224,7 +224,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8448), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8448), ex);
 			}
 			return apps;
 		}
@@ -247,7 +247,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
 				return null;
 			}
 		}
@@ -288,7 +288,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8484), ex);
 				return null;
 			}
 		}
@@ -387,7 +387,7 @@ namespace JfDFMqgBREGrVnOsMX
 			}
 			catch (Exception ex)
 			{
-				EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8522), ex);
+				Prilarix.HuiChuan.Client.ClientLog.Logger.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(8522), ex);
 				return null;
 			}
 		}

@@ -140,7 +140,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             {
                 // Any failure is logged and yields null instead of a partial list, so callers must
                 // handle null.
-                EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error("", ex);
+                Prilarix.HuiChuan.Client.ClientLog.Logger.Error("", ex);
                 return null;
             }
         }
@@ -266,7 +266,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             }
             catch (System.Exception ex)
             {
-                EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error("", ex);
+                Prilarix.HuiChuan.Client.ClientLog.Logger.Error("", ex);
                 return null;
             }
         }
@@ -336,7 +336,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             }
             catch (System.Exception ex)
             {
-                EAKnHDoFpCx18i0gdb.ClientLog.Logger.Error("", ex);
+                Prilarix.HuiChuan.Client.ClientLog.Logger.Error("", ex);
                 return null;
             }
         }

@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
 using ExtendStart = Prilarix.Data.V3.HuiChuan;
-using Log = EAKnHDoFpCx18i0gdb.ClientLog;
+using Log = Prilarix.HuiChuan.Client.ClientLog;
 namespace Prilarix.HuiChuan.Client.Manager
 {
     public partial class UploadManager

@@ -27,7 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using ClientSettings = dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK;
-using LogSource = EAKnHDoFpCx18i0gdb.ClientLog;
+using LogSource = Prilarix.HuiChuan.Client.ClientLog;
 using MessagePrompt = rwh8FDL5h30Rh3Pfjk.htoK3vM2GpGB97r5bR;
 using TextResources = GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
