@@ -41,7 +41,7 @@ namespace Localization.Blobs
 }
 
 // The resource-key lookup of 008's App.Resources.LocalizedStrings pieces (App/Resources/
-// LocalizedStrings.2.Designer, .Part3), in the form they call it: it answers "#" and the number it
+// LocalizedStrings.ResourceTextIds, .Part3), in the form they call it: it answers "#" and the number it
 // was given; nothing is decoded here.
 namespace ResourceIds
 {
