@@ -7,7 +7,7 @@ namespace QuaveNor.Baidu
     public partial class Download
     {
         /// <summary>
-        /// The report download in the form Download.2 calls it (a row builder given the row's number,
+        /// The report download in the form Download.AllObjects calls it (a row builder given the row's number,
         /// cells and index; no per-row log): DownloadReport.
         /// </summary>
         private void dDx5rbApKtK<TReport, TIndex>(Auth auth, int reportType, int levelOfDetails, int unitOfTime, DownReport down, ProgressGroup progressGroup,
@@ -17,7 +17,7 @@ namespace QuaveNor.Baidu
             DownloadReport<TReport, TIndex>(auth, reportType, levelOfDetails, unitOfTime, down, progressGroup, action, func, funcIn);
         }
 
-        // The bulk job service and the plan and group file readers in the form Download.2 calls them:
+        // The bulk job service and the plan and group file readers in the form Download.AllObjects calls them:
         // bulkJobApi, getPlans, getGroups (its group reader has no auth, so it reads the download
         // folder's file).
         private static Api.BulkJobService qst5rNGRk1k => bulkJobApi;

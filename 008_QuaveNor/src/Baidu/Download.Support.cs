@@ -36,7 +36,7 @@ namespace QuaveNor.Baidu
     /// <summary>
     /// Gets a Baidu file and reads it into rows (Download.cs). For the account's plans, groups,
     /// keywords and ideas (PlanIndex, GroupIndex, KeywordIndex, IdeaIndex) with the download's auth,
-    /// the file is the account's bulk file: requested through the Baidu API client as Download.2's
+    /// the file is the account's bulk file: requested through the Baidu API client as Download.AllObjects's
     /// bulk job does it (BulkJobService getAllObjects, getFileStatus polled until 3, getFilePath),
     /// once per download auth, then that level's file fetched, unpacked where it comes gzip- or
     /// zip-packed, and read. Any other file (a report's) is the file of the index class's name in
@@ -118,7 +118,7 @@ namespace QuaveNor.Baidu
     public partial class Download
     {
         /// <summary>
-        /// The account's bulk file, as Download.2's bulk job gets it: getAllObjects for the whole
+        /// The account's bulk file, as Download.AllObjects's bulk job gets it: getAllObjects for the whole
         /// account, getFileStatus each second until it answers 3, then getFilePath. Null when a call fails.
         /// </summary>
         internal Api.BulkJobService.FilePathType GetBulkFile(Auth auth)

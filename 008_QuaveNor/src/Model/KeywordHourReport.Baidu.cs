@@ -4,7 +4,7 @@ using Prilarix.Common;
 namespace QuaveNor.Model
 {
 	/// <summary>
-	/// The Baidu keyword hour report row in the form Download.2 builds it (DownloadKeywordHourReport):
+	/// The Baidu keyword hour report row in the form Download.AllObjects builds it (DownloadKeywordHourReport):
 	/// the day, device, hour, group and keyword hand on to the row's own fields; the search word and
 	/// the conversion figures of that report are its own.
 	/// </summary>

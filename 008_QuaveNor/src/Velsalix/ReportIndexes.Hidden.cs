@@ -2,7 +2,7 @@ namespace QuaveNor.Model
 {
     // The column positions that the Velsalix Download's report header mappings (008
     // Velsalix/Download.cs) write, under the hidden names they use, and that its report adapters
-    // read; the Baidu Download pieces (Baidu/Download.8, .9, still out) write and read many of the same
+    // read; the Baidu Download pieces (Baidu/Download.KeywordIndex, .RegionIndex, still out) write and read many of the same
     // names. Like the other positions, each starts at -1 (column not found).
 
     public partial class AccountReportIndex

@@ -585,7 +585,7 @@ namespace QuaveNor.Baidu.Api
             /// </summary>
             public string fileId { get; set; }
 
-            /// <summary>The answer's file ids in the form 008 Download.2 counts them: the one fileId.</summary>
+            /// <summary>The answer's file ids in the form 008 Download.AllObjects counts them: the one fileId.</summary>
             internal List<string> getAllObjecRes => new List<string> { fileId };
         }
 
@@ -783,7 +783,7 @@ namespace QuaveNor.Baidu.Api
             /// </summary>
             public int isGenerated { get; set; }
 
-            /// <summary>The generation code in the form 008 Download.2 polls it: isGenerated.</summary>
+            /// <summary>The generation code in the form 008 Download.AllObjects polls it: isGenerated.</summary>
             internal int status => isGenerated;
         }
 
@@ -822,7 +822,7 @@ namespace QuaveNor.Baidu.Api
             /// changed-object exports that carry no account fields.
             /// </summary>
             public string accountFilePath { get; set; }
-            /// <summary>The path 008 Download.2 shows when the paths arrive: the account file's (a choice).</summary>
+            /// <summary>The path 008 Download.AllObjects shows when the paths arrive: the account file's (a choice).</summary>
             internal string filePath => accountFilePath;
             public string accountFileMd5 { get; set; }
             public string campaignFilePath { get; set; }
