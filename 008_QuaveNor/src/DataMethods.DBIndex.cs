@@ -5,7 +5,7 @@ namespace QuaveNor
     public partial class DataMethods
     {
         // The names under which the pieces of DataMethods ask for the account's database index, which
-        // GetTransaction (DataMethods.54) gives: its platform's database keyed by the auth's main user,
+        // GetTransaction (DataMethods.Transaction) gives: its platform's database keyed by the auth's main user,
         // user and account.
         private DBIndex GetDBIndex(Auth auth) => GetTransaction(auth);
         private DBIndex GetDbIndex(Auth auth) => GetTransaction(auth);

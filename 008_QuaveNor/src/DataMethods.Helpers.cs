@@ -16,7 +16,7 @@ namespace QuaveNor
         /// Whether the platform keeps its rows in the shared SEM tables (Data.SEM / SEM.*), the checks
         /// the delete events branch on under the names their pieces use; written from their callers:
         /// the search platforms that share those tables and that PlatId tells apart (Baidu, Sogou,
-        /// Velsalix, Qh360, as DataMethods.14 says).
+        /// Velsalix, Qh360, as DataMethods.ReportIndex says).
         /// </summary>
         private static bool IsSearchPlatform(int plat)
         {

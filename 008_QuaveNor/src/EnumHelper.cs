@@ -454,7 +454,7 @@ namespace QuaveNor
         UD = 42,
         天猫UD = 43,
         Bczx = 44,
-        // The spelling DataMethods.39 gates its deletes of the HuiChuan (FeedHuiChuan) material
+        // The spelling DataMethods.HuichuanTools gates its deletes of the HuiChuan (FeedHuiChuan) material
         // tables with: the platform whose tables they are.
         头条磁力 = HuiChuan,
         // The platform 007's Baidu AccountLogin checks its error codes under; no value shows in the

@@ -13,7 +13,7 @@ namespace QuaveNor
     }
 
     /// <summary>
-    /// HashUtility.Calculator.ComputeHash(texts) as DataMethods.30 calls it: the same repeat tag.
+    /// HashUtility.Calculator.ComputeHash(texts) as DataMethods.PlanTenReport calls it: the same repeat tag.
     /// </summary>
     public static class HashUtility
     {
