@@ -389,7 +389,7 @@ namespace QuaveNor.Lanmenia
 			return progress;
 
 		}
-		// AddBatch/EditBatch: the campaign-service add and edit of one batch (named so beside Plan.3's static Add/Edit(Auth, ...)).
+		// AddBatch/EditBatch: the campaign-service add and edit of one batch (named so beside Plan.StaticCalls's static Add/Edit(Auth, ...)).
 		internal ReturnArray<PlanHcInfo> AddBatch(Auth auth, PlanHcEdit[] datas)
 		{
 

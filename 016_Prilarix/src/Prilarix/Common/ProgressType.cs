@@ -18,7 +18,7 @@ namespace Prilarix.Common
     进度组 = Group,
     // 028 TaskProgress (numbered after Group).
     SaveModelData = 3,
-    // 008 Lanmenia Plan.7's progresses.
+    // 008 Lanmenia Plan.Modify's progresses.
     Auto = 4,
   }
 }
