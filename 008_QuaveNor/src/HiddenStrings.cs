@@ -25,7 +25,7 @@ namespace ResourceKeys
 }
 
 // The resource-key lookup the accessors of 008's Localization.LocalizedStrings pieces (Localization/
-// LocalizedStrings.2-.6, .Designer) ask for the name of each entry, in the forms they call it: it
+// LocalizedStrings.*.cs) ask for the name of each entry, in the forms they call it: it
 // answers "#" and the number it was given; nothing is decoded here. A namespace under Localization,
 // so that no other code sees the name Blobs.
 namespace Localization.Blobs

@@ -1,5 +1,5 @@
 // The resource manager of Localization.LocalizedStrings under the name 008's pieces of the class
-// (LocalizedStrings.2-.6, .Designer) read it by: the one manager and culture the class holds (053
+// (LocalizedStrings.*.cs) read it by: the one manager and culture the class holds (053
 // ResourceClassMembers.cs). The .resources it names is not part of these sources.
 namespace Localization
 {
