@@ -51,7 +51,7 @@ namespace ResourceIds
     }
 }
 
-// The string-table lookup of 008's Properties/Resources.2.cs, in the form it calls it (from inside
+// The string-table lookup of 008's Properties/Resources.TextIds.cs, in the form it calls it (from inside
 // QuaveNor.Properties, so the name stays there): it answers "#" and the number it was given; nothing
 // is decoded here.
 namespace QuaveNor.Properties.EncodedStrings
