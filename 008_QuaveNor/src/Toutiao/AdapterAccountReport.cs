@@ -18,7 +18,7 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     /// written there instead.
     /// </summary>
     public int Plat { get; set; }
-    // Download.7 stamps each row with the account it asked for; unset, the row's own advertiser_id.
+    // Download.Objects stamps each row with the account it asked for; unset, the row's own advertiser_id.
     public long AccountId { get => accountId ?? Value.advertiser_id; set => accountId = value; }
     long? accountId;
     /// <summary>
