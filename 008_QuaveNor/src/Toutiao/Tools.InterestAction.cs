@@ -7,7 +7,7 @@ namespace QuaveNor.Toutiao
     public partial class Tools
     {
         // The forms 065's interest and behaviour pickers (ModuleActionNew, ModuleInterestNew) call on Tools:
-        // each hands on to the Material call of the same job (Material.11.cs) and reads its answer into the
+        // each hands on to the Material call of the same job (Material.Requests.cs) and reads its answer into the
         // model, as ListUnionFlowPackage does.
         public static ReturnArray<ToolsInterestActionCategory> ListInterestActionInterestCategory(long accountId)
             => ToCategories(new Material().InterestCategory(Auth.GetAuth(Prilarix.Common.EPlatform.Toutiao, accountId)));

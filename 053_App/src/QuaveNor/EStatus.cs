@@ -98,8 +98,8 @@ namespace QuaveNor
         访问成功 = Success,
         // 参数错误 (parameter error), 058 Model.Download's answer to a report type it does not know: SystemFail, whose text names it.
         参数错误 = SystemFail,
-        // 008 Toutiao's names for a batch that partly failed (Group Part, Plan Partial, Material.3 PartFail)
-        // and for one that wholly failed (Plan Fails, Material.3 AllFail).
+        // 008 Toutiao's names for a batch that partly failed (Group Part, Plan Partial, Material.SiteFiles PartFail)
+        // and for one that wholly failed (Plan Fails, Material.SiteFiles AllFail).
         Part = PartFail,
         Partial = PartFail,
         Fails = Fail,

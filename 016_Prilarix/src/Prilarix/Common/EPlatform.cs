@@ -85,7 +85,7 @@ namespace Prilarix.Common
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
     // 065 ProceduralIdeaCreateControl's name for the Toutiao platform (an alias).
     [AttachBinderData("巨量信息流")] 抖音头条 = TouTiao,
-    // The name 008 Toutiao Material.3 passes to Auth.GetAuth.
+    // The name 008 Toutiao Material.SiteFiles passes to Auth.GetAuth.
     [AttachBinderData("巨量信息流")] 头条信息流 = TouTiao,
     [AttachBinderData("百度搜索")] Baidu_Group = Baidu,
     // Spellings that 061 (Account, FileService) uses, each the same value (and text) as the member it names.
