@@ -25,7 +25,7 @@ namespace QuaveNor.Kuaishou
     /// <summary>
     /// The steps of the full account download and the report helpers that Download.cs calls, written
     /// from their callers on the built Kuaishou services (each lists a page at a time and saves
-    /// through DataManager.Methods, as Download.10's image and video steps do). The plan, white-list
+    /// through DataManager.Methods, as Download.Media's image and video steps do). The plan, white-list
     /// and targeting lists save only for an auth whose DataType is not 0, so those steps list with
     /// the download's own auth (Auth.GetAuthShort), not the static forms' fresh one.
     /// </summary>

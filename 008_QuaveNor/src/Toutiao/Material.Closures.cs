@@ -6,7 +6,7 @@ using static QuaveNor.Toutiao.Api.ToolsService;
 
 namespace QuaveNor.Toutiao
 {
-    // Written from Material.6's calls: the request closures (io-jo) and the shared mappers (fp) that its methods
+    // Written from Material.Tools's calls: the request closures (io-jo) and the shared mappers (fp) that its methods
     // hand to Result/Results. Each closure builds the request of one part-002 endpoint from the model it was given.
     public partial class Material
     {
