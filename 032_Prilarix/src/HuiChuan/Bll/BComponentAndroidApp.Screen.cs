@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
     // The entry points the 033 Android-app component screen (ComponentAndroidAppControl) calls, each starting the
-    // family's .5/.7 worker (nothing called them; BComponentAndroidApp.cs/.2/.3 hold another version's API and stay
+    // family's .5/.7 worker (nothing called them; BComponentAndroidApp.cs/.EditorData/.AppBind hold another version's API and stay
     // out), in the form of BComponentShortChain.Screen; and the row helpers those workers call, moved word for word:
     // Copy and FormatColumnValue from .cs, BuildEditorSelect from .2, LacksEditorTag and BuildUpdateParameters from .3.
     // The word edits: WordEditCommon/Delete/Replace and their row edits moved from .cs (per row on the built table, the
@@ -663,7 +663,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // From BComponentAndroidApp.2.cs (the replace and insert row edits, DistinctColumns):
+        // From BComponentAndroidApp.EditorData.cs (the replace and insert row edits, DistinctColumns):
         private static bool ReplaceEditColumns(long id, string localStatus, DataReaderItem item, WordReplaceEditModel model, Regex aReg, ref ParameterArray array)
         {
             bool ret = true;
