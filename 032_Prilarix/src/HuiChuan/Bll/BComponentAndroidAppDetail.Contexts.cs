@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Bll
     /// <summary>
     /// The state holders that BComponentAndroidAppDetail.cs's Copy and Paste create, written from their callers
     /// there: the account filter of the copy text, and the paste targets with the per-source workers that the
-    /// parallel chunks run. A copy chunk runs BatchFuZhi, a cut chunk DeleteBatch (BComponentAndroidAppDetail.5).
+    /// parallel chunks run. A copy chunk runs BatchFuZhi, a cut chunk DeleteBatch (BComponentAndroidAppDetail.BatchCopy).
     /// </summary>
     public partial class BComponentAndroidAppDetail
     {
