@@ -21,7 +21,7 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     // The form screen's entry points (033 ComponentFormControl calls them), moved word for word from
-    // BComponentForm.2.cs, which stays out (README).
+    // BComponentForm.EditorData.cs, which stays out (README).
     public partial class BComponentForm
     {
         /// <summary>
@@ -72,13 +72,13 @@ namespace Prilarix.HuiChuan.Bll
     }
 
     // The form screen's other entry points (033 ComponentFormControl calls them), each starting the family's
-    // .5/.7 worker per chunk (nothing created them; BComponentForm.cs and .2 hold another version's API, and stay out).
+    // .5/.7 worker per chunk (nothing created them; BComponentForm.cs and .EditorData hold another version's API, and stay out).
     public partial class BComponentForm
     {
         // The lock the .5 UpdateTask takes around its progress step; no value is shown (a choice: its own name).
         private static readonly string updateLockTag = nameof(updateLockTag);
 
-        // Moved word for word from BComponentForm.cs (out): the copy columns .3's SelectedColumn keeps.
+        // Moved word for word from BComponentForm.cs (out): the copy columns .SelectedItem's SelectedColumn keeps.
         static SqlColumn[] copyColumnArray;
 
         /// <summary>Restores the rows from the server copy (.7 ComponentFormDeleteJob per chunk).</summary>

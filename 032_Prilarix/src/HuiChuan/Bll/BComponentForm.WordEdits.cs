@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BComponentForm
     {
-        // Moved word for word from BComponentForm.cs (out): the word-edit helpers the .5 UpdateTask and the
+        // Moved word for word from BComponentForm.cs (out): the word-edit helpers the .CopyWorkers UpdateTask and the
         // screen's word-edit workers (BComponentForm.Screen.cs) call.
         /// <summary>
         /// 
@@ -243,7 +243,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BComponentForm.2.cs (out): the insert word edit and the helpers the .5 workers call.
+        // Moved word for word from BComponentForm.EditorData.cs (out): the insert word edit and the helpers the .CopyWorkers workers call.
         // Mended: GetParameterValue named the parameter by nameof(TableReport.LabelUrl), a column 020's TableReport lacks;
         // the name that nameof gave stands in its place.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

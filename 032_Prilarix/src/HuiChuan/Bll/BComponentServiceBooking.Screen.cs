@@ -25,7 +25,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The entry points the 033 service-booking screen calls that .2 does not hold, each starting the family's
     // .4/.5 worker per chunk (nothing created them; BComponentServiceBooking.cs holds another version's API, and
-    // stays out), in the form of BComponentForm.Screen; and the .2 entry points' chunk workers.
+    // stays out), in the form of BComponentForm.Screen; and the .EditorData entry points' chunk workers.
     public partial class BComponentServiceBooking
     {
         // Copy's column separator (MenuTitle.TabCode in the moved Copy); no value is shown (a choice: a tab, as
