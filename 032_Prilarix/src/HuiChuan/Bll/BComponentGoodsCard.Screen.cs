@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     using Table = Prilarix.Data.V3.HuiChuan;
 
     // The entry points the 033 goods-card screen calls, each starting the family's .5/.6/.7 worker per chunk
-    // (nothing created them; BComponentGoodsCard.cs/.2 hold another version's API and stay out), in the form of
+    // (nothing created them; BComponentGoodsCard.cs/.EditorData hold another version's API and stay out), in the form of
     // BComponentShortChain.Screen; Copy, FormatColumnValue and the row edits WordEditCommon/ApplyWordEditDelete moved word
     // for word from .cs, DistinctColumns, the row edits, ResolveParameterValue, InsertMaterialParameters and
     // BuildSelectCommand from .2 (FormatColumnValue's price/pause/company cases named columns the editor lacks: dropped).
