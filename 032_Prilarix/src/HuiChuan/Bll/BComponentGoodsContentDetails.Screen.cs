@@ -26,7 +26,7 @@ namespace Prilarix.HuiChuan.Bll
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     // The entry points the 033 goods-content-details screen calls, each starting the family's .5/.6/.7 worker per chunk
-    // (nothing created them; BComponentGoodsContentDetails.cs/.2 hold another version's API and stay out), in the form
+    // (nothing created them; BComponentGoodsContentDetails.cs/.EditorData hold another version's API and stay out), in the form
     // of BComponentGoodsCard.Screen; Copy, FormatColumnValue and the row edits ApplyWordCommonEdit/ApplyWordDelete moved word for word from .cs, DistinctColumns,
     // BuildSelectCommand, GetParameterValueOrEmpty, InsertParametersAndTags and the row edits ReplaceWordsInLocalStatus/
     // InsertWordsInLocalStatus/ApplyUrlEditToLocalStatus from .2, IsUnbound, UpdateLocalStatus and BuildUpdateParameters from .3.
