@@ -124,7 +124,7 @@ namespace Prilarix.HuiChuan.Bll
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     // The goods-hologram screen's other entry points, in the form of the sibling families' BComponentX.Screen on the
-    // built editor table (BComponentGoodsHologram.cs/.2 hold another version's API: a row cache, Log.WriteLog, an
+    // built editor table (BComponentGoodsHologram.cs/.EditorData hold another version's API: a row cache, Log.WriteLog, an
     // AccountID editor column, tag kinds no part holds, and stay out). Copy and GetColumnText moved word for word from
     // .cs (the account found by Aid, as AccItem names it; the Coefficient case, a column the editor lacks, dropped); Paste's copy and cut are .4's CopyFalseing and
     // CopyComponentHologram per chunk; the word, URL and column edits run one row loop (EditRows) with .2's per-column

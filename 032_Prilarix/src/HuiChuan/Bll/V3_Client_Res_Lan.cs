@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// Texts BComponentGoodsHologram.4's copy reads as V3_Client_Res_Lan.&lt;Key&gt; (its log lines and the copy
+    /// Texts BComponentGoodsHologram.CopyBind's copy reads as V3_Client_Res_Lan.&lt;Key&gt; (its log lines and the copy
     /// tag's description). The resource they came from is not in the sources: each answers the hidden-string
     /// placeholder "#" + its key.
     /// </summary>
