@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("无修改")] Original = Default,
     // 032 HuiChuanCsvImport.10 (PTMixed/Window import): a row not edited since sync (set to Edited on import)
     [AttachBinderData("无修改")] NoChange = Default,
-    // 032 BComponentGoodsWindow.7 (EDataEditorTag.Synced): a row in step with the platform
+    // 032 BComponentGoodsWindow.BindDelete (EDataEditorTag.Synced): a row in step with the platform
     [AttachBinderData("无修改")] Synced = Default,
     // 032 HuiChuanCsvImport.11 (industry/product-details import): a row not edited since sync (promoted to Update)
     [AttachBinderData("无修改")] Relation = Default,

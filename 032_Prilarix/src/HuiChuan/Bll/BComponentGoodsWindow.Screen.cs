@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Bll
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     using ComponentGoodsQueries = ComponentGoodsWindowData.ComponentGoodsQueries;
 
-    // The entry points that start the family's .5/.7 workers per chunk (nothing created them; BComponentGoodsWindow.cs/.2/.3
+    // The entry points that start the family's .5/.7 workers per chunk (nothing created them; BComponentGoodsWindow.cs/.PasteSelect/.BindType
     // hold another version's API and stay out), in the form of BComponentShortChain.Screen; and the row helpers those
     // workers call, moved word for word from .2 (BuildEditorSelect) and .3 (HasNoEditorTag). Restore starts .7's
     // ComponentRemover per chunk (tag 0 left, added rows deleted, edited rows written back from ComponentGoodsWindow,
@@ -271,7 +271,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // From BComponentGoodsWindow.2.cs:
+        // From BComponentGoodsWindow.PasteSelect.cs:
         #region 文本插入       
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
@@ -748,7 +748,7 @@ namespace Prilarix.HuiChuan.Bll
         }
         #endregion
 
-        // From BComponentGoodsWindow.cs (the word edits) and .2 (ApplyWordReplace):
+        // From BComponentGoodsWindow.cs (the word edits) and .PasteSelect (ApplyWordReplace):
 
         // The row write of .cs's word edits (UpdateSuccessRecord, on another data API), as WordEditInsert writes a row:
         // the values and EditorTag (1 kept, else 5) under the row's ComponentID, then an Update tag under the edit's name.
