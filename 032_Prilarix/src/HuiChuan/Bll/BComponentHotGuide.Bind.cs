@@ -11,7 +11,7 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     // UpdateBindType as 033's ComponentHotGuide calls it, in the form of the other components'
-    // (BComponentGoodsCard.BindType/.Bind); BComponentHotGuide.3 holds another version (ModifyBindTypeP,
+    // (BComponentGoodsCard.BindType/.Bind); BComponentHotGuide.BindType holds another version (ModifyBindTypeP,
     // Operation.Current, ELogCode).
     public partial class BComponentHotGuide
     {

@@ -14,7 +14,7 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The row edit engine that BComponentHotGuide.cs and .2 call (ExecuteSql, DeleteContext.ApplyWordDelete,
+    /// The row edit engine that BComponentHotGuide.cs and .EditorData call (ExecuteSql, DeleteContext.ApplyWordDelete,
     /// WordReplaceContext), written from those callers in the form of .5's UpdateContext.
     /// </summary>
     public partial class BComponentHotGuide

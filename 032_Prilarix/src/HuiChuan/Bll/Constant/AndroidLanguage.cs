@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Bll.Constant
 {
     /// <summary>
-    /// Log texts of the component sync jobs (BComponentHotGuide.7 logs LNoDataSynchronize when the
+    /// Log texts of the component sync jobs (BComponentHotGuide.DeleteWorker logs LNoDataSynchronize when the
     /// editor rows of discarded new components could not be deleted). Written from its caller: the
     /// text is the member's name in words.
     /// </summary>
