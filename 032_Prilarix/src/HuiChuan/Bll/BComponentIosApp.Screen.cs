@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
     using ECategoryType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
     // The entry points the 033 iOS-app component screen calls that its .7 workers and the .6 value worker do
-    // (nothing created them; BComponentIosApp.cs/.2/.3 hold another version's API and stay out), in the form of
+    // (nothing created them; BComponentIosApp.cs/.EditorData/.AppBind hold another version's API and stay out), in the form of
     // BComponentShortChain.Screen; and what those workers call, moved word for word: ColumnValueUpdateTask and
     // AppInfoState's fields from .6, BuildSelectCommand from .2, the editor-tag test and parameter builders from .3,
     // Delete from .cs, CrudNoTag from .5.
@@ -181,7 +181,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BComponentIosApp.5.cs (out).
+        // Moved word for word from BComponentIosApp.CopyMove.cs (out).
         /// <summary>
         /// Re-adds each selected component under a new id with an Add tag and a list entry, then
         /// deletes the originals of the re-added rows through Delete; a row whose insert failed
@@ -257,7 +257,7 @@ namespace Prilarix.HuiChuan.Bll
             return _SuccessCount;
         }
 
-        // Moved word for word from BComponentIosApp.2.cs (out).
+        // Moved word for word from BComponentIosApp.EditorData.cs (out).
         /// <summary>
         /// ComponentID, LocalStatus and EditorTag are always added to the requested columns; a null
         /// or empty ID list adds no filter, so every row is selected.
@@ -284,7 +284,7 @@ namespace Prilarix.HuiChuan.Bll
             return cmd;
         }
 
-        // Moved word for word from BComponentIosApp.3.cs (out).
+        // Moved word for word from BComponentIosApp.AppBind.cs (out).
         private static bool HasZeroEditorTag(DBIndex aIndex, DataReaderItem aItem)
         {
             if ((int)aItem[((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag] == 0)
@@ -349,7 +349,7 @@ namespace Prilarix.HuiChuan.Bll
             return aParameters;
         }
 
-        // Moved word for word from BComponentIosApp.6.cs (out).
+        // Moved word for word from BComponentIosApp.EditWorkers.cs (out).
         private sealed class ColumnValueUpdateTask
         {
             public Progress aProgress;
@@ -853,7 +853,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BComponentIosApp.2.cs (out).
+        // Moved word for word from BComponentIosApp.EditorData.cs (out).
         /// <summary>
         /// Returns true only when at least one selected column was actually replaced; the new
         /// values and the refreshed LocalStatus JSON are added to the caller's update array.

@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Bll
     // DeleteReAdd and the word edits start the family's .6 jobs per chunk, with the row edits they call moved word for
     // word from .cs (ApplyCommonWordEdit, ApplyDeleteWordEdit), .2 (ApplyWordReplace, ApplyWordInsert, ApplyUrlEdit,
     // ReadParameterValue, DistinctColumns, InsertParameters, BuildEditorSelect) and .3 (HasNoEditorTag); Restore,
-    // UpdataEditor, UpdateBindType and AppChanged run the workers below, written in BComponentIosApp.7's form on
+    // UpdataEditor, UpdateBindType and AppChanged run the workers below, written in BComponentIosApp.AppWorkers's form on
     // ComponentRepository (the family's data access) and ComponentIosAppDetailEditor.
     public partial class BComponentIosAppDetail
     {
@@ -489,7 +489,7 @@ namespace Prilarix.HuiChuan.Bll
             public DBIndex _Index;
 
             /// <summary>
-            /// As BComponentIosApp.7's DeleteContext: untouched rows count as done, added rows (EditorTag 1) are deleted with
+            /// As BComponentIosApp.AppWorkers's DeleteContext: untouched rows count as done, added rows (EditorTag 1) are deleted with
             /// their list entry, the others get the synced row back; the chunk's tags are dropped.
             /// </summary>
             internal void RestoreComponents(List<long> ids)
