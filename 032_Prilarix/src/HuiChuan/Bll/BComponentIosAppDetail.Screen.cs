@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
     using ValidResult = Prilarix.HuiChuan.Common.ValidResult;
 
     // The entry points the 033 iOS-app detail component screen (ComponentIosAppDetailControl) calls, in
-    // BComponentIosApp.Screen's form (BComponentIosAppDetail.cs/.2/.3/.5/.7 hold another version's API and stay out):
+    // BComponentIosApp.Screen's form (BComponentIosAppDetail.cs/.EditorData/.AppBind/.CopyDelete/.UpdateDelete hold another version's API and stay out):
     // DeleteReAdd and the word edits start the family's .6 jobs per chunk, with the row edits they call moved word for
     // word from .cs (ApplyCommonWordEdit, ApplyDeleteWordEdit), .2 (ApplyWordReplace, ApplyWordInsert, ApplyUrlEdit,
     // ReadParameterValue, DistinctColumns, InsertParameters, BuildEditorSelect) and .3 (HasNoEditorTag); Restore,
@@ -662,7 +662,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BComponentIosAppDetail.2.cs (out).
+        // Moved word for word from BComponentIosAppDetail.EditorData.cs (out).
         /// <summary>
         /// Applies the replace pattern to each chosen column of one row and adds changed values to
         /// _Parameter. It returns true only if at least one column changed, and only then is
@@ -934,7 +934,7 @@ namespace Prilarix.HuiChuan.Bll
             return command;
         }
 
-        // Moved word for word from BComponentIosAppDetail.3.cs (out).
+        // Moved word for word from BComponentIosAppDetail.AppBind.cs (out).
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static bool HasNoEditorTag(DBIndex aIndex, DataReaderItem aItem)
         {
