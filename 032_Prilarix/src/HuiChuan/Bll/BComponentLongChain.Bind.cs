@@ -10,7 +10,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentLongChain
     {
-        // Moved word for word from BComponentLongChain.cs (which stays out): .3's SelectedColumn sets and reads it.
+        // Moved word for word from BComponentLongChain.cs (which stays out): .BindType's SelectedColumn sets and reads it.
         private static SqlColumn[] ColumnArray;
 
         /// <summary>

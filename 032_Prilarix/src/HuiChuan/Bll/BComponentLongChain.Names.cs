@@ -1,4 +1,4 @@
-// ELanguage.DeleteNoNothing.Language() (BComponentLongChain.7, its restore's log when no row was deleted): a language
+// ELanguage.DeleteNoNothing.Language() (BComponentLongChain.ChangeWorker, its restore's log when no row was deleted): a language
 // text no part holds; it answers the hidden-string placeholder ("#" and its key), as the project's lookups do.
 namespace Prilarix.HuiChuan.Bll
 {

@@ -670,7 +670,7 @@ namespace Prilarix.HuiChuan.Bll
 
         #endregion
 
-        // Moved word for word from BComponentLongChain.2.cs (out).
+        // Moved word for word from BComponentLongChain.PasteSelect.cs (out).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool ApplyWordReplace(long acc, string accType, DataReaderItem item, WordReplaceEditModel aEditMode, Regex reg, ref ParameterArray paras)
 		{
