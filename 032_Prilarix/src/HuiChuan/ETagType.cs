@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] Added = Add,
     // 032 BSEMSeniorIosDetail.AddNew: a creative added by the user (as createBySelf)
     [AttachBinderData("新增")] AddSelfPlan = Add,
-    // 032 BComponentLongLabelChain.3 BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited
+    // 032 BComponentLongLabelChain.BindType BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited
     [AttachBinderData("修改")] Editor = Update,
     // 032 BSEMHunter.AddNew and BSEMSeniorCardSubChain.AddNew: a creative added by the user
     [AttachBinderData("新增")] IsAdd = Add,

@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The entry points the 033 long-label-chain screen calls (Restore, Paste, Delete, DeleteReAdd, WordEdit*, UrlEdit,
     // UpdataEditor; UpdateBindType stands in .3): each starts the family's .5/.6/.7 worker per chunk. The row edits
-    // the workers call were moved word for word from BComponentLongLabelChain.cs and .2 (out: another version's API).
+    // the workers call were moved word for word from BComponentLongLabelChain.cs and .EditorData (out: another version's API).
     public partial class BComponentLongLabelChain
     {
         // Editor columns CopyTask (DeleteReAdd) reads: those ComponentChainQueries.BuildInsertParameters copies.
@@ -604,7 +604,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BComponentLongLabelChain.2.cs (out): the replace, insert and link edits of one row,
+        // Moved word for word from BComponentLongLabelChain.EditorData.cs (out): the replace, insert and link edits of one row,
         // GetParameterValue, DistinctColumns, SaveParametersAndTag, BuildSelectCommand.
         /// <summary>
         /// Applies one find-and-replace to each selected column of a row, adding the changed values

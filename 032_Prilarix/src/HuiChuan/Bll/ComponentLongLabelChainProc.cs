@@ -10,7 +10,7 @@ namespace Prilarix.HuiChuan.Bll
     /// <summary>
     /// One long-label-chain component's bind edit, as BComponentLongLabelChain.UpdateBindType calls
     /// it per component: the bind edit of ComponentBindCommands (the form of the family's batch
-    /// worker, BComponentLongLabelChain.6 BindUpdateState.ProcessBindings). 1 when the row was
+    /// worker, BComponentLongLabelChain.EditWorkers BindUpdateState.ProcessBindings). 1 when the row was
     /// updated, else 0.
     /// </summary>
     internal static class ComponentLongLabelChainProc
