@@ -154,7 +154,7 @@ namespace Prilarix.HuiChuan.Bll
             return _SuccessCount;
         }
 
-        // From BComponentPhone.2.cs:
+        // From BComponentPhone.EditorData.cs:
         static Command BuildEditorQuery(List<long> aId, params Column[] aColumn)
         {
 
@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Bll
             return false;
         }
 
-        // From BComponentPhone.3.cs:
+        // From BComponentPhone.SelectedItem.cs:
         /// <summary>
         /// Keeps at most one status entry per column: any old entry for validColumn is replaced on
         /// error and dropped on success, and the list passed in is changed in place. An empty
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Bll
             return (Parameters)m;
         }
 
-        // From BComponentPhone.5.cs:
+        // From BComponentPhone.CopyMove.cs:
         /// <summary>
         /// 删除编辑组件
         /// </summary>
@@ -710,7 +710,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // From BComponentPhone.2.cs:
+        // From BComponentPhone.EditorData.cs:
         /// <summary>
         /// 插词、改词
         /// </summary>
@@ -883,7 +883,7 @@ namespace Prilarix.HuiChuan.Bll
             return columns.Distinct().ToList();
         }
 
-        // From BComponentPhone.5.cs:
+        // From BComponentPhone.CopyMove.cs:
         /// <summary>
         /// Copies rows into the editing table under new ids with Add tags and list entries, then
         /// deletes the originals of the copied rows through Delete; a row whose insert failed keeps
