@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The 033 three-picture screen's restore, copy, edit and bind entry points: Restore starts the family's .6 BatchState
     // per chunk, in the form of BComponentShortChain.Screen's; Copy with FormatColumnValue moved word for word from
-    // BComponentSearchThreePic.cs, UpdateBindType from .2 (both stay out, README).
+    // BComponentSearchThreePic.cs, UpdateBindType from .EditorData (both stay out, README).
     public partial class BComponentSearchThreePic
     {
         /// <summary>Restores the rows: added rows are deleted, edited ones refreshed from the online copy (.6 BatchState per chunk).</summary>

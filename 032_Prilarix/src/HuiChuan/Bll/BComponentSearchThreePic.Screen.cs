@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using ComponentSearchThreePicValid = Prilarix.LanmeNia.Valid.ComponentSearchThreePicValid;
 
-    // The entry points that start the family's .4 workers per chunk (nothing created them; BComponentSearchThreePic.cs/.2/.3
+    // The entry points that start the family's .4 workers per chunk (nothing created them; BComponentSearchThreePic.cs/.EditorData/.SelectedItem
     // hold another version's API and stay out), in the form of BComponentShortChain.Screen; and the fields and row helpers
     // those workers call, moved word for word from .cs/.2. The fields are set by Component.SearchThreePic.cs's static
     // constructor (its *Txt captions in 021 ComponentReport.SearchThreePic.cs).

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The 033 three-picture screen's delete, replace and insert word edits and its one-column edit (UpdataEditor): no
     // .4-.7 worker does their work (.4's DeleteContext2 holds only the fields), so each runs RowEditWorker per chunk, the
-    // in-place path of .4's EditContext; the row edits moved word for word from BComponentSearchThreePic.cs/.2 (out).
+    // in-place path of .4's EditContext; the row edits moved word for word from BComponentSearchThreePic.cs/.EditorData (out).
     public partial class BComponentSearchThreePic
     {
         private delegate bool RowEdit(long aId, string aLocalStatus, DataReaderItem aItem, ref ParameterArray aParameters);
