@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("无修改")] Relation = Default,
     // 032 BSEMSeniorPTMixed.cs (local import): an idea the user created here, tagged as added
     [AttachBinderData("新增")] createBySelf = Add,
-    // 032 BComponentServiceBooking.5 (restore): a component created here, with no server copy (as createBySelf)
+    // 032 BComponentServiceBooking.SyncWorker (restore): a component created here, with no server copy (as createBySelf)
     [AttachBinderData("新增")] EditByLocal = Add,
     // 032 BComponentLongLabelChain.AddNew (EditorTag.C): a component created here, tagged as added
     [AttachBinderData("新增")] C = Add,

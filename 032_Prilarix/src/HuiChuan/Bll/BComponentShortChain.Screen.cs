@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The entry points the 033 short-chain screen calls, each starting the family's .5/.6/.7 worker per chunk
     // (nothing created them; BComponentShortChain.cs/.2/.3 hold another version's API and stay out), in the form of
-    // BComponentServiceBooking.Screen; and the row helpers those workers call, moved word for word from .cs/.2/.3.
+    // BComponentServiceBooking.Screen; and the row helpers those workers call, moved word for word from .cs/.EditorData/.Columns.
     public partial class BComponentShortChain
     {
         // The .5/.6 workers' shared lock (_Lock): one object for the family, as .cs's Delete locks its chunks.
