@@ -26,7 +26,7 @@ namespace Prilarix.HuiChuan.Bll
     using ComponentShortChainValid = Prilarix.LanmeNia.Valid.ComponentShortChainValid;
 
     // The entry points the 033 short-chain screen calls, each starting the family's .5/.6/.7 worker per chunk
-    // (nothing created them; BComponentShortChain.cs/.2/.3 hold another version's API and stay out), in the form of
+    // (nothing created them; BComponentShortChain.cs/.EditorData/.BindType hold another version's API and stay out), in the form of
     // BComponentServiceBooking.Screen; and the row helpers those workers call, moved word for word from .cs/.EditorData/.Columns.
     public partial class BComponentShortChain
     {
@@ -491,7 +491,7 @@ namespace Prilarix.HuiChuan.Bll
 
         }
 
-        // Moved word for word from BComponentShortChain.2.cs (out; a DataReaderValue read `as string` there is cast
+        // Moved word for word from BComponentShortChain.EditorData.cs (out; a DataReaderValue read `as string` there is cast
         // by its string conversion): the replace, insert and link edits of one row, GetParameterValue, MergeColumns,
         // InsertParameters, BuildEditorSelect.
         /// <summary>
@@ -745,7 +745,7 @@ namespace Prilarix.HuiChuan.Bll
             return cmd;
         }
 
-        // Moved word for word from BComponentShortChain.3.cs (out): the editor-tag tests and parameter builders.
+        // Moved word for word from BComponentShortChain.BindType.cs (out): the editor-tag tests and parameter builders.
 
         private static Boolean IsEditorTagSet(DBIndex aDBIndex, DataReaderItem aItem)
         {

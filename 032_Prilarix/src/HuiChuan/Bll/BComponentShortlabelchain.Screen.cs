@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The entry points the 033 short-label-chain screen calls, each starting the family's .5/.6 worker per chunk
     // (nothing created them; BComponentShortlabelchain.cs/.2 hold another version's API and stay out), in the form of
-    // BComponentShortChain.Screen; and the row helpers those workers call, moved word for word from .cs/.2.
+    // BComponentShortChain.Screen; and the row helpers those workers call, moved word for word from .cs/.EditorData.
     // UpdateBindType stands in .3.
     public partial class BComponentShortlabelchain
     {
