@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Bll
     using ComponentShortlabelchainValid = Prilarix.LanmeNia.Valid.ComponentShortlabelchainValid;
 
     // The entry points the 033 short-label-chain screen calls, each starting the family's .5/.6 worker per chunk
-    // (nothing created them; BComponentShortlabelchain.cs/.2 hold another version's API and stay out), in the form of
+    // (nothing created them; BComponentShortlabelchain.cs/.EditorData hold another version's API and stay out), in the form of
     // BComponentShortChain.Screen; and the row helpers those workers call, moved word for word from .cs/.EditorData.
     // UpdateBindType stands in .3.
     public partial class BComponentShortlabelchain
@@ -525,7 +525,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BComponentShortlabelchain.2.cs (out): the replace, insert and link edits of one row,
+        // Moved word for word from BComponentShortlabelchain.EditorData.cs (out): the replace, insert and link edits of one row,
         // ResolveParameterValue and InsertParameters (.5's UpdateState).
       [MethodImpl(MethodImplOptions.NoInlining)] private static bool ReplaceWordsInRow(long groupid, string aEdLocal, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex reg, ref ParameterArray para)
       {
