@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // CommonEditWorker's fields, moved word for word from BGroup.6.cs (Bll.BGroup's worker reads them;
+    // CommonEditWorker's fields, moved word for word from BGroup.CopyWorkers.cs (Bll.BGroup's worker reads them;
     // .6's copy and cut workers wait on BPlan.CopyPlansToGroup/MovePlansToGroup/MigratePlanGroup).
     public partial class BGroup
     {

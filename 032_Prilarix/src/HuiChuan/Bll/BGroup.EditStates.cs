@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BGroup
     {
         // ScheduleEditorState's second half, RegionUpdater, RegionFilter, NegativeWordUpdater, ErrorFilter and
-        // ColumnMatcher, moved word for word from BGroup.7.cs (BGroup.3's edits create them; .7's
+        // ColumnMatcher, moved word for word from BGroup.PlanItems.cs (BGroup.EditorUpdates's edits create them; .PlanItems's
         // PlanItemProcessor waits on BPlan.ClearPlanGroup).
         private sealed partial class ScheduleEditorState
         {

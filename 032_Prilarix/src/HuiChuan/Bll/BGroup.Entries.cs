@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The word edits 033's GroupControl calls, each running its Bll.BGroup worker (CommonEditWorker,
     // DeleteWorker, ReplaceWorker; nothing created them) on the selected groups, in the form of the
-    // built WordEditInsert (BGroup.2). BGroup_New's versions stand on GroupEditor columns no part holds.
+    // built WordEditInsert (BGroup.EditorData). BGroup_New's versions stand on GroupEditor columns no part holds.
     public partial class BGroup
     {
         /// <summary>The selected groups with the edited columns, as WordEditInsert reads them.</summary>
@@ -101,7 +101,7 @@ namespace Prilarix.HuiChuan.Bll
     using HcData = Prilarix.Data.V3.HuiChuan;
     using BGroupList = Prilarix.LanmeNia.Bll.BGroupList;
 
-    // The delete, delete-re-add and paste 033's GroupControl calls, each running its BGroup.6 worker
+    // The delete, delete-re-add and paste 033's GroupControl calls, each running its BGroup.CopyWorkers worker
     // (DeleteSelectedContext, DeleteReAddContext, CopyGroupWorker, CutSourceWithProgressWorker; nothing
     // created them) on the selected groups. BGroup_New's versions stand on GroupEditor columns no part holds.
     public partial class BGroup

@@ -6,7 +6,7 @@ using Schema = Prilarix.Data.V3;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // ExWordsIntersector and NeWordsIntersector, moved word for word from BGroup.7.cs (BGroup.4's
+    // ExWordsIntersector and NeWordsIntersector, moved word for word from BGroup.PlanItems.cs (BGroup.SameValues's
     // GetSameExWord/GetSameNeWord use them; .7 waits on BPlan.ClearPlanGroup).
     public partial class BGroup
     {

@@ -276,7 +276,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Deletes the given groups of one account, as BGroup.6's rebuild calls it before it
+        /// Deletes the given groups of one account, as BGroup.CopyWorkers's rebuild calls it before it
         /// re-inserts a group under a new id: the editor row, the list row and the tags, through
         /// ApplyGroupChanges' delete branch. Returns the affected-row total; 0 when cancelled.
         /// </summary>
