@@ -20,7 +20,7 @@ using QuaveNor.Feed.Lanmenia;
 namespace Prilarix.HuiChuan.Bll
 {
 	/// <summary>
-	/// BIdea.3's creative checks that BIdea.2/.4 and BThreePic call, moved here word for word (BIdea.3 itself is
+	/// BIdea.EditorUpdates's creative checks that BIdea.Media/.PlanIdeas and BThreePic call, moved here word for word (BIdea.EditorUpdates itself is
 	/// written against tables and classes no part holds).
 	/// </summary>
 	public partial class BIdea

@@ -20,7 +20,7 @@ using QuaveNor.Feed.Lanmenia;
 namespace Prilarix.HuiChuan.Bll
 {
 	/// <summary>
-	/// BIdea.3's DeleteIdea (which BIdea.5/.7's cut calls), moved here (the rest of BIdea.3 is written against
+	/// BIdea.EditorUpdates's DeleteIdea (which BIdea.CopyIdeas/.EditWorkers's cut calls), moved here (the rest of BIdea.EditorUpdates is written against
 	/// tables and classes no part holds); its deletes and Delete tag use the built BIdeaBigPicEditor/BTag/BIdeaList forms.
 	/// </summary>
 	public partial class BIdea

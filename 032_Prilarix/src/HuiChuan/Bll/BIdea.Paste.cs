@@ -20,8 +20,8 @@ using QuaveNor.Feed.Lanmenia;
 namespace Prilarix.HuiChuan.Bll
 {
 	/// <summary>
-	/// BIdea.3's PasteIdeaRow (which BIdea.8's copy to another account calls) and its BuildPubEditErrors, moved here word
-	/// for word (the rest of BIdea.3 is written against tables and classes no part holds).
+	/// BIdea.EditorUpdates's PasteIdeaRow (which BIdea.DeleteCopy's copy to another account calls) and its BuildPubEditErrors, moved here word
+	/// for word (the rest of BIdea.EditorUpdates is written against tables and classes no part holds).
 	/// </summary>
 	public partial class BIdea
 	{

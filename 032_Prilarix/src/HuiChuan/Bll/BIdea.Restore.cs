@@ -19,7 +19,7 @@ using QuaveNor.Feed.Lanmenia;
 namespace Prilarix.HuiChuan.Bll
 {
     // RestoreIdea and Copy (033 RestoreManager and CopyManager, feed ideas), moved word for word from
-    // BIdea.3, which stays out on its hidden and other-API members.
+    // BIdea.EditorUpdates, which stays out on its hidden and other-API members.
     public partial class BIdea
     {
         /// <summary>

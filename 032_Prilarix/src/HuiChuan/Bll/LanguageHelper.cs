@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The text groups BIdea.5's log lines are looked up in.
+    /// The text groups BIdea.CopyIdeas's log lines are looked up in.
     /// </summary>
     internal enum LangModule
     {
@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Bll
     }
 
     /// <summary>
-    /// Log texts of the creative copy (BIdea.5), read as LanguageHelper.Lang(module, key); the language
+    /// Log texts of the creative copy (BIdea.CopyIdeas), read as LanguageHelper.Lang(module, key); the language
     /// files they came from are not in the sources, so the texts are written here plainly. A key with no
     /// text gives the key itself.
     /// </summary>

@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Model
         [AttachBinderData("程序化创意")]
         ProceduralIdea = 101,
 
-        // 032 AccountExportHelper.GetTitle (and BIdea.3): the spelling of NONE its callers use
+        // 032 AccountExportHelper.GetTitle (and BIdea.EditorUpdates): the spelling of NONE its callers use
         [AttachBinderData("无效")]
         None = NONE,
 
