@@ -14,7 +14,7 @@ using System.Text.RegularExpressions;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved from BKeyword.2.cs (out): the per-row word edits BKeyword.8's workers call. Mended: the keyword and link
+    // Moved from BKeyword.WordEdits.cs (out): the per-row word edits BKeyword.EditWorkers's workers call. Mended: the keyword and link
     // cells are read with (string) where the rows were read "as string" (a DataReaderValue is a struct, never a string).
     public partial class BKeyword
     {

@@ -14,8 +14,8 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The entry points 033's keyword screen calls, each running its BKeyword.8 worker on the selected
-    // rows (nothing created those workers; BKeyword.2's versions of these methods stand on another
+    // The entry points 033's keyword screen calls, each running its BKeyword.EditWorkers worker on the selected
+    // rows (nothing created those workers; BKeyword.WordEdits's versions of these methods stand on another
     // editor API), in the form the sibling families' jobs take.
     public partial class BKeyword
     {

@@ -16,7 +16,7 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BKeyword.2.cs (which stays out): FindKeywordItem is called by BBatchWorkData and the HuiChuan imports.
+    // Moved word for word from BKeyword.WordEdits.cs (which stays out): FindKeywordItem is called by BBatchWorkData and the HuiChuan imports.
     public partial class BKeyword
     {
         /// <summary>

@@ -397,7 +397,7 @@ namespace Prilarix.HuiChuan.Bll
                 var tasklist = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 var parentIds = new ConcurrentBag<long>();
                 var locker = StringResources.StringLookup.GetMessage(143472);
-                // Each chunk runs BKeyword.8's DeleteKeywordContext: local additions are removed
+                // Each chunk runs BKeyword.EditWorkers's DeleteKeywordContext: local additions are removed
                 // outright, the others marked deleted with a Delete tag, every plan id collected.
                 var _Worker = new DeleteKeywordContext { aProgress = aProgress, _Index = _DBIndexLocal, _ParentIds = parentIds, _Lock = locker };
                 Parallel.ForEach(tasklist, _Worker.ProcessDeletions);
@@ -479,7 +479,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            // As BKeyword.8's DeleteKeywordNewContext.Classify: marked deleted, with a Delete tag row.
+                            // As BKeyword.EditWorkers's DeleteKeywordNewContext.Classify: marked deleted, with a Delete tag row.
                             updateIds.Add(keywordId);
                             tagParameter.Add(BKeywordEditor.GetTagParameter(r, ETagType.Delete));
                         }

@@ -1,6 +1,6 @@
 namespace Prilarix.HuiChuan.Bll
 {
-    // Hidden-string table that BKeyword.4 logs and formats its messages from. The table is not part
+    // Hidden-string table that BKeyword.CopyPaste logs and formats its messages from. The table is not part
     // of these sources, so each entry answers "#" and its own name, as Resources.StringLookup answers
     // its numbers; nothing is decoded here.
     internal static class Res

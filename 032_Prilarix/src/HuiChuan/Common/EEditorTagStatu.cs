@@ -2,7 +2,7 @@
 namespace Prilarix.HuiChuan.Common
 {
   /// <summary>
-  /// The tag 032 BKeyword.5 UpdataEditor hands BuildUpdateParameters for an untagged keyword. Its
+  /// The tag 032 BKeyword.Queries UpdataEditor hands BuildUpdateParameters for an untagged keyword. Its
   /// comment says Success is non-zero, so BuildUpdateParameters adds no EditorTag = 2 column.
   /// </summary>
   public enum EEditorTagStatu
