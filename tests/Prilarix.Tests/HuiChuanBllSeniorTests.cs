@@ -176,7 +176,7 @@ namespace Prilarix.Tests
             Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8802);
             store.Written.Clear();
 
-            // The plan copy (BPlan.15/.17) moves plan 80's cards to group 91 of plan 90.
+            // The plan copy (BPlan.ReAddStates/.Migration) moves plan 80's cards to group 91 of plan 90.
             Prilarix.HuiChuan.Bll.BSEMSeniorCard.DeleteAddByPlan(8802, 80, 91, 90, new Progress("Paste"));
 
             // The card again under a new id: its editor row with its title, an Add tag and an idea list row under
@@ -196,7 +196,7 @@ namespace Prilarix.Tests
             Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8803);
             store.Written.Clear();
 
-            // The plan copy (BPlan.15/.17) moves plan 80's optimized creatives to group 91 of plan 90.
+            // The plan copy (BPlan.ReAddStates/.Migration) moves plan 80's optimized creatives to group 91 of plan 90.
             Prilarix.HuiChuan.Bll.BSEMSeniorSupreme.ReAddIdeasInPlan(8803, 80, 91, 90, new Progress("Paste"));
 
             // The creative again under a new id: an idea list row under group 91 of plan 90 with the Supreme template,
@@ -215,7 +215,7 @@ namespace Prilarix.Tests
             Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8815);
             store.Written.Clear();
 
-            // The plan copy (BPlan.15/.17) moves plan 80's search creatives under new parents.
+            // The plan copy (BPlan.ReAddStates/.Migration) moves plan 80's search creatives under new parents.
             Prilarix.HuiChuan.Bll.BSEMIdea.MoveIdeas(8815, 80, 91, 90, new Progress("Paste"));
 
             // The creative again under a new id; the original, an unedited one, is then marked deleted, so no duplicate stays.
@@ -759,7 +759,7 @@ namespace Prilarix.Tests
             Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8891);
             store.Written.Clear();
 
-            // The plan copy (BPlan.15/.17) moves plan 901's procedural creative to plan 902 of group 91.
+            // The plan copy (BPlan.ReAddStates/.Migration) moves plan 901's procedural creative to plan 902 of group 91.
             Prilarix.HuiChuan.Bll.BProceduralIdea.ReplicateIdea(8891, 901, 91, 902, new Progress("Paste"));
 
             // The source's creative is written again under plan 902 before the source is removed.
@@ -816,7 +816,7 @@ namespace Prilarix.Tests
         [Fact]
         public void GoldenzonePlanSync_TagsAnEditedSourceRowForDeletion_AndNotANeverUploadedAddedOne()
         {
-            // The group copy (BPlan.16/.19) syncs plan 94's golden-zone creatives into plan 96 of another account:
+            // The group copy (BPlan.CopyActions/.CutJobs) syncs plan 94's golden-zone creatives into plan 96 of another account:
             // 940101 was added here (EditorTag Add), 940102 was synced and then edited (EditorTag Update).
             var t = Hc.SEMSeniorGoldenzoneEditor;
             store.Header = new[] { t.IdeaId.Name, Hc.IdeaList.PlanId.Name, Hc.IdeaList.GroupId.Name, t.Title.Name, t.EditorTag.Name, t.LocalStatus.Name, t.RepeatTag.Name };

@@ -100,7 +100,7 @@ namespace Prilarix.Tests
         [Fact]
         public void AndroidAppError_RowWithoutErrors_KeepsTheNewAppsErrors()
         {
-            // The plan's app change (BPlan.21) merges the row's LocalStatus with the new app's
+            // The plan's app change (BPlan.ObjectiveSync) merges the row's LocalStatus with the new app's
             // errors; a row that had no error yet must still get them.
             var appErrors = Prilarix.Common.MyJson.SerializeObject(new List<Prilarix.HuiChuan.Common.LocalStatusModel> { new Prilarix.HuiChuan.Common.LocalStatusModel { ColumnName = HcTables.SEMSeniorAndroidDetailEditor.Appname.Name, ErrorCode = 919401 } });
             var merged = Prilarix.Common.MyJson.Deserialize<List<Prilarix.HuiChuan.Common.LocalStatusModel>>(SEMSeniorAndroidDetailValid.AppError("", appErrors));

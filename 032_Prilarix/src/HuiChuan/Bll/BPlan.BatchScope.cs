@@ -9,9 +9,9 @@ namespace Prilarix.HuiChuan.Bll
         private sealed partial class BatchScope
         {
             /// <summary>
-            /// State for a plan delete pass (ApplyPlanChanges in BPlan.25.cs): the progress reporter,
+            /// State for a plan delete pass (ApplyPlanChanges in BPlan.ApplyChanges.cs): the progress reporter,
             /// the database index, the lock over the shared count, the count of deleted plans and the
-            /// group ids of the plans read. Laid out as DeletePlanExState in BPlan.25.cs.
+            /// group ids of the plans read. Laid out as DeletePlanExState in BPlan.ApplyChanges.cs.
             /// </summary>
             public Progress aProgress;
             public DBIndex _Index;

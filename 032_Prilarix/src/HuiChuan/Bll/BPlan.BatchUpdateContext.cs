@@ -10,10 +10,10 @@ namespace Prilarix.HuiChuan.Bll
         private sealed partial class BatchUpdateContext
         {
             /// <summary>
-            /// State for an objective bulk-edit pass (SyncObjective in BPlan.21.cs): the account and
+            /// State for an objective bulk-edit pass (SyncObjective in BPlan.ObjectiveSync.cs): the account and
             /// its database index, the edited column and value, the progress reporter, the success
             /// count, the pending update commands and the plan ids involved. Laid out as the state
-            /// of NegativeWordsEditState in BPlan.19.cs.
+            /// of NegativeWordsEditState in BPlan.CutJobs.cs.
             /// </summary>
             public long AccountId;
             public DBIndex _Index;

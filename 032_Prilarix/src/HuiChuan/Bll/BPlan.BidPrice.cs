@@ -19,7 +19,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // TryApplyBidPrice and ResolvePriceFactor, moved word for word from BPlan.11.cs (BPlan.24 calls them; .11 stays out).
+    // TryApplyBidPrice and ResolvePriceFactor, moved word for word from BPlan.BidDelete.cs (BPlan.BatchPrice calls them; .BidDelete stays out).
     public partial class BPlan
     {
         /// <summary>

@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // ChildrenDelete, moved word for word from BPlan.13.cs: it deletes through the BSEMIdea, BSEMHunter,
+    // ChildrenDelete, moved word for word from BPlan.SaveConvert.cs: it deletes through the BSEMIdea, BSEMHunter,
     // BSEMTagAbstract and BSEMSubChain families and nothing calls it; the rest of .13 builds without it.
     public partial class BPlan
     {

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Bll;
 
-// MergeConvertInfo, moved word for word from BPlan.9.cs (BPlan.22 calls it; .9 stays out).
+// MergeConvertInfo, moved word for word from BPlan.EditorUpdates.cs (BPlan.Updaters calls it; .EditorUpdates stays out).
 public partial class BPlan
 {
     /// <summary>

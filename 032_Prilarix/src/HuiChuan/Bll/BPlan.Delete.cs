@@ -19,7 +19,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // DeletePlan(long, List<long>, Progress), moved word for word from BPlan.11.cs (BPlan.2 and BBatchWorkData call it; .11 stays out).
+    // DeletePlan(long, List<long>, Progress), moved word for word from BPlan.BidDelete.cs (BPlan.GroupMove and BBatchWorkData call it; .BidDelete stays out).
     public partial class BPlan
     {
         /// <summary>

@@ -17,9 +17,9 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
 
-    // The plan edits 033's PlanEditNew and PlanControl call, each running its BPlan.22 worker
+    // The plan edits 033's PlanEditNew and PlanControl call, each running its BPlan.Updaters worker
     // (ConvertInfoUpdater, MatchFactorUpdateContext, TargetingChangeContext, SeniorReplaceContext;
-    // nothing created them) on the selected plans. BPlan.9's versions stand on an older data API (the
+    // nothing created them) on the selected plans. BPlan.EditorUpdates's versions stand on an older data API (the
     // index as a long, SQL as text) and take the plan ids as out where 033 passes them by ref.
     public partial class BPlan
     {

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 
 namespace Prilarix.HuiChuan.Bll;
 
-// ApplyGroupTags, moved word for word from BPlan.9.cs (Bll.BGroup calls it; .9 stays out).
+// ApplyGroupTags, moved word for word from BPlan.EditorUpdates.cs (Bll.BGroup calls it; .EditorUpdates stays out).
 public partial class BPlan
 {
     /// <summary>

@@ -5,7 +5,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BPlan.11.cs (which stays out): FindRepeatPlanRow is called by BBatchWorkData and the HuiChuan imports.
+    // Moved word for word from BPlan.BidDelete.cs (which stays out): FindRepeatPlanRow is called by BBatchWorkData and the HuiChuan imports.
     public partial class BPlan
     {
         /// <summary>

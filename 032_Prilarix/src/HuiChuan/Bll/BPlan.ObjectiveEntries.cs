@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
 
-    // 033 PlanEditNew's targeting and objective edits, in BPlan.Entries' form (BPlan.9's versions stand on
+    // 033 PlanEditNew's targeting and objective edits, in BPlan.Entries' form (BPlan.EditorUpdates's versions stand on
     // an Objective targeting layer no part holds and take the plan ids as out): each writes the edited
     // column on the selected plans' PlanEditor rows through the family's single-column worker
     // (ScheduleUpdateContext: plans of groups in delivery mode 1 stay as they are). And the plan reads

@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
-    // PredicateCache, moved word for word from BPlan.15.cs (BPlan.25 uses it; .15 waits on the creative families).
+    // PredicateCache, moved word for word from BPlan.ReAddStates.cs (BPlan.ApplyChanges uses it; .ReAddStates waits on the creative families).
     public partial class BPlan
     {
         /// <summary>

@@ -16,8 +16,8 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
     // The plan lookups the screens call, moved word for word: the "ok" region and LeftTreeSelect from
-    // BPlan.2.cs, GetPlan(plat, ...) and GetSelectedItem from BPlan.5.cs (.2/.5 wait on the copy jobs of .16-.19),
-    // SelectByParentId from BPlan.11.cs (033's ImportManager calls it; .11 waits on MEditPriceItem members).
+    // BPlan.GroupMove.cs, GetPlan(plat, ...) and GetSelectedItem from BPlan.Paste.cs (.GroupMove/.Paste wait on the copy jobs of .CopyActions/.Migration/.CopyJobs/.CutJobs),
+    // SelectByParentId from BPlan.BidDelete.cs (033's ImportManager calls it; .BidDelete waits on MEditPriceItem members).
     public partial class BPlan
     {
         #region ok

@@ -20,7 +20,7 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // RestorePlan (033 PlanControl's restore), moved word for word from BPlan.11, which stays out
+    // RestorePlan (033 PlanControl's restore), moved word for word from BPlan.BidDelete, which stays out
     // on its bid edit and DeletePlan (MEditPriceItem members, MLocalSetter, the older Parameters API).
     public partial class BPlan
     {

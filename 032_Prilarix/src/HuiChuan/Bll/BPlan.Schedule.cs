@@ -14,7 +14,7 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
 
     // The schedule edit 033's PlanEditNew calls (BPlan.UpdataScheduleEditor), in BPlan.Entries' form on the
-    // built data layer: BPlan.9's version reads an index as a long and takes the plan ids as out. As in .9,
+    // built data layer: BPlan.EditorUpdates's version reads an index as a long and takes the plan ids as out. As in .EditorUpdates,
     // only the edited column is written (not the start and end dates, whose checks .9 also discards); plans of groups in
     // delivery mode 1 are left as they are.
     public partial class BPlan

@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Bll
     // The plan screen's delete-and-re-add and word edits (033 PlanControl), in BPlan.Entries' form: the selected plans
     // read once and handed row by row to a worker, its commands run in batches. DeleteReAddPlan runs .15's
     // DeleteReAddPlanState (nothing created it; .11's version only copies bids into temp tables no part holds) on the
-    // select BPlan.5's cut reads, then deletes the originals through DeletePlan. The word edits run PlanWordEditContext,
+    // select BPlan.Paste's cut reads, then deletes the originals through DeletePlan. The word edits run PlanWordEditContext,
     // written in .22 SeniorReplaceContext's form (EditorTag 2 and an Update tag on untouched plans), with the row edits
     // moved word for word from .10 (whose entry points write ModifyTime/EditorDone/GetUpdateCommand, which PlanEditor lacks).
     public partial class BPlan
@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> lSource = new List<SqlColumn>();
                 lSource.AddRange(BaseSourceColumns);
                 lSource.AddRange(mAllSource);
-                // As BPlan.5's CutPlans: the plan with its group and its bid and objective rows.
+                // As BPlan.Paste's CutPlans: the plan with its group and its bid and objective rows.
                 Command command = BPlanEditor.GetJoinCommand(lSource);
                 command.InnerJoin(GroupList, new ColumnPair(PlanList.GroupId, GroupList.GroupId));
                 command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
@@ -163,7 +163,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BPlan.10.cs (out).
+        // Moved word for word from BPlan.WordEdits.cs (out).
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool ApplyCommonEdit(string text, DataReaderItem dataReader, WordCommonEditModel wordCommon, ref ParameterArray param)
 		{

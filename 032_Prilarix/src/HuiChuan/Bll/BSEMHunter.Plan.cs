@@ -19,7 +19,7 @@ using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in Perm
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The per-plan jobs that the plan paste chain calls (BPlan.15-.19), moved word for word from the
+    // The per-plan jobs that the plan paste chain calls (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs/.CutJobs), moved word for word from the
     // pieces named beside them, which stay out (README).
     public partial class BSEMHunter
     {

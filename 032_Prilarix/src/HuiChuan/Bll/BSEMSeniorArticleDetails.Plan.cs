@@ -20,7 +20,7 @@ using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The per-plan jobs that the plan paste chain calls (BPlan.15-.19), moved word for word from the
+    // The per-plan jobs that the plan paste chain calls (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs/.CutJobs), moved word for word from the
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorArticleDetails
     {

@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
 
-    // The per-plan re-add that the plan copy and move (BPlan.15/.17) call and no piece holds, in the form of the
+    // The per-plan re-add that the plan copy and move (BPlan.ReAddStates/.Migration) call and no piece holds, in the form of the
     // sibling families' (BSEMSeniorAtlas.ReAddIdeasByPlan, BSEMSeniorPanorama.DeleteByPlan) on the card's own queries.
     public partial class BSEMSeniorCard
     {

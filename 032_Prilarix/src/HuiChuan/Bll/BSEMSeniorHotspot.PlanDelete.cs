@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using Huichuan = Prilarix.Data.V3.Huichuan;
 
-    // The per-plan jobs of the plan paste chain (BPlan.15-.19), moved word for word from the piece named
+    // The per-plan jobs of the plan paste chain (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs/.CutJobs), moved word for word from the piece named
     // beside each, which stays out (README).
     public partial class BSEMSeniorHotspot
     {

@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
 
-    // The per-plan re-add that the plan copy and move call (BPlan.15 ReAddIdeasByPlan, BPlan.17
+    // The per-plan re-add that the plan copy and move call (BPlan.ReAddStates ReAddIdeasByPlan, BPlan.Migration
     // DeleteIdeasByPlan) and no piece holds, in the form of the sibling families' (BSEMSeniorAtlas.ReAddIdeasByPlan,
     // BSEMSeniorCard.DeleteAddByPlan) on IosAppIdeaQueries, as BSEMSeniorIosApp.cs's CopyPlan does it (CopyPlan
     // stays out with that piece: its ColumnAppId is set by no piece and its delete reads through another
@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary> The same job under the name BPlan.17's move calls. </summary>
+        /// <summary> The same job under the name BPlan.Migration's move calls. </summary>
         internal static void DeleteIdeasByPlan(long accId, long planId, long targetGroupId, long targetPlanId, Progress aProgress)
             => ReAddIdeasByPlan(accId, planId, targetGroupId, targetPlanId, aProgress);
 

@@ -12,7 +12,7 @@ using SemEditorData;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    // The per-plan jobs that the plan paste chain calls (BPlan.15-.19), moved word for word from the
+    // The per-plan jobs that the plan paste chain calls (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs/.CutJobs), moved word for word from the
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorProductDetails
     {

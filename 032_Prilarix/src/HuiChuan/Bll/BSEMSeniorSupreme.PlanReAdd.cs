@@ -21,7 +21,7 @@ using log4net;
 
 namespace Prilarix.HuiChuan.Bll;
 
-// The per-plan jobs of the plan paste chain (BPlan.15-.19) and the delete they end with, moved word for
+// The per-plan jobs of the plan paste chain (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs/.CutJobs) and the delete they end with, moved word for
 // word from the piece named beside each, which stays out (README).
 public partial class BSEMSeniorSupreme
 {

@@ -13,7 +13,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The per-plan jobs of the plan paste chain (BPlan.15-.19), moved word for word from the piece named
+    // The per-plan jobs of the plan paste chain (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs/.CutJobs), moved word for word from the piece named
     // beside each, which stays out (README).
     public partial class BSEMSeniorSupreme
     {

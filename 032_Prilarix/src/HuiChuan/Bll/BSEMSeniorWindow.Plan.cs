@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The per-plan delete that the plan paste chain calls (BPlan.15-.18), moved word for word from
+    // The per-plan delete that the plan paste chain calls (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs), moved word for word from
     // BSEMSeniorWindow.3.cs, which stays out (README).
     public partial class BSEMSeniorWindow
     {

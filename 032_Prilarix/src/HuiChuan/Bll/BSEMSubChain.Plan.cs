@@ -1,6 +1,6 @@
 namespace Prilarix.HuiChuan.Bll
 {
-    // The per-plan copy that the plan paste chain calls (BPlan.16 SyncSubChainIdeas, BPlan.19 CopyEntity),
+    // The per-plan copy that the plan paste chain calls (BPlan.CopyActions SyncSubChainIdeas, BPlan.CutJobs CopyEntity),
     // in the form the family holds it under another name: BSEMSubChain.4's PasteDBToSameGroup (the same
     // job as BSEMSeniorAtlas.SaveSeniorAtlas and BSEMSeniorIosApp.SyncIdeas). CachedColumns is the field
     // that .4's SelectedColumn reads; BSEMSubChain.cs (out) declares it with another version's columns

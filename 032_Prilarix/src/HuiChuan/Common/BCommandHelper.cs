@@ -204,7 +204,7 @@ namespace Prilarix.HuiChuan.Common
         }
 
         /// <summary>
-        /// Queues one plan's editor update, as BPlan.8's negative-word edit calls it while it reads:
+        /// Queues one plan's editor update, as BPlan.AddAuto's negative-word edit calls it while it reads:
         /// the parameters go into a PlanEditor update under the given where. An empty parameter list
         /// queues nothing. The plan and local ids are the row's own, read beside it; the where
         /// already picks the row out.
@@ -218,7 +218,7 @@ namespace Prilarix.HuiChuan.Common
         #endregion
 
         /// <summary>
-        /// The ids of every plan in the account's editor table, as BPlan.24's batch edits split
+        /// The ids of every plan in the account's editor table, as BPlan.BatchPrice's batch edits split
         /// them into worker chunks.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,7 +2,7 @@ namespace Prilarix.HuiChuan.Common
 {
     /// <summary>
     /// A plan's oCPM deep-conversion optimisation (PlanEditorBidType.DeepConvertStrategy), as
-    /// BPlan.24's batch bid edit compares it (written for that caller). The values are not known
+    /// BPlan.BatchPrice's batch bid edit compares it (written for that caller). The values are not known
     /// from the code; they are numbered in the order the edit names them.
     /// </summary>
     public enum EDeepConvertStrategy

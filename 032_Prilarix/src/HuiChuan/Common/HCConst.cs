@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Common
         /// <summary>Default platform: 1, all platforms (the types 2 and 4 take 32120/32110).</summary>
         public const string WORKER_ONE = "1";
 
-        /// <summary>Any age: -1, the "any" value BPlan.22 writes when it resets a targeting.</summary>
+        /// <summary>Any age: -1, the "any" value BPlan.Updaters writes when it resets a targeting.</summary>
         public const string WORKERAGE_ALL = "-1";
 
         /// <summary>4G network environment.</summary>

@@ -2,7 +2,7 @@ namespace Prilarix.HuiChuan.Model
 {
     /// <summary>
     /// The activation kinds BPlan.GetPlan collects from a plan's optimisation target, bid stage
-    /// and deep convert type (written for BPlan.6). The values are not known from the code; they
+    /// and deep convert type (written for BPlan.PlanInfo). The values are not known from the code; they
     /// are numbered in the order GetPlan adds them.
     /// </summary>
     public enum EActivateType

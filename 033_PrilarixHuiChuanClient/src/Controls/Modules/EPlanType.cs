@@ -5,7 +5,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
     /// </summary>
     public enum EPlanType
     {
-        // A choice: no file shows these values; 2 is the plan type BPlan.21 leaves without landing urls.
+        // A choice: no file shows these values; 2 is the plan type BPlan.ObjectiveSync leaves without landing urls.
         程序化 = 1,
         智能 = 2,
     }

@@ -503,7 +503,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         () => BSEMSeniorImgLink.CopyForDesignThrough(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
 
                         //创意
-                        // The plan's creatives are copied by BIdea.ReplaceTag (same five arguments), as BPlan.16/.18's copy does.
+                        // The plan's creatives are copied by BIdea.ReplaceTag (same five arguments), as BPlan.CopyActions/.CopyJobs's copy does.
                         () => BIdea.ReplaceTag(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId),
                         //创意-小图
                         () => BSmallPic.ImportIdeasToPlan(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId),
