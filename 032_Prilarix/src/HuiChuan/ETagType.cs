@@ -41,11 +41,11 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("删除")] Remove = Delete,
     // 032 BSEMTagAbstract.7 ValidModify: an unedited row (its tag becomes Update on edit)
     [AttachBinderData("无修改")] Original = Default,
-    // 032 HuiChuanCsvImport.10 (PTMixed/Window import): a row not edited since sync (set to Edited on import)
+    // 032 HuiChuanCsvImport.PtMixedWindow (PTMixed/Window import): a row not edited since sync (set to Edited on import)
     [AttachBinderData("无修改")] NoChange = Default,
     // 032 BComponentGoodsWindow.BindDelete (EDataEditorTag.Synced): a row in step with the platform
     [AttachBinderData("无修改")] Synced = Default,
-    // 032 HuiChuanCsvImport.11 (industry/product-details import): a row not edited since sync (promoted to Update)
+    // 032 HuiChuanCsvImport.ProductPanorama (industry/product-details import): a row not edited since sync (promoted to Update)
     [AttachBinderData("无修改")] Relation = Default,
     // 032 BSEMSeniorPTMixed.cs (local import): an idea the user created here, tagged as added
     [AttachBinderData("新增")] createBySelf = Add,

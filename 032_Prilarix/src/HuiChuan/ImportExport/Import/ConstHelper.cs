@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.ImportExport.Import
 {
     /// <summary>
-    /// Lower-case column names that the CSV import's value builders (HuiChuanCsvImport.4) switch on
+    /// Lower-case column names that the CSV import's value builders (HuiChuanCsvImport.IdeaHunter) switch on
     /// (item.Column.Name.ToLower()), written from those callers in SearchMethod's form.
     /// </summary>
     public static class ConstHelper
