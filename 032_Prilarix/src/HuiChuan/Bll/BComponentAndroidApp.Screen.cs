@@ -24,23 +24,23 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
     // The entry points the 033 Android-app component screen (ComponentAndroidAppControl) calls, each starting the
-    // family's .5/.7 worker (nothing called them; BComponentAndroidApp.cs/.EditorData/.AppBind hold another version's API and stay
+    // family's .CopyDelete/.Workers worker (nothing called them; BComponentAndroidApp.cs/.EditorData/.AppBind hold another version's API and stay
     // out), in the form of BComponentShortChain.Screen; and the row helpers those workers call, moved word for word:
-    // Copy and FormatColumnValue from .cs, BuildEditorSelect from .2, LacksEditorTag and BuildUpdateParameters from .3.
+    // Copy and FormatColumnValue from .cs, BuildEditorSelect from .EditorData, LacksEditorTag and BuildUpdateParameters from .AppBind.
     // The word edits: WordEditCommon/Delete/Replace and their row edits moved from .cs (per row on the built table, the
     // row's EditorTag set by BuildUpdateParameters; ListHelper.RemoveStretchList, which no part holds, dropped; the
-    // replace's EditReplaceTitleOrDesc call named as .2's ReplaceEditColumns), ReplaceEditColumns, InsertEditColumns and
-    // DistinctColumns moved from .2 (its MobileUrl link column read as the table's Appdownloadurl); WordEditInsert and
-    // UpdataEditor written in that form (.2's are on columns and helpers no table or part holds).
+    // replace's EditReplaceTitleOrDesc call named as .EditorData's ReplaceEditColumns), ReplaceEditColumns, InsertEditColumns and
+    // DistinctColumns moved from .EditorData (its MobileUrl link column read as the table's Appdownloadurl); WordEditInsert and
+    // UpdataEditor written in that form (.EditorData's are on columns and helpers no table or part holds).
     public partial class BComponentAndroidApp
     {
-        // The app the .7 AndroidAppSyncState writes into each row (AppChanged hands it on).
+        // The app the .Workers AndroidAppSyncState writes into each row (AppChanged hands it on).
         private sealed partial class AndroidAppSyncState
         {
             public AndroidAndIOSAppModel AppInfo;
         }
 
-        /// <summary>Reverts the rows' local edits by their editor tag (.7 AndroidAppDeleteState per chunk).</summary>
+        /// <summary>Reverts the rows' local edits by their editor tag (.Workers AndroidAppDeleteState per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             AndroidAppDeleteState _Worker = new AndroidAppDeleteState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied rows into the target account (.5 LeadToAcc), or moves cut ones there (.5 CopyToDraft).</summary>
+        /// <summary>Pastes copied rows into the target account (.CopyDelete LeadToAcc), or moves cut ones there (.CopyDelete CopyToDraft).</summary>
         public static void Paste(long aTargetAccount, Progress progress, CopyCutPasteType editType, Dictionary<long, List<long>> indexs)
         {
             try
@@ -82,10 +82,10 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Deletes the rows (.5 NDelete).</summary>
+        /// <summary>Deletes the rows (.CopyDelete NDelete).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null) => NDelete(acc, list, aProgress);
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 NCancelDel).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyDelete NCancelDel).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             try
@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Bll
             return list.Count;
         }
 
-        /// <summary>Sets the binding of the rows (.7 AndroidAppBindingState per chunk).</summary>
+        /// <summary>Sets the binding of the rows (.Workers AndroidAppBindingState per chunk).</summary>
         public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
         {
             AndroidAppBindingState _Worker = new AndroidAppBindingState { aProgress = aProgress, aBindLevel = aBindLevel, aBindIDs = aBindIDs, _Index = DBKeyHelper.GetDBIndex(accId) };
@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Writes the chosen app into the rows (.7 AndroidAppSyncState per chunk).</summary>
+        /// <summary>Writes the chosen app into the rows (.Workers AndroidAppSyncState per chunk).</summary>
         public static int AppChanged(long accId, List<long> aId, AndroidAndIOSAppModel AppInfo, Progress aProgress)
         {
             AndroidAppSyncState _Worker = new AndroidAppSyncState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(accId), AppInfo = AppInfo };
@@ -570,8 +570,8 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The insert in the word edits' form above (.2's WordEditInsert is on columns and helpers no table or part holds),
-        // its row edit .2's InsertEditColumns.
+        // The insert in the word edits' form above (.EditorData's WordEditInsert is on columns and helpers no table or part holds),
+        // its row edit .EditorData's InsertEditColumns.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
@@ -622,7 +622,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Sets one column of the rows (the form of BComponentAndroidAppDetail's; .2's reads a RealComponentId
+        /// <summary>Sets one column of the rows (the form of BComponentAndroidAppDetail's; .EditorData's reads a RealComponentId
         /// column no table has and helpers no part holds): the value and its validation, EditorTag 2 on untouched rows.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)

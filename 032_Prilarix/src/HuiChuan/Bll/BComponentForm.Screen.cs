@@ -72,16 +72,16 @@ namespace Prilarix.HuiChuan.Bll
     }
 
     // The form screen's other entry points (033 ComponentFormControl calls them), each starting the family's
-    // .5/.7 worker per chunk (nothing created them; BComponentForm.cs and .EditorData hold another version's API, and stay out).
+    // .CopyWorkers/.DeleteWorker worker per chunk (nothing created them; BComponentForm.cs and .EditorData hold another version's API, and stay out).
     public partial class BComponentForm
     {
-        // The lock the .5 UpdateTask takes around its progress step; no value is shown (a choice: its own name).
+        // The lock the .CopyWorkers UpdateTask takes around its progress step; no value is shown (a choice: its own name).
         private static readonly string updateLockTag = nameof(updateLockTag);
 
         // Moved word for word from BComponentForm.cs (out): the copy columns .SelectedItem's SelectedColumn keeps.
         static SqlColumn[] copyColumnArray;
 
-        /// <summary>Restores the rows from the server copy (.7 ComponentFormDeleteJob per chunk).</summary>
+        /// <summary>Restores the rows from the server copy (.DeleteWorker ComponentFormDeleteJob per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             int _SuccessCount = 0;
@@ -104,7 +104,7 @@ namespace Prilarix.HuiChuan.Bll
             return _SuccessCount;
         }
 
-        /// <summary>Deletes the rows (.5 DeleteState per chunk).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers DeleteState per chunk).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -122,7 +122,7 @@ namespace Prilarix.HuiChuan.Bll
             return _State._Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 DeleteReAddState per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers DeleteReAddState per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             DeleteReAddState _State = new DeleteReAddState { aProgress = aProgress, AccountId = acc };
@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Bll
             return _State._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.5 CopyBatch / PasteCutItemState per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers CopyBatch / PasteCutItemState per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -207,7 +207,7 @@ namespace Prilarix.HuiChuan.Bll
             return _SuccessCount;
         }
 
-        /// <summary>Common word edit (.5 UpdateTask per chunk).</summary>
+        /// <summary>Common word edit (.CopyWorkers UpdateTask per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -266,7 +266,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// One chunk of an edit: each row's changes from Apply are written, an unchanged row becomes Update,
-        /// and its tag is added or refreshed, as the .5 UpdateTask writes a common word edit.
+        /// and its tag is added or refreshed, as the .CopyWorkers UpdateTask writes a common word edit.
         /// </summary>
         private sealed class WordEditWorker
         {

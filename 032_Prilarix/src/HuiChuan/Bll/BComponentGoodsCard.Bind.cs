@@ -9,8 +9,8 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BComponentGoodsCard
     {
         /// <summary>
-        /// One batch of UpdateBindType (.3): the bind edit of ComponentBindCommands (the form of the
-        /// family's BindUpdateState worker, .6, which nothing creates). Returns the updated rows.
+        /// One batch of UpdateBindType (.BindType): the bind edit of ComponentBindCommands (the form of the
+        /// family's BindUpdateState worker, .EditWorkers, which nothing creates). Returns the updated rows.
         /// </summary>
         private static int UpdateBindTypeCore(DBIndex aIndex, List<long> aIds, EComponentBindLevel aBindLevel, string aBindIDs)
         {

@@ -23,24 +23,24 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
     using Table = Prilarix.Data.V3.HuiChuan;
 
-    // The entry points the 033 goods-card screen calls, each starting the family's .5/.6/.7 worker per chunk
+    // The entry points the 033 goods-card screen calls, each starting the family's .CopyWorkers/.EditWorkers/.SyncWorker worker per chunk
     // (nothing created them; BComponentGoodsCard.cs/.EditorData hold another version's API and stay out), in the form of
     // BComponentShortChain.Screen; Copy, FormatColumnValue and the row edits WordEditCommon/ApplyWordEditDelete moved word
     // for word from .cs, DistinctColumns, the row edits, ResolveParameterValue, InsertMaterialParameters and
-    // BuildSelectCommand from .2 (FormatColumnValue's price/pause/company cases named columns the editor lacks: dropped).
+    // BuildSelectCommand from .EditorData (FormatColumnValue's price/pause/company cases named columns the editor lacks: dropped).
     public partial class BComponentGoodsCard
     {
-        // The component template id the .5 workers write to the component list: the goods card's 105053, as .2's
+        // The component template id the .CopyWorkers workers write to the component list: the goods card's 105053, as .EditorData's
         // InsertMaterialParameters writes it.
         private static class EComponentType
         {
             public const int GoodsCard = (int)Prilarix.HuiChuan.Model.ETemplateType.ComponentGoodsCard;
         }
 
-        // The lock .5's ComponentSyncTask takes around the shared progress value.
+        // The lock .CopyWorkers's ComponentSyncTask takes around the shared progress value.
         private static readonly object SyncLockText = new object();
 
-        /// <summary>Restores the rows from the platform (.7 BatchProgressState per chunk).</summary>
+        /// <summary>Restores the rows from the platform (.SyncWorker BatchProgressState per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             BatchProgressState _Worker = new BatchProgressState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.5 ComponentCopier / PasteCutSourceState per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers ComponentCopier / PasteCutSourceState per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Deletes the rows (.5 ComponentSyncTask).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers ComponentSyncTask).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -103,7 +103,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 CopyComponentsTask per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers CopyComponentsTask per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             CopyComponentsTask _Worker = new CopyComponentsTask { aProgress = aProgress, acc = acc };
@@ -120,7 +120,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets one column to a value (.6 ColumnValueUpdater per chunk).</summary>
+        /// <summary>Sets one column to a value (.EditWorkers ColumnValueUpdater per chunk).</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             ColumnValueUpdater _Worker = new ColumnValueUpdater { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = DBKeyHelper.GetDBIndex(accId), _Valid = ComponentGoodsCardValid.ValidColumn(aColumn, aValue) };
@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Common word edit (.5 ApplyEditsTask per chunk).</summary>
+        /// <summary>Common word edit (.CopyWorkers ApplyEditsTask per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -156,7 +156,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Delete word edit (.6 DeleteBatchWorker per chunk).</summary>
+        /// <summary>Delete word edit (.EditWorkers DeleteBatchWorker per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Replace word edit (.6 ReplaceBatchWorker per chunk).</summary>
+        /// <summary>Replace word edit (.EditWorkers ReplaceBatchWorker per chunk).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -191,7 +191,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Insert word edit (.6 InsertBatchWorker per chunk).</summary>
+        /// <summary>Insert word edit (.EditWorkers InsertBatchWorker per chunk).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -208,7 +208,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Link edit (.6 UrlBatchWorker per chunk).</summary>
+        /// <summary>Link edit (.EditWorkers UrlBatchWorker per chunk).</summary>
         public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
         {
             try

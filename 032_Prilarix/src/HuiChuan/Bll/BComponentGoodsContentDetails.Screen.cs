@@ -25,14 +25,14 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
-    // The entry points the 033 goods-content-details screen calls, each starting the family's .5/.6/.7 worker per chunk
+    // The entry points the 033 goods-content-details screen calls, each starting the family's .CopyWorkers/.EditWorkers/.BindDelete worker per chunk
     // (nothing created them; BComponentGoodsContentDetails.cs/.EditorData hold another version's API and stay out), in the form
     // of BComponentGoodsCard.Screen; Copy, FormatColumnValue and the row edits ApplyWordCommonEdit/ApplyWordDelete moved word for word from .cs, DistinctColumns,
     // BuildSelectCommand, GetParameterValueOrEmpty, InsertParametersAndTags and the row edits ReplaceWordsInLocalStatus/
-    // InsertWordsInLocalStatus/ApplyUrlEditToLocalStatus from .2, IsUnbound, UpdateLocalStatus and BuildUpdateParameters from .3.
+    // InsertWordsInLocalStatus/ApplyUrlEditToLocalStatus from .EditorData, IsUnbound, UpdateLocalStatus and BuildUpdateParameters from .BindType.
     public partial class BComponentGoodsContentDetails
     {
-        /// <summary>Restores the rows: new rows are removed, edited ones reverted to the synced data (.7 DeleteContext per chunk).</summary>
+        /// <summary>Restores the rows: new rows are removed, edited ones reverted to the synced data (.BindDelete DeleteContext per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             DeleteContext _Worker = new DeleteContext { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.5 CopySourceContext / CutSourceState per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers CopySourceContext / CutSourceState per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -83,7 +83,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Deletes the rows (.5 DeleteState).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers DeleteState).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -94,7 +94,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 AddTagContext per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers AddTagContext per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             AddTagContext _Worker = new AddTagContext { aProgress = aProgress, AccountId = acc };
@@ -111,7 +111,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets one column to a value (.6 ColumnValueUpdater per chunk).</summary>
+        /// <summary>Sets one column to a value (.EditWorkers ColumnValueUpdater per chunk).</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             ColumnValueUpdater _Worker = new ColumnValueUpdater { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = DBKeyHelper.GetDBIndex(accId), _Valid = ComponentGoodsContentDetailsValid.ValidColumn(aColumn, aValue) };
@@ -128,7 +128,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets the binding level and bound ids (.6/.7 BindContext per chunk).</summary>
+        /// <summary>Sets the binding level and bound ids (.EditWorkers/.BindDelete BindContext per chunk).</summary>
         public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
         {
             BindContext _Worker = new BindContext { aProgress = aProgress, aBindLevel = aBindLevel, aBindIDs = aBindIDs, _Index = DBKeyHelper.GetDBIndex(accId) };
@@ -145,7 +145,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Common word edit (.5/.6 CommonEditBatch per chunk).</summary>
+        /// <summary>Common word edit (.CopyWorkers/.EditWorkers CommonEditBatch per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -162,7 +162,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Delete word edit (.6 DeleteEditBatch per chunk).</summary>
+        /// <summary>Delete word edit (.EditWorkers DeleteEditBatch per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -179,7 +179,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Replace word edit (.6 ReplaceEditBatch per chunk).</summary>
+        /// <summary>Replace word edit (.EditWorkers ReplaceEditBatch per chunk).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -197,7 +197,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Insert word edit (.6 InsertEditBatch per chunk).</summary>
+        /// <summary>Insert word edit (.EditWorkers InsertEditBatch per chunk).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -214,7 +214,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Link edit (.6 UrlEditBatch per chunk).</summary>
+        /// <summary>Link edit (.EditWorkers UrlEditBatch per chunk).</summary>
         public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
         {
             try

@@ -11,7 +11,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
-    // The goods-hologram screen's Delete (also what .4's BindComponentGoodsHologram hands the source rows to),
+    // The goods-hologram screen's Delete (also what .CopyBind's BindComponentGoodsHologram hands the source rows to),
     // moved word for word from BComponentGoodsHologram.cs, whose other entry points stand on another version's
     // data API (HuiChuan.ComponentGoodsHologram.GetCache, Log.WriteLog) and stay out (README).
     public partial class BComponentGoodsHologram
@@ -126,8 +126,8 @@ namespace Prilarix.HuiChuan.Bll
     // The goods-hologram screen's other entry points, in the form of the sibling families' BComponentX.Screen on the
     // built editor table (BComponentGoodsHologram.cs/.EditorData hold another version's API: a row cache, Log.WriteLog, an
     // AccountID editor column, tag kinds no part holds, and stay out). Copy and GetColumnText moved word for word from
-    // .cs (the account found by Aid, as AccItem names it; the Coefficient case, a column the editor lacks, dropped); Paste's copy and cut are .4's CopyFalseing and
-    // CopyComponentHologram per chunk; the word, URL and column edits run one row loop (EditRows) with .2's per-column
+    // .cs (the account found by Aid, as AccItem names it; the Coefficient case, a column the editor lacks, dropped); Paste's copy and cut are .CopyBind's CopyFalseing and
+    // CopyComponentHologram per chunk; the word, URL and column edits run one row loop (EditRows) with .EditorData's per-column
     // rules (the URL insert by the Http form) and the update and tag of BComponentGoodsWindow.Screen's UpdateSuccessRecord.
     public partial class BComponentGoodsHologram
     {
@@ -214,7 +214,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Pastes copied rows (.4 CopyFalseing) or cut rows (.4 CopyComponentHologram) into the target account.</summary>
+        /// <summary>Pastes copied rows (.CopyBind CopyFalseing) or cut rows (.CopyBind CopyComponentHologram) into the target account.</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Prilarix.Common.Progress progress)
         {
             try

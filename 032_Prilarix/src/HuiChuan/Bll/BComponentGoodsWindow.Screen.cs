@@ -22,14 +22,14 @@ namespace Prilarix.HuiChuan.Bll
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     using ComponentGoodsQueries = ComponentGoodsWindowData.ComponentGoodsQueries;
 
-    // The entry points that start the family's .5/.7 workers per chunk (nothing created them; BComponentGoodsWindow.cs/.PasteSelect/.BindType
+    // The entry points that start the family's .CopyWorkers/.BindDelete workers per chunk (nothing created them; BComponentGoodsWindow.cs/.PasteSelect/.BindType
     // hold another version's API and stay out), in the form of BComponentShortChain.Screen; and the row helpers those
-    // workers call, moved word for word from .2 (BuildEditorSelect) and .3 (HasNoEditorTag). Restore starts .7's
+    // workers call, moved word for word from .PasteSelect (BuildEditorSelect) and .BindType (HasNoEditorTag). Restore starts .BindDelete's
     // ComponentRemover per chunk (tag 0 left, added rows deleted, edited rows written back from ComponentGoodsWindow,
     // tags cleared). Moved word for word: Copy and FormatColumnValue from .cs (its floor and finance-state cases, columns
     // the editor lacks, dropped; the pause and status cases by the built column names), WordEditInsert, UrlEdit,
-    // UpdataEditor and their row helpers from .2; WordEditCommon/Delete/Replace and their row edits from .cs with
-    // ApplyWordReplace from .2, on the built table (their UpdateSuccessRecord written below as WordEditInsert writes a
+    // UpdataEditor and their row helpers from .PasteSelect; WordEditCommon/Delete/Replace and their row edits from .cs with
+    // ApplyWordReplace from .PasteSelect, on the built table (their UpdateSuccessRecord written below as WordEditInsert writes a
     // row; the delete's 已删除 status filter read as the Delete editor tag; ValidRepeat, which no part holds, dropped).
     public partial class BComponentGoodsWindow
     {
@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Bll
             public string aBindIDs;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.5 PasteCopySourceState / ComponentSyncContext per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers PasteCopySourceState / ComponentSyncContext per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Restores the rows (.7 ComponentRemover per chunk).</summary>
+        /// <summary>Restores the rows (.BindDelete ComponentRemover per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             ComponentRemover _Worker = new ComponentRemover { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Deletes the rows (.5 DeleteState per chunk); returns the rows deleted.</summary>
+        /// <summary>Deletes the rows (.CopyWorkers DeleteState per chunk); returns the rows deleted.</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             DeleteState _Worker = new DeleteState { aProgress = aProgress, list = list, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = StringResources.StringLookup.GetMessage(125456) };
@@ -103,7 +103,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
-        /// <summary>Adds the rows again under new ids and deletes the originals (.5 DeleteReAddState per chunk).</summary>
+        /// <summary>Adds the rows again under new ids and deletes the originals (.CopyWorkers DeleteReAddState per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             DeleteReAddState _Worker = new DeleteReAddState { aProgress = aProgress, AccountId = acc };
@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets the bind level and bound ids of the rows (.7 BindContext per chunk).</summary>
+        /// <summary>Sets the bind level and bound ids of the rows (.BindDelete BindContext per chunk).</summary>
         public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
         {
             BindContext _Worker = new BindContext { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(accId), aBindLevel = aBindLevel, aBindIDs = aBindIDs };

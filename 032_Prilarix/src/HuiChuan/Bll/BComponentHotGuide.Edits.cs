@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
     /// The row edit engine that BComponentHotGuide.cs and .EditorData call (ExecuteSql, DeleteContext.ApplyWordDelete,
-    /// WordReplaceContext), written from those callers in the form of .5's UpdateContext.
+    /// WordReplaceContext), written from those callers in the form of .CopyWorkers's UpdateContext.
     /// </summary>
     public partial class BComponentHotGuide
     {

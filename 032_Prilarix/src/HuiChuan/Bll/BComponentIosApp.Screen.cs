@@ -28,14 +28,14 @@ namespace Prilarix.HuiChuan.Bll
     // ECategoryType (CrudNoTag's component-list category): the local material type, whose ComponentIosApp (105052) AddNew records.
     using ECategoryType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
-    // The entry points the 033 iOS-app component screen calls that its .7 workers and the .6 value worker do
+    // The entry points the 033 iOS-app component screen calls that its .AppWorkers workers and the .EditWorkers value worker do
     // (nothing created them; BComponentIosApp.cs/.EditorData/.AppBind hold another version's API and stay out), in the form of
     // BComponentShortChain.Screen; and what those workers call, moved word for word: ColumnValueUpdateTask and
-    // AppInfoState's fields from .6, BuildSelectCommand from .2, the editor-tag test and parameter builders from .3,
-    // Delete from .cs, CrudNoTag from .5.
+    // AppInfoState's fields from .EditWorkers, BuildSelectCommand from .EditorData, the editor-tag test and parameter builders from .AppBind,
+    // Delete from .cs, CrudNoTag from .CopyMove.
     public partial class BComponentIosApp
     {
-        /// <summary>Discards the rows' local edits: added rows deleted, changed rows restored from the synced copy (.7 DeleteContext per chunk).</summary>
+        /// <summary>Discards the rows' local edits: added rows deleted, changed rows restored from the synced copy (.AppWorkers DeleteContext per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             DeleteContext _Worker = new DeleteContext { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 CrudNoTag).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyMove CrudNoTag).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             int _Count = CrudNoTag(acc, list, aProgress);
@@ -63,7 +63,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Count;
         }
 
-        /// <summary>Sets one column to a value (.6 ColumnValueUpdateTask per chunk).</summary>
+        /// <summary>Sets one column to a value (.EditWorkers ColumnValueUpdateTask per chunk).</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             ColumnValueUpdateTask _Worker = new ColumnValueUpdateTask { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = DBKeyHelper.GetDBIndex(accId), _Valid = ComponentIosAppValid.ValidColumn(aColumn, aValue) };
@@ -82,7 +82,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets the binding of the rows (.7 BindTypeContext per chunk).</summary>
+        /// <summary>Sets the binding of the rows (.AppWorkers BindTypeContext per chunk).</summary>
         public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
         {
             BindTypeContext _Worker = new BindTypeContext { aProgress = aProgress, aBindLevel = aBindLevel, aBindIDs = aBindIDs, _Index = DBKeyHelper.GetDBIndex(accId) };
@@ -101,7 +101,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Writes the chosen app to the rows (.7 AppInfoState per chunk).</summary>
+        /// <summary>Writes the chosen app to the rows (.AppWorkers AppInfoState per chunk).</summary>
         public static int AppChanged(long accId, List<long> aId, AndroidAndIOSAppModel AppInfo, Progress aProgress)
         {
             AppInfoState _Worker = new AppInfoState { aProgress = aProgress, AppInfo = AppInfo, _Index = DBKeyHelper.GetDBIndex(accId) };
@@ -482,8 +482,8 @@ namespace Prilarix.HuiChuan.Bll
 
     // The screen's copy, paste and word edits: Copy moved word for word from .cs (its cell text written below, .cs's
     // switches on constants no part holds), Paste written on the built table in CrudNoTag's form (its cross-account
-    // values as .5's CopyComponentIdea sets them), the word edits each starting the .6 worker per chunk, with the row
-    // edits those workers call moved word for word from .cs (ApplyWordEditValues, ApplyWordDeleteValues) and .2
+    // values as .CopyMove's CopyComponentIdea sets them), the word edits each starting the .EditWorkers worker per chunk, with the row
+    // edits those workers call moved word for word from .cs (ApplyWordEditValues, ApplyWordDeleteValues) and .EditorData
     // (ApplyWordReplace, ApplyWordInsert, ApplyUrlEdit, DistinceSqlColumnList, InsertComponentParameters).
     public partial class BComponentIosApp
     {
@@ -541,7 +541,7 @@ namespace Prilarix.HuiChuan.Bll
             foreach (DataReaderItem item in _SelectCommand.ExecuteDataReader(aSourceIndex).Read())
             {
                 long _NewComponentID = AddMaterialID.GetAddID(aTargetAccount, ELocalMateriayType.ComponentIdea);
-                // As .5's CopyComponentIdea: another account gets its own image path, level 1 and bindings.
+                // As .CopyMove's CopyComponentIdea: another account gets its own image path, level 1 and bindings.
                 string vApppic = (string)item[ComponentIosAppEditor.Apppic];
                 int vLevel = (int)item[ComponentIosAppEditor.ComponentLevel];
                 string vBindings = (string)item[ComponentIosAppEditor.ComponentBindings];
@@ -568,7 +568,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Count;
         }
 
-        /// <summary>Writes the common text into the chosen columns (.6 CommonEditTask per chunk).</summary>
+        /// <summary>Writes the common text into the chosen columns (.EditWorkers CommonEditTask per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -585,7 +585,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Empties the chosen columns (.6 DeleteEditTask per chunk).</summary>
+        /// <summary>Empties the chosen columns (.EditWorkers DeleteEditTask per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -602,7 +602,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Finds and replaces in the chosen columns (.6 ReplaceEditTask per chunk).</summary>
+        /// <summary>Finds and replaces in the chosen columns (.EditWorkers ReplaceEditTask per chunk).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -619,7 +619,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Inserts text into the chosen columns (.6 InsertEditTask per chunk).</summary>
+        /// <summary>Inserts text into the chosen columns (.EditWorkers InsertEditTask per chunk).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -636,7 +636,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The columns the .6 workers read: .2's DistinceSqlColumnList and the Repeat their tag update reads.
+        // The columns the .EditWorkers workers read: .EditorData's DistinceSqlColumnList and the Repeat their tag update reads.
         private static List<SqlColumn> WordEditColumns(List<SqlColumn> aColumns)
         {
             List<SqlColumn> _Columns = DistinceSqlColumnList(aColumns);
@@ -644,7 +644,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Columns;
         }
 
-        // The tag text of an edited row (.2's GetParameterValue: a pending AppSchemeUniversal value, else the row's local
+        // The tag text of an edited row (.EditorData's GetParameterValue: a pending AppSchemeUniversal value, else the row's local
         // status; its ReplaceAdd marker test is on constants no part holds).
         private static string GetParameterValue(string s, ParameterArray p)
         {

@@ -28,9 +28,9 @@ namespace Prilarix.HuiChuan.Bll
 
     // The entry points the 033 iOS-app detail component screen (ComponentIosAppDetailControl) calls, in
     // BComponentIosApp.Screen's form (BComponentIosAppDetail.cs/.EditorData/.AppBind/.CopyDelete/.UpdateDelete hold another version's API and stay out):
-    // DeleteReAdd and the word edits start the family's .6 jobs per chunk, with the row edits they call moved word for
-    // word from .cs (ApplyCommonWordEdit, ApplyDeleteWordEdit), .2 (ApplyWordReplace, ApplyWordInsert, ApplyUrlEdit,
-    // ReadParameterValue, DistinctColumns, InsertParameters, BuildEditorSelect) and .3 (HasNoEditorTag); Restore,
+    // DeleteReAdd and the word edits start the family's .EditWorkers jobs per chunk, with the row edits they call moved word for
+    // word from .cs (ApplyCommonWordEdit, ApplyDeleteWordEdit), .EditorData (ApplyWordReplace, ApplyWordInsert, ApplyUrlEdit,
+    // ReadParameterValue, DistinctColumns, InsertParameters, BuildEditorSelect) and .AppBind (HasNoEditorTag); Restore,
     // UpdataEditor, UpdateBindType and AppChanged run the workers below, written in BComponentIosApp.AppWorkers's form on
     // ComponentRepository (the family's data access) and ComponentIosAppDetailEditor.
     public partial class BComponentIosAppDetail
@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.6 ComponentInsertJob per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.EditWorkers ComponentInsertJob per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             ComponentInsertJob _Worker = new ComponentInsertJob { aProgress = aProgress, AccountId = acc };
@@ -270,7 +270,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Writes the common text into the chosen columns (.6 ComponentEditJob per chunk).</summary>
+        /// <summary>Writes the common text into the chosen columns (.EditWorkers ComponentEditJob per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Empties the chosen columns (.6 ComponentDeleteJob per chunk).</summary>
+        /// <summary>Empties the chosen columns (.EditWorkers ComponentDeleteJob per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -304,7 +304,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Finds and replaces in the chosen columns (.6 ComponentReplaceJob per chunk, one regex for all).</summary>
+        /// <summary>Finds and replaces in the chosen columns (.EditWorkers ComponentReplaceJob per chunk, one regex for all).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -321,7 +321,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Inserts text into the chosen columns (.6 ComponentInsertEditJob per chunk).</summary>
+        /// <summary>Inserts text into the chosen columns (.EditWorkers ComponentInsertEditJob per chunk).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -338,7 +338,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The columns the .6 jobs read: .2's DistinctColumns and the Repeat their tag update reads.
+        // The columns the .EditWorkers jobs read: .EditorData's DistinctColumns and the Repeat their tag update reads.
         private static List<SqlColumn> WordEditColumns(List<SqlColumn> aColumns)
         {
             List<SqlColumn> _Columns = DistinctColumns(aColumns);

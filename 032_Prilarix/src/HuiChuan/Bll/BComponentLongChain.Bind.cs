@@ -14,8 +14,8 @@ namespace Prilarix.HuiChuan.Bll
         private static SqlColumn[] ColumnArray;
 
         /// <summary>
-        /// One batch of UpdateBindType (.3): the bind edit of ComponentBindCommands (the form of the
-        /// family's AddBindTagByID, .6, and the sibling families' bind workers). The updated rows are
+        /// One batch of UpdateBindType (.BindType): the bind edit of ComponentBindCommands (the form of the
+        /// family's AddBindTagByID, .EditsById, and the sibling families' bind workers). The updated rows are
         /// added to _SuccessCount, and the progress moves by the batch size.
         /// </summary>
         private sealed class BindUpdateContext
@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// The column whose local-status entry .3's BuildLocalStatusJson replaces or clears (as the
+        /// The column whose local-status entry .BindType's BuildLocalStatusJson replaces or clears (as the
         /// sibling families' ValidColumnContext).
         /// </summary>
         private sealed class ValidColumnContext

@@ -25,12 +25,12 @@ namespace Prilarix.HuiChuan.Bll
     using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
 
     // The entry points the 033 long-chain screen calls (Restore, Copy, Paste, Delete, DeleteReAdd, WordEdit*, UrlEdit,
-    // UpdataEditor; UpdateBindType stands in .3), moved word for word from BComponentLongChain.cs (out: its field
-    // initialisers name another version's columns) and .2 (out: another version's API); those of .cs start the
-    // family's .5/.7 workers per chunk. .6 (another version's by-id API that nothing calls) stays out.
+    // UpdataEditor; UpdateBindType stands in .BindType), moved word for word from BComponentLongChain.cs (out: its field
+    // initialisers name another version's columns) and .PasteSelect (out: another version's API); those of .cs start the
+    // family's .CopyWorkers/.ChangeWorker workers per chunk. .EditsById (another version's by-id API that nothing calls) stays out.
     public partial class BComponentLongChain
     {
-        // The column lists and the display/export maps, filled by the .4 static constructor (.cs's initialisers are
+        // The column lists and the display/export maps, filled by the .Columns static constructor (.cs's initialisers are
         // another version's).
         private static List<SqlColumn> SelectColumns;
         private static List<SqlColumn> ReportColumns;
@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string WordEditLockKey;
         private static string WordDeleteLockKey;
         private static string WordReplaceLockKey;
-        // CopyProgressLock: Copy's progress lock, which .4 leaves unset (a null lock throws); the value is a choice.
+        // CopyProgressLock: Copy's progress lock, which .Columns leaves unset (a null lock throws); the value is a choice.
         private static string CopyProgressLock = "CopyProgressLock";
 
         #region 刷新
@@ -1083,7 +1083,7 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-        // The .5 delete-edit batch's chunk step, which .cs's WordEditDelete starts and no part holds: the steps of .5's
+        // The .CopyWorkers delete-edit batch's chunk step, which .cs's WordEditDelete starts and no part holds: the steps of .CopyWorkers's
         // UpdateComponentBatch with the cleared words of ApplyWordDeleteEdit.
         private sealed partial class ComponentDeleteBatch
         {
@@ -1116,7 +1116,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // The replace-edit batch .cs's WordEditReplace starts per chunk, which no part holds: the same steps with
-        // .2's ApplyWordReplace and the shared regex.
+        // .PasteSelect's ApplyWordReplace and the shared regex.
         private sealed class ComponentReplaceBatch
         {
             public Progress aProgress;
@@ -1155,7 +1155,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The row update both batches end with, as .5's UpdateComponentBatch writes it: an untagged row becomes Update,
+        // The row update both batches end with, as .CopyWorkers's UpdateComponentBatch writes it: an untagged row becomes Update,
         // and its tag is inserted or amended.
         private static void UpdateEditedRow(DBIndex _Index, DataReaderItem item, ParameterArray parameters, string _Local_DataContent)
         {

@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
 
     // The entry points the 033 long-label-chain screen calls (Restore, Paste, Delete, DeleteReAdd, WordEdit*, UrlEdit,
-    // UpdataEditor; UpdateBindType stands in .3): each starts the family's .5/.6/.7 worker per chunk. The row edits
+    // UpdataEditor; UpdateBindType stands in .BindType): each starts the family's .CopyWorkers/.EditWorkers/.DeleteWorker worker per chunk. The row edits
     // the workers call were moved word for word from BComponentLongLabelChain.cs and .EditorData (out: another version's API).
     public partial class BComponentLongLabelChain
     {

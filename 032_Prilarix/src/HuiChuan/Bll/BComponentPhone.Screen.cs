@@ -25,16 +25,16 @@ namespace Prilarix.HuiChuan.Bll
 
     // Entry points of the 033 phone screen (ComponentPhoneControl) on the built data layer. UpdateBindType starts the
     // LanmeNia piece's BindContext.UpdateBindings per chunk; UpdataEditor sets the value per chunk with .3's row helpers
-    // (.2's forms of both call a progress-row API no part holds). Moved word for word from the pieces that stay out:
-    // BuildEditorQuery and IsEditorTagZero from .2, UpdateLocalStatusJson and BuildEditorParameters from .3, Delete
-    // and SyncAddDataToEditor (DeleteReAdd's worker) from .5, Copy, GetColumnValueText and the word edits from .cs,
-    // WordEditInsert, ValidTool and MergeColumns from .2. Restore starts the LanmeNia piece's DeleteBatch2 (tag 0 left,
+    // (.EditorData's forms of both call a progress-row API no part holds). Moved word for word from the pieces that stay out:
+    // BuildEditorQuery and IsEditorTagZero from .EditorData, UpdateLocalStatusJson and BuildEditorParameters from .SelectedItem, Delete
+    // and SyncAddDataToEditor (DeleteReAdd's worker) from .CopyMove, Copy, GetColumnValueText and the word edits from .cs,
+    // WordEditInsert, ValidTool and MergeColumns from .EditorData. Restore starts the LanmeNia piece's DeleteBatch2 (tag 0 left,
     // added rows deleted, edited rows written back from ComponentPhone, tags cleared) per chunk. .cs's Restore and
-    // DeleteReAdd (CallInterval, IsDeleted: columns ComponentPhoneEditor lacks), .5's other members and .6 are another
+    // DeleteReAdd (CallInterval, IsDeleted: columns ComponentPhoneEditor lacks), .CopyMove's other members and .BatchEdits are another
     // version's API (DataBase.DataPortion) that nothing in the running program calls.
     public partial class BComponentPhone
     {
-        // The fields of the LanmeNia piece's BindContext (its UpdateBindings worker), as BComponentGoodsHologram.5 has its own.
+        // The fields of the LanmeNia piece's BindContext (its UpdateBindings worker), as BComponentGoodsHologram.EditWorkers has its own.
         private sealed partial class BindContext
         {
             public Progress aProgress;
@@ -63,8 +63,8 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Sets one column to one value on the selected rows, chunk by chunk: a row that already holds the value counts
-        /// and is left; the others get the value, their local status for the column and the edited tag (.3's
-        /// BuildEditorParameters, UpdateLocalStatusJson), then an update tag, as .6's SetValue writes a row.
+        /// and is left; the others get the value, their local status for the column and the edited tag (.SelectedItem's
+        /// BuildEditorParameters, UpdateLocalStatusJson), then an update tag, as .BatchEdits's SetValue writes a row.
         /// </summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
@@ -120,7 +120,7 @@ namespace Prilarix.HuiChuan.Bll
             return _SuccessCount;
         }
 
-        // The log text of .2's word insert (ConstantString.Error), which no part holds.
+        // The log text of .EditorData's word insert (ConstantString.Error), which no part holds.
         private static class ConstantString
         {
             // A choice: the text its callers log an error under.

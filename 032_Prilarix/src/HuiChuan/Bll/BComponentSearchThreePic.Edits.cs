@@ -21,12 +21,12 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using ComponentSearchThreePicValid = Prilarix.LanmeNia.Valid.ComponentSearchThreePicValid;
 
-    // The 033 three-picture screen's restore, copy, edit and bind entry points: Restore starts the family's .6 BatchState
+    // The 033 three-picture screen's restore, copy, edit and bind entry points: Restore starts the family's .PendingWorker BatchState
     // per chunk, in the form of BComponentShortChain.Screen's; Copy with FormatColumnValue moved word for word from
     // BComponentSearchThreePic.cs, UpdateBindType from .EditorData (both stay out, README).
     public partial class BComponentSearchThreePic
     {
-        /// <summary>Restores the rows: added rows are deleted, edited ones refreshed from the online copy (.6 BatchState per chunk).</summary>
+        /// <summary>Restores the rows: added rows are deleted, edited ones refreshed from the online copy (.PendingWorker BatchState per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             BatchState _Worker = new BatchState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };

@@ -21,9 +21,9 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using ComponentSearchThreePicValid = Prilarix.LanmeNia.Valid.ComponentSearchThreePicValid;
 
-    // The entry points that start the family's .4 workers per chunk (nothing created them; BComponentSearchThreePic.cs/.EditorData/.SelectedItem
+    // The entry points that start the family's .CopyWorkers workers per chunk (nothing created them; BComponentSearchThreePic.cs/.EditorData/.SelectedItem
     // hold another version's API and stay out), in the form of BComponentShortChain.Screen; and the fields and row helpers
-    // those workers call, moved word for word from .cs/.2. The fields are set by Component.SearchThreePic.cs's static
+    // those workers call, moved word for word from .cs/.EditorData. The fields are set by Component.SearchThreePic.cs's static
     // constructor (its *Txt captions in 021 ComponentReport.SearchThreePic.cs).
     public partial class BComponentSearchThreePic
     {
@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Bll
         public static Dictionary<string, SqlColumn> DisplayColumn;
         public static Dictionary<string, SqlColumn> ExportColumn;
 
-        /// <summary>Deletes the rows (.4 DeleteContext).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers DeleteContext).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.4 CopyBatch / CutSourceContext per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers CopyBatch / CutSourceContext per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.4 DeleteReAddContext per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers DeleteReAddContext per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             DeleteReAddContext _Worker = new DeleteReAddContext { aProgress = aProgress, AccountId = acc };
@@ -111,7 +111,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets the chosen columns to one text (.4 EditContext per chunk).</summary>
+        /// <summary>Sets the chosen columns to one text (.CopyWorkers EditContext per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try

@@ -23,8 +23,8 @@ namespace Prilarix.HuiChuan.Bll
     using ComponentSearchThreePicValid = Prilarix.LanmeNia.Valid.ComponentSearchThreePicValid;
 
     // The 033 three-picture screen's delete, replace and insert word edits and its one-column edit (UpdataEditor): no
-    // .4-.7 worker does their work (.4's DeleteContext2 holds only the fields), so each runs RowEditWorker per chunk, the
-    // in-place path of .4's EditContext; the row edits moved word for word from BComponentSearchThreePic.cs/.EditorData (out).
+    // .CopyWorkers/.BatchEdits/.PendingWorker worker does their work (.CopyWorkers's DeleteContext2 holds only the fields), so each runs RowEditWorker per chunk, the
+    // in-place path of .CopyWorkers's EditContext; the row edits moved word for word from BComponentSearchThreePic.cs/.EditorData (out).
     public partial class BComponentSearchThreePic
     {
         private delegate bool RowEdit(long aId, string aLocalStatus, DataReaderItem aItem, ref ParameterArray aParameters);
@@ -37,7 +37,7 @@ namespace Prilarix.HuiChuan.Bll
             public RowEdit _Edit;
             public int _SuccessCount;
 
-            // As .4's EditContext.ApplyEdits without backup: rows the edit changes are updated in place and tagged.
+            // As .CopyWorkers's EditContext.ApplyEdits without backup: rows the edit changes are updated in place and tagged.
             internal void ApplyEdits(List<long> list)
             {
                 if (aProgress != null && aProgress.IsCancel)

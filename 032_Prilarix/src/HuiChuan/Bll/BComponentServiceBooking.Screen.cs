@@ -23,8 +23,8 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using ComponentServiceBookingValid = Prilarix.LanmeNia.Valid.ComponentServiceBookingValid;
 
-    // The entry points the 033 service-booking screen calls that .2 does not hold, each starting the family's
-    // .4/.5 worker per chunk (nothing created them; BComponentServiceBooking.cs holds another version's API, and
+    // The entry points the 033 service-booking screen calls that .EditorData does not hold, each starting the family's
+    // .CopyWorkers/.SyncWorker worker per chunk (nothing created them; BComponentServiceBooking.cs holds another version's API, and
     // stays out), in the form of BComponentForm.Screen; and the .EditorData entry points' chunk workers.
     public partial class BComponentServiceBooking
     {
@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Bll
             internal const string TabCode = "\t";
         }
 
-        /// <summary>Restores the rows from the server copy (.5 BookingSyncWorker per chunk).</summary>
+        /// <summary>Restores the rows from the server copy (.SyncWorker BookingSyncWorker per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             int _SuccessCount = 0;
@@ -163,7 +163,7 @@ namespace Prilarix.HuiChuan.Bll
             return aItem[aColumn.Name].ToString();
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.4 ComponentCopyBatch / ComponentTagSync2 per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers ComponentCopyBatch / ComponentTagSync2 per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -202,7 +202,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Deletes the rows (.4 ComponentStatusSync).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers ComponentStatusSync).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -213,7 +213,7 @@ namespace Prilarix.HuiChuan.Bll
             return _State._Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.4 ComponentImporter per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers ComponentImporter per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             ComponentImporter _State = new ComponentImporter { aProgress = aProgress, AccountId = acc };
@@ -268,7 +268,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Common word edit (.4 ComponentUpdater per chunk).</summary>
+        /// <summary>Common word edit (.CopyWorkers ComponentUpdater per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Delete word edit (.4 ComponentDeleteContext per chunk).</summary>
+        /// <summary>Delete word edit (.CopyWorkers ComponentDeleteContext per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -302,7 +302,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Replace word edit (ReplaceBatch per chunk, on .2's ApplyWordReplace).</summary>
+        /// <summary>Replace word edit (ReplaceBatch per chunk, on .EditorData's ApplyWordReplace).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -427,7 +427,7 @@ namespace Prilarix.HuiChuan.Bll
 
         }
 
-        // The edits' columns: .2's MergeColumns with the editor's Repeat, which the tag update reads.
+        // The edits' columns: .EditorData's MergeColumns with the editor's Repeat, which the tag update reads.
         private static List<SqlColumn> EditColumns(List<SqlColumn> columns)
         {
             List<SqlColumn> _Columns = MergeColumns(columns);
@@ -437,7 +437,7 @@ namespace Prilarix.HuiChuan.Bll
 
         private delegate bool ApplyRowEdit(string aLocalStatus, DataReaderItem aItem, ref ParameterArray aModify);
 
-        // One chunk of an edit, as the .4 ComponentUpdater writes a common word edit: each row's changes from aApply
+        // One chunk of an edit, as the .CopyWorkers ComponentUpdater writes a common word edit: each row's changes from aApply
         // are written, an untouched row becomes Update, its tag is added or refreshed; progress moves by the chunk.
         private static int WriteEdits(Progress aProgress, DBIndex _Index, List<SqlColumn> _Columns, List<long> list, ApplyRowEdit aApply)
         {
@@ -501,7 +501,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // .2 WordEditInsert's chunk worker.
+        // .EditorData WordEditInsert's chunk worker.
         private sealed class InsertBatch
         {
             public Progress aProgress;
@@ -517,7 +517,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // .2 UrlEdit's chunk worker.
+        // .EditorData UrlEdit's chunk worker.
         private sealed class UrlBatch
         {
             public Progress aProgress;
@@ -533,7 +533,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // .2 UpdataEditor's chunk worker: the column is set on each row, the value's check (validated once) kept
+        // .EditorData UpdataEditor's chunk worker: the column is set on each row, the value's check (validated once) kept
         // as the row's local status for that column.
         private sealed class EditorUpdateState
         {

@@ -25,19 +25,19 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using ComponentShortChainValid = Prilarix.LanmeNia.Valid.ComponentShortChainValid;
 
-    // The entry points the 033 short-chain screen calls, each starting the family's .5/.6/.7 worker per chunk
+    // The entry points the 033 short-chain screen calls, each starting the family's .CopyWorkers/.EditWorkers/.Queries worker per chunk
     // (nothing created them; BComponentShortChain.cs/.EditorData/.BindType hold another version's API and stay out), in the form of
     // BComponentServiceBooking.Screen; and the row helpers those workers call, moved word for word from .cs/.EditorData/.Columns.
     public partial class BComponentShortChain
     {
-        // The .5/.6 workers' shared lock (_Lock): one object for the family, as .cs's Delete locks its chunks.
+        // The .CopyWorkers/.EditWorkers workers' shared lock (_Lock): one object for the family, as .cs's Delete locks its chunks.
         private static readonly object _Lock = new object();
 
-        // AcOTcxRawm: the fixed columns MergeColumns puts before the edited ones: those the .5/.6 workers then read
+        // AcOTcxRawm: the fixed columns MergeColumns puts before the edited ones: those the .CopyWorkers/.EditWorkers workers then read
         // from each row (ComponentID, EditorTag, LocalStatus, Repeat).
         private static readonly List<SqlColumn> AcOTcxRawm = new List<SqlColumn> { ComponentShortChainEditor.ComponentID, ComponentShortChainEditor.EditorTag, ComponentShortChainEditor.LocalStatus, ComponentShortChainEditor.Repeat };
 
-        /// <summary>Restores the rows from the platform (.7 ComponentShortChainWorker per chunk).</summary>
+        /// <summary>Restores the rows from the platform (.Queries ComponentShortChainWorker per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             ComponentShortChainWorker _Worker = new ComponentShortChainWorker { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -54,7 +54,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.5 ComponentCopyWorker / ComponentMoveWorker per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers ComponentCopyWorker / ComponentMoveWorker per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -93,7 +93,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Deletes the rows (.5 ComponentDeleteWorker).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers ComponentDeleteWorker).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -104,7 +104,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 ComponentImportWorker per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers ComponentImportWorker per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             ComponentImportWorker _Worker = new ComponentImportWorker { aProgress = aProgress, AccountId = acc };
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets one column to a value (.6 ValueValidationWorker per chunk).</summary>
+        /// <summary>Sets one column to a value (.EditWorkers ValueValidationWorker per chunk).</summary>
         public static int UpdataEditor(long accId, List<long> aId, Data.V3.Column aColumn, object aValue, Progress aProgress)
         {
             ValueValidationWorker _Worker = new ValueValidationWorker { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = DBKeyHelper.GetDBIndex(accId), _Valid = ComponentShortChainValid.ValidColumn(aColumn, aValue) };
@@ -144,7 +144,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets the binding of the rows (.6 BindLevelWorker per chunk).</summary>
+        /// <summary>Sets the binding of the rows (.EditWorkers BindLevelWorker per chunk).</summary>
         public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
         {
             BindLevelWorker _Worker = new BindLevelWorker { aProgress = aProgress, aBindLevel = aBindLevel, aBindIDs = aBindIDs, _Index = DBKeyHelper.GetDBIndex(accId) };
@@ -163,7 +163,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Common word edit (.5 ComponentUpdateWorker per chunk).</summary>
+        /// <summary>Common word edit (.CopyWorkers ComponentUpdateWorker per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -180,7 +180,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Delete word edit (.6 ComponentRemoveContext per chunk).</summary>
+        /// <summary>Delete word edit (.EditWorkers ComponentRemoveContext per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -197,7 +197,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Replace word edit (.6 ReplaceEditWorker per chunk).</summary>
+        /// <summary>Replace word edit (.EditWorkers ReplaceEditWorker per chunk).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -215,7 +215,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Insert word edit (.6 InsertEditWorker per chunk).</summary>
+        /// <summary>Insert word edit (.EditWorkers InsertEditWorker per chunk).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -232,7 +232,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Link edit (.6 UrlEditWorker per chunk).</summary>
+        /// <summary>Link edit (.EditWorkers UrlEditWorker per chunk).</summary>
         public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
         {
             try
@@ -248,7 +248,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // URL(acc, localStatus, row, model, ref parameters) (.6 UrlEditWorker): the link edit of one row, UrlEditRow.
+        // URL(acc, localStatus, row, model, ref parameters) (.EditWorkers UrlEditWorker): the link edit of one row, UrlEditRow.
         static bool URL(long id, string localStatus, DataReaderItem dItem, URLEditModel UrlEdit, ref ParameterArray _Para) => UrlEditRow(id, localStatus, dItem, UrlEdit, ref _Para);
 
         // Moved word for word from BComponentShortChain.cs (out): Copy, FormatColumnValue, and the common and delete

@@ -27,10 +27,10 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     using ComponentShortlabelchainValid = Prilarix.LanmeNia.Valid.ComponentShortlabelchainValid;
 
-    // The entry points the 033 short-label-chain screen calls, each starting the family's .5/.6 worker per chunk
+    // The entry points the 033 short-label-chain screen calls, each starting the family's .CopyWorkers/.Queries worker per chunk
     // (nothing created them; BComponentShortlabelchain.cs/.EditorData hold another version's API and stay out), in the form of
     // BComponentShortChain.Screen; and the row helpers those workers call, moved word for word from .cs/.EditorData.
-    // UpdateBindType stands in .3.
+    // UpdateBindType stands in .BindType.
     public partial class BComponentShortlabelchain
     {
         // The columns the row edits read: those the workers then read from each row (ComponentID, EditorTag,
@@ -46,7 +46,7 @@ namespace Prilarix.HuiChuan.Bll
             return columns;
         }
 
-        /// <summary>Restores the rows from the platform copy (.6 ComponentDeleter per chunk).</summary>
+        /// <summary>Restores the rows from the platform copy (.Queries ComponentDeleter per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
         {
             ComponentDeleter _Worker = new ComponentDeleter { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -63,7 +63,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut rows into the target account (.5 CopyBatchState / SyncBatchState per chunk).</summary>
+        /// <summary>Pastes copied or cut rows into the target account (.CopyWorkers CopyBatchState / SyncBatchState per chunk).</summary>
         public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
         {
             try
@@ -104,7 +104,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Deletes the rows (.5 TagSyncState).</summary>
+        /// <summary>Deletes the rows (.CopyWorkers TagSyncState).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
         {
             if (aProgress != null && aProgress.IsCancel)
@@ -115,7 +115,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
-        /// <summary>Re-adds the rows under new ids and deletes the originals (.5 MigrationState per chunk).</summary>
+        /// <summary>Re-adds the rows under new ids and deletes the originals (.CopyWorkers MigrationState per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             MigrationState _Worker = new MigrationState { aProgress = aProgress, AccountId = acc };
@@ -136,7 +136,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Common word edit (.5 UpdateState per chunk).</summary>
+        /// <summary>Common word edit (.CopyWorkers UpdateState per chunk).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -153,7 +153,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Delete word edit (.5 DeleteState per chunk).</summary>
+        /// <summary>Delete word edit (.CopyWorkers DeleteState per chunk).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -170,7 +170,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Replace word edit (.2's ReplaceWordsInRow per row).</summary>
+        /// <summary>Replace word edit (.EditorData's ReplaceWordsInRow per row).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             WordReplaceEditModel wordReplaceEditModel = aEditMode as WordReplaceEditModel;
@@ -179,14 +179,14 @@ namespace Prilarix.HuiChuan.Bll
             EditRows(aProgress, acc, Ids, wordReplaceEditModel?.Columns, (long id, string status, DataReaderItem item, ref ParameterArray para) => ReplaceWordsInRow(id, status, item, wordReplaceEditModel, _Regex, ref para), 125734);
         }
 
-        /// <summary>Insert word edit (.2's InsertWordsInRow per row).</summary>
+        /// <summary>Insert word edit (.EditorData's InsertWordsInRow per row).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             WordInsertEditModel wordInsertEditModel = aEditMode as WordInsertEditModel;
             EditRows(aProgress, acc, Ids, wordInsertEditModel?.Columns, (long id, string status, DataReaderItem item, ref ParameterArray para) => InsertWordsInRow(id, status, item, wordInsertEditModel, ref para), 125826);
         }
 
-        /// <summary>Link edit (.2's EditUrlsInRow per row).</summary>
+        /// <summary>Link edit (.EditorData's EditUrlsInRow per row).</summary>
         public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
         {
             EditRows(aProgress, acc, Ids, aModel?.Columns, (long id, string status, DataReaderItem item, ref ParameterArray para) => EditUrlsInRow(id, status, item, aModel, ref para), 125914);
@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Bll
 
         private delegate bool RowEdit(long id, string aLocalStatus, DataReaderItem item, ref ParameterArray para);
 
-        // The row edits' run, in the steps of .5's UpdateState: per chunk (at most four at once) read the rows, edit
+        // The row edits' run, in the steps of .CopyWorkers's UpdateState: per chunk (at most four at once) read the rows, edit
         // each, and write the changed ones with their editor tag and Update tag.
         private static void EditRows(Progress aProgress, long acc, List<long> Ids, List<SqlColumn> aColumns, RowEdit aEdit, int aErrorKey)
         {
@@ -226,7 +226,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Writes one edited row as .5's UpdateState does: EditorTag 0 becomes 2 (edited), and the row's tag is
+        // Writes one edited row as .CopyWorkers's UpdateState does: EditorTag 0 becomes 2 (edited), and the row's tag is
         // inserted as an Update or updated in place.
         private static void WriteEditedRow(DBIndex _Index, DataReaderItem item, ParameterArray parameters)
         {
@@ -247,7 +247,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Progress advances by the chunk size under a shared lock, as .5's UpdateState advances it.
+        // Progress advances by the chunk size under a shared lock, as .CopyWorkers's UpdateState advances it.
         private static void AddChunkProgress(Progress aProgress, int aCount)
         {
             if (aProgress == null)
@@ -282,7 +282,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Sets one column to a value on each row, with its validation (.3's UpdateLocalStatus and
+        /// <summary>Sets one column to a value on each row, with its validation (.BindType's UpdateLocalStatus and
         /// BuildEditorParameters per row, per chunk).</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
@@ -291,7 +291,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (aProgress != null && aProgress.IsCancel)
                 { return 0; }
-                // Validation runs once for the new value and is shared by every chunk, as .2's UpdataEditor (out).
+                // Validation runs once for the new value and is shared by every chunk, as .EditorData's UpdataEditor (out).
                 ValidResult _Valid = ComponentShortlabelchainValid.ValidColumn(aColumn, aValue);
                 DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
                 SqlColumn[] _Columns = EditRowColumns(new List<SqlColumn>()).ToArray();
@@ -526,7 +526,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // Moved word for word from BComponentShortlabelchain.EditorData.cs (out): the replace, insert and link edits of one row,
-        // ResolveParameterValue and InsertParameters (.5's UpdateState).
+        // ResolveParameterValue and InsertParameters (.CopyWorkers's UpdateState).
       [MethodImpl(MethodImplOptions.NoInlining)] private static bool ReplaceWordsInRow(long groupid, string aEdLocal, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex reg, ref ParameterArray para)
       {
          try

@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.HuiChuan.Bll
 {
     // CommonEditWorker's fields, moved word for word from BGroup.CopyWorkers.cs (Bll.BGroup's worker reads them;
-    // .6's copy and cut workers wait on BPlan.CopyPlansToGroup/MovePlansToGroup/MigratePlanGroup).
+    // .CopyWorkers's copy and cut workers wait on BPlan.CopyPlansToGroup/MovePlansToGroup/MigratePlanGroup).
     public partial class BGroup
     {
         private sealed partial class CommonEditWorker

@@ -7,7 +7,7 @@ using Schema = Prilarix.Data.V3;
 namespace Prilarix.HuiChuan.Bll
 {
     // ExWordsIntersector and NeWordsIntersector, moved word for word from BGroup.PlanItems.cs (BGroup.SameValues's
-    // GetSameExWord/GetSameNeWord use them; .7 waits on BPlan.ClearPlanGroup).
+    // GetSameExWord/GetSameNeWord use them; .PlanItems waits on BPlan.ClearPlanGroup).
     public partial class BGroup
     {
         private sealed class ExWordsIntersector

@@ -10,10 +10,10 @@ using Prilarix.HuiChuan.Valid;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The big-picture creative screen's entry points (033 Idea_BigPicControl), each starting the family's .7/.8 worker per
+    // The big-picture creative screen's entry points (033 Idea_BigPicControl), each starting the family's .EditWorkers/.DeleteCopy worker per
     // chunk (nothing created them; BIdea.EditorUpdates holds another product's versions, on a feed API no part holds): DeleteReAddIdea
-    // (.7 DeleteReAddIdeaState), UpdataEditor (.7 UpdateColumnWorker), UpdataPubEditor (.7 PubEditUpdateWorker) and Paste
-    // (.8 PasteSourceState, its rows through BIdea.Paste's PasteIdeaRow; a cut then deletes the sources through DeleteIdea),
+    // (.EditWorkers DeleteReAddIdeaState), UpdataEditor (.EditWorkers UpdateColumnWorker), UpdataPubEditor (.EditWorkers PubEditUpdateWorker) and Paste
+    // (.DeleteCopy PasteSourceState, its rows through BIdea.Paste's PasteIdeaRow; a cut then deletes the sources through DeleteIdea),
     // in the form of IdeaVerPicManager's.
     public partial class BIdea
     {

@@ -19,7 +19,7 @@ namespace Prilarix.HuiChuan.Bll
     // editor API), in the form the sibling families' jobs take.
     public partial class BKeyword
     {
-        /// <summary>The selected keywords with their list columns, as the .8 workers read them.</summary>
+        /// <summary>The selected keywords with their list columns, as the .EditWorkers workers read them.</summary>
         private static Command SelectForEdit(long acc, GetExSelectedModel aIds)
         {
             List<SqlColumn> all = new List<SqlColumn>();
@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Bll
             return select;
         }
 
-        /// <summary>Deletes the keywords and adds them again as new local keywords (.8 DeleteReAddState).</summary>
+        /// <summary>Deletes the keywords and adds them again as new local keywords (.EditWorkers DeleteReAddState).</summary>
         public static int DeleteReAddKeyword(long acc, GetExSelectedModel list, Progress aProgress = null)
         {
             try

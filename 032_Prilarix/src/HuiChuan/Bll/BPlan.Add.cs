@@ -211,7 +211,7 @@ namespace Prilarix.HuiChuan.Bll
                         PlanEditor.Repeat == MyMD5.GetRepeatTag(plan.PlanName),
                         PlanEditor.Type == (Int32)plan.Type,
                         PlanEditor.Pause == plan.Paused,
-                        PlanEditor.State == 4, // the state a new plan starts in, as BPlan.8 writes it
+                        PlanEditor.State == 4, // the state a new plan starts in, as BPlan.AddAuto writes it
                         PlanEditor.OptTarget == (Int32)plan.OptTarget,
                         PlanEditor.Delivery == (Int32)plan.Delivery,
                         PlanEditor.Objectives == MyJson.SerializeObject(plan.Objectives),

@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.HuiChuan.Bll
 {
     // ChildrenDelete, moved word for word from BPlan.SaveConvert.cs: it deletes through the BSEMIdea, BSEMHunter,
-    // BSEMTagAbstract and BSEMSubChain families and nothing calls it; the rest of .13 builds without it.
+    // BSEMTagAbstract and BSEMSubChain families and nothing calls it; the rest of .SaveConvert builds without it.
     public partial class BPlan
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Bll
             return command;
         }
 
-        /// <summary>Merges one conversion-goal setting into each selected plan (.22 ConvertInfoUpdater).</summary>
+        /// <summary>Merges one conversion-goal setting into each selected plan (.Updaters ConvertInfoUpdater).</summary>
         public static void UpdataConvertEditor(long accId, GetExSelectedModel aId, object aValue, Progress aProgress, ref List<long> aPlanIds)
         {
             try
@@ -54,7 +54,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Writes a match factor to each selected plan (.22 MatchFactorUpdateContext); the value is validated once for all.</summary>
+        /// <summary>Writes a match factor to each selected plan (.Updaters MatchFactorUpdateContext); the value is validated once for all.</summary>
         public static int UpdataMatchFactorEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, ref List<long> aPlanIds)
         {
             try
@@ -74,7 +74,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Resets the targeting of the selected plans (.22 TargetingChangeContext).</summary>
+        /// <summary>Resets the targeting of the selected plans (.Updaters TargetingChangeContext).</summary>
         public static int TargetingChange(long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, ref List<long> aPlanIds)
         {
             try
@@ -94,7 +94,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>The advanced replace of the plans' text columns (.22 SeniorReplaceContext); the replaced values come back.</summary>
+        /// <summary>The advanced replace of the plans' text columns (.Updaters SeniorReplaceContext); the replaced values come back.</summary>
         public static List<KeyValueItem> SeniorReplaceName(Progress aProgress, long aAccId, GetExSelectedModel aIds, WordReplaceSeniorModel aEditModel)
         {
             SeniorReplaceContext _Worker = new SeniorReplaceContext { aEditModel = aEditModel, aProgress = aProgress, _ParentIDs = new List<long>(), _Result = new List<KeyValueItem>(), _UpdateCommands = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(aAccId) };
@@ -113,9 +113,9 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Deletes the selected plans as 033's delete calls it (.25 DeletePlanExState reads the rows):
+        /// Deletes the selected plans as 033's delete calls it (.ApplyChanges DeletePlanExState reads the rows):
         /// plans only local are removed with their bids, objectives, list rows, tags and child
-        /// creatives, the others are marked deleted and tagged for upload, as .25's ApplyPlanChanges
+        /// creatives, the others are marked deleted and tagged for upload, as .ApplyChanges's ApplyPlanChanges
         /// does per chunk.
         /// </summary>
         public static int DeletePlan(long acc, GetExSelectedModel list, Progress aProgress = null)

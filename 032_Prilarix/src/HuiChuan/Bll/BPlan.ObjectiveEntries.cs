@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Bll
     // in the form PlanEditNew and PlanEditTargeting call them, with the selection as QuaveNor.Model keys.
     public partial class BPlan
     {
-        /// <summary>单指标监测: a null value changes nothing, as in .9.</summary>
+        /// <summary>单指标监测: a null value changes nothing, as in .EditorUpdates.</summary>
         public static int TargetingUpdataEditorNew(long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, ref List<long> aPlanIds)
         {
             if (aValue == null) return 0;

@@ -15,11 +15,11 @@ namespace Prilarix.HuiChuan.Bll
 
     // The schedule edit 033's PlanEditNew calls (BPlan.UpdataScheduleEditor), in BPlan.Entries' form on the
     // built data layer: BPlan.EditorUpdates's version reads an index as a long and takes the plan ids as out. As in .EditorUpdates,
-    // only the edited column is written (not the start and end dates, whose checks .9 also discards); plans of groups in
+    // only the edited column is written (not the start and end dates, whose checks .EditorUpdates also discards); plans of groups in
     // delivery mode 1 are left as they are.
     public partial class BPlan
     {
-        /// <summary>Writes a schedule to each selected plan (ScheduleUpdateContext); the result is 0, as .9's.</summary>
+        /// <summary>Writes a schedule to each selected plan (ScheduleUpdateContext); the result is 0, as .EditorUpdates's.</summary>
         public static int UpdataScheduleEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue, DateTime aBeginTime, DateTime aEndTime, Progress aProgress, ref List<long> aPlanIds)
         {
             UpdatePlanColumn("UpdataScheduleEditor", accId, aId, aColumn, aValue, aProgress, aPlanIds, true);

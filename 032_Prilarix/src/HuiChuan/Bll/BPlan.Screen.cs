@@ -20,11 +20,11 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
 
     // The plan screen's delete-and-re-add and word edits (033 PlanControl), in BPlan.Entries' form: the selected plans
-    // read once and handed row by row to a worker, its commands run in batches. DeleteReAddPlan runs .15's
-    // DeleteReAddPlanState (nothing created it; .11's version only copies bids into temp tables no part holds) on the
+    // read once and handed row by row to a worker, its commands run in batches. DeleteReAddPlan runs .ReAddStates's
+    // DeleteReAddPlanState (nothing created it; .BidDelete's version only copies bids into temp tables no part holds) on the
     // select BPlan.Paste's cut reads, then deletes the originals through DeletePlan. The word edits run PlanWordEditContext,
-    // written in .22 SeniorReplaceContext's form (EditorTag 2 and an Update tag on untouched plans), with the row edits
-    // moved word for word from .10 (whose entry points write ModifyTime/EditorDone/GetUpdateCommand, which PlanEditor lacks).
+    // written in .Updaters SeniorReplaceContext's form (EditorTag 2 and an Update tag on untouched plans), with the row edits
+    // moved word for word from .WordEdits (whose entry points write ModifyTime/EditorDone/GetUpdateCommand, which PlanEditor lacks).
     public partial class BPlan
     {
         /// <summary>Deletes the selected plans and adds them again as new local plans with their creatives.</summary>
@@ -67,21 +67,21 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Writes the common text into the plan names (.10 ApplyCommonEdit per plan).</summary>
+        /// <summary>Writes the common text into the plan names (.WordEdits ApplyCommonEdit per plan).</summary>
         public static void WordEditCommon(Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
         {
             WordCommonEditModel model = aEditMode as WordCommonEditModel;
             RunWordEdit(aProgress, acc, Ids, model.Columns, (string s, DataReaderItem x, ref ParameterArray p) => ApplyCommonEdit(s, x, model, ref p));
         }
 
-        /// <summary>Empties the plan names (.10 ApplyDeleteEdit per plan).</summary>
+        /// <summary>Empties the plan names (.WordEdits ApplyDeleteEdit per plan).</summary>
         public static void WordEditDelete(Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
         {
             WordDeleteEditModel model = aEditMode as WordDeleteEditModel;
             RunWordEdit(aProgress, acc, Ids, model.Columns, (string s, DataReaderItem x, ref ParameterArray p) => ApplyDeleteEdit(s, x, model, ref p));
         }
 
-        /// <summary>Finds and replaces in the plan names (.10 ApplyReplaceEdit per plan, one regex for all).</summary>
+        /// <summary>Finds and replaces in the plan names (.WordEdits ApplyReplaceEdit per plan, one regex for all).</summary>
         public static void WordEditReplace(Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
         {
             WordReplaceEditModel model = aEditMode as WordReplaceEditModel;
@@ -89,7 +89,7 @@ namespace Prilarix.HuiChuan.Bll
             RunWordEdit(aProgress, acc, Ids, model.Columns, (string s, DataReaderItem x, ref ParameterArray p) => ApplyReplaceEdit(s, x, model, regex, ref p));
         }
 
-        /// <summary>Inserts text into the plan names (.10 ApplyInsertEdit per plan).</summary>
+        /// <summary>Inserts text into the plan names (.WordEdits ApplyInsertEdit per plan).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
         {
             WordInsertEditModel model = aEditMode as WordInsertEditModel;
@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (_UpdateCommands)
                 {
-                    // An untagged plan (EditorTag 0) is marked 2 and gets a new Update tag record, as .22's edits do.
+                    // An untagged plan (EditorTag 0) is marked 2 and gets a new Update tag record, as .Updaters's edits do.
                     if ((int)item[PlanEditor.EditorTag] == 0)
                     {
                         para.Add(PlanEditor.EditorTag, 2, false);
