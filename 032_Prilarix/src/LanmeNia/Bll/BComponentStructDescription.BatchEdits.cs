@@ -110,7 +110,7 @@ public partial class BComponentStructDescription
                 }
                 // The change tag is still written when the guarded update matched no row, because
                 // the tag step does not depend on the update result.
-                if (HjP2YpramC(_Index, item2))
+                if (IsTagMissing(_Index, item2))
                 {
                     BTag.InsertTag(_Index, (long)item2[ComponentStructDescriptionEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentStructDescription, text2);
                 }
@@ -182,10 +182,10 @@ public partial class BComponentStructDescription
                             parameterArray.Add(((Prilarix.Data.V3.Lanmenia.ComponentEditorTable)ComponentStructDescriptionEditor).EditorTag, 2, false);
                         }
                         ComponentStructDescriptionQueries.UpdateEditorRows(_Index, ComponentStructDescriptionEditor.ComponentID == (string)item[ComponentStructDescriptionEditor.ComponentID], new Parameters[] { parameterArray });
-                        // HjP2YpramC decides whether a new change tag row is inserted or an
+                        // IsTagMissing decides whether a new change tag row is inserted or an
                         // existing one is updated. The update path carries the record's EditorTag
                         // and Repeat values.
-                        if (HjP2YpramC(_Index, item))
+                        if (IsTagMissing(_Index, item))
                         {
                             BTag.InsertTag(_Index, ComponentStructDescriptionQueries.BuildTagRowParameters((long)item[ComponentStructDescriptionEditor.ComponentID], ETagType.Update, newContent));
                         }
@@ -263,7 +263,7 @@ public partial class BComponentStructDescription
                             parameterArray.Add(((Prilarix.Data.V3.Lanmenia.ComponentEditorTable)ComponentStructDescriptionEditor).EditorTag, 2, false);
                         }
                         ComponentStructDescriptionQueries.UpdateEditorRows(_Index, ComponentStructDescriptionEditor.ComponentID == (string)item[ComponentStructDescriptionEditor.ComponentID], new Parameters[] { parameterArray });
-                        if (HjP2YpramC(_Index, item))
+                        if (IsTagMissing(_Index, item))
                         {
                             BTag.InsertTag(_Index, ComponentStructDescriptionQueries.BuildTagRowParameters((long)item[ComponentStructDescriptionEditor.ComponentID], ETagType.Update, newContent));
                         }
@@ -333,7 +333,7 @@ public partial class BComponentStructDescription
                         parameterArray.Add(((Prilarix.Data.V3.Lanmenia.ComponentEditorTable)ComponentStructDescriptionEditor).EditorTag, 2, false);
                     }
                     ComponentStructDescriptionQueries.UpdateEditorRows(_Index, ComponentStructDescriptionEditor.ComponentID == (string)item[ComponentStructDescriptionEditor.ComponentID], new Parameters[] { parameterArray });
-                    if (HjP2YpramC(_Index, item))
+                    if (IsTagMissing(_Index, item))
                     {
                         BTag.InsertTag(_Index, ComponentStructDescriptionQueries.BuildTagRowParameters((long)item[ComponentStructDescriptionEditor.ComponentID], ETagType.Update, newContent));
                     }
@@ -405,7 +405,7 @@ public partial class BComponentStructDescription
                             parameterArray.Add(((Prilarix.Data.V3.Lanmenia.ComponentEditorTable)ComponentStructDescriptionEditor).EditorTag, 2, false);
                         }
                         ComponentStructDescriptionQueries.UpdateEditorRows(_Index, ComponentStructDescriptionEditor.ComponentID == (string)item[ComponentStructDescriptionEditor.ComponentID], new Parameters[] { parameterArray });
-                        if (HjP2YpramC(_Index, item))
+                        if (IsTagMissing(_Index, item))
                         {
                             BTag.InsertTag(_Index, ComponentStructDescriptionQueries.BuildTagRowParameters((long)item[ComponentStructDescriptionEditor.ComponentID], ETagType.Update, text2));
                         }
@@ -487,7 +487,7 @@ public partial class BComponentStructDescription
                 // reader finishes. If a cancel happens mid-slice, nothing gathered in that slice
                 // is executed.
                 commands.Add(((Table)ComponentStructDescriptionEditor).Update(pas, ComponentStructDescriptionEditor.ComponentID == (string)item[ComponentStructDescriptionEditor.ComponentID]));
-                bool isCheckLabel = HjP2YpramC(_Index, item);
+                bool isCheckLabel = IsTagMissing(_Index, item);
                 // The tag content is the record's existing local status, because binding does not
                 // change the description text.
                 string content = (string)item[((Prilarix.Data.V3.Lanmenia.ComponentEditorTable)ComponentStructDescriptionEditor).LocalStatus];
@@ -596,7 +596,7 @@ public partial class BComponentStructDescription
                     // below is written whatever the result.
                     if (command.ExecuteNonQuery(_Index) > 0) Interlocked.Increment(ref _SuccessCount);
 
-                    if (HjP2YpramC(_Index, item))
+                    if (IsTagMissing(_Index, item))
                     {
                         BTag.InsertTag(_Index, (long)item[ComponentStructDescriptionEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentStructDescription, validContent);
                     }
@@ -652,7 +652,7 @@ public partial class BComponentStructDescription
                         parameterArray.Add(((Prilarix.Data.V3.Lanmenia.ComponentEditorTable)ComponentStructDescriptionEditor).EditorTag, 2, false);
                     }
                     Prilarix.Data.V3.Command.ExecuteNonQuery(_Index, ((Prilarix.Data.V3.Table)ComponentStructDescriptionEditor).Update(parameterArray, ComponentStructDescriptionEditor.ComponentID == (string)item[ComponentStructDescriptionEditor.ComponentID]));
-                    if (HjP2YpramC(_Index, item))
+                    if (IsTagMissing(_Index, item))
                     {
                         BTag.InsertTag(_Index, ComponentStructDescriptionQueries.BuildTagRowParameters((long)item[ComponentStructDescriptionEditor.ComponentID], ETagType.Update, newContent));
                     }
