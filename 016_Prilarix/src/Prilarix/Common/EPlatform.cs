@@ -238,7 +238,7 @@ namespace Prilarix.Common
     [AttachBinderData("点睛搜索")] S360 = Qh360,
     // 032 BSEMSeniorAndroid.Query AddPara/DeletePara name the HuiChuan data link of the Android creative so (the sibling families pass Huichuan).
     [AttachBinderData("超级汇川")] MobileExtended = HuiChuan,
-    // 032 BSEMHunter.3 AddPara/DeletePara name the HuiChuan data link of the search recommendation so.
+    // 032 BSEMHunter.CopyCut AddPara/DeletePara name the HuiChuan data link of the search recommendation so.
     [AttachBinderData("超级汇川")] HuichuanSEO = HuiChuan,
     // 033 SEMSeniorGoldenzoneItem (its error lookups) names the HuiChuan platform so (BelnoDex is HuiChuan).
     [AttachBinderData("超级汇川")] BelnoDexFeed = HuiChuan,

@@ -18,7 +18,7 @@ using SqlColumn = Prilarix.Data.V3.SqlColumn;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (PasteIdeasByParent), moved word for word from BSEMHunter.3.cs, which stays out (README).
+    // The account import's paste (PasteIdeasByParent), moved word for word from BSEMHunter.CopyCut.cs, which stays out (README).
     public partial class BSEMHunter
     {
         /// <summary>

@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMHunter
     {
-        // DeleteIdeasInPlan: moved word for word from BSEMHunter.3.cs.
+        // DeleteIdeasInPlan: moved word for word from BSEMHunter.CopyCut.cs.
         /// <summary>
         /// 删除计划下的智搜创意
         /// </summary>

@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// Log texts the Bll reads as Lang.&lt;Key&gt; (BSEMHunter.4's error log). The language resource they came
+    /// Log texts the Bll reads as Lang.&lt;Key&gt; (BSEMHunter.PlanSync's error log). The language resource they came
     /// from is not in the sources; a key gives its own name, as LanguageHelper does for a key with no text.
     /// </summary>
     internal static class Lang
