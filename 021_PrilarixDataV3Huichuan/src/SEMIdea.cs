@@ -24,7 +24,7 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column localStatus;
         private readonly Column repeat;
         private readonly Column repeatTag;
-        // The idea's plan and group, which BSEMIdea.5/.7 and ModuleNewCopy.LoadAsync read and filter on.
+        // The idea's plan and group, which BSEMIdea.Validation/.EditWorkers and ModuleNewCopy.LoadAsync read and filter on.
         private readonly Column planId;
         private readonly Column groupId;
         private readonly Column groupName;

@@ -1,6 +1,6 @@
 namespace Prilarix.Common
 {
-    // progress.Increment(step, text) (032 HuiChuan BSEMIdea.3's word and URL edits, every 100 rows): the value moves on
+    // progress.Increment(step, text) (032 HuiChuan BSEMIdea.WordEdits's word and URL edits, every 100 rows): the value moves on
     // by the step, as SetValue sets it; an empty text leaves the shown text as it is.
     public partial class Progress
     {

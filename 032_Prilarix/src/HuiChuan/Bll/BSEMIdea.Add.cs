@@ -20,7 +20,7 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The idea add (033 SEMIdea/SEMIdeaAddControl calls it), moved from BSEMIdea.2.cs (which stays out); its account index through DBKeyHelper.GetDBIndex.
+    // The idea add (033 SEMIdea/SEMIdeaAddControl calls it), moved from BSEMIdea.PasteEdits.cs (which stays out); its account index through DBKeyHelper.GetDBIndex.
     public partial class BSEMIdea
     {
         #region 推广想法

@@ -6,7 +6,7 @@ using QuaveNor.Feed.Lanmenia;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMIdea.cs (out): the selection and cell text BSEMIdea.5 uses. Mended: the pause text
+    // Moved word for word from BSEMIdea.cs (out): the selection and cell text BSEMIdea.Validation uses. Mended: the pause text
     // through CommonTypeManager.GetPauseDesc (as BSEMSeniorPanorama's copy does), EShowMode named plainly (the HuiChuan one).
     public partial class BSEMIdea
     {

@@ -1,4 +1,4 @@
-// BSEMIdea.2's CopyIdeas, moved word for word: another version of the paste's copy, on a BAccountBase
+// BSEMIdea.PasteEdits's CopyIdeas, moved word for word: another version of the paste's copy, on a BAccountBase
 // BACHUpdate/BAUpdate/BATInsertSameForeignKeyTags command layer that no part holds; the built copy is
 // BSEMIdea.Screen.cs CopyIdeas. Left out in Prilarix.csproj.
 using System;

@@ -12,7 +12,7 @@ using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMIdea.4.cs (out on hidden names): the delete by id list that BSEMIdea.cs and BBatchWorkData call.
+    // Moved word for word from BSEMIdea.InsertHelpers.cs (out on hidden names): the delete by id list that BSEMIdea.cs and BBatchWorkData call.
     public partial class BSEMIdea
     {
         /// <summary>

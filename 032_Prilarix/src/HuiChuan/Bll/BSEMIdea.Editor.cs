@@ -13,7 +13,7 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The creative editor panel's entry points (033 Edit/SEMIdeaEdit calls them), moved from BSEMIdea.4.cs
+    // The creative editor panel's entry points (033 Edit/SEMIdeaEdit calls them), moved from BSEMIdea.InsertHelpers.cs
     // (which stays out), with its Table<SEMIdeaEditor> select on the built SEMIdeaEditor table; the plan and
     // group ids come back through the ref lists the panel passes.
     public partial class BSEMIdea

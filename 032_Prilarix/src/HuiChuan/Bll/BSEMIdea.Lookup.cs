@@ -14,8 +14,8 @@ using Prilarix.HuiChuan.Valid;
 
 namespace Prilarix.HuiChuan.Bll
 {
-	// Moved word for word from BSEMIdea.5.cs (which stays out): FindEditorItemByPlan is called by BBatchWorkData and the HuiChuan imports.
-	// Moved from BSEMIdea.4.cs (which stays out): GetSEMIdea, called by 033 UploadCheckManager, on the built table (HuiChuan.SEMIdea for Table<SEMIdea>).
+	// Moved word for word from BSEMIdea.Validation.cs (which stays out): FindEditorItemByPlan is called by BBatchWorkData and the HuiChuan imports.
+	// Moved from BSEMIdea.InsertHelpers.cs (which stays out): GetSEMIdea, called by 033 UploadCheckManager, on the built table (HuiChuan.SEMIdea for Table<SEMIdea>).
 	public partial class BSEMIdea
 	{
 		/// <summary>

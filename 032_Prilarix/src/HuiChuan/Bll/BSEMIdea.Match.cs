@@ -1,7 +1,7 @@
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMIdea.7.cs (out): the field half of ColumnMatchState, whose match method BSEMIdea.8 holds.
+    // Moved word for word from BSEMIdea.EditWorkers.cs (out): the field half of ColumnMatchState, whose match method BSEMIdea.ParaWorkers holds.
     public partial class BSEMIdea
     {
         private sealed partial class ColumnMatchState

@@ -6,7 +6,7 @@ using Prilarix.HuiChuan.Helper;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved from BSEMIdea.4.cs (out on hidden names): the by-plan read AccountExport and HuiChuanAccountImport call. Mended:
+    // Moved from BSEMIdea.InsertHelpers.cs (out on hidden names): the by-plan read AccountExport and HuiChuanAccountImport call. Mended:
     // Table<SEMIdeaEditor>/Table<IdeaList>.Field name the table singletons, which this file names plainly (as BKeyword.SelectByPlan).
     public partial class BSEMIdea
     {

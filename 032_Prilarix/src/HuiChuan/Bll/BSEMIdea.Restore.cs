@@ -8,7 +8,7 @@ using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMIdea.2.cs (out on hidden names): the restore/delete step BSEMIdea.7/.8 call.
+    // Moved word for word from BSEMIdea.PasteEdits.cs (out on hidden names): the restore/delete step BSEMIdea.EditWorkers/.ParaWorkers call.
     public partial class BSEMIdea
     {
         /// <summary>

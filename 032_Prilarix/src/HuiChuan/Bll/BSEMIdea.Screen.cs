@@ -21,7 +21,7 @@ using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in Perm
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The creative (推广想法) screen's entry points (033 SEMIdeaControl) that stood in BSEMIdea.4, which stays out on its
+    // The creative (推广想法) screen's entry points (033 SEMIdeaControl) that stood in BSEMIdea.InsertHelpers, which stays out on its
     // Table<SEMIdeaEditor> layer: moved word for word, with Table<SEMIdeaEditor>(.Field) naming the built
     // SEMIdeaEditor table, as BSEMIdea.Editor/.Plan do; .2's and .3's entry points build as they stand, on the
     // members written here (the fixed column set, the senior replace row step, the copy paste).

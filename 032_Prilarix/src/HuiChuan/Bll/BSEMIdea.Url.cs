@@ -4,7 +4,7 @@ using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMIdea.4.cs (out on hidden names): the link clean-up BSEMIdea.8 calls.
+    // Moved word for word from BSEMIdea.InsertHelpers.cs (out on hidden names): the link clean-up BSEMIdea.ParaWorkers calls.
     public partial class BSEMIdea
     {
         /// <summary>

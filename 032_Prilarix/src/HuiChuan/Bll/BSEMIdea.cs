@@ -519,7 +519,7 @@ namespace Prilarix.HuiChuan.Bll
                     long ideaId = (long)r[SEMIdeaEditor.IdeaId];
                     ideaIds.Add(ideaId);
                     // The re-add goes through the built IdeaDeleteAdd form with a fresh local id, as
-                    // BSEMIdea.7's DeleteReAddState does for the same job.
+                    // BSEMIdea.EditWorkers's DeleteReAddState does for the same job.
                     long localideaid = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
                     Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAdd(_Commands, localideaid, r,
                         BSEMIdeaEditor.InsertCommand, BSEMIdeaEditor.InsertTagCommand, (string)r[SEMIdeaEditor.Title]);

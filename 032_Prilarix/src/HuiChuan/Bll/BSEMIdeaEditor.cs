@@ -115,7 +115,7 @@ namespace Prilarix.HuiChuan.Bll
                 , SEMIdeaEditor.Repeat == (string)item[SEMIdeaEditor.Repeat]
                 , SEMIdeaEditor.Style == (string)item[SEMIdeaEditor.Style]
                 , SEMIdeaEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add
-                , SEMIdeaEditor.State == (short)8 // the state a new local idea takes, as BSEMIdea.2 writes it
+                , SEMIdeaEditor.State == (short)8 // the state a new local idea takes, as BSEMIdea.PasteEdits writes it
                 , SEMIdeaEditor.LocalStatus == aNewLocal
             };
             return GItem;
