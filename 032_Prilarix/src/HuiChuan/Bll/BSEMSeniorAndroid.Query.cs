@@ -275,7 +275,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Restores the creatives through DeleteContext2.DeleteEditorTags (BSEMSeniorAndroid.10).
+        /// Restores the creatives through DeleteContext2.DeleteEditorTags (BSEMSeniorAndroid.PasteWorkers).
         /// Returns how many rows were restored.
         /// </summary>
         public static int ResotreSEMSeniorAndroid(long acc, List<long> list, Progress aProgress = null)
@@ -288,7 +288,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _Lists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
 
-                // Chunks run in parallel through DeleteContext2.DeleteEditorTags (BSEMSeniorAndroid.10),
+                // Chunks run in parallel through DeleteContext2.DeleteEditorTags (BSEMSeniorAndroid.PasteWorkers),
                 // which keeps the shared count.
                 DeleteContext2 _Context = new DeleteContext2 { aProgress = aProgress, _Index = _Index };
                 Parallel.ForEach(_Lists, _Context.DeleteEditorTags);
@@ -326,7 +326,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// For every source creative and every target plan, queues its copy through
-        /// CopyBatch.CopyIdeas (BSEMSeniorAndroid.10) and runs it on the target account.
+        /// CopyBatch.CopyIdeas (BSEMSeniorAndroid.PasteWorkers) and runs it on the target account.
         /// </summary>
         static void CopyParas(long aTargetAcc, 
             Dictionary<long, List<long>> targetPlans, 

@@ -397,7 +397,7 @@ namespace Prilarix.HuiChuan.Bll
                 //任务分批
                 var tasks = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 // Chunks of TaskCount ids run in parallel through DeleteContext.ApplyTagChanges
-                // (BSEMSeniorAndroid.7), which keeps the shared count.
+                // (BSEMSeniorAndroid.EditWorkers), which keeps the shared count.
                 DeleteContext _Context = new DeleteContext { aProgress = aProgress, _NeedColumn = _NeedColumn, _Index = _Index };
                 Parallel.ForEach(tasks, _Context.ApplyTagChanges);
                 _Count = _Context._Count;
