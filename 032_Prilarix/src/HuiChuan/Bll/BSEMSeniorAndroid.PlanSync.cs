@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         if (_progress != null && _progress.IsCancel) return;
                         Command pCmd = PlanEditor.Select(PlanEditor.PlanId);
-                        pCmd.WhereBuilder = PlanEditor.PlanId == adgroup & PlanEditor.Type == 4; // the type BSEMSeniorAndroid.7 and AndroidDetail.5 test for the same check
+                        pCmd.WhereBuilder = PlanEditor.PlanId == adgroup & PlanEditor.Type == 4; // the type BSEMSeniorAndroid.EditWorkers and AndroidDetail.5 test for the same check
                         // Only an ad group that exists in the target database with type
                         // SeniorAndroid takes its app details from its own objective. Any other ad
                         // group keeps the values built above, including the app id, channel

@@ -897,7 +897,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // The state of WordEditCommon/Delete/Replace/Insert and UrlEdit, one per run; each batch runs
-        // the row loop of the matching runner (BSEMSeniorAndroid.8) over the edit's own columns.
+        // the row loop of the matching runner (BSEMSeniorAndroid.EditRunners) over the edit's own columns.
         private sealed partial class CommonEditHolder
         {
             internal void ProcessCommonEdits(List<long> ids)
