@@ -16,7 +16,7 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The batch workers that BSEMSeniorAndroidDetail.2 starts and no piece holds (written from its
+    /// The batch workers that BSEMSeniorAndroidDetail.WordEdits starts and no piece holds (written from its
     /// callers): the app-change half of AndroidRelationUpdater (its state half is in .9; the body is
     /// the one .10's EditByFile runs per batch), and the common, delete and replace word-edit
     /// workers, in the form of InsertWordEditWorker.SyncWords (.11) with the matching Apply*Edit of .2.

@@ -376,7 +376,7 @@ namespace Prilarix.HuiChuan.Bll
                 // columns, to decide how each row is removed.
                 _NeedColumn.AddRange(SelectColumnsExtra);
                 List<List<long>> files = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-                // Each chunk is handled by DeleteState.SyncIdeaTags (BSEMSeniorAndroidDetail.9),
+                // Each chunk is handled by DeleteState.SyncIdeaTags (BSEMSeniorAndroidDetail.EditWorkers),
                 // which keeps the shared count.
                 DeleteState _State = new DeleteState { aProgress = aProgress, _NeedColumn = _NeedColumn, _Index = aIndex };
                 Parallel.ForEach(files, _State.SyncIdeaTags);
@@ -412,7 +412,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _NeedColumns = new List<SqlColumn>();
                 _NeedColumns.AddRange(IdeaColumns);
                 _NeedColumns.AddRange(SelectColumnsExtra);
-                // Each chunk is re-added by IdeaCopyWorker.CopyIdeasToMaterials (BSEMSeniorAndroidDetail.9).
+                // Each chunk is re-added by IdeaCopyWorker.CopyIdeasToMaterials (BSEMSeniorAndroidDetail.EditWorkers).
                 IdeaCopyWorker _Worker = new IdeaCopyWorker { aProgress = aProgress, AccountId = acc, _NeedColumns = _NeedColumns, _Index = aIndex };
                 Parallel.ForEach(files, _Worker.CopyIdeasToMaterials);
                 _SuccessCount = _Worker._SuccessCount;
@@ -518,7 +518,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 int _SuccessCount = 0;
                 // Ids are updated in TaskCount chunks in parallel through IdeaUpdateWorker
-                // (BSEMSeniorAndroidDetail.9).
+                // (BSEMSeniorAndroidDetail.EditWorkers).
                 IdeaUpdateWorker _Worker = new IdeaUpdateWorker { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = _Index, _Valid = _Valid };
                 Parallel.ForEach(files, _Worker.UpdateEditedIdeas);
                 _SuccessCount = _Worker._SuccessCount;
