@@ -236,7 +236,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Restores creatives to their synced state. Chunks run in parallel through
-        /// DeleteIdeaTask (BSEMSeniorAndroidDetail.11), each with its own command list.
+        /// DeleteIdeaTask (BSEMSeniorAndroidDetail.PasteWorkers), each with its own command list.
         /// </summary>
         public static int RestoreSeniorAndroidDetail(
             long acc,
@@ -253,7 +253,7 @@ namespace Prilarix.HuiChuan.Bll
                     return _SuccessCount;
                 }
                 DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
-                // Each chunk is restored by DeleteIdeaTask.DeleteIdeas (BSEMSeniorAndroidDetail.11),
+                // Each chunk is restored by DeleteIdeaTask.DeleteIdeas (BSEMSeniorAndroidDetail.PasteWorkers),
                 // which keeps the shared count.
                 DeleteIdeaTask _Task = new DeleteIdeaTask { aProgress = aProgress, _Index = _Index };
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), _Task.DeleteIdeas);

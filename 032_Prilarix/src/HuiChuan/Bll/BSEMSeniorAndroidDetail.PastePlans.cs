@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
         /// (aCut) they are rethrown, so the caller keeps the sources of a partial copy. Despite the
         /// parameter names, the first account is the one the copies go to (its units, id counter
         /// and database; image paths are converted into it) and the second the one the row comes
-        /// from, as the callers in BSEMSeniorAndroidDetail.11 pass them.
+        /// from, as the callers in BSEMSeniorAndroidDetail.PasteWorkers pass them.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void CopyEditorRecordsToAccount(
@@ -270,7 +270,7 @@ namespace Prilarix.HuiChuan.Bll
 
 
                     // The chunks run one after another through PlanTagUpdateWorker.UpdateTagsForIds
-                    // (BSEMSeniorAndroidDetail.11): they share the context's select command.
+                    // (BSEMSeniorAndroidDetail.PasteWorkers): they share the context's select command.
                     var _Worker = new PlanTagUpdateWorker { item = _SourceAcc, _SourceIndex = _SourceIndex, _DeleteAddId = _DeleteAddId, _UpdateId = _UpdateId, _UpdateTags = _UpdateTags, Context = _Context };
                     foreach (var item in ListSplitHelper<long>.SplitByCount(ideaids[_SourceAcc], AppConfig.TaskCount))
                     {

@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Bll
         /// tell a partial copy from a complete one. Despite the parameter names, the first account
         /// is the one the copies go to (its units, id counter and database; image paths are
         /// converted into it) and the second the one the row comes from, as the callers in
-        /// BSEMSeniorAndroidDetail.11 pass them.
+        /// BSEMSeniorAndroidDetail.PasteWorkers pass them.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void CopyEditorRecordsToAccount(
