@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] C = Add,
     // 032 BSEMSeniorPTMixed.2 AddPara: an untagged row whose URL was changed (the same spot in TitleAtlas.6/GoodsHologram.4 sets Update)
     [AttachBinderData("修改")] Channel = Update,
-    // 032 BSEMSeniorArticleDetails.2 AddPara/DeletePara: an untagged row whose URL parameter was changed (as Channel)
+    // 032 BSEMSeniorArticleDetails.RowEdits AddPara/DeletePara: an untagged row whose URL parameter was changed (as Channel)
     [AttachBinderData("修改")] EidtDataLink = Update,
     // 032 BIdeaTopViewVerVideo.Past_Cut: a published source creative marked for restore
     [AttachBinderData("还原")] Restore = 5,

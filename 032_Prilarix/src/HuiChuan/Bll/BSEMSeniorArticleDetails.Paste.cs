@@ -20,7 +20,7 @@ using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (CopyArticleDetailsToPlan), moved word for word from BSEMSeniorArticleDetails.3.cs, which stays out (README).
+    // The account import's paste (CopyArticleDetailsToPlan), moved word for word from BSEMSeniorArticleDetails.CopyCut.cs, which stays out (README).
     public partial class BSEMSeniorArticleDetails
     {
         /// <summary>

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorArticleDetails
     {
-        // DeleteOrphanedArticles: moved word for word from BSEMSeniorArticleDetails.3.cs.
+        // DeleteOrphanedArticles: moved word for word from BSEMSeniorArticleDetails.CopyCut.cs.
         /// <summary>
         /// Cleans up the creatives of one plan by EditorTag. A tag of 0 is left alone, 1 is
         /// deleted, and any other value is restored from SEMSeniorArticleDetails through a left

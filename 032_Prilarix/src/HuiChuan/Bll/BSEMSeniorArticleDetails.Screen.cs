@@ -262,7 +262,7 @@ namespace Prilarix.HuiChuan.Bll
         }
     }
 
-    // EValidStatus.NotStart.LocalStatus() and All.EMPTY (BSEMSeniorArticleDetails.2 GetParameterValue): the two
+    // EValidStatus.NotStart.LocalStatus() and All.EMPTY (BSEMSeniorArticleDetails.RowEdits GetParameterValue): the two
     // local-status markers read as "no status". No value is shown in the code: the two texts the sibling
     // BSEMHunter.WordEdits GetParameterValue empties at the same step (StringLookup 125974, 125986), a choice.
     internal enum EValidStatus

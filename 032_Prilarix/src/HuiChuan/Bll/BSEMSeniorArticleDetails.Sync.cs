@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorArticleDetails
     {
-        // SyncArticleDetails: moved word for word from BSEMSeniorArticleDetails.4.cs.
+        // SyncArticleDetails: moved word for word from BSEMSeniorArticleDetails.SyncHelpers.cs.
         /// <summary>
         /// Copies every advanced article creative of the source plan into the target plan and
         /// account, then removes or marks the source entries. Any exception is logged and
