@@ -493,7 +493,7 @@ namespace Prilarix.HuiChuan.Bll {
 		#endregion
 
 		// The loop bodies of WordEditInsert and UrlEdit, run per chunk of ids; they follow the word and URL
-		// edits of the other contexts (BSEMSeniorAtlas.6) and EditIdeaUrl (BSEMSeniorAtlas.7).
+		// edits of the other contexts (BSEMSeniorAtlas.EditWorkers) and EditIdeaUrl (BSEMSeniorAtlas.Workbench).
 		private sealed partial class WordEditBaseContext {
 			internal void ProcessWordEdits(List<long> ids) {
 				if (aProgress != null && aProgress.IsCancel) {

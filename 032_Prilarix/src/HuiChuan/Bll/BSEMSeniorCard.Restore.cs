@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
 
-    // ResotreSEMSeniorCard in the form the other senior creatives restore (BSEMSeniorAtlas.2), through
+    // ResotreSEMSeniorCard in the form the other senior creatives restore (BSEMSeniorAtlas.RowEdits), through
     // SEMSeniorRestore: BSEMSeniorCard.cs holds another version, which restores through a platform call.
     public partial class BSEMSeniorCard
     {

@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
 
-    // ResotreSEMSeniorCardSubChain in the form the other senior creatives restore (BSEMSeniorAtlas.2), through
+    // ResotreSEMSeniorCardSubChain in the form the other senior creatives restore (BSEMSeniorAtlas.RowEdits), through
     // SEMSeniorRestore: BSEMSeniorCardSubChain.3 holds another version (BHCPlan, BHCUnit, AppConfig.DefaultMaxMaterialCount).
     public partial class BSEMSeniorCardSubChain
     {

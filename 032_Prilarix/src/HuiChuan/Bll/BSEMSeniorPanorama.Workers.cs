@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
 
     // The workers that BSEMSeniorPanorama.cs creates and no piece holds, written in the form of the
-    // sibling family's workers (BSEMSeniorAtlas.6) on the family's own helpers (BSEMSeniorPanorama.2/.4)
+    // sibling family's workers (BSEMSeniorAtlas.EditWorkers) on the family's own helpers (BSEMSeniorPanorama.2/.4)
     // and queries (CommandHost.PanoramaEditorQueries); the restore members that BSEMSeniorPanorama.2 reads.
     public partial class BSEMSeniorPanorama
     {

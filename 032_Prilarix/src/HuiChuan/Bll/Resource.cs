@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// Log texts of the Bll that its callers read as Resource.Strings_* (BSEMSeniorAtlas.3); the
+    /// Log texts of the Bll that its callers read as Resource.Strings_* (BSEMSeniorAtlas.CopyCut); the
     /// resource file they came from is not in the sources, so the texts are written here plainly.
     /// </summary>
     internal static partial class Resource

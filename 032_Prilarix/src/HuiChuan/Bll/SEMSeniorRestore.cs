@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Bll
 
     /// <summary>
     /// The restore of a senior creative family whose own restore stands on another version's API,
-    /// as BSEMSeniorAtlas.2's ResotreSEMSeniorAtlas does it (its DeleteTags hands on to RestoreTags), on the family's editor table.
+    /// as BSEMSeniorAtlas.RowEdits's ResotreSEMSeniorAtlas does it (its DeleteTags hands on to RestoreTags), on the family's editor table.
     /// </summary>
     internal static class SEMSeniorRestore
     {

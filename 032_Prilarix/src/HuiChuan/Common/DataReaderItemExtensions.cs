@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.HuiChuan.Common
 {
     /// <summary>
-    /// Edits of a row already read, written from their caller (BSEMSeniorAtlas.3's cut, which
+    /// Edits of a row already read, written from their caller (BSEMSeniorAtlas.CopyCut's cut, which
     /// validates a row after changing one of its cells).
     /// </summary>
     public static class DataReaderItemExtensions

@@ -6,7 +6,7 @@ namespace Prilarix.HuiChuan.Helper
 {
     /// <summary>
     /// Title look-ups for pasting creatives into plans, written from its caller
-    /// (BSEMSeniorAtlas.3's cut): whether a creative of the same title already sits in one of the
+    /// (BSEMSeniorAtlas.CopyCut's cut): whether a creative of the same title already sits in one of the
     /// target plans.
     /// </summary>
     public static class TitleHelper

@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Valid
 {
     /// <summary>
-    /// Content helpers of the senior-creative checks, written from their caller (BSEMSeniorAtlas.3's
+    /// Content helpers of the senior-creative checks, written from their caller (BSEMSeniorAtlas.CopyCut's
     /// cut, which re-validates a moved creative on its original description).
     /// </summary>
     public static class SEMQuestionValid
