@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The static fields that BSEMSeniorCardSubChain.5's static constructor sets and that no built piece
+    // The static fields that BSEMSeniorCardSubChain.ColumnSets's static constructor sets and that no built piece
     // declares (BSEMSeniorCardSubChain.cs, out, declares three of them with another version's columns:
     // ParentState, PauseReason, HuiChuanCreativeId, EditorPlanHuiChuan, which no table has).
     // DisplayColumn and mCopyColumn are public: 033's SEMSeniorCardSubChainControl reads them.

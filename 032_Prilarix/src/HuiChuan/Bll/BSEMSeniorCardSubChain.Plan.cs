@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorCardSubChain
     {
-        // DeletePlanIdeas: moved word for word from BSEMSeniorCardSubChain.3.cs.
+        // DeletePlanIdeas: moved word for word from BSEMSeniorCardSubChain.CopyCut.cs.
         /// <summary>
         /// Cleans up the plan's pending cards. Cards tagged Add are removed outright. Other edited
         /// cards are rewritten from their joined idea rows. Finally the card tags are cleared for
