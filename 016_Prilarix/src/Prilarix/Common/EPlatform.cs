@@ -234,7 +234,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] UC = HuiChuan,
     // 033 ComponentPhoneItem (its error lookups) names the HuiChuan platform so.
     [AttachBinderData("超级汇川")] HuiChuanPhone = HuiChuan,
-    // 032 BSEMSeniorGoldenzone.2 AddPara/DeletePara name the 360 search data link so.
+    // 032 BSEMSeniorGoldenzone.RowEdits AddPara/DeletePara name the 360 search data link so.
     [AttachBinderData("点睛搜索")] S360 = Qh360,
     // 032 BSEMSeniorAndroid.Query AddPara/DeletePara name the HuiChuan data link of the Android creative so (the sibling families pass Huichuan).
     [AttachBinderData("超级汇川")] MobileExtended = HuiChuan,

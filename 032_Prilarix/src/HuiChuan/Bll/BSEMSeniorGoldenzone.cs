@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Bll
 
         static string progressMessage = "北斗尊龙优选复制";
         static string deleteMessage = "北斗尊龙优选删除";
-        // The caption the delete and re-add workers (BSEMSeniorGoldenzone.7) report and lock under.
+        // The caption the delete and re-add workers (BSEMSeniorGoldenzone.EditWorkers) report and lock under.
         static readonly string ProgressText = deleteMessage;
         static string updateMessage;
         static string CommandTag = "北斗尊龙优选重复加词";
@@ -261,7 +261,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Deletes creatives in parallel groups of TaskCount ids through IdeaDeleteWorker
-        /// (BSEMSeniorGoldenzone.7) and returns the count the worker accumulated.
+        /// (BSEMSeniorGoldenzone.EditWorkers) and returns the count the worker accumulated.
         /// </summary>
         public static int DeleteSeniorGoldenzone(long acc, List<long> list, Progress aProgress = null)
         {
@@ -291,7 +291,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Deletes each creative and adds it again through IdeaAddWorker (BSEMSeniorGoldenzone.7),
+        /// Deletes each creative and adds it again through IdeaAddWorker (BSEMSeniorGoldenzone.EditWorkers),
         /// processing ids in parallel groups of TaskCount.
         /// </summary>
         public static int DeleteReAddSeniorGoldenzone(long acc, List<long> list, Progress aProgress)

@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Common
 {
     /// <summary>
-    /// Log captions that 032 BSEMSeniorGoldenzone.7's IdeaDeleteWorker reads (written from its
+    /// Log captions that 032 BSEMSeniorGoldenzone.EditWorkers's IdeaDeleteWorker reads (written from its
     /// callers). DeleteFailure is the string-table message BSEMSeniorGoldenzone.cs logs for the
     /// same failed delete; SQLRecordsError has no table entry, so its text is chosen here.
     /// </summary>
