@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
     /// The loop state of .2's paste (copy and cut), written from its callers in the form of the
-    /// other senior creatives' paste workers (BSEMSeniorCardSubChain.PasteWorkers, BSEMSeniorGoodsHologram.7).
+    /// other senior creatives' paste workers (BSEMSeniorCardSubChain.PasteWorkers, BSEMSeniorGoodsHologram.Workers).
     /// </summary>
     public partial class BSEMSeniorCard
     {
