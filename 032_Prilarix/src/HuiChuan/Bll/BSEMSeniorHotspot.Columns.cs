@@ -20,7 +20,7 @@ using Prilarix.HuiChuan.Valid;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMSeniorHotspot.cs (out): the selection BSEMSeniorHotspot.4 wraps.
+    // Moved word for word from BSEMSeniorHotspot.cs (out): the selection BSEMSeniorHotspot.PlanSync wraps.
     public partial class BSEMSeniorHotspot
     {
         private static SqlColumn[] SqlColumnCache;

@@ -19,7 +19,7 @@ namespace Prilarix.HuiChuan.Bll
     // beside each, which stays out (README).
     public partial class BSEMSeniorHotspot
     {
-        // RemoveHotspotsForPlan: moved word for word from BSEMSeniorHotspot.3.cs.
+        // RemoveHotspotsForPlan: moved word for word from BSEMSeniorHotspot.CopyCut.cs.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RemoveHotspotsForPlan(long aAcc, long aPlanId, Progress aCancel)
         {

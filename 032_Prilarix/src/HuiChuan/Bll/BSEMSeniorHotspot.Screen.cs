@@ -263,7 +263,7 @@ namespace Prilarix.HuiChuan.Bll
         internal static bool ApplyWordReplace(long aMeterialID, string aLocalStatusString, DataReaderItem item, WordReplaceEditModel commonModel, Regex regex, ref ParameterArray para)
             => CheckEditReplace(aMeterialID, aLocalStatusString, item, commonModel, regex, ref para);
 
-        // Moved word for word from BSEMSeniorHotspot.3.cs (out; its restore and paste stand on an older table API):
+        // Moved word for word from BSEMSeniorHotspot.CopyCut.cs (out; its restore and paste stand on an older table API):
         // the .6 paste workers' per-row copy.
         /// <summary>
         /// 复制经过的业务逻辑执行
