@@ -29,7 +29,7 @@ using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMSeniorImgLink.cs (out): the selection BSEMSeniorImgLink.4 wraps.
+    // Moved word for word from BSEMSeniorImgLink.cs (out): the selection BSEMSeniorImgLink.PlanSync wraps.
     public partial class BSEMSeniorImgLink
     {
 	private static SqlColumn[] CachedColumns;

@@ -10,7 +10,7 @@ using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (CopyForDesignThrough) and the screen paste's per-row copy (BuildCopyCommands, for BSEMSeniorImgLink.Screen), moved word for word from BSEMSeniorImgLink.3.cs, which stays out (README); BuildCopyCommands' calls of
+    // The account import's paste (CopyForDesignThrough) and the screen paste's per-row copy (BuildCopyCommands, for BSEMSeniorImgLink.Screen), moved word for word from BSEMSeniorImgLink.CopyCut.cs, which stays out (README); BuildCopyCommands' calls of
     // BSEMIdeaList.InsertCommand, BTag.InsertTagCommand and BCommandHelper.ExCommand pass in order what .3 passed by another
     // version's parameter names (plan then unit, as the sibling pastes pass group then plan).
     public partial class BSEMSeniorImgLink
@@ -103,7 +103,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BSEMSeniorImgLink.3.cs (out): the paste of one source row under the target groups.
+        // Moved word for word from BSEMSeniorImgLink.CopyCut.cs (out): the paste of one source row under the target groups.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void BuildCopyCommands(long aTargetAcc, long aSourceAcc, DataReaderItem sItem, Dictionary<long, List<long>> targetPlans, List<Command> allInsertCommands, Prilarix.Common.Progress aProgress)
         {

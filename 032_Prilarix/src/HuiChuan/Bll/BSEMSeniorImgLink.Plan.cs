@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorImgLink
     {
-        // DeletePlanLinks: moved word for word from BSEMSeniorImgLink.3.cs.
+        // DeletePlanLinks: moved word for word from BSEMSeniorImgLink.CopyCut.cs.
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DeletePlanLinks(long aAccountId, long planId, Prilarix.Common.Progress aProgress)
         {

@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The parameter column names that BSEMSeniorImgLink.2's ResolveParamValue looks for; no file shows the
+    /// The parameter column names that BSEMSeniorImgLink.RowEdits's ResolveParamValue looks for; no file shows the
     /// value, so it is the name itself (a choice).
     /// </summary>
     internal static class ColumnName
