@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan
     Image = 10,
     Video = 11,
     Creative = 12,
-    // 032 BSEMSeniorIosApp.3 CutPlans: a cut source creative that exists on the server, deleted there once pasted (the
+    // 032 BSEMSeniorIosApp.CopyCut CutPlans: a cut source creative that exists on the server, deleted there once pasted (the
     // sibling families' cut marks it Delete, and .9 writes its tag row as Delete): alias.
     [AttachBinderData("删除")] Move = Delete,
     // 033 UploadTemplateManager's names for 新增, 修改 and 删除.

@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSeniorIosApp
     {
-        // Moved word for word from BSEMSeniorIosApp.cs (the declaration) and BSEMSeniorIosApp.5.cs's static
+        // Moved word for word from BSEMSeniorIosApp.cs (the declaration) and BSEMSeniorIosApp.ColumnSets.cs's static
         // constructor (the value), which stay out (README).
         // Only the group and plan ids. They are kept apart from the content columns so a
         // caller can take just the parent keys of each idea.
@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Bll
             };
 
         // ReportColumns and ColumnArray, moved word for word the same way (ColumnArray is set by no piece;
-        // BSEMSeniorIosApp.4's SelectedColumn reads and writes it).
+        // BSEMSeniorIosApp.PlanSync's SelectedColumn reads and writes it).
         // Columns for the report grid. These come from SEMSeniorIosApp rather than the editor
         // source, plus IdeaList.TemplateId. Unlike the editor set, this one carries no
         // local-only columns such as LocalStatus, EditorTag or the library relations.
@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
         static SqlColumn[] ColumnArray;
 
         // mCopyColumn, BaseColumns and the progress/log texts, moved word for word the same way (declarations from
-        // BSEMSeniorIosApp.cs, values from BSEMSeniorIosApp.5.cs's static constructor).
+        // BSEMSeniorIosApp.cs, values from BSEMSeniorIosApp.ColumnSets.cs's static constructor).
         // Columns read when copying ideas. GroupList.GroupId and GroupEditor.GroupName are
         // included so a copied row keeps the group it belongs to. A column added to the editor
         // set that should survive a copy must be added here too.

@@ -13,7 +13,7 @@ using Prilarix.HuiChuan.Valid;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    // The account import's paste (PasteIdeasToGroup), moved word for word from BSEMSeniorIosApp.4.cs, which stays out (README).
+    // The account import's paste (PasteIdeasToGroup), moved word for word from BSEMSeniorIosApp.PlanSync.cs, which stays out (README).
     public partial class BSEMSeniorIosApp
     {
         /// <summary>

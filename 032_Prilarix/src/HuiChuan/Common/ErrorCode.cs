@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Common
 {
     /// <summary>
-    /// Written from its callers: the codes BSEMSeniorAndroidDetail.AppLookup (a failed detail query) and BSEMSeniorIosApp.4
+    /// Written from its callers: the codes BSEMSeniorAndroidDetail.AppLookup (a failed detail query) and BSEMSeniorIosApp.PlanSync
     /// log their errors under; the logger writes the member's name as the message, as with ELocalErrorCode.
     /// The two Default codes carry the number their name shows.
     /// </summary>

@@ -313,7 +313,7 @@ namespace Prilarix.Data.V3 {
         // Add(sqlColumn, text, false) (027 BIdea's restore loops over SqlColumns): the column it names.
         public void Add(SqlColumn column, string value, bool igronNull = false) => Add(column.Column, value, igronNull);
 
-        // Add(sqlColumn, number, isRequestCol: false) (032 BSEMSeniorIosApp.6's word edits, the local editor tag): the
+        // Add(sqlColumn, number, isRequestCol: false) (032 BSEMSeniorIosApp.EditWorkers's word edits, the local editor tag): the
         // column it names; the flag hands on as the third argument, so calls that pass it by position keep their meaning.
         public void Add(SqlColumn column, int? value, bool isRequestCol) => Add(column.Column, value, isRequestCol);
 
