@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("还原")] Restore = 5,
     // 032 IdeaVerPicManager.GetEditorParameters: an unedited creative once edited (修改)
     [AttachBinderData("修改")] EditedUpdate = Update,
-    // 032 BSEMSeniorIosDetail.4 DeleteIdeasByPlan (as EIdeaEditorTag): an unedited idea, skipped when its plan is cleared
+    // 032 BSEMSeniorIosDetail.PlanPaste DeleteIdeasByPlan (as EIdeaEditorTag): an unedited idea, skipped when its plan is cleared
     [AttachBinderData("无修改")] Remain = Default,
     // 032 BSEMSeniorNebulaBanner.CreatIdeaSEMIntentionSeniorNebulaBannerEditor (as EIdeaEditorTag): an idea edited here
     [AttachBinderData("修改")] HasEdit = Update,

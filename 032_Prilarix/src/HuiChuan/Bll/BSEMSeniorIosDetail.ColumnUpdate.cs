@@ -6,7 +6,7 @@ using Prilarix.HuiChuan.Model;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The helpers that UpdateContext.UpdateColumnValues (BSEMSeniorIosDetail.6) calls, in the form the
+    /// The helpers that UpdateContext.UpdateColumnValues (BSEMSeniorIosDetail.EditWorkers) calls, in the form the
     /// sibling editors hold them (BSEMSeniorImgLink.PlanSync, BSEMSeniorWindow.4), on the iOS-detail editor table.
     /// </summary>
     public partial class BSEMSeniorIosDetail

@@ -11,7 +11,7 @@ using HcTables = Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The word-edit batch workers that BSEMSeniorIosDetail.2's WordEditReplace, WordEditInsert and
+    /// The word-edit batch workers that BSEMSeniorIosDetail.WordEdits's WordEditReplace, WordEditInsert and
     /// UrlEdit start and no piece holds (written from their callers): the method half of
     /// WordReplaceContext (its state half is in .6) and an insert and a URL worker, all in the form
     /// of .6's WordDeleteContext.CollectWordDeletes with the matching edit of .2.
@@ -124,7 +124,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// The row query BSEMSeniorIosDetail.3's AddPara, DeletePara and CopyPaste read a batch
+        /// The row query BSEMSeniorIosDetail.CopyCut's AddPara, DeletePara and CopyPaste read a batch
         /// through (written from those callers): the editor columns they and the paste read
         /// (BaseColumns, the tags, the relations), with the idea's plan and group, for the given ids.
         /// </summary>
@@ -144,7 +144,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// The restore worker BSEMSeniorIosDetail.3's ResotreSEMSeniorIosDetail runs per batch
+        /// The restore worker BSEMSeniorIosDetail.CopyCut's ResotreSEMSeniorIosDetail runs per batch
         /// (written from its loop body, in .6's worker form): an idea under a type-2 plan gets
         /// editor tag 0, any other 2, and each gets an Update tag row; _SuccessCount adds the
         /// commands run, through Interlocked.

@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
                 _NeedColumn.AddRange(DetailColumns);
                 var _Lists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 // Batches run in parallel through DeleteContext.ProcessDeletes
-                // (BSEMSeniorIosDetail.6), which keeps the shared count.
+                // (BSEMSeniorIosDetail.EditWorkers), which keeps the shared count.
                 DeleteContext _Context = new DeleteContext { aProgress = aProgress, _NeedColumn = _NeedColumn, _Index = _Index };
                 Parallel.ForEach(_Lists, _Context.ProcessDeletes);
                 _SuccessCount = _Context._Count;
@@ -403,7 +403,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _NeedColumns = new List<SqlColumn>();
                 _NeedColumns.AddRange(BaseColumns);
                 _NeedColumns.AddRange(DetailColumns);
-                // Each batch is re-added by AddIdeasWorker.AddAndDeleteIdeas (BSEMSeniorIosDetail.6).
+                // Each batch is re-added by AddIdeasWorker.AddAndDeleteIdeas (BSEMSeniorIosDetail.EditWorkers).
                 AddIdeasWorker _Worker = new AddIdeasWorker { aProgress = aProgress, AccountId = acc, _NeedColumns = _NeedColumns, _Index = _Index };
                 Parallel.ForEach(_Lists, _Worker.AddAndDeleteIdeas);
                 _SuccessCount = _Worker._SuccessCount;
@@ -508,7 +508,7 @@ namespace Prilarix.HuiChuan.Bll
                 if ((aProgress != null) && aProgress.IsCancel)
                     return 0;
 
-                // The validation result goes with every batch to UpdateContext (BSEMSeniorIosDetail.6).
+                // The validation result goes with every batch to UpdateContext (BSEMSeniorIosDetail.EditWorkers).
                 ValidResult valid = SEMSeniorIosDetailValid.ValidColumn(aColumn, aValue, accId);
 
                 var _Index = DBKeyHelper.GetDBIndex(accId);
@@ -562,7 +562,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _Lists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
 
                 var _ParentIds = new ConcurrentBag<long>();
-                // Each batch runs through WordCommonEditWorker.CollectWordEdits (BSEMSeniorIosDetail.6).
+                // Each batch runs through WordCommonEditWorker.CollectWordEdits (BSEMSeniorIosDetail.EditWorkers).
                 WordCommonEditWorker _Worker = new WordCommonEditWorker { aProgress = aProgress, AccountId = acc, _Index = _Index, wordCommonEditModel = mWordCommonEditModel, _ParentIds = _ParentIds };
                 Parallel.ForEach(_Lists, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordEdits);
             }
