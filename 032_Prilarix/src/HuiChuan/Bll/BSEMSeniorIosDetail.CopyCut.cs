@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Bll
                 int _SuccessCount = 0;
                 // Chunks run in parallel, so the shared success count is only changed through
                 // Interlocked. Each chunk has its own command list and timestamp.
-                // Each chunk runs through the column-update worker of BSEMSeniorIosDetail.6 (as UpdataEditor does).
+                // Each chunk runs through the column-update worker of BSEMSeniorIosDetail.EditWorkers (as UpdataEditor does).
                 UpdateContext _Context = new UpdateContext { aProgress = aProgress, aColumn = SEMSeniorIosDetailEditor.Appname, aValue = aValue, _Index = _Index, _Valid = SEMSeniorIosDetailValid.ValidColumn(SEMSeniorIosDetailEditor.Appname, aValue, accId) };
                 Parallel.ForEach(splitList, _Context.UpdateColumnValues);
                 _SuccessCount = _Context._SuccessCount;

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMSeniorIosDetail
     {
-        /// <summary>What one ProcessTargetPlans run (BSEMSeniorIosDetail.4) shares across its source plans.</summary>
+        /// <summary>What one ProcessTargetPlans run (BSEMSeniorIosDetail.PlanPaste) shares across its source plans.</summary>
         private sealed class ProcessTargetPlansJob
         {
             public long aTargetAcc;
@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
             public Prilarix.Common.Progress _Progress;
         }
 
-        /// <summary>ApplyIdeaChanges in the form ProcessTargetPlans (BSEMSeniorIosDetail.4) calls it.</summary>
+        /// <summary>ApplyIdeaChanges in the form ProcessTargetPlans (BSEMSeniorIosDetail.PlanPaste) calls it.</summary>
         private static void ApplyIdeaChanges(List<long> ids, long aTargetAcc, Dictionary<long, List<long>> targetPlans, DBIndex _TargetIndex, Command _SelectCommand,
             DBIndex _SourceIndex, long item, List<long> _DeleteAddId, List<long> _UpdateId, List<Parameters> _UpdateTags, Prilarix.Common.Progress _Progress)
         {

@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 // At most four chunks run at once. Each worker keeps its own reader and command
                 // list, and only _ParentIds is shared, which is why it is a ConcurrentBag.
-                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.EditWorkers / .Workers).
                 WordDeleteContext _Worker = new WordDeleteContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordDeleteEditModel = wordDeleteEditModel, _ParentIds = _ParentIds };
                 Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordDeletes);
             }
@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 _ParentIds = new ConcurrentBag<long>();
 
-                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.EditWorkers / .Workers).
                 WordReplaceContext _Worker = new WordReplaceContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordReplaceEditModel = wordReplaceEditModel, _Regex = _Regex, _ParentIds = _ParentIds };
                 Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordReplaces);
             }
@@ -150,7 +150,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 _ParentIds = new ConcurrentBag<long>();
 
-                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.EditWorkers / .Workers).
                 WordInsertContext _Worker = new WordInsertContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordInsertEditModel = wordInsertEditModel, _ParentIds = _ParentIds };
                 Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordInserts);
             }
@@ -192,7 +192,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 _ParentIds = new ConcurrentBag<long>();
 
-                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.EditWorkers / .Workers).
                 UrlEditContext _Worker = new UrlEditContext { aProgress = aProgress, AccountId = acc, _Index = _Index, aModel = aModel, _ParentIds = _ParentIds };
                 Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectUrlEdits);
             }
