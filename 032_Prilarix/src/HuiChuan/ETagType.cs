@@ -76,7 +76,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] Type1 = Add,
     // 032 BSEMSeniorNebulaBanner workers: a creative in sync with the server (becomes Update once edited)
     [AttachBinderData("无修改")] Finish = Default,
-    // 032 BSEMSeniorNebulaBanner.4 (as EIdeaEditorTag): an untouched banner, and the tag it takes on its first save
+    // 032 BSEMSeniorNebulaBanner.SyncHelpers (as EIdeaEditorTag): an untouched banner, and the tag it takes on its first save
     [AttachBinderData("无修改")] UnEdit = Default,
     [AttachBinderData("修改")] MatchkeyEdit = Update,
     // 033 CommonFilterHelper.TagFilter (the list filter's tag choices): no member of that meaning, numbered after Restore.

@@ -17,7 +17,7 @@ using SemBannerData;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    // The account import's paste (CopyIdeasToAccount), moved word for word from BSEMSeniorNebulaBanner.3.cs, which stays out (README).
+    // The account import's paste (CopyIdeasToAccount), moved word for word from BSEMSeniorNebulaBanner.CopyCut.cs, which stays out (README).
     public partial class BSEMSeniorNebulaBanner
     {
         internal static void CopyIdeasToAccount(long aSourceAcc, long aSourcePlanId, long aTargetAcc, long aTargetPlanId, long aTargetUnitId, ParameterOperat aParaOperat = ParameterOperat.None)

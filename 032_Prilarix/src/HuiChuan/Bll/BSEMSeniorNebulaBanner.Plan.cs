@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorNebulaBanner
     {
-        // DeletePlanIdeas: moved word for word from BSEMSeniorNebulaBanner.3.cs.
+        // DeletePlanIdeas: moved word for word from BSEMSeniorNebulaBanner.CopyCut.cs.
         internal static void DeletePlanIdeas(long aAccount, long aPlanId, Progress aProgress)
         {
             if (aProgress != null && aProgress.IsCancel)

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
 	// beside each, which stays out (README).
 	public partial class BSEMSeniorNebulaBanner
 	{
-	    // CreatIdeaSEMIntentionSeniorNebulaBannerEditor: moved word for word from BSEMSeniorNebulaBanner.4.cs.
+	    // CreatIdeaSEMIntentionSeniorNebulaBannerEditor: moved word for word from BSEMSeniorNebulaBanner.SyncHelpers.cs.
         /// <summary>
 		/// 从新建意向创意巨幕学习
 		/// </summary>

@@ -364,7 +364,7 @@ namespace Prilarix.HuiChuan.Bll
 
         }
 
-        // Moved word for word from BSEMSeniorNebulaBanner.3.cs (out): the paste of one source row under the target groups.
+        // Moved word for word from BSEMSeniorNebulaBanner.CopyCut.cs (out): the paste of one source row under the target groups.
         private static void PasteEditorRows(
                long TargetAcc,
                long SourceAcc,
