@@ -53,7 +53,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] EditByLocal = Add,
     // 032 BComponentLongLabelChain.AddNew (EditorTag.C): a component created here, tagged as added
     [AttachBinderData("新增")] C = Add,
-    // 032 BSEMSeniorPTMixed.2 AddPara: an untagged row whose URL was changed (the same spot in TitleAtlas.6/GoodsHologram.4 sets Update)
+    // 032 BSEMSeniorPTMixed.WordEdits AddPara: an untagged row whose URL was changed (the same spot in TitleAtlas.6/GoodsHologram.4 sets Update)
     [AttachBinderData("修改")] Channel = Update,
     // 032 BSEMSeniorArticleDetails.RowEdits AddPara/DeletePara: an untagged row whose URL parameter was changed (as Channel)
     [AttachBinderData("修改")] EidtDataLink = Update,

@@ -226,7 +226,7 @@ namespace Prilarix.Common
     SogouPC = 1005,
     // 029 ExportHelper names the Sogou platform so.
     [AttachBinderData("搜狗搜索")] 搜狗 = Sogou,
-    // 032 BSEMSeniorPTMixed.2 AddPara/DeletePara name the Xiaolu data link so (Panorama's same calls pass Xiaolu).
+    // 032 BSEMSeniorPTMixed.WordEdits AddPara/DeletePara name the Xiaolu data link so (Panorama's same calls pass Xiaolu).
     [AttachBinderData("小鹿")] XiaoluGC5 = XiaoLu,
     // 033 AutoEdit (its error lookups) names the Xiaolu platform so.
     [AttachBinderData("小鹿")] Xiaolu_Channel = XiaoLu,

@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Common
         [AttachBinderData("TopView竖版视频")]
         TopViewVerticalVideo = 512,
 
-        // 032 BSEMSeniorPTMixed.4 (ETemplate.SemPcSeniorMixed): the PTMixed template
+        // 032 BSEMSeniorPTMixed.PlanSync (ETemplate.SemPcSeniorMixed): the PTMixed template
         [AttachBinderData("图文混排")]
         SemPcSeniorMixed = SEMSeniorPTMixed,
     }
