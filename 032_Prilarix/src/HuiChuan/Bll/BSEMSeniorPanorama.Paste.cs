@@ -20,7 +20,7 @@ using Newtonsoft.Json;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (PasteIdeasWithUrls), moved word for word from BSEMSeniorPanorama.3.cs, which stays out (README).
+    // The account import's paste (PasteIdeasWithUrls), moved word for word from BSEMSeniorPanorama.CopyCut.cs, which stays out (README).
     public partial class BSEMSeniorPanorama
     {
         /// <summary>

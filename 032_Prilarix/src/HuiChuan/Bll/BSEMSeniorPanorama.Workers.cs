@@ -17,11 +17,11 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
 
     // The workers that BSEMSeniorPanorama.cs creates and no piece holds, written in the form of the
-    // sibling family's workers (BSEMSeniorAtlas.EditWorkers) on the family's own helpers (BSEMSeniorPanorama.2/.4)
-    // and queries (CommandHost.PanoramaEditorQueries); the restore members that BSEMSeniorPanorama.2 reads.
+    // sibling family's workers (BSEMSeniorAtlas.EditWorkers) on the family's own helpers (BSEMSeniorPanorama.RowEdits/.SyncHelpers)
+    // and queries (CommandHost.PanoramaEditorQueries); the restore members that BSEMSeniorPanorama.RowEdits reads.
     public partial class BSEMSeniorPanorama
     {
-        /// <summary>The editor columns that the restore of BSEMSeniorPanorama.2 reads.</summary>
+        /// <summary>The editor columns that the restore of BSEMSeniorPanorama.RowEdits reads.</summary>
         private static class SEMSenior
         {
             internal static Column IdeaId => SEMSeniorPanoramaEditor.IdeaId;
