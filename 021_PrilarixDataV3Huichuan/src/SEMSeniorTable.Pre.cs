@@ -1,7 +1,7 @@
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>
-    /// Written from its caller (032 BSEMSeniorPopularBooth.2, the replace/prefix-suffix edits): the lowercased
+    /// Written from its caller (032 BSEMSeniorPopularBooth.RowEdits, the replace/prefix-suffix edits): the lowercased
     /// names of the URL and domain columns, matched against a column's name.ToLower() to send those columns
     /// through the URL-aware word-edit helper. Each value is the name the constant is called by, lowercased.
     /// </summary>

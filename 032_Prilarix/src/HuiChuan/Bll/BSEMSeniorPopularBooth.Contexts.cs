@@ -1,7 +1,7 @@
 // The per-batch state classes that BSEMSeniorPopularBooth hands to Parallel.ForEach for restore
 // (ResotreSEMSeniorPopularBooth), paste (CopyPlans/CutPlans) and the batch insert-word and URL edits
 // (WordEditInsert/UrlEdit). The files held only their callers; the bodies follow the family's own
-// workers in BSEMSeniorPopularBooth.6.cs and the matching workers of the built BSEMSeniorGoodsHologram.Workers.cs.
+// workers in BSEMSeniorPopularBooth.EditWorkers.cs and the matching workers of the built BSEMSeniorGoodsHologram.Workers.cs.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Helper
 {
     /// <summary>
-    /// Written from its callers (BSEMSeniorPopularBooth.2: FindParameterValue, BuildInsertCommands): the two
+    /// Written from its callers (BSEMSeniorPopularBooth.RowEdits: FindParameterValue, BuildInsertCommands): the two
     /// local-status marker values that a row's status is cleared for. They are the same two entries of the
     /// hidden string table that the sibling families' FindParameterValue/GetParameterValue compare in the same
     /// place and order (125974, 125986); they stay lookups.
