@@ -4,7 +4,7 @@ namespace Prilarix.HuiChuan.Bll
     {
         /// <summary>
         /// Log captions of the product-details jobs (written from the callers in
-        /// BSEMSeniorProductDetails.3: the copy/paste catch blocks and the editor-row delete).
+        /// BSEMSeniorProductDetails.CopyCut: the copy/paste catch blocks and the editor-row delete).
         /// </summary>
         private static class _LogCaption
         {

@@ -13,7 +13,7 @@ using SemEditorData;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (PasteIdeasToPlan), moved word for word from BSEMSeniorProductDetails.3.cs, which stays out (README).
+    // The account import's paste (PasteIdeasToPlan), moved word for word from BSEMSeniorProductDetails.CopyCut.cs, which stays out (README).
     public partial class BSEMSeniorProductDetails
     {
         internal static void PasteIdeasToPlan(long aSourceAcc, long aSourcePlanId, long aTargetAcc, long aTargetPlanId, long aTargetGroupId, Prilarix.HuiChuan.Model.Import.ParameterOperat aParameterOperat = Prilarix.HuiChuan.Model.Import.ParameterOperat.None)

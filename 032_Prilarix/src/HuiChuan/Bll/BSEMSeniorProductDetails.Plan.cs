@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorProductDetails
     {
-        // DeletePlanIdeas: moved word for word from BSEMSeniorProductDetails.3.cs.
+        // DeletePlanIdeas: moved word for word from BSEMSeniorProductDetails.CopyCut.cs.
         /// <summary>
         /// 批量删除
         /// </summary>

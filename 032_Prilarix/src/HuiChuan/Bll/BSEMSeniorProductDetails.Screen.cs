@@ -376,7 +376,7 @@ namespace Prilarix.HuiChuan.Bll
             return b[a.Name].ToString();
         }
 
-        // Moved word for word from BSEMSeniorProductDetails.3.cs (out): the paste of one source row under the target groups.
+        // Moved word for word from BSEMSeniorProductDetails.CopyCut.cs (out): the paste of one source row under the target groups.
         /// <summary>
         /// 把一条创意插入到目标账户的各个计划下
         /// </summary>

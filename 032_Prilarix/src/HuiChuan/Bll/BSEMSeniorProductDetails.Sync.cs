@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorProductDetails
     {
-        // CopyProductDetails: moved word for word from BSEMSeniorProductDetails.4.cs.
+        // CopyProductDetails: moved word for word from BSEMSeniorProductDetails.SyncHelpers.cs.
         /// <summary>
         /// Copies every product-detail creative under plan uid from the store for localId into the
         /// store for materialLayoutId. The new rows are attached to localGroupId and localUid, and

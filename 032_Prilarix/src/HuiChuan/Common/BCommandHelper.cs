@@ -635,7 +635,7 @@ namespace Prilarix.HuiChuan.Common
         }
 
         /// <summary>
-        /// Runs one paste from the source account into the target account (032 BSEMSeniorProductDetails.3:
+        /// Runs one paste from the source account into the target account (032 BSEMSeniorProductDetails.CopyCut:
         /// the paste body gets both accounts and the progress); a cancelled progress skips it, and
         /// aAfterPaste (when given) runs once the paste body has finished.
         /// </summary>
