@@ -22,7 +22,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    // Moved word for word from BSEMSeniorServerBook.cs (out): the selection BSEMSeniorServerBook.4 wraps.
+    // Moved word for word from BSEMSeniorServerBook.cs (out): the selection BSEMSeniorServerBook.PlanSync wraps.
     public partial class BSEMSeniorServerBook
     {
         /// <summary>

@@ -14,7 +14,7 @@ using System.Threading.Tasks;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (PastePlanIdeas), moved word for word from BSEMSeniorServerBook.3.cs, which stays out (README).
+    // The account import's paste (PastePlanIdeas), moved word for word from BSEMSeniorServerBook.CopyCut.cs, which stays out (README).
     public partial class BSEMSeniorServerBook
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

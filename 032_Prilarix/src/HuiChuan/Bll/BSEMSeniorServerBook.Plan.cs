@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     // pieces named beside them, which stay out (README).
     public partial class BSEMSeniorServerBook
     {
-        // DeletePlanIdeas: moved word for word from BSEMSeniorServerBook.3.cs.
+        // DeletePlanIdeas: moved word for word from BSEMSeniorServerBook.CopyCut.cs.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DeletePlanIdeas(long key, long planId, Progress aProgress)
         {

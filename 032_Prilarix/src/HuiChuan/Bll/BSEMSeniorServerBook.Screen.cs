@@ -282,7 +282,7 @@ namespace Prilarix.HuiChuan.Bll
             return item[column.Name].ToString();
         }
 
-        // Moved word for word from BSEMSeniorServerBook.3.cs (out): the .7 paste workers' per-idea copy.
+        // Moved word for word from BSEMSeniorServerBook.CopyCut.cs (out): the .7 paste workers' per-idea copy.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void BuildIdeaInsertCommands(long aTargetAcc, long sourceAcc, DataReaderItem dataRow, Dictionary<long, List<long>> targetPlans, List<Command> commandList, Progress aProgress)
         {
