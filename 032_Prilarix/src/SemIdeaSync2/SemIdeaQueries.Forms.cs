@@ -3,7 +3,7 @@ using Prilarix.HuiChuan;
 
 namespace SemIdeaSync2
 {
-	// The forms BSEMSeniorSupreme.6/.7 call the supreme editor's queries by, handing on to the builders above.
+	// The forms BSEMSeniorSupreme.EditWorkers/.PasteWorkers call the supreme editor's queries by, handing on to the builders above.
 	internal partial class SemIdeaQueries
 	{
 		// The delete-and-add insert of one editor row under a new id (BCommandHelper.IdeaDeleteAdd's editor command).

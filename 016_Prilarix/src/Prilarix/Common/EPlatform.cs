@@ -55,7 +55,7 @@ namespace Prilarix.Common
     [AttachBinderData("巨量千川")] Qianchuan = QianChuan,
     [AttachBinderData("无限制")] All = NotLimit,
     [AttachBinderData("超级汇川")] Huichuan = HuiChuan,
-    // 032 BSEMSeniorSupreme.2's AddPara/DeletePara check the data link under this name, where the sibling senior families pass HuiChuan.
+    // 032 BSEMSeniorSupreme.RowEdits's AddPara/DeletePara check the data link under this name, where the sibling senior families pass HuiChuan.
     [AttachBinderData("超级汇川")] Business = HuiChuan,
     /// <summary>HuiChuan search (AccountImport's name for an import from the HuiChuan platform itself).</summary>
     [AttachBinderData("超级汇川")] HuichuanSEM = HuiChuan,

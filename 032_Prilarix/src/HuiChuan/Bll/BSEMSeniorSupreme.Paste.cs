@@ -17,7 +17,7 @@ using SemIdeaSync2;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (PasteIdeas), moved word for word from BSEMSeniorSupreme.3.cs, which stays out (README).
+    // The account import's paste (PasteIdeas), moved word for word from BSEMSeniorSupreme.CopyCut.cs, which stays out (README).
     public partial class BSEMSeniorSupreme
     {
         /// <summary>

@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Bll
     // beside each, which stays out (README).
     public partial class BSEMSeniorSupreme
     {
-        // DeletePlanIdeas: moved word for word from BSEMSeniorSupreme.3.cs.
+        // DeletePlanIdeas: moved word for word from BSEMSeniorSupreme.CopyCut.cs.
         /// <summary>
         /// aPlanId selects the database and aPlanid filters the plan.
         /// </summary>

@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Bll
     // beside each, which stays out (README).
     public partial class BSEMSeniorSupreme
     {
-        // SyncIdeas: moved word for word from BSEMSeniorSupreme.4.cs.
+        // SyncIdeas: moved word for word from BSEMSeniorSupreme.SyncHelpers.cs.
         /// <summary>
         /// 拷贝创意
         /// </summary>

@@ -1,6 +1,6 @@
 namespace Prilarix.Data.V3
 {
-    // Table.NameEquals(name, column) (032 BSEMSeniorSupreme.2's GetXlParam): whether a parameter's column name is the
+    // Table.NameEquals(name, column) (032 BSEMSeniorSupreme.RowEdits's GetXlParam): whether a parameter's column name is the
     // column's name, compared as the family's other column lookups compare names (string Equals).
     public partial class Table
     {
