@@ -32,7 +32,7 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column _pic2img;
         private readonly Column _pic3img;
         /// <summary>
-        /// Written for 032 BSEMSeniorTitleAtlas.2's restore, which reads and writes it (ESysEffectiveStatus).
+        /// Written for 032 BSEMSeniorTitleAtlas.RowEdits's restore, which reads and writes it (ESysEffectiveStatus).
         /// </summary>
         private readonly Column _updateStatus;
 

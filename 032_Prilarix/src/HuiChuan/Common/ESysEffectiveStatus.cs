@@ -1,7 +1,7 @@
 namespace Prilarix.HuiChuan.Common
 {
     /// <summary>
-    /// Written for the build from its caller (BSEMSeniorTitleAtlas.2's restore, which reads and writes
+    /// Written for the build from its caller (BSEMSeniorTitleAtlas.RowEdits's restore, which reads and writes
     /// SEMSeniorTitleAtlasEditor.UpdateStatus with these values). Values chosen: a row is Effective (0)
     /// unless marked Del (1).
     /// </summary>
