@@ -1,7 +1,7 @@
 namespace SemSeniorWindowSync
 {
     /// <summary>
-    /// Written from its caller (032 BSEMSeniorWindow.4: the error logs of PasteIdeasFromParent and
+    /// Written from its caller (032 BSEMSeniorWindow.PlanSync: the error logs of PasteIdeasFromParent and
     /// SyncSeniorWindowIdeas): the operation whose failure is logged.
     /// </summary>
     internal enum OperationLogType
@@ -10,7 +10,7 @@ namespace SemSeniorWindowSync
     }
 
     /// <summary>
-    /// Written from its caller (032 BSEMSeniorWindow.4): GetCurs gives the caption an error of the given
+    /// Written from its caller (032 BSEMSeniorWindow.PlanSync): GetCurs gives the caption an error of the given
     /// operation is logged under, the operation's name.
     /// </summary>
     internal static class OperationLogHelper

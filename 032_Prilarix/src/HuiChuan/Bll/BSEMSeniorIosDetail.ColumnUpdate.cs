@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
     /// The helpers that UpdateContext.UpdateColumnValues (BSEMSeniorIosDetail.EditWorkers) calls, in the form the
-    /// sibling editors hold them (BSEMSeniorImgLink.PlanSync, BSEMSeniorWindow.4), on the iOS-detail editor table.
+    /// sibling editors hold them (BSEMSeniorImgLink.PlanSync, BSEMSeniorWindow.PlanSync), on the iOS-detail editor table.
     /// </summary>
     public partial class BSEMSeniorIosDetail
     {

@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     // The per-plan delete that the plan paste chain calls (BPlan.ReAddStates/.CopyActions/.Migration/.CopyJobs), moved word for word from
-    // BSEMSeniorWindow.3.cs, which stays out (README).
+    // BSEMSeniorWindow.MultiRestore.cs, which stays out (README).
     public partial class BSEMSeniorWindow
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
 
     // ResotreSEMSeniorWindow in the form the other senior creatives restore (BSEMSeniorAtlas.RowEdits), through
-    // SEMSeniorRestore: BSEMSeniorWindow.3 holds another version (DocSEMSeniorWindowDAL, MultiRestore).
+    // SEMSeniorRestore: BSEMSeniorWindow.MultiRestore holds another version (DocSEMSeniorWindowDAL, MultiRestore).
     public partial class BSEMSeniorWindow
     {
         public static int ResotreSEMSeniorWindow(long acc, List<long> list, Progress aProgress = null)

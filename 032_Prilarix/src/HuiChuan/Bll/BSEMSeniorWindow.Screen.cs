@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     // The paste entry point the SEM window screen calls (SEMSeniorWindowControl), moved word for word
-    // from BSEMSeniorWindow.3.cs, which stays out (README).
+    // from BSEMSeniorWindow.MultiRestore.cs, which stays out (README).
     public partial class BSEMSeniorWindow
     {
         #region 复制

@@ -558,7 +558,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // The loop bodies of WordEditInsert and UrlEdit, run per chunk of ids; they follow
-        // WordCommonEditContext.ApplyCommonWordEdits (BSEMSeniorWindow.6).
+        // WordCommonEditContext.ApplyCommonWordEdits (BSEMSeniorWindow.EditWorkers).
         private sealed partial class WordEditState
         {
             internal void ProcessWordEdits(List<long> list)
