@@ -3,7 +3,7 @@ namespace Prilarix.HuiChuan
     /// <summary>
     /// The captions BSEMSeniorImgLink.ColumnSets names by resource key (no resource file for them is in the
     /// sources). Each column caption is the same string-table entry that the built sibling families
-    /// (BSEMSeniorNebulaBanner.ColumnSets, BSEMHunter.ColumnSets, BSEMSeniorAndroidDetail.ColumnSets, BSEMSenitorLabeltext.5) put
+    /// (BSEMSeniorNebulaBanner.ColumnSets, BSEMHunter.ColumnSets, BSEMSeniorAndroidDetail.ColumnSets, BSEMSenitorLabeltext.ColumnSets) put
     /// beside the same column in their DisplayColumn/ExportColumn maps; they stay lookups. The four
     /// progress captions (hcmanage_Statistics_*) have no such counterpart: each returns its own name,
     /// as HRes does.

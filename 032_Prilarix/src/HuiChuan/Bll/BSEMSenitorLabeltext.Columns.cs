@@ -20,7 +20,7 @@ using SemIdeaSync;
 namespace Prilarix.HuiChuan.Bll
 {
     using Prilarix.Data.V3;
-    // Moved word for word from BSEMSenitorLabeltext.cs (out): the selection BSEMSenitorLabeltext.4 wraps.
+    // Moved word for word from BSEMSenitorLabeltext.cs (out): the selection BSEMSenitorLabeltext.PlanSync wraps.
     public partial class BSEMSenitorLabeltext
     {
         private static SqlColumn[] CachedColumnArray;

@@ -20,7 +20,7 @@ using SemIdeaSync;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // The account import's paste (PasteIdeasByParent), moved word for word from BSEMSenitorLabeltext.3.cs, which stays out (README).
+    // The account import's paste (PasteIdeasByParent), moved word for word from BSEMSenitorLabeltext.CopyCut.cs, which stays out (README).
     public partial class BSEMSenitorLabeltext
     {
         /// <summary>

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     // beside each, which stays out (README).
     public partial class BSEMSenitorLabeltext
     {
-        // UpdateIdeaIdToDelete: moved word for word from BSEMSenitorLabeltext.3.cs.
+        // UpdateIdeaIdToDelete: moved word for word from BSEMSenitorLabeltext.CopyCut.cs.
         /// <summary>
         /// 修改创意 编辑状态为 删除
         /// </summary>

@@ -258,7 +258,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BSEMSenitorLabeltext.3.cs (out): the .7 paste workers' per-idea copy.
+        // Moved word for word from BSEMSenitorLabeltext.CopyCut.cs (out): the .7 paste workers' per-idea copy.
         /// <summary>
         /// 复制单条创意到目标计划
         /// </summary>
