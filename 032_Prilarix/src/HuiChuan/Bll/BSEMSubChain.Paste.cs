@@ -16,7 +16,7 @@ using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (PasteIdeaChain), moved word for word from BSEMSubChain.4.cs, which stays out (README).
+    // The account import's paste (PasteIdeaChain), moved word for word from BSEMSubChain.PlanSync.cs, which stays out (README).
     public partial class BSEMSubChain
     {
 		/// <summary>

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     // beside each, which stays out (README).
     public partial class BSEMSubChain
     {
-        // DeleteSubChainIdeas: moved word for word from BSEMSubChain.3.cs.
+        // DeleteSubChainIdeas: moved word for word from BSEMSubChain.CopyCut.cs.
         /// <summary>
         /// Clears the pending edits of every idea under one plan. Ideas marked 删除 are removed
         /// outright. Ideas with any other tag except 不选 are rewritten from the stored sub-link
