@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("修改")] Modifiy = Update,
     [AttachBinderData("修改")] modified = Update,
     [AttachBinderData("删除")] Remove = Delete,
-    // 032 BSEMTagAbstract.7 ValidModify: an unedited row (its tag becomes Update on edit)
+    // 032 BSEMTagAbstract.UnifiedEdits ValidModify: an unedited row (its tag becomes Update on edit)
     [AttachBinderData("无修改")] Original = Default,
     // 032 HuiChuanCsvImport.PtMixedWindow (PTMixed/Window import): a row not edited since sync (set to Edited on import)
     [AttachBinderData("无修改")] NoChange = Default,

@@ -12,7 +12,7 @@ using MHuiChuan = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved from BSEMTagAbstract.3.cs (out): the idea delete BSEMTagAbstract.cs calls. Mended: the editor row is removed
+    // Moved from BSEMTagAbstract.RowEdits.cs (out): the idea delete BSEMTagAbstract.cs calls. Mended: the editor row is removed
     // through BSEMTagAbstractEditor.Delete, and the tag written through BTag.InsertTag's built form (same values).
     public partial class BSEMTagAbstract
     {

@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
-    // Moved word for word from BSEMTagAbstract.2.cs (out on another data layer): the per-row common/delete word edits BSEMTagAbstract.6's workers call.
+    // Moved word for word from BSEMTagAbstract.PasteEdits.cs (out on another data layer): the per-row common/delete word edits BSEMTagAbstract.Workers's workers call.
     public partial class BSEMTagAbstract
     {
         /// <summary>

@@ -4,7 +4,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMTagAbstract.6.cs (out): the status-column match BSEMTagAbstract.3's GetParameterValue finds by.
+    // Moved word for word from BSEMTagAbstract.Workers.cs (out): the status-column match BSEMTagAbstract.RowEdits's GetParameterValue finds by.
     public partial class BSEMTagAbstract
     {
         [Serializable]

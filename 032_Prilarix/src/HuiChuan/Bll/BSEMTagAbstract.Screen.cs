@@ -17,7 +17,7 @@ using Object = System.Object;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The entry points 033 SEMTagAbstract calls that stand only in BSEMTagAbstract.2 (out, on another data layer): Paste
+    // The entry points 033 SEMTagAbstract calls that stand only in BSEMTagAbstract.PasteEdits (out, on another data layer): Paste
     // moved word for word; restore, copy/cut paste and the word and URL edits built on the family's own workers (.6's
     // IdeaDeleteWorker, CopySourceContext, CutSourceContext, WordCommonEditContext, WordDeleteEditContext,
     // WordReplaceContext; .3's per-row ReplaceWords/InsertWords/EditUrls), as BSEMSeniorGoldenzone's are.
