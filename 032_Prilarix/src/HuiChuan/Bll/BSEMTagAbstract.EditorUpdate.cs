@@ -190,7 +190,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // The state objects that UpdataEditor and UpdateValidStatus hand to their parallel loop and to
-        // List.RemoveAll; the loop body follows ValidModify in BSEMTagAbstract.7.cs.
+        // List.RemoveAll; the loop body follows ValidModify in BSEMTagAbstract.UnifiedEdits.cs.
         private sealed class TagFieldUpdater
         {
             public Progress aProgress;
