@@ -233,7 +233,7 @@ namespace SemArticleSync
             return SEMSeniorArticleDetailsEditor.Insert(BuildArticleParameters(item, ideaId, localStatus, overrides));
         }
 
-        // BuildTagCommand (BSEMSeniorArticleDetails.PasteWorkers's word and URL edits) and the hidden VpGeocoKt0 (.2's AddPara,
+        // BuildTagCommand (BSEMSeniorArticleDetails.PasteWorkers's word and URL edits) and the hidden VpGeocoKt0 (.RowEdits's AddPara,
         // DeletePara and insert commands): the tag row of an idea, as BuildTagInsertFromIdea writes it.
         public static Prilarix.Data.V3.Command BuildTagCommand(long id, Prilarix.Data.V3.DataReaderItem item, Prilarix.HuiChuan.ETagType tagType, string localStatus)
             => BuildTagInsertFromIdea(id, item, tagType, localStatus);

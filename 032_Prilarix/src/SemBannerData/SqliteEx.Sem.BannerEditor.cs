@@ -372,7 +372,7 @@ namespace SemBannerData
             }, command);
         }
 
-        // The names BSEMSeniorNebulaBanner's workers and .2 pass as the tag-command builder, handing on to CreateTagInsertFromReader.
+        // The names BSEMSeniorNebulaBanner's workers and .RowEdits pass as the tag-command builder, handing on to CreateTagInsertFromReader.
         public static Command InsertTagCommand(long ideaID, DataReaderItem dr, ETagType tagType, string localTag = null) => CreateTagInsertFromReader(ideaID, dr, tagType, localTag);
         public static Command CreateEditorUpdate(long ideaID, DataReaderItem dr, ETagType tagType, string localTag = null) => CreateTagInsertFromReader(ideaID, dr, tagType, localTag);
     }

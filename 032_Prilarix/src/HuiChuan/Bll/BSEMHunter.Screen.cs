@@ -31,12 +31,12 @@ using Diagnostics;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    // The entry points the 033 SEMHunter screen calls that its built pieces lack (the others are in .2/.3), each
-    // starting its .6 worker per chunk, in the form of BSEMSeniorCard.Entries; and, moved word for word from
-    // BSEMHunter.cs (out), Copy and the .6/.7 word-edit helpers.
+    // The entry points the 033 SEMHunter screen calls that its built pieces lack (the others are in .WordEdits/.CopyCut), each
+    // starting its .EditWorkers worker per chunk, in the form of BSEMSeniorCard.Entries; and, moved word for word from
+    // BSEMHunter.cs (out), Copy and the .EditWorkers/.ChunkEdits word-edit helpers.
     public partial class BSEMHunter
     {
-        /// <summary>Re-adds the ideas under new local ids and deletes the originals (.6 DeleteReAddState per chunk).</summary>
+        /// <summary>Re-adds the ideas under new local ids and deletes the originals (.EditWorkers DeleteReAddState per chunk).</summary>
         public static int DeleteReAddSeniorHunter(long acc, List<long> list, Progress aProgress)
         {
             List<SqlColumn> _NeedColumns = new List<SqlColumn>();
@@ -54,7 +54,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Sets one column on the ideas (.6 IdeaEditWorker per chunk); the value is validated once for all.</summary>
+        /// <summary>Sets one column on the ideas (.EditWorkers IdeaEditWorker per chunk); the value is validated once for all.</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);

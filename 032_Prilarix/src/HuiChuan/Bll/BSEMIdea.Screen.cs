@@ -23,15 +23,15 @@ namespace Prilarix.HuiChuan.Bll
 {
     // The creative (推广想法) screen's entry points (033 SEMIdeaControl) that stood in BSEMIdea.InsertHelpers, which stays out on its
     // Table<SEMIdeaEditor> layer: moved word for word, with Table<SEMIdeaEditor>(.Field) naming the built
-    // SEMIdeaEditor table, as BSEMIdea.Editor/.Plan do; .2's and .3's entry points build as they stand, on the
+    // SEMIdeaEditor table, as BSEMIdea.Editor/.Plan do; .PasteEdits's and .WordEdits's entry points build as they stand, on the
     // members written here (the fixed column set, the senior replace row step, the copy paste).
     public partial class BSEMIdea
     {
-        // The fixed columns MergeDistinctColumns starts from: what .3's per-row word/URL edits read besides the
+        // The fixed columns MergeDistinctColumns starts from: what .WordEdits's per-row word/URL edits read besides the
         // edited columns (id, tag, local status and the group id), as the sibling families' base sets.
         private static List<SqlColumn> DgLmq7STAD => new List<SqlColumn>() { SEMIdeaEditor.IdeaId, SEMIdeaEditor.EditorTag, SEMIdeaEditor.LocalStatus, IdeaList.GroupId };
 
-        // The lock/progress text .2's SeniorReplaceName passes to ExCommand, as its WordEditCommon passes at the same step.
+        // The lock/progress text .PasteEdits's SeniorReplaceName passes to ExCommand, as its WordEditCommon passes at the same step.
         private static string uMPmbo0cK9 => ExportTemplate;
 
         /// <summary>
@@ -242,9 +242,9 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// .2's SeniorReplaceName row step: every chosen text column takes its senior replace (WordReplaceSeniorModel's
+        /// .PasteEdits's SeniorReplaceName row step: every chosen text column takes its senior replace (WordReplaceSeniorModel's
         /// find/replace pairs), is validated again into the local status, and a changed row gets one update by its id,
-        /// as .2's ApplyWordEdits does for the common edit. Returns false so that the reader goes on.
+        /// as .PasteEdits's ApplyWordEdits does for the common edit. Returns false so that the reader goes on.
         /// </summary>
         private static bool SeniorReplaceFunc(DataReaderItem rdr, WordReplaceSeniorModel aEditModel, ref List<Command> aCommands)
         {
@@ -275,7 +275,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// 粘贴想法-复制: the source creatives are read with their list columns and written again under every target
-        /// plan and group (CopyIdeaRow), as .2's CutIdeas copies them; the sources stay as they are. (.2's own copy
+        /// plan and group (CopyIdeaRow), as .PasteEdits's CutIdeas copies them; the sources stay as they are. (.PasteEdits's own copy
         /// stood on a BAccountBase batch-update layer that no part holds.)
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Bll
     {
         /// <summary>
         /// State half of the title-insert worker (written from its callers: WordEditInsert in
-        /// BSEMSeniorAndroidDetail.WordEdits sets these fields, SyncWords in .11 reads them).
+        /// BSEMSeniorAndroidDetail.WordEdits sets these fields, SyncWords in .PasteWorkers reads them).
         /// </summary>
         private sealed partial class InsertWordEditWorker
         {

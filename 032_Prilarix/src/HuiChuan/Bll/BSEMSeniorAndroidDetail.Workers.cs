@@ -17,9 +17,9 @@ namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
     /// The batch workers that BSEMSeniorAndroidDetail.WordEdits starts and no piece holds (written from its
-    /// callers): the app-change half of AndroidRelationUpdater (its state half is in .9; the body is
-    /// the one .10's EditByFile runs per batch), and the common, delete and replace word-edit
-    /// workers, in the form of InsertWordEditWorker.SyncWords (.11) with the matching Apply*Edit of .2.
+    /// callers): the app-change half of AndroidRelationUpdater (its state half is in .EditWorkers; the body is
+    /// the one .FileEdits's EditByFile runs per batch), and the common, delete and replace word-edit
+    /// workers, in the form of InsertWordEditWorker.SyncWords (.PasteWorkers) with the matching Apply*Edit of .WordEdits.
     /// </summary>
     public partial class BSEMSeniorAndroidDetail
     {

@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
                         var command = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
                         command.WhereBuilder = (HuiChuan.PlanEditor.PlanId == value & HuiChuan.PlanEditor.Type == 4);
                         // The parent counts as a campaign only when exactly one plan row has this
-                        // id and the campaign node type (4, as .5, .6 and .9 test it).
+                        // id and the campaign node type (4, as .PasteByParent, .PlanSync and .EditWorkers test it).
                         bool parentTypeIsPlat = command.ExecuteCount(dbIndex) == 1;
                         ParameterArray parentUserData = null;
 

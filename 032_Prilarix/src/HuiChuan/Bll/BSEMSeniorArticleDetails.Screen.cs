@@ -20,20 +20,20 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
     // The entry points the 033 article-details screen calls (BSEMSeniorArticleDetails.cs, out, holds another version),
-    // each starting the family's .7 worker per chunk (WordEditJob, UrlEditJob; .3 starts TagDeleteJob, PlanCopyJob and
+    // each starting the family's .PasteWorkers worker per chunk (WordEditJob, UrlEditJob; .CopyCut starts TagDeleteJob, PlanCopyJob and
     // TagSyncJob), in the form of BSEMSeniorCardSubChain.Screen; the common, delete and replace word edits and the
-    // column edit run .2's Apply* through one per-chunk RowEditWorker, in WordEditJob's form.
+    // column edit run .RowEdits's Apply* through one per-chunk RowEditWorker, in WordEditJob's form.
     public partial class BSEMSeniorArticleDetails
     {
-        // The progress text .2's AddPara/DeletePara report under. Klee6fkNkM is a hidden text: it answers the
+        // The progress text .RowEdits's AddPara/DeletePara report under. Klee6fkNkM is a hidden text: it answers the
         // placeholder the hidden-string lookups answer.
         private static readonly string Klee6fkNkM = "#Klee6fkNkM";
 
-        // EditTitle (.7's word and URL edits): the progress text the edits report under; no value is shown in the
-        // code: the family's command title (.5 CommandTitle), a choice.
+        // EditTitle (.PasteWorkers's word and URL edits): the progress text the edits report under; no value is shown in the
+        // code: the family's command title (.ColumnSets CommandTitle), a choice.
         internal static string EditTitle => CommandTitle;
 
-        // The rest of .7's WordEditJob: what one chunk of an insert edit needs.
+        // The rest of .PasteWorkers's WordEditJob: what one chunk of an insert edit needs.
         private sealed partial class WordEditJob
         {
             public Progress aProgress;
@@ -133,7 +133,7 @@ namespace Prilarix.HuiChuan.Bll
             RunEdit(aProgress, acc, Ids, model.NeedBackup, (string s, DataReaderItem r, ref ParameterArray p) => ApplyReplaceEdit(acc, s, r, model, regex, ref p), "WordEditReplace");
         }
 
-        /// <summary>The insert edit (.7 WordEditJob per chunk).</summary>
+        /// <summary>The insert edit (.PasteWorkers WordEditJob per chunk).</summary>
         public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             try
@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>The URL edit (.7 UrlEditJob per chunk), reading the model's columns with .2's base columns.</summary>
+        /// <summary>The URL edit (.PasteWorkers UrlEditJob per chunk), reading the model's columns with .RowEdits's base columns.</summary>
         public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
         {
             try
@@ -208,7 +208,7 @@ namespace Prilarix.HuiChuan.Bll
             return _SuccessCount;
         }
 
-        /// <summary>The rows .2's AddPara/DeletePara read: the article columns of the ids, joined with IdeaList.</summary>
+        /// <summary>The rows .RowEdits's AddPara/DeletePara read: the article columns of the ids, joined with IdeaList.</summary>
         static Command CommandSelectAll(List<long> aIds)
         {
             List<SqlColumn> columns = new List<SqlColumn>();

@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Bll
     {
         /// <summary>
         /// The editor rows of one creative with their plan and group ids (BaseColumns2 and
-        /// EditorColumns), as .3's copy reads them; written from that caller.
+        /// EditorColumns), as .CopyCut's copy reads them; written from that caller.
         /// </summary>
         private static DataReader GetReader(long aId, DBIndex aIndex)
         {
@@ -20,7 +20,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Runs aSelect for one creative id. The command is shared by the parallel chunks of .3's
+        /// Runs aSelect for one creative id. The command is shared by the parallel chunks of .CopyCut's
         /// cut, so setting its filter and reading run one at a time.
         /// </summary>
         internal static DataReader GetReader(long aId, Command aSelect, DBIndex aIndex)

@@ -8,7 +8,7 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
-    /// The loop state of .2's paste (copy and cut), written from its callers in the form of the
+    /// The loop state of .CopyCut's paste (copy and cut), written from its callers in the form of the
     /// other senior creatives' paste workers (BSEMSeniorCardSubChain.PasteWorkers, BSEMSeniorGoodsHologram.Workers).
     /// </summary>
     public partial class BSEMSeniorCard

@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BSEMSeniorCard
     {
         /// <summary>
-        /// Deletes the cards (the entry point 033's delete and .5's DeleteReAddState call): one DeleteState
+        /// Deletes the cards (the entry point 033's delete and .EditWorkers's DeleteReAddState call): one DeleteState
         /// worker runs each chunk, as the sibling families' deletes do, and its count is returned.
         /// </summary>
         public static int DeleteSEMSeniorCard(long acc, List<long> list, Progress aProgress = null)
@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// The local status to write after an edit (.5's word-edit workers): the pending LocalStatus
+        /// The local status to write after an edit (.EditWorkers's word-edit workers): the pending LocalStatus
         /// parameter when the edit set one, else the card's stored status.
         /// </summary>
         private static string MergeLocalStatus(string aLocalStatus, ParameterArray para)

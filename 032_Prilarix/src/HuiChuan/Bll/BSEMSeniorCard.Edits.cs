@@ -22,7 +22,7 @@ using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in Perm
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // Moved word for word from BSEMSeniorCard.cs (out: its restore waits on a platform call): the edit helpers .5's workers call.
+    // Moved word for word from BSEMSeniorCard.cs (out: its restore waits on a platform call): the edit helpers .EditWorkers's workers call.
     public partial class BSEMSeniorCard
     {
         /// <summary>

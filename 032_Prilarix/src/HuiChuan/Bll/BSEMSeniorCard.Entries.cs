@@ -16,11 +16,11 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // The entry points the 033 card screen calls, each starting its .5 worker per chunk (nothing created them),
+    // The entry points the 033 card screen calls, each starting its .EditWorkers worker per chunk (nothing created them),
     // in the form the sibling families' jobs take.
     public partial class BSEMSeniorCard
     {
-        /// <summary>Deletes the cards and adds them again as new local cards (.5 DeleteReAddState per chunk).</summary>
+        /// <summary>Deletes the cards and adds them again as new local cards (.EditWorkers DeleteReAddState per chunk).</summary>
         public static int DeleteReAddSEMSeniorCard(long acc, List<long> list, Progress aProgress)
         {
             List<SqlColumn> columns = new List<SqlColumn>();
@@ -79,7 +79,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Sets one column on the cards (.5 ColumnUpdateWorker per chunk); the value is validated once for all.</summary>
+        /// <summary>Sets one column on the cards (.EditWorkers ColumnUpdateWorker per chunk); the value is validated once for all.</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             DBIndex _Index = Helper.DBKeyHelper.GetDBIndex(accId);

@@ -10,8 +10,8 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The loop bodies of WordEditInsert and UrlEdit, run per chunk of ids in the form of .5's word
-    // edit workers (the URL edit as .6's ModifyFinalUrl writes it).
+    // The loop bodies of WordEditInsert and UrlEdit, run per chunk of ids in the form of .EditWorkers's word
+    // edit workers (the URL edit as .BatchModify's ModifyFinalUrl writes it).
     public partial class BSEMSeniorCard
     {
         private sealed partial class BackupCopyContext

@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
     // The entry points the 033 card sub-chain screen calls (BSEMSeniorCardSubChain.cs, out, holds another version),
-    // each starting a worker per chunk in the form of BSEMSeniorCard.Entries; the per-row edits are .2's Apply*,
+    // each starting a worker per chunk in the form of BSEMSeniorCard.Entries; the per-row edits are .RowEdits's Apply*,
     // the rows are written through CardSubChainQueries and BCommandHelper, delete and restore through SEMSeniorDelete/SEMSeniorRestore.
     public partial class BSEMSeniorCardSubChain
     {
@@ -212,7 +212,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>The rows AddPara/DeletePara (.2) read: the default columns of the ids, joined with IdeaList.</summary>
+        /// <summary>The rows AddPara/DeletePara (.RowEdits) read: the default columns of the ids, joined with IdeaList.</summary>
         static Command BaseGetPara(List<long> aIds)
         {
             Command select = CardSubChainQueries.SelectIdeaCards(DefaultColumns);

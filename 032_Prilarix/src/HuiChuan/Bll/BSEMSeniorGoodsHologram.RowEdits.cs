@@ -592,7 +592,7 @@ namespace Prilarix.HuiChuan.Bll
                          {
                              return;
                          }
-                         // Each chunk discards its local changes through DeleteContext (.7): Add-tagged
+                         // Each chunk discards its local changes through DeleteContext (.Workers): Add-tagged
                          // creatives are removed, the others take back their downloaded values.
                          var context = new DeleteContext { aProgress = aProgress, _Index = _Index };
                          context.DeleteIdeas(aIDs);

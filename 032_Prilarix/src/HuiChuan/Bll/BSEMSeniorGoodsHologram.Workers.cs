@@ -429,7 +429,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // The loop state of BSEMSeniorGoodsHologram.cs's Copy, delete, re-add, column update and word
-        // edits, written from their callers: each chunk body follows the same job in .6 (left out) and
+        // edits, written from their callers: each chunk body follows the same job in .BatchEdits (left out) and
         // the word edits follow WordEditSync above.
         private sealed class AccountFilter
         {

@@ -24,8 +24,8 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BSEMSeniorHotspot
     {
-        // The entry points the 033 Hotspot screen calls, each starting the family's .6/Core workers per chunk, in the
-        // form of BSEMSeniorNebulaBanner.Screen (BSEMSeniorHotspot.cs/.3 hold another version on an older table API);
+        // The entry points the 033 Hotspot screen calls, each starting the family's .PasteWorkers/Core workers per chunk, in the
+        // form of BSEMSeniorNebulaBanner.Screen (BSEMSeniorHotspot.cs/.CopyCut hold another version on an older table API);
         // Copy and its value format moved word for word from BSEMSeniorHotspot.cs.
 
         /// <summary>Copies the ideas under new local ids and deletes the originals (CopyIdeasWorker per chunk).</summary>
@@ -52,8 +52,8 @@ namespace Prilarix.HuiChuan.Bll
             return SEMSeniorRestore.Restore(acc, list, HuiChuan.SEMSeniorHotspotEditor, ELocalMateriayType.SEMSeniorHotspot, StringResources.StringLookup.GetMessage(137088), aProgress);
         }
 
-        /// <summary>Pastes copied or cut ideas under the target groups (.6's CopyItemState/CutItemState per chunk); a cut
-        /// then removes its locally added sources and marks the others deleted, as .3's CutPlans.</summary>
+        /// <summary>Pastes copied or cut ideas under the target groups (.PasteWorkers's CopyItemState/CutItemState per chunk); a cut
+        /// then removes its locally added sources and marks the others deleted, as .CopyCut's CutPlans.</summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
             try
@@ -258,13 +258,13 @@ namespace Prilarix.HuiChuan.Bll
             return b[a.Name].ToString();
         }
 
-        // ApplyWordReplace (BSEMSeniorHotspotCore's replace worker): .2's replace edit of one row, CheckEditReplace,
+        // ApplyWordReplace (BSEMSeniorHotspotCore's replace worker): .RowEdits's replace edit of one row, CheckEditReplace,
         // called in that form.
         internal static bool ApplyWordReplace(long aMeterialID, string aLocalStatusString, DataReaderItem item, WordReplaceEditModel commonModel, Regex regex, ref ParameterArray para)
             => CheckEditReplace(aMeterialID, aLocalStatusString, item, commonModel, regex, ref para);
 
         // Moved word for word from BSEMSeniorHotspot.CopyCut.cs (out; its restore and paste stand on an older table API):
-        // the .6 paste workers' per-row copy.
+        // the .PasteWorkers paste workers' per-row copy.
         /// <summary>
         /// 复制经过的业务逻辑执行
         /// </summary>

@@ -11,7 +11,7 @@ using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 namespace Prilarix.HuiChuan.Bll
 {
     // The account import's paste (CopyForDesignThrough) and the screen paste's per-row copy (BuildCopyCommands, for BSEMSeniorImgLink.Screen), moved word for word from BSEMSeniorImgLink.CopyCut.cs, which stays out (README); BuildCopyCommands' calls of
-    // BSEMIdeaList.InsertCommand, BTag.InsertTagCommand and BCommandHelper.ExCommand pass in order what .3 passed by another
+    // BSEMIdeaList.InsertCommand, BTag.InsertTagCommand and BCommandHelper.ExCommand pass in order what .CopyCut passed by another
     // version's parameter names (plan then unit, as the sibling pastes pass group then plan).
     public partial class BSEMSeniorImgLink
     {

@@ -24,9 +24,9 @@ namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
-    // The entry points the 033 ImgLink screen calls, each starting the family's .6 workers per chunk, in the form of
-    // BSEMSeniorNebulaBanner.Screen (BSEMSeniorImgLink.cs/.3 hold another version, on editor columns the table lacks);
-    // Copy and ColumnText moved word for word from .cs, BuildCopyCommands from .3 (into BSEMSeniorImgLink.Paste.cs, under .3's usings).
+    // The entry points the 033 ImgLink screen calls, each starting the family's .EditWorkers workers per chunk, in the form of
+    // BSEMSeniorNebulaBanner.Screen (BSEMSeniorImgLink.cs/.CopyCut hold another version, on editor columns the table lacks);
+    // Copy and ColumnText moved word for word from .cs, BuildCopyCommands from .CopyCut (into BSEMSeniorImgLink.Paste.cs, under .CopyCut's usings).
     public partial class BSEMSeniorImgLink
     {
         /// <summary>Copies the ideas under new local ids and deletes the originals (DeleteReAddContext per chunk).</summary>
@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut ideas under the target groups (.3's BuildCopyCommands per row); a cut deletes its sources once they are copied.</summary>
+        /// <summary>Pastes copied or cut ideas under the target groups (.CopyCut's BuildCopyCommands per row); a cut deletes its sources once they are copied.</summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
             try
@@ -178,7 +178,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The insert worker's chunk method, in the form of its sibling word-edit workers in .6 (the class holds only its fields).
+        // The insert worker's chunk method, in the form of its sibling word-edit workers in .EditWorkers (the class holds only its fields).
         private sealed partial class WordEditContext
         {
             internal void ApplyWordInsertEdit(List<long> list)
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The URL-edit worker, in the form of the senior families' UrlEditContext, on .2's ApplyUrlEdit.
+        // The URL-edit worker, in the form of the senior families' UrlEditContext, on .RowEdits's ApplyUrlEdit.
         private sealed class UrlEditContext
         {
             public Progress aProgress;

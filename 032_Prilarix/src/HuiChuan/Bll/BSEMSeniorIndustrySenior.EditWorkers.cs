@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Bll;
 
 // The shared state of the batch jobs that BSEMSeniorIndustrySenior.cs starts (Copy, WordEditCommon,
 // WordEditDelete, WordEditReplace): written from those callers, in the form of InsertEditContext
-// (.7). DeleteReAddState and IdeaEditJob stand in BSEMSeniorIndustrySenior.cs, beside their callers.
+// (.PasteWorkers). DeleteReAddState and IdeaEditJob stand in BSEMSeniorIndustrySenior.cs, beside their callers.
 public partial class BSEMSeniorIndustrySenior
 {
     /// <summary>
@@ -135,7 +135,7 @@ public partial class BSEMSeniorIndustrySenior
     /// <summary>
     /// The select of one batch of editor rows by id, with the columns an edit needs (baseColumns)
     /// and the idea list's plan and group ids for the tag rows, as AddPara, DeletePara and
-    /// ResotreSEMSeniorIndustrySenior (.2) read them.
+    /// ResotreSEMSeniorIndustrySenior (.RowEdits) read them.
     /// </summary>
     private static Command GenParameter(List<long> ids)
     {
@@ -145,7 +145,7 @@ public partial class BSEMSeniorIndustrySenior
     }
 
     /// <summary>
-    /// Queues the commands of one changed row as the replace and insert paths (.7) do: a backup
+    /// Queues the commands of one changed row as the replace and insert paths (.PasteWorkers) do: a backup
     /// insert, or an in-place word edit with an untagged row marked as an update; flushes above
     /// AppConfig.LargeTaskCount.
     /// </summary>

@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BSEMSeniorIosApp
     {
         // PlanType.AppDownload (AddNew): the app-download plan type. Value chosen: no value is shown here; the 2 that
-        // .3's AppendPlanCommands reads the plans' apps under at the same step.
+        // .CopyCut's AppendPlanCommands reads the plans' apps under at the same step.
         private static class PlanType
         {
             internal const int AppDownload = 2;

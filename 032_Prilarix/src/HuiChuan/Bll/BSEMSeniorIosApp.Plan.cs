@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     // BSEMSeniorCard.DeleteAddByPlan) on IosAppIdeaQueries, as BSEMSeniorIosApp.cs's CopyPlan does it (CopyPlan
     // stays out with that piece: its ColumnAppId is set by no piece and its delete reads through another
     // version's GetList). The originals go through the family's delete worker, DeleteContext, moved word for
-    // word from BSEMSeniorIosApp.EditWorkers.cs with the text it locks on (DefaultText, from BSEMSeniorIosApp.cs/.5).
+    // word from BSEMSeniorIosApp.EditWorkers.cs with the text it locks on (DefaultText, from BSEMSeniorIosApp.cs/.ColumnSets).
     public partial class BSEMSeniorIosApp
     {
         static string DefaultText = StringResources.StringLookup.GetMessage(138458);

@@ -17,16 +17,16 @@ using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     // The senior iOS app screen's entry points whose own stand in other-version pieces (BSEMSeniorIosApp.cs only
-    // counts rows; .2 is on another data API), on the family's workers: delete through SEMSeniorDelete, delete and
-    // re-add on .6's DeleteReAddContext, the column edit on .6's IdeaEditWorker, the word and URL edits on the
-    // .6/.7 runners, the app edit on .8's AppEditorState. Restore, paste and the URL parameters stand in .3.
+    // counts rows; .BatchEdits is on another data API), on the family's workers: delete through SEMSeniorDelete, delete and
+    // re-add on .EditWorkers's DeleteReAddContext, the column edit on .EditWorkers's IdeaEditWorker, the word and URL edits on the
+    // .EditWorkers/.WordWorkers runners, the app edit on .PasteWorkers's AppEditorState. Restore, paste and the URL parameters stand in .CopyCut.
     public partial class BSEMSeniorIosApp
     {
-        // The editor columns the .6/.7 runners read beside AppColumns' parent keys: the row keys and tag, and the
+        // The editor columns the .EditWorkers/.WordWorkers runners read beside AppColumns' parent keys: the row keys and tag, and the
         // content that their edits, the backup insert and the re-add write again (AiodJP49Rq).
         static List<SqlColumn> Columns => new List<SqlColumn>(AiodJP49Rq) { SEMSeniorIosAppEditor.IdeaId, SEMSeniorIosAppEditor.EditorTag };
 
-        // .7's name for the same set.
+        // .WordWorkers's name for the same set.
         static List<SqlColumn> EditorColumns => Columns;
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// 删除并重加: each chunk's creatives written again under new ids, then the originals deleted (.6's DeleteReAddContext).
+        /// 删除并重加: each chunk's creatives written again under new ids, then the originals deleted (.EditWorkers's DeleteReAddContext).
         /// </summary>
         public static int DeleteReAddSEMSeniorIosApp(long acc, List<long> list, Progress aProgress)
         {
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The word and URL edits: the chunks of ids run on the family's runners, up to 4 at once, as .2's entry points did.
+        // The word and URL edits: the chunks of ids run on the family's runners, up to 4 at once, as .BatchEdits's entry points did.
         private static void RunChunks(Progress aProgress, List<long> Ids, Action<List<long>> aRun, string aName)
         {
             try
@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Bll
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
         {
             var model = aEditMode as WordReplaceEditModel;
-            // The regex is built once and shared by the chunks, as .2's WordEditReplace did.
+            // The regex is built once and shared by the chunks, as .BatchEdits's WordEditReplace did.
             Regex regex = WordEditHelper.GetWordEditRegex(model.FindString, model.ROpt);
             var worker = new ReplaceWordWorker { aProgress = aProgress, AccountId = acc, _Index = DBKeyHelper.GetDBIndex(acc), wordReplaceEditModel = model, _Regex = regex, _ParentIds = new ConcurrentBag<long>() };
             RunChunks(aProgress, Ids, worker.CollectReplaceCommands, "BSEMSeniorIosApp WordEditReplace");
@@ -175,14 +175,14 @@ namespace Prilarix.HuiChuan.Bll
 
         public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
         {
-            // The runner reads the edited columns after the base columns, the parent keys among them (.2's DistinctColumns).
+            // The runner reads the edited columns after the base columns, the parent keys among them (.BatchEdits's DistinctColumns).
             var columns = DistinctColumns(aModel.Columns);
             var state = new UrlEditState { aProgress = aProgress, AccountId = acc, aModel = aModel, _Index = DBKeyHelper.GetDBIndex(acc), _Columns = columns, _ParentIds = new ConcurrentBag<long>() };
             RunChunks(aProgress, Ids, state.CollectUrlEditCommands, "BSEMSeniorIosApp UrlEdit");
         }
 
         /// <summary>
-        /// 批量编辑 (应用): sets the chosen app on the creatives (.8's AppEditorState); creatives under a plan that
+        /// 批量编辑 (应用): sets the chosen app on the creatives (.PasteWorkers's AppEditorState); creatives under a plan that
         /// carries its own app take that plan's app.
         /// </summary>
         public static int UpdataAPPEditor(long accId, List<long> aId, object aValue, Progress aProgress)
@@ -192,7 +192,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (aProgress != null && aProgress.IsCancel) { return 0; }
                 state._Index = DBKeyHelper.GetDBIndex(accId);
-                // The creatives under app plans with an app key, as .2's UpdataAPPEditor gathers them (its plan type, named
+                // The creatives under app plans with an app key, as .BatchEdits's UpdataAPPEditor gathers them (its plan type, named
                 // EMUpPlanModel.SEMSeniorIosAppSupportBuildPlan there, is the app-download type AddNew reads).
                 Command _TaskCommand = IdeaList.Select(IdeaList.IdeaId);
                 _TaskCommand.InnerJoin(PlanEditor, new ColumnPair[] { new ColumnPair(IdeaList.PlanId, PlanEditor.PlanId) });

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
-    // The per-row word and URL edits, the parameter lookups and the backup insert that the .6/.7 runners call,
+    // The per-row word and URL edits, the parameter lookups and the backup insert that the .EditWorkers/.WordWorkers runners call,
     // moved word for word from BSEMSeniorIosApp.BatchEdits.cs, whose entry points stand on another version's data API
     // (CommandArrayTask, SEMSeniorIosAppId, Persist, LocalOperateHelper) and stay out (README).
     public partial class BSEMSeniorIosApp

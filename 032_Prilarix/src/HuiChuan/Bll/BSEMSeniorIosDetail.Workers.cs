@@ -13,8 +13,8 @@ namespace Prilarix.HuiChuan.Bll
     /// <summary>
     /// The word-edit batch workers that BSEMSeniorIosDetail.WordEdits's WordEditReplace, WordEditInsert and
     /// UrlEdit start and no piece holds (written from their callers): the method half of
-    /// WordReplaceContext (its state half is in .6) and an insert and a URL worker, all in the form
-    /// of .6's WordDeleteContext.CollectWordDeletes with the matching edit of .2.
+    /// WordReplaceContext (its state half is in .EditWorkers) and an insert and a URL worker, all in the form
+    /// of .EditWorkers's WordDeleteContext.CollectWordDeletes with the matching edit of .WordEdits.
     /// </summary>
     public partial class BSEMSeniorIosDetail
     {
@@ -145,7 +145,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// The restore worker BSEMSeniorIosDetail.CopyCut's ResotreSEMSeniorIosDetail runs per batch
-        /// (written from its loop body, in .6's worker form): an idea under a type-2 plan gets
+        /// (written from its loop body, in .EditWorkers's worker form): an idea under a type-2 plan gets
         /// editor tag 0, any other 2, and each gets an Update tag row; _SuccessCount adds the
         /// commands run, through Interlocked.
         /// </summary>

@@ -68,7 +68,7 @@ namespace Prilarix.HuiChuan.Bll
                 // ids from aParent values as plan ids, matching the PlanAPP lookup by unit id
                 // below.
                 _Reade.WhereBuilder = Table.PlanEditor.PlanId == parentApp.ToArray()
-                    &Table.PlanEditor.Type==4 // the plan type that carries its own app objective, as the detail pieces (AndroidDetail .5/.6/.9) test it
+                    &Table.PlanEditor.Type==4 // the plan type that carries its own app objective, as the detail pieces (AndroidDetail .PasteByParent/.PlanSync/.EditWorkers) test it
                     &Table.PlanEditorObjective.AppKey != new Value(null);
                 var _readers= _Reade.ExecuteDataReader(_Index).Read();
 
@@ -140,7 +140,7 @@ namespace Prilarix.HuiChuan.Bll
                                     new MaterialLibRelationVo()
                                     {
                                         LibId = appItem.appKey,
-                                        LibType = 3, // the app library type .3 writes and .6 tests
+                                        LibType = 3, // the app library type .CopyCut writes and .EditWorkers tests
                                         IndexInMaterial = 1,
                                     }
                             };
@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Bll
                                     new MaterialLibRelationVo()
                                     {
                                         LibId = mAppConfig.appKey,
-                                        LibType = 3, // the app library type .3 writes and .6 tests
+                                        LibType = 3, // the app library type .CopyCut writes and .EditWorkers tests
                                         IndexInMaterial = 1,
                                     }
                                 };

@@ -23,21 +23,21 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
     // The entry points the 033 NebulaBanner screen calls, each starting the family's own workers (in
     // _.__x5c_..__x5c_HuiChuan__x5c_Bll__x5c_BSEMSeniorNebulaBanner.cs) per chunk, in the form of BSEMSeniorServerBook.Screen
-    // (BSEMSeniorNebulaBanner.cs/.3 hold another version); Copy moved word for word from .cs, PasteEditorRows from .3.
+    // (BSEMSeniorNebulaBanner.cs/.CopyCut hold another version); Copy moved word for word from .cs, PasteEditorRows from .CopyCut.
     public partial class BSEMSeniorNebulaBanner
     {
         // The lock the edit workers report their progress under (BCommandHelper locks on it).
         // value chosen: no value is shown in the code; a string of its own, as BCommandHelper.BatchOperationLock.
         private static readonly string _SAdd = nameof(BSEMSeniorNebulaBanner) + "._SAdd";
 
-        // The progress text of .2's AddPara/DeletePara. gujueUSDoa is a hidden text: it answers the placeholder the
+        // The progress text of .RowEdits's AddPara/DeletePara. gujueUSDoa is a hidden text: it answers the placeholder the
         // hidden-string lookups answer.
         private static readonly string gujueUSDoa = "#gujueUSDoa";
 
-        // The column list behind .4's SelectedColumn (hidden name); nothing sets it before a caller does.
+        // The column list behind .SyncHelpers's SelectedColumn (hidden name); nothing sets it before a caller does.
         private static SqlColumn[] vLAuWI8vwj;
 
-        // The names the workers and .2 call .4's helpers by, handing on to them.
+        // The names the workers and .RowEdits call .SyncHelpers's helpers by, handing on to them.
         static string BuildLocalStatus(ValidResult validResult, List<LocalStatusModel> listLocalStatus, string validColumn) => CreateJson(validResult, listLocalStatus, validColumn);
         static Command SelectIdeaColumns(Column column, List<long> ideaIds) => CreatCommand(column, ideaIds);
         static Parameters BuildParameters(Column column, object value, int editorTag, string validColumns, string imageRelationMaterialIds) => SaveMaterial(column, value, editorTag, validColumns, imageRelationMaterialIds);
@@ -67,7 +67,7 @@ namespace Prilarix.HuiChuan.Bll
             return SEMSeniorRestore.Restore(acc, list, HuiChuan.SEMSeniorNebulaBannerEditor, ELocalMateriayType.SEMSeniorNebulaBanner, StringResources.StringLookup.GetMessage(139758), aProgress);
         }
 
-        /// <summary>Pastes copied or cut ideas under the target groups (.3's PasteEditorRows per row); a cut deletes its sources once they are copied.</summary>
+        /// <summary>Pastes copied or cut ideas under the target groups (.CopyCut's PasteEditorRows per row); a cut deletes its sources once they are copied.</summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
             try
@@ -250,7 +250,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The URL-edit worker, in the form of the server-book family's UrlEditContext, on .2's ApplyUrlEdit.
+        // The URL-edit worker, in the form of the server-book family's UrlEditContext, on .RowEdits's ApplyUrlEdit.
         private sealed class UrlEditContext
         {
             public Progress aProgress;

@@ -705,7 +705,7 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Restores one chunk of creatives for the method above, which runs the chunks in parallel
-        /// on one shared counter: the work is RestoreContext's (.7), and its count is added to the
+        /// on one shared counter: the work is RestoreContext's (.PasteWorkers), and its count is added to the
         /// counter.
         /// </summary>
         private static void ResotreSEMSeniorPTMixed(DBIndex aIndex, List<long> ids, Prilarix.Common.Progress aProgress, ref int aSuccessCount)

@@ -19,12 +19,12 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The entry points the 033 ProductDetails screen calls, each starting the family's own .6 workers per chunk, in the
-    // form of BSEMSeniorServerBook.Screen (BSEMSeniorProductDetails.cs/.3/.7 hold other versions); ColumnArray, Copy and
-    // its value format moved word for word from .cs, InsertCopiedIdeas from .3.
+    // The entry points the 033 ProductDetails screen calls, each starting the family's own .EditWorkers workers per chunk, in the
+    // form of BSEMSeniorServerBook.Screen (BSEMSeniorProductDetails.cs/.CopyCut/.AsyncEdits hold other versions); ColumnArray, Copy and
+    // its value format moved word for word from .cs, InsertCopiedIdeas from .CopyCut.
     public partial class BSEMSeniorProductDetails
     {
-        // The fixed columns .2's MergeColumns puts first (hidden name): the columns the edit workers read (BaseColumns with
+        // The fixed columns .RowEdits's MergeColumns puts first (hidden name): the columns the edit workers read (BaseColumns with
         // DeleteColumns), read when called, as the partial pieces' field initialisers run in no fixed order.
         private static List<SqlColumn> LAyvwtArur
         {
@@ -37,7 +37,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The restore worker .2's ResotreSEMSeniorProductDetails starts per chunk: the senior families' restore (SEMSeniorRestore).
+        // The restore worker .RowEdits's ResotreSEMSeniorProductDetails starts per chunk: the senior families' restore (SEMSeniorRestore).
         private sealed class DeleteContext
         {
             public Progress aProgress;
@@ -50,7 +50,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Copies the ideas under new local ids and deletes the originals (.6 IdeaAddWorker per chunk).</summary>
+        /// <summary>Copies the ideas under new local ids and deletes the originals (.EditWorkers IdeaAddWorker per chunk).</summary>
         public static int DeleteReAddSEMSeniorProductDetails(long acc, List<long> list, Progress aProgress)
         {
             List<SqlColumn> _NeedColumns = new List<SqlColumn>();
@@ -68,7 +68,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut ideas under the target groups (.3's InsertCopiedIdeas per row); a cut deletes its sources once they are copied.</summary>
+        /// <summary>Pastes copied or cut ideas under the target groups (.CopyCut's InsertCopiedIdeas per row); a cut deletes its sources once they are copied.</summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
             try
@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Sets one column on the ideas (.6 ValueUpdateWorker per chunk); the value is validated once for all.</summary>
+        /// <summary>Sets one column on the ideas (.EditWorkers ValueUpdateWorker per chunk); the value is validated once for all.</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
@@ -198,7 +198,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The insert worker's chunk method, in the form of its sibling word-edit workers in .6 (the class holds only its fields).
+        // The insert worker's chunk method, in the form of its sibling word-edit workers in .EditWorkers (the class holds only its fields).
         private sealed partial class WordEditContext
         {
             internal void InsertWords(List<long> list)
@@ -250,7 +250,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The URL-edit worker, in the form of the server-book family's UrlEditContext, on .2's ApplyUrlEdit.
+        // The URL-edit worker, in the form of the server-book family's UrlEditContext, on .RowEdits's ApplyUrlEdit.
         private sealed class UrlEditContext
         {
             public Progress aProgress;
@@ -298,7 +298,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // The column list behind SelectedColumn (.4). BSEMSeniorProductDetails.cs (out) starts it with ReplaceVideoSize and
+        // The column list behind SelectedColumn (.SyncHelpers). BSEMSeniorProductDetails.cs (out) starts it with ReplaceVideoSize and
         // SupplementaryTextLib, which the product-details editor table lacks; here it starts empty until a caller sets it.
         private static SqlColumn[] ColumnArray;
 

@@ -18,22 +18,22 @@ namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
-    // The entry points the 033 server-book screen calls, each starting its .6/.7 worker per chunk (nothing created
-    // them; BSEMSeniorServerBook.cs/.3 hold another version), in the form of BSEMSeniorCard.Entries.
+    // The entry points the 033 server-book screen calls, each starting its .EditWorkers/.PasteWorkers worker per chunk (nothing created
+    // them; BSEMSeniorServerBook.cs/.CopyCut hold another version), in the form of BSEMSeniorCard.Entries.
     public partial class BSEMSeniorServerBook
     {
         // The progress text the moved per-idea copy reports under. QUWAuptRXw is a hidden text: it answers the
         // placeholder the hidden-string lookups answer.
         private static readonly string QUWAuptRXw = "#QUWAuptRXw";
 
-        // ModelSemLinkTypeKey (.2 ReadParameterString): the link-type keys that carry no path of their own.
+        // ModelSemLinkTypeKey (.RowEdits ReadParameterString): the link-type keys that carry no path of their own.
         private static class ModelSemLinkTypeKey
         {
             // value chosen: no value is shown in the code; each key's own name.
             internal const string HaveURL = nameof(HaveURL), NotHaveURL = nameof(NotHaveURL);
         }
 
-        /// <summary>Copies the ideas under new local ids and deletes the originals (.6 DeleteReAddContext per chunk).</summary>
+        /// <summary>Copies the ideas under new local ids and deletes the originals (.EditWorkers DeleteReAddContext per chunk).</summary>
         public static int DeleteReAddSEMSeniorServerBook(long acc, List<long> list, Progress aProgress)
         {
             List<SqlColumn> columns = new List<SqlColumn>();
@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Restores the ideas (.7 DeleteTagsWorker per chunk).</summary>
+        /// <summary>Restores the ideas (.PasteWorkers DeleteTagsWorker per chunk).</summary>
         public static int ResotreSEMSeniorServerBook(long acc, List<long> list, Progress aProgress = null)
         {
             DeleteTagsWorker _Worker = new DeleteTagsWorker { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -66,7 +66,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut ideas under the target groups (.7 CopyIdeasWorker / CopyUpdateWorker per chunk).</summary>
+        /// <summary>Pastes copied or cut ideas under the target groups (.PasteWorkers CopyIdeasWorker / CopyUpdateWorker per chunk).</summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
             try
@@ -132,7 +132,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Sets one column on the ideas (.6 ColumnUpdateTask per chunk); the value is validated once for all.</summary>
+        /// <summary>Sets one column on the ideas (.EditWorkers ColumnUpdateTask per chunk); the value is validated once for all.</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
@@ -282,7 +282,7 @@ namespace Prilarix.HuiChuan.Bll
             return item[column.Name].ToString();
         }
 
-        // Moved word for word from BSEMSeniorServerBook.CopyCut.cs (out): the .7 paste workers' per-idea copy.
+        // Moved word for word from BSEMSeniorServerBook.CopyCut.cs (out): the .PasteWorkers paste workers' per-idea copy.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void BuildIdeaInsertCommands(long aTargetAcc, long sourceAcc, DataReaderItem dataRow, Dictionary<long, List<long>> targetPlans, List<Command> commandList, Progress aProgress)
         {

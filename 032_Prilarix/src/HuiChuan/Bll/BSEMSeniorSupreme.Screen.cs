@@ -21,22 +21,22 @@ using SemIdeaSync2;
 namespace Prilarix.HuiChuan.Bll
 {
     // The senior supreme screen's entry points that stand in other-version pieces, on the family's own workers:
-    // the per-batch handles BSEMSeniorSupreme.cs hands its batches to (the runners of .6/.7), its paste (on .7's
-    // CopyContext/CutContext; .3's CutPlans stands on another version's tag API), and its restore (through
-    // SEMSeniorRestore; .2's stands on another version's editor API and was moved word for word into .3, which
-    // stays out). BuildInsertCommands (the paste's per-row insert) was moved word for word from .3.
+    // the per-batch handles BSEMSeniorSupreme.cs hands its batches to (the runners of .EditWorkers/.PasteWorkers), its paste (on .PasteWorkers's
+    // CopyContext/CutContext; .CopyCut's CutPlans stands on another version's tag API), and its restore (through
+    // SEMSeniorRestore; .RowEdits's stands on another version's editor API and was moved word for word into .CopyCut, which
+    // stays out). BuildInsertCommands (the paste's per-row insert) was moved word for word from .CopyCut.
     public partial class BSEMSeniorSupreme
     {
-        // The lock/progress texts .2's AddPara/DeletePara and .6's edit runners pass to ExCommand, as the family's
+        // The lock/progress texts .RowEdits's AddPara/DeletePara and .EditWorkers's edit runners pass to ExCommand, as the family's
         // other runners pass SourceTextOne at the same step.
         private static string w8Loen2DXG => SourceTextOne;
         private static string lockKeyword => SourceTextOne;
 
-        // The fixed column set .2's MergeColumns starts from: the submit columns (ids, tags, local status and the
+        // The fixed column set .RowEdits's MergeColumns starts from: the submit columns (ids, tags, local status and the
         // content), as the sibling families' base sets (BSEMSeniorAtlas.BaseColumns).
         private static List<SqlColumn> ffcoyUq5vA => SubmitColumns;
 
-        // The replace edit as .6's WordReplaceRunner calls it: .2's PraseIdeaReplaceEditor.
+        // The replace edit as .EditWorkers's WordReplaceRunner calls it: .RowEdits's PraseIdeaReplaceEditor.
         private static bool ApplyWordReplace(long aAccId, string aStatus, DataReaderItem aReader, WordReplaceEditModel aWordEditModel, Regex aRegex, ref ParameterArray array)
             => PraseIdeaReplaceEditor(aAccId, aStatus, aReader, aWordEditModel, aRegex, ref array);
 
@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Bll
             return localStatus;
         }
 
-        // .7's name for the same step (状态替换字符).
+        // .PasteWorkers's name for the same step (状态替换字符).
         private static string PurgeLocalStatus(string aStatus, ParameterArray aParams) => UpdateLocalStatus(aStatus, aParams);
 
         private static void DeleteSEMSeniorSupremeReAddHandle(DBIndex aIndex, long acc, List<SqlColumn> aNeedColumns, List<long> aIds, ref Progress aProgress, ref int aSuccessCount)
@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// Pastes the copied or cut creatives of each source account under the target plans: a copy writes them
         /// again in the target (CopyItemContext), a cut writes them again and then removes the locally added
-        /// sources and marks the others deleted (CutItemContext), as .3's Paste does.
+        /// sources and marks the others deleted (CutItemContext), as .CopyCut's Paste does.
         /// </summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {

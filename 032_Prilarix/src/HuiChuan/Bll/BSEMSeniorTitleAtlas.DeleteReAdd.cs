@@ -19,8 +19,8 @@ namespace Prilarix.HuiChuan.Bll
     /// <summary>
     /// Written for the build from its caller (033 SEMSeniorTitleAtlasControl hands it to
     /// DeleteManager.DeleReAdd as a Func&lt;long, List&lt;long&gt;, Progress, int&gt;): the int form of
-    /// the delete-and-re-add whose only copy, in .6 (another version), returns a tuple. The chunk
-    /// work is .6's, on the family's own queries and column lists, in .7's batch-class form.
+    /// the delete-and-re-add whose only copy, in .TitleEdits (another version), returns a tuple. The chunk
+    /// work is .TitleEdits's, on the family's own queries and column lists, in .Workers's batch-class form.
     /// </summary>
     public partial class BSEMSeniorTitleAtlas
     {

@@ -16,18 +16,18 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
-    // The entry points the 033 label-text screen calls, each starting its .6/.7 worker per chunk (nothing created
+    // The entry points the 033 label-text screen calls, each starting its .EditWorkers/.PasteWorkers worker per chunk (nothing created
     // them; BSEMSenitorLabeltext.cs holds another version), in the form of BSEMSeniorCard.Entries.
     public partial class BSEMSenitorLabeltext
     {
-        // The progress texts the .2 parameter jobs and the .7 workers report under. rAlnkAMBdm is a hidden text: it
+        // The progress texts the .RowEdits parameter jobs and the .PasteWorkers workers report under. rAlnkAMBdm is a hidden text: it
         // answers the placeholder the hidden-string lookups answer. EditTitle/DeleteTitle show no value (a choice):
-        // the task title the .6 workers report under.
+        // the task title the .EditWorkers workers report under.
         private static readonly string rAlnkAMBdm = "#rAlnkAMBdm";
         private static string EditTitle => TaskTitle;
         private static string DeleteTitle => TaskTitle;
 
-        /// <summary>Copies the ideas under new local ids and deletes the originals (.6 CopyIdeasWorker per chunk).</summary>
+        /// <summary>Copies the ideas under new local ids and deletes the originals (.EditWorkers CopyIdeasWorker per chunk).</summary>
         public static int DeleteReAddSEMSenitorLabeltext(long acc, List<long> list, Progress aProgress)
         {
             List<SqlColumn> columns = new List<SqlColumn>();
@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Restores the ideas (.7 RestoreState per chunk).</summary>
+        /// <summary>Restores the ideas (.PasteWorkers RestoreState per chunk).</summary>
         public static int ResotreSEMSenitorLabeltext(long acc, List<long> list, Progress aProgress = null)
         {
             RestoreState _Worker = new RestoreState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
@@ -60,7 +60,7 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._SuccessCount;
         }
 
-        /// <summary>Pastes copied or cut ideas under the target groups (.7 CopyByIdsJob / CutSourceState per chunk).</summary>
+        /// <summary>Pastes copied or cut ideas under the target groups (.PasteWorkers CopyByIdsJob / CutSourceState per chunk).</summary>
         public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
             try
@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>Sets one column on the ideas (.6 EditValuesWorker per chunk); the value is validated once for all.</summary>
+        /// <summary>Sets one column on the ideas (.EditWorkers EditValuesWorker per chunk); the value is validated once for all.</summary>
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
@@ -258,7 +258,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        // Moved word for word from BSEMSenitorLabeltext.CopyCut.cs (out): the .7 paste workers' per-idea copy.
+        // Moved word for word from BSEMSenitorLabeltext.CopyCut.cs (out): the .PasteWorkers paste workers' per-idea copy.
         /// <summary>
         /// 复制单条创意到目标计划
         /// </summary>

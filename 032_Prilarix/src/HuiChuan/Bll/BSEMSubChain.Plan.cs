@@ -3,7 +3,7 @@ namespace Prilarix.HuiChuan.Bll
     // The per-plan copy that the plan paste chain calls (BPlan.CopyActions SyncSubChainIdeas, BPlan.CutJobs CopyEntity),
     // in the form the family holds it under another name: BSEMSubChain.PlanSync's PasteDBToSameGroup (the same
     // job as BSEMSeniorAtlas.SaveSeniorAtlas and BSEMSeniorIosApp.SyncIdeas). CachedColumns is the field
-    // that .4's SelectedColumn reads; BSEMSubChain.cs (out) declares it with another version's columns
+    // that .PlanSync's SelectedColumn reads; BSEMSubChain.cs (out) declares it with another version's columns
     // (IdeaList.AccId, IdeaList.NoLogoWordId), which no table has.
     public partial class BSEMSubChain
     {

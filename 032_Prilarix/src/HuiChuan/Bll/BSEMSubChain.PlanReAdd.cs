@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _NeedColumn = new List<SqlColumn>();
                 _NeedColumn.AddRange(ideaColumns);
                 // Mended: BSEMSubChain.cs's KeyDataColumns names another version's columns (QianDaoPlanId, Relative*);
-                // ExtraColumns (.5) holds the editor columns SemSeniorEditorCommands.BuildInsertForIdea reads.
+                // ExtraColumns (.ColumnSets) holds the editor columns SemSeniorEditorCommands.BuildInsertForIdea reads.
                 _NeedColumn.AddRange(ExtraColumns);
                 // The inner join limits the plan's ideas to those that also have a sub-chain
                 // editor row.
@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         // DeleteSeniorSubChain: the delete the re-add ends with. The family's own (BSEMSubChain.cs, out) stands on another version's API
-        // (DeleteState of .6, KeyDataColumns, WarpErrorHelper), so it hands on to SEMSeniorDelete, the senior families' delete in BSEMSeniorGoldenzone's form.
+        // (DeleteState of .EditWorkers, KeyDataColumns, WarpErrorHelper), so it hands on to SEMSeniorDelete, the senior families' delete in BSEMSeniorGoldenzone's form.
         public static int DeleteSeniorSubChain(long acc, List<long> list, Progress aProgress = null)
             => SEMSeniorDelete.Delete(acc, list, Prilarix.Data.V3.HuiChuan.SEMSeniorSubChainEditor, ELocalMateriayType.SEMSubChain, nameof(DeleteSeniorSubChain), aProgress);
     }

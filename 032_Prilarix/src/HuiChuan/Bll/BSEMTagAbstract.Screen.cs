@@ -18,9 +18,9 @@ using Object = System.Object;
 namespace Prilarix.HuiChuan.Bll
 {
     // The entry points 033 SEMTagAbstract calls that stand only in BSEMTagAbstract.PasteEdits (out, on another data layer): Paste
-    // moved word for word; restore, copy/cut paste and the word and URL edits built on the family's own workers (.6's
+    // moved word for word; restore, copy/cut paste and the word and URL edits built on the family's own workers (.Workers's
     // IdeaDeleteWorker, CopySourceContext, CutSourceContext, WordCommonEditContext, WordDeleteEditContext,
-    // WordReplaceContext; .3's per-row ReplaceWords/InsertWords/EditUrls), as BSEMSeniorGoldenzone's are.
+    // WordReplaceContext; .RowEdits's per-row ReplaceWords/InsertWords/EditUrls), as BSEMSeniorGoldenzone's are.
     public partial class BSEMTagAbstract
     {
         /// <summary>
@@ -238,7 +238,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// The per-row flow of WordCommonEditContext.EditWordTags (.6) for one chunk, with the row's
+        /// The per-row flow of WordCommonEditContext.EditWordTags (.Workers) for one chunk, with the row's
         /// edit given: only rows the edit changed produce commands, written as new rows with backup
         /// or as updates in place (a deleted row becomes updated).
         /// </summary>

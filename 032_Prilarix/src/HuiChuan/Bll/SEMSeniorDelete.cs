@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Bll
 
     /// <summary>
     /// The delete by id list of a senior creative family whose own delete stands on another version's API,
-    /// as BSEMSeniorGoldenzone's DeleteSeniorGoldenzone and its IdeaDeleteWorker (.7) do it, on the family's editor table.
+    /// as BSEMSeniorGoldenzone's DeleteSeniorGoldenzone and its IdeaDeleteWorker (.EditWorkers) do it, on the family's editor table.
     /// </summary>
     internal static class SEMSeniorDelete
     {
