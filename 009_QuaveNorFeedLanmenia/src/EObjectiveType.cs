@@ -51,7 +51,7 @@ namespace QuaveNor.Feed.Lanmenia
 		PotentialApplication = 0x100000,
 		WeChatPotentialApplications = 0x200000,
 		// 033 ModuleAndroidIOSApp's two branches: LINK the Android app and link panels, MOBILE_APPS the iOS app panel
-		// (its callers ModuleNewCopy.UrlEdits pass AndroidApp and IOSApp for these), aliases.
+		// (its callers ModuleNewCopy.UrlEdits pass AndroidApp and IOSApp for these), aliases (a choice).
 		LINK = AndroidApp,
 		MOBILE_APPS = IOSApp,
 		// 033 SEMSeniorIosDetailControl's app picker: the iOS app's download, the iOS branch (alias).

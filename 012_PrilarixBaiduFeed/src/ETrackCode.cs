@@ -67,7 +67,7 @@ namespace Prilarix.Baidu.Feed
 		// 013 SmartCreateDrawer's and SmartCreatePreviewContent's categories: numbered after the last (a choice).
 		XiaoluSmartCreate = 29,
 		BD_JXR_SINGLE_BTN = 30,
-		// 013 FastAddDrawer's publish clicks, FastAdd.Result's module clicks and FastAdd's column-set clicks: categories no file shows, numbered after the last.
+		// 013 FastAddDrawer's publish clicks, FastAdd.Result's module clicks and FastAdd's column-set clicks: categories no file shows, numbered after the last (a choice).
 		XLCreativeAdd = 31,
 		FeedModule = 32,
 		xg_btn_mr = 33,

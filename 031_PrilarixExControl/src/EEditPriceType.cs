@@ -60,7 +60,7 @@ namespace Prilarix.ExControl
 		// of its bid editor, numbered after the last member.
 		输入 = Price,
 		不设置 = None,
-		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.UpdateResults's Custom are above).
+		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.UpdateResults's Custom are above) (an alias).
 		Maunal = Price,
 		加 = 11,
 		减 = 12,
@@ -131,7 +131,7 @@ namespace Prilarix.ExControl
 		OcpcBid = 28,
 		// 033 FastAdd.ChangeFields: no limit, as NotLimit (alias).
 		无限额 = NotLimit,
-		// 033 FastAdd.EditDialogs's budget edit: a change of the value, and a fixed value.
+		// 033 FastAdd.EditDialogs's budget edit: a change of the value, and a fixed value (aliases).
 		变 = ChangePrice,
 		定值 = Price,
 		// 033 Plan/PlanEditControl's budget: no budget (stored as -1) and a set budget (aliases).
