@@ -80,7 +80,7 @@ namespace QuaveNor
         刷新子项 = 16,
         // 003 Kuaishou Hosting lists and reads its projects with DataOperation.Query: a query (same meaning).
         Query = Select,
-        // 003 Kuaishou Video/Download.7 read with DataOperation.获取 and GetById (Video edits with 编辑): the members of the same meaning.
+        // 003 Kuaishou Video/Download.DownInfo read with DataOperation.获取 and GetById (Video edits with 编辑): the members of the same meaning.
         获取 = Read,
         GetById = Select,
         编辑 = Edit,
