@@ -1,5 +1,5 @@
 // The data store's hooks on the built Download (058): the events 021's DataManager subscribes to, in the form
-// of the left-out 009 twin (Download.4.cs). Static, so a subscription applies to every Download instance.
+// of the left-out 009 twin (Download.OtherReports.cs). Static, so a subscription applies to every Download instance.
 using System;
 
 namespace QuaveNor.Feed.Lanmenia
