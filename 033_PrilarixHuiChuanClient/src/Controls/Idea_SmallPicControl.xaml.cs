@@ -421,7 +421,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		}
 
 		/// <summary>
-		/// oldC is the selected count after the change and newC the total row count (JwDataGrid.5.cs);
+		/// oldC is the selected count after the change and newC the total row count (JwDataGrid.Events.cs);
 		/// the editor panel is enabled while rows are selected.
 		/// </summary>
 		private void JwDataGrid_Idea_SelectedCountChanged(int oldC, int newC)
