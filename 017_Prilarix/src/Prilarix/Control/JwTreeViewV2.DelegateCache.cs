@@ -7,7 +7,7 @@ namespace Prilarix.Control
     {
         /// <summary>
         /// The comparisons the tree sorts its cached items by, made once and shared (written from
-        /// their callers in JwTreeViewV2.4.cs). The "ThenOrder" forms order by Level, then by the
+        /// their callers in JwTreeViewV2.Cache.cs). The "ThenOrder" forms order by Level, then by the
         /// item's load order within a level, as JwTreeViewSingle.CompareLevelThenOrder does; the
         /// "Descending" forms put the deepest level first (children before their parents), with
         /// load order within a level.
