@@ -657,7 +657,7 @@ namespace QuaveNor
         SmIdeaSeniorAndroidMultiSupremacy = 300000153,
 
 #endregion
-        // The Kuaishou report levels under the names 022 DataMethods.8 ResetUpdateTimeStampEvent uses.
+        // The Kuaishou report levels under the names 022 DataMethods.ReportIndex ResetUpdateTimeStampEvent uses.
         Adv = Account, AdvPlan = Plan, AdvGroup = Group, AdvIdea = Idea,
         // The Toutiao report levels under the names 025 DataMethods.29 ResetUpdateTimeStampEvent uses (by the table each resets).
         AccountPresent = Account, PlanPresent = Plan, GroupPresent = Group, IdeaPresent = Idea, SearchwordPresent = Searchword, KeywordPresent = Keyword,
