@@ -4,7 +4,7 @@ namespace Prilarix.Data.V3.SEM
     /// Names of the columns of the SEM statistics queries that are read back by name: the alias an
     /// aggregate is given (".As(CommonField.Conv)") and the column of the derived table read from it
     /// ("tableOrIns[CommonField.Conv]"). A plain column keeps its own name in a derived table, so each
-    /// name is the column's own. Written from its callers (DataMethods.18).
+    /// name is the column's own. Written from its callers (DataMethods.StatisSearchword).
     /// </summary>
     public static class CommonField
     {
