@@ -17,7 +17,7 @@ namespace Prilarix.Data.V3.SEM
         /// <summary>
         /// Builds two column sets from one segment. The out set holds the ImageSegmentList binding
         /// columns with Tag reset to 0, and the returned set holds the ImageSegment columns.
-        /// (Another version's builder of the same name; DataMethods.7 holds the one the ListEvents call.)
+        /// (Another version's builder of the same name; DataMethods.ImageSegment holds the one the ListEvents call.)
         /// </summary>
         Parameters BuildImageSegmentBindParameters(ImageSegmentInfo imageSegmentInfo, out ParameterArray pa)
         {
