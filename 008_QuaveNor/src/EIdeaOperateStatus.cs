@@ -13,7 +13,7 @@ namespace QuaveNor
         CREATIVE_STATUS_DISABLE = 1,
         [AttachBinderData("删除")]
         CREATIVE_STATUS_DELETE = 2,
-        // The enabled state under the name 025 DataMethods.3 uses.
+        // The enabled state under the name 025 DataMethods.PlanIdeaEdit uses.
         Normal = CREATIVE_STATUS_ENABLE,
     }
 }

@@ -59,7 +59,7 @@ namespace QuaveNor
         CREATIVE_STATUS_NOT_DELETE = 20,
         [AttachBinderData("超出账户日预算")]
         CREATIVE_STATUS_ADVERTISER_BUDGET_EXCEED = 21,
-        // A creative not yet submitted (025 DataMethods.3 stores an idea with no status as Draft).
+        // A creative not yet submitted (025 DataMethods.PlanIdeaEdit stores an idea with no status as Draft).
         Draft = 22,
     }
 }

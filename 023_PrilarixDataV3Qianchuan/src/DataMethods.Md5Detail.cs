@@ -1,6 +1,6 @@
 // The local material lookups the QianChuan SDK's File.GetImageMd5Detail/GetVideoMd5Detail hand to the data layer
 // (023 DataManager hooks them): written from those callers, in the form of the Toutiao store's
-// ListVideoTtMd5DetailEvent (025 DataMethods.6), over QianChuan's own material and MD5 tables.
+// ListVideoTtMd5DetailEvent (025 DataMethods.SitesWords), over QianChuan's own material and MD5 tables.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

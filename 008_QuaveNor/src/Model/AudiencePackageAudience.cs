@@ -101,7 +101,7 @@ namespace QuaveNor.Model
         /// </summary>
         public List<long> City { get; set; }
         /// <summary>
-        /// 地域版本（025 DataMethods.5 存入 MaterialTargeting.RegionVersion）
+        /// 地域版本（025 DataMethods.Tools 存入 MaterialTargeting.RegionVersion）
         /// </summary>
         public string RegionVersion { get; set; }
         /// <summary>

@@ -9,7 +9,7 @@ namespace QuaveNor.Model
         public string Name { get; set; }
         public string Status { get; set; }
         public string SiteType { get; set; }
-        // Stored by 025 DataMethods.6 in MaterialSite.FunctionType; the API adapter leaves it null.
+        // Stored by 025 DataMethods.SitesWords in MaterialSite.FunctionType; the API adapter leaves it null.
         public string FunctionType { get; set; }
         public string Thumbnail { get; set; }
     }

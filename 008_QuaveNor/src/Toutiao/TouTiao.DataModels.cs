@@ -1290,7 +1290,7 @@ namespace QuaveNor.Toutiao
 		MaterialId,
 		Md5,
 		Id,
-		// 025 DataMethods.6 filters videos by their Url: the next number.
+		// 025 DataMethods.SitesWords filters videos by their Url: the next number.
 		Url = 3,
 		// The names 025 DataMethods+TouTiao (ListVideoTtFileInfoEvent) filters string keys by.
 		md5_string = Md5,

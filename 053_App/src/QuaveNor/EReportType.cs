@@ -659,7 +659,7 @@ namespace QuaveNor
 #endregion
         // The Kuaishou report levels under the names 022 DataMethods.ReportIndex ResetUpdateTimeStampEvent uses.
         Adv = Account, AdvPlan = Plan, AdvGroup = Group, AdvIdea = Idea,
-        // The Toutiao report levels under the names 025 DataMethods.29 ResetUpdateTimeStampEvent uses (by the table each resets).
+        // The Toutiao report levels under the names 025 DataMethods.LiveRoomAudience ResetUpdateTimeStampEvent uses (by the table each resets).
         AccountPresent = Account, PlanPresent = Plan, GroupPresent = Group, IdeaPresent = Idea, SearchwordPresent = Searchword, KeywordPresent = Keyword,
         AreaSummary = AccountRegion, AreaProvinceSummary = AccountProvRegion, GroupAreaProvSummary = GroupRegion, GroupAreaProvinceSummary = GroupProvRegion,
         PlanAreaProvSummary = PlanRegion, PlanAreaProvinceSummary = PlanProvRegion, LiveRoomFlowCategorySummary = LiveRoomFlowCategory, LiveRoomAnalysisSummary = LiveRoomAnalysis,

@@ -3,7 +3,7 @@ using System;
 namespace QuaveNor.Toutiao.Model
 {
     /// <summary>
-    /// One search keyword of a Toutiao plan, as the Toutiao data methods store it (025 DataMethods.4:
+    /// One search keyword of a Toutiao plan, as the Toutiao data methods store it (025 DataMethods.Keyword:
     /// Keyword and KeywordList rows); written from those callers. An add or edit answer lists the
     /// keywords the platform took in SuccessList.
     /// </summary>
@@ -40,7 +40,7 @@ namespace QuaveNor.Toutiao.Model
     }
 
     /// <summary>
-    /// One keyword of an add or edit answer (KeywordInfo.SuccessList); written from 025 DataMethods.4.
+    /// One keyword of an add or edit answer (KeywordInfo.SuccessList); written from 025 DataMethods.Keyword.
     /// </summary>
     [Serializable]
     public class DatasErrorOrSuccess

@@ -4,7 +4,7 @@ namespace QuaveNor.Toutiao.Model
 {
     /// <summary>
     /// One row of the live-room reports (analysis, flow category, product and audience breakdowns) as the Toutiao data methods store it;
-    /// written from those callers (025 DataMethods.28/.29).
+    /// written from those callers (025 DataMethods.LiveRoom/.LiveRoomAudience).
     /// </summary>
     [Serializable]
     public class LiveRoomReport

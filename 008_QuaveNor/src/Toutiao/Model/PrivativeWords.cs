@@ -3,7 +3,7 @@ using System;
 namespace QuaveNor.Toutiao.Model
 {
     /// <summary>
-    /// Negative words of one campaign (group), as 025 DataMethods.6 stores them in GroupPrivativeWord;
+    /// Negative words of one campaign (group), as 025 DataMethods.SitesWords stores them in GroupPrivativeWord;
     /// written from that caller.
     /// </summary>
     [Serializable]
@@ -24,7 +24,7 @@ namespace QuaveNor.Toutiao.Model
 
     /// <summary>
     /// A campaign's answer to a negative-word change: the words that were taken sit in SuccessWords
-    /// (null when none); written from 025 DataMethods.6.
+    /// (null when none); written from 025 DataMethods.SitesWords.
     /// </summary>
     [Serializable]
     public class CampaignSuccessList
@@ -35,7 +35,7 @@ namespace QuaveNor.Toutiao.Model
     }
 
     /// <summary>
-    /// Negative words of one ad (plan), as 025 DataMethods.6 stores them in PlanPrivativeWord;
+    /// Negative words of one ad (plan), as 025 DataMethods.SitesWords stores them in PlanPrivativeWord;
     /// written from that caller.
     /// </summary>
     [Serializable]
@@ -50,7 +50,7 @@ namespace QuaveNor.Toutiao.Model
 
     /// <summary>
     /// One landing-page group (tools landing_group answer: group_id, group_title, group_url,
-    /// group_status, group_flow_type, sites), as 025 DataMethods.6 stores it in MaterialLandingGroup.
+    /// group_status, group_flow_type, sites), as 025 DataMethods.SitesWords stores it in MaterialLandingGroup.
     /// </summary>
     [Serializable]
     public class LandingGroupInfo
@@ -72,7 +72,7 @@ namespace QuaveNor.Toutiao.Model
     }
 
     /// <summary>
-    /// One event asset (tools event_assets answer), as 025 DataMethods.6 stores it in
+    /// One event asset (tools event_assets answer), as 025 DataMethods.SitesWords stores it in
     /// MaterialEventAssets; written from that caller (DownlaodUrl keeps the caller's spelling).
     /// </summary>
     [Serializable]

@@ -4,7 +4,7 @@ namespace QuaveNor.Toutiao.Model
 {
     /// <summary>
     /// One row of the region (province/city) reports of an account, plan or group, as the Toutiao data methods store it;
-    /// written from those callers (025 DataMethods.17-27).
+    /// written from those callers (025 DataMethods.AccountProvRegionEvent to .BuildPlanRegionReportParameters).
     /// </summary>
     [Serializable]
     public class RegionReport

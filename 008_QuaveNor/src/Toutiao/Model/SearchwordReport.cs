@@ -4,7 +4,7 @@ namespace QuaveNor.Toutiao.Model
 {
     /// <summary>
     /// One day's figures of one search term of a Toutiao plan: the BasicTtReport figures plus the
-    /// plan, group and search term they belong to; written from its callers (025 DataMethods.15/.16,
+    /// plan, group and search term they belong to; written from its callers (025 DataMethods.SearchwordReportEvent/.GetSearchwordReportParameterArray,
     /// SearchwordList and SearchwordReport rows).
     /// </summary>
     [Serializable]
