@@ -396,7 +396,7 @@ namespace Prilarix.Data.V3.Toutiao
         #endregion
 
         #region 分直播间性别数据
-        // LiveRoomAudienceGenderEvent is written in DataMethods.29.cs.
+        // LiveRoomAudienceGenderEvent is written in DataMethods.LiveRoomAudience.cs.
         #endregion
         #endregion
     }
