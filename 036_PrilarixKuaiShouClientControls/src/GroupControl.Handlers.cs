@@ -13,7 +13,7 @@ using EActionState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
-    // The handlers GroupControl.2's InitEvent and Button_Add_OnClick name and no piece holds, each
+    // The handlers GroupControl.Setup's InitEvent and Button_Add_OnClick name and no piece holds, each
     // handing on to the operation of the other pieces whose job its name says.
     public partial class GroupControl : MainControlContent
     {
@@ -86,7 +86,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         /// <summary>
         /// Pauses or enables the selected groups at once: PauseGroups_Click's checks, then the
-        /// put-status edit of GroupControl.5 with the given status.
+        /// put-status edit of GroupControl.EditProgress with the given status.
         /// </summary>
         private void SetSelectedGroupsPutStatus(EPutStatus status)
         {
@@ -107,7 +107,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         /// <summary>
         /// 智能放量 (the target's IntelliExtend) of the selected groups, in the order of the batch
-        /// edits of GroupControl.3.
+        /// edits of GroupControl.BatchEdits.
         /// </summary>
         private void m_ButtonBroaden_Click(object sender, RoutedEventArgs e)
         {

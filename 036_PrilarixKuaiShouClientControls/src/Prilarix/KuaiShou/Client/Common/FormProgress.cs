@@ -5,7 +5,7 @@ namespace Prilarix.Common
 {
     /// <summary>
     /// Runs one progress in a group and shows it in the KuaiShou client's progress popup
-    /// (GroupControl.6), as ClientHelper's runs do.
+    /// (GroupControl.SelectHandlers), as ClientHelper's runs do.
     /// </summary>
     internal static class FormProgress
     {
