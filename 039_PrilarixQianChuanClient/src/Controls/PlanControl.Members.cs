@@ -50,7 +50,7 @@ namespace Prilarix.QianChuan.Client.Controls
     }
 
     /// <summary>
-    /// PlanControl.6's forms: the grid's selection by account (dgMain.ExtractAll) and the empty-list
+    /// PlanControl.DetailEdits's forms: the grid's selection by account (dgMain.ExtractAll) and the empty-list
     /// test (util.F1IsNullOrEmpty).
     /// </summary>
     internal static class PlanGridExtensions
@@ -73,7 +73,7 @@ namespace Prilarix.QianChuan.Client.Controls
     }
 
     /// <summary>
-    /// PlanControl.2's names for the permission gate and the batch runs (TaskDialogHelper's).
+    /// PlanControl.MenuItems's names for the permission gate and the batch runs (TaskDialogHelper's).
     /// </summary>
     internal static class ApiManager
     {
@@ -439,7 +439,7 @@ namespace Prilarix.QianChuan.Client.Controls
         private ExGridData dgMain => JwDataGrid_Unit;
 
         /// <summary>
-        /// PlanControl.6's batch runs: the given accounts' tasks with the progress dialog.
+        /// PlanControl.DetailEdits's batch runs: the given accounts' tasks with the progress dialog.
         /// </summary>
         private IResult ProgressAction(List<SelectedIndex<long>> items, Func<SelectedIndex<long>, List<IProgress>> createTasks, string title, bool showResult = true)
             => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.Execute(() => items, createTasks, title);
@@ -470,7 +470,7 @@ namespace Prilarix.QianChuan.Client.Controls
             return sp;
         }
 
-        // The targeting edits of the selected plans (PlanControl.2/.3's submits): each fills the part of
+        // The targeting edits of the selected plans (PlanControl.MenuItems/.3's submits): each fills the part of
         // the plans' audience that its popup edits.
         private IProgress Update(SelectedIndex<long> item, TargetRegionData value) => EditAudience(item, a =>
         {

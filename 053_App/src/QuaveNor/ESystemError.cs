@@ -76,7 +76,7 @@ namespace QuaveNor
         /// </summary>
         ApiFail = -15,
 
-        // 039 PlanControl.6's name for the same failure (a plan's API error).
+        // 039 PlanControl.DetailEdits's name for the same failure (a plan's API error).
         ApiError = ApiFail,
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace QuaveNor.Feed.Qianchuan
         public string PlanName { get; set; }
         public EMarketingScene? MarketingScene { get; set; }
         public List<EditError> ErrorList { get; set; }
-        // PlanControl.6's form: the plan's first error message, or null when the plan has no errors.
+        // PlanControl.DetailEdits's form: the plan's first error message, or null when the plan has no errors.
         public string ErrorMessage => ErrorList?.FirstOrDefault()?.ErrorMessage;
         public long? GroupId { get; set; }
         public EPromotionWay? PromotionWay { get; set; }
