@@ -470,7 +470,7 @@ namespace Prilarix.QianChuan.Client.Controls
             return sp;
         }
 
-        // The targeting edits of the selected plans (PlanControl.MenuItems/.3's submits): each fills the part of
+        // The targeting edits of the selected plans (PlanControl.MenuItems/.Audience's submits): each fills the part of
         // the plans' audience that its popup edits.
         private IProgress Update(SelectedIndex<long> item, TargetRegionData value) => EditAudience(item, a =>
         {
