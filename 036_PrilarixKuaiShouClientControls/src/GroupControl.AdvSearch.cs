@@ -296,7 +296,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
 
         #region 方法
-        // The grid refresh of this piece (the search templates); RefreshData is the screen's override in GroupControl.2.
+        // The grid refresh of this piece (the search templates); RefreshData is the screen's override in GroupControl.Setup.
         private void FreshGroupGrid()
         {
             try

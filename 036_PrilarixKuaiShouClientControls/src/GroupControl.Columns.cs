@@ -26,7 +26,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     // and the group operations run per account through ClientHelper (BatchExecutor/UIHelper).
     public partial class GroupControl : MainControlContent
     {
-        // The budget GroupControl.6's GroupEditSelectHandle sends: the last one submitted in ModuleBudget.
+        // The budget GroupControl.SelectHandlers's GroupEditSelectHandle sends: the last one submitted in ModuleBudget.
         private MBudget model;
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
 
         /// <summary>
-        /// The three select boxes of the tool bar run the batch handlers of GroupControl.6.
+        /// The three select boxes of the tool bar run the batch handlers of GroupControl.SelectHandlers.
         /// </summary>
         private void InitCustomControl()
         {
@@ -210,7 +210,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// </summary>
         private bool IsShareAccessToken() => CheckSelectedAccounts();
 
-        // The nine batch edits of GroupControl.3, handing on to the edits of GroupControl.5.
+        // The nine batch edits of GroupControl.BatchEdits, handing on to the edits of GroupControl.EditProgress.
         private IProgress BatchModifyGroupScheduleAsync(SelectedIndex<long> index, string schedule)
             => editAddEdit(new SelectedIndex<GroupEdit>(index.plat, index.accId, index.keys.Select(k => new GroupEdit { AccountId = index.accId, GroupId = k, ScheduleTime = schedule }).ToList()));
 

@@ -416,7 +416,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
         #endregion
 
-        // The name the batch edits of GroupControl.3 pass to their runs.
+        // The name the batch edits of GroupControl.BatchEdits pass to their runs.
         private List<SelectedIndex<long>> GetSelectedIndexes() => GetSelectItem();
 
         /// <summary>
