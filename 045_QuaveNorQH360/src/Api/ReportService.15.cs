@@ -1,8 +1,0 @@
-using log4net;
-
-namespace QuaveNor.QH360.Api
-{
-    public partial class ReportService : serviceBaisc
-    {
-    }
-}
