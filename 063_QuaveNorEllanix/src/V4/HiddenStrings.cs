@@ -1,4 +1,4 @@
-// The obfuscator's hidden string table that Tag.2.cs and Send.cs read by number. The table itself
+// The obfuscator's hidden string table that Tag.Types.cs and Send.cs read by number. The table itself
 // is not part of the sources: a lookup answers "#" and the number it was given; nothing is decoded.
 namespace JBwGUQ9lwJXdx9I7IE
 {
