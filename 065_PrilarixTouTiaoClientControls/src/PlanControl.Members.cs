@@ -111,7 +111,7 @@ namespace Prilarix.TouTiao.Client.Controls
         private void Button_Add_Click(object sender, RoutedEventArgs e) => ShowAddDataControl(sender, e);
         private void Button_EasyCopy_Click(object sender, RoutedEventArgs e) => CopyDataControl(sender, e);
         // The batch-edit button opens the plan copy popup, whose submit is .2.cs's OnPlanCopyCompleting
-        // (EasyCopy_Click, .3's other version of it, stays out in PlanControl.3.EasyCopy.cs).
+        // (EasyCopy_Click, .3's other version of it, stays out in PlanControl.EasyCopy.cs).
         private void Button_BatchEdit_Click(object sender, RoutedEventArgs e)
         {
             List<SelectedIndex<long>> indexs = GetIndexList();

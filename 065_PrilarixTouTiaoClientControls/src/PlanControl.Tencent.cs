@@ -1,8 +1,8 @@
 // Another product's version of PlanControl's batch submits (the Tencent SDK's plan layer: APlanStep1/3,
 // APlan, Bplan, Bads, ADictionary, UserOperation, LogContent/EPermissionCode.Tencent*, m_planS, and
 // Cache.SelfApp.OrderOperation with ESDKType/EAPITYPE/PlanSchedule/BPlan.Batch*/DeleteAll), moved word for
-// word out of PlanControl.cs and PlanControl.4.xaml.cs. The built submits there hand the same jobs on to
-// the TouTiao workers of PlanControl.10/.11/.2.cs/.8/.9/.9.Speed.cs. Left out in Prilarix.csproj.
+// word out of PlanControl.cs and PlanControl.Menus.cs. The built submits there hand the same jobs on to
+// the TouTiao workers of PlanControl.TargetFuncs/.11/.2.cs/.8/.9/.9.Speed.cs. Left out in Prilarix.csproj.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -360,7 +360,7 @@ namespace Prilarix.TouTiao.Client.Controls
             return result.State == (int)EBatchResultState.All ? m.Result : result;
         }
 
-        // From PlanControl.4.xaml.cs
+        // From PlanControl.Menus.cs
         /// <summary>
         /// 投放设置 *
         /// </summary>

@@ -198,7 +198,7 @@ namespace QuaveNor.Toutiao
         // 065 SmartAddTarget's name for no restriction (an alias).
         [AttachBinderData("不限")]
         不限 = NONE,
-        // 065 PlanControl.6's name for no restriction (an alias).
+        // 065 PlanControl.BatchTargets's name for no restriction (an alias).
         [AttachBinderData("不限")]
         None = NONE
     }

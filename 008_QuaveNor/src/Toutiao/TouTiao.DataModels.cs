@@ -471,7 +471,7 @@ namespace QuaveNor.Toutiao
 		Union = UNION,
 		视频画面 = 8,
 		互动体验页 = 9,
-		// 065 PlanControl.5: the chosen (custom) range as 自定义 (an alias), its default Small range after the largest.
+		// 065 PlanControl.MenuItems: the chosen (custom) range as 自定义 (an alias), its default Small range after the largest.
 		SelectRange = 自定义,
 		Small = 10,
 		// 065 BatchAddTargetCreate's extended range as EXTENSION (alias); BatchAddTargetEdit's retargeting range

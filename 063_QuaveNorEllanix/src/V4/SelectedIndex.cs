@@ -20,7 +20,7 @@ namespace QuaveNor.Ellanix.V4
 
 		public List<T> Id => keys;
 
-		// 065 PlanControl.6's name for the single plan id an entry carries.
+		// 065 PlanControl.BatchTargets's name for the single plan id an entry carries.
 		public long id => innerId;
 
 		/// <summary>

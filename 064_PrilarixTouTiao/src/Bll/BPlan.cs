@@ -158,7 +158,7 @@ namespace Prilarix.TouTiao.Bll
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
 
-        // 065 PlanControl.6 saves one targeting setting of a plan: the MaterialTargeting row the plan's
+        // 065 PlanControl.BatchTargets saves one targeting setting of a plan: the MaterialTargeting row the plan's
         // TargetMd5 names gets the value (text as it is, anything else as its JSON); -1 when the write fails.
         public static int SetValues(long accId, long planId, Prilarix.Data.V3.Column column, object value, QuaveNor.EPlatform site)
             => SetValues(accId, planId, site, new Parameter[] { column == (value as string ?? MyJson.Serialize(value)) });

@@ -1,6 +1,6 @@
 namespace Prilarix.Common
 {
-    // 065 PlanControl.6 reports a plan it failed to save as new Progress { ID, ResultCode, Info }:
+    // 065 PlanControl.BatchTargets reports a plan it failed to save as new Progress { ID, ResultCode, Info }:
     // the plan id as the progress key, the state it ends in, and its text.
     public partial class Progress
     {
