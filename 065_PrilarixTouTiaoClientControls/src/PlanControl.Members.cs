@@ -1,7 +1,7 @@
 // Members that PlanControl's pieces call and no piece declares, written from those calls: the
 // handlers InitEvents hooks hand on to the pieces' own handlers, the selection readers to
 // GetIndexList/GetPlanIt/GetListIt, the column and search hooks to the grid setup of
-// PlanControl.xaml.cs and .3, the plan readers to GetPlanEditIt, and every batch runner and
+// PlanControl.xaml.cs and .Grid, the plan readers to GetPlanEditIt, and every batch runner and
 // permission check to the client's PermissionManager, whose gate stays closed (its runners run behind it).
 using System;
 using System.Collections.Generic;
@@ -110,8 +110,8 @@ namespace Prilarix.TouTiao.Client.Controls
         #region handlers InitEvents hooks
         private void Button_Add_Click(object sender, RoutedEventArgs e) => ShowAddDataControl(sender, e);
         private void Button_EasyCopy_Click(object sender, RoutedEventArgs e) => CopyDataControl(sender, e);
-        // The batch-edit button opens the plan copy popup, whose submit is .2.cs's OnPlanCopyCompleting
-        // (EasyCopy_Click, .3's other version of it, stays out in PlanControl.EasyCopy.cs).
+        // The batch-edit button opens the plan copy popup, whose submit is .PlanEdits.cs's OnPlanCopyCompleting
+        // (EasyCopy_Click, .Grid's other version of it, stays out in PlanControl.EasyCopy.cs).
         private void Button_BatchEdit_Click(object sender, RoutedEventArgs e)
         {
             List<SelectedIndex<long>> indexs = GetIndexList();

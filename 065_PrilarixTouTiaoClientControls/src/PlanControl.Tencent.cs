@@ -2,7 +2,7 @@
 // APlan, Bplan, Bads, ADictionary, UserOperation, LogContent/EPermissionCode.Tencent*, m_planS, and
 // Cache.SelfApp.OrderOperation with ESDKType/EAPITYPE/PlanSchedule/BPlan.Batch*/DeleteAll), moved word for
 // word out of PlanControl.cs and PlanControl.Menus.cs. The built submits there hand the same jobs on to
-// the TouTiao workers of PlanControl.TargetFuncs/.11/.2.cs/.8/.9/.9.Speed.cs. Left out in Prilarix.csproj.
+// the TouTiao workers of PlanControl.TargetFuncs/.BatchSet/.PlanEdits/.RunEdit/.UpdateBid/.Speed.cs. Left out in Prilarix.csproj.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 namespace QuaveNor.Toutiao
 {
-    // 065 PlanControl.Menus/.5/.6 read these plan columns as Plan.<name>: the V3 TouTiao plan table's columns.
+    // 065 PlanControl.Menus/.MenuItems/.BatchTargets read these plan columns as Plan.<name>: the V3 TouTiao plan table's columns.
     public partial class Plan
     {
         public static Prilarix.Data.V3.Column AppType => Prilarix.Data.V3.TouTiao.Plan.AppType;

@@ -77,7 +77,7 @@ namespace Prilarix.TouTiao.Model
         ToutiaoGroupBudget,
         ToutiaoGroupBudgetMode,
         // 065 PlanControl: the plan grid's column keys (PlanControl.xaml.cs) and the keys of the cells
-        // it edits by click (PlanControl.7), numbered after ToutiaoGroupBudgetMode.
+        // it edits by click (PlanControl.PlanCopy), numbered after ToutiaoGroupBudgetMode.
         PlanTable_Unit_Checked = 30,
         PlanTable_Unit_Id,
         PlanTable_Unit_Name,
