@@ -1,5 +1,5 @@
-// Moved word for word out of PlanControl.3.xaml.cs: the batch edit through ModuleCopyNumPlan on an older
-// progress form (CacheData, SetData, MsgHelper, ModuleProgress). Another version of PlanControl.2.cs's copy
+// Moved word for word out of PlanControl.Grid.cs: the batch edit through ModuleCopyNumPlan on an older
+// progress form (CacheData, SetData, MsgHelper, ModuleProgress). Another version of PlanControl.PlanEdits.cs's copy
 // (CreatePlanCopyProgress, OnPlanCopyCompleting), which is built; this piece stays out.
 using System;
 using System.Collections.Generic;

@@ -386,7 +386,7 @@ namespace Prilarix.TouTiao.Client.Controls
         #endregion
 
         #region 新增【批量复制】
-        // RefreshData: another version of the override in PlanControl.2.xaml.cs, which is the one built.
+        // RefreshData: another version of the override in PlanControl.Refresh.cs, which is the one built.
         #endregion
 
         /// <summary>
