@@ -27,7 +27,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 {
     using QuaveNor.Toutiao;
     /// <summary>
-    /// ModuleIdeaContent.xaml 的交互逻辑
+    /// ModuleIdeaContentNew.xaml 的交互逻辑
     /// </summary>
     public partial class ModuleIdeaContentNew : UserControlPopup, IResultFilter<List<ModuleIdeaContentValue>>
     {
