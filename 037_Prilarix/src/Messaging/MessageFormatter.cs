@@ -1,6 +1,6 @@
 using Strings;
 
-namespace Messaging2
+namespace Messaging
 {
 	internal class MessageFormatter
 	{
