@@ -3,7 +3,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 
-namespace App.Controls2
+namespace App.Controls
 {
     // 自定义图片按钮
     internal class ImageRepeatButton : RepeatButton
