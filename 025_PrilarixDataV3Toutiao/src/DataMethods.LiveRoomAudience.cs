@@ -436,7 +436,7 @@ namespace Prilarix.Data.V3.Toutiao {
         /// <param name="auth"></param>
         /// <returns></returns>
         private DBIndex GetDbIndex(Auth auth) => TouTiao.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
-        // The name the other DataMethods pieces (.2, .21, .28) call it by.
+        // The name the other DataMethods pieces (.PlanIdea, .PlanProvRegionEvent, .LiveRoom) call it by.
         private DBIndex GetAuth(Auth auth) => GetDbIndex(auth);
         // The other names the DataMethods pieces call the same data source by.
         private DBIndex GetDataAuth(Auth auth) => GetDbIndex(auth);

@@ -121,7 +121,7 @@ namespace Prilarix.ExControl
 		默认价格 = 26,
 		// 030 KeywordControl's bid edit (ModuleBid.SetShow): a set bid.
 		PriceSetting = Price,
-		// 065 PlanControl's bid edit (.9 Update_Plan_Bid): a set bid, a proportion of the current bid, a
+		// 065 PlanControl's bid edit (.UpdateBid Update_Plan_Bid): a set bid, a proportion of the current bid, a
 		// step added to it, and bids spread evenly from Value to MaxValue (aliases).
 		SingleChange = Price,
 		PercentageChange = Proportion,

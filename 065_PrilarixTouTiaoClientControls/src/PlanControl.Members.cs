@@ -26,16 +26,16 @@ namespace Prilarix.TouTiao.Client.Controls
         private string platform => UiCaption;
         private List<MSearchColumnType> ModuleBusinessServiceName => SearchColumnTypeList;
 
-        // Hidden: the grid's search cache (.3 resets its columns and sort on it).
+        // Hidden: the grid's search cache (.Grid resets its columns and sort on it).
         private SearchCache Ht1VcEiPwp => searchCache;
 
         // Hidden: the plan-name double-click event (.cs raises it with the plan id and text).
         private Action<KeyValueItem, bool> VADVgIncpl => ClickPlanNameEvent;
 
-        // Hidden: the accounts whose plans a batch edit changed (.3 raises it), as the tree reload.
+        // Hidden: the accounts whose plans a batch edit changed (.EasyCopy raises it), as the tree reload.
         private Action<List<SelectedIndex<long>>> ODAVu0DJEL => ReloadTreePlanEvent;
 
-        // .6's save outcomes: a plan whose save failed ends its progress in Error; the popup's own result counts on Success.
+        // .BatchTargets's save outcomes: a plan whose save failed ends its progress in Error; the popup's own result counts on Success.
         private static class ResultCode
         {
             public const ProgressState SaveFile = ProgressState.Error;
@@ -161,11 +161,11 @@ namespace Prilarix.TouTiao.Client.Controls
         private IResult Finish<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, List<IProgress>> action, string title)
             => PermissionManager.ExecuteList(getKeys, action, title);
 
-        // .6's form whose step gives one progress for a failed plan and null for a saved one.
+        // .BatchTargets's form whose step gives one progress for a failed plan and null for a saved one.
         private IResult Finish<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, IProgress> action, string title)
             => PermissionManager.ExecuteList(getKeys, k => { IProgress p = action(k); return p == null ? new List<IProgress>() : new List<IProgress> { p }; }, title);
 
-        // .4's bid and speed submits: .9's workers over each account's selected plans, one account at a time.
+        // .Menus's bid and speed submits: .UpdateBid's and .Speed's workers over each account's selected plans, one account at a time.
         private IResult RunEach(Func<List<IProgress>> worker, string title)
             => PermissionManager.ExecuteList(GetIndexList, k =>
             {
@@ -173,7 +173,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 try { return worker(); } finally { opKeys = null; }
             }, title);
 
-        // .4's permission checks in another form: the client's permission manager (closed gate).
+        // .Menus's permission checks in another form: the client's permission manager (closed gate).
         private static class Cache
         {
             internal static class SelfApp
@@ -182,10 +182,10 @@ namespace Prilarix.TouTiao.Client.Controls
             }
         }
 
-        // .4's refresh after a pause/start: the plans whose status changed are handed to SourceItemsChanged.
+        // .Menus's refresh after a pause/start: the plans whose status changed are handed to SourceItemsChanged.
         private void PlanStatusSet(List<SelectedIndex<long>> sourceItems) => CreateSourceItemsNotifier(sourceItems)();
 
-        // .9 reads each plan's pricing as its bid kinds (a choice, no file shows the mapping): CPC, CPM and
+        // .UpdateBid reads each plan's pricing as its bid kinds (a choice, no file shows the mapping): CPC, CPM and
         // CPV plans bid on Bid (Standard), OCPC, OCPM and CPA plans on CpaBid (Cpa).
         private static QuaveNor.Toutiao.EPlanBidType? BidKind(global::QuaveNor.EGroupBidType? pricing)
         {
@@ -245,13 +245,13 @@ namespace Prilarix.TouTiao.Client.Controls
         }
         #endregion
 
-        // .8's closure class: the bid edit it runs over each batch.
+        // .RunEdit's closure class: the bid edit it runs over each batch.
         private sealed partial class kc
         {
             public MEditPriceItem priceItem;
         }
 
-        // .3.cs reads each plan before its targeting edit: the plan as the platform holds it.
+        // .StartBatch.cs reads each plan before its targeting edit: the plan as the platform holds it.
         private bool Plan_ModelRemove(long accId, long planId, out PlanEdit edit) => GetPlanEditIt(accId, planId, out edit);
 
         #region .5's forms: its selection type, its updates handed on to .3's batch workers
@@ -272,7 +272,7 @@ namespace Prilarix.TouTiao.Client.Controls
         private List<IProgress> UpdatePlanDeviceBrand(QuaveNor.EMaterialType type, SelectedIndex<long> index, List<QuaveNor.Toutiao.EDeviceBrand> value)
             => StartBatchDeviceBrand(index, value);
 
-        // The activation-type popup's submit, as .5's other submits: .3's activation worker over the selection.
+        // The activation-type popup's submit, as .MenuItems's other submits: .StartBatch's activation worker over the selection.
         private IResult ModActivatetype_ClickSubmit(UserControlPopup.ButtonType type, object obj)
         {
             var module = (Modules.ModuleActivatetype)obj;
@@ -280,14 +280,14 @@ namespace Prilarix.TouTiao.Client.Controls
             return result.State == EEntityState.Success ? module.Result : result;
         }
 
-        // .5's delivery-mode submit: .9's speed worker over one account's selected plans.
+        // .MenuItems's delivery-mode submit: .Speed's speed worker over one account's selected plans.
         private List<IProgress> UpdatePlanDeliveryMode(SelectedIndex<long> index, QuaveNor.Toutiao.EGroupPutInSpeedType value)
         {
             opKeys = new List<SelectedIndex<long>> { index };
             try { return Update_Plan_SpeedType(value); } finally { opKeys = null; }
         }
 
-        // .9's batch forms: the worker over each account's selected plans (or the one .5 hands on).
+        // .UpdateBid's and .Speed's batch forms: the worker over each account's selected plans (or the one .MenuItems hands on).
         private List<SelectedIndex<long>> opKeys;
         private List<IProgress> Op(Func<SelectedIndex<long>, List<IProgress>> each) => (opKeys ?? GetBoxSelectedIndex()).SelectMany(each).ToList();
         private List<IProgress> MEditPrice(Func<SelectedIndex<long>, List<IProgress>> each) => Op(each);
@@ -326,7 +326,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
         }
 
-        // Hidden texts of .5 (its prompts, log and tracking captions): each answers "#" and its key.
+        // Hidden texts of .MenuItems (its prompts, log and tracking captions): each answers "#" and its key.
         private static class JwDataGrid_Text
         {
             internal static string Information8 => "#Information8";

@@ -25,7 +25,7 @@ namespace Prilarix.TouTiao.Client.Controls
     using QuaveNor.Toutiao;
     public partial class PlanControl : MainControlContent
     {
-        // Moved word for word from .9 (which stays out on its bid edit): .5's delivery-mode worker.
+        // Moved word for word from .UpdateBid (which stays out on its bid edit): .MenuItems's delivery-mode worker.
         /// <summary>
         /// Builds one progress item per batch that sets the delivery speed mode on each plan. The
         /// edit sends the full plan data.
