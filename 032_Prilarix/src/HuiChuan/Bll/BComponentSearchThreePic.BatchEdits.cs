@@ -1,4 +1,4 @@
-using ComponentSearchData2;
+using ComponentSearchData;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using ComponentSearchData2;
+using ComponentSearchData;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -222,7 +222,7 @@ namespace Prilarix.HuiChuan.Bll
             // A new local material id is taken first so the insert, tag and list entry all share
             // it.
             long materialId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea);
-            var parms = ComponentSearchData2.ComponentSearchRepository.BuildParametersFromComponent(aIndex, aId, materialId);
+            var parms = ComponentSearchData.ComponentSearchRepository.BuildParametersFromComponent(aIndex, aId, materialId);
             List<Parameter> _Parameters = tParameterArray.ToArray().ToList();
             foreach (Parameter para in parms)
             {

@@ -1,4 +1,4 @@
-using ComponentSearchData2;
+using ComponentSearchData;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -4,7 +4,7 @@ using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ComponentSearchData2
+namespace ComponentSearchData
 {
     /// <summary>
     /// 物料库_优画赛事3图物料
