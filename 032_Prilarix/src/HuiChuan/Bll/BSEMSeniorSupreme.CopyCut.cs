@@ -13,7 +13,7 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Helper;
 using Diagnostics;
-using SemIdeaSync2;
+using SemIdeaSync;
 
 namespace Prilarix.HuiChuan.Bll
 {

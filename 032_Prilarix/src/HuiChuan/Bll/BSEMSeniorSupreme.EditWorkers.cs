@@ -14,7 +14,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
-using SemIdeaSync2;
+using SemIdeaSync;
 
 namespace Prilarix.HuiChuan.Bll
 {

@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
 						// Appends this creative's commands to the shared batch and returns a count
 						// that is summed into num; the method reports success only when that sum
 						// equals the number of creatives attempted.
-						int num3 = BCommandHelper.IdeaAdd(list, addID, key, item, ETemplateType.SEMSeniorSupreme, text, aLocalStatus, command, SemIdeaSync2.SemIdeaQueries.BuildTagRecord);
+						int num3 = BCommandHelper.IdeaAdd(list, addID, key, item, ETemplateType.SEMSeniorSupreme, text, aLocalStatus, command, SemIdeaSync.SemIdeaQueries.BuildTagRecord);
 						// Flushes the batch once it grows past LargeTaskCount so a large parent
 						// map does not hold every command in memory; the list is cleared so
 						// commands are never executed twice.

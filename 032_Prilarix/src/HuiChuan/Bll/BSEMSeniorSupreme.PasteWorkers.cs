@@ -9,7 +9,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
-using SemIdeaSync2;
+using SemIdeaSync;
 
 namespace Prilarix.HuiChuan.Bll
 {

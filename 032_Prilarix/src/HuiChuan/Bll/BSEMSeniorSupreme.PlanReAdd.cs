@@ -94,7 +94,7 @@ public partial class BSEMSeniorSupreme
 				list2.Add((long)item[Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId]);
 				long addID = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
 				string aTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Title];
-				BCommandHelper.IdeaDeleteAddByParent(list3, addID, addgroup, parentID, item, SemIdeaSync2.SemIdeaQueries.BuildInsertCommandById, SemIdeaSync2.SemIdeaQueries.BuildTagRecord, aTitle, 10150);
+				BCommandHelper.IdeaDeleteAddByParent(list3, addID, addgroup, parentID, item, SemIdeaSync.SemIdeaQueries.BuildInsertCommandById, SemIdeaSync.SemIdeaQueries.BuildTagRecord, aTitle, 10150);
 				if (list3.Count > AppConfig.LargeTaskCount)
 				{
 					BCommandHelper.ExCommandNoProgress(dBIndex, list3);

@@ -19,7 +19,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
-using SemIdeaSync2;
+using SemIdeaSync;
 using Diagnostics;
 using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService
 

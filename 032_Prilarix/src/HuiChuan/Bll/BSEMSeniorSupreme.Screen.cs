@@ -16,7 +16,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Helper;
 using Diagnostics;
-using SemIdeaSync2;
+using SemIdeaSync;
 
 namespace Prilarix.HuiChuan.Bll
 {

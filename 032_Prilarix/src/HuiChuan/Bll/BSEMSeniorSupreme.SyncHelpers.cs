@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Diagnostics;
-using SemIdeaSync2;
+using SemIdeaSync;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll

@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 {
                     // The tag carries the merged localStatus, so it matches what the update writes
                     // into the table.
-                    commands.Add(BTag.InsertTagCommand(SemIdeaSync2.SemIdeaQueries.BuildTagParameters((long)existing[Tables.SEMSeniorSupremeEditor.IdeaId], planId, groupId, ETagType.Update, localStatus, 0L)));
+                    commands.Add(BTag.InsertTagCommand(SemIdeaSync.SemIdeaQueries.BuildTagParameters((long)existing[Tables.SEMSeniorSupremeEditor.IdeaId], planId, groupId, ETagType.Update, localStatus, 0L)));
                 }
                 EnqueueCommands(commands);
                 return result;

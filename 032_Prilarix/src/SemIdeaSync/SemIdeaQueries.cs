@@ -8,7 +8,7 @@ using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 
-namespace SemIdeaSync2
+namespace SemIdeaSync
 {
 	internal partial class SemIdeaQueries
 	{

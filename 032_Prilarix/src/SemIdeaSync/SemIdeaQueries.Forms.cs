@@ -1,7 +1,7 @@
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan;
 
-namespace SemIdeaSync2
+namespace SemIdeaSync
 {
 	// The forms BSEMSeniorSupreme.EditWorkers/.PasteWorkers call the supreme editor's queries by, handing on to the builders above.
 	internal partial class SemIdeaQueries
