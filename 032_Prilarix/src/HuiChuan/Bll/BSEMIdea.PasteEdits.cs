@@ -332,7 +332,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     return SeniorReplaceFunc(rdr, aEditModel, ref _UpdateCommands);
                 });
-                BCommandHelper.ExCommand(_Index, _UpdateCommands, aProgress, uMPmbo0cK9, progressCount);
+                BCommandHelper.ExCommand(_Index, _UpdateCommands, aProgress, SeniorReplaceLockText, progressCount);
                 return _Result;
             }
             catch (Exception ex)

@@ -29,10 +29,10 @@ namespace Prilarix.HuiChuan.Bll
     {
         // The fixed columns MergeDistinctColumns starts from: what .WordEdits's per-row word/URL edits read besides the
         // edited columns (id, tag, local status and the group id), as the sibling families' base sets.
-        private static List<SqlColumn> DgLmq7STAD => new List<SqlColumn>() { SEMIdeaEditor.IdeaId, SEMIdeaEditor.EditorTag, SEMIdeaEditor.LocalStatus, IdeaList.GroupId };
+        private static List<SqlColumn> IdeaBaseColumns => new List<SqlColumn>() { SEMIdeaEditor.IdeaId, SEMIdeaEditor.EditorTag, SEMIdeaEditor.LocalStatus, IdeaList.GroupId };
 
         // The lock/progress text .PasteEdits's SeniorReplaceName passes to ExCommand, as its WordEditCommon passes at the same step.
-        private static string uMPmbo0cK9 => ExportTemplate;
+        private static string SeniorReplaceLockText => ExportTemplate;
 
         /// <summary>
         /// 增加需要返回的Column（（Column）、其他Sql语句查询条件等）
@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Bll
             // The fixed base columns come first. Any caller column not already present is appended
             // after them, and Distinct is a last guard against duplicates inside the base set.
             List<SqlColumn> lstColumn = new();
-            lstColumn.AddRange(DgLmq7STAD);
+            lstColumn.AddRange(IdeaBaseColumns);
             foreach (var item in aColumns)
             {
                 if (lstColumn.Find(a => a.Equals(item)) == null)
