@@ -421,14 +421,14 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Returns the fixed column set ffcoyUq5vA plus any requested column not already in it by
+        /// Returns the fixed column set SupremeBaseColumns plus any requested column not already in it by
         /// name. Earlier entries win, so a requested column never replaces a fixed one with the
         /// same name.
         /// </summary>
         private static List<SqlColumn> MergeColumns(List<SqlColumn> aIdeaIds)
         {
             List<SqlColumn> list = new List<SqlColumn>();
-            list.AddRange(ffcoyUq5vA);
+            list.AddRange(SupremeBaseColumns);
 
             foreach (var item in aIdeaIds)
             {

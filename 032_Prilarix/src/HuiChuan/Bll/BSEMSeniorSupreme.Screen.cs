@@ -34,7 +34,7 @@ namespace Prilarix.HuiChuan.Bll
 
         // The fixed column set .RowEdits's MergeColumns starts from: the submit columns (ids, tags, local status and the
         // content), as the sibling families' base sets (BSEMSeniorAtlas.BaseColumns).
-        private static List<SqlColumn> ffcoyUq5vA => SubmitColumns;
+        private static List<SqlColumn> SupremeBaseColumns => SubmitColumns;
 
         // The replace edit as .EditWorkers's WordReplaceRunner calls it: .RowEdits's PraseIdeaReplaceEditor.
         private static bool ApplyWordReplace(long aAccId, string aStatus, DataReaderItem aReader, WordReplaceEditModel aWordEditModel, Regex aRegex, ref ParameterArray array)
