@@ -33,9 +33,9 @@ namespace Prilarix.HuiChuan.Bll
         // The .CopyWorkers/.EditWorkers workers' shared lock (_Lock): one object for the family, as .cs's Delete locks its chunks.
         private static readonly object _Lock = new object();
 
-        // AcOTcxRawm: the fixed columns MergeColumns puts before the edited ones: those the .CopyWorkers/.EditWorkers workers then read
+        // ShortChainBaseColumns: the fixed columns MergeColumns puts before the edited ones: those the .CopyWorkers/.EditWorkers workers then read
         // from each row (ComponentID, EditorTag, LocalStatus, Repeat).
-        private static readonly List<SqlColumn> AcOTcxRawm = new List<SqlColumn> { ComponentShortChainEditor.ComponentID, ComponentShortChainEditor.EditorTag, ComponentShortChainEditor.LocalStatus, ComponentShortChainEditor.Repeat };
+        private static readonly List<SqlColumn> ShortChainBaseColumns = new List<SqlColumn> { ComponentShortChainEditor.ComponentID, ComponentShortChainEditor.EditorTag, ComponentShortChainEditor.LocalStatus, ComponentShortChainEditor.Repeat };
 
         /// <summary>Restores the rows from the platform (.Queries ComponentShortChainWorker per chunk).</summary>
         public static int Restore(long acc, List<long> list, Progress aProgress)
@@ -682,14 +682,14 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Builds the fixed AcOTcxRawm columns followed by the requested columns, without
+        /// Builds the fixed ShortChainBaseColumns columns followed by the requested columns, without
         /// duplicates, keeping first-seen order. For example, fixed columns A and B plus requested
         /// B and C give A, B, C.
         /// </summary>
         private static List<SqlColumn> MergeColumns(List<SqlColumn> aSqlColumns)
         {
             var des = new List<SqlColumn>();
-            des.AddRange(AcOTcxRawm);
+            des.AddRange(ShortChainBaseColumns);
 
             foreach (var item in aSqlColumns)
             {
