@@ -226,7 +226,7 @@ namespace Prilarix.Data.V3.Huichuan
 		private static DBIndex AuthStr(Auth auth) => HuiChuan.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
 
 		// Package key -> app id, read by GetPackageAppId.
-		private readonly Dictionary<long, long> gcSeWI68Fe = new Dictionary<long, long>();
+		private readonly Dictionary<long, long> PackageAppIdDic = new Dictionary<long, long>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private long GetPackageAppId(Auth auth, long packageKey)
@@ -234,7 +234,7 @@ namespace Prilarix.Data.V3.Huichuan
 			long appId = 0L;
 			// Ids are cached per package key for the life of this instance. A key with no matching
 			// row is not cached, so each later call queries again and returns 0.
-			if (!gcSeWI68Fe.TryGetValue(packageKey, out appId))
+			if (!PackageAppIdDic.TryGetValue(packageKey, out appId))
 			{
 				Command command = HuiChuan.MaterialAndroidAppChannelPackage.Select();
 				command.WhereBuilder = HuiChuan.MaterialAndroidAppChannelPackage.PackageKey == packageKey;
@@ -244,7 +244,7 @@ namespace Prilarix.Data.V3.Huichuan
 					// Only the first matching row is used. The cast expects the AppId column to
 					// come back as a long.
 					appId = (long)dataReader.Read().First()[HuiChuan.MaterialAndroidAppChannelPackage.AppId];
-					gcSeWI68Fe.Add(packageKey, appId);
+					PackageAppIdDic.Add(packageKey, appId);
 				}
 			}
 			return appId;
