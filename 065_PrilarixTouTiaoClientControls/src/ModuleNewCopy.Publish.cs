@@ -128,7 +128,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // Finds the grid row whose source id equals this group's old id. The row is
                     // used without a null check, so every group passed in must have a matching
                     // Group row.
-                    var dataItem = QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.IBWwZtg5mf, new Func<NewCopyDataItem, bool>(groupMatch.IsGroupItem));
+                    var dataItem = QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.treeRows, new Func<NewCopyDataItem, bool>(groupMatch.IsGroupItem));
                     // A row already marked Success was published on an earlier run. Its id in the
                     // target account is looked up by the target name, and the group is counted
                     // again without calling the platform.
@@ -154,7 +154,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             string msg = string.Empty;
                             try
                             {
-                                var res = QuaveNor.Toutiao.Group.Add(this.owner.t72wQhITxS, new GroupEdit[] {group});
+                                var res = QuaveNor.Toutiao.Group.Add(this.owner.targetAccount, new GroupEdit[] {group});
                                 if (res.Status != EStatus.Normal)
                                 {
                                     msg = "平台响应错误,详细请查看日志";
@@ -184,9 +184,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // of GroupChangeId so the new group has been read back from
                                     // the platform first.
                                     Thread.Sleep(1000);
-                                    QuaveNor.Toutiao.Group.List(this.owner.t72wQhITxS,
+                                    QuaveNor.Toutiao.Group.List(this.owner.targetAccount,
                                         new GroupList {Ids = list.ToArray()});
-                                    OldCopyDataManager.GroupChangeId(this.owner.O5ewrvDQ75, groupMatch.oldGroupId, this.owner.t72wQhITxS, list.First(), true);
+                                    OldCopyDataManager.GroupChangeId(this.owner.sourceAccount, groupMatch.oldGroupId, this.owner.targetAccount, list.First(), true);
                                     dataItem.PublishStatus = ENewCopyPublishStatus.Success;
                                     dataItem.PublishStatusToolTip = "新发布推广组";
                                     this.publishSuccessCount++;
@@ -216,7 +216,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         long pId = 0;
                         planMatch.oldPlanId = plan.PlanId;
                         var dataItem2 =
-                            QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.IBWwZtg5mf, new Func<NewCopyDataItem, bool>(planMatch.IsPlanItem));
+                            QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.treeRows, new Func<NewCopyDataItem, bool>(planMatch.IsPlanItem));
                         if (dataItem2.PublishStatus == ENewCopyPublishStatus.Success)
                         {
                             pId = this.owner.GetPlanIdByName(dataItem2.TargetValue.Value.ToString(), gId);
@@ -238,7 +238,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // just for this add. Both the fail branch and the success branch
                                 // restore GroupId to the old id.
                                 plan.GroupId = gId;
-                                plan.AccountId = this.owner.t72wQhITxS;
+                                plan.AccountId = this.owner.targetAccount;
                                 // For OCPC plans, AdjustCpa is set to 1 on the copied plan before
                                 // it is sent.
                                 if (plan.SmartBidType == EAutoBidType.OCPC)
@@ -246,7 +246,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     plan.AdjustCpa = "1";
                                 }
 
-                                var res2 = QuaveNor.Toutiao.Plan.Add(this.owner.t72wQhITxS, new PlanEdit[] {plan});
+                                var res2 = QuaveNor.Toutiao.Plan.Add(this.owner.targetAccount, new PlanEdit[] {plan});
                                 if (res2.Status != EStatus.Normal)
                                 {
                                     var msg = "平台响应错误,详细请查看日志";
@@ -275,12 +275,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // plan, before GroupChangeId and PlanChangeId remap the old
                                     // plan id to the new one.
                                     Thread.Sleep(2000);
-                                    QuaveNor.Toutiao.Plan.List(this.owner.t72wQhITxS,
+                                    QuaveNor.Toutiao.Plan.List(this.owner.targetAccount,
                                         new PlanList {Ids = list2.ToArray()});
                                     // GroupChangeId is called here with the plan ids and false as
                                     // its last argument. The group-level call above passes true.
-                                    OldCopyDataManager.GroupChangeId(this.owner.O5ewrvDQ75, planMatch.oldPlanId, this.owner.t72wQhITxS, list2.First(), false);
-                                    OldCopyDataManager.PlanChangeId(this.owner.O5ewrvDQ75, planMatch.oldPlanId, this.owner.t72wQhITxS, list2.First(), gId);
+                                    OldCopyDataManager.GroupChangeId(this.owner.sourceAccount, planMatch.oldPlanId, this.owner.targetAccount, list2.First(), false);
+                                    OldCopyDataManager.PlanChangeId(this.owner.sourceAccount, planMatch.oldPlanId, this.owner.targetAccount, list2.First(), gId);
                                     dataItem2.PublishStatus = ENewCopyPublishStatus.Success;
                                     dataItem2.PublishStatusToolTip = "新发布推广组";
                                     plan.GroupId = groupMatch.oldGroupId.Value;
@@ -311,7 +311,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 var creativeMatch = new CreativeMatcher();
                                 creativeMatch.item = array[i];
-                                var dataItem3 = QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.IBWwZtg5mf,
+                                var dataItem3 = QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.treeRows,
                                     new Func<NewCopyDataItem, bool>(creativeMatch.IsCreativeItem));
                                 list3.Add(dataItem3);
                             }
@@ -322,8 +322,8 @@ namespace Prilarix.TouTiao.Client.Controls
                             // when an earlier failure left gId at 0.
                             planMatch.ideasThisPlan.GroupId = gId;
                             planMatch.ideasThisPlan.PlanId = pId;
-                            planMatch.ideasThisPlan.AccountId = this.owner.t72wQhITxS;
-                            var res4 = QuaveNor.Toutiao.Idea.AddCustom(this.owner.t72wQhITxS,
+                            planMatch.ideasThisPlan.AccountId = this.owner.targetAccount;
+                            var res4 = QuaveNor.Toutiao.Idea.AddCustom(this.owner.targetAccount,
                                 new IdeaEdit[] {planMatch.ideasThisPlan});
                             if (res4.Status != EStatus.Normal)
                             {
@@ -353,9 +353,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // Waits, then reads the plan's creatives and lists the new
                                 // creative ids, which come only from the first response entry.
                                 Thread.Sleep(2000);
-                                QuaveNor.Toutiao.Idea.ListReadV2(this.owner.t72wQhITxS,
+                                QuaveNor.Toutiao.Idea.ListReadV2(this.owner.targetAccount,
                                     new IdeaList {PlanId = pId});
-                                QuaveNor.Toutiao.Idea.List(this.owner.t72wQhITxS,
+                                QuaveNor.Toutiao.Idea.List(this.owner.targetAccount,
                                     new IdeaList {Ids = res4.Datas[0].CreativeIds});
                                 planMatch.ideasThisPlan.PlanId = planMatch.oldPlanId.Value;
                                 // Every custom creative in this batch counts as one success. For
@@ -381,12 +381,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // The row is matched by the IdeaEdit's PlanId while that still
                                 // holds the old plan id, so the Find has to run before PlanId is
                                 // set to pId just below. The result is used without a null check.
-                                var dataItem4 = QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.IBWwZtg5mf,
+                                var dataItem4 = QuaveNor.Extensions.Find<NewCopyDataItem>(this.owner.treeRows,
                                     new Func<NewCopyDataItem, bool>(planMatch.IsIdeaItemOfPlan));
                                 planMatch.ideasThisPlan.GroupId = gId;
                                 planMatch.ideasThisPlan.PlanId = pId;
-                                planMatch.ideasThisPlan.AccountId = this.owner.t72wQhITxS;
-                                var res5 = QuaveNor.Toutiao.Idea.AddProcedural(this.owner.t72wQhITxS,
+                                planMatch.ideasThisPlan.AccountId = this.owner.targetAccount;
+                                var res5 = QuaveNor.Toutiao.Idea.AddProcedural(this.owner.targetAccount,
                                     new IdeaEdit[] {planMatch.ideasThisPlan});
                                 if (res5.Status != EStatus.Normal)
                                 {
@@ -404,7 +404,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 else
                                 {
                                     Thread.Sleep(1000);
-                                    QuaveNor.Toutiao.Idea.ListReadV2(this.owner.t72wQhITxS,
+                                    QuaveNor.Toutiao.Idea.ListReadV2(this.owner.targetAccount,
                                         new IdeaList {PlanId = pId});
                                     planMatch.ideasThisPlan.PlanId = planMatch.oldPlanId.Value;
                                     ideaCreatedCount++;

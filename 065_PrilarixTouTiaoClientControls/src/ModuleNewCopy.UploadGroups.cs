@@ -19,8 +19,8 @@ namespace Prilarix.TouTiao.Client.Controls
     public partial class ModuleNewCopy
     {
         // The source and target accounts.
-        private long O5ewrvDQ75 => mSourceAccountId;
-        private long t72wQhITxS => mTargetAccountId;
+        private long sourceAccount => mSourceAccountId;
+        private long targetAccount => mTargetAccountId;
         private long m_SourceAdvertiserId => mSourceAccountId;
         private long m_TargetAdvertiserId => mTargetAccountId;
         private long _accoundId => mTargetAccountId;
@@ -29,7 +29,7 @@ namespace Prilarix.TouTiao.Client.Controls
         private List<long> m_AccountId_Source => mSourceGroups;
 
         // Every row of the tree.
-        private HashSet<NewCopyDataItem> IBWwZtg5mf => mAllSubTrees;
+        private HashSet<NewCopyDataItem> treeRows => mAllSubTrees;
         private HashSet<NewCopyDataItem> _copyItems => mAllSubTrees;
         private HashSet<NewCopyDataItem> lSource_Filter => mAllSubTrees;
 
@@ -39,7 +39,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
         // The source group rows ValidGroupName compares a found target group with, each standing for the
         // pasted group name column.
-        private SourceGroupRows mZ6wEJ0IRY => new SourceGroupRows(MongoGroupDataReader);
+        private SourceGroupRows sourceGroupRows => new SourceGroupRows(MongoGroupDataReader);
 
         private sealed class SourceGroupRows
         {

@@ -25,7 +25,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // Only editable, selected plan nodes that are not disabled and have a target value are
             // uploaded.
-            List<NewCopyDataItem> uploadNodes = IBWwZtg5mf.FindAll(o => o.AllowEdit && o.Key.IndexOf("plan_") == 0 && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList();
+            List<NewCopyDataItem> uploadNodes = treeRows.FindAll(o => o.AllowEdit && o.Key.IndexOf("plan_") == 0 && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList();
             List<long> planIdList = new List<long>();
             foreach (NewCopyDataItem newCopyNode in uploadNodes)
             {
@@ -36,7 +36,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The first plan returned by GetPlan is used as the base, and the collected node
                 // values are then written over it.
-                PlanEdit modifyPlanEdit = PlanBiz.GetPlan(O5ewrvDQ75, planId)?.First();
+                PlanEdit modifyPlanEdit = PlanBiz.GetPlan(sourceAccount, planId)?.First();
                 AppManagementItem appManagementItem = new AppManagementItem();
                 //初始化转化数据
                 ConvertInfo convertInfo = new ConvertInfo();
@@ -47,7 +47,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<AudienceType> audiencesExcept = new List<AudienceType>();
                 AudienceInfo audienceInfo = new AudienceInfo();
                 ModelDeepBidType deetBidInfo = new ModelDeepBidType();
-                List<NewCopyDataItem> copyData = IBWwZtg5mf.FindAll(o => o.ParentKey == "plan_" + modifyPlanEdit.AccountId + "_" + planId).ToList();
+                List<NewCopyDataItem> copyData = treeRows.FindAll(o => o.ParentKey == "plan_" + modifyPlanEdit.AccountId + "_" + planId).ToList();
                 foreach (NewCopyDataItem newCopyNode in copyData)
                 {
                     switch(newCopyNode.Filed)
@@ -147,14 +147,14 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // Same selection rule as for plans, but applied to nodes whose key starts with
             // "idea_".
-            List<NewCopyDataItem> uploadNodes = IBWwZtg5mf.FindAll(o => o.AllowEdit && o.Key.IndexOf("idea_") == 0 && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList();
+            List<NewCopyDataItem> uploadNodes = treeRows.FindAll(o => o.AllowEdit && o.Key.IndexOf("idea_") == 0 && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList();
             var ideaIds = new Dictionary<long, List<long>>();
             foreach (NewCopyDataItem newCopyNode in uploadNodes)
             {
                 Table table = Prilarix.Data.V3.TouTiao.IdeaList;
                 Command select = table.Select();
                 select.WhereBuilder = Prilarix.Data.V3.TouTiao.IdeaList.IdeaId == newCopyNode.TargetValue.MaterialId;
-                DataReader dataReader = select.ExecuteDataReader(DBKeyHelper.GetDBIndex(O5ewrvDQ75));
+                DataReader dataReader = select.ExecuteDataReader(DBKeyHelper.GetDBIndex(sourceAccount));
 
                 // An idea with no IdeaList row is skipped, so it yields no edit.
                 if (dataReader.Count == 0)
@@ -178,10 +178,10 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // One IdeaEdit is loaded per plan key, and all of its creatives are then updated
                 // from the copy nodes.
-                IdeaEdit ideaEdit = Biz.TouTiao.IdeaBiz.GetIdea(O5ewrvDQ75, plan.Key, false)?.First();
+                IdeaEdit ideaEdit = Biz.TouTiao.IdeaBiz.GetIdea(sourceAccount, plan.Key, false)?.First();
                 string webUrl = null;
                 string externalUrl = null;
-                List<NewCopyDataItem> copyData = IBWwZtg5mf.FindAll(o => o.ParentKey == "idea_" + ideaEdit.AccountId + "_" + ideaEdit.AdId).ToList();
+                List<NewCopyDataItem> copyData = treeRows.FindAll(o => o.ParentKey == "idea_" + ideaEdit.AccountId + "_" + ideaEdit.AdId).ToList();
                 foreach (NewCopyDataItem newCopyNode in copyData)
                 {
                     switch (newCopyNode.Filed)
@@ -205,7 +205,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     string title = "";
                     List<long> word = new List<long>();
                     ComponentItem componentItem = new ComponentItem();
-                    List<NewCopyDataItem> creativeCopyData = IBWwZtg5mf.FindAll(o => o.ParentKey == "idea_" + ideaEdit.AccountId + "_" + ideaEdit.AdId + "_" + customCreative.CreativeId).ToList();
+                    List<NewCopyDataItem> creativeCopyData = treeRows.FindAll(o => o.ParentKey == "idea_" + ideaEdit.AccountId + "_" + ideaEdit.AdId + "_" + customCreative.CreativeId).ToList();
                     foreach (NewCopyDataItem newCopyNode in creativeCopyData)
                     {
                         switch (newCopyNode.Filed)
@@ -241,23 +241,23 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     #region 快生成
 
-                    // When O5ewrvDQ75 and t72wQhITxS differ, every creative's images and videos go
+                    // When sourceAccount and targetAccount differ, every creative's images and videos go
                     // through MaterialStyleHelper, and the IDs it returns replace the old ones.
                     // When the two are equal, the loaded IDs are kept as they are.
-                    if (O5ewrvDQ75 != t72wQhITxS)
+                    if (sourceAccount != targetAccount)
                     {
                         if (customCreative.ImageMode == EMaterialType1.Video_Union ||
                             customCreative.ImageMode == EMaterialType1.Up_down_Video)
                         {
                             // If SmartCropVideoNew returns null, the ?. leaves the video ID null
                             // rather than keeping the old ID.
-                            customCreative.VideoMaterial.VideoInfo.VideoId = MaterialStyleHelper.SmartCropVideoNew(O5ewrvDQ75,
-                                t72wQhITxS,
+                            customCreative.VideoMaterial.VideoInfo.VideoId = MaterialStyleHelper.SmartCropVideoNew(sourceAccount,
+                                targetAccount,
                                 customCreative
                                     .VideoMaterial.VideoInfo.VideoId, null, null)?.VideoId;
 
-                            customCreative.VideoMaterial.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75,
-                                t72wQhITxS,
+                            customCreative.VideoMaterial.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(sourceAccount,
+                                targetAccount,
                                 customCreative
                                     .VideoMaterial.ImageInfo.ImageId, null);
                         }
@@ -267,7 +267,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // creatives, so every entry in ImageMaterials is processed.
                             foreach (var item in customCreative.ImageMaterials)
                             {
-                                item.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75, t72wQhITxS,
+                                item.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(sourceAccount, targetAccount,
                                     item.ImageInfo.ImageId,
                                     null);
                             }
@@ -289,7 +289,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IdeaEdit> newIdeaEdits = new List<IdeaEdit>();
             // SEM nodes use the key prefix "semidea_", and their creative nodes sit under
             // "ideaItem_" parents.
-            foreach (NewCopyDataItem newCopyNode in IBWwZtg5mf.FindAll(o => o.Key.IndexOf("semidea_") == 0&&o.AllowEdit && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList())
+            foreach (NewCopyDataItem newCopyNode in treeRows.FindAll(o => o.Key.IndexOf("semidea_") == 0&&o.AllowEdit && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList())
             {
                 #region 计划id下创意列表
                 IdeaEdit ideaEdit = null;
@@ -299,10 +299,10 @@ namespace Prilarix.TouTiao.Client.Controls
                 commandIdea.WhereBuilder = Prilarix.Data.V3.TouTiao.PlanIdea.PlanId == newCopyNode.TargetValue.MaterialId;
                 // An edit is built only for plans that have at least one PlanIdea row. Any other
                 // selected node adds nothing to the result.
-                if (commandIdea.ExecuteDataReader(DBKeyHelper.GetDBIndex(O5ewrvDQ75)).Count > 0)
+                if (commandIdea.ExecuteDataReader(DBKeyHelper.GetDBIndex(sourceAccount)).Count > 0)
                 {
-                    ideaEdit = Biz.TouTiao.IdeaBiz.GetIdea(O5ewrvDQ75, newCopyNode.TargetValue.MaterialId, true)?.First();
-                    List<NewCopyDataItem> copyData = IBWwZtg5mf.FindAll(o => o.ParentKey == "semidea_" + ideaEdit.AccountId + "_" + ideaEdit.ParentId).ToList();
+                    ideaEdit = Biz.TouTiao.IdeaBiz.GetIdea(sourceAccount, newCopyNode.TargetValue.MaterialId, true)?.First();
+                    List<NewCopyDataItem> copyData = treeRows.FindAll(o => o.ParentKey == "semidea_" + ideaEdit.AccountId + "_" + ideaEdit.ParentId).ToList();
                     foreach (NewCopyDataItem newCopyItem in copyData)
                     {
                         switch (newCopyItem.Filed)
@@ -328,7 +328,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     ComponentItem componentItem = new ComponentItem();
                     // If several Idea nodes exist, the last one's TitleList wins, because each one
                     // replaces title.
-                    List<NewCopyDataItem> creativeCopyData = IBWwZtg5mf.FindAll(o => o.ParentKey == "ideaItem_" + ideaEdit.AccountId + "_" + ideaEdit.ParentId)
+                    List<NewCopyDataItem> creativeCopyData = treeRows.FindAll(o => o.ParentKey == "ideaItem_" + ideaEdit.AccountId + "_" + ideaEdit.ParentId)
                         .ToList();
                     foreach (NewCopyDataItem newCopyItem in creativeCopyData)
                     {
@@ -380,7 +380,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     #region 快生成
 
-                    if (O5ewrvDQ75 != t72wQhITxS)
+                    if (sourceAccount != targetAccount)
                     {
                         // Image materials take precedence: video materials are processed only when
                         // there are no image materials.
@@ -389,18 +389,18 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             foreach (var item in ideaEdit.Creative.ImageMaterials)
                             {
-                                item.ImageInfos[0].ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75, t72wQhITxS,
+                                item.ImageInfos[0].ImageId = MaterialStyleHelper.SmartCropImage(sourceAccount, targetAccount,
                                     item.ImageInfos[0]
                                         .ImageId, null);
                                 // OnlyNormal items process ImageInfos[1] and [2] as well as [0],
                                 // so they need at least three entries. Other modes only touch [0].
                                 if (item.ImageMode == QuaveNor.EMaterialType1.OnlyNormal)
                                 {
-                                    item.ImageInfos[1].ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75,
-                                        t72wQhITxS, item.ImageInfos[1]
+                                    item.ImageInfos[1].ImageId = MaterialStyleHelper.SmartCropImage(sourceAccount,
+                                        targetAccount, item.ImageInfos[1]
                                             .ImageId, null);
-                                    item.ImageInfos[2].ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75,
-                                        t72wQhITxS, item.ImageInfos[2]
+                                    item.ImageInfos[2].ImageId = MaterialStyleHelper.SmartCropImage(sourceAccount,
+                                        targetAccount, item.ImageInfos[2]
                                             .ImageId, null);
                                 }
                             }
@@ -410,11 +410,11 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             foreach (var item in ideaEdit.Creative.VideoMaterials)
                             {
-                                item.VideoInfo.VideoId = MaterialStyleHelper.SmartCropVideoNew(O5ewrvDQ75,
-                                    t72wQhITxS,
+                                item.VideoInfo.VideoId = MaterialStyleHelper.SmartCropVideoNew(sourceAccount,
+                                    targetAccount,
                                     item.VideoInfo
                                         .VideoId, null, null)?.VideoId;
-                                item.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75, t72wQhITxS,
+                                item.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(sourceAccount, targetAccount,
                                     item.ImageInfo.ImageId,
                                     null);
                             }
@@ -509,7 +509,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 title = "批量修改完成";
             }
             //取消选中
-            foreach (NewCopyDataItem copyNode in IBWwZtg5mf.FindAll(o => o.Key.IndexOf("plan_") == 0 && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList())
+            foreach (NewCopyDataItem copyNode in treeRows.FindAll(o => o.Key.IndexOf("plan_") == 0 && o.SelectedEnable != false && o.IsSelected == true && o.TargetValue != null).ToList())
             {
                 copyNode.SelectedEnable = false;
             }

@@ -32,9 +32,9 @@ namespace Prilarix.TouTiao.Client.Controls
     {
         public void EnableSubmit()
         {
-            var grouplist = IBWwZtg5mf.FindAll(o => o.PasteField == ENewCopyField.SwitchItem && o.TargetValue.Value is ModelSwitchItem);
-            var planlist = IBWwZtg5mf.FindAll(o => o.PasteField == ENewCopyField.SwitchItem && o.TargetValue.Value is ModelSwitchItem);
-            var ideaitemlist = IBWwZtg5mf.FindAll(o => o.PasteField == ENewCopyField.SwitchItem && o.TargetValue.Value is ModelSwitchItem);
+            var grouplist = treeRows.FindAll(o => o.PasteField == ENewCopyField.SwitchItem && o.TargetValue.Value is ModelSwitchItem);
+            var planlist = treeRows.FindAll(o => o.PasteField == ENewCopyField.SwitchItem && o.TargetValue.Value is ModelSwitchItem);
+            var ideaitemlist = treeRows.FindAll(o => o.PasteField == ENewCopyField.SwitchItem && o.TargetValue.Value is ModelSwitchItem);
 
             NewCopyDataItem modelSwitchItem = null;
             
@@ -43,7 +43,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (var group in grouplist)
                 {
                     //广告组
-                    modelSwitchItem = IBWwZtg5mf.Find(o => o.ParentIndex == group.KeyValue && o.TargetValue.Value.ToString() == "1");
+                    modelSwitchItem = treeRows.Find(o => o.ParentIndex == group.KeyValue && o.TargetValue.Value.ToString() == "1");
 
                     if (modelSwitchItem != null)
                         break;
@@ -57,7 +57,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (var plan in planlist)
                 {
                     //广告计划
-                    modelSwitchItem = IBWwZtg5mf.Find(o => o.ParentIndex == plan.KeyValue && o.TargetValue.Value.ToString() == "1");
+                    modelSwitchItem = treeRows.Find(o => o.ParentIndex == plan.KeyValue && o.TargetValue.Value.ToString() == "1");
 
                     if (modelSwitchItem != null)
                         break;
@@ -69,7 +69,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (var idea in ideaitemlist)
                 {
                     //创意
-                    modelSwitchItem = IBWwZtg5mf.Find(o => o.ParentIndex == idea.KeyValue && o.TargetValue.Value.ToString() == "1");
+                    modelSwitchItem = treeRows.Find(o => o.ParentIndex == idea.KeyValue && o.TargetValue.Value.ToString() == "1");
                     if (modelSwitchItem != null)
                         break;
                 }
@@ -110,7 +110,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 dataItem.TargetValue.Value = data;
                 // A group rename can change the status of every plan name, since plan checks are
                 // scoped by group name.
-                var PlanItems = IBWwZtg5mf.FindAll(o => o.PasteField == ENewCopyField.PlanName);
+                var PlanItems = treeRows.FindAll(o => o.PasteField == ENewCopyField.PlanName);
                 foreach (var item in PlanItems)
                 {
                     ValidPlanName(item.TargetValue.Value.ToString(), item);
@@ -131,12 +131,12 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             var list = Prilarix.Data.V3.TouTiao.Group.Select(Prilarix.Data.V3.TouTiao.Group.LandingType);
             list.WhereBuilder = Prilarix.Data.V3.TouTiao.GroupList.GroupName == aNewValue;
-            var _dataReader = list.ExecuteDataReader(DBKeyHelper.GetDBIndex(t72wQhITxS));
+            var _dataReader = list.ExecuteDataReader(DBKeyHelper.GetDBIndex(targetAccount));
             // Any row means the group name is already stored in this account's database.
             if (_dataReader.Count > 0)
             {
 
-                var m = mZ6wEJ0IRY.Read().Find(o => o.PasteName == "广告组名称" && (o.NewName == "广告组名称" || o.NewKey == 2020));
+                var m = sourceGroupRows.Read().Find(o => o.PasteName == "广告组名称" && (o.NewName == "广告组名称" || o.NewKey == 2020));
 
                 // The name exists already. If the stored group's LandingType matches the one from
                 // the stored mapping for "广告组名称", the paste is treated as an edit (Warn).
@@ -164,7 +164,7 @@ namespace Prilarix.TouTiao.Client.Controls
             var list = Prilarix.Data.V3.TouTiao.Group.Select(Prilarix.Data.V3.TouTiao.Group.GroupId);
             list.WhereBuilder = Prilarix.Data.V3.TouTiao.GroupList.GroupName == aNewValue;
             // No row gives null, and this returns 0. Callers treat 0 as "no such group".
-            object value = list.ExecuteScalar(DBKeyHelper.GetDBIndex(t72wQhITxS));
+            object value = list.ExecuteScalar(DBKeyHelper.GetDBIndex(targetAccount));
             if (value != null)
             {
                 return MyConvert.ToLong(value, 0L);
@@ -202,7 +202,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // ParentKey is split on '_' and its third segment is read as the group key, e.g.
             // "x_y_15" gives 15, or 0 when that segment is not a number. The group item is then
             // found by that KeyValue.
-            var g = IBWwZtg5mf.Find(o => o.PasteField == ENewCopyField.GroupName && o.KeyValue == aGroupId);
+            var g = treeRows.Find(o => o.PasteField == ENewCopyField.GroupName && o.KeyValue == aGroupId);
             //判断广告计划名称是否重复
             var list = Prilarix.Data.V3.TouTiao.Plan.Select(Prilarix.Data.V3.TouTiao.PlanList.PlanName);
             //关联计划列表
@@ -216,7 +216,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // same plan name under a different group gives Success. That is why ShowName checks
             // every plan again after a group is renamed.
             list.WhereBuilder.And(Prilarix.Data.V3.TouTiao.GroupList.GroupName == g.TargetValue.Value.ToString());
-            var _dataReader = list.ExecuteDataReader(DBKeyHelper.GetDBIndex(t72wQhITxS));
+            var _dataReader = list.ExecuteDataReader(DBKeyHelper.GetDBIndex(targetAccount));
             if (_dataReader.Count > 0)
             {
                 dataItem.MatchStatus = ENewCopyMatchStatus.Warn;
@@ -243,7 +243,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // Plan names are only unique inside a group, so the lookup is limited to aGroupId. 0
             // is returned when there is no match.
             list.WhereBuilder.And(Prilarix.Data.V3.TouTiao.Group.GroupId == (Value)aGroupId);
-            object value = list.ExecuteScalar(DBKeyHelper.GetDBIndex(t72wQhITxS));
+            object value = list.ExecuteScalar(DBKeyHelper.GetDBIndex(targetAccount));
             if (value != null)
             {
                 return MyConvert.ToLong(value, 0L);
@@ -257,7 +257,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             var value = dataItem.TargetValue.Value as AppManagementItem;
             ModuleDownloadType dialog = new ModuleDownloadType();
-            dialog.SetAccount(t72wQhITxS);
+            dialog.SetAccount(targetAccount);
             dialog.SetValue(new Prilarix.TouTiao.Client.Controls.Target.Models.Data.DownloadTypeData
             {
                 AppPackageName = value.Package,
@@ -276,7 +276,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 item.AppType = value.AppType;
                 item.AppName = v.AppName;
 
-                var convList = IBWwZtg5mf.FindAll(o => o.PasteField == ENewCopyField.Convert).ToList();
+                var convList = treeRows.FindAll(o => o.PasteField == ENewCopyField.Convert).ToList();
                 if (convList != null && convList.Count > 0)
                 {
                     // The conversion item is linked by KeyValue == dataItem.PrevIndex. Its AppName
@@ -377,7 +377,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // change that object and not a copy.
                 item = value;
 
-                ModuleCopyConvert module = new ModuleCopyConvert(t72wQhITxS, landingtype, value.AppName, value.MarketingPurpose,
+                ModuleCopyConvert module = new ModuleCopyConvert(targetAccount, landingtype, value.AppName, value.MarketingPurpose,
                     value.ExternalActions == null || value.ExternalActions.Count == 0
                     ? value.ExternalAction : value.ExternalActions.First(),
                     value.DeepExternalAction, value.AssetIds)
