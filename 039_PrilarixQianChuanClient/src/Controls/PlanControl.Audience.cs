@@ -52,7 +52,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // shown never mix settings from different plans.
                 if (row != null && JwDataGrid_Unit.SelectedCount == 1)
                 {
-                    eHquy4xMPc = true;
+                    singlePlanEditOpen = true;
                     // If the detail cannot be fetched, the handler stops before any pop-up opens.
                     // This means the dialog is never shown with stale or empty data for a single
                     // plan.
@@ -61,7 +61,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         JwMessageBox.Show(Utils.GetLanguage(59));
                         return; 
                     }
-                    this.EdFuXhpJ6T = planEdit;
+                    this.openedPlanEdit = planEdit;
                     // The null-conditional keeps platform null, not empty, when the plan carries
                     // no platform list. SetValue therefore receives null in that case.
                     platform = planEdit.Audience.Platform?.ToList();
@@ -144,13 +144,13 @@ namespace Prilarix.QianChuan.Client.Controls
                 List<ENetType> actvie = new List<ENetType>();
                 if (row != null && JwDataGrid_Unit.SelectedCount == 1)
                 {
-                    eHquy4xMPc = true;
+                    singlePlanEditOpen = true;
                     if(!GetPlanDetail(row.accountid, row.planid, out planEdit))
                     {
                         JwMessageBox.Show(Utils.GetLanguage(59));
                         return;
                     }
-                    this.EdFuXhpJ6T = planEdit;
+                    this.openedPlanEdit = planEdit;
                     // Copies the plan's current network types into the selection. The value
                     // becomes null if the plan has none.
                     actvie = planEdit.Audience.Ac?.ToList();
@@ -223,13 +223,13 @@ namespace Prilarix.QianChuan.Client.Controls
                 var val = new CanOpenAudience();
                 if (row != null && JwDataGrid_Unit.SelectedCount == 1)
                 {
-                    eHquy4xMPc = true;
+                    singlePlanEditOpen = true;
                     if(!GetPlanDetail(row.accountid, row.planid, out planEdit))
                     {
                         JwMessageBox.Show(Utils.GetLanguage(59));
                         return;
                     }
-                    this.EdFuXhpJ6T = planEdit;
+                    this.openedPlanEdit = planEdit;
                     // The saved auto-extend flag and targets seed the pop-up, so a single-plan
                     // edit starts from the current state.
                     val.AutoExtendEnabled = planEdit.Audience.AutoExtendEnabled.GetValueOrDefault();
@@ -305,13 +305,13 @@ namespace Prilarix.QianChuan.Client.Controls
                 // plan is loaded. Otherwise action and interest stay as new, empty items.
                 if (row != null && select.Count == 1 && JwDataGrid_Unit.SelectedCount == 1 )
                 {
-                    eHquy4xMPc = true;
+                    singlePlanEditOpen = true;
                     if(!GetPlanDetail(row.accountid, row.planid, out planEdit))
                     {
                         JwMessageBox.Show(Utils.GetLanguage(59));
                         return;
                     }
-                    this.EdFuXhpJ6T = planEdit;
+                    this.openedPlanEdit = planEdit;
                     if (planEdit.Audience.SmartInterestAction.HasValue)
                     {
                         time = planEdit.Audience.SmartInterestAction;
@@ -398,18 +398,18 @@ namespace Prilarix.QianChuan.Client.Controls
                 var Aweme = new AwemeFanReturnData();
                 if (row != null && select.Count == 1 && JwDataGrid_Unit.SelectedCount == 1)
                 {
-                    eHquy4xMPc = true;
+                    singlePlanEditOpen = true;
                     if(!GetPlanDetail(row.accountid, row.planid, out planEdit))
                     {
                         JwMessageBox.Show(Utils.GetLanguage(59));
                         return;
                     }
-                    this.EdFuXhpJ6T = planEdit;
-                    // Days, behaviours and categories are read from EdFuXhpJ6T right after it is
+                    this.openedPlanEdit = planEdit;
+                    // Days, behaviours and categories are read from openedPlanEdit right after it is
                     // assigned, so they match the planEdit that was just fetched.
-                    Aweme.AwemeFanDays = EdFuXhpJ6T.Audience.AwemeFanBehaviorsDays;
-                    Aweme.AwemeFanBehaviors = EdFuXhpJ6T.Audience.AwemeFanBehaviors?.ToList();
-                    Aweme.CategoryItems = EdFuXhpJ6T.Audience.AwemeFanCategories?.ToList();
+                    Aweme.AwemeFanDays = openedPlanEdit.Audience.AwemeFanBehaviorsDays;
+                    Aweme.AwemeFanBehaviors = openedPlanEdit.Audience.AwemeFanBehaviors?.ToList();
+                    Aweme.CategoryItems = openedPlanEdit.Audience.AwemeFanCategories?.ToList();
                 }
 
                 var ctrl = new ModuleAwemeFanSelect

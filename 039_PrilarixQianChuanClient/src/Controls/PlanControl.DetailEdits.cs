@@ -141,16 +141,16 @@ namespace Prilarix.QianChuan.Client.Controls
                     {
                         foreach (var it in its)
                         {
-                            // When the flag is set, EdFuXhpJ6T is sent in place of a freshly
+                            // When the flag is set, openedPlanEdit is sent in place of a freshly
                             // loaded plan, and the flag is then cleared. Only the first plan
                             // processed after it is set takes that path; every later plan is
-                            // loaded through iIwupoOPCH.
-                            if (!eHquy4xMPc)
+                            // loaded through LoadPlanEdit.
+                            if (!singlePlanEditOpen)
                             {
                                 // If a plan cannot be loaded, this progress stops with Error
                                 // before Plan.Edit is called. Because batches hold one key each,
                                 // only that plan is skipped, and the other progresses still run.
-                                if (!iIwupoOPCH(item.accId, it, out PlanEdit stream))
+                                if (!LoadPlanEdit(item.accId, it, out PlanEdit stream))
                                 {
                                     JwMessageBox.Show(L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(23518));
                                     return ProgressState.Error;
@@ -165,10 +165,10 @@ namespace Prilarix.QianChuan.Client.Controls
                             }
                             else
                             {
-                                EdFuXhpJ6T.Audience.Platform = value.ToArray();
-                                EdFuXhpJ6T.PlanName = null;
-                                planEditor.Add(EdFuXhpJ6T);
-                                eHquy4xMPc = false;
+                                openedPlanEdit.Audience.Platform = value.ToArray();
+                                openedPlanEdit.PlanName = null;
+                                planEditor.Add(openedPlanEdit);
+                                singlePlanEditOpen = false;
                             }
                         }
 
@@ -222,13 +222,13 @@ namespace Prilarix.QianChuan.Client.Controls
                     {
                         foreach (var it in its)
                         {
-                            // This follows the same flag rule as the platform edit: EdFuXhpJ6T is
+                            // This follows the same flag rule as the platform edit: openedPlanEdit is
                             // used once, and then the flag is cleared.
-                            if (!eHquy4xMPc)
+                            if (!singlePlanEditOpen)
                             {
                                 // A plan that fails to load ends only its own one-plan progress
                                 // with Error, and no edit is sent for it.
-                                if (!iIwupoOPCH(item.accId, it, out PlanEdit stream))
+                                if (!LoadPlanEdit(item.accId, it, out PlanEdit stream))
                                 {
                                     JwMessageBox.Show(L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(23518));
                                     return ProgressState.Error;
@@ -241,10 +241,10 @@ namespace Prilarix.QianChuan.Client.Controls
                             }
                             else
                             {
-                                EdFuXhpJ6T.Audience.Ac = value.ToArray();
-                                EdFuXhpJ6T.PlanName = null;
-                                planEditor.Add(EdFuXhpJ6T);
-                                eHquy4xMPc = false;
+                                openedPlanEdit.Audience.Ac = value.ToArray();
+                                openedPlanEdit.PlanName = null;
+                                planEditor.Add(openedPlanEdit);
+                                singlePlanEditOpen = false;
                             }
                         }
 
@@ -308,11 +308,11 @@ namespace Prilarix.QianChuan.Client.Controls
                     {
                         foreach (var it in its)
                         {
-                            // This follows the same flag rule as the other edits: EdFuXhpJ6T is
+                            // This follows the same flag rule as the other edits: openedPlanEdit is
                             // used once, and then the flag is cleared.
-                            if (!eHquy4xMPc)
+                            if (!singlePlanEditOpen)
                             {
-                                if (!iIwupoOPCH(itStr.accId, it, out PlanEdit stream))
+                                if (!LoadPlanEdit(itStr.accId, it, out PlanEdit stream))
                                 {
                                     JwMessageBox.Show(L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(23518));
                                     return ProgressState.Error;
@@ -327,11 +327,11 @@ namespace Prilarix.QianChuan.Client.Controls
                             }
                             else
                             {
-                                EdFuXhpJ6T.Audience.AutoExtendEnabled = value.AutoExtendEnabled;
-                                EdFuXhpJ6T.Audience.AutoExtendTargets = value.AutoExtendTarget?.ToArray();
-                                EdFuXhpJ6T.PlanName = null;
-                                planEditor.Add(EdFuXhpJ6T);
-                                eHquy4xMPc = false;
+                                openedPlanEdit.Audience.AutoExtendEnabled = value.AutoExtendEnabled;
+                                openedPlanEdit.Audience.AutoExtendTargets = value.AutoExtendTarget?.ToArray();
+                                openedPlanEdit.PlanName = null;
+                                planEditor.Add(openedPlanEdit);
+                                singlePlanEditOpen = false;
                             }
                         }
 

@@ -100,87 +100,87 @@ namespace Prilarix.QianChuan.Client.Controls
         private string _searchTemplateKey => z8GuGEysBQ;
 
         /// <summary>The search bar's column types, which the advanced search offers.</summary>
-        private List<MSearchColumnType> n4Sudgp2QI => searchColumnTypes;
+        private List<MSearchColumnType> advSearchColumnTypes => searchColumnTypes;
 
         /// <summary>The grid's search cache.</summary>
-        private SearchCache CjRu6QgR9W => searchCache;
+        private SearchCache gridSearchCache => searchCache;
 
         private SearchCache _dataPlan => searchCache;
 
-        private List<ExGridDataColumn> XPsY3CfCxK(out int fixColumnNumber) => GetGridColumns(out fixColumnNumber);
+        private List<ExGridDataColumn> GetResetColumns(out int fixColumnNumber) => GetGridColumns(out fixColumnNumber);
 
-        private SearchIndex[] NrjuoyF1pe(ExGridDataCondition condition) => GetDataIndexs(condition);
+        private SearchIndex[] GetGridSearchIndexs(ExGridDataCondition condition) => GetDataIndexs(condition);
 
-        private IJwDataGridItem[] RAXuYYhxWd(ExGridDataCondition condition) => GetDataItems(condition);
+        private IJwDataGridItem[] GetGridItems(ExGridDataCondition condition) => GetDataItems(condition);
 
         private SearchIndex[] GetSearchIndexs(ExGridDataCondition condition) => GetSearchIndex(condition);
 
-        private void jKSuu8X5wE() => LoadSearchTemplates();
+        private void ReloadSearchTemplates() => LoadSearchTemplates();
 
         /// <summary>导出所有</summary>
-        private JwButtonBoxItem o5Iu5rEhEy => MenuItem_Export1;
+        private JwButtonBoxItem exportAllItem => MenuItem_Export1;
 
         /// <summary>导出勾选 (the selected plans' details)</summary>
-        private JwButtonBoxItem QlCuKJG3RA => MenuItem_Export2;
+        private JwButtonBoxItem exportSelectedItem => MenuItem_Export2;
 
         // The screen's other buttons and menu items, which InitEvents wires under their hidden names; each
         // element's handler is the one the view names for it.
-        private JwButtonBoxItem BvPujuO3Qf => MenuItem_Price1;
+        private JwButtonBoxItem priceItem1 => MenuItem_Price1;
 
-        private void cSAYAVwXCq(object sender, RoutedEventArgs e) => MenuItem_Price1_OnClick(sender, e);
+        private void PriceItem1_Click(object sender, RoutedEventArgs e) => MenuItem_Price1_OnClick(sender, e);
 
-        private JwButtonBoxItem BkluBOf6HV => MenuItem_Price2;
+        private JwButtonBoxItem priceItem2 => MenuItem_Price2;
 
-        private void CrGYhaZveG(object sender, RoutedEventArgs e) => MenuItem_Price2_OnClick(sender, e);
+        private void PriceItem2_Click(object sender, RoutedEventArgs e) => MenuItem_Price2_OnClick(sender, e);
 
-        private JwButtonBoxItem vpdu1Indv8 => MenuItem_Price3;
+        private JwButtonBoxItem priceItem3 => MenuItem_Price3;
 
-        private void qpZYLG4wFA(object sender, RoutedEventArgs e) => MenuItem_Price3_OnClick(sender, e);
+        private void PriceItem3_Click(object sender, RoutedEventArgs e) => MenuItem_Price3_OnClick(sender, e);
 
-        private JwButtonImage trfu4TeCvq => Button_DateSet;
+        private JwButtonImage dateSetButton => Button_DateSet;
 
-        private void oeFYMrB7aC(object sender, RoutedEventArgs e) => Button_DateSet_OnMouseLeftButtonDown(sender, e);
+        private void DateSetButton_Click(object sender, RoutedEventArgs e) => Button_DateSet_OnMouseLeftButtonDown(sender, e);
 
-        private JwButtonImage yTBurmlNMU => Button_EasyCopy;
+        private JwButtonImage easyCopyButton => Button_EasyCopy;
 
-        private void KU5YOgeKfh(object sender, RoutedEventArgs e) => Button_EasyCopy_OnMouseLeftButtonDown(sender, e);
+        private void EasyCopyButton_Click(object sender, RoutedEventArgs e) => Button_EasyCopy_OnMouseLeftButtonDown(sender, e);
 
-        private JwButtonImage W7Cuec3XW1 => Button_More;
+        private JwButtonImage moreButton => Button_More;
 
-        private void djWYfMmtww(object sender, RoutedEventArgs e) => MenuItem_More_Click(sender, e);
+        private void MoreButton_Click(object sender, RoutedEventArgs e) => MenuItem_More_Click(sender, e);
 
-        private JwButtonImage jgoub8uVp7 => Button_SetColumn;
+        private JwButtonImage setColumnButton => Button_SetColumn;
 
-        private void kQHYzSqWP7(object sender, RoutedEventArgs e) => Button_SetColumn_Click(sender, e);
+        private void SetColumnButton_Click(object sender, RoutedEventArgs e) => Button_SetColumn_Click(sender, e);
 
-        private Button kyJuThON4f => Button_AddTest;
+        private Button addTestButton => Button_AddTest;
 
-        private void cF8uxr2xKw(object sender, RoutedEventArgs e) => Button_AddTest_Click(sender, e);
+        private void AddTestButton_Click(object sender, RoutedEventArgs e) => Button_AddTest_Click(sender, e);
 
         /// <summary>新建: the plan creation of the selected accounts (PlanCreateControl, then Plan.Add).</summary>
-        private void siYYScTsWJ(object sender, RoutedEventArgs e) => JwMenuItemCreate_OnClick(sender, e);
+        private void AddButton_Click(object sender, RoutedEventArgs e) => JwMenuItemCreate_OnClick(sender, e);
 
         /// <summary>日程批量设置</summary>
-        private void aVFug5qLNu(object sender, RoutedEventArgs e) => Button_ScheduleSet_Click(sender, e);
+        private void ScheduleSetButton_Click(object sender, RoutedEventArgs e) => Button_ScheduleSet_Click(sender, e);
 
         /// <summary>计划状态设置</summary>
-        private void yQeu0Y53V0(object sender, RoutedEventArgs e) => Click_Pause(sender, e);
+        private void PauseSetButton_Click(object sender, RoutedEventArgs e) => Click_Pause(sender, e);
 
         /// <summary>删除</summary>
-        private void fUfuJZY001(object sender, RoutedEventArgs e) => Button_Delete_Click(sender, e);
+        private void DeleteButton_Click(object sender, RoutedEventArgs e) => Button_Delete_Click(sender, e);
 
         /// <summary>修改预算</summary>
-        private void pCSuqZ5IpZ(object sender, RoutedEventArgs e) => Click_Price(sender, e);
+        private void BudgetSetButton_Click(object sender, RoutedEventArgs e) => Click_Price(sender, e);
         #endregion
 
         #region 选择
         /// <summary>Whether the open edit started from one plan's own settings (a single selection).</summary>
-        private bool eHquy4xMPc;
+        private bool singlePlanEditOpen;
 
         /// <summary>The settings of that plan, as read when its edit opened.</summary>
-        private PlanEdit EdFuXhpJ6T;
+        private PlanEdit openedPlanEdit;
 
-        private bool iIwupoOPCH(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
+        private bool LoadPlanEdit(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
 
         private bool TryGetPlanEdit(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
 

@@ -179,7 +179,7 @@ namespace Prilarix.QianChuan.Client.Controls
 				// the dialog starts from an empty region array.
 				if (item != null && JwDataGrid_Unit.SelectedCount == 1)
 				{
-					eHquy4xMPc = true;
+					singlePlanEditOpen = true;
 
 					if (!TryGetPlanEdit(item.accountid, item.planid, out PlanEdit planEdit))
 					{
@@ -187,7 +187,7 @@ namespace Prilarix.QianChuan.Client.Controls
 						return;
 					}
 
-					EdFuXhpJ6T = planEdit;
+					openedPlanEdit = planEdit;
 
 					target.RegionType = planEdit.Audience.District;
 					// A plan with no cities sets Region to null, replacing the empty array set
@@ -255,14 +255,14 @@ namespace Prilarix.QianChuan.Client.Controls
 				EGender? value = EGender.All;
 				if (item != null && JwDataGrid_Unit.SelectedCount == 1)
 				{
-					eHquy4xMPc = true;
+					singlePlanEditOpen = true;
 					if (!TryGetPlanEdit(item.accountid, item.planid, out PlanEdit planEdit))
 					{
 						JwMessageBox.Show("复制计划出现异常");
 						return;
 					}
 
-					EdFuXhpJ6T = planEdit;
+					openedPlanEdit = planEdit;
 					value = planEdit.Audience.Gender;
 				}
 
@@ -326,14 +326,14 @@ namespace Prilarix.QianChuan.Client.Controls
 				List<EAge> value = new List<EAge>();
 				if (item != null && JwDataGrid_Unit.SelectedCount == 1)
 				{
-					eHquy4xMPc = true;
+					singlePlanEditOpen = true;
 					if (!TryGetPlanEdit(item.accountid, item.planid, out PlanEdit planEdit))
 					{
 						JwMessageBox.Show("复制计划出现异常");
 						return;
 					}
 
-					EdFuXhpJ6T = planEdit;
+					openedPlanEdit = planEdit;
 					value = planEdit.Audience.Age?.ToList();
 				}
 
@@ -405,14 +405,14 @@ namespace Prilarix.QianChuan.Client.Controls
 				// several plans selected the dialog opens with empty crowd and exclude lists.
 				if (item != null && JwDataGrid_Unit.SelectedCount == 1)
 				{
-					eHquy4xMPc = true;
+					singlePlanEditOpen = true;
 					if (!TryGetPlanEdit(item.accountid, item.planid, out PlanEdit planEdit))
 					{
 						JwMessageBox.Show("复制计划出现异常");
 						return;
 					}
 
-					EdFuXhpJ6T = planEdit;
+					openedPlanEdit = planEdit;
 					value.CrowdIDs = planEdit.Audience.RetargetingTagsInclude?.ToList();
 					value.ExceptIDs = planEdit.Audience.RetargetingTagsExclude?.ToList();
 				}

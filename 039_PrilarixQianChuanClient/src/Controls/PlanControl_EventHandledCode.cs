@@ -33,23 +33,23 @@ namespace Prilarix.QianChuan.Client.Controls
 
         private void InitEvents()
         {
-            Button_Add.Click += siYYScTsWJ;
-            Button_ScheduleSet.Click += aVFug5qLNu;
-            Button_PauseSet.Click += yQeu0Y53V0;
-            Button_Delete.Click += fUfuJZY001;
-            Button_BudgetSet.Click += pCSuqZ5IpZ;
-            o5Iu5rEhEy.Click += ButtonExport_Click;
-            QlCuKJG3RA.Click += Button_Add_Click;
-            BvPujuO3Qf.Click += cSAYAVwXCq;
-            BkluBOf6HV.Click += CrGYhaZveG;
-            vpdu1Indv8.Click += qpZYLG4wFA;
-            trfu4TeCvq.Click += oeFYMrB7aC;
-            yTBurmlNMU.Click += KU5YOgeKfh;
-            W7Cuec3XW1.Click += djWYfMmtww;
-            jgoub8uVp7.Click += kQHYzSqWP7;
-            kyJuThON4f.Click += cF8uxr2xKw;
-            JwDataGrid_Unit.GetSearchIndex = NrjuoyF1pe;
-            JwDataGrid_Unit.LoadData = RAXuYYhxWd;
+            Button_Add.Click += AddButton_Click;
+            Button_ScheduleSet.Click += ScheduleSetButton_Click;
+            Button_PauseSet.Click += PauseSetButton_Click;
+            Button_Delete.Click += DeleteButton_Click;
+            Button_BudgetSet.Click += BudgetSetButton_Click;
+            exportAllItem.Click += ButtonExport_Click;
+            exportSelectedItem.Click += Button_Add_Click;
+            priceItem1.Click += PriceItem1_Click;
+            priceItem2.Click += PriceItem2_Click;
+            priceItem3.Click += PriceItem3_Click;
+            dateSetButton.Click += DateSetButton_Click;
+            easyCopyButton.Click += EasyCopyButton_Click;
+            moreButton.Click += MoreButton_Click;
+            setColumnButton.Click += SetColumnButton_Click;
+            addTestButton.Click += AddTestButton_Click;
+            JwDataGrid_Unit.GetSearchIndex = GetGridSearchIndexs;
+            JwDataGrid_Unit.LoadData = GetGridItems;
             // The search unique key combines the control name and a fixed number, so saved search
             // state for this grid is kept apart from other grids.
             JwDataGrid_Unit.SearchUnique = "PlanControl" + 308.ToString();
@@ -70,7 +70,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             // Loading the advanced search templates runs on the thread pool so the initial screen
             // set-up is not blocked by storage reads.
-            ThreadPoolHelper.Work(jKSuu8X5wE, "");
+            ThreadPoolHelper.Work(ReloadSearchTemplates, "");
         }
 
         #endregion
@@ -273,8 +273,8 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 // The column builder also reports how many leading columns are frozen, and that
                 // count is passed through to the grid reset.
-                List<ExGridDataColumn> columns = XPsY3CfCxK(out int frozenCount);
-                JwDataGrid_Unit.ResetColumn<ExGridDataColumn>(CjRu6QgR9W, columns, null, frozenCount);
+                List<ExGridDataColumn> columns = GetResetColumns(out int frozenCount);
+                JwDataGrid_Unit.ResetColumn<ExGridDataColumn>(gridSearchCache, columns, null, frozenCount);
                 JwDataGrid_Unit.ToRefreshData();
             }
             catch (Exception ex)
@@ -354,7 +354,7 @@ namespace Prilarix.QianChuan.Client.Controls
             try
             {
                 ModuleAdvSearch moduleConfigSearch = new ModuleAdvSearch();
-                moduleConfigSearch.IniAdvSearch(z8GuGEysBQ, n4Sudgp2QI, ModuleConfigSearch_OnSaveTemplateEvent, null);
+                moduleConfigSearch.IniAdvSearch(z8GuGEysBQ, advSearchColumnTypes, ModuleConfigSearch_OnSaveTemplateEvent, null);
                 ShellWindow.PopupShowDialog("高级筛选", moduleConfigSearch, Window.GetWindow(this));
 
             }
@@ -433,7 +433,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 }
 
                 ModuleAdvSearch moduleConfigSearch = new ModuleAdvSearch();
-                moduleConfigSearch.IniAdvSearch(z8GuGEysBQ, n4Sudgp2QI, ModuleConfigSearch_OnSaveTemplateEvent, advSearchTemplateItem);
+                moduleConfigSearch.IniAdvSearch(z8GuGEysBQ, advSearchColumnTypes, ModuleConfigSearch_OnSaveTemplateEvent, advSearchTemplateItem);
 
                 ShellWindow.PopupShowDialog("高级筛选", moduleConfigSearch, Window.GetWindow(this));
 
@@ -500,7 +500,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
                 // condition is dereferenced here without the null check used above, so a null
                 // condition ends up in the catch and the method returns null.
-                CjRu6QgR9W.Sort = condition.Sort;
+                gridSearchCache.Sort = condition.Sort;
                 return searchIndexList.ToArray();
             }
             catch (Exception ex)
