@@ -24,14 +24,14 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             // Columns fixed for this grid; the searchable-column list starts empty and is passed
             // to every advanced-search dialog.
-            sxOhboH6VU = new List<ColumnConfigEnum>() {
+            gridColumnConfigs = new List<ColumnConfigEnum>() {
                 ColumnConfigEnum.广告组预算,
                 ColumnConfigEnum.广告组名称,
                 ColumnConfigEnum.广告组状态,
                 ColumnConfigEnum.广告组标识,
                 ColumnConfigEnum.定向类型
             };
-            zh3hEPkrAr = new List<MSearchColumnType>();
+            advSearchColumns = new List<MSearchColumnType>();
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE0051:Remove unused private members", Justification = "<挂起>")]
@@ -117,14 +117,14 @@ namespace Prilarix.KuaiShou.Client.Controls
                     return;
 
                 ModuleAdvSearch window = new();
-                window.IniAdvSearch(i66hqqNA5W, zh3hEPkrAr, new Action<MAdvSearchTemplateItem>(AddTemplate), mItem);
+                window.IniAdvSearch(gridSettingsKey, advSearchColumns, new Action<MAdvSearchTemplateItem>(AddTemplate), mItem);
                 ShellWindow.PopupShowDialog("高级搜索", window, Window.GetWindow(this));
 
 
             }
             catch (Exception ex)
             {
-                Logger.Error(i66hqqNA5W + "测试先设置参数，", ex);
+                Logger.Error(gridSettingsKey + "测试先设置参数，", ex);
             }
         }
 
@@ -141,7 +141,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     // The saved list is read again and matched by UUID, because the button's Tag
                     // object need not be the same instance as the one in the loaded list.
-                    var Templates = AdvSearchManager.GetSearchTemplates(i66hqqNA5W, User.UserId, Prilarix.Data.V3.KuaiShou.DataBase);
+                    var Templates = AdvSearchManager.GetSearchTemplates(gridSettingsKey, User.UserId, Prilarix.Data.V3.KuaiShou.DataBase);
                     MAdvSearchTemplateItem removeItem = null;
                     foreach (var item in Templates)
                     {
@@ -158,14 +158,14 @@ namespace Prilarix.KuaiShou.Client.Controls
                     }
 
                     // Saved even when no UUID matched, which writes back the list unchanged.
-                    AdvSearchManager.SaveTemplates(i66hqqNA5W, User.UserId, Templates);
+                    AdvSearchManager.SaveTemplates(gridSettingsKey, User.UserId, Templates);
 
                     AddTemplateDatas();
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error(i66hqqNA5W + "删除广告方案，", ex);
+                Logger.Error(gridSettingsKey + "删除广告方案，", ex);
             }
         }
 
@@ -174,12 +174,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             try
             {
                 ModuleAdvSearch window = new();
-                window.IniAdvSearch(i66hqqNA5W, zh3hEPkrAr, new Action<MAdvSearchTemplateItem>(AddTemplate), null);
+                window.IniAdvSearch(gridSettingsKey, advSearchColumns, new Action<MAdvSearchTemplateItem>(AddTemplate), null);
                 ShellWindow.PopupShowDialog("高级搜索", window, Window.GetWindow(this));
             }
             catch (Exception ex)
             {
-                Logger.Error(i66hqqNA5W + "测试先设置参数，", ex);
+                Logger.Error(gridSettingsKey + "测试先设置参数，", ex);
             }
         }
 
@@ -210,7 +210,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             ThreadPoolHelper.Work((Action)delegate
             {
-                var templates = AdvSearchManager.GetSearchTemplates(i66hqqNA5W, User.UserId, Prilarix.Data.V3.KuaiShou.DataBase);
+                var templates = AdvSearchManager.GetSearchTemplates(gridSettingsKey, User.UserId, Prilarix.Data.V3.KuaiShou.DataBase);
                 InvokeHelper.BeginInvoke(this, () =>
                 {
                     // Cleared before adding so a reload never duplicates entries; each Border
@@ -252,7 +252,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     where.And(Prilarix.Data.V3.KuaiShou.Plan.PlanId == planId);
                     // The attach key is the base key joined to the group label by SplitChar1, so
                     // this parent-plan filter is stored apart from the template filter.
-                    JwDataGrid_Group.SetFilterAttach(i66hqqNA5W + KuaiShouKeys.SplitChar1 + "广告组", "隶属于广告计划", planName, where);
+                    JwDataGrid_Group.SetFilterAttach(gridSettingsKey + KuaiShouKeys.SplitChar1 + "广告组", "隶属于广告计划", planName, where);
                 }
             }
             catch (Exception ex)
@@ -291,7 +291,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         private IJwDataGridItem[] DataGrid_Group_DataLoadingBottom(ExGridDataCondition condtion)
         {
-            var kuaiShouItems = rjhhDJDQKS.GetIndexs<GroupItem>(GetSearchIndex(condtion));
+            var kuaiShouItems = groupSearchCache.GetIndexs<GroupItem>(GetSearchIndex(condtion));
             return kuaiShouItems;
         }
 

@@ -665,10 +665,10 @@ namespace Prilarix.KuaiShou.Client.Controls
             // text that are passed along.
             GroupItem item = GetSelectItem1();
             // With no handler attached, the double click does nothing.
-            if (CwRhIg3eYS == null)
+            if (clickGroupNameHandlers == null)
                 return;
 
-            CwRhIg3eYS(item.accountid, new KeyValueItem { Tag = textBlock.Tag, Key = textBlock.Text });
+            clickGroupNameHandlers(item.accountid, new KeyValueItem { Tag = textBlock.Tag, Key = textBlock.Text });
         }
     }
 }

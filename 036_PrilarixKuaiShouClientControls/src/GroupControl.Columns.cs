@@ -38,8 +38,8 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 var columns = GetGridColumns(out var fixedCount);
                 var sort = new ExGridDataSort(KuaiShou.Group.GroupId, ListSortDirection.Descending);
-                JwDataGrid_Group.InitDataGrid(rjhhDJDQKS, columns, sort, fixedCount, 120, 50, 2000);
-                ThreadPoolHelper.Work(InitAdvSearchColumn, i66hqqNA5W);
+                JwDataGrid_Group.InitDataGrid(groupSearchCache, columns, sort, fixedCount, 120, 50, 2000);
+                ThreadPoolHelper.Work(InitAdvSearchColumn, gridSettingsKey);
                 AddTemplateDatas();
             }
             catch (Exception ex)
@@ -60,7 +60,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         private List<ExGridDataColumn> GetGridColumns(out int fixedCount)
         {
-            var configs = ColumnConfigHelper.GetColumnConfig(sxOhboH6VU, out var configFixed);
+            var configs = ColumnConfigHelper.GetColumnConfig(gridColumnConfigs, out var configFixed);
             var columns = new List<ExGridDataColumn>();
             fixedCount = 1;
             foreach (var config in configs)

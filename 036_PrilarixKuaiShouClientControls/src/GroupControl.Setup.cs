@@ -34,17 +34,17 @@ namespace Prilarix.KuaiShou.Client.Controls
         // The fields the pieces share under their hidden names, written from their uses:
         // the grid's settings key, its search cache, the ClickGroupNameEvent handlers, the
         // advanced-search columns and the column groups fixed for this grid.
-        private string i66hqqNA5W;
-        private SearchCache rjhhDJDQKS;
-        private Action<long, KeyValueItem> CwRhIg3eYS;
-        private static List<MSearchColumnType> zh3hEPkrAr;
-        private static List<ColumnConfigEnum> sxOhboH6VU;
+        private string gridSettingsKey;
+        private SearchCache groupSearchCache;
+        private Action<long, KeyValueItem> clickGroupNameHandlers;
+        private static List<MSearchColumnType> advSearchColumns;
+        private static List<ColumnConfigEnum> gridColumnConfigs;
 
         #region 事件
         public event Action<long, KeyValueItem> ClickGroupNameEvent
         {
-            add { CwRhIg3eYS += value; }
-            remove { CwRhIg3eYS -= value; }
+            add { clickGroupNameHandlers += value; }
+            remove { clickGroupNameHandlers -= value; }
         }
         #endregion
 
@@ -54,7 +54,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             try
             {
-                zh3hEPkrAr = new List<MSearchColumnType>();
+                advSearchColumns = new List<MSearchColumnType>();
                 foreach (var sqlColumn in BGroup.AdvSearchColumn)
                 {
                     // Only columns that yield a search type are offered in advanced search;
@@ -62,7 +62,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     GetDataGridColumn(sqlColumn.Value, out var col, out var et);
                     if (et != null)
                     {
-                        zh3hEPkrAr.Add(et);
+                        advSearchColumns.Add(et);
                     }
                 }
             }
@@ -78,11 +78,11 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// </summary>
         public GroupControl()
         {
-            i66hqqNA5W = "配置组控件列";
+            gridSettingsKey = "配置组控件列";
             SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
             // The query command is built once here and reused for every search through the cache.
-            rjhhDJDQKS = new SearchCache(BuildCommand());
+            groupSearchCache = new SearchCache(BuildCommand());
             InitEvent();
             InitCustomControl();
         }
@@ -174,7 +174,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
                 // The sort is kept on the shared search cache, so the last condition passed in
                 // sets it for every index.
-                rjhhDJDQKS.Sort = condition.Sort;
+                groupSearchCache.Sort = condition.Sort;
                 return list.ToArray();
             }
             catch (Exception ex)

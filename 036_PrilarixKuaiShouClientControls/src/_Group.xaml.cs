@@ -531,7 +531,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 var result = GetGridColumns(out enableNum);
                 // The enabled column count from GetGridColumns is passed along with the columns so
                 // the grid can rebuild its layout before reloading.
-                JwDataGrid_Group.ResetColumn(rjhhDJDQKS, result, null, enableNum);
+                JwDataGrid_Group.ResetColumn(groupSearchCache, result, null, enableNum);
                 JwDataGrid_Group.ToRefreshData();
             }
             catch (Exception ex)
