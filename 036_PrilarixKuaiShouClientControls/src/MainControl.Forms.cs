@@ -10,7 +10,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
         internal List<MLeftTreeFilter> SelectAccIds => m_LeftTreeFilter;
 
-        internal List<MLeftTreeFilter> cSuBfA4tKc => m_LeftTreeFilter;
+        internal List<MLeftTreeFilter> SelectedAccFilters => m_LeftTreeFilter;
 
         internal List<MLeftTreeFilter> CusAccItems => m_LeftTreeFilter;
 

@@ -71,9 +71,9 @@ namespace Prilarix.KuaiShou.Client.Controls
 
                 // Accounts already selected in the main window are preselected here, matched by
                 // account id.
-                if (ControlManager.MainControl.cSuBfA4tKc != null && ControlManager.MainControl.cSuBfA4tKc.Count > 0)
+                if (ControlManager.MainControl.SelectedAccFilters != null && ControlManager.MainControl.SelectedAccFilters.Count > 0)
                 {
-                    JwComboBox_AccList.SetSelectedByKey(ControlManager.MainControl.cSuBfA4tKc.Select(c => c.accId.ToString()).ToArray());
+                    JwComboBox_AccList.SetSelectedByKey(ControlManager.MainControl.SelectedAccFilters.Select(c => c.accId.ToString()).ToArray());
                 }
                 MySelectMaterial.AddButtonText = "添加素材";
                 MySelectMaterial.AddButtonToolTip = "你也可以复制本地文件之后在空白处粘贴哦！";
