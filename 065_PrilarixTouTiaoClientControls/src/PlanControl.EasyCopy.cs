@@ -95,7 +95,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // After success, listeners get one entry per affected account with an empty id
                     // list, which asks for account-wide reloads rather than reloads of single
                     // plans.
-                    ODAVu0DJEL?.Invoke(accIds.Select((f) =>
+                    reloadTreePlanHandlers?.Invoke(accIds.Select((f) =>
                     {
                         return new QuaveNor.Ellanix.V4.SelectedIndex<long>(1, f, new List<long>(), 0);
                     }).ToList());

@@ -60,7 +60,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 // The columns are reset first and the data is then reloaded, so the grid does not
                 // bind rows to the old column set.
-                this.JwDataGrid_Unit.ResetColumn(Ht1VcEiPwp, columns, aFrozenColumnCount: freezeCount);
+                this.JwDataGrid_Unit.ResetColumn(planSearchCache, columns, aFrozenColumnCount: freezeCount);
                 ((Control.JwDataGrid)this.JwDataGrid_Unit).ToRefreshData();
             }
             catch (Exception e) { Logs.Error("修改列信息", e); }
@@ -117,7 +117,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // This reads a.Sort after the loop, although the loop checks a for null; a null
                 // condition therefore throws here, is caught below and yields null instead of an
                 // index list.
-                Ht1VcEiPwp.Sort = a.Sort;
+                planSearchCache.Sort = a.Sort;
                 return datas.ToArray();
             }
             catch (Exception e)

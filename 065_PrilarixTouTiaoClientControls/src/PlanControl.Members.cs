@@ -27,13 +27,13 @@ namespace Prilarix.TouTiao.Client.Controls
         private List<MSearchColumnType> ModuleBusinessServiceName => SearchColumnTypeList;
 
         // Hidden: the grid's search cache (.Grid resets its columns and sort on it).
-        private SearchCache Ht1VcEiPwp => searchCache;
+        private SearchCache planSearchCache => searchCache;
 
         // Hidden: the plan-name double-click event (.cs raises it with the plan id and text).
-        private Action<KeyValueItem, bool> VADVgIncpl => ClickPlanNameEvent;
+        private Action<KeyValueItem, bool> clickPlanNameHandlers => ClickPlanNameEvent;
 
         // Hidden: the accounts whose plans a batch edit changed (.EasyCopy raises it), as the tree reload.
-        private Action<List<SelectedIndex<long>>> ODAVu0DJEL => ReloadTreePlanEvent;
+        private Action<List<SelectedIndex<long>>> reloadTreePlanHandlers => ReloadTreePlanEvent;
 
         // .BatchTargets's save outcomes: a plan whose save failed ends its progress in Error; the popup's own result counts on Success.
         private static class ResultCode

@@ -468,7 +468,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
             }
 
-            VADVgIncpl?.Invoke(new KeyValueItem { Tag = txt.Tag, Key = txt.Text }, change);
+            clickPlanNameHandlers?.Invoke(new KeyValueItem { Tag = txt.Tag, Key = txt.Text }, change);
         }
 
         internal void BtnToPrivativeWord_Click(KeyValueItem args)
