@@ -152,7 +152,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return BaseReport_IdeaStatic.i98hk3UuLt( );
+                return BaseReport_IdeaStatic.GetIdeaDay( );
             }
         }
         /// <summary>

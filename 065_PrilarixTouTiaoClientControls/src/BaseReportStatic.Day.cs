@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Controls
     public partial class BaseReport_IdeaStatic
     {
         internal static string Day { get; set; }
-        internal static string i98hk3UuLt() => Day;
+        internal static string GetIdeaDay() => Day;
     }
 
     public partial class BaseReport_KeywordStatic
