@@ -95,7 +95,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return RegionReport_PlanStatic.mB13XbyWAM.Invoke();
+                return RegionReport_PlanStatic.DayTextProvider.Invoke();
             }
         }
 

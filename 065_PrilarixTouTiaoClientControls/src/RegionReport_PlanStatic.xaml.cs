@@ -15,7 +15,7 @@ namespace Prilarix.TouTiao.Client
         /// <summary>
         /// The day text every PlanStaticItem shows.
         /// </summary>
-        internal static Func<string> mB13XbyWAM;
+        internal static Func<string> DayTextProvider;
 
         public RegionReport_PlanStatic()
         {
@@ -25,7 +25,7 @@ namespace Prilarix.TouTiao.Client
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanList.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
             InitReportGrid<PlanStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis, command, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis.PlanId, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis.RegionCode);
-            mB13XbyWAM = GetDayText;
+            DayTextProvider = GetDayText;
         }
     }
 }
