@@ -158,11 +158,11 @@ namespace Prilarix.TouTiao.Client.Controls
         // The names of an account's custom audiences (as the copy screens read them; an account's local
         // database is 064 DBKeyHelper.GetDBIndex).
         internal static List<string> GetNewAudienceNames(this long accountId, List<long> audienceIds)
-            => global::aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.mIuPD3eSMT9(accountId, audienceIds);
+            => global::aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.GetCustomAudienceNames(accountId, audienceIds);
 
         // A targeting package's name by its id (or by name when the id is 0), and the audiences of named packages.
         internal static string GetPackageName(this long accountId, long packageId, string name = null)
-            => global::aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.uepPDnmHyh5(accountId, packageId, name);
+            => global::aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.GetTargetingPackageName(accountId, packageId, name);
 
         internal static List<AudienceType> GetAudiencesByPackageName(this long accountId, List<string> packageNames, int mode)
             => MyDataHelper.GetAudiencesByPackageName(accountId, packageNames, mode);

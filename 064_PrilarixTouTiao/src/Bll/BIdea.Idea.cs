@@ -7,9 +7,9 @@ namespace Prilarix.TouTiao.Bll
     {
         /// <summary>
         /// 065 IdeaEditControl's industry lookup: the account's stored industry of the id at the level, from the
-        /// client's industry reader (qR13RY7To7It9cT0iQ.y2tPD7iXb4r).
+        /// client's industry reader (qR13RY7To7It9cT0iQ.GetIndustryItems).
         /// </summary>
         public static List<KeyValueUnionItem> GetThirdIndustry(long accountId, long? industryId, int? level = 3)
-            => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.y2tPD7iXb4r(accountId, industryId, level);
+            => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.GetIndustryItems(accountId, industryId, level);
     }
 }

@@ -22,9 +22,9 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
 
         internal static DataReader GetPlanByName(long accountId, long groupId, string planName) => IdeaDal.GetIdeaNameByNameAndGroupId(accountId, groupId, planName);
 
-        internal static string GetAudiencePackageName(long accountId, long packageId, string name) => Reader.uepPDnmHyh5(accountId, packageId, name);
+        internal static string GetAudiencePackageName(long accountId, long packageId, string name) => Reader.GetTargetingPackageName(accountId, packageId, name);
 
-        internal static List<string> GetAudienceNames(long accountId, List<long> audienceIds) => Reader.mIuPD3eSMT9(accountId, audienceIds);
+        internal static List<string> GetAudienceNames(long accountId, List<long> audienceIds) => Reader.GetCustomAudienceNames(accountId, audienceIds);
 
         internal static List<CustomCreativeList> GetCreativeList(long accountId, long planId, long ideaId) => IdeaDal.GetCreativeList(accountId, planId, ideaId);
 
@@ -33,7 +33,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// <summary>The creative's tag text: its third-level industry as the industry picker shows it, then its keywords.</summary>
         internal static string GetIdeaTagName(long accountId, long? thirdIndustryId, List<string> adKeywords)
         {
-            var industry = thirdIndustryId == null ? null : Reader.y2tPD7iXb4r(accountId, thirdIndustryId, 3).FirstOrDefault()?.Value;
+            var industry = thirdIndustryId == null ? null : Reader.GetIndustryItems(accountId, thirdIndustryId, 3).FirstOrDefault()?.Value;
             var words = adKeywords == null || adKeywords.Count == 0 ? null : string.Join(",", adKeywords);
             return string.Join(" ", new[] { industry, words }.Where(text => !string.IsNullOrEmpty(text)));
         }

@@ -19,7 +19,7 @@ namespace aoGqDw3VdjG9LwSif7
         /// the bare name.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<KeyValueItem> vmaPDYU2ahE(long accountId)
+        internal static List<KeyValueItem> ReadStoredWords(long accountId)
         {
             List<KeyValueItem> result = new List<KeyValueItem>();
             try
@@ -64,7 +64,7 @@ namespace aoGqDw3VdjG9LwSif7
         /// name. Returns null when no row matches.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string uepPDnmHyh5(long accountId, long id, string name = null)
+        internal static string GetTargetingPackageName(long accountId, long id, string name = null)
         {
             var where = new Prilarix.Data.V3.WhereBuilder();
             // With id zero or negative and name null, the lookup is by a null name.
@@ -93,7 +93,7 @@ namespace aoGqDw3VdjG9LwSif7
         /// its parent id, so a child list can be filtered by the item picked one level up.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<KeyValueUnionItem> y2tPD7iXb4r(long accountId, long? industryId, int? level = 3)
+        internal static List<KeyValueUnionItem> GetIndustryItems(long accountId, long? industryId, int? level = 3)
         {
             List<KeyValueUnionItem> result = new List<KeyValueUnionItem>();
             if (accountId <= 0)
@@ -175,7 +175,7 @@ namespace aoGqDw3VdjG9LwSif7
         /// the reader yields them, not matched back to the ids.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<string> mIuPD3eSMT9(long accountId, List<long> ids)
+        internal static List<string> GetCustomAudienceNames(long accountId, List<long> ids)
         {
             // A null id list returns an empty list without a query.
             if (ids == null)
@@ -209,7 +209,7 @@ namespace aoGqDw3VdjG9LwSif7
         /// every call, so callers may change it freely.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<KeyValueItem> nQ5PD8fGB4c()
+        internal static List<KeyValueItem> GetConversionOptions()
         {
             // Entries are returned exactly as written here, in this order, including any that
             // repeat.
@@ -295,7 +295,7 @@ namespace aoGqDw3VdjG9LwSif7
         /// value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static List<KeyValueItem> VGfPDOZm18N(List<long> advertiserList, ETextType eTextType)
+        internal static List<KeyValueItem> GetPromotionCardTexts(List<long> advertiserList, ETextType eTextType)
         {
             List<KeyValueItem> nameList = new List<KeyValueItem>();
             try

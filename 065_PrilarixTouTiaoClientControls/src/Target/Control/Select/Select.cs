@@ -1,6 +1,6 @@
 // The pick lists 065 ProceduralIdeaCreateControl asks for (Target.Control.Select.Select), which no part
 // holds: written from that caller on the built readers: the account's creative words
-// (qR13RY7To7It9cT0iQ.vmaPDYU2ahE, as WordHelper), its groups (GroupHelper.GetGroups) and the group's
+// (qR13RY7To7It9cT0iQ.ReadStoredWords, as WordHelper), its groups (GroupHelper.GetGroups) and the group's
 // local plans, filtered as the caller describes (download type, union video type, placements; -1 or
 // null: no filter), one id/name item per plan.
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target.Control.Select
 {
     internal static class Select
     {
-        internal static List<KeyValueItem> GetMyWordList(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.vmaPDYU2ahE(accountId);
+        internal static List<KeyValueItem> GetMyWordList(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.ReadStoredWords(accountId);
 
         internal static List<KeyValueItem> GetGroupList(long accountId, QuaveNor.Toutiao.ELandingType landing, QuaveNor.Toutiao.EMarketingPurpose purpose, int groupType)
             => GroupHelper.GetGroups(accountId, landing, purpose, groupType, null);

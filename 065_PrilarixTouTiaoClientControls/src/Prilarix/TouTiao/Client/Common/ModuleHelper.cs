@@ -11,7 +11,7 @@ namespace Prilarix.TouTiao.Client.Common
         /// <summary>
         /// The account's creative words as pick-list items (key the word id, tag the bare name).
         /// </summary>
-        public static List<KeyValueItem> IdeasType(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.vmaPDYU2ahE(accountId);
+        public static List<KeyValueItem> IdeasType(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.ReadStoredWords(accountId);
     }
 
     public static class LogicAccount
@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Common
         /// <summary>
         /// The account's word packages (its creative words) for the title word picker.
         /// </summary>
-        public static List<KeyValueItem> GetWordPackage(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.vmaPDYU2ahE(accountId);
+        public static List<KeyValueItem> GetWordPackage(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.ReadStoredWords(accountId);
     }
 
     public static class RetargetingTagData
@@ -27,6 +27,6 @@ namespace Prilarix.TouTiao.Client.Common
         /// <summary>
         /// The stored names of the account's custom audiences with the given ids.
         /// </summary>
-        public static List<string> GetNamesByIds(long accountId, List<long> ids) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.mIuPD3eSMT9(accountId, ids);
+        public static List<string> GetNamesByIds(long accountId, List<long> ids) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.GetCustomAudienceNames(accountId, ids);
     }
 }

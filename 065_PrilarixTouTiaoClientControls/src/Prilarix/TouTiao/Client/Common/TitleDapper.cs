@@ -7,6 +7,6 @@ namespace Prilarix.TouTiao.Helper
 {
     public static class TitleDapper
     {
-        public static List<KeyValueItem> GetDbTitleIdeaTitles(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.vmaPDYU2ahE(accountId);
+        public static List<KeyValueItem> GetDbTitleIdeaTitles(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.ReadStoredWords(accountId);
     }
 }
