@@ -262,14 +262,14 @@ namespace App.Numerics
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // playCount3 is stored in the field jL3jIlipClN; the numbered playCount properties
+                // playCount3 is stored in the field playCount3Store; the numbered playCount properties
                 // do not follow one naming pattern for their backing fields.
-                return this.jL3jIlipClN;
+                return this.playCount3Store;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.jL3jIlipClN = value;
+                this.playCount3Store = value;
             }
         }
 
@@ -368,15 +368,15 @@ namespace App.Numerics
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // avgPlayTime is stored in the field TcLjIrkbrac. It is a long?, so any fractional
+                // avgPlayTime is stored in the field avgPlayTimeStore. It is a long?, so any fractional
                 // average is lost before it reaches here; a value of 12.7 must already have been
                 // rounded or truncated by whoever sets it.
-                return this.TcLjIrkbrac;
+                return this.avgPlayTimeStore;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.TcLjIrkbrac = value;
+                this.avgPlayTimeStore = value;
             }
         }
 

@@ -10,8 +10,8 @@ namespace App.Numerics
         /// </summary>
         public long? Metric01
         {
-            get { return GacjpRUU6bp; }
-            set { GacjpRUU6bp = value; }
+            get { return metric01; }
+            set { metric01 = value; }
         }
 
         /// <summary>
@@ -22,8 +22,8 @@ namespace App.Numerics
         /// </summary>
         public double? Metric02
         {
-            get { return mJRjpdJbXgq; }
-            set { mJRjpdJbXgq = value; }
+            get { return metric02; }
+            set { metric02 = value; }
         }
 
         /// <summary>
@@ -33,74 +33,74 @@ namespace App.Numerics
         /// </summary>
         public long? Metric03
         {
-            get { return HPEjpHIvMN8; }
-            set { HPEjpHIvMN8 = value; }
+            get { return metric03; }
+            set { metric03 = value; }
         }
 
         public long? Metric04
         {
-            get { return S6mjpTv2Jpu; }
-            set { S6mjpTv2Jpu = value; }
+            get { return metric04; }
+            set { metric04 = value; }
         }
 
         public long? Metric05
         {
-            get { return o84jp5l1j5t; }
-            set { o84jp5l1j5t = value; }
+            get { return metric05; }
+            set { metric05 = value; }
         }
 
         public double? Metric06
         {
-            get { return p0yjpBmBo6O; }
-            set { p0yjpBmBo6O = value; }
+            get { return metric06; }
+            set { metric06 = value; }
         }
 
         public long? Metric07
         {
-            get { return PjUjpXRp2k0; }
-            set { PjUjpXRp2k0 = value; }
+            get { return metric07; }
+            set { metric07 = value; }
         }
 
         public long? Metric08
         {
-            get { return DpPjpadRoJo; }
-            set { DpPjpadRoJo = value; }
+            get { return metric08; }
+            set { metric08 = value; }
         }
 
         public long? Metric09
         {
-            get { return QpGjp28w5Bi; }
-            set { QpGjp28w5Bi = value; }
+            get { return metric09; }
+            set { metric09 = value; }
         }
 
         public double? Metric10
         {
-            get { return osEjpDXyJB9; }
-            set { osEjpDXyJB9 = value; }
+            get { return metric10; }
+            set { metric10 = value; }
         }
 
         public long? Metric11
         {
-            get { return AShjpxpJgvr; }
-            set { AShjpxpJgvr = value; }
+            get { return metric11; }
+            set { metric11 = value; }
         }
 
         public long? Metric12
         {
-            get { return RAYjp8dAtny; }
-            set { RAYjp8dAtny = value; }
+            get { return metric12; }
+            set { metric12 = value; }
         }
 
         public long? Metric13
         {
-            get { return Ic0jpl7cEs5; }
-            set { Ic0jpl7cEs5 = value; }
+            get { return metric13; }
+            set { metric13 = value; }
         }
 
         public double? Metric14
         {
-            get { return C5RjpEG6OIp; }
-            set { C5RjpEG6OIp = value; }
+            get { return metric14; }
+            set { metric14 = value; }
         }
 
         /// <summary>
@@ -109,122 +109,122 @@ namespace App.Numerics
         /// </summary>
         public double? Metric15
         {
-            get { return Gqljp6VU43E; }
-            set { Gqljp6VU43E = value; }
+            get { return metric15; }
+            set { metric15 = value; }
         }
 
         public double? Metric16
         {
-            get { return t4rjpO3n0Ni; }
-            set { t4rjpO3n0Ni = value; }
+            get { return metric16; }
+            set { metric16 = value; }
         }
 
         public double? Metric17
         {
-            get { return H1gjpYOZBQf; }
-            set { H1gjpYOZBQf = value; }
+            get { return metric17; }
+            set { metric17 = value; }
         }
 
         public double? Metric18
         {
-            get { return FfbjptVy8kf; }
-            set { FfbjptVy8kf = value; }
+            get { return metric18; }
+            set { metric18 = value; }
         }
 
         public long? Metric19
         {
-            get { return JgdjpJWy7mc; }
-            set { JgdjpJWy7mc = value; }
+            get { return metric19; }
+            set { metric19 = value; }
         }
 
         public long? Metric20
         {
-            get { return z0IjpUqBm5o; }
-            set { z0IjpUqBm5o = value; }
+            get { return metric20; }
+            set { metric20 = value; }
         }
 
         public long? Metric21
         {
-            get { return JVajprxAxTy; }
-            set { JVajprxAxTy = value; }
+            get { return metric21; }
+            set { metric21 = value; }
         }
 
         public double? Metric22
         {
-            get { return JoPjpQte78i; }
-            set { JoPjpQte78i = value; }
+            get { return metric22; }
+            set { metric22 = value; }
         }
 
         public double? Metric23
         {
-            get { return e3IjpZ1PHF5; }
-            set { e3IjpZ1PHF5 = value; }
+            get { return metric23; }
+            set { metric23 = value; }
         }
 
         public double? Metric24
         {
-            get { return ULnjpggEW3b; }
-            set { ULnjpggEW3b = value; }
+            get { return metric24; }
+            set { metric24 = value; }
         }
 
         public double? Metric25
         {
-            get { return DZJjpNl8ji4; }
-            set { DZJjpNl8ji4 = value; }
+            get { return metric25; }
+            set { metric25 = value; }
         }
 
         public double? Metric26
         {
-            get { return uQyjpwZ4muA; }
-            set { uQyjpwZ4muA = value; }
+            get { return metric26; }
+            set { metric26 = value; }
         }
 
         public long? Metric27
         {
-            get { return YFjjpuDKbl6; }
-            set { YFjjpuDKbl6 = value; }
+            get { return metric27; }
+            set { metric27 = value; }
         }
 
         public long? Metric28
         {
-            get { return aaXjpmQU6cy; }
-            set { aaXjpmQU6cy = value; }
+            get { return metric28; }
+            set { metric28 = value; }
         }
 
         public long? Metric29
         {
-            get { return mwujpcXDNYa; }
-            set { mwujpcXDNYa = value; }
+            get { return metric29; }
+            set { metric29 = value; }
         }
 
         public double? Metric30
         {
-            get { return DvljpklR99B; }
-            set { DvljpklR99B = value; }
+            get { return metric30; }
+            set { metric30 = value; }
         }
 
         public double? Metric31
         {
-            get { return F5ejpSyCfhb; }
-            set { F5ejpSyCfhb = value; }
+            get { return metric31; }
+            set { metric31 = value; }
         }
 
         public double? Metric32
         {
-            get { return fZojpC3rNq6; }
-            set { fZojpC3rNq6 = value; }
+            get { return metric32; }
+            set { metric32 = value; }
         }
 
         public double? Metric33
         {
-            get { return mf2jpzcY5fb; }
-            set { mf2jpzcY5fb = value; }
+            get { return metric33; }
+            set { metric33 = value; }
         }
 
         public double? Metric34
         {
-            get { return c8mjAqZuXxW; }
-            set { c8mjAqZuXxW = value; }
+            get { return metric34; }
+            set { metric34 = value; }
         }
 
         /// <summary>
@@ -234,68 +234,68 @@ namespace App.Numerics
         /// </summary>
         public long? Metric35
         {
-            get { return bqkjAjr9uMm; }
-            set { bqkjAjr9uMm = value; }
+            get { return metric35; }
+            set { metric35 = value; }
         }
 
         public long? Metric36
         {
-            get { return fBWjA72tDCB; }
-            set { fBWjA72tDCB = value; }
+            get { return metric36; }
+            set { metric36 = value; }
         }
 
         public long? Metric37
         {
-            get { return YXEjAF0lpI6; }
-            set { YXEjAF0lpI6 = value; }
+            get { return metric37; }
+            set { metric37 = value; }
         }
 
         public double? Metric38
         {
-            get { return EbsjAhw2PvG; }
-            set { EbsjAhw2PvG = value; }
+            get { return metric38; }
+            set { metric38 = value; }
         }
 
         public long? Metric39
         {
-            get { return xjejA1D6Nfh; }
-            set { xjejA1D6Nfh = value; }
+            get { return metric39; }
+            set { metric39 = value; }
         }
 
         public long? Metric40
         {
-            get { return VUEjAM3UL8F; }
-            set { VUEjAM3UL8F = value; }
+            get { return metric40; }
+            set { metric40 = value; }
         }
 
         public long? Metric41
         {
-            get { return TKqjApqFvdA; }
-            set { TKqjApqFvdA = value; }
+            get { return metric41; }
+            set { metric41 = value; }
         }
 
         public double? Metric42
         {
-            get { return u3TjAADKoXm; }
-            set { u3TjAADKoXm = value; }
+            get { return metric42; }
+            set { metric42 = value; }
         }
 
         public long? Metric43
         {
-            get { return xntjAPoXRiL; }
-            set { xntjAPoXRiL = value; }
+            get { return metric43; }
+            set { metric43 = value; }
         }
 
         public long? Metric44
         {
-            get { return slJjAI8MbKk; }
-            set { slJjAI8MbKk = value; }
+            get { return metric44; }
+            set { metric44 = value; }
         }
 
         public long? Metric45
         {
-            get { return dAJjAK26FLP; }
-            set { dAJjAK26FLP = value; }
+            get { return metric45; }
+            set { metric45 = value; }
         }
 
         /// <summary>

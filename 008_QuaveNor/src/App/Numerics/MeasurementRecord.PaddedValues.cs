@@ -178,15 +178,15 @@ namespace App.Numerics {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public System.Nullable<long> GetLongValue143() {
-            // This returns VR1jPAsbyUL. Its setter is SetLongValue142, not a method numbered 143.
-            return this.VR1jPAsbyUL;
+            // This returns longValue142. Its setter is SetLongValue142, not a method numbered 143.
+            return this.longValue142;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public void SetLongValue142(System.Nullable<long> a) {
-            // This is the only writer of VR1jPAsbyUL here, and GetLongValue143 reads it back.
-            this.VR1jPAsbyUL = a;
+            // This is the only writer of longValue142 here, and GetLongValue143 reads it back.
+            this.longValue142 = a;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -272,13 +272,13 @@ namespace App.Numerics {
         public System.Nullable<long> retentions {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                // The backing field is IXyjPsEdry2. Nothing else in this file touches it, so this
+                // The backing field is retentionsStore. Nothing else in this file touches it, so this
                 // property is its only access point here.
-                return this.IXyjPsEdry2;
+                return this.retentionsStore;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-                this.IXyjPsEdry2 = value;
+                this.retentionsStore = value;
             }
         }
 
@@ -309,15 +309,15 @@ namespace App.Numerics {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public System.Nullable<double> GetDoubleValue243() {
-            // This figure is kept in jrojPicdfl8, and SetDoubleValue243 is the only method here
+            // This figure is kept in doubleValue242, and SetDoubleValue243 is the only method here
             // that writes it.
-            return this.jrojPicdfl8;
+            return this.doubleValue242;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public void SetDoubleValue243(System.Nullable<double> a) {
-            this.jrojPicdfl8 = a;
+            this.doubleValue242 = a;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,15 +359,15 @@ namespace App.Numerics {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public System.Nullable<double> GetDoubleValue283() {
-            // This figure is kept in UjejPyig1jE, and SetDoubleValue283 is the only method here
+            // This figure is kept in doubleValue282, and SetDoubleValue283 is the only method here
             // that writes it.
-            return this.UjejPyig1jE;
+            return this.doubleValue282;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
         public void SetDoubleValue283(System.Nullable<double> a) {
-            this.UjejPyig1jE = a;
+            this.doubleValue282 = a;
         }
 
         /// <summary>
