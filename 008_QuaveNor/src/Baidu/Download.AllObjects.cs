@@ -12,7 +12,7 @@ namespace QuaveNor.Baidu
         {
             // Each row must have at least 14 columns (indices 0 to 13). Device and hour come
             // first, while the date is read from column 6, after the search word.
-            dDx5rbApKtK<KeywordHourReport, KeywordReportIndex>(auth, 14, 11, 7, down, progressGroup, null
+            DownloadReportRows<KeywordHourReport, KeywordReportIndex>(auth, 14, 11, 7, down, progressGroup, null
                 , (planId, days, ret) => new KeywordHourReport
                 {
                     PlanId = planId,
@@ -221,7 +221,7 @@ namespace QuaveNor.Baidu
 
             internal ProgressState GetAllObjects(Progress task, IProgress parent)
             {
-                var apiRet = owner.Result(auth, head => qst5rNGRk1k.getAllObjects(head, downInfo.Ids), response =>
+                var apiRet = owner.Result(auth, head => bulkJobClient.getAllObjects(head, downInfo.Ids), response =>
                 {
                     // Sets the progress value once per returned object. Only the last index
                     // remains shown.
@@ -256,7 +256,7 @@ namespace QuaveNor.Baidu
                 {
                     task.SetValue(0);
                     Thread.Sleep(1000);
-                    var result = owner.Result(auth, head => qst5rNGRk1k.getFileStatus(head, fileId), resultx => status = resultx.status);
+                    var result = owner.Result(auth, head => bulkJobClient.getFileStatus(head, fileId), resultx => status = resultx.status);
                     i++;
                     if (result.Status != EStatus.Success)
                     {
@@ -285,7 +285,7 @@ namespace QuaveNor.Baidu
                 var fileId = parent.Tag.ToString();
                 // On success, the task text briefly shows the returned path, then the completion
                 // text replaces it.
-                var result = owner.Result(auth, head => qst5rNGRk1k.getFilePath(head, fileId), path => task.SetText(path.filePath));
+                var result = owner.Result(auth, head => bulkJobClient.getFilePath(head, fileId), path => task.SetText(path.filePath));
 
                 if (result.Status != EStatus.Success)
                 {
@@ -343,7 +343,7 @@ namespace QuaveNor.Baidu
 
                 int folderId = 0;
                 List<PlanInfo> models = new List<PlanInfo>();
-                foreach (var plan in owner.xiT5rfdKdGv(auth, task, fileId))
+                foreach (var plan in owner.readPlanFile(auth, task, fileId))
                 {
                     models.Add(plan);
 
@@ -386,7 +386,7 @@ namespace QuaveNor.Baidu
 
                 int folderId = 0;
                 List<GroupInfo> models = new List<GroupInfo>();
-                foreach (var plan in owner.X4i5rFcdPnI(task, fileId))
+                foreach (var plan in owner.readGroupFile(task, fileId))
                 {
                     models.Add(plan);
 

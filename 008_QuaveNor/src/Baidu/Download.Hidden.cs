@@ -10,7 +10,7 @@ namespace QuaveNor.Baidu
         /// The report download in the form Download.AllObjects calls it (a row builder given the row's number,
         /// cells and index; no per-row log): DownloadReport.
         /// </summary>
-        private void dDx5rbApKtK<TReport, TIndex>(Auth auth, int reportType, int levelOfDetails, int unitOfTime, DownReport down, ProgressGroup progressGroup,
+        private void DownloadReportRows<TReport, TIndex>(Auth auth, int reportType, int levelOfDetails, int unitOfTime, DownReport down, ProgressGroup progressGroup,
             Action<string, int, TIndex> action, Func<int, string[], TIndex, TReport> func, Func<Auth, TReport[], int> funcIn)
             where TReport : new() where TIndex : new()
         {
@@ -20,8 +20,8 @@ namespace QuaveNor.Baidu
         // The bulk job service and the plan and group file readers in the form Download.AllObjects calls them:
         // bulkJobApi, getPlans, getGroups (its group reader has no auth, so it reads the download
         // folder's file).
-        private static Api.BulkJobService qst5rNGRk1k => bulkJobApi;
-        private System.Collections.Generic.IEnumerable<PlanInfo> xiT5rfdKdGv(Auth auth, Progress task, string fileId) => getPlans(auth, task as StepProgress, fileId);
-        private System.Collections.Generic.IEnumerable<GroupInfo> X4i5rFcdPnI(Progress task, string fileId) => getGroups(null, task as StepProgress, fileId);
+        private static Api.BulkJobService bulkJobClient => bulkJobApi;
+        private System.Collections.Generic.IEnumerable<PlanInfo> readPlanFile(Auth auth, Progress task, string fileId) => getPlans(auth, task as StepProgress, fileId);
+        private System.Collections.Generic.IEnumerable<GroupInfo> readGroupFile(Progress task, string fileId) => getGroups(null, task as StepProgress, fileId);
     }
 }
