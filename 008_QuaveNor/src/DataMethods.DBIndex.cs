@@ -44,6 +44,6 @@ namespace QuaveNor
         private DBIndex getToken(Auth auth) => GetTransaction(auth);
         private DBIndex Fetch(Auth auth) => GetTransaction(auth);
         private DBIndex Contact(Auth auth) => GetTransaction(auth);
-        private DBIndex rHuSOe9fgi(Auth auth) => GetTransaction(auth);
+        private DBIndex GetAccountDbIndex(Auth auth) => GetTransaction(auth);
     }
 }

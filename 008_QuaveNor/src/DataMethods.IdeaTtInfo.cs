@@ -192,20 +192,20 @@ namespace QuaveNor
 			// Idea insert unless a later materials insert resets the flag.
 			if (ideaListRows.Count > 0)
 			{
-				succeeded = (Data.FeedToutiao.IdeaList.Insert(rHuSOe9fgi(auth), ideaListRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = (Data.FeedToutiao.IdeaList.Insert(GetAccountDbIndex(auth), ideaListRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			if (metarialRows.Count > 0)
 			{
 				// This assignment replaces the IdeaList result rather than combining with it, so
 				// the Idea insert that follows depends only on the outcome of the materials insert
 				// whenever materials exist.
-				succeeded = (Data.FeedToutiao.Idea_Metarials.Insert(rHuSOe9fgi(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = (Data.FeedToutiao.Idea_Metarials.Insert(GetAccountDbIndex(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			if (succeeded)
 			{
 				// The Idea rows go in last. A result of -1 means they were never attempted;
 				// otherwise this is the affected row count from that final insert.
-				return Data.FeedToutiao.Idea.Insert(rHuSOe9fgi(auth), ideaRows.ToArray()).ExecuteNonQuery();
+				return Data.FeedToutiao.Idea.Insert(GetAccountDbIndex(auth), ideaRows.ToArray()).ExecuteNonQuery();
 			}
 			return -1;
 		}
@@ -219,8 +219,8 @@ namespace QuaveNor
 			{
 				// The same info object supplies both the new column values and the WHERE key. The
 				// IdeaId written into the Idea row therefore always equals the row it targets.
-				commands.Add(Data.FeedToutiao.Idea.Update(rHuSOe9fgi(auth), BuildIdeaParameters(ideaTtInfo, out var ideaListRow, out var ideaMetarialRows, true), Data.FeedToutiao.Idea.IdeaId == ideaTtInfo.IdeaId));
-				commands.Add(Data.FeedToutiao.IdeaList.Update(rHuSOe9fgi(auth), ideaListRow, Data.FeedToutiao.IdeaList.IdeaId == ideaTtInfo.IdeaId));
+				commands.Add(Data.FeedToutiao.Idea.Update(GetAccountDbIndex(auth), BuildIdeaParameters(ideaTtInfo, out var ideaListRow, out var ideaMetarialRows, true), Data.FeedToutiao.Idea.IdeaId == ideaTtInfo.IdeaId));
+				commands.Add(Data.FeedToutiao.IdeaList.Update(GetAccountDbIndex(auth), ideaListRow, Data.FeedToutiao.IdeaList.IdeaId == ideaTtInfo.IdeaId));
 				if (ideaMetarialRows.Count > 0)
 				{
 					metarialRows.AddRange(ideaMetarialRows);
@@ -232,7 +232,7 @@ namespace QuaveNor
 				// Old material rows are removed for every idea in the batch, not only those that
 				// brought materials. The delete may remove no rows, but the insert must report at
 				// least one row added; otherwise the method returns -1 without running the idea updates.
-				succeeded = ((Data.FeedToutiao.Idea_Metarials.Delete(rHuSOe9fgi(auth), Data.FeedToutiao.Idea_Metarials.IdeaId == ideas.Select((Model.IdeaTtInfo idea) => (Prilarix.Data.V3.Value)idea.IdeaId).ToArray()).ExecuteNonQuery() >= 0) && Data.FeedToutiao.Idea_Metarials.Insert(rHuSOe9fgi(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = ((Data.FeedToutiao.Idea_Metarials.Delete(GetAccountDbIndex(auth), Data.FeedToutiao.Idea_Metarials.IdeaId == ideas.Select((Model.IdeaTtInfo idea) => (Prilarix.Data.V3.Value)idea.IdeaId).ToArray()).ExecuteNonQuery() >= 0) && Data.FeedToutiao.Idea_Metarials.Insert(GetAccountDbIndex(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			// The Idea and IdeaList updates are collected first and sent together in one call,
 			// after the materials have been replaced. An empty idea array therefore returns -1
@@ -324,24 +324,24 @@ namespace QuaveNor
 				// Each child table is inserted only while every earlier insert has affected at
 				// least one row. PlanV2 is written last, so a failure partway leaves PlanList and
 				// possibly some child tables filled in without their plan row.
-				succeeded = (Data.FeedToutiao.PlanList.Insert(rHuSOe9fgi(auth), planListRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = (Data.FeedToutiao.PlanList.Insert(GetAccountDbIndex(auth), planListRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			if (succeeded && dpaProductTargetRows.Count > 0)
 			{
-				succeeded = (Data.FeedToutiao.Plan_DpaProductTarget.Insert(rHuSOe9fgi(auth), dpaProductTargetRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = (Data.FeedToutiao.Plan_DpaProductTarget.Insert(GetAccountDbIndex(auth), dpaProductTargetRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			if (succeeded && materialTargetingRows.Count > 0)
 			{
-				succeeded = (Data.FeedToutiao.Material_Targeting.Insert(rHuSOe9fgi(auth), materialTargetingRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = (Data.FeedToutiao.Material_Targeting.Insert(GetAccountDbIndex(auth), materialTargetingRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			if (succeeded && geolocationRows.Count > 0)
 			{
-				succeeded = (Data.FeedToutiao.Plan_Geolocation.Insert(rHuSOe9fgi(auth), geolocationRows.ToArray()).ExecuteNonQuery() > 0);
+				succeeded = (Data.FeedToutiao.Plan_Geolocation.Insert(GetAccountDbIndex(auth), geolocationRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			if (succeeded)
 			{
 				// The return value is the affected row count of the PlanV2 insert only.
-				return Data.FeedToutiao.PlanV2.Insert(rHuSOe9fgi(auth), planRows.ToArray()).ExecuteNonQuery();
+				return Data.FeedToutiao.PlanV2.Insert(GetAccountDbIndex(auth), planRows.ToArray()).ExecuteNonQuery();
 			}
 			return -1;
 		}
