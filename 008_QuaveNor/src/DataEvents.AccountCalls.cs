@@ -141,10 +141,10 @@ namespace QuaveNor
 					result = AccountTenInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = Fbs8lTt1Ue?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountTenInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 				break;
 				case EDataType.Auto:
-					result = Fbs8lTt1Ue?.Invoke(auth, resData.Data) ?? 0;
+					result = AccountTenInfo_UpdateEvent?.Invoke(auth, resData.Data) ?? 0;
 					if (result < 1)
 					{
 						result = AccountTenInfo_AddEvent?.Invoke(auth, resData.Data) ?? 0;
@@ -368,7 +368,7 @@ namespace QuaveNor
             // The method is named AccountInfo_AddArray but only accepts avatar records; null
             // returns 0 without calling the handler.
             if (infoArray == null) { return 0; }
-			return fTB8VbvtOJ?.Invoke(auth, infoArray) ?? 0; 
+			return AccountTtAvatarInfo_AddArrayEvent?.Invoke(auth, infoArray) ?? 0; 
 		}
 
 		/// <summary>
@@ -394,10 +394,10 @@ namespace QuaveNor
 					result = AccountTenInfo_AddEvent?.Invoke(auth, data) ?? 0;
 				break;
 				case EDataType.Update:
-					result = Fbs8lTt1Ue?.Invoke(auth, data) ?? 0;
+					result = AccountTenInfo_UpdateEvent?.Invoke(auth, data) ?? 0;
 				break;
 				case EDataType.Auto:
-					result = Fbs8lTt1Ue?.Invoke(auth, data) ?? 0;
+					result = AccountTenInfo_UpdateEvent?.Invoke(auth, data) ?? 0;
 					if (result < 1)
 					{
 						result = AccountTenInfo_AddEvent?.Invoke(auth, data) ?? 0;

@@ -317,14 +317,14 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void AddAccountTenInfoUpdateHandler(AccountTenInfo_Update_Event value)
     {
-        // Subscribe to the AccountTenInfo update event in Fbs8lTt1Ue.
-        AccountTenInfo_Update_Event accountTenInfo_Update_Event = Fbs8lTt1Ue;
+        // Subscribe to the AccountTenInfo update event in AccountTenInfo_UpdateEvent.
+        AccountTenInfo_Update_Event accountTenInfo_Update_Event = AccountTenInfo_UpdateEvent;
         AccountTenInfo_Update_Event accountTenInfo_Update_Event2;
         do
         {
             accountTenInfo_Update_Event2 = accountTenInfo_Update_Event;
             AccountTenInfo_Update_Event value2 = (AccountTenInfo_Update_Event)Delegate.Combine(accountTenInfo_Update_Event2, value);
-            accountTenInfo_Update_Event = Interlocked.CompareExchange(ref Fbs8lTt1Ue, value2, accountTenInfo_Update_Event2);
+            accountTenInfo_Update_Event = Interlocked.CompareExchange(ref AccountTenInfo_UpdateEvent, value2, accountTenInfo_Update_Event2);
         }
         while (accountTenInfo_Update_Event != accountTenInfo_Update_Event2);
     }
@@ -332,14 +332,14 @@ public partial class DataEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void RemoveAccountTenInfoUpdateHandler(AccountTenInfo_Update_Event value)
     {
-        // Unsubscribe from Fbs8lTt1Ue.
-        AccountTenInfo_Update_Event accountTenInfo_Update_Event = Fbs8lTt1Ue;
+        // Unsubscribe from AccountTenInfo_UpdateEvent.
+        AccountTenInfo_Update_Event accountTenInfo_Update_Event = AccountTenInfo_UpdateEvent;
         AccountTenInfo_Update_Event accountTenInfo_Update_Event2;
         do
         {
             accountTenInfo_Update_Event2 = accountTenInfo_Update_Event;
             AccountTenInfo_Update_Event value2 = (AccountTenInfo_Update_Event)Delegate.Remove(accountTenInfo_Update_Event2, value);
-            accountTenInfo_Update_Event = Interlocked.CompareExchange(ref Fbs8lTt1Ue, value2, accountTenInfo_Update_Event2);
+            accountTenInfo_Update_Event = Interlocked.CompareExchange(ref AccountTenInfo_UpdateEvent, value2, accountTenInfo_Update_Event2);
         }
         while (accountTenInfo_Update_Event != accountTenInfo_Update_Event2);
     }

@@ -6,7 +6,7 @@ namespace QuaveNor
         /// <summary>用户报表添加数据事件</summary>
         internal event AccountBfReport_AddArray_Event OnAccountBfReport_AddArray { add => AccountBfReport_AddArrayEvent = (AccountBfReport_AddArray_Event)System.Delegate.Combine(AccountBfReport_AddArrayEvent, value); remove => AccountBfReport_AddArrayEvent = (AccountBfReport_AddArray_Event)System.Delegate.Remove(AccountBfReport_AddArrayEvent, value); }
         /// <summary>用户头条广告头像信息添加数据事件</summary>
-        internal event AccountTtAvatarInfo_AddArray_Event OnAccountTtAvatarInfo_AddArray { add => fTB8VbvtOJ = (AccountTtAvatarInfo_AddArray_Event)System.Delegate.Combine(fTB8VbvtOJ, value); remove => fTB8VbvtOJ = (AccountTtAvatarInfo_AddArray_Event)System.Delegate.Remove(fTB8VbvtOJ, value); }
+        internal event AccountTtAvatarInfo_AddArray_Event OnAccountTtAvatarInfo_AddArray { add => AccountTtAvatarInfo_AddArrayEvent = (AccountTtAvatarInfo_AddArray_Event)System.Delegate.Combine(AccountTtAvatarInfo_AddArrayEvent, value); remove => AccountTtAvatarInfo_AddArrayEvent = (AccountTtAvatarInfo_AddArray_Event)System.Delegate.Remove(AccountTtAvatarInfo_AddArrayEvent, value); }
         /// <summary>广告计划添加数据事件</summary>
         internal event PlanInfo_AddArray_Event OnPlanInfo_AddArray { add => PlanInfo_AddArrayEvent = (PlanInfo_AddArray_Event)System.Delegate.Combine(PlanInfo_AddArrayEvent, value); remove => PlanInfo_AddArrayEvent = (PlanInfo_AddArray_Event)System.Delegate.Remove(PlanInfo_AddArrayEvent, value); }
         /// <summary>腾讯广告计划添加数据事件</summary>

@@ -298,8 +298,8 @@ namespace QuaveNor
         internal PlanTenInfo_UpdateArray_Event PlanInfo_UpdateArray_Ten;
         internal GroupTenInfo_UpdateArray_Event GroupInfo_UpdateArray_Ten;
         internal IdeaTenInfo_UpdateArray_Event IdeaInfo_UpdateArray_Ten;
-        internal AccountTenInfo_Update_Event Fbs8lTt1Ue;
-        internal AccountTtAvatarInfo_AddArray_Event fTB8VbvtOJ;
+        internal AccountTenInfo_Update_Event AccountTenInfo_UpdateEvent;
+        internal AccountTtAvatarInfo_AddArray_Event AccountTtAvatarInfo_AddArrayEvent;
         internal VideosInfo_AddArray_Event VideosInfo_AddArray_Ex;
         internal ToolsLogSearchInfo_AddArray_Event ToolsLogSearchInfo_AddArray_Ex;
         internal ToolsRegionInfo_AddArray_Event ToolsRegionInfo_AddArray_Ex;
