@@ -57,7 +57,7 @@ namespace QuaveNor
         /// downloads in parallel and then a statistics step over the downloaded ranges. Returns
         /// null when the account check fails or when no node was built, never an empty list.
         /// </summary>
-        internal static List<IProgress> MaxHhIG14u(Auth a, DownReport b, bool c)
+        internal static List<IProgress> BuildAccountReportProgresses(Auth a, DownReport b, bool c)
         {
             // Nothing is built for an account that fails this check; the caller gets null.
             if (!AccountInvalidManager.IsAccountValid(a, false))
@@ -1474,7 +1474,7 @@ namespace QuaveNor
                 {
                     // Every account gets a fresh DownReport, so date changes made for one platform
                     // do not reach the next account.
-                    var rProgress = MaxHhIG14u(Auth.GetAuth((EPlatform) plat.Key, accountId, 0),
+                    var rProgress = BuildAccountReportProgresses(Auth.GetAuth((EPlatform) plat.Key, accountId, 0),
                         new DownReport() { Device = sbuilder.device, StartDate = sbuilder.startTime, EndDate = sbuilder.endTime, RTypes = sbuilder.rType },
                         sbuilder.isMomRatio);
                     if (rProgress != null)
