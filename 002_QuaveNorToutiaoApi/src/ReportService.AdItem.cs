@@ -155,8 +155,8 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 客服对话数
             /// </summary>
-            public Int64 consult { get { return LpkLtDmide; } set { LpkLtDmide = value; } }
-            private Int64 LpkLtDmide;
+            public Int64 consult { get { return consultValue; } set { consultValue = value; } }
+            private Int64 consultValue;
 
             /// <summary>
             /// 微信转化数
