@@ -12,17 +12,17 @@ namespace QuaveNor.Feed.Lanmenia
     {
         // Backing fields of the custom events below; their names are the ones the add/remove
         // accessors and the Invoke calls use.
-        private static Func<Auth, object[], List<VideoFileInfo>> SiNKB8tRwl;
-        private static Func<Auth, long[], bool, int> zmRK0iAJ7G;
-        private static Func<Auth, long[], List<ImageMd5Info>> sh1Ki0tXR6;
-        private static Func<Auth, long[], List<VideoMd5Info>> jM9KUEjjAV;
-        private static Func<Auth, DeletedImageInfo[], int> guDKuQqGh9;
-        private static Func<Auth, string[], Dictionary<string, DeletedImageInfo>> geAK9KkykU;
-        private static Func<Auth, long[], List<LogoMd5Info>> eDfKHrrJn0;
-        private static Func<Auth, UmInterestInfo[], int> PdgKn7ftvw;
-        private static Func<Auth, long[], bool, int> Oo7Ke8Dx0F;
-        private static Func<Auth, TelPhoneInfo[], int> HQ5KEJ78xj;
-        private static Func<Auth, long[], bool, int> BX6KN1Zww3;
+        private static Func<Auth, object[], List<VideoFileInfo>> getVideoMd5DetailEvent;
+        private static Func<Auth, long[], bool, int> deleteLogoMd5Event;
+        private static Func<Auth, long[], List<ImageMd5Info>> getImageMd5ByImageIdEvent;
+        private static Func<Auth, long[], List<VideoMd5Info>> getVideoMd5ByVideoIdEvent;
+        private static Func<Auth, DeletedImageInfo[], int> listDeletedImageEvent;
+        private static Func<Auth, string[], Dictionary<string, DeletedImageInfo>> getDeletedImageEvent;
+        private static Func<Auth, long[], List<LogoMd5Info>> getLogoMd5ByLogoIdEvent;
+        private static Func<Auth, UmInterestInfo[], int> listUmInterestEvent;
+        private static Func<Auth, long[], bool, int> deleteImageMd5Event;
+        private static Func<Auth, TelPhoneInfo[], int> listPhoneLibEvent;
+        private static Func<Auth, long[], bool, int> deleteVideoMd5Event;
 
         /// <summary>
         /// 视频文件MD5详情查询
@@ -31,8 +31,8 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // All handlers added here run on each call, but a multicast Func yields only the last
             // handler's return value, so earlier handlers' results are discarded.
-            add { SiNKB8tRwl += value; }
-            remove { SiNKB8tRwl -= value; }
+            add { getVideoMd5DetailEvent += value; }
+            remove { getVideoMd5DetailEvent -= value; }
         }
         /// <summary>
         /// 视频文件MD5详情查询
@@ -45,7 +45,7 @@ namespace QuaveNor.Feed.Lanmenia
                 return new List<VideoFileInfo>();
             // With no handler registered the call yields null, and the fallback turns that into an
             // empty list, so callers never receive null.
-            return SiNKB8tRwl?.Invoke(auth, datas) ?? new List<VideoFileInfo>();
+            return getVideoMd5DetailEvent?.Invoke(auth, datas) ?? new List<VideoFileInfo>();
         }
 
 
@@ -54,8 +54,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, long[], List<LogoMd5Info>> GetLogoMd5ByLogoIdEvent
         {
-            add { eDfKHrrJn0 += value; }
-            remove { eDfKHrrJn0 -= value; }
+            add { getLogoMd5ByLogoIdEvent += value; }
+            remove { getLogoMd5ByLogoIdEvent -= value; }
         }
         /// <summary>
         /// 按Logo编号查询Logo MD5
@@ -64,7 +64,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             if (datas == null)
                 return new List<LogoMd5Info>();
-            return eDfKHrrJn0?.Invoke(auth, datas) ?? new List<LogoMd5Info>();
+            return getLogoMd5ByLogoIdEvent?.Invoke(auth, datas) ?? new List<LogoMd5Info>();
         }
 
 
@@ -73,8 +73,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, long[], List<ImageMd5Info>> GetImageMd5ByImageIdEvent
         {
-            add { sh1Ki0tXR6 += value; }
-            remove { sh1Ki0tXR6 -= value; }
+            add { getImageMd5ByImageIdEvent += value; }
+            remove { getImageMd5ByImageIdEvent -= value; }
         }
         /// <summary>
         /// 按图片编号查询图片MD5
@@ -83,7 +83,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             if (datas == null)
                 return new List<ImageMd5Info>();
-            return sh1Ki0tXR6?.Invoke(auth, datas) ?? new List<ImageMd5Info>();
+            return getImageMd5ByImageIdEvent?.Invoke(auth, datas) ?? new List<ImageMd5Info>();
         }
 
 
@@ -92,8 +92,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, long[], List<VideoMd5Info>> GetVideoMd5ByVideoIdEvent
         {
-            add { jM9KUEjjAV += value; }
-            remove { jM9KUEjjAV -= value; }
+            add { getVideoMd5ByVideoIdEvent += value; }
+            remove { getVideoMd5ByVideoIdEvent -= value; }
         }
         /// <summary>
         /// 按视频编号查询视频MD5
@@ -102,7 +102,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             if (datas == null)
                 return new List<VideoMd5Info>();
-            return jM9KUEjjAV?.Invoke(auth, datas) ?? new List<VideoMd5Info>();
+            return getVideoMd5ByVideoIdEvent?.Invoke(auth, datas) ?? new List<VideoMd5Info>();
         }
 
 
@@ -111,8 +111,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, long[], bool, int> DeleteLogoMd5Event
         {
-            add { zmRK0iAJ7G += value; }
-            remove { zmRK0iAJ7G -= value; }
+            add { deleteLogoMd5Event += value; }
+            remove { deleteLogoMd5Event -= value; }
         }
         /// <summary>
         /// 删除Logo MD5
@@ -123,7 +123,7 @@ namespace QuaveNor.Feed.Lanmenia
                 return 0;
             // The isEq flag is passed through unchanged and defaults to true. A null id array or
             // no handler both report 0 deleted.
-            return zmRK0iAJ7G?.Invoke(auth, datas, isEq) ?? 0;
+            return deleteLogoMd5Event?.Invoke(auth, datas, isEq) ?? 0;
         }
 
 
@@ -132,8 +132,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, long[], bool, int> DeleteImageMd5Event
         {
-            add { Oo7Ke8Dx0F += value; }
-            remove { Oo7Ke8Dx0F -= value; }
+            add { deleteImageMd5Event += value; }
+            remove { deleteImageMd5Event -= value; }
         }
         /// <summary>
         /// 删除图片MD5
@@ -142,7 +142,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             if (datas == null)
                 return 0;
-            return Oo7Ke8Dx0F?.Invoke(auth, datas, isEq) ?? 0;
+            return deleteImageMd5Event?.Invoke(auth, datas, isEq) ?? 0;
         }
 
 
@@ -151,8 +151,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, long[], bool, int> DeleteVideoMd5Event
         {
-            add { BX6KN1Zww3 += value; }
-            remove { BX6KN1Zww3 -= value; }
+            add { deleteVideoMd5Event += value; }
+            remove { deleteVideoMd5Event -= value; }
         }
         /// <summary>
         /// 删除视频MD5
@@ -161,7 +161,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             if (datas == null)
                 return 0;
-            return BX6KN1Zww3?.Invoke(auth, datas, isEq) ?? 0;
+            return deleteVideoMd5Event?.Invoke(auth, datas, isEq) ?? 0;
         }
 
 
@@ -170,8 +170,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, string[], Dictionary<string, DeletedImageInfo>> GetDeletedImageEvent
         {
-            add { geAK9KkykU += value; }
-            remove { geAK9KkykU -= value; }
+            add { getDeletedImageEvent += value; }
+            remove { getDeletedImageEvent -= value; }
         }
         /// <summary>
         /// 已删除图片查询
@@ -181,7 +181,7 @@ namespace QuaveNor.Feed.Lanmenia
             if (datas == null)
                 return new Dictionary<string, DeletedImageInfo>();
             // Without a handler an empty dictionary is returned, so every key lookup misses.
-            return geAK9KkykU?.Invoke(auth, datas) ?? new Dictionary<string, DeletedImageInfo>();
+            return getDeletedImageEvent?.Invoke(auth, datas) ?? new Dictionary<string, DeletedImageInfo>();
         }
         /// <summary>
         /// 已删除图片查询
@@ -206,8 +206,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, DeletedImageInfo[], int> ListDeletedImageEvent
         {
-            add { guDKuQqGh9 += value; }
-            remove { guDKuQqGh9 -= value; }
+            add { listDeletedImageEvent += value; }
+            remove { listDeletedImageEvent -= value; }
         }
         /// <summary>
         /// 保存已删除图片
@@ -218,7 +218,7 @@ namespace QuaveNor.Feed.Lanmenia
                 return 0;
             // A return of 0 cannot tell a null input, a missing handler and a handler that stored
             // nothing apart.
-            return guDKuQqGh9?.Invoke(auth, datas) ?? 0;
+            return listDeletedImageEvent?.Invoke(auth, datas) ?? 0;
         }
 
 
@@ -227,8 +227,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, UmInterestInfo[], int> ListUmInterestEvent
         {
-            add { PdgKn7ftvw += value; }
-            remove { PdgKn7ftvw -= value; }
+            add { listUmInterestEvent += value; }
+            remove { listUmInterestEvent -= value; }
         }
         /// <summary>
         /// 保存兴趣信息
@@ -237,7 +237,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             if (datas == null)
                 return 0;
-            return PdgKn7ftvw?.Invoke(auth, datas) ?? 0;
+            return listUmInterestEvent?.Invoke(auth, datas) ?? 0;
         }
 
 
@@ -261,8 +261,8 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>  
         public static event Func<Auth, TelPhoneInfo[], int> ListPhoneLibEvent
         {
-            add { HQ5KEJ78xj += value; }
-            remove { HQ5KEJ78xj -= value; }
+            add { listPhoneLibEvent += value; }
+            remove { listPhoneLibEvent -= value; }
         }
         /// <summary>
         /// 保存电话库
@@ -273,7 +273,7 @@ namespace QuaveNor.Feed.Lanmenia
                 return 0;
             // This overload is also called by ListPhoneLib(long) after each fetch, so a handler
             // here sees every fetched phone library.
-            return HQ5KEJ78xj?.Invoke(auth, datas) ?? 0;
+            return listPhoneLibEvent?.Invoke(auth, datas) ?? 0;
         }
     }
 }

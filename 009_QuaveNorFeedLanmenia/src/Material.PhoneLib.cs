@@ -11,8 +11,8 @@ namespace QuaveNor.Feed.Lanmenia
     public partial class Material : BasicApi
     {
         // Backing fields of the two custom events below.
-        private static Func<Auth, RecommendConvertTypeInfo[], int> aQ7KqSHN0B;
-        private static Func<Auth, long[], int> VOvKsmuSXU;
+        private static Func<Auth, RecommendConvertTypeInfo[], int> listRecommendConvertDeliveryEvent;
+        private static Func<Auth, long[], int> deleteRecommendConvertEvent;
 
         /// <summary>
         /// 根据电话号码获取电话ID
@@ -63,15 +63,15 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         public static event Func<Auth, RecommendConvertTypeInfo[], int> ListRecommendConvertDeliveryEvent
         {
-            add { aQ7KqSHN0B += value; }
-            remove { aQ7KqSHN0B -= value; }
+            add { listRecommendConvertDeliveryEvent += value; }
+            remove { listRecommendConvertDeliveryEvent -= value; }
         }
         public static int ListRecommendConvertDelivery(Auth auth, params RecommendConvertTypeInfo[] datas)
         {
             if (datas == null) return 0;
             // With no handler attached, this returns 0. With several handlers, only the last one's
             // result is returned.
-            return aQ7KqSHN0B?.Invoke(auth, datas) ?? 0;
+            return listRecommendConvertDeliveryEvent?.Invoke(auth, datas) ?? 0;
         }
         /// <summary>
         /// 删除推荐转换
@@ -81,13 +81,13 @@ namespace QuaveNor.Feed.Lanmenia
         /// <returns></returns>
         public static event Func<Auth, long[], int> DeleteRecommendConvertEvent
         {
-            add { VOvKsmuSXU += value; }
-            remove { VOvKsmuSXU -= value; }
+            add { deleteRecommendConvertEvent += value; }
+            remove { deleteRecommendConvertEvent -= value; }
         }
         public static int DeleteRecommendConvert(Auth auth, long[] datas)
         {
             if (datas == null) return 0;
-            return VOvKsmuSXU?.Invoke(auth, datas) ?? 0;
+            return deleteRecommendConvertEvent?.Invoke(auth, datas) ?? 0;
         }
         public Material()
         {
