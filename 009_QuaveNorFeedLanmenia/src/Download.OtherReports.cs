@@ -309,32 +309,32 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         public static event DataRoutedEventHandler<long> InsertSelectGroupEditEvent
         {
-            add { arCvedXGi += value; }
-            remove { arCvedXGi -= value; }
+            add { insertSelectGroupEditEvent += value; }
+            remove { insertSelectGroupEditEvent -= value; }
         }
 
         public static event DataRoutedEventHandler<long> InsertSelectIdeaEditEvent
         {
-            add { By9Q2Aeoy += value; }
-            remove { By9Q2Aeoy -= value; }
+            add { insertSelectIdeaEditEvent += value; }
+            remove { insertSelectIdeaEditEvent -= value; }
         }
 
         public static event DataRoutedEventHandler<long> InsertSelectKeywordEditEvent
         {
-            add { LNejbv3rL += value; }
-            remove { LNejbv3rL -= value; }
+            add { insertSelectKeywordEditEvent += value; }
+            remove { insertSelectKeywordEditEvent -= value; }
         }
 
         public static event DataRoutedEventHandler<long> InsertSelectPlanEditEvent
         {
-            add { MAPIMXHdl += value; }
-            remove { MAPIMXHdl -= value; }
+            add { insertSelectPlanEditEvent += value; }
+            remove { insertSelectPlanEditEvent -= value; }
         }
 
         public static event DataRoutedEventHandler<long> InsertSelectComponentEditEvent
         {
-            add { fXcLd0Vrq += value; }
-            remove { fXcLd0Vrq -= value; }
+            add { insertSelectComponentEditEvent += value; }
+            remove { insertSelectComponentEditEvent -= value; }
         }
 
         /// <summary>
@@ -343,20 +343,20 @@ namespace QuaveNor.Feed.Lanmenia
         /// </summary>
         public static event Func<Auth, long[], bool, int> DeleteTagEvent
         {
-            add { C2YZ3xZTw += value; }
-            remove { C2YZ3xZTw -= value; }
+            add { deleteTagEvent += value; }
+            remove { deleteTagEvent -= value; }
         }
 
         public static event DataRoutedEventHandler<long> InsertSelectProcedualIdeaEditEvent
         {
-            add { mVFR9O7jZ += value; }
-            remove { mVFR9O7jZ -= value; }
+            add { insertSelectProcedualIdeaEditEvent += value; }
+            remove { insertSelectProcedualIdeaEditEvent -= value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Download()
         {
-            spfsF1mQX = new Download();
+            instance = new Download();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -373,9 +373,9 @@ namespace QuaveNor.Feed.Lanmenia
             }
             // Only the value returned by the last subscribed handler comes back when several are
             // attached.
-            if (arCvedXGi != null)
+            if (insertSelectGroupEditEvent != null)
             {
-                return arCvedXGi(auth, datas);
+                return insertSelectGroupEditEvent(auth, datas);
             }
             return 0;
         }
@@ -387,9 +387,9 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 return 0;
             }
-            if (By9Q2Aeoy != null)
+            if (insertSelectIdeaEditEvent != null)
             {
-                return By9Q2Aeoy(auth, datas);
+                return insertSelectIdeaEditEvent(auth, datas);
             }
             return 0;
         }
@@ -401,9 +401,9 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 return 0;
             }
-            if (LNejbv3rL != null)
+            if (insertSelectKeywordEditEvent != null)
             {
-                return LNejbv3rL(auth, datas);
+                return insertSelectKeywordEditEvent(auth, datas);
             }
             return 0;
         }
@@ -415,9 +415,9 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 return 0;
             }
-            if (MAPIMXHdl != null)
+            if (insertSelectPlanEditEvent != null)
             {
-                return MAPIMXHdl(auth, datas);
+                return insertSelectPlanEditEvent(auth, datas);
             }
             return 0;
         }
@@ -429,9 +429,9 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 return 0;
             }
-            if (fXcLd0Vrq != null)
+            if (insertSelectComponentEditEvent != null)
             {
-                return fXcLd0Vrq(auth, datas);
+                return insertSelectComponentEditEvent(auth, datas);
             }
             return 0;
         }
@@ -443,9 +443,9 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 return 0;
             }
-            if (mVFR9O7jZ != null)
+            if (insertSelectProcedualIdeaEditEvent != null)
             {
-                return mVFR9O7jZ(auth, datas);
+                return insertSelectProcedualIdeaEditEvent(auth, datas);
             }
             return 0;
         }
@@ -453,9 +453,9 @@ namespace QuaveNor.Feed.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int DeleteTag(Auth auth, long[] datas, bool isDelLoc)
         {
-            if (C2YZ3xZTw != null)
+            if (deleteTagEvent != null)
             {
-                return C2YZ3xZTw(auth, datas, isDelLoc);
+                return deleteTagEvent(auth, datas, isDelLoc);
             }
             return 0;
         }
