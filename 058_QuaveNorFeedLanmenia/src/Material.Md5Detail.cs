@@ -31,7 +31,7 @@ namespace QuaveNor.Feed.Lanmenia
 			if (datas == null) return new List<ImageFileInfo>();
 			// With no handler registered the invocation yields null, and a handler that returns
 			// null is treated the same, so callers never get a null list.
-			return VtD4doF1HS?.Invoke(auth, datas) ?? new List<ImageFileInfo>();
+			return getLogoMd5DetailEvent?.Invoke(auth, datas) ?? new List<ImageFileInfo>();
 		}
 		
 		/// <summary>
@@ -41,8 +41,8 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			// Handlers are held in one multicast delegate; removing a handler that was never added
 			// leaves the list unchanged.
-			add { AoU49e21ir += value; }
-			remove { AoU49e21ir -= value; }
+			add { getImageMd5DetailEvent += value; }
+			remove { getImageMd5DetailEvent -= value; }
 		}
 		/// <summary>
 		/// 获取图片详情
@@ -55,7 +55,7 @@ namespace QuaveNor.Feed.Lanmenia
 			if (datas == null) return new List<ImageFileInfo>();
 			// When several handlers are attached, only the return value of the last one invoked is
 			// kept; earlier results are discarded.
-			return AoU49e21ir?.Invoke(auth, datas) ?? new List<ImageFileInfo>();
+			return getImageMd5DetailEvent?.Invoke(auth, datas) ?? new List<ImageFileInfo>();
 		}
 		
 		/// <summary>
@@ -63,8 +63,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, object[], List<VideoFileInfo>> GetVideoMd5DetailEvent
 		{
-			add { zy24iGwcfa += value; }
-			remove { zy24iGwcfa -= value; }
+			add { getVideoMd5DetailEvent += value; }
+			remove { getVideoMd5DetailEvent -= value; }
 		}
 		/// <summary>
 		/// 获取视频详情
@@ -75,7 +75,7 @@ namespace QuaveNor.Feed.Lanmenia
 		public static List<VideoFileInfo> GetVideoMd5Detail(Auth auth, params object[] datas)
 		{
 			if (datas == null) return new List<VideoFileInfo>();
-			return zy24iGwcfa?.Invoke(auth, datas) ?? new List<VideoFileInfo>();
+			return getVideoMd5DetailEvent?.Invoke(auth, datas) ?? new List<VideoFileInfo>();
 		}
 		
 		/// <summary>
@@ -83,8 +83,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, long[], List<LogoMd5Info>> GetLogoMd5ByLogoIdEvent
 		{
-			add { nAb417S4NL += value; }
-			remove { nAb417S4NL -= value; }
+			add { getLogoMd5ByLogoIdEvent += value; }
+			remove { getLogoMd5ByLogoIdEvent -= value; }
 		}
 		/// <summary>
 		/// 通过Logo查询Logo的md5
@@ -95,7 +95,7 @@ namespace QuaveNor.Feed.Lanmenia
 		public static List<LogoMd5Info> GetLogoMd5ByLogoId(Auth auth, params long[] datas)
 		{
 			if (datas == null) return new List<LogoMd5Info>();
-			return nAb417S4NL?.Invoke(auth, datas) ?? new List<LogoMd5Info>();
+			return getLogoMd5ByLogoIdEvent?.Invoke(auth, datas) ?? new List<LogoMd5Info>();
 		}
 		
 		/// <summary>
@@ -103,8 +103,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, long[], List<ImageMd5Info>> GetImageMd5ByImageIdEvent
 		{
-			add { XHq4cKy6rM += value; }
-			remove { XHq4cKy6rM -= value; }
+			add { getImageMd5ByImageIdEvent += value; }
+			remove { getImageMd5ByImageIdEvent -= value; }
 		}
 		/// <summary>
 		/// 通过图片查询图片的md5
@@ -115,7 +115,7 @@ namespace QuaveNor.Feed.Lanmenia
 		public static List<ImageMd5Info> GetImageMd5ByImageId(Auth auth, params long[] datas)
 		{
 			if (datas == null) return new List<ImageMd5Info>();
-			return XHq4cKy6rM?.Invoke(auth, datas) ?? new List<ImageMd5Info>();
+			return getImageMd5ByImageIdEvent?.Invoke(auth, datas) ?? new List<ImageMd5Info>();
 		}
 		
 		/// <summary>
@@ -123,8 +123,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, long[], List<VideoMd5Info>> GetVideoMd5ByVideoIdEvent
 		{
-			add { G5D4CQbdmD += value; }
-			remove { G5D4CQbdmD -= value; }
+			add { getVideoMd5ByVideoIdEvent += value; }
+			remove { getVideoMd5ByVideoIdEvent -= value; }
 		}
 		/// <summary>
 		/// 通过视频查询视频的md5
@@ -135,7 +135,7 @@ namespace QuaveNor.Feed.Lanmenia
 		public static List<VideoMd5Info> GetVideoMd5ByVideoId(Auth auth, params long[] datas)
 		{
 			if (datas == null) return new List<VideoMd5Info>();
-			return G5D4CQbdmD?.Invoke(auth, datas) ?? new List<VideoMd5Info>();
+			return getVideoMd5ByVideoIdEvent?.Invoke(auth, datas) ?? new List<VideoMd5Info>();
 		}
 		
 		/// <summary>
@@ -143,8 +143,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, long[], bool, int> DeleteLogoMd5Event
 		{
-			add { MsJ4kpwPvw += value; }
-			remove { MsJ4kpwPvw -= value; }
+			add { deleteLogoMd5Event += value; }
+			remove { deleteLogoMd5Event -= value; }
 		}
 		/// <summary>
 		/// 删除Logo的md5信息
@@ -153,15 +153,15 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <param name="datas"></param>
 		/// <param name="isEq">为true: md5 = $md5; 为false: md5 != $md5</param>
 		/// <returns></returns>
-		public static int DeleteLogoMd5(Auth auth, long[] datas, bool isEq = true) => (datas == null) ? (0) : (MsJ4kpwPvw?.Invoke(auth, datas, isEq) ?? 0);
+		public static int DeleteLogoMd5(Auth auth, long[] datas, bool isEq = true) => (datas == null) ? (0) : (deleteLogoMd5Event?.Invoke(auth, datas, isEq) ?? 0);
 		
 		/// <summary>
 		/// 删除图片的md5信息
 		/// </summary>
 		public static event Func<Auth, long[], bool, int> DeleteImageMd5Event
 		{
-			add { G1x4FtxA0d += value; }
-			remove { G1x4FtxA0d -= value; }
+			add { deleteImageMd5Event += value; }
+			remove { deleteImageMd5Event -= value; }
 		}
 		/// <summary>
 		/// 删除图片的md5信息
@@ -170,15 +170,15 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <param name="datas"></param>
 		/// <param name="isEq">为true: md5 = $md5; 为false: md5 != $md5</param>
 		/// <returns></returns>
-		public static int DeleteImageMd5(Auth auth, long[] datas, bool isEq = true) => (datas == null) ? (0) : (G1x4FtxA0d?.Invoke(auth, datas, isEq) ?? 0);
+		public static int DeleteImageMd5(Auth auth, long[] datas, bool isEq = true) => (datas == null) ? (0) : (deleteImageMd5Event?.Invoke(auth, datas, isEq) ?? 0);
 		
 		/// <summary>
 		/// 删除视频的md5信息
 		/// </summary>
 		public static event Func<Auth, long[], bool, int> DeleteVideoMd5Event
 		{
-			add { bId4QNmpCY += value; }
-			remove { bId4QNmpCY -= value; }
+			add { deleteVideoMd5Event += value; }
+			remove { deleteVideoMd5Event -= value; }
 		}
 		/// <summary>
 		/// 删除视频的md5信息
@@ -187,7 +187,7 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <param name="datas"></param>
 		/// <param name="isEq">为true: md5 = $md5; 为false: md5 != $md5</param>
 		/// <returns></returns>
-		public static int DeleteVideoMd5(Auth auth, long[] datas, bool isEq = true) => (datas == null) ? (0) : (bId4QNmpCY?.Invoke(auth, datas, isEq) ?? 0);
+		public static int DeleteVideoMd5(Auth auth, long[] datas, bool isEq = true) => (datas == null) ? (0) : (deleteVideoMd5Event?.Invoke(auth, datas, isEq) ?? 0);
 		#endregion 素材管理
 
 		#region 素材治理
@@ -197,8 +197,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, string[], Dictionary<string, DeletedImageInfo>> GetDeletedImageEvent
 		{
-			add { Nyr4IlIxaT += value; }
-			remove { Nyr4IlIxaT -= value; }
+			add { getDeletedImageEvent += value; }
+			remove { getDeletedImageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量查询违规图片
@@ -210,7 +210,7 @@ namespace QuaveNor.Feed.Lanmenia
 			if (datas == null) return new Dictionary<string, DeletedImageInfo>();
 			// A null result from the handler becomes an empty dictionary, so the single-id
 			// overload can call TryGetValue without a null check.
-			return Nyr4IlIxaT?.Invoke(auth, datas) ?? new Dictionary<string, DeletedImageInfo>();
+			return getDeletedImageEvent?.Invoke(auth, datas) ?? new Dictionary<string, DeletedImageInfo>();
 		}
 		
 		/// <summary>
@@ -235,8 +235,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, DeletedImageInfo[], int> ListDeletedImageEvent
 		{
-			add { htv4vU74CM += value; }
-			remove { htv4vU74CM -= value; }
+			add { listDeletedImageEvent += value; }
+			remove { listDeletedImageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量提交违规图片
@@ -248,7 +248,7 @@ namespace QuaveNor.Feed.Lanmenia
 			// Zero means nothing was submitted; with no handler attached the images are silently
 			// dropped.
 			if (datas == null) return 0;
-			return htv4vU74CM?.Invoke(auth, datas) ?? 0;
+			return listDeletedImageEvent?.Invoke(auth, datas) ?? 0;
 		}
 		#endregion 素材治理
 	}

@@ -20,8 +20,8 @@ namespace QuaveNor.Feed.Lanmenia
 			// These explicit accessors add to and remove from the static delegate that
 			// ListSitePage invokes. Subscriptions are static, so they apply to every caller in the
 			// process.
-			add { Yy64wro4kJ += value; }
-			remove { Yy64wro4kJ -= value; }
+			add { listSitePageEvent += value; }
+			remove { listSitePageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量新增创建模板
@@ -36,7 +36,7 @@ namespace QuaveNor.Feed.Lanmenia
 				return 0;
 			// If several handlers are subscribed, every one runs in subscription order, but only
 			// the last handler's count is returned.
-			return null == Yy64wro4kJ ? 0 : Yy64wro4kJ( auth, datas );
+			return null == listSitePageEvent ? 0 : listSitePageEvent( auth, datas );
 		}
 		/// <summary>
 		/// 批量删除模板
@@ -44,8 +44,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <returns></returns>
 		public static event DataRoutedEventHandler<long> DeleteSitePageEvent
 		{
-			add { jly42RN9HT += value; }
-			remove { jly42RN9HT -= value; }
+			add { deleteSitePageEvent += value; }
+			remove { deleteSitePageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量删除模板
@@ -58,7 +58,7 @@ namespace QuaveNor.Feed.Lanmenia
 			// List methods, which return 0 for an empty array without calling it.
 			if( null == datas )
 				return 0;
-			return null == jly42RN9HT ? 0 : jly42RN9HT( auth, datas );
+			return null == deleteSitePageEvent ? 0 : deleteSitePageEvent( auth, datas );
 		}
 
 		#endregion
@@ -70,8 +70,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event DataRoutedEventHandler<TargetingPackageType> ListTargetingPackageEvent
 		{
-			add { e9346lmXNG += value; }
-			remove { e9346lmXNG -= value; }
+			add { listTargetingPackageEvent += value; }
+			remove { listTargetingPackageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量新增创建定向包
@@ -82,7 +82,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			if( null == datas || datas.Length == 0 )
 				return 0;
-			return null == e9346lmXNG ? 0 : e9346lmXNG( auth, datas );
+			return null == listTargetingPackageEvent ? 0 : listTargetingPackageEvent( auth, datas );
 		}
 		/// <summary>
 		/// 批量删除定向包
@@ -90,8 +90,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <returns></returns>
 		public static event DataRoutedEventHandler<String> DeleteTargetingPackageEvent
 		{
-			add { tl34GvMpNe += value; }
-			remove { tl34GvMpNe -= value; }
+			add { deleteTargetingPackageEvent += value; }
+			remove { deleteTargetingPackageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量删除定向包
@@ -104,7 +104,7 @@ namespace QuaveNor.Feed.Lanmenia
 			// inside the array are passed through unchecked.
 			if( null == datas )
 				return 0;
-			return null == tl34GvMpNe ? 0 : tl34GvMpNe( auth, datas );
+			return null == deleteTargetingPackageEvent ? 0 : deleteTargetingPackageEvent( auth, datas );
 		}
 
 		#endregion
@@ -116,8 +116,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event DataRoutedEventHandler<UploadImage> ListImageEvent
 		{
-			add { qaN4OE3XgQ += value; }
-			remove { qaN4OE3XgQ -= value; }
+			add { listImageEvent += value; }
+			remove { listImageEvent -= value; }
 		}
 		/// <summary>
 		/// 上传综合图片（批量）(备注：用于轮播组件图片)
@@ -128,7 +128,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			if( null == datas || datas.Length == 0 )
 				return 0;
-			return null == qaN4OE3XgQ ? 0 : qaN4OE3XgQ( auth, datas );
+			return null == listImageEvent ? 0 : listImageEvent( auth, datas );
 		}
 		/// <summary>
 		/// 删除综合图片(备注：MC图片删除)
@@ -136,8 +136,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <returns></returns>
 		public static event Func<Auth, long[], int> DeleteImageEvent
 		{
-			add { KEr4Mgl3U5 += value; }
-			remove { KEr4Mgl3U5 -= value; }
+			add { deleteImageEvent += value; }
+			remove { deleteImageEvent -= value; }
 		}
 		/// <summary>
 		/// 删除综合图片(备注：MC图片删除)
@@ -150,7 +150,7 @@ namespace QuaveNor.Feed.Lanmenia
 				return 0;
 			// Only null is rejected here, so an empty array is passed through to the handler. With
 			// no subscriber the result is 0.
-			return null == KEr4Mgl3U5 ? 0 : KEr4Mgl3U5( auth, datas );
+			return null == deleteImageEvent ? 0 : deleteImageEvent( auth, datas );
 		}
 
 		#endregion
@@ -162,8 +162,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event DataRoutedEventHandler<WordPackageType> ListWordPackageEvent
 		{
-			add { hL34gcK4He += value; }
-			remove { hL34gcK4He -= value; }
+			add { listWordPackageEvent += value; }
+			remove { listWordPackageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量新增词包
@@ -174,7 +174,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			if( null == datas || datas.Length == 0 )
 				return 0;
-			return null == hL34gcK4He ? 0 : hL34gcK4He( auth, datas );
+			return null == listWordPackageEvent ? 0 : listWordPackageEvent( auth, datas );
 		}
 		/// <summary>
 		/// 批量删除词包
@@ -182,8 +182,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <returns></returns>
 		public static event DataRoutedEventHandler<long> DeleteWordPackageEvent
 		{
-			add { Ir44A0di0r += value; }
-			remove { Ir44A0di0r -= value; }
+			add { deleteWordPackageEvent += value; }
+			remove { deleteWordPackageEvent -= value; }
 		}
 		/// <summary>
 		/// 批量删除词包
@@ -194,7 +194,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			if( null == datas )
 				return 0;
-			return null == Ir44A0di0r ? 0 : Ir44A0di0r( auth, datas );
+			return null == deleteWordPackageEvent ? 0 : deleteWordPackageEvent( auth, datas );
 		}
 
 		#endregion
@@ -206,8 +206,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event DataRoutedEventHandler<RecommendType> ListRecommendEvent
 		{
-			add { pLT4THugis += value; }
-			remove { pLT4THugis -= value; }
+			add { listRecommendEvent += value; }
+			remove { listRecommendEvent -= value; }
 		}
 		/// <summary>
 		/// 批量新增创编推广计划
@@ -218,7 +218,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			if( null == datas || datas.Length == 0 )
 				return 0;
-			return null == pLT4THugis ? 0 : pLT4THugis( auth, datas );
+			return null == listRecommendEvent ? 0 : listRecommendEvent( auth, datas );
 		}
 		/// <summary>
 		/// 批量删除创编推广计划
@@ -226,8 +226,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <returns></returns>
 		public static event DataRoutedEventHandler<long> DeleteRecommendEvent
 		{
-			add { VJE4D9WwK8 += value; }
-			remove { VJE4D9WwK8 -= value; }
+			add { deleteRecommendEvent += value; }
+			remove { deleteRecommendEvent -= value; }
 		}
 		/// <summary>
 		/// 批量删除创编推广计划
@@ -238,7 +238,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			if( null == datas )
 				return 0;
-			return null == VJE4D9WwK8 ? 0 : VJE4D9WwK8( auth, datas );
+			return null == deleteRecommendEvent ? 0 : deleteRecommendEvent( auth, datas );
 		}
 
 		#endregion
@@ -250,8 +250,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		public static event Func<Auth, ImageMd5Info[], int> ListImageMd5Event
 		{
-			add { wuM4nbn09L += value; }
-			remove { wuM4nbn09L -= value; }
+			add { listImageMd5Event += value; }
+			remove { listImageMd5Event -= value; }
 		}
 		/// <summary>
 		/// 批量导入图片Md5
@@ -264,15 +264,15 @@ namespace QuaveNor.Feed.Lanmenia
 			// rejected, and an empty array still reaches the handler.
 			if( null == datas )
 				return 0;
-			return null == wuM4nbn09L ? 0 : wuM4nbn09L( auth, datas );
+			return null == listImageMd5Event ? 0 : listImageMd5Event( auth, datas );
 		}
 		/// <summary>
 		/// 批量导入视频Md5
 		/// </summary>
 		public static event Func<Auth, VideoMd5Info[], int> ListVideoMd5Event
 		{
-			add { bkw430cuq6 += value; }
-			remove { bkw430cuq6 -= value; }
+			add { listVideoMd5Event += value; }
+			remove { listVideoMd5Event -= value; }
 		}
 		/// <summary>
 		/// 批量导入视频Md5
@@ -285,15 +285,15 @@ namespace QuaveNor.Feed.Lanmenia
 			// handler.
 			if( null == datas )
 				return 0;
-			return null == bkw430cuq6 ? 0 : bkw430cuq6( auth, datas );
+			return null == listVideoMd5Event ? 0 : listVideoMd5Event( auth, datas );
 		}
 		/// <summary>
 		/// 批量导入Logo Md5
 		/// </summary>
 		public static event Func<Auth, LogoMd5Info[], int> ListLogoMd5Event
 		{
-			add { noC4pt67dO += value; }
-			remove { noC4pt67dO -= value; }
+			add { listLogoMd5Event += value; }
+			remove { listLogoMd5Event -= value; }
 		}
 		/// <summary>
 		/// 批量导入Logo Md5
@@ -306,15 +306,15 @@ namespace QuaveNor.Feed.Lanmenia
 			// handler.
 			if( null == datas )
 				return 0;
-			return null == noC4pt67dO ? 0 : noC4pt67dO( auth, datas );
+			return null == listLogoMd5Event ? 0 : listLogoMd5Event( auth, datas );
 		}
 		/// <summary>
 		/// 查询Logo Md5 所有系列尺寸具体信息,如没有查询到就库中新增
 		/// </summary>
 		public static event Func<Auth, object[], List<ImageFileInfo>> GetLogoMd5DetailEvent
 		{
-			add { VtD4doF1HS += value; }
-			remove { VtD4doF1HS -= value; }
+			add { getLogoMd5DetailEvent += value; }
+			remove { getLogoMd5DetailEvent -= value; }
 		}
 
 		#endregion
