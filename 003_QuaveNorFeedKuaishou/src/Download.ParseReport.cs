@@ -24,15 +24,15 @@ namespace QuaveNor.Feed.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Download()
         {
-            oqyZdV8Hv = new Download();
+            instance = new Download();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Download()
         {
             // Each instance builds its own Image and Video helpers when it is created.
-            DhpHZj15e = new Image();
-            vY7t6d5a9 = new Video();
+            image = new Image();
+            video = new Video();
         }
 
         /// <summary>
