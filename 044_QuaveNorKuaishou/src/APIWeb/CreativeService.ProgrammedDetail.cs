@@ -65,9 +65,9 @@ namespace QuaveNor.Kuaishou.APIWeb
             public string[] stickerTitle { get { return stickerTitleField; } set { stickerTitleField = value; } }
 
 
-            private string[] a8CHl2DMAF;
+            private string[] descriptionTitleField;
 
-            public string[] descriptionTitle { get { return a8CHl2DMAF; } set { a8CHl2DMAF = value; } }
+            public string[] descriptionTitle { get { return descriptionTitleField; } set { descriptionTitleField = value; } }
 
 
             public programmedmaterialparam[] programmedMaterialParams { get { return programmedMaterialParamsField; } set { programmedMaterialParamsField = value; } }
