@@ -183,9 +183,9 @@ namespace QuaveNor.Kuaishou.APIWeb
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Result<List<addResult>> AddUnits(AuthHeader header, addRequest req)
         {
-            // Here the endpoint goes through NEvrlH57rg together with header.ph instead of being
+            // Here the endpoint goes through JoinUrlAndPh together with header.ph instead of being
             // joined by plain string concatenation, as most other calls do.
-            var re = new RequestParament(NEvrlH57rg(StringTable.oQey7Zlmf4(5592), header.ph), RequestMethod.POST);
+            var re = new RequestParament(JoinUrlAndPh(StringTable.oQey7Zlmf4(5592), header.ph), RequestMethod.POST);
             re.Cookies = header.cookies;
             re.PostData = MyJson.SerializeObject(req);
 
@@ -271,7 +271,7 @@ namespace QuaveNor.Kuaishou.APIWeb
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Result<UnitItem> detail(AuthHeader header, detailRequest req, long planId)
         {
-            var re = new RequestParament(NEvrlH57rg(StringTable.oQey7Zlmf4(5574), header.ph), RequestMethod.POST);
+            var re = new RequestParament(JoinUrlAndPh(StringTable.oQey7Zlmf4(5574), header.ph), RequestMethod.POST);
             re.Cookies = header.cookies;
             // The Referer is built from planId, req.unitId and header.advertiser_id in that order.
             // A null unitId adds nothing to the string, leaving a Referer with an empty unit
@@ -681,7 +681,7 @@ namespace QuaveNor.Kuaishou.APIWeb
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Result<object> upadte(AuthHeader header, updateRequest req)
         {
-            var re = new RequestParament(NEvrlH57rg(StringTable.oQey7Zlmf4(1692), header.ph), RequestMethod.POST);
+            var re = new RequestParament(JoinUrlAndPh(StringTable.oQey7Zlmf4(1692), header.ph), RequestMethod.POST);
             re.Cookies = header.cookies;
 
             // Fields of unitJson left null are dropped from the request, so only the fields that

@@ -25,7 +25,7 @@ namespace QuaveNor.Kuaishou.APIWeb
         /// Joins an endpoint and the ph query value, as the other calls do by plain concatenation.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal string NEvrlH57rg(string url, string ph)
+        internal string JoinUrlAndPh(string url, string ph)
         {
             return url + ph;
         }
