@@ -33,7 +33,7 @@ namespace Connections
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("服务器发生错误2", ex);
+                Log.GetLogger().GetLog4NetLog().Error("服务器发生错误2", ex);
             }
         }
     }

@@ -4,7 +4,7 @@ using LogModel;
 namespace LogWrapper
 {
     /// <summary>
-    /// The IPC library's own logger: the constructor Log.GetLogger() calls, and AAVYZXkSmh(), the
+    /// The IPC library's own logger: the constructor Log.GetLogger() calls, and GetLog4NetLog(), the
     /// name under which PipeClient reaches the log4net log.
     /// </summary>
     internal partial class Logger
@@ -14,7 +14,7 @@ namespace LogWrapper
         {
         }
 
-        internal ILog AAVYZXkSmh()
+        internal ILog GetLog4NetLog()
         {
             return GetLog();
         }

@@ -59,7 +59,7 @@ namespace PipeServer2
                 }
                 catch (Exception ex)
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error("NamedPipeServerStream服务端等待连接错误", ex);
+                    Log.GetLogger().GetLog4NetLog().Error("NamedPipeServerStream服务端等待连接错误", ex);
                     return false;
                 }
                 if (PipeName.IsConnected)
@@ -81,7 +81,7 @@ namespace PipeServer2
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("服务端 启动读写线程错误", ex);
+                Log.GetLogger().GetLog4NetLog().Error("服务端 启动读写线程错误", ex);
                 return false;
             }
         }
@@ -92,19 +92,19 @@ namespace PipeServer2
             {
                 if (!IsWrite)
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error("未开启写权限");
+                    Log.GetLogger().GetLog4NetLog().Error("未开启写权限");
                     return false;
                 }
 
                 if (PipeName == null || !PipeName.IsConnected)
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error("未建立连接");
+                    Log.GetLogger().GetLog4NetLog().Error("未建立连接");
                     return false;
                 }
 
                 if (package == null || package.Head == null)
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error("推送消息为空");
+                    Log.GetLogger().GetLog4NetLog().Error("推送消息为空");
                     return false;
                 }
 
@@ -119,7 +119,7 @@ namespace PipeServer2
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("aNSCzHLdTHvOCQvTMA", ex);
+                Log.GetLogger().GetLog4NetLog().Error("aNSCzHLdTHvOCQvTMA", ex);
                 return false;
             }
         }
@@ -141,7 +141,7 @@ namespace PipeServer2
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("xYKCavyIwb7BaIqSeJ", ex);
+                Log.GetLogger().GetLog4NetLog().Error("xYKCavyIwb7BaIqSeJ", ex);
             }
         }
 
@@ -157,7 +157,7 @@ namespace PipeServer2
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("tyrCjKmWhJukR6t6PA", ex);
+                Log.GetLogger().GetLog4NetLog().Error("tyrCjKmWhJukR6t6PA", ex);
                 return false;
             }
         }
@@ -190,7 +190,7 @@ namespace PipeServer2
                 }
                 catch (Exception ex)
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error("c4AaXCDB6pUBl6X02T", ex);
+                    Log.GetLogger().GetLog4NetLog().Error("c4AaXCDB6pUBl6X02T", ex);
                 }
             }
         }
@@ -227,7 +227,7 @@ namespace PipeServer2
                     }
                     catch (Exception ex)
                     {
-                        Log.GetLogger().AAVYZXkSmh().Error("hgPsAXF7MAVggYmnMm", ex);
+                        Log.GetLogger().GetLog4NetLog().Error("hgPsAXF7MAVggYmnMm", ex);
                     }
                 }
 
@@ -237,7 +237,7 @@ namespace PipeServer2
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("hgPsAXF7MAVggYmnMm", ex);
+                Log.GetLogger().GetLog4NetLog().Error("hgPsAXF7MAVggYmnMm", ex);
             }
         }
     }

@@ -25,7 +25,7 @@ namespace PipeUtilities
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("创建NamedPipeServerStream错误", ex);
+                Log.GetLogger().GetLog4NetLog().Error("创建NamedPipeServerStream错误", ex);
                 // The constructor threw, so _stream is still null here and nothing is disposed in
                 // practice.
                 if (_stream != null && !(ex is ObjectDisposedException))
@@ -53,7 +53,7 @@ namespace PipeUtilities
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("创建NamedPipeClientStream错误", ex);
+                Log.GetLogger().GetLog4NetLog().Error("创建NamedPipeClientStream错误", ex);
                 if (_stream != null && !(ex is ObjectDisposedException))
                 {
                     _stream.Dispose();
@@ -80,7 +80,7 @@ namespace PipeUtilities
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("XYGD7OPnGTyrRcsPp5", ex);
+                Log.GetLogger().GetLog4NetLog().Error("XYGD7OPnGTyrRcsPp5", ex);
                 throw ex;
             }
         }
@@ -99,7 +99,7 @@ namespace PipeUtilities
             }
             catch (Exception ex)
             {
-                Log.GetLogger().AAVYZXkSmh().Error("关闭或释放管道流错误", ex);
+                Log.GetLogger().GetLog4NetLog().Error("关闭或释放管道流错误", ex);
                 throw ex;
             }
         }

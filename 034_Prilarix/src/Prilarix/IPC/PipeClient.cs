@@ -125,7 +125,7 @@ namespace Prilarix.IPC
                 // A null or empty server name fails before any transport is created.
                 if (string.IsNullOrEmpty(GetServerName()))
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(0));
+                    Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(0));
                     return false;
                 }
                 if (Instance == null)
@@ -177,7 +177,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(58), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(58), e);
                 return false;
             }
         }
@@ -193,7 +193,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(76), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(76), e);
             }
         }
         #endregion
@@ -215,7 +215,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(90), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(90), e);
                 return false;
             }
         }
@@ -278,7 +278,7 @@ namespace Prilarix.IPC
                 }
                 if (!blRes)
                 {
-                    Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(116));
+                    Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(116));
                     return IpcResponseLib.Client.ResponseTimeout;
                 }
                 // This is only reached after WaitForResponse returned true. A null or empty
@@ -301,7 +301,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(168), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(168), e);
                 return IpcResponseLib.System.Error;
             }
         }
@@ -334,7 +334,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(186), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(186), e);
             }
         }
 
@@ -359,7 +359,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(186), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(186), e);
             }
             finally
             {
@@ -399,7 +399,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(220), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(220), e);
             }
         }
 
@@ -414,7 +414,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(278), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(278), e);
             }
         }
 
@@ -434,7 +434,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(406), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(406), e);
             }
         }
 
@@ -450,7 +450,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(464), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(464), e);
             }
         }
 
@@ -473,7 +473,7 @@ namespace Prilarix.IPC
                         // An exception from the handler is turned into a System.Error reply, so
                         // the server still gets an answer and does not wait until it times out.
                         handleIpcRes = IpcResponseLib.System.Error;
-                        Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(494), e);
+                        Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(494), e);
                     }
                 }
                 IpcMsgPackage sendMsgPackage = new IpcMsgPackage();
@@ -490,7 +490,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(540), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(540), e);
             }
         }
 
@@ -512,13 +512,13 @@ namespace Prilarix.IPC
                     catch (Exception e)
                     {
                         handleIpcRes = IpcResponseLib.System.Error;
-                        Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(494), e);
+                        Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(494), e);
                     }
                 }
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(540), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(540), e);
             }
         }
 
@@ -542,7 +542,7 @@ namespace Prilarix.IPC
             }
             catch (Exception e)
             {
-                Log.GetLogger().AAVYZXkSmh().Error(Messages.YOgxKZExxS(568), e);
+                Log.GetLogger().GetLog4NetLog().Error(Messages.YOgxKZExxS(568), e);
             }
         }
         #endregion
