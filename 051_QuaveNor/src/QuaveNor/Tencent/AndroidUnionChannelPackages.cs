@@ -172,7 +172,7 @@ namespace QuaveNor.Tencent
             {
                 // Get sends its model as query parameters on an HTTP GET, not as a POST body, even
                 // though the method is named Post.
-                return TencentRequest.HttpGetArtificial<Get.Data>(auth, "/app/androidUnionChannelPackages/get", AgMLMTear(model).ToQueryString(""));
+                return TencentRequest.HttpGetArtificial<Get.Data>(auth, "/app/androidUnionChannelPackages/get", BuildQuery(model).ToQueryString(""));
             }
 
             /// <summary>
@@ -180,7 +180,7 @@ namespace QuaveNor.Tencent
             /// </summary>
             public static Result<AndroidUnionChannelPackages.Get.Data> Post(QuaveNor.AuthTencent header, AndroidUnionChannelPackages.Get.Model model)
             {
-                return TencentRequest.HttpGetArtificial<Get.Data>(header, "/app/androidUnionChannelPackages/get", AgMLMTear(model).ToQueryString(""));
+                return TencentRequest.HttpGetArtificial<Get.Data>(header, "/app/androidUnionChannelPackages/get", BuildQuery(model).ToQueryString(""));
             }
 
             #region Query
@@ -189,7 +189,7 @@ namespace QuaveNor.Tencent
             /// null, so what a null becomes in the query is left to UrlQuerys. Filtering and fields
             /// are added only when non-empty.
             /// </summary>
-            private static UrlQuerys AgMLMTear(Get.Model o)
+            private static UrlQuerys BuildQuery(Get.Model o)
             {
                 var urlQuerys = new UrlQuerys();
                 // The cast to object boxes the nullable. A null account_id therefore stays null in
