@@ -137,7 +137,7 @@ namespace QuaveNor.Feed.Lanmenia
                 // A missing payload or list maps to null, which leaves Datas null, so callers must
                 // test Datas for null before reading its length.
                 if (data == null || data.audienceVOList == null) return null;
-                return data.audienceVOList.hkDjTx0tgC();
+                return data.audienceVOList.SuperTo();
             });
             return returnValue;
         }
@@ -152,7 +152,7 @@ namespace QuaveNor.Feed.Lanmenia
             }, data =>
             {
                 if (data == null || data.uploadFile == null) return null;
-                return data.uploadFile.vm1jD6GhEe();
+                return data.uploadFile.SuperTo();
             });
             return returnValue;
         }
@@ -167,7 +167,7 @@ namespace QuaveNor.Feed.Lanmenia
             }, data =>
             {
                 if (data == null || data.uploadFile == null) return null;
-                return data.uploadFile.vm1jD6GhEe();
+                return data.uploadFile.SuperTo();
             });
             return returnValue;
         }
@@ -179,7 +179,7 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 // The edit is converted to the request shape before posting; add returns only the
                 // new id, not the full package.
-                Return<AddPackage.Data> result = QuaveNor.Ali.Feed.Audience.AddPackage.Post(auth, edit.UEmjngTtfk());
+                Return<AddPackage.Data> result = QuaveNor.Ali.Feed.Audience.AddPackage.Post(auth, edit.SuperTo());
                 return result;
             }, data =>
             {
@@ -199,7 +199,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var returnValue = this.Result<UpdatePackage.Data, AudienceInfo>(auth, () =>
             {
-                Return<UpdatePackage.Data> result = QuaveNor.Ali.Feed.Audience.UpdatePackage.Post(auth, edit.UEmjngTtfk());
+                Return<UpdatePackage.Data> result = QuaveNor.Ali.Feed.Audience.UpdatePackage.Post(auth, edit.SuperTo());
                 return result;
             }, data =>
             {
@@ -294,7 +294,7 @@ namespace QuaveNor.Feed.Lanmenia
                 // A missing group list maps to null rather than an empty array, as with the other
                 // list calls.
                 if (data == null || data.selectionGroupList == null) return null;
-                return data.selectionGroupList.XU7j1ik7mF();
+                return data.selectionGroupList.SuperTo();
             });
             return returnValue;
         }
@@ -313,7 +313,7 @@ namespace QuaveNor.Feed.Lanmenia
                 // Selection and dedicated crowd lists share the same conversion into
                 // RecommendedCrowdVO.
                 if (data == null || data.crowdList == null) return null;
-                return data.crowdList.EXkjiYmaOl();
+                return data.crowdList.SuperTo();
             });
             return returnValue;
         }
@@ -332,7 +332,7 @@ namespace QuaveNor.Feed.Lanmenia
                 // Dedicated groups use their own model type, unlike selection groups which map to
                 // RecommendedCrowdGroupLevel1VO.
                 if (data == null || data.dedicatedGroupList == null) return null;
-                return data.dedicatedGroupList.XkKjcnuyDP();
+                return data.dedicatedGroupList.SuperTo();
             });
             return returnValue;
         }
@@ -350,7 +350,7 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 // Null payload or list yields no data, matching the selection crowd lookup.
                 if (data == null || data.crowdList == null) return null;
-                return data.crowdList.EXkjiYmaOl();
+                return data.crowdList.SuperTo();
             });
             return returnValue;
         }
