@@ -278,7 +278,7 @@ namespace QuaveNor.Feed.Lanmenia
             QuaveNor.Feed.Lanmenia.Model.RecommendFilter rFilter)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<RecommendType> returnData = WytKq6fVw.GetRecommend(auth, rFilter);
+            ReturnArray<RecommendType> returnData = _instance.GetRecommend(auth, rFilter);
             // Caching runs whenever Datas is non-null, including an empty array; only a null
             // result skips it. The list methods below follow the same pattern.
             if (returnData.Datas != null)
@@ -297,7 +297,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<AppCategoryType> ListAppCategory(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<AppCategoryType> returnData = WytKq6fVw.GetAppCategory(auth);
+            ReturnArray<AppCategoryType> returnData = _instance.GetAppCategory(auth);
             if (returnData.Datas != null)
             {
                 ListAppCategory(auth, returnData.Datas);
@@ -314,7 +314,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<CreativeIndustryTree> ListCreativeIndustryTree(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<CreativeIndustryTree> returnData = WytKq6fVw.GetCreativeIndustryTree(auth);
+            ReturnArray<CreativeIndustryTree> returnData = _instance.GetCreativeIndustryTree(auth);
             if (returnData.Datas != null)
             {
                 ListCreativeIndustry(auth, returnData.Datas);
@@ -332,7 +332,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<McVideo> ListMcVideo(Int64 accountId, DataOperation dType = DataOperation.Direct)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<McVideo> returnData = WytKq6fVw.GetMcVideo(auth);
+            ReturnArray<McVideo> returnData = _instance.GetMcVideo(auth);
             // DataOperation.Local still performs the remote fetch and returns it, but skips
             // writing it to the cache.
             if (dType != DataOperation.Local)
@@ -354,7 +354,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<UploadImage> ListUploadImage(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<UploadImage> returnData = WytKq6fVw.GetUploadImage(auth);
+            ReturnArray<UploadImage> returnData = _instance.GetUploadImage(auth);
             if (returnData.Datas != null)
             {
                 ListImage(auth, returnData.Datas);
@@ -371,7 +371,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<SitePage> ListSitePage(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<SitePage> returnData = WytKq6fVw.GetSitePage(auth);
+            ReturnArray<SitePage> returnData = _instance.GetSitePage(auth);
             if (returnData.Datas != null)
             {
                 ListSitePage(auth, returnData.Datas);
@@ -389,7 +389,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<AdConvertInfo> ListAdConvert(Int64 accountId, Int32 convertType)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<AdConvertInfo> returnData = WytKq6fVw.GetAdConvert(auth, convertType);
+            ReturnArray<AdConvertInfo> returnData = _instance.GetAdConvert(auth, convertType);
             if (returnData.Datas != null)
             {
                 ListAdConvert(auth, returnData.Datas);
@@ -553,7 +553,7 @@ namespace QuaveNor.Feed.Lanmenia
             // The app lookup returns one record, which is wrapped in a one-element array for
             // caching. The single-item Return is then returned where the signature declares
             // ReturnArray.
-            Return<IosAppInfo> returnData = WytKq6fVw.GetIosApp(auth, appId);
+            Return<IosAppInfo> returnData = _instance.GetIosApp(auth, appId);
             if (returnData.Data != null)
             {
                 ListIosApp(auth, new[] { returnData.Data });
@@ -570,7 +570,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<TreeItem> ListRegion(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<TreeItem> returnData = WytKq6fVw.GetRegionTree(auth);
+            ReturnArray<TreeItem> returnData = _instance.GetRegionTree(auth);
             if (returnData.Datas != null)
             {
                 ListRegion(auth, returnData.Datas);
@@ -587,7 +587,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<AndroidAppInfo> ListAndroidApp(Int64 accountId)
         {
             Auth          auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<AndroidAppInfo> returnData = WytKq6fVw.GetAndroidApp(auth);
+            ReturnArray<AndroidAppInfo> returnData = _instance.GetAndroidApp(auth);
             if (returnData.Datas != null)
             {
                 ListAndroidApp(auth, returnData.Datas);
@@ -604,7 +604,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<InterestType> ListInterest(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<InterestType> returnData = WytKq6fVw.GetInterest(auth);
+            ReturnArray<InterestType> returnData = _instance.GetInterest(auth);
             if (returnData.Datas != null)
             {
                 ListInterest(auth, returnData.Datas);
@@ -621,7 +621,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<ConvertMonitorType> ListConvertMonitor(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<ConvertMonitorType> returnData = WytKq6fVw.GetConvertMonitor(auth);
+            ReturnArray<ConvertMonitorType> returnData = _instance.GetConvertMonitor(auth);
             if (returnData.Datas != null)
             {
                 ListConvertMonitor(auth, returnData.Datas);
@@ -638,7 +638,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<McLogo> ListMcLogo(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<McLogo> returnData = WytKq6fVw.GetMcLogo(auth);
+            ReturnArray<McLogo> returnData = _instance.GetMcLogo(auth);
             if (returnData.Datas != null)
             {
                 // Logos fetched from the platform are cached through ListLogo, the same call the
@@ -657,7 +657,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<TargetingPackageType> ListTargetingPackage(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<TargetingPackageType> returnData = WytKq6fVw.GetTargetingPackage(auth);
+            ReturnArray<TargetingPackageType> returnData = _instance.GetTargetingPackage(auth);
             if (returnData.Datas != null)
             {
                 ListTargetingPackage(auth, returnData.Datas);
@@ -674,7 +674,7 @@ namespace QuaveNor.Feed.Lanmenia
         public static ReturnArray<WordPackageType> ListWordPackage(Int64 accountId)
         {
             Auth        auth = Auth.GetAuth(EPlatform.huichuan, accountId);
-            ReturnArray<WordPackageType> returnData = WytKq6fVw.GetWordPackage(auth);
+            ReturnArray<WordPackageType> returnData = _instance.GetWordPackage(auth);
             if (returnData.Datas != null)
             {
                 ListWordPackage(auth, returnData.Datas);

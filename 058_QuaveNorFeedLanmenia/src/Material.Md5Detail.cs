@@ -13,7 +13,7 @@ namespace QuaveNor.Feed.Lanmenia
 		{
 			// The single instance is created once, before the first access to any static member of
 			// this class.
-			WytKq6fVw = new Material();
+			_instance = new Material();
 		}
 
 		#region 素材管理
