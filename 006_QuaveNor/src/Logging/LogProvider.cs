@@ -6,14 +6,14 @@ namespace Logging
     internal partial class LogProvider
     {
         // Fields
-        internal static ILog ryat4FfLx;
+        internal static ILog Log;
 
         /// <summary>
-        /// Runs once per AppDomain, before ryat4FfLx is first read.
+        /// Runs once per AppDomain, before Log is first read.
         /// </summary>
         static LogProvider()
         {
-            ryat4FfLx = MyLogBase.GetILog(ResourceStrings.GetString(1454), "");
+            Log = MyLogBase.GetILog(ResourceStrings.GetString(1454), "");
         }
     }
 }
