@@ -113,7 +113,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // The city code is worked out once per row, outside the item setter, and is
                     // then used for both City and Prov.
                     int city = RegionManager.ToCode(EPlatform.SVelsalix, (int)head[t_city_name_PlatformId]);
-                    return this.HX8mVfoGp<AccountRegionReport>(head, item =>
+                    return this.ToReport<AccountRegionReport>(head, item =>
                         {
                             item.AccountId = auth.AccountId;
                             item.City = city;
@@ -146,7 +146,7 @@ namespace QuaveNor.Feed.Lanmenia
             ///////////
             Func<CsvItems, SearchwordHourReport> funcItem = head =>
             {
-                return this.HX8mVfoGp<SearchwordHourReport>(head, report =>
+                return this.ToReport<SearchwordHourReport>(head, report =>
                 {
                     //时间报表(按小时)日期(小时)
                     var date = (string)head[t_date_hour_ApexReportV2];
@@ -258,7 +258,7 @@ namespace QuaveNor.Feed.Lanmenia
                     // different accounts therefore differ in the high half, while the low half
                     // depends only on the search word.
                     var crcKeyId = (long)(auth.AccountId & unchecked((long)0xFFFFFFFF00000000) | ((Crc32.GetHashValue(keyWordId.ToString() + "KeyId") >> 32) & 0xffffffff));
-                    return this.HX8mVfoGp<SearchwordHourReport>(head, item =>
+                    return this.ToReport<SearchwordHourReport>(head, item =>
                         {
                             item.AccountId = auth.AccountId;
                             item.GroupId = (long)head[t_group_id_XiaoshuReportV2];
@@ -295,7 +295,7 @@ namespace QuaveNor.Feed.Lanmenia
             Func<CsvItems, GroupRegionReport> funcItem = head =>
                 {
                     int city = RegionManager.ToCode( EPlatform.SVelsalix, (int)head[t_city_name_Apexctreportv1]);
-                    return this.HX8mVfoGp<GroupRegionReport>(head, item =>
+                    return this.ToReport<GroupRegionReport>(head, item =>
                         {
                             item.AccountId = auth.AccountId;
                             item.GroupId = (long)head[t_group_id_Apexctreportv1];
@@ -327,7 +327,7 @@ namespace QuaveNor.Feed.Lanmenia
             Func<CsvItems, GroupRegionReport> funcItem = head =>
                 {
                     int city = RegionManager.ToCode(EPlatform.SVelsalix, (int)head[t_city_name_TotalctreportV1]);
-                    return this.HX8mVfoGp<GroupRegionReport>(head, item =>
+                    return this.ToReport<GroupRegionReport>(head, item =>
                         {
                             item.AccountId = auth.AccountId;
                             item.GroupId = (long)head[t_group_id_TotalctreportV1];
