@@ -6,7 +6,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Model;
-using SqliteAccess2;
+using SqliteAccess;
 using Prilarix.Editor.BaiduSEM.Valid;
 using Xunit;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
-using SqliteAccess2;
+using SqliteAccess;
 using Xunit;
 
 namespace Prilarix.Tests

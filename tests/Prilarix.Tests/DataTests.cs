@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
 using Prilarix.Data.V3;
-using SqliteAccess2;
+using SqliteAccess;
 using Xunit;
 
 namespace Prilarix.Tests

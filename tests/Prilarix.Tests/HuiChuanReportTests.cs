@@ -6,7 +6,7 @@ using System.Linq;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using SqliteAccess2;
+using SqliteAccess;
 using Xunit;
 
 namespace Prilarix.Tests

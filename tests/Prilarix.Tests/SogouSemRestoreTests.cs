@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
-using SqliteAccess2;
+using SqliteAccess;
 using Xunit;
 
 namespace Prilarix.Tests

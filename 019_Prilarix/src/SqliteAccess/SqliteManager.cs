@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using App.Logging;
 using Prilarix.Data.V3;
-using SqliteAccess2;
+using SqliteAccess;
 
 namespace SqliteAccess
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using App.Logging;
 
-namespace SqliteAccess2
+namespace SqliteAccess
 {
     /// <summary> SQLite 数据库连接
     /// </summary>
