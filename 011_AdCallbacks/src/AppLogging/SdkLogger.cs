@@ -36,7 +36,7 @@ namespace LoggingSetup
         }
 
         // The same logger under the name ToolKit reads it by.
-        internal ILog t6asrN4tcq()
+        internal ILog GetLog4NetLog()
         {
             return GetLog();
         }

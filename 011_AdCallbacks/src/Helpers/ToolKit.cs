@@ -88,7 +88,7 @@ namespace Helpers
             catch (Exception error)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error((object)(path + StringTable.LocalizedStrings.emDwaStZl0(152)), error);
                 return string.Empty;
             }
@@ -213,7 +213,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error((object)StringTable.LocalizedStrings.emDwaStZl0(174), exception);
                 return false;
             }
@@ -257,7 +257,7 @@ namespace Helpers
             }
             catch (Exception exception)
             {
-                AppLogging.AppLog.GetLogger().t6asrN4tcq().Error((object)exception);
+                AppLogging.AppLog.GetLogger().GetLog4NetLog().Error((object)exception);
                 return 0L;
             }
         }
@@ -305,7 +305,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(222)
@@ -986,7 +986,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(1226)
@@ -1044,7 +1044,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(1226)
@@ -1140,7 +1140,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)StringTable.LocalizedStrings.emDwaStZl0(1372),
                         exception
@@ -1193,7 +1193,7 @@ namespace Helpers
             }
             catch (Exception ex)
             {
-                var logger = AppLogging.AppLog.GetLogger().t6asrN4tcq();
+                var logger = AppLogging.AppLog.GetLogger().GetLog4NetLog();
                 logger.Error((object)StringTable.LocalizedStrings.emDwaStZl0(1372), ex);
                 return System.Text.Encoding.Default;
             }
@@ -1288,7 +1288,7 @@ namespace Helpers
                 catch (Exception exception)
                 {
                     AppLogging.AppLog.GetLogger()
-                        .t6asrN4tcq()
+                        .GetLog4NetLog()
                         .Error(
                             (object)(
                                 StringTable.LocalizedStrings.emDwaStZl0(1764)
@@ -1375,7 +1375,7 @@ namespace Helpers
             catch (Exception exception2)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(1802)
@@ -1421,7 +1421,7 @@ namespace Helpers
                 catch (Exception exception)
                 {
                     AppLogging.AppLog.GetLogger()
-                        .t6asrN4tcq()
+                        .GetLog4NetLog()
                         .Error(
                             (object)(
                                 StringTable.LocalizedStrings.emDwaStZl0(1832)
@@ -1464,7 +1464,7 @@ namespace Helpers
             catch (Exception exception2)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(1870)
@@ -1660,7 +1660,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(2358)
@@ -1687,7 +1687,7 @@ namespace Helpers
             catch (Exception exception)
             {
                 AppLogging.AppLog.GetLogger()
-                    .t6asrN4tcq()
+                    .GetLog4NetLog()
                     .Error(
                         (object)(
                             StringTable.LocalizedStrings.emDwaStZl0(2390)
