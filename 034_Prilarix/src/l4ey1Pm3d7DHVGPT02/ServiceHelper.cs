@@ -4,7 +4,7 @@ using Prilarix.IPC.Model;
 using Logging;
 using System;
 
-namespace l4ey1Pm3d7DHVGPT02
+namespace IpcServiceHelpers
 {
     internal static class ServiceHelper
     {

@@ -1,5 +1,5 @@
 using Prilarix.IPC.Model;
-using l4ey1Pm3d7DHVGPT02;
+using IpcServiceHelpers;
 using log4net;
 using Newtonsoft.Json;
 using System;
