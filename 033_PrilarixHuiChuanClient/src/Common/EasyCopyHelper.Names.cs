@@ -18,9 +18,9 @@ namespace Prilarix.HuiChuan.Bll
 
         internal static List<PlanEdit> GetPlanEdits(long accountId, long planId) => Prilarix.HuiChuan.Client.PlanUtil.GetOnePlanBy(accountId, planId);
 
-        internal static List<IdeaEdit> GetSEMIdeaEdits(long accountId, long planId) => JMKd.VKZ7whEkOy(accountId, planId);
+        internal static List<IdeaEdit> GetSEMIdeaEdits(long accountId, long planId) => JMKd.ReadSEMIdeaEdits(accountId, planId);
 
-        internal static List<KeywordEdit> GetKeywordEdits(long accountId, long planId) => JMKd.SbO7TS4F1m(accountId, planId);
+        internal static List<KeywordEdit> GetKeywordEdits(long accountId, long planId) => JMKd.ReadKeywordEdits(accountId, planId);
 
         // The one search creative: its plan's search creatives, as GetSEMIdeaEdits reads them, kept to that id.
         internal static List<IdeaEdit> GetSemIdeaEdits(long accountId, long ideaId)
@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
             command.WhereBuilder = HC.IdeaList.IdeaId == ideaId;
             foreach (DataReaderItem item in command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId)).Read())
             {
-                return JMKd.VKZ7whEkOy(accountId, Prilarix.Common.MyConvert.ToLong(item[HC.IdeaList.PlanId].Value, 0)).FindAll(idea => idea.IdeaId == ideaId);
+                return JMKd.ReadSEMIdeaEdits(accountId, Prilarix.Common.MyConvert.ToLong(item[HC.IdeaList.PlanId].Value, 0)).FindAll(idea => idea.IdeaId == ideaId);
             }
             return new List<IdeaEdit>();
         }

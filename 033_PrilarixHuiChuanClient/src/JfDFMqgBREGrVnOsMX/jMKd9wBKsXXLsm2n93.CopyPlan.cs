@@ -15,35 +15,35 @@ namespace JfDFMqgBREGrVnOsMX
 	internal partial class jMKd9wBKsXXLsm2n93
 	{
 		// The target account's app with the source's app name (and its newest channel package).
-		internal static Objective cAXDzPkxHh(long accountId, string appName, string packageName) => GetObjective(accountId, appName, packageName);
+		internal static Objective GetObjectiveByApp(long accountId, string appName, string packageName) => GetObjective(accountId, appName, packageName);
 
-		internal static string o3QDXkyPAb(long accountId, long siteId) => UCAddPlan.GetSitePageName(accountId, siteId);
+		internal static string ReadSitePageName(long accountId, long siteId) => UCAddPlan.GetSitePageName(accountId, siteId);
 
-		internal static string CunDh4QCA5(long accountId, int convertType) => UCAddPlan.GetConvertMonitorName(accountId, convertType);
+		internal static string ReadConvertMonitorName(long accountId, int convertType) => UCAddPlan.GetConvertMonitorName(accountId, convertType);
 
-		internal static string fxvDEPnJS9(long accountId, long adConvertId) => UCAddPlan.GetAdConvertName(accountId, adConvertId);
+		internal static string ReadAdConvertName(long accountId, long adConvertId) => UCAddPlan.GetAdConvertName(accountId, adConvertId);
 
-		internal static string Li8DuxOZ81(long accountId, long packageId) => UCAddPlan.GetTargetingPackageName(accountId, packageId);
+		internal static string ReadTargetingPackageName(long accountId, long packageId) => UCAddPlan.GetTargetingPackageName(accountId, packageId);
 
-		internal static List<string> cqpDnRshnC(long accountId, List<long> audienceIds) => UCAddPlan.GetAudienceNames(accountId, audienceIds);
+		internal static List<string> ReadAudienceNames(long accountId, List<long> audienceIds) => UCAddPlan.GetAudienceNames(accountId, audienceIds);
 
-		internal static string yU2DcsmhFn(long accountId, long logoId) => UCAddPlan.GetLogoName(accountId, logoId);
+		internal static string ReadLogoName(long accountId, long logoId) => UCAddPlan.GetLogoName(accountId, logoId);
 
-		internal static long VO7DCWREdP(long accountId, string sitePageName) => UCAddPlan.GetSitePageId(accountId, sitePageName);
+		internal static long ReadSitePageId(long accountId, string sitePageName) => UCAddPlan.GetSitePageId(accountId, sitePageName);
 
-		internal static long QjUD2WBvhj(long accountId, string convertName) => UCAddPlan.GetAdConvertId(accountId, convertName);
+		internal static long ReadAdConvertId(long accountId, string convertName) => UCAddPlan.GetAdConvertId(accountId, convertName);
 
-		internal static long bmxDUcQJT8(long accountId, string packageName) => UCAddPlan.GetTargetingPackageId(accountId, packageName);
+		internal static long ReadTargetingPackageId(long accountId, string packageName) => UCAddPlan.GetTargetingPackageId(accountId, packageName);
 
 		// The convert track (monitor) of that name in the target account; 0 when none.
-		internal static long bFdDG0PS8R(long accountId, string convertName) => UCAddPlan.GetConvertMonitorId(accountId, convertName);
+		internal static long ReadConvertMonitorId(long accountId, string convertName) => UCAddPlan.GetConvertMonitorId(accountId, convertName);
 
-		internal static List<long> X2iDokI5qn(long accountId, List<string> audienceNames) => UCAddPlan.GetAudienceIds(accountId, audienceNames);
+		internal static List<long> ReadAudienceIds(long accountId, List<string> audienceNames) => UCAddPlan.GetAudienceIds(accountId, audienceNames);
 
-		internal static ImageFileInfo u0LDLrXRJ5(long accountId, string md5) => UCAddPlan.GetLogoByMd5(accountId, md5);
+		internal static ImageFileInfo ReadLogoByMd5(long accountId, string md5) => UCAddPlan.GetLogoByMd5(accountId, md5);
 
 		// The plan of that name in the target group (PlanList.PlanId and Plan.Type), or null.
-		internal static DataReaderItem? mt57Fx3XbT(long accountId, long groupId, string planName)
+		internal static DataReaderItem? ReadPlanByName(long accountId, long groupId, string planName)
 		{
 			Command command = HC.PlanList.Select(HC.PlanList.PlanId, HC.Plan.Type);
 			command.InnerJoin(HC.PlanList, HC.Plan, new ColumnPair(HC.PlanList.PlanId, HC.Plan.PlanId));
@@ -61,7 +61,7 @@ namespace JfDFMqgBREGrVnOsMX
 		}
 
 		// The plan's feed creatives (styles up to 64), as the copy children edit them.
-		internal static List<IdeaEdit> YjP7AkUaL1(long accountId, long groupId, long planId)
+		internal static List<IdeaEdit> ReadFeedIdeaEdits(long accountId, long groupId, long planId)
 		{
 			List<IdeaEdit> list = new List<IdeaEdit>();
 			try
@@ -117,7 +117,7 @@ namespace JfDFMqgBREGrVnOsMX
 		}
 
 		// The plan's search creatives (editor style 10000).
-		internal static List<IdeaEdit> VKZ7whEkOy(long accountId, long planId)
+		internal static List<IdeaEdit> ReadSEMIdeaEdits(long accountId, long planId)
 		{
 			List<IdeaEdit> list = new List<IdeaEdit>();
 			try
@@ -160,7 +160,7 @@ namespace JfDFMqgBREGrVnOsMX
 		}
 
 		// The plan's keywords (every group under it).
-		internal static List<KeywordEdit> SbO7TS4F1m(long accountId, long planId)
+		internal static List<KeywordEdit> ReadKeywordEdits(long accountId, long planId)
 		{
 			List<KeywordEdit> list = new List<KeywordEdit>();
 			try
@@ -197,7 +197,7 @@ namespace JfDFMqgBREGrVnOsMX
 		}
 
 		// The creative's tag text: the industry tree names of its industry ids, then its labels.
-		internal static string AbX7H4Ce3A(long accountId, string[] label, int[] industry)
+		internal static string ReadIdeaTagText(long accountId, string[] label, int[] industry)
 		{
 			if (label == null || label.Length == 0 || industry == null || industry.Length == 0)
 			{
