@@ -296,11 +296,11 @@ namespace JfDFMqgBREGrVnOsMX
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static ModuleAccountCopyItem GetAccountCopyItem(long accountId)
 		{
-			h filter = new h();
+			AccountCopyFilter filter = new AccountCopyFilter();
 			filter.accountId = accountId;
 			// Only the first account entry with this id supplies the name. If none matches, the
 			// result is null.
-			List<AccItem> list = AppConfig.AccountList.FindAll(filter.bgo);
+			List<AccItem> list = AppConfig.AccountList.FindAll(filter.IsAccount);
 			if (list != null && list.Count > 0)
 			{
 				return new ModuleAccountCopyItem

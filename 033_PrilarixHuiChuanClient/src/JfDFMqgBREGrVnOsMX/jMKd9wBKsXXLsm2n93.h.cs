@@ -1,4 +1,4 @@
-// The closure class GetAccountCopyItem filters the account list with (hidden name h),
+// The closure class GetAccountCopyItem filters the account list with (AccountCopyFilter),
 // written from that call: an account entry matches by its id.
 using static QuaveNor.Ellanix.Account;
 
@@ -6,11 +6,11 @@ namespace JfDFMqgBREGrVnOsMX
 {
 	internal partial class jMKd9wBKsXXLsm2n93
 	{
-		private sealed class h
+		private sealed class AccountCopyFilter
 		{
 			public long accountId;
 
-			public bool bgo(AccItem item) => item.Aid == accountId;
+			public bool IsAccount(AccItem item) => item.Aid == accountId;
 		}
 	}
 }
