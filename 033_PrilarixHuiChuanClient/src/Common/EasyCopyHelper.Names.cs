@@ -6,7 +6,7 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia.Model;
 using HC = Prilarix.Data.V3.HuiChuan;
-using JMKd = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93;
+using JMKd = HuiChuanClientData.HuiChuanClientQueries;
 
 namespace Prilarix.HuiChuan.Bll
 {

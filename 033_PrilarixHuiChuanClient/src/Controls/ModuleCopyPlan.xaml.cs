@@ -843,7 +843,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     if (Objective.PackageKey > 0)
                     {
                         QuaveNor.Feed.Lanmenia.Model.Objective CurrentObjective
-                            = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.GetObjectiveByApp(this.TarAccountId, Objective.AppName, Objective.PackageName);
+                            = HuiChuanClientData.HuiChuanClientQueries.GetObjectiveByApp(this.TarAccountId, Objective.AppName, Objective.PackageName);
 
                         if (CurrentObjective == null)
                         {
@@ -1056,7 +1056,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // A positive site id is shown by its page name. That name is later used to
                     // find the same page in the target account, whereas a plain URL is copied as
                     // text.
-                    this.SourcePageSiteName = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadSitePageName(this.SourceAccountId, objective.SiteId.Value);
+                    this.SourcePageSiteName = HuiChuanClientData.HuiChuanClientQueries.ReadSitePageName(this.SourceAccountId, objective.SiteId.Value);
                     this.JwTextBlock_Source_PlanLink.Text = this.SourcePageSiteName;
                 }
                 else
@@ -1167,7 +1167,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // is named by the ad-convert id, and a negative id shows the "exceptional" text.
                 if (objective.SiteId >= 0 && this.SourceAdConvertId == 0)
                 {
-                    this.SourceConvertName = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadConvertMonitorName(this.SourceAccountId, this.SourceConvertType);
+                    this.SourceConvertName = HuiChuanClientData.HuiChuanClientQueries.ReadConvertMonitorName(this.SourceAccountId, this.SourceConvertType);
                     this.JwTextBlock_Source_PlanConv.Text = this.SourceConvertName;
                 }
                 else
@@ -1178,7 +1178,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     else if (objective.AdConvertId >= 0)
                     {
-                        this.SourceConvertName = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadAdConvertName(this.SourceAccountId, this.SourceAdConvertId);
+                        this.SourceConvertName = HuiChuanClientData.HuiChuanClientQueries.ReadAdConvertName(this.SourceAccountId, this.SourceAdConvertId);
                         this.JwTextBlock_Source_PlanConv.Text = this.SourceConvertName;
                     }
                     else
@@ -1217,7 +1217,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // hidden, and SourcePackageName then drives both matching and validation.
                 if (targetingPackageId > 0)
                 {
-                    this.SourcePackageName = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadTargetingPackageName(this.SourceAccountId, targetingPackageId);
+                    this.SourcePackageName = HuiChuanClientData.HuiChuanClientQueries.ReadTargetingPackageName(this.SourceAccountId, targetingPackageId);
                     this.JwTextBlock_Source_PlanTargetPackage.Text = this.SourcePackageName;
                     //定向包有的情况下隐藏定向内容
                     this.DockPanel_Audiences.Visibility = Visibility.Collapsed;
@@ -1255,7 +1255,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             // SourceAudiences is replaced here by audience names.
                             // ChangeTargetGroup matches these names, not the ids, against the
                             // target account.
-                            this.SourceAudiences = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadAudienceNames(this.SourceAccountId, list1);
+                            this.SourceAudiences = HuiChuanClientData.HuiChuanClientQueries.ReadAudienceNames(this.SourceAccountId, list1);
                             this.JwTextBlock_Source_Audences.Text = string.Join("；", this.SourceAudiences.ToArray());
                         }
                         else
@@ -1272,7 +1272,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     list2.Add(item.Audience.Value);
                             }
 
-                            this.SourceAudiencesExcept = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadAudienceNames(this.SourceAccountId, list2);
+                            this.SourceAudiencesExcept = HuiChuanClientData.HuiChuanClientQueries.ReadAudienceNames(this.SourceAccountId, list2);
                             this.JwTextBlock_Source_AudiencesExcept.Text = string.Join("；", this.SourceAudiencesExcept.ToArray());
                         }
                         else
@@ -1405,9 +1405,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             }, this.StackPanel_Child, true);
 
             //创意
-            List<IdeaEdit> list = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadFeedIdeaEdits(this.SourceAccountId, this.SourceGroupId, this.SourcePlanId);
-            List<IdeaEdit> sideaList = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadSEMIdeaEdits(this.SourceAccountId, this.SourcePlanId);
-            List<KeywordEdit> keywordList = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadKeywordEdits(this.SourceAccountId, this.SourcePlanId);
+            List<IdeaEdit> list = HuiChuanClientData.HuiChuanClientQueries.ReadFeedIdeaEdits(this.SourceAccountId, this.SourceGroupId, this.SourcePlanId);
+            List<IdeaEdit> sideaList = HuiChuanClientData.HuiChuanClientQueries.ReadSEMIdeaEdits(this.SourceAccountId, this.SourcePlanId);
+            List<KeywordEdit> keywordList = HuiChuanClientData.HuiChuanClientQueries.ReadKeywordEdits(this.SourceAccountId, this.SourcePlanId);
             // The counters are reset before any child is created, so a completion cannot be
             // counted against the previous total.
             this.childCount = 0;
@@ -1428,7 +1428,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 var ideaLogoId = rResult_Idea.Datas[0]?.LogoId;
                 if (ideaLogoId > 0)
                 {
-                    this.SourceIdeaLogoName = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadLogoName(this.SourceAccountId, ideaLogoId.Value);
+                    this.SourceIdeaLogoName = HuiChuanClientData.HuiChuanClientQueries.ReadLogoName(this.SourceAccountId, ideaLogoId.Value);
                     this.SourceIdeaLogoImage = null;
                     this.SourceIdeaLogoMd5 = String.Empty;
                     var rResult = QuaveNor.Feed.Lanmenia.Material.LogoList(this.SourceAccountId, new List<long>() { ideaLogoId.Value });
@@ -1452,7 +1452,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 var industry = rResult_Idea.Datas[0].Industry;
                 var label = rResult_Idea.Datas[0].Label;
-                ideaTagItem = new IdeaTagItem() { Label = label, Industry = industry, Descript = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadIdeaTagText(this.SourceAccountId, label, industry) };
+                ideaTagItem = new IdeaTagItem() { Label = label, Industry = industry, Descript = HuiChuanClientData.HuiChuanClientQueries.ReadIdeaTagText(this.SourceAccountId, label, industry) };
             }
             InvokeHelper.Invoke(delegate ()
             {
@@ -1568,7 +1568,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 Int64 targetPlanId = 0;
                 int type = 0;
-                DataReaderItem? copy = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadPlanByName(this.TarAccountId, this.TarGroupId, this.SourcePlanName);
+                DataReaderItem? copy = HuiChuanClientData.HuiChuanClientQueries.ReadPlanByName(this.TarAccountId, this.TarGroupId, this.SourcePlanName);
                 // A same-named plan in the target group makes TarPlanId positive. GetValue then
                 // returns null and publishing of this plan is skipped.
                 if (copy.HasValue)
@@ -1581,14 +1581,14 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // Each source item is matched in the target account by its name, or for the logo
                 // by its MD5. A value of 0 means nothing was found.
-                long arg_SitePageId = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadSitePageId(this.TarAccountId, this.SourcePageSiteName);
-                long arg_AdConvertId = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadAdConvertId(this.TarAccountId, this.SourceConvertName);
-                long arg_PackageId = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadTargetingPackageId(this.TarAccountId, this.SourcePackageName);
-                long arg_ConvertTrackId = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadConvertMonitorId(this.TarAccountId, this.SourceConvertName);
+                long arg_SitePageId = HuiChuanClientData.HuiChuanClientQueries.ReadSitePageId(this.TarAccountId, this.SourcePageSiteName);
+                long arg_AdConvertId = HuiChuanClientData.HuiChuanClientQueries.ReadAdConvertId(this.TarAccountId, this.SourceConvertName);
+                long arg_PackageId = HuiChuanClientData.HuiChuanClientQueries.ReadTargetingPackageId(this.TarAccountId, this.SourcePackageName);
+                long arg_ConvertTrackId = HuiChuanClientData.HuiChuanClientQueries.ReadConvertMonitorId(this.TarAccountId, this.SourceConvertName);
 
-                List<long> arg_audiences = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadAudienceIds(this.TarAccountId, this.SourceAudiences);
-                List<long> arg_audiences_Except = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadAudienceIds(this.TarAccountId, this.SourceAudiencesExcept);
-                SDK.Feed.Lanmenia.Model.ImageFileInfo imageFileInfo = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.ReadLogoByMd5(this.TarAccountId, this.SourceIdeaLogoMd5);
+                List<long> arg_audiences = HuiChuanClientData.HuiChuanClientQueries.ReadAudienceIds(this.TarAccountId, this.SourceAudiences);
+                List<long> arg_audiences_Except = HuiChuanClientData.HuiChuanClientQueries.ReadAudienceIds(this.TarAccountId, this.SourceAudiencesExcept);
+                SDK.Feed.Lanmenia.Model.ImageFileInfo imageFileInfo = HuiChuanClientData.HuiChuanClientQueries.ReadLogoByMd5(this.TarAccountId, this.SourceIdeaLogoMd5);
                 Int64 logoId = imageFileInfo == null ? 0 : imageFileInfo.Id;
                 String logoName = imageFileInfo == null ? string.Empty : imageFileInfo.Name;
                 BitmapImage bitmapImage = imageFileInfo == null ? null : dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK.KZt7RLG9g9(imageFileInfo.FullFile);

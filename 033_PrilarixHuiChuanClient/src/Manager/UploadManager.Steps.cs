@@ -204,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Manager
         /// </summary>
         private GroupEdit[] RequestGroupEdit(List<long> ids, ETagType type)
         {
-            var groups = JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.GetGroupEdits(_Userid, ids);
+            var groups = HuiChuanClientData.HuiChuanClientQueries.GetGroupEdits(_Userid, ids);
             return groups == null || groups.Count == 0 ? null : groups.ToArray();
         }
     }

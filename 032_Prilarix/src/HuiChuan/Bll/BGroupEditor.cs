@@ -503,6 +503,6 @@ namespace Prilarix.HuiChuan.Bll
 
 
         // 033 ModuleCopy's read of the units it copies: the groups with these ids, as the copy helpers read them.
-        public static List<GroupEdit> QueryGroups(long accountId, List<long> groupIds) => JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.GetGroupEdits(accountId, groupIds);
+        public static List<GroupEdit> QueryGroups(long accountId, List<long> groupIds) => HuiChuanClientData.HuiChuanClientQueries.GetGroupEdits(accountId, groupIds);
     }
 }

@@ -63,9 +63,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
     // account's iOS apps, as the client's app helper reads them.
     internal static class AppListHelper
     {
-        internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> GetApp(long accountId, string appName) => JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.GetAndroidApps(accountId, appName);
-        internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> GetApp(long accountId, long appId) => JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.GetAndroidChannelPackages(accountId, appId);
-        internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> IosAppList(long accountId) => JfDFMqgBREGrVnOsMX.jMKd9wBKsXXLsm2n93.GetIosApps(accountId);
+        internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> GetApp(long accountId, string appName) => HuiChuanClientData.HuiChuanClientQueries.GetAndroidApps(accountId, appName);
+        internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> GetApp(long accountId, long appId) => HuiChuanClientData.HuiChuanClientQueries.GetAndroidChannelPackages(accountId, appId);
+        internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> IosAppList(long accountId) => HuiChuanClientData.HuiChuanClientQueries.GetIosApps(accountId);
     }
 }
 

@@ -10,9 +10,9 @@ using QuaveNor.Feed.Lanmenia.Model;
 using HC = Prilarix.Data.V3.HuiChuan;
 using UCAddPlan = Prilarix.HuiChuan.Client.Control.UCAddPlan;
 
-namespace JfDFMqgBREGrVnOsMX
+namespace HuiChuanClientData
 {
-	internal partial class jMKd9wBKsXXLsm2n93
+	internal partial class HuiChuanClientQueries
 	{
 		// The target account's app with the source's app name (and its newest channel package).
 		internal static Objective GetObjectiveByApp(long accountId, string appName, string packageName) => GetObjective(accountId, appName, packageName);

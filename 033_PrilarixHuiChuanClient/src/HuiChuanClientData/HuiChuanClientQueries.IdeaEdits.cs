@@ -12,9 +12,9 @@ using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.HuiChuan.Client;
 using GHNq0XPexM8iHBgsEQ;
 
-namespace JfDFMqgBREGrVnOsMX
+namespace HuiChuanClientData
 {
-    partial class jMKd9wBKsXXLsm2n93
+    partial class HuiChuanClientQueries
     {
         /// <summary>
         /// Loads one stored creative by id and builds its editable form, uploading its default

@@ -16,9 +16,9 @@ using System.Runtime.CompilerServices;
 using GroupEdit = QuaveNor.Feed.Lanmenia.Model.GroupEdit;
 using Objective = QuaveNor.Feed.Lanmenia.Model.Objective;
 
-namespace JfDFMqgBREGrVnOsMX
+namespace HuiChuanClientData
 {
-	internal partial class jMKd9wBKsXXLsm2n93
+	internal partial class HuiChuanClientQueries
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static List<KeyValueItem> GetAndroidApps(long accountId, string appName = "")

@@ -2,9 +2,9 @@
 // written from that call: an account entry matches by its id.
 using static QuaveNor.Ellanix.Account;
 
-namespace JfDFMqgBREGrVnOsMX
+namespace HuiChuanClientData
 {
-	internal partial class jMKd9wBKsXXLsm2n93
+	internal partial class HuiChuanClientQueries
 	{
 		private sealed class AccountCopyFilter
 		{
