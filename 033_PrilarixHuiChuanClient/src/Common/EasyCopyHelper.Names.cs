@@ -6,21 +6,21 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor.Feed.Lanmenia.Model;
 using HC = Prilarix.Data.V3.HuiChuan;
-using JMKd = HuiChuanClientData.HuiChuanClientQueries;
+using ClientQueries = HuiChuanClientData.HuiChuanClientQueries;
 
 namespace Prilarix.HuiChuan.Bll
 {
     internal static class CopyMove
     {
-        internal static List<GroupEdit> GetGroupEdits(long accountId, List<long> groupIds) => JMKd.GetGroupEdits(accountId, groupIds);
+        internal static List<GroupEdit> GetGroupEdits(long accountId, List<long> groupIds) => ClientQueries.GetGroupEdits(accountId, groupIds);
 
         internal static List<PlanEdit> GetPlans(long accountId, long groupId) => Prilarix.HuiChuan.Client.PlanUtil.QueryPlanByGroupId(accountId, groupId);
 
         internal static List<PlanEdit> GetPlanEdits(long accountId, long planId) => Prilarix.HuiChuan.Client.PlanUtil.GetOnePlanBy(accountId, planId);
 
-        internal static List<IdeaEdit> GetSEMIdeaEdits(long accountId, long planId) => JMKd.ReadSEMIdeaEdits(accountId, planId);
+        internal static List<IdeaEdit> GetSEMIdeaEdits(long accountId, long planId) => ClientQueries.ReadSEMIdeaEdits(accountId, planId);
 
-        internal static List<KeywordEdit> GetKeywordEdits(long accountId, long planId) => JMKd.ReadKeywordEdits(accountId, planId);
+        internal static List<KeywordEdit> GetKeywordEdits(long accountId, long planId) => ClientQueries.ReadKeywordEdits(accountId, planId);
 
         // The one search creative: its plan's search creatives, as GetSEMIdeaEdits reads them, kept to that id.
         internal static List<IdeaEdit> GetSemIdeaEdits(long accountId, long ideaId)
@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
             command.WhereBuilder = HC.IdeaList.IdeaId == ideaId;
             foreach (DataReaderItem item in command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId)).Read())
             {
-                return JMKd.ReadSEMIdeaEdits(accountId, Prilarix.Common.MyConvert.ToLong(item[HC.IdeaList.PlanId].Value, 0)).FindAll(idea => idea.IdeaId == ideaId);
+                return ClientQueries.ReadSEMIdeaEdits(accountId, Prilarix.Common.MyConvert.ToLong(item[HC.IdeaList.PlanId].Value, 0)).FindAll(idea => idea.IdeaId == ideaId);
             }
             return new List<IdeaEdit>();
         }
