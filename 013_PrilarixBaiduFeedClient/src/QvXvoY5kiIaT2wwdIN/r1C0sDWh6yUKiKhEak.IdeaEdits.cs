@@ -45,7 +45,7 @@ namespace QvXvoY5kiIaT2wwdIN{
                         PlanId = Prilarix.Common.MyConvert.ToLong(row[BaiduFeed.GroupList.PlanId], 0),
                         GroupId = Prilarix.Common.MyConvert.ToLong(row[BaiduFeed.IdeaList.GroupId], 0),
                         IdeaId = rowIdeaId,
-						IdeaName = j0gHSiJ701T(row[BaiduFeed.IdeaList.Name]),
+						IdeaName = CellText(row[BaiduFeed.IdeaList.Name]),
 						Materialstyle = n7tHSkJHjxJ(row[BaiduFeed.Idea.MaterialStyle]),
                         Material = Prilarix.Common.MyJson.Deserialize<Material>(row[BaiduFeed.Idea.Material]),
                         IdeaType = Prilarix.Common.MyConvert.ToInt(row[BaiduFeed.Idea.IdeaType], 0),
@@ -87,9 +87,9 @@ namespace QvXvoY5kiIaT2wwdIN{
                 {
                     var rowGroupId = Prilarix.Common.MyConvert.ToLong(row[BaiduFeed.GroupList.GroupId], 0);
                     var atpFeedId = Prilarix.Common.MyConvert.ToLong(row[BaiduFeed.GroupTargeting.AtpFeedId], 0);
-                    // The audience from Nk5Hk09740b is the default. When the group has a non-zero
+                    // The audience from ReadGroupAudience is the default. When the group has a non-zero
                     // AtpFeedId, it is replaced by one built from the group's own A* columns.
-                    AudienceType audience = Nk5Hk09740b(userId, rowGroupId);
+                    AudienceType audience = ReadGroupAudience(userId, rowGroupId);
                     if(atpFeedId!=0)
                     {
                         audience = new AudienceType()
@@ -100,7 +100,7 @@ namespace QvXvoY5kiIaT2wwdIN{
                         };
                     }
                     var planId = Prilarix.Common.MyConvert.ToLong(row[BaiduFeed.GroupList.PlanId], 0);
-                    OCPCType ocpc = FH9Hkzm1c6y(userId, rowGroupId);
+                    OCPCType ocpc = ReadGroupOcpc(userId, rowGroupId);
                     // A missing or unparseable JSON array becomes an empty array, so Ftypes and
                     // Producttypes are never null. The JSON is deserialized twice per column.
                     int[] ftypes = null == Prilarix.Common.MyJson.Deserialize<int[]>(row[BaiduFeed.Group.Ftypes])? new int[0]: Prilarix.Common.MyJson.Deserialize<int[]>(row[BaiduFeed.Group.Ftypes]);
@@ -115,7 +115,7 @@ namespace QvXvoY5kiIaT2wwdIN{
                     {
                         GroupId = rowGroupId,
                         PlanId = planId,
-                        GroupName = j0gHSiJ701T(row[BaiduFeed.GroupList.GroupName]),
+                        GroupName = CellText(row[BaiduFeed.GroupList.GroupName]),
                         Ftypes = ftypes,
 						Producttypes = producttypes,
                         Pause = pause,

@@ -141,11 +141,11 @@ namespace QvXvoY5kiIaT2wwdIN
     [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ModuleAccountCopyItem GetAccountCopyItem(long accountId)
         {
-            r1C0sDWh6yUKiKhEak.agh filter = new r1C0sDWh6yUKiKhEak.agh();
+            r1C0sDWh6yUKiKhEak.CopyAccountFilter filter = new r1C0sDWh6yUKiKhEak.CopyAccountFilter();
             filter.accountId = accountId;
-            // Matching is done by the agh.dvw predicate over the configured accounts. When there
+            // Matching is done by the CopyAccountFilter.IsAccount predicate over the configured accounts. When there
             // are several matches, the first one supplies the name.
-            List<AccItem> list = AppConfig.AccountList.FindAll(new Predicate<AccItem>(filter.dvw));
+            List<AccItem> list = AppConfig.AccountList.FindAll(new Predicate<AccItem>(filter.IsAccount));
             bool flag = list == null || list.Count <= 0;
             ModuleAccountCopyItem result;
             if (flag)
@@ -332,7 +332,7 @@ namespace QvXvoY5kiIaT2wwdIN
                 });
                 // The left join keeps groups that have no targeting row. Their AtpFeedId is then
                 // missing, which MyConvert turns into 0, so they keep the audience from
-                // Nk5Hk09740b.
+                // ReadGroupAudience.
                 command.LeftJoin(GroupList, GroupTargeting, new ColumnPair[]
                 {
                     new ColumnPair(GroupList.GroupId, GroupTargeting.GroupId)
@@ -353,10 +353,10 @@ namespace QvXvoY5kiIaT2wwdIN
                     {
                         long id = MyConvert.ToLong((string)row[GroupList.GroupId], 0L);
                         long atpFeedId = MyConvert.ToLong((string)row[GroupTargeting.AtpFeedId], 0L);
-                        // The audience from Nk5Hk09740b is computed for every row. When the group
+                        // The audience from ReadGroupAudience is computed for every row. When the group
                         // has a non-zero AtpFeedId it is replaced by one built only from the three
                         // A* columns on the group row.
-                        AudienceType audienceTarget = r1C0sDWh6yUKiKhEak.Nk5Hk09740b(AccountID, id);
+                        AudienceType audienceTarget = r1C0sDWh6yUKiKhEak.ReadGroupAudience(AccountID, id);
                         bool flag3 = atpFeedId != 0L;
                         if (flag3)
                         {
@@ -368,7 +368,7 @@ namespace QvXvoY5kiIaT2wwdIN
                             };
                         }
                         int status = MyConvert.ToInt((string)row[Prilarix.Data.V3.BaiduFeed.Group.Status], 0);
-                        OCPCType ocpcType = r1C0sDWh6yUKiKhEak.FH9Hkzm1c6y(AccountID, id);
+                        OCPCType ocpcType = r1C0sDWh6yUKiKhEak.ReadGroupOcpc(AccountID, id);
                         // The JSON is deserialized twice, once to test for null and once to keep.
                         // A null or unparsable value gives an empty array, so Ftypes and
                         // Producttypes are never null.
@@ -382,7 +382,7 @@ namespace QvXvoY5kiIaT2wwdIN
                         {
                             PlanId = new long?(PID),
                             GroupId = new long?(id),
-                            GroupName = r1C0sDWh6yUKiKhEak.j0gHSiJ701T(row[GroupList.GroupName]),
+                            GroupName = r1C0sDWh6yUKiKhEak.CellText(row[GroupList.GroupName]),
                             Ftypes = ftypes,
                             Producttypes = producttypes,
                             Pause = new bool?(pause),

@@ -22,8 +22,8 @@ namespace QvXvoY5kiIaT2wwdIN
         /// </summary>
         public static ConcurrentDictionary<string, string> SmartCropCache
         {
-            get { return pRGHS2hwMHI; }
-            set { pRGHS2hwMHI = value; }
+            get { return smartCropCache; }
+            set { smartCropCache = value; }
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace QvXvoY5kiIaT2wwdIN
                     command.InnerJoin(ImagesMd5, new ColumnPair(ImagesMd5.ImageId, ImageManage.ImageId));
                     foreach (DataReaderItem item in command.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, userId))?.Read())
                     {
-                        agg match = new agg();
+                        SameMd5Filter match = new SameMd5Filter();
                         match.info = new BfImageInfo();
                         match.info.Id = (long)item[ImageManage.ImageId];
                         match.info.Title = (string)item[ImageManage.ImageName];
@@ -222,7 +222,7 @@ namespace QvXvoY5kiIaT2wwdIN
                         // The predicate is built on this row's info, and the row is added only
                         // when no earlier result matches it. This lets the same image found under
                         // several user ids appear once.
-                        if (!result.Exists(new Predicate<BfImageInfo>(match.dvv)))
+                        if (!result.Exists(new Predicate<BfImageInfo>(match.IsSameMd5)))
                         {
                             result.Add(match.info);
                         }
