@@ -5,7 +5,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// 013 ImagesControl's list (RefreshData → r1C0sDWh6yUKiKhEak.GetImageInfos with the chosen accounts), on the
+    /// 013 ImagesControl's list (RefreshData → BaiduFeedClientQueries.GetImageInfos with the chosen accounts), on the
     /// accounts' store of BaiduSemEditorBllTests (it answers each read with the rows given).
     /// </summary>
     public class BaiduFeedImagesTests : StoreTests
@@ -18,7 +18,7 @@ namespace Prilarix.Tests
             store.Header = new[] { m.ImageId.Name, m.ImageName.Name, md5.MD5.Name, md5.Extension.Name, m.Width.Name, m.Height.Name, m.Url.Name };
             store.Rows.Add(new DataReaderValue[] { 501L, "banner", "ab12", ".jpg", 1200, 300, "http://img/501.jpg" });
 
-            var images = QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetImageInfos(new long[] { 0, 8841, 8842 });
+            var images = BaiduFeedClientData.BaiduFeedClientQueries.GetImageInfos(new long[] { 0, 8841, 8842 });
 
             // Account 0 is passed over; each of the two accounts is read with the MD5 table joined in.
             Assert.Equal(2, store.Read.Count);

@@ -39,7 +39,7 @@ namespace QuaveNor.Model
 
         public int? Type { get; set; }
 
-        /// <summary>The group's stored status, which 013's group reader (r1C0sDWh6yUKiKhEak) carries over.</summary>
+        /// <summary>The group's stored status, which 013's group reader (BaiduFeedClientQueries) carries over.</summary>
         public int? Status { get; set; }
 
         /// <summary>The delivery (device) types 013's smart create sets on the group it builds.</summary>

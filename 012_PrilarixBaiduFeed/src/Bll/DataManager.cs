@@ -15,12 +15,12 @@ namespace Prilarix.Baidu.Feed.Bll
         // the client's reads of them (the hidden plan reader, the account list the other pickers use).
         public static DataManager Instance { get; } = new DataManager();
 
-        public System.Collections.Generic.List<QuaveNor.Model.PlanBfEdit> GetPlanEdits(long accountId, System.Collections.Generic.List<long> planIds) => QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetPlanEdits(accountId, planIds);
+        public System.Collections.Generic.List<QuaveNor.Model.PlanBfEdit> GetPlanEdits(long accountId, System.Collections.Generic.List<long> planIds) => BaiduFeedClientData.BaiduFeedClientQueries.GetPlanEdits(accountId, planIds);
 
         // 013 ModuleNewCopy loads what it copies under its other name for this class (MaterialDataLoader):
         // the plans, a plan's groups and a group's ideas in the account's database.
         public System.Collections.Generic.List<QuaveNor.Model.PlanBfEdit> GetPlans(long accountId, System.Collections.Generic.List<long> planIds) => GetPlanEdits(accountId, planIds);
-        public System.Collections.Generic.List<QuaveNor.Model.GroupBfEdit> GetGroups(long accountId, long planId) => QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetGroupEdits(accountId, planId);
+        public System.Collections.Generic.List<QuaveNor.Model.GroupBfEdit> GetGroups(long accountId, long planId) => BaiduFeedClientData.BaiduFeedClientQueries.GetGroupEdits(accountId, planId);
         // value chosen: plan id 0; the publisher gives each idea its target plan id before it adds it.
         public System.Collections.Generic.List<QuaveNor.Model.IdeaBfEdit> GetIdeas(long accountId, long groupId) => Prilarix.Baidu.Feed.Client.CommonFunction.GetIdeaEdits(accountId, groupId, 0);
 

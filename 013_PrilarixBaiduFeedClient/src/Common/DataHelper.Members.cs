@@ -4,7 +4,7 @@ using QuaveNor;
 using System.Collections.Generic;
 using System.Linq;
 using FeedHelpers;
-using QvXvoY5kiIaT2wwdIN;
+using BaiduFeedClientData;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
@@ -24,13 +24,13 @@ namespace Prilarix.Baidu.Feed.Client.Common
         public static KeyValueItem GetVideoUrl(long accountId, MyUriEx videoUri) => FeedDataHelper.GetLocalVideoByUrl(accountId, videoUri);
 
         // The group's landing page url (its OCPC setting); null when it has none.
-        public static string GetDeliveryUrl(long accountId, long groupId) => r1C0sDWh6yUKiKhEak.GetGroupLpUrl(accountId, groupId);
+        public static string GetDeliveryUrl(long accountId, long groupId) => BaiduFeedClientQueries.GetGroupLpUrl(accountId, groupId);
 
         // The platform url of a local picture (the original, whatever the style): the uploaded copy
         // found by its MD5, else uploaded now; null when the upload fails.
         public static string GetImageUrl(long accountId, string imagePath, int style)
         {
-            string url = r1C0sDWh6yUKiKhEak.GetImageUrlByFile(accountId, imagePath);
+            string url = BaiduFeedClientQueries.GetImageUrlByFile(accountId, imagePath);
             if (!string.IsNullOrEmpty(url) || string.IsNullOrEmpty(imagePath))
             {
                 return url;
@@ -41,7 +41,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
         // The stored video of this id: Key its id, Value its name (the idea's video title).
         public static List<KeyValueItem> GetVideoValue(long accountId, long? videoId) =>
-            new List<KeyValueItem> { new KeyValueItem { Key = videoId.ToString(), Value = r1C0sDWh6yUKiKhEak.GetVideoName(accountId, videoId ?? 0) } };
+            new List<KeyValueItem> { new KeyValueItem { Key = videoId.ToString(), Value = BaiduFeedClientQueries.GetVideoName(accountId, videoId ?? 0) } };
 
         // The groups' pin (双链库) settings: no table of the feed database and no call of the 042 adgroup
         // service holds them, so the groups have no pin state and no pin roles; IdeaCreateControl then shows

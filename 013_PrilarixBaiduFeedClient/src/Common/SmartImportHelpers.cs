@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QvXvoY5kiIaT2wwdIN;
+using BaiduFeedClientData;
 using System;
 using System.Collections.Generic;
 using static Prilarix.Data.V3.BaiduFeed;
@@ -86,7 +86,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
     {
         /// <summary>The account's conversion packages for a conversion type: the list GroupOcpcEditControl offers (any source, any app kind).</summary>
         internal static List<Prilarix.Control.JwComboBoxItem> GetOcpcTransItems(long accountId, int transType)
-            => r1C0sDWh6yUKiKhEak.GetOcpcTransItems(accountId, transType, 0, 0);
+            => BaiduFeedClientQueries.GetOcpcTransItems(accountId, transType, 0, 0);
 
         /// <summary>The id of the account's targeting package of that name (0 when none), from the table ModuleTargetPackage lists.</summary>
         internal static long SelectFeedId(long accountId, string atpFeedName)

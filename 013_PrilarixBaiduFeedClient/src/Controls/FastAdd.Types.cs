@@ -138,7 +138,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     /// <summary>
     /// FastAdd.FastBatchAdd's uploads of a row's media: a local video (FeedDataHelper.UploadVideo, as the
     /// batch add publishes it; Key the video id, null on failure) and a video's stored size (the
-    /// account's video table, as r1C0sDWh6yUKiKhEak.GetVideoSize reads it; 0x0 when not stored).
+    /// account's video table, as BaiduFeedClientQueries.GetVideoSize reads it; 0x0 when not stored).
     /// </summary>
     internal static class FileUploadHelper
     {

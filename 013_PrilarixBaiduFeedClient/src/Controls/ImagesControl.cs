@@ -187,7 +187,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			{
 				ids.Add(item.accId);
 			}
-			var allImages = QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetImageInfos(ids.ToArray());
+			var allImages = BaiduFeedClientData.BaiduFeedClientQueries.GetImageInfos(ids.ToArray());
 			ListView_Images.ItemsSource = (allImages);
 
 		}

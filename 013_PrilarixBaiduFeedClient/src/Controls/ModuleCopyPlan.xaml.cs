@@ -11,7 +11,7 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
 using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
-using BPlanCopy = QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak;
+using BPlanCopy = BaiduFeedClientData.BaiduFeedClientQueries;
 using MessageDialog = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

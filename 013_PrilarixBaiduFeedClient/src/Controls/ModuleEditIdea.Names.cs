@@ -13,7 +13,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         // The id of the stored video of this name, as text ("0" when none).
         internal static string GetExtdataId(long accountId, string videoName) =>
-            QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetVideoIdByName(accountId, videoName).ToString();
+            BaiduFeedClientData.BaiduFeedClientQueries.GetVideoIdByName(accountId, videoName).ToString();
     }
 
     // ShellPage.OpenUrl(account, ideas): no part holds the page it opens for an app-download creative, nor

@@ -3,7 +3,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using QuaveNor.Baidu.Feed.Model;
-using QvXvoY5kiIaT2wwdIN;
+using BaiduFeedClientData;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Group
 {
@@ -45,11 +45,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
     internal static class BaiduFeedDataService
     {
         internal static ModuleSitePageItem GetSitePageByUrl(long accountId, string onlineUrl)
-            => r1C0sDWh6yUKiKhEak.GetSitePageByUrl(accountId, onlineUrl);
+            => BaiduFeedClientQueries.GetSitePageByUrl(accountId, onlineUrl);
 
         /// <summary> The account's conversions of this goal and source (null when none), as the panel lists them. </summary>
         internal static List<JwComboBoxItem> GetAppTransIntents(long accountId, int transType, int transFrom, int subject)
-            => r1C0sDWh6yUKiKhEak.GetOcpcTransItems(accountId, transType, transFrom, subject);
+            => BaiduFeedClientQueries.GetOcpcTransItems(accountId, transType, transFrom, subject);
 
         /// <summary>
         /// One conversion as the listed items carry it in their Tag: its goal codes (Key) and deep goal

@@ -21,7 +21,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
 
         // The id of the stored video of this name, as text ("0" when none).
         internal static string GetVideoIDByVideoName(long accountId, string videoName) =>
-            QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetVideoIdByName(accountId, videoName).ToString();
+            BaiduFeedClientData.BaiduFeedClientQueries.GetVideoIdByName(accountId, videoName).ToString();
     }
 
     // The styles whose creatives carry the video texts and the horizontal cover: ModuleEditIdea treats

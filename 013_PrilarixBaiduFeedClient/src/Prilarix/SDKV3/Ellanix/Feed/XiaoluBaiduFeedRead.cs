@@ -3,7 +3,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using DBKeyHelper = Prilarix.Baidu.Feed.DBKeyHelper;
-using FeedReads = QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak;
+using FeedReads = BaiduFeedClientData.BaiduFeedClientQueries;
 
 namespace Prilarix.SDKV3.Ellanix.Feed.XiaoluEntry.FeedService
 {

@@ -11,10 +11,10 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Baidu.Feed.Client.Controls;
 
-namespace QvXvoY5kiIaT2wwdIN
+namespace BaiduFeedClientData
 {
     using static Prilarix.Data.V3.BaiduFeed;
-    internal partial class r1C0sDWh6yUKiKhEak
+    internal partial class BaiduFeedClientQueries
     {
         /// <summary>
         /// Crop sources keyed by image path. They are consumed by CropImage and can be shared

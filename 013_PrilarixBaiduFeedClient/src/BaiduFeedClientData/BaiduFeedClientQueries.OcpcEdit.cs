@@ -1,5 +1,5 @@
 // GetSitePageByUrl and GetOcpcTransItems (013 Group/GroupOcpcEditControl through BaiduFeedDataService):
-// moved word for word from r1C0sDWh6yUKiKhEak.IdeaEdits.cs, which stays out (its GetGroupEdits repeats .PlanEdits's).
+// moved word for word from BaiduFeedClientQueries.IdeaEdits.cs, which stays out (its GetGroupEdits repeats .PlanEdits's).
 #pragma warning disable CS1591, CS0169, CS8600, CS8632, CS8601, CS8602, CS8604, CS8619, CS8620, CS0108, MSML_ParameterLocalVariableMissingUnitSuffix, MSML_DebugAssert
 using System.Runtime.CompilerServices;
 using System.Linq;
@@ -14,8 +14,8 @@ using QuaveNor.Feed.Baidu.Model;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
-namespace QvXvoY5kiIaT2wwdIN{
-	internal partial class r1C0sDWh6yUKiKhEak
+namespace BaiduFeedClientData{
+	internal partial class BaiduFeedClientQueries
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Prilarix.Baidu.Feed.Client.Controls.ModuleSitePageItem GetSitePageByUrl(long userId

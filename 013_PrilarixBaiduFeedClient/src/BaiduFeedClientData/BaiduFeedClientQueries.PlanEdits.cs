@@ -16,11 +16,11 @@ using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
-namespace QvXvoY5kiIaT2wwdIN
+namespace BaiduFeedClientData
 {
     using static Prilarix.Data.V3.BaiduFeed;
     using static Prilarix.Data.V3.MainDatabase;
-    internal partial class r1C0sDWh6yUKiKhEak
+    internal partial class BaiduFeedClientQueries
     {
     [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetImageUrlByFile(long AccountID, string FilePath)
@@ -60,7 +60,7 @@ namespace QvXvoY5kiIaT2wwdIN
             {
                 // All exceptions, including a missing or locked file while hashing, are logged and
                 // turned into null. Callers see the same result as "not uploaded".
-                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(typeof(r1C0sDWh6yUKiKhEak), exception);
+                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(typeof(BaiduFeedClientQueries), exception);
             }
             return null;
         }
@@ -95,7 +95,7 @@ namespace QvXvoY5kiIaT2wwdIN
             }
             catch (Exception exception)
             {
-                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(typeof(r1C0sDWh6yUKiKhEak), exception);
+                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(typeof(BaiduFeedClientQueries), exception);
             }
             return null;
         }
@@ -141,7 +141,7 @@ namespace QvXvoY5kiIaT2wwdIN
     [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ModuleAccountCopyItem GetAccountCopyItem(long accountId)
         {
-            r1C0sDWh6yUKiKhEak.CopyAccountFilter filter = new r1C0sDWh6yUKiKhEak.CopyAccountFilter();
+            BaiduFeedClientQueries.CopyAccountFilter filter = new BaiduFeedClientQueries.CopyAccountFilter();
             filter.accountId = accountId;
             // Matching is done by the CopyAccountFilter.IsAccount predicate over the configured accounts. When there
             // are several matches, the first one supplies the name.
@@ -223,7 +223,7 @@ namespace QvXvoY5kiIaT2wwdIN
                 int? subject = MyConvert.ToNullableInt(item[Plan.Subject]);
                 double? budget = MyConvert.ToNullableDouble(item[Plan.Budget]);
                 DateTime? starttime = MyConvert.ToNullableDateTime(item[Plan.Starttime]);
-                PlanSchedule[] schedule = r1C0sDWh6yUKiKhEak.ParseSchedule(item[Plan.Schedule]);
+                PlanSchedule[] schedule = BaiduFeedClientQueries.ParseSchedule(item[Plan.Schedule]);
                 int? bgtctltype = MyConvert.ToNullableInt(item[Plan.Bgtctltype]);
                 int? bstype = MyConvert.ToNullableInt(item[Plan.Bstype]);
                 int? objective = MyConvert.ToNullableInt(item[Plan.Objective]);
@@ -356,7 +356,7 @@ namespace QvXvoY5kiIaT2wwdIN
                         // The audience from ReadGroupAudience is computed for every row. When the group
                         // has a non-zero AtpFeedId it is replaced by one built only from the three
                         // A* columns on the group row.
-                        AudienceType audienceTarget = r1C0sDWh6yUKiKhEak.ReadGroupAudience(AccountID, id);
+                        AudienceType audienceTarget = BaiduFeedClientQueries.ReadGroupAudience(AccountID, id);
                         bool flag3 = atpFeedId != 0L;
                         if (flag3)
                         {
@@ -368,7 +368,7 @@ namespace QvXvoY5kiIaT2wwdIN
                             };
                         }
                         int status = MyConvert.ToInt((string)row[Prilarix.Data.V3.BaiduFeed.Group.Status], 0);
-                        OCPCType ocpcType = r1C0sDWh6yUKiKhEak.ReadGroupOcpc(AccountID, id);
+                        OCPCType ocpcType = BaiduFeedClientQueries.ReadGroupOcpc(AccountID, id);
                         // The JSON is deserialized twice, once to test for null and once to keep.
                         // A null or unparsable value gives an empty array, so Ftypes and
                         // Producttypes are never null.
@@ -377,12 +377,12 @@ namespace QvXvoY5kiIaT2wwdIN
                         bool pause = MyConvert.ToInt((string)row[Prilarix.Data.V3.BaiduFeed.Group.Pause], 0) == 1;
                         int bidtype = MyConvert.ToInt((string)row[Prilarix.Data.V3.BaiduFeed.Group.Bidtype], 0);
                         double bid = MyConvert.ToDouble((string)row[Prilarix.Data.V3.BaiduFeed.Group.Bid], 0d);
-                        AutoOptType autoOptType = r1C0sDWh6yUKiKhEak.ParseAutoOpt(row[Prilarix.Data.V3.BaiduFeed.Group.AutoOpt]);
+                        AutoOptType autoOptType = BaiduFeedClientQueries.ParseAutoOpt(row[Prilarix.Data.V3.BaiduFeed.Group.AutoOpt]);
                         GroupEdit item = new GroupEdit
                         {
                             PlanId = new long?(PID),
                             GroupId = new long?(id),
-                            GroupName = r1C0sDWh6yUKiKhEak.CellText(row[GroupList.GroupName]),
+                            GroupName = BaiduFeedClientQueries.CellText(row[GroupList.GroupName]),
                             Ftypes = ftypes,
                             Producttypes = producttypes,
                             Pause = new bool?(pause),
@@ -401,7 +401,7 @@ namespace QvXvoY5kiIaT2wwdIN
             }
             catch (Exception exception)
             {
-                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(typeof(r1C0sDWh6yUKiKhEak), exception);
+                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(typeof(BaiduFeedClientQueries), exception);
                 // Any failure yields an empty list, not null. Callers cannot tell "no groups" from
                 // "read failed" except through the log.
                 result = new List<GroupEdit>();

@@ -2,13 +2,13 @@ using System;
 using QuaveNor.Baidu.Feed.Model;
 using static QuaveNor.Ellanix.Account;
 
-namespace QvXvoY5kiIaT2wwdIN
+namespace BaiduFeedClientData
 {
     /// <summary>
     /// Hidden members that the .2 piece and the first piece call and no piece declares, written from
     /// their callers.
     /// </summary>
-    internal partial class r1C0sDWh6yUKiKhEak
+    internal partial class BaiduFeedClientQueries
     {
         /// <summary> The group's stored audience: CommonFunction's read of it. </summary>
         internal static AudienceType ReadGroupAudience(long accountId, long groupId) => Prilarix.Baidu.Feed.Client.CommonFunction.GetMaterialAudience(accountId, groupId);

@@ -12,8 +12,8 @@ using QuaveNor.Feed.Baidu.Model;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
-namespace QvXvoY5kiIaT2wwdIN{
-	internal partial class r1C0sDWh6yUKiKhEak
+namespace BaiduFeedClientData{
+	internal partial class BaiduFeedClientQueries
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static List<IdeaEdit> GetIdeaEdits(long userid, long ideaId)
