@@ -213,7 +213,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             #region 清空附加信息
             // App info is cleared only in mode 3. The display name is reset together with it so
             // the grid text matches the model.
-            if (GyRMAAv1LJ == 3)
+            if (subjectMode == 3)
             {
                 if (a.Plan?.Appinfo != null)
                 {
@@ -225,7 +225,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // In mode 3 the conversion target and both conversion types are cleared as one set.
             // This happens only when an app conversion id is present, so the three name fields
             // stay in step with their ids.
-            if (pGTMHy6NTb == 3)
+            if (bidTypeMode == 3)
             {
                 if (a.Group?.Ocpc?.AppTransId!= null)
                 {

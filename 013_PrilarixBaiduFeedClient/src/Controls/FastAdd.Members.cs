@@ -44,21 +44,21 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private bool Add(List<MFastAdd> adds) => FastBatchAdd(adds);
 
         /// <summary>The imported rows (the list the grid, the filters and the upload read).</summary>
-        private List<MFastAdd> j4gv0U6Mh1 = new List<MFastAdd>();
+        private List<MFastAdd> importRows = new List<MFastAdd>();
 
         /// <summary>FastBatchAdd's count check: the rows of this import.</summary>
-        private List<MFastAdd> list_import => j4gv0U6Mh1;
+        private List<MFastAdd> list_import => importRows;
 
         // The batch's subject and bid-type modes (Verify's arguments; .Images clears app and
         // conversion data in mode 3). Nothing in these sources sets them: 0 is a choice.
-        private int GyRMAAv1LJ;
-        private int pGTMHy6NTb;
+        private int subjectMode;
+        private int bidTypeMode;
 
         /// <summary>The status column (set in the static constructor).</summary>
-        private static List<ColumnConfigEnum> iPSv3niVs0;
+        private static List<ColumnConfigEnum> statusColumns;
 
         /// <summary>The characters escaped in a name search (set in the static constructor).</summary>
-        private static List<char> ydNMRHigio;
+        private static List<char> regexSpecialChars;
 
         /// <summary>Shows or hides the operation area (the subject filter and the column set).</summary>
         private void VisibilityControl(bool aVisible)
@@ -76,18 +76,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         /// <summary>The grid's loader: the imported rows.</summary>
         private IJwDataGridItem[] LoadImportData(JwDataGridCondition aCondition)
-            => j4gv0U6Mh1.ToArray();
+            => importRows.ToArray();
 
         /// <summary>Takes rows read from an import file into the list and the grid.</summary>
         private void LoadImportData(List<MFastAdd> aRows)
         {
             if (aRows == null)
                 return;
-            j4gv0U6Mh1 = aRows;
+            importRows = aRows;
             InvokeHelper.Invoke(() =>
             {
-                DataGrid_Import.SetDataSource(j4gv0U6Mh1);
-                VisibilityControl(j4gv0U6Mh1.Count > 0);
+                DataGrid_Import.SetDataSource(importRows);
+                VisibilityControl(importRows.Count > 0);
             }, this);
         }
 

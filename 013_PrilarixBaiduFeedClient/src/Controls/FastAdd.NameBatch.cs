@@ -595,10 +595,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             StringBuilder builder = new StringBuilder();
             foreach (char ch in aFindString)
             {
-                // Each character found in ydNMRHigio is prefixed with a backslash so it matches
+                // Each character found in regexSpecialChars is prefixed with a backslash so it matches
                 // literally; all other characters pass through unchanged. For example, with '.' in
                 // that set, "a.b" becomes "a\.b" and no longer matches "axb".
-                if (ydNMRHigio.Contains(ch))
+                if (regexSpecialChars.Contains(ch))
                 {
                     builder.Append(string.Format("\\{0}", ch));
                 }

@@ -74,7 +74,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // True when every row in the whole list has reached Published. It checks
                     // every row, not only the submitted subset.
-                    var isAllSucceed = !j4gv0U6Mh1.Any(x => x.Status != (int)EBachAddState.Published);
+                    var isAllSucceed = !importRows.Any(x => x.Status != (int)EBachAddState.Published);
                     mFastAddInfo.IsAllSucceed = isAllSucceed;
                     return this.Result.Success(this.mFastAddInfo);
                 }
@@ -137,49 +137,49 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // Lists with fewer than two rows are returned as they are, because ordering
                     // would change nothing.
-                    if (j4gv0U6Mh1.Count < 2)
+                    if (importRows.Count < 2)
                     {
-                        return j4gv0U6Mh1.FindAll(x => x.PlanId == key).ToArray();
+                        return importRows.FindAll(x => x.PlanId == key).ToArray();
                     }
 
                     // With no sort column active, rows keep their import order through Idx.
                     if (condition.Sort.SortDirection == null)
                     {
-                        return j4gv0U6Mh1.FindAll(x => x.PlanId == key).OrderBy(y => y.Idx).ToArray();
+                        return importRows.FindAll(x => x.PlanId == key).OrderBy(y => y.Idx).ToArray();
                     }
                     else if (condition.Sort.SortDirection == ListSortDirection.Ascending)
                     {
-                        return j4gv0U6Mh1.FindAll(x => x.PlanId == key).OrderBy(condition.Sort.ColumnSortName).ToArray();
+                        return importRows.FindAll(x => x.PlanId == key).OrderBy(condition.Sort.ColumnSortName).ToArray();
                     }
                     else
                     {
-                        return j4gv0U6Mh1.FindAll(x => x.PlanId == key).OrderByDescending(condition.Sort.ColumnSortName)
+                        return importRows.FindAll(x => x.PlanId == key).OrderByDescending(condition.Sort.ColumnSortName)
                            .ToArray();
                     }
                 }
 
-                if (j4gv0U6Mh1.Count < 2)
+                if (importRows.Count < 2)
                 {
-                    return j4gv0U6Mh1.ToArray();
+                    return importRows.ToArray();
                 }
 
                 if (condition.Sort.SortDirection == null)
                 {
-                    return j4gv0U6Mh1.OrderBy(y => y.Idx).ToArray();
+                    return importRows.OrderBy(y => y.Idx).ToArray();
                 }
                 else if (condition.Sort.SortDirection == ListSortDirection.Ascending)
                 {
-                    return j4gv0U6Mh1.OrderBy(condition.Sort.ColumnSortName).ToArray();
+                    return importRows.OrderBy(condition.Sort.ColumnSortName).ToArray();
                 }
                 else
                 {
-                    return j4gv0U6Mh1.OrderByDescending(condition.Sort.ColumnSortName).ToArray();
+                    return importRows.OrderByDescending(condition.Sort.ColumnSortName).ToArray();
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.Instance.Error("Search", ex);
-                return j4gv0U6Mh1.ToArray();
+                return importRows.ToArray();
             }
         }
 
@@ -196,23 +196,23 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // other key, including the "all" entry, shows the full list.
             if (item.Key == Properties.Resources.FilterItem1)
             {
-                DataGrid_Import.SetDataSource(this.j4gv0U6Mh1.FindAll(x => x.Status == 0));
+                DataGrid_Import.SetDataSource(this.importRows.FindAll(x => x.Status == 0));
             }
             else if (item.Key == Properties.Resources.FilterItem2)
             {
-                DataGrid_Import.SetDataSource(this.j4gv0U6Mh1.FindAll(x => x.Status == -100));
+                DataGrid_Import.SetDataSource(this.importRows.FindAll(x => x.Status == -100));
             }
             else if (item.Key == Properties.Resources.FilterItem3)
             {
-                DataGrid_Import.SetDataSource(this.j4gv0U6Mh1.FindAll(x => x.Status == 1));
+                DataGrid_Import.SetDataSource(this.importRows.FindAll(x => x.Status == 1));
             }
             else if (item.Key == Properties.Resources.FilterItem4)
             {
-                DataGrid_Import.SetDataSource(this.j4gv0U6Mh1.FindAll(x => x.Status == 2));
+                DataGrid_Import.SetDataSource(this.importRows.FindAll(x => x.Status == 2));
             }
             else
             {
-                DataGrid_Import.SetDataSource(this.j4gv0U6Mh1);
+                DataGrid_Import.SetDataSource(this.importRows);
             }
         }
         #endregion
@@ -251,13 +251,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     () => { this.Invoke(() => { prs_Import.IsIndeterminate = false; prs_Import.Visibility = Visibility.Visible; }); },
                     (i) => { this.Invoke(() => { prs_Import.Value = i; prs_Import.Visibility = Visibility.Visible; }); });
 
-                    this.j4gv0U6Mh1 = data;
+                    this.importRows = data;
                 });
 
                 // This runs straight after queuing the work, so mDataSour takes the list that was
                 // held before the import. It does not get the rows being read from the chosen
                 // file.
-                mDataSour = j4gv0U6Mh1;
+                mDataSour = importRows;
             }
             catch (Exception ex)
             {
@@ -330,16 +330,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     var newItem = item.Copy();
                     var planList = new List<string>();
-                    foreach (var newPlan in j4gv0U6Mh1)
+                    foreach (var newPlan in importRows)
                     {
                         planList.Add(newPlan.planname);
                     }
                     newItem.Plan.PlanName = newItem.planname = Prilarix.Baidu.Feed.Client.Common.StringHelper.NameAttachNum(planList, newItem.planname);
-                    j4gv0U6Mh1.Add(newItem);
-                    DataGrid_Import.SetDataSource(j4gv0U6Mh1);
+                    importRows.Add(newItem);
+                    DataGrid_Import.SetDataSource(importRows);
                     // The copy is checked again at once, so its Status shows its own verification
                     // instead of the one taken from the source row.
-                    newItem.Verify(this.GyRMAAv1LJ, this.pGTMHy6NTb);
+                    newItem.Verify(this.subjectMode, this.bidTypeMode);
                 }
                 // Resetting the data source clears the selection, so the keys saved before the
                 // loop are restored here.
@@ -362,9 +362,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // rebound so it drops them too.
                 foreach (var item in DataGrid_Import.GetSelectedDataList<MFastAdd>())
                 {
-                    j4gv0U6Mh1.Remove(item);
+                    importRows.Remove(item);
                 }
-                DataGrid_Import.SetDataSource(j4gv0U6Mh1);
+                DataGrid_Import.SetDataSource(importRows);
                 RefreshDataItem();
             }
             catch (Exception ex)
@@ -429,9 +429,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     foreach (var item in DataGrid_Import.GetSelectedDataList<MFastAdd>().Where(x => x.changeIdea).ToList())
                     {
-                        j4gv0U6Mh1.Remove(item);
+                        importRows.Remove(item);
                     }
-                    j4gv0U6Mh1.AddRange(_data);
+                    importRows.AddRange(_data);
                     foreach (var item in _data)
                     {
                         var title = new List<string>();
@@ -451,7 +451,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 
                     }
-                    DataGrid_Import.SetDataSource(j4gv0U6Mh1);
+                    DataGrid_Import.SetDataSource(importRows);
                 }
                 else if (_data[0].ideatype == EIdeatype.Custom)
                 {

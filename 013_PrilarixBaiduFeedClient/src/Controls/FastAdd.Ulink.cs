@@ -17,11 +17,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         static FastAdd()
         {
-            iPSv3niVs0 = new List<ColumnConfigEnum>
+            statusColumns = new List<ColumnConfigEnum>
             {
                 ColumnConfigEnum.BatchAddRuleIdea_AdStatus
             };
-            ydNMRHigio = new List<char>() { '[', '+', '.', '?', '\\', '^', '$', '*', '？', '(', ')', '|', '{' };
+            regexSpecialChars = new List<char>() { '[', '+', '.', '?', '\\', '^', '$', '*', '？', '(', ')', '|', '{' };
             trues = false;
             bofs = true;
             mDataSour = null;
@@ -32,7 +32,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // The import grid is reloaded from the current list each time this runs, using the
             // extra-input condition type.
-            DataGrid_Import.SetDataSource(j4gv0U6Mh1, JwDataGridConditionType.Extra_InputData);
+            DataGrid_Import.SetDataSource(importRows, JwDataGridConditionType.Extra_InputData);
         }
 
         private DataTemplate buildTemplateFonductForEdit(string bindingPath)
