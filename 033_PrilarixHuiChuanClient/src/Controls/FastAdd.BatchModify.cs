@@ -273,7 +273,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // A preset objective type takes precedence. Only when none is set must every
                 // selected row share the same objective, which is then taken from the first row.
-                var convertTo = BwT5enMJ9i;
+                var convertTo = SelectedObjective;
                 if (convertTo == null)
                 {
                     List<IGrouping<EObjectiveType, MFastAdd>> g = a.GroupBy(b => b.VObjective)
@@ -399,7 +399,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 var dictSrc = new Dictionary<long, List<MFastAdd>>();
 
                 // Selected rows are grouped by account, so each account gets one editing box.
-                foreach (var item in QkR5ZERGFS)
+                foreach (var item in checkedRows)
                 {
                     var accId = item.AccountId.ToLong();
                     if (!dictSrc.ContainsKey(accId))
@@ -424,7 +424,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     box.JwGroupBox_Link.Visibility = Visibility.Collapsed;
                     // Every box uses the objective of the first selected row. This relies on the
                     // earlier check that all rows share one objective.
-                    box.SetAccId(accId, QkR5ZERGFS[0].VObjective);
+                    box.SetAccId(accId, checkedRows[0].VObjective);
                     // Existing values are prefilled only when the account has a single selected
                     // row. With several rows per account the box starts empty.
                     if (dictSrc[accId].Count == 1)
@@ -492,7 +492,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 #region + 验证 +
 
-                var convertTo = BwT5enMJ9i;
+                var convertTo = SelectedObjective;
                 if (convertTo == null)
                 {
                     List<IGrouping<EObjectiveType, MFastAdd>> g = a.GroupBy(b => b.VObjective)
@@ -613,7 +613,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     var dictSrc = new Dictionary<long, List<MFastAdd>>();
 
-                    foreach (var item in QkR5ZERGFS)
+                    foreach (var item in checkedRows)
                     {
                         var accId = item.AccountId.ToLong();
                         if (!dictSrc.ContainsKey(accId))
@@ -634,7 +634,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                         var box = new ModuleAccVideo();
                         box.JwGroupBox_Link.Visibility = Visibility.Collapsed;
-                        box.SetAccId(accId, QkR5ZERGFS[0].VObjective);
+                        box.SetAccId(accId, checkedRows[0].VObjective);
                         // Current values are prefilled only when the account has exactly one
                         // selected row.
                         if (dictSrc[accId].Count == 1)
@@ -659,7 +659,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         // The change applies to every selected row of the account the result
                         // belongs to.
-                        var vFilter = QkR5ZERGFS.FindAll(t => t.AccountId.ToLong() == item.accId); //相同账户的选中
+                        var vFilter = checkedRows.FindAll(t => t.AccountId.ToLong() == item.accId); //相同账户的选中
                         if (vFilter == null || vFilter.Count == 0)
                             continue;
 

@@ -319,9 +319,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 VisiblePublishButton?.Invoke(objectiveInt == -1);
 
                 if (objectiveInt == -1)
-                    BwT5enMJ9i = null;
+                    SelectedObjective = null;
                 else
-                    BwT5enMJ9i = (EObjectiveType) objectiveInt;
+                    SelectedObjective = (EObjectiveType) objectiveInt;
 
                 FilterDataGrid();
                 RebindAccountList();
@@ -414,7 +414,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // loop are also counted when a number is attached to keep the plan name
                     // unique.
                     List<string> fastAddList = new List<string>();
-                    foreach (MFastAdd item in CPG5xgKgWp) 
+                    foreach (MFastAdd item in importRows) 
                     {
                         fastAddList.Add(item.PlanName);
                     } 
@@ -422,7 +422,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     targetFastAdd.Plan.PlanName = targetFastAdd.PlanName =
                         StringHelper.NameAttachNum(fastAddList, targetFastAdd.PlanName, "");
 
-                    CPG5xgKgWp.Add(targetFastAdd);
+                    importRows.Add(targetFastAdd);
                 }
 
                 FilterDataGrid();
@@ -448,13 +448,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                 List<MFastAdd> list = DataGrid_Import.GetSelectedDataList<MFastAdd>();
                 // Rows are removed from the full list, not only from the filtered view, so they
                 // are gone under every objective filter.
-                foreach (MFastAdd o in list) CPG5xgKgWp.Remove(o);
+                foreach (MFastAdd o in list) importRows.Remove(o);
 
                 FilterDataGrid();
                 RebindAccountList();
 
                 // Once no rows are left, the buttons are enabled again.
-                if (CPG5xgKgWp == null || CPG5xgKgWp.Count == 0) SetButtonEnabled(true);
+                if (importRows == null || importRows.Count == 0) SetButtonEnabled(true);
             }
             catch (Exception ex)
             {
@@ -473,10 +473,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // The view list is rebuilt from the full list each time; -1 shows every row, and
                 // any other key shows only rows whose objective matches it.
-                qUt5yE13YG.Clear();
-                foreach (MFastAdd fastAdd in CPG5xgKgWp)
+                shownRows.Clear();
+                foreach (MFastAdd fastAdd in importRows)
                     if (objectiveInt == -1 || (int) fastAdd.VObjective == objectiveInt)
-                        qUt5yE13YG.Add(fastAdd);
+                        shownRows.Add(fastAdd);
                 DataGrid_Import.ToRefreshData();
             }
             catch (Exception ex)
@@ -499,7 +499,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                  tsmDataSour = false;
                   
-                if (CPG5xgKgWp != null && CPG5xgKgWp.Count > 0)
+                if (importRows != null && importRows.Count > 0)
                 return true;
             }
             else
@@ -511,7 +511,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 else if (!fs && booInt == 1) 
                 {
-                    CPG5xgKgWp = null;
+                    importRows = null;
                     tsmDataSour = false;
                 }
             }

@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Selected plans are grouped by account id. Each account gets its own editor in
                 // the dialog.
                 var xiaolu = new Dictionary<long, List<MFastAdd>>();
-                foreach (var fast in QkR5ZERGFS)
+                foreach (var fast in checkedRows)
                 {
 
                     var accId = fast.AccountId.ToLong(0);
@@ -304,7 +304,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         // Plans are matched to dialog results by numeric account id. An account id
                         // that does not parse maps to 0.
-                        var selectPlan = QkR5ZERGFS.FindAll(a => a.AccountId.ToLong(0) == item.accId);
+                        var selectPlan = checkedRows.FindAll(a => a.AccountId.ToLong(0) == item.accId);
                         if (selectPlan == null || selectPlan.Count == 0)
                         {
                             continue;

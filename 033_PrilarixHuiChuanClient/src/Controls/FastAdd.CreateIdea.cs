@@ -80,7 +80,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         case EIdeaStyle.Video:
                         case EIdeaStyle.Video30:
                             Interlocked.Increment(ref videoCount);
-                            var videoid = Ph655rc7cW.GetAfterUploadMessage(accountId, idea.Image2);
+                            var videoid = VideoManagement.GetAfterUploadMessage(accountId, idea.Image2);
                             // A video id already stored on the idea wins over the upload lookup,
                             // but only when it belongs to this same account and is non-zero; an id
                             // from another account is ignored.

@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         // _dataItems (Fast): the rows the last batch edit was opened on, for the edit that takes none (IdeaBatchAddUseCreate).
         private List<MFastAdd> _dataItems = new List<MFastAdd>();
         // ListSelectedItems (FastAdd.ItemClicks, the procedural dialog's accounts): the rows checked in the grid.
-        private List<MFastAdd> ListSelectedItems => QkR5ZERGFS;
+        private List<MFastAdd> ListSelectedItems => checkedRows;
         // GetWindow(this): the window that holds the drawer, owner of its popups.
         private static Window GetWindow(DependencyObject aElement) => Window.GetWindow(aElement);
 

@@ -275,7 +275,7 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 		int num = 0;
 		int num2 = 0;
 		int num3 = 0;
-		foreach (IGrouping<EObjectiveType, MFastAdd> group in CPG5xgKgWp.GroupBy((MFastAdd o) => o.VObjective))
+		foreach (IGrouping<EObjectiveType, MFastAdd> group in importRows.GroupBy((MFastAdd o) => o.VObjective))
 		{
 			switch (group.Key)
 			{
@@ -290,7 +290,7 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 				break;
 			}
 		}
-		JwGroupBox_Objective.ItemsText = $"全部：{CPG5xgKgWp.Count}个，转化线索：{num3}个，访问：{num2}个，下单：{num}个";
+		JwGroupBox_Objective.ItemsText = $"全部：{importRows.Count}个，转化线索：{num3}个，访问：{num2}个，下单：{num}个";
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

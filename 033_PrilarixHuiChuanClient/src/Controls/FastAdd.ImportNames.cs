@@ -20,13 +20,13 @@ namespace Prilarix.HuiChuan.Client.Controls
     public partial class FastAdd
     {
         // The row list and the grid and toolbar after an import (.ImportUpdate): the built row list and its refreshes.
-        private List<MFastAdd> FastAddItems => CPG5xgKgWp;
+        private List<MFastAdd> FastAddItems => importRows;
         private void RefreshImportGrid() => RefreshImportList();
         private void RefreshButtons() => UpdatebtnBachAddfd();
 
         // LessOneHundred (.ImportUpdate, after an import): the import button stays usable while the list holds fewer than one
         // hundred rows (the limit is the name's; a choice).
-        private void LessOneHundred() => SetButtonEnabled(CPG5xgKgWp.Count < 100);
+        private void LessOneHundred() => SetButtonEnabled(importRows.Count < 100);
 
         // ReadImportKeys (.ImportUpdate): one key per row of the file (account, group and plan name: a repeat is the same plan
         // twice, a choice), read as the built import reads the file.
@@ -42,7 +42,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         // A header's find/replace button (Tag the column): the column's edit over the checked rows.
         private void ExGridMemColumnHeader_Click(object sender, RoutedEventArgs e)
-            => OpenBatchAddBtn((sender as FrameworkElement)?.Tag as string, QkR5ZERGFS);
+            => OpenBatchAddBtn((sender as FrameworkElement)?.Tag as string, checkedRows);
 
         // A cell's clear button (Tag the column): the row's text in that column emptied, and the row checked again.
         private void Clear(object sender, RoutedEventArgs e)

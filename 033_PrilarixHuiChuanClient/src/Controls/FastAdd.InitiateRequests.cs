@@ -75,9 +75,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     // The key values are fetched once per account and reused by every later item
                     // of that account.
-                    if (!HZO5gFOYGI.TryGetValue(accountId, out List<KeyValueItem> accounts))
+                    if (!accountKeyValues.TryGetValue(accountId, out List<KeyValueItem> accounts))
                     {
-                        HZO5gFOYGI[accountId] = accounts = KeyValueBll.GetKeyValues(accountId);
+                        accountKeyValues[accountId] = accounts = KeyValueBll.GetKeyValues(accountId);
                     }
                     Auth.GetAuth(
                             EPlatform.BelnoDex,
@@ -454,7 +454,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                     }
 
-                    // The count is compared with CPG5xgKgWp.Count to decide whether the whole
+                    // The count is compared with importRows.Count to decide whether the whole
                     // batch succeeded.
                     if (bofs)
                     {
@@ -480,7 +480,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // The counter is reset only when every item succeeded. Otherwise it keeps its
                 // value.
-                if (app == CPG5xgKgWp.Count)
+                if (app == importRows.Count)
                 {
                     app = 0;
                     return true;

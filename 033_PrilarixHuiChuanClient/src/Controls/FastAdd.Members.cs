@@ -16,18 +16,18 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class FastAdd
     {
-        // CPG5xgKgWp: every imported row (the pieces count, copy, filter and remove on it; MdataSoure drops it).
-        private List<MFastAdd> CPG5xgKgWp = new List<MFastAdd>();
-        // qUt5yE13YG: the rows shown under the chosen objective, the grid's DataSource (FilterDataGrid fills it).
-        private ObservableCollectionHelper<MFastAdd> qUt5yE13YG => DataSource;
-        // BwT5enMJ9i: the objective chosen in JwGroupBox_Objective (null: all).
-        private EObjectiveType? BwT5enMJ9i { get => mSelectedObjective; set => mSelectedObjective = value; }
-        // HZO5gFOYGI: each account's key values, read once per account on publish.
-        private readonly Dictionary<long, List<KeyValueItem>> HZO5gFOYGI = new Dictionary<long, List<KeyValueItem>>();
-        // QkR5ZERGFS: the rows checked in the grid, that the batch edits change.
-        private List<MFastAdd> QkR5ZERGFS => DataGrid_Import.GetSelectedDataList<MFastAdd>();
-        // Ph655rc7cW: the uploaded videos' ids.
-        private VideoIdeaManagement Ph655rc7cW => mVManagement;
+        // importRows: every imported row (the pieces count, copy, filter and remove on it; MdataSoure drops it).
+        private List<MFastAdd> importRows = new List<MFastAdd>();
+        // shownRows: the rows shown under the chosen objective, the grid's DataSource (FilterDataGrid fills it).
+        private ObservableCollectionHelper<MFastAdd> shownRows => DataSource;
+        // SelectedObjective: the objective chosen in JwGroupBox_Objective (null: all).
+        private EObjectiveType? SelectedObjective { get => mSelectedObjective; set => mSelectedObjective = value; }
+        // accountKeyValues: each account's key values, read once per account on publish.
+        private readonly Dictionary<long, List<KeyValueItem>> accountKeyValues = new Dictionary<long, List<KeyValueItem>>();
+        // checkedRows: the rows checked in the grid, that the batch edits change.
+        private List<MFastAdd> checkedRows => DataGrid_Import.GetSelectedDataList<MFastAdd>();
+        // VideoManagement: the uploaded videos' ids.
+        private VideoIdeaManagement VideoManagement => mVManagement;
 
         // The import grid's columns from their configs: FastAdd.ImportColumns's CreateColumn (the state filter, the templated columns
         // with their row and header buttons, the plain "viewpage" columns).
@@ -44,8 +44,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         // The rows an import left in mDelayImport join the row list, and the grid and buttons follow.
         private void ImportResource()
         {
-            if (CPG5xgKgWp == null) CPG5xgKgWp = new List<MFastAdd>();
-            CPG5xgKgWp.AddRange(mDelayImport);
+            if (importRows == null) importRows = new List<MFastAdd>();
+            importRows.AddRange(mDelayImport);
             mDelayImport.Clear();
             RefreshImportList();
             UpdatebtnBachAddfd();
@@ -61,11 +61,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         // The toolbar and panels as the rows stand: data shown when rows exist, publish and retry when they can run.
         private void UpdatebtnBachAddfd()
         {
-            bool hasRows = CPG5xgKgWp != null && CPG5xgKgWp.Count > 0;
+            bool hasRows = importRows != null && importRows.Count > 0;
             Grid_Import_HasData.Visibility = hasRows ? Visibility.Visible : Visibility.Collapsed;
             Grid_Import_NoData.Visibility = hasRows ? Visibility.Collapsed : Visibility.Visible;
             JwButton_Update.Enabled = btn_Publish.Enabled = btn_showCreativeList.Enabled = hasRows;
-            btn_RetryError.Enabled = hasRows && CPG5xgKgWp.Any(o => (EBachAddState)o.Status == EBachAddState.PublishedErro);
+            btn_RetryError.Enabled = hasRows && importRows.Any(o => (EBachAddState)o.Status == EBachAddState.PublishedErro);
         }
 
         // The edit bar over the grid, on the checked rows: the ideas' titles, words and new ideas in the idea-content
@@ -81,14 +81,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
         private void btUpdatePrice_Click(object sender, RoutedEventArgs e)
         {
-            var rows = QkR5ZERGFS;
+            var rows = checkedRows;
             var module = new ModuleBid();
             module.ClickSubmit += (a, d) => UpdatePrice(a, d, rows, ChangeGroupBudget);
             ShellWindow.PopupShowDialog("出价改写", module, Window.GetWindow(this));
         }
         private void OpenIdeaContent(string aTitle, bool aDefaultSelect)
         {
-            var rows = QkR5ZERGFS;
+            var rows = checkedRows;
             var module = new ModuleFastIdeaContent();
             // The dialog's submit writes the ideas back to the checked rows (FastAdd.ImportUpdate's UpdateIdeaContentAction).
             module.ClickSubmit += (a, d) => UpdateIdeaContentAction(a, d, rows, aDefaultSelect);
@@ -98,11 +98,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         private void btnDownloadIdea_Click(object sender, RoutedEventArgs e) => JwButton_Template_Click(sender, e);
 
         // The toolbar: pack (the publish run's first step, the checked rows), publish all, retry the failed, show the ideas, clear, template.
-        private void JwButton_Update_Click(object sender, RoutedEventArgs e) => AllowSubmit(QkR5ZERGFS);
-        private void btn_Publish_Click(object sender, RoutedEventArgs e) => AllowSubmit(CPG5xgKgWp.ToList());
+        private void JwButton_Update_Click(object sender, RoutedEventArgs e) => AllowSubmit(checkedRows);
+        private void btn_Publish_Click(object sender, RoutedEventArgs e) => AllowSubmit(importRows.ToList());
         private void RetryFailItem(object sender, RoutedEventArgs e)
         {
-            var failed = CPG5xgKgWp.Where(o => (EBachAddState)o.Status == EBachAddState.PublishedErro).ToList();
+            var failed = importRows.Where(o => (EBachAddState)o.Status == EBachAddState.PublishedErro).ToList();
             failed.ForEach(o => o.Status = (int)EBachAddState.Loading);
             AllowSubmit(failed);
         }
@@ -114,7 +114,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
         private void JwButton_Clear_Click(object sender, RoutedEventArgs e)
         {
-            CPG5xgKgWp.Clear();
+            importRows.Clear();
             FilterDataGrid();
             UpdatebtnBachAddfd();
             SetButtonEnabled(true);
