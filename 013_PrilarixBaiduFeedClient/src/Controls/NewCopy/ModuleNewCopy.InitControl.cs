@@ -36,7 +36,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             task.InnerJoin(BaiduFeed.PlanList, new ColumnPair(BaiduFeed.Plan.PlanId, BaiduFeed.PlanList.PlanId));
 
             task.WhereBuilder = BaiduFeed.PlanList.PlanName == aNewValue;
-            DataReader dr = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(A8dHmwG9c2y));
+            DataReader dr = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(mTargetAccountId));
             if (dr.Count > 0)
             {
                 // Finds the first cached plan row whose subject differs from the target item's
@@ -82,7 +82,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
             // Finds the parent plan item among all loaded items, not only the visible rows. If
             // none is found, planitem is null and the TargetValue access below throws.
-            var planitem = CaPHmbhemxv.Find((_item) =>
+            var planitem = allCopyItems.Find((_item) =>
             {
                 return _item.Key == plansId.ToString();
             });
@@ -102,7 +102,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // A group name only conflicts inside the plan whose target value holds the name the
             // plan will have after copying.
             task.WhereBuilder.And(BaiduFeed.PlanList.PlanName == planitem.TargetValue.Value.ToString());
-            DataReader dr = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(A8dHmwG9c2y));
+            DataReader dr = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(mTargetAccountId));
             if (dr.Count > 0)
             {
                 dataItem.MatchStatus = ENewCopyMatchStatus.Warn;
@@ -122,13 +122,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             string[] ParentKeyarr = dataItem.ParentKey.Split('_');
             long groupsId = MyConvert.ToLong(ParentKeyarr[2], 0);
 
-            var groupsitem = CaPHmbhemxv.Find((_item) =>
+            var groupsitem = allCopyItems.Find((_item) =>
             {
                 return _item.Key == groupsId.ToString();
             });
             ParentKeyarr = groupsitem.ParentKey.Split('_');
             long plansId = MyConvert.ToLong(ParentKeyarr[2], 0);
-            var planitem = CaPHmbhemxv.Find((_item) =>
+            var planitem = allCopyItems.Find((_item) =>
             {
                 return _item.Key == plansId.ToString();
             });
@@ -147,7 +147,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             task.WhereBuilder.And(BaiduFeed.IdeaList.GroupId == groupsId);
             task.WhereBuilder.And(BaiduFeed.PlanList.PlanName == planitem.TargetValue.Value.ToString());
             task.WhereBuilder.And(BaiduFeed.GroupList.GroupName == groupsitem.TargetValue.Value.ToString());
-            DataReader dr = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(A8dHmwG9c2y));
+            DataReader dr = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(mTargetAccountId));
             if (dr.Count > 0)
             {
                 dataItem.MatchStatus = ENewCopyMatchStatus.Warn;
@@ -163,10 +163,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         public ModuleNewCopy()
         {
             XMsHm5o2dCq = new DataReader();
-            jcCHmqWteUg = new Dictionary<long, IdeaTitleModel>();
-            cPlHmNupl3a = new Dictionary<long, IdeaLogoModel>();
-            CaPHmbhemxv = new HashSet<NewCopyDataItem>();
-            hsvHm8wT1Oj = new Result<HashSet<NewCopyDataItem>>();
+            ideaTitles = new Dictionary<long, IdeaTitleModel>();
+            ideaLogos = new Dictionary<long, IdeaLogoModel>();
+            allCopyItems = new HashSet<NewCopyDataItem>();
+            copyResult = new Result<HashSet<NewCopyDataItem>>();
             InitializeComponent();
             this.SetButton(ButtonType.Submit, "开始复制");
         }
@@ -179,11 +179,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // collapsed children can be found again when their parent expands.
             ThreadPoolHelper.Work(() =>
             {
-                foreach (var item in this.BBrHm2jkhu1)
+                foreach (var item in this.sourcePlanIds)
                 {
                     var dataItem = new NewCopyDataItem(UpdateExpandedItems, item);
                     tSource.Add(dataItem);
-                    this.CaPHmbhemxv.Add(dataItem);
+                    this.allCopyItems.Add(dataItem);
                 }
                 // The grid's source is replaced only once the whole collection is built, and
                 // loading ends after that.
@@ -206,7 +206,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             if (dataItem.IsExpanded)
             {
                 // A Reset notification is raised once for the whole range, not one event per row.
-                tSource.InsertRange(tSource.IndexOf(dataItem) + 1, GetChildItems(CaPHmbhemxv, dataItem.Key), NotifyCollectionChangedAction.Reset);
+                tSource.InsertRange(tSource.IndexOf(dataItem) + 1, GetChildItems(allCopyItems, dataItem.Key), NotifyCollectionChangedAction.Reset);
                 return;
             }
             tSource.RemoveRange(GetChildItems(tSource, dataItem.Key), NotifyCollectionChangedAction.Reset);
@@ -278,7 +278,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             // Re-entrancy guard. Setting IsSelected on related items can fire this handler again,
             // and the flag stops that cascade from running twice.
-            if (GJHHmVegugi)
+            if (headerChecking)
             {
                 return;
             }
@@ -286,11 +286,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             {
                 return;
             }
-            GJHHmVegugi = true;
+            headerChecking = true;
             dataItem.IsSelected = MyConvert.ToBool((sender as JwCheckBox).IsChecked, false);
             // All loaded items are passed to the cascade helpers, whatever their current
             // selection state.
-            var data = CaPHmbhemxv.ToList();
+            var data = allCopyItems.ToList();
 
             // Level 1 pushes the state down, level 3 pushes it up, and level 2 does both.
             switch (dataItem.Level)
@@ -306,7 +306,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     break;
             }
             this.EnableSubmit();
-            GJHHmVegugi = false;
+            headerChecking = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -362,8 +362,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetAccount(long aSourceAccountId, string aSourceAccountName, long aTargetAccountId, string aTargetAccountName)
         {
-            EutHmGouDBZ = aSourceAccountId;
-            A8dHmwG9c2y = aTargetAccountId;
+            mSourceAccountId = aSourceAccountId;
+            mTargetAccountId = aTargetAccountId;
             // The source header shows the id followed by the name in full-width parentheses. The
             // target header shows only the name.
             O7QHm3wKrcN.Header = aSourceAccountId.ToString() + "（" + aSourceAccountName + "）";
@@ -372,14 +372,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetPlans(List<long> aSourcePlans)
         {
-            this.BBrHm2jkhu1 = aSourcePlans;
+            this.sourcePlanIds = aSourcePlans;
         }
         public Result<HashSet<NewCopyDataItem>> Result
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return hsvHm8wT1Oj; }
+            get { return copyResult; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { hsvHm8wT1Oj = value; }
+            private set { copyResult = value; }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result<HashSet<NewCopyDataItem>> GetValue()
@@ -421,7 +421,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             Loading(true);
             // Progress starts at 1 of 100 before the background work runs.
             SetLoadingContent(100, 1);
-            ThreadPoolHelper.Work(H3SHmEBhO0q, "");
+            ThreadPoolHelper.Work(PublishCopies, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -442,10 +442,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             var task = BaiduFeed.Group.Select();
             // Reads all groups of the chosen source plans from the source account's database. The
             // left join keeps groups that have no targeting row.
-            task.WhereBuilder = BaiduFeed.GroupList.PlanId == BBrHm2jkhu1.ToArray();
+            task.WhereBuilder = BaiduFeed.GroupList.PlanId == sourcePlanIds.ToArray();
             task.InnerJoin(BaiduFeed.GroupList, new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.Group.GroupId));
             task.LeftJoin(BaiduFeed.GroupList, BaiduFeed.GroupTargeting, new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.GroupTargeting.GroupId));
-            iQ3HmB1Lyap = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ));
+            iQ3HmB1Lyap = task.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

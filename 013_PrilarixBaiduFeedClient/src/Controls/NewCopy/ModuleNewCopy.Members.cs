@@ -20,20 +20,20 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
     public partial class ModuleNewCopy
     {
         // The full set of copy rows, visible or folded.
-        private HashSet<NewCopyDataItem> CaPHmbhemxv;
+        private HashSet<NewCopyDataItem> allCopyItems;
         // Source and target account ids (SetAccount).
-        private long EutHmGouDBZ;
-        private long A8dHmwG9c2y;
+        private long mSourceAccountId;
+        private long mTargetAccountId;
         // The source plans (SetPlans).
-        private List<long> BBrHm2jkhu1;
+        private List<long> sourcePlanIds;
         private DataReader iQ3HmB1Lyap;
         private DataReader XBOHmKDcOIN;
         private DataReader XMsHm5o2dCq;
-        private Dictionary<long, IdeaTitleModel> jcCHmqWteUg;
-        private Dictionary<long, IdeaLogoModel> cPlHmNupl3a;
-        private Result<HashSet<NewCopyDataItem>> hsvHm8wT1Oj;
+        private Dictionary<long, IdeaTitleModel> ideaTitles;
+        private Dictionary<long, IdeaLogoModel> ideaLogos;
+        private Result<HashSet<NewCopyDataItem>> copyResult;
         // Re-entrancy guard of DataGridHeader_CheckBox_Checked.
-        private bool GJHHmVegugi;
+        private bool headerChecking;
         // The rows LoadNewCopyItems adds, and the full list it keeps them in.
         private ObservableCollectionHelper<NewCopyDataItem> tSource = new ObservableCollectionHelper<NewCopyDataItem>();
         private HashSet<NewCopyDataItem> view_new_copy_findAll = new HashSet<NewCopyDataItem>();
@@ -53,10 +53,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         private SDK.Baidu.Feed.Model.PictureInfo[] GetPicture(SDK.Baidu.Feed.Model.PictureInfo[] aPictures, int materialstyle) => GetPictureInfos(aPictures, materialstyle);
         private VideoSimpleInfo GetVideoByVideoName(string aVideoName) => GetVideo(aVideoName);
         // The video of a key, as the video formatters of the nested class read it (Url, VideoId).
-        internal VideoSimpleInfo O9CHmdeM6yk(string aVideoId) => GetVideo(aVideoId);
+        internal VideoSimpleInfo GetVideoByKey(string aVideoId) => GetVideo(aVideoId);
 
         // The rows of one field, for the apply-to-all branches.
-        private IList<NewCopyDataItem> GetDataSourceByField(ENewCopyField aField) => CaPHmbhemxv.Where(x => x.Filed == aField).ToList();
+        private IList<NewCopyDataItem> GetDataSourceByField(ENewCopyField aField) => allCopyItems.Where(x => x.Filed == aField).ToList();
         private IList<NewCopyDataItem> GetDataItemsByField(ENewCopyField aField) => GetDataSourceByField(aField);
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// </summary>
         private bool isUpChannel(NewCopyDataItem dataItem)
         {
-            var openUrl = CaPHmbhemxv.FirstOrDefault(x => x.Filed == ENewCopyField.Openurl && x.ParentKey == dataItem.ParentKey);
+            var openUrl = allCopyItems.FirstOrDefault(x => x.Filed == ENewCopyField.Openurl && x.ParentKey == dataItem.ParentKey);
             return openUrl != null && MyConvert.ToBool(openUrl.TargetValue?.Value, false);
         }
 
@@ -73,7 +73,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// Upload's worker: reads the plans, groups and ideas to copy and publishes each plan with
         /// its groups and ideas into the target account, then ends the loading state.
         /// </summary>
-        private void H3SHmEBhO0q()
+        private void PublishCopies()
         {
             var publisher = new PlanPublisher
             {
@@ -117,14 +117,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
     /// </summary>
     internal static class ModuleNewCopyAccountLookups
     {
-        internal static Prilarix.ExControl.Result<DataReaderValue[]> FeNHkKyoW9b(this long accountId, string planName)
+        internal static Prilarix.ExControl.Result<DataReaderValue[]> GetPlanIdsByName(this long accountId, string planName)
         {
             var command = BaiduFeed.PlanList.Select(BaiduFeed.PlanList.PlanId);
             command.WhereBuilder = BaiduFeed.PlanList.PlanName == planName;
             return Ids(command.ExecuteDataReader(Prilarix.Baidu.Feed.DBKeyHelper.GetDBIndex(accountId)), BaiduFeed.PlanList.PlanId);
         }
 
-        internal static Prilarix.ExControl.Result<DataReaderValue[]> sEfHSlX6VnO(this long accountId, long planId, string groupName)
+        internal static Prilarix.ExControl.Result<DataReaderValue[]> GetGroupIdsByName(this long accountId, long planId, string groupName)
         {
             var command = BaiduFeed.GroupList.Select(BaiduFeed.GroupList.GroupId);
             var where = new WhereBuilder();

@@ -124,13 +124,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     // The plan is still carrying its source id here. That id is the key both for
                     // finding its grid row and for finding its groups.
                     planFilter.oldPlanId = new Nullable<long>(plan.PlanId);
-                    planItem = owner.CaPHmbhemxv.Find(planFilter.IsPlanItem);
+                    planItem = owner.allCopyItems.Find(planFilter.IsPlanItem);
                     // A plan copied in an earlier run is not added again. Its target id is read
                     // back from the target account, and it counts as a success, so its groups can
                     // still be processed under it.
                     if (planItem.PublishStatus == ENewCopyPublishStatus.Success)
                     {
-                        var tReturn = owner.A8dHmwG9c2y.FeNHkKyoW9b(planItem.TargetValue.Value.ToString());
+                        var tReturn = owner.mTargetAccountId.GetPlanIdsByName(planItem.TargetValue.Value.ToString());
                         var tPlan = tReturn.Data?[0];
                         System.Nullable<DataReaderValue> value = tPlan;
                         // A missing or unreadable value gives 0. The group add further down then
@@ -146,7 +146,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         // groups or ideas are copied or counted.
                         if (planItem.IsSelected == false)
                         {
-                            var tReturn = owner.EutHmGouDBZ.FeNHkKyoW9b(planItem.TargetValue.Value.ToString());
+                            var tReturn = owner.mSourceAccountId.GetPlanIdsByName(planItem.TargetValue.Value.ToString());
                             planId = MyJson.Deserialize<long>((string)tReturn.Data[0]);
                             planItem.PublishStatus = ENewCopyPublishStatus.Ignore;
                             planItem.PublishStatusToolTip = "素材已被选择不推广";
@@ -154,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         }
                         else if (planItem.MatchStatus == ENewCopyMatchStatus.Warn)
                         {
-                            var tReturn = owner.EutHmGouDBZ.FeNHkKyoW9b(planItem.TargetValue.Value.ToString());
+                            var tReturn = owner.mSourceAccountId.GetPlanIdsByName(planItem.TargetValue.Value.ToString());
                             planId = MyJson.Deserialize<long>((string)tReturn.Data[0]);
                             planItem.PublishStatus = ENewCopyPublishStatus.Ignore;
                             planItem.PublishStatusToolTip = "素材已被选择不推广";
@@ -167,7 +167,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             string message = string.Empty;
                             try
                             {
-                                var tReturn = Plan.Add(owner.A8dHmwG9c2y, plan);
+                                var tReturn = Plan.Add(owner.mTargetAccountId, plan);
 
                                 // A non-zero Status is a failure. The first API message replaces
                                 // the generic text when one is given, and returning here leaves
@@ -219,12 +219,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         owner.SetLoadingContent(allCount, publishCount);
                         long groupId = 0L;
                         groupFilter.oldGroupId = tGroup.GroupId;
-                        NewCopyDataItem groupItem = owner.CaPHmbhemxv.Find(groupFilter.IsGroupItem);
+                        NewCopyDataItem groupItem = owner.allCopyItems.Find(groupFilter.IsGroupItem);
                         // Same reuse rule as for the plan. The existing target group is looked up
                         // by the target plan id and the group's name, and it counts as a success.
                         if (groupItem.PublishStatus == ENewCopyPublishStatus.Success)
                         {
-                            var tReturn = owner.A8dHmwG9c2y.sEfHSlX6VnO(MyConvert.ToLong(planId, 0L), tGroup.GroupName);
+                            var tReturn = owner.mTargetAccountId.GetGroupIdsByName(MyConvert.ToLong(planId, 0L), tGroup.GroupName);
                             var tPlan = tReturn.Data?[0];
                             System.Nullable<DataReaderValue> value = tPlan;
                             groupId = MyConvert.ToLong(value.HasValue ? (string)value.GetValueOrDefault() : null, 0L);
@@ -238,7 +238,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             // same plan are still processed.
                             if (groupItem.IsSelected == false)
                             {
-                                var tReturn = owner.A8dHmwG9c2y.sEfHSlX6VnO(MyConvert.ToLong(planId, 0L), tGroup.GroupName);
+                                var tReturn = owner.mTargetAccountId.GetGroupIdsByName(MyConvert.ToLong(planId, 0L), tGroup.GroupName);
                                 var tPlan = tReturn.Data?[0];
                                 System.Nullable<DataReaderValue> value = tPlan;
                                 groupId = MyConvert.ToLong(value.HasValue ? (string)value.GetValueOrDefault() : null, 0L);
@@ -252,7 +252,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                 // with unselected groups, its ideas are skipped.
                                 if (groupItem.MatchStatus == ENewCopyMatchStatus.Warn)
                                 {
-                                    var tReturn = owner.A8dHmwG9c2y.sEfHSlX6VnO(MyConvert.ToLong(planId, 0L), tGroup.GroupName);
+                                    var tReturn = owner.mTargetAccountId.GetGroupIdsByName(MyConvert.ToLong(planId, 0L), tGroup.GroupName);
                                     var tPlan = tReturn.Data?[0];
                                     System.Nullable<DataReaderValue> value = tPlan;
                                     groupId = MyConvert.ToLong(value.HasValue ? (string)value.GetValueOrDefault() : null, 0L);
@@ -267,7 +267,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                     // When no target plan id was obtained, the source plan id is
                                     // sent instead.
                                     tGroup.PlanId = ((planId == 0L) ? plan.PlanId : planId);
-                                    ReturnArray<GroupInfo> groupReturn = Group.Add(owner.A8dHmwG9c2y, tGroup);
+                                    ReturnArray<GroupInfo> groupReturn = Group.Add(owner.mTargetAccountId, tGroup);
                                     if (groupReturn.Status != 0)
                                     {
                                         string message = "添加推广组失败";
@@ -318,7 +318,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             owner.SetLoadingContent(allCount, publishCount);
                             ideaFilter.oldIdeaId = tIdea.IdeaId.Value;
                             Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models.NewCopyDataItem ideaItem =
-                                owner.CaPHmbhemxv.Find(ideaFilter.IsIdeaItem);
+                                owner.allCopyItems.Find(ideaFilter.IsIdeaItem);
                             // Ideas already copied are counted as successes without calling the
                             // API again. Failed ones are retried on every run.
                             if (ideaItem.PublishStatus == ENewCopyPublishStatus.Success)
@@ -331,7 +331,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                 // outcome the source group id is written back afterwards.
                                 tIdea.GroupId = (groupId);
                                 tIdea.PlanId = planId;
-                                ReturnArray<IdeaInfo> ideaReturn = Idea.Add(owner.A8dHmwG9c2y, tIdea);
+                                ReturnArray<IdeaInfo> ideaReturn = Idea.Add(owner.mTargetAccountId, tIdea);
                                 if (ideaReturn.Status != 0)
                                 {
                                     string message = "添加推广创意失败";
@@ -606,7 +606,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             {
                 // The crop runs against the given material style. Its result is cast to string, so
                 // a non-string return throws here.
-                return (string)MaterialStyleHelper.SmartCropImage(owner.EutHmGouDBZ, owner.A8dHmwG9c2y, imageUrl,
+                return (string)MaterialStyleHelper.SmartCropImage(owner.mSourceAccountId, owner.mTargetAccountId, imageUrl,
                     materialstyle);
             }
         }

@@ -39,7 +39,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // The id string is converted to long before the comparison, because VideoId is
             // compared as a number.
             t.WhereBuilder = BaiduFeed.Video.VideoId == Prilarix.Common.MyConvert.ToLong(aVideoId);
-            object dt = t.ExecuteScalar(DBKeyHelper.GetTableIndex(EDBs.DBBaiduFeed, EutHmGouDBZ));
+            object dt = t.ExecuteScalar(DBKeyHelper.GetTableIndex(EDBs.DBBaiduFeed, mSourceAccountId));
 
             if (dt == null)
             {
@@ -47,7 +47,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             }
             else
             {
-                return Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper.SmartCropVideo(EutHmGouDBZ, A8dHmwG9c2y, dt.ToString(), null);
+                return Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper.SmartCropVideo(mSourceAccountId, mTargetAccountId, dt.ToString(), null);
             }
         }
 
@@ -113,7 +113,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // Null or empty input gives null instead of calling the crop helper.
             if (string.IsNullOrEmpty(image)) return null;
 
-            return (string)Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper.SmartCropImage(EutHmGouDBZ, A8dHmwG9c2y, image, materialstyle, null);
+            return (string)Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper.SmartCropImage(mSourceAccountId, mTargetAccountId, image, materialstyle, null);
         }
 
         public DataReader GetIdeaReaderByIds(List<long> aIdeas)
@@ -123,7 +123,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // Ids are matched against the whole list at once, and only ideas that have both an
             // IdeaList and an Idea row are returned.
             t.WhereBuilder = BaiduFeed.IdeaList.IdeaId == aIdeas.ToArray();
-            return t.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ));
+            return t.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
         }
 
         public DataReader GetPlanReader(List<long> aSourcePlan)
@@ -132,7 +132,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             t.WhereBuilder = BaiduFeed.Plan.PlanId == aSourcePlan.ToArray();
             // Only plans that also have a PlanList row are returned, because of the inner join.
             t.InnerJoin(BaiduFeed.Plan, BaiduFeed.PlanList, new ColumnPair(BaiduFeed.Plan.PlanId, BaiduFeed.PlanList.PlanId));
-            var dr = t.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ));
+            var dr = t.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
             // The open reader is also kept in iQ3HmB1Lyap, so whatever later closes that field
             // closes this reader as well.
             iQ3HmB1Lyap = dr;
@@ -150,7 +150,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             t.LeftJoin(BaiduFeed.GroupList, BaiduFeed.GroupTargeting, new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.GroupTargeting.GroupId));
 
 
-            return t.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ));
+            return t.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
         }
 
         public DataReader GetIdeaReader(long aSourceIdea)
@@ -160,7 +160,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             var t = BaiduFeed.IdeaList.Select(select);
             // Rows are filtered by PlanId, so every idea under that plan is returned.
             t.WhereBuilder = BaiduFeed.IdeaList.PlanId == aSourceIdea;
-            var dr = t.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ));
+            var dr = t.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
             // As with the plan reader, this reader is kept in iQ3HmB1Lyap.
             iQ3HmB1Lyap = dr;
             return dr;
@@ -176,7 +176,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
             // No filter is applied, so every BribevikSite row is read.
             var t = BaiduFeed.BribevikSite.Select(select);
-            var dr = t.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ));
+            var dr = t.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
             return dr;
         }
 
@@ -245,7 +245,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 
             // Selection is cleared on every enabled row, both when loading starts and when it
             // ends.
-            CaPHmbhemxv.FindAll(a => a.IsEnabled).ToList().ForEach(a => { a.SelectedEnable = false; });
+            allCopyItems.FindAll(a => a.IsEnabled).ToList().ForEach(a => { a.SelectedEnable = false; });
             // Button changes must run on the UI thread.
             InvokeHelper.Invoke(() =>
             {
@@ -259,11 +259,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             // Only plans whose creation succeeded are considered when deciding whether export can
             // be enabled.
-            var plans = CaPHmbhemxv.FindAll(a => a.PublishStatus == ENewCopyPublishStatus.CreatePlanSuccess).ToList();
+            var plans = allCopyItems.FindAll(a => a.PublishStatus == ENewCopyPublishStatus.CreatePlanSuccess).ToList();
             List<NewCopyDataItem> allgroups = new List<NewCopyDataItem>() { };
             foreach (var plan in plans)
             {
-                var lst = CaPHmbhemxv.FindAll(a =>
+                var lst = allCopyItems.FindAll(a =>
                 {
                     if (plan != null && plan.PlanData != null && a != null && a.GroupData != null)
                     {
@@ -277,7 +277,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             List<NewCopyDataItem> allidea = new List<NewCopyDataItem>() { };
             foreach (var group in allgroups)
             {
-                var lst = CaPHmbhemxv.FindAll(a =>
+                var lst = allCopyItems.FindAll(a =>
                 {
                     if (group != null && group.GroupData != null)
                     {
@@ -292,7 +292,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             List<NewCopyDataItem> allKeywords = new List<NewCopyDataItem>() { };
             foreach (var plan in plans)
             {
-                var lst = CaPHmbhemxv.FindAll(a =>
+                var lst = allCopyItems.FindAll(a =>
                 {
                     if (plan != null && a.KeywordsData != null && plan.PlanData != null)
                     {
@@ -313,7 +313,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             {
                 foreach (var plan in plans)
                 {
-                    var find = CaPHmbhemxv.Find(a =>
+                    var find = allCopyItems.Find(a =>
                     {
                         if (plan.PlanData != null)
                         {
@@ -333,7 +333,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             {
                 foreach (var group in allgroups)
                 {
-                    var find = CaPHmbhemxv.Find(a =>
+                    var find = allCopyItems.Find(a =>
                     {
                         if (group.GroupData != null)
                         {
@@ -353,7 +353,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 foreach (var idea in allidea)
                 {
 
-                    var find = CaPHmbhemxv.Find(a =>
+                    var find = allCopyItems.Find(a =>
                     {
                         if (idea != null && idea.IdeaData != null)
                         {
@@ -375,7 +375,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 foreach (var keyword in allKeywords)
                 {
 
-                    var find = CaPHmbhemxv.Find(a =>
+                    var find = allCopyItems.Find(a =>
                     {
                         if (keyword != null && keyword.KeywordsData != null)
                         {
@@ -396,7 +396,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             List<NewCopyDataItem> lstIdea = new List<NewCopyDataItem>() { };
             foreach (var plan in plans)
             {
-                var is_has_group_list = CaPHmbhemxv.FindAll(a =>
+                var is_has_group_list = allCopyItems.FindAll(a =>
                 {
                     if ((ENewCopyPublishStatus.Success == a.PublishStatus || ENewCopyPublishStatus.Ignore == a.PublishStatus))
                     {

@@ -36,7 +36,7 @@ using PlanEdit = QuaveNor.Model.PlanBfEdit;
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
     // StartStepV4, moved word for word out of ModuleNewCopy.Models.cs: another version of Upload's worker
-    // (H3SHmEBhO0q with PlanPublisher) that nothing calls; it stays out of the build (BaiduPlanAPI,
+    // (PublishCopies with PlanPublisher) that nothing calls; it stays out of the build (BaiduPlanAPI,
     // BaiduResponse<>, V3Manager, the Bf edits' feed ids).
     public partial class ModuleNewCopy
     {

@@ -41,7 +41,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 if (result == null || result.Length < 3) return string.Empty;
                 // An unknown video key also gives an empty string, so callers cannot tell it apart
                 // from malformed input.
-                var model = dhc.O9CHmdeM6yk(result[1]);
+                var model = dhc.GetVideoByKey(result[1]);
                 if (model == null) return string.Empty;
                 // Every sample between '|' characters is cropped, including empty pieces left by a
                 // trailing or doubled '|'.
@@ -58,7 +58,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             {
                 string[] result = text.Split(new char[] { ' ' });
                 if (result == null || result.Length < 3) return string.Empty;
-                var model = dhc.O9CHmdeM6yk(result[1]);
+                var model = dhc.GetVideoByKey(result[1]);
                 if (model == null) return string.Empty;
                 // The third field holds up to two groups: samples first, then outputs. Empty
                 // groups are dropped by RemoveEmptyEntries, so a text with only one group always

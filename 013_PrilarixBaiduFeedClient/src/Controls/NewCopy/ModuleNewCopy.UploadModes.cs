@@ -177,19 +177,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         public List<PlanEdit> GetPlanUploadModes()
         {
             List<long> list = new List<long>();
-            var items = CaPHmbhemxv.FindAll(x => x.Level == LevelType.计划级别).ToList();
+            var items = allCopyItems.FindAll(x => x.Level == LevelType.计划级别).ToList();
             foreach (var item in items)
             {
                 list.Add(item.TargetValue.MaterialId);
 
             }
-            List<PlanEdit> result = MaterialDataLoader.Instance.GetPlans(this.EutHmGouDBZ, list);
+            List<PlanEdit> result = MaterialDataLoader.Instance.GetPlans(this.mSourceAccountId, list);
             var resultListByPlan = new List<PlanEdit>();
             foreach (var resultItemByPlan in result)
             {
                 // Every plan-level item is applied to every plan, not only to the plan it came
                 // from. If several items set the same field, the last one wins.
-                var resultItems = CaPHmbhemxv.FindAll(x => x.Level == LevelType.计划级别).ToList();
+                var resultItems = allCopyItems.FindAll(x => x.Level == LevelType.计划级别).ToList();
                 foreach (var resultItem in resultItems)
                 {
                     switch (resultItem.Filed)
@@ -248,14 +248,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// <returns></returns>
         public List<GroupEdit> GetGroupUploadModes()
         {
-            List<NewCopyDataItem> needPlanTargets = CaPHmbhemxv.FindAll(x => x.Level == LevelType.计划级别).ToList();
+            List<NewCopyDataItem> needPlanTargets = allCopyItems.FindAll(x => x.Level == LevelType.计划级别).ToList();
             List<NewCopyDataItem> needGroupTargets = new List<NewCopyDataItem>();
             List<long> aPlanIds = new List<long>();
             foreach (var item in needPlanTargets)
             {
                 // The group-level items are added once for each plan-level item, so with two plans
                 // every group id appears twice in the list below.
-                var a = CaPHmbhemxv.FindAll(x => x.Level == LevelType.组级别);
+                var a = allCopyItems.FindAll(x => x.Level == LevelType.组级别);
                 aPlanIds.Add(item.TargetValue.MaterialId);
                 needGroupTargets.AddRange(a);
             }
@@ -271,12 +271,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             List<GroupEdit> result = new List<GroupEdit>();
             foreach (var aPlanId in aPlanIds)
             {
-                var plans = MaterialDataLoader.Instance.GetGroups(this.EutHmGouDBZ, aPlanId);
+                var plans = MaterialDataLoader.Instance.GetGroups(this.mSourceAccountId, aPlanId);
                 if (plans.Count > 0)
                 {
                     foreach (var planItem in plans)
                     {
-                        var items = CaPHmbhemxv.FindAll(x => x.Level == LevelType.组级别).ToList();
+                        var items = allCopyItems.FindAll(x => x.Level == LevelType.组级别).ToList();
                         foreach (var item in items)
                         {
                             switch (item.Filed)
@@ -359,7 +359,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // The group ids are taken once from the group-level items, so each group's creatives
             // are loaded once.
             //获取组数据
-            List<NewCopyDataItem> needGroupTargets = CaPHmbhemxv.FindAll(x => x.Level == LevelType.组级别).ToList();
+            List<NewCopyDataItem> needGroupTargets = allCopyItems.FindAll(x => x.Level == LevelType.组级别).ToList();
             List<long> needMateriaIdeaId = new List<long>();
             foreach (var item in needGroupTargets)
             {
@@ -368,7 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             List<IdeaEdit> result = new List<IdeaEdit>();
             foreach (var groupId in needMateriaIdeaId.Distinct())
             {
-                var groups = MaterialDataLoader.Instance.GetIdeas(this.EutHmGouDBZ, groupId);
+                var groups = MaterialDataLoader.Instance.GetIdeas(this.mSourceAccountId, groupId);
                 if (groups.Count > 0)
                 {
                     foreach (var groupItem in groups)
@@ -380,7 +380,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             // Takes the first result only. If Datas is null the cover stays null,
                             // but an empty list throws.
                             var infos = Idea.List(
-                                EutHmGouDBZ,
+                                mSourceAccountId,
                                 EIdType.创意, new long[] { groupItem.IdeaId.GetValueOrDefault() }).Datas;
                             groupItem.Material.HorizontalCover = infos?[0].Material.HorizontalCover;
                         }
@@ -390,14 +390,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             // Cropping runs for every creative that has a cover, using the
                             // material style as the target size.
                             groupItem.Material.HorizontalCover = MaterialStyleHelper.SmartCropImage(
-                                EutHmGouDBZ, A8dHmwG9c2y, groupItem.Material.HorizontalCover,
+                                mSourceAccountId, mTargetAccountId, groupItem.Material.HorizontalCover,
                                 (int)groupItem.Materialstyle.GetValueOrDefault());
                         }
 
                         // When the source and target keys differ, the images and the video must be
                         // re-resolved for the target. The old poster and cover ids are cleared so
                         // they are not reused.
-                        if (EutHmGouDBZ != A8dHmwG9c2y)
+                        if (mSourceAccountId != mTargetAccountId)
                         {
                             groupItem.Material.Poster = this.GetImage(groupItem.Material.Poster, (int)groupItem.Materialstyle.GetValueOrDefault());
                             groupItem.Material.Elements = CropImage(groupItem.Material, (int)groupItem.Materialstyle.GetValueOrDefault());
@@ -413,7 +413,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             groupItem.Material.HorizontalCoverId = null;
                         }
 
-                        var items = CaPHmbhemxv.FindAll(x => x.Level == LevelType.创意级别);
+                        var items = allCopyItems.FindAll(x => x.Level == LevelType.创意级别);
                         foreach (var item in items)
                         {
                             switch (item.Filed)
@@ -454,7 +454,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             command.InnerJoin(BaiduFeed.GroupOcpcList,
                 new ColumnPair(BaiduFeed.GroupOcpcList.GroupId, BaiduFeed.GroupList.GroupId));
             command.WhereBuilder = BaiduFeed.GroupList.GroupId == aGroupIds.ToArray();
-            return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(this.EutHmGouDBZ));
+            return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(this.mSourceAccountId));
         }
 
     }

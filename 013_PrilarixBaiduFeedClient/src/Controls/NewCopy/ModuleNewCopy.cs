@@ -39,7 +39,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             appModule.JwGroupBox_apps.Visibility = Visibility.Collapsed;
             appModule.JwGroupBox_Opts.Visibility = Visibility.Visible;
             appModule.JwGroupBox_urls.Visibility = Visibility.Collapsed;
-            appModule.Initialize(A8dHmwG9c2y);
+            appModule.Initialize(mTargetAccountId);
             if (ShellWindow.PopupShowDialog("新增应用", appModule, Window.GetWindow(this)))
             {
                 // Each returned app overwrites the same value, so when several are returned only
@@ -66,7 +66,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             // Finds the item for the same group and field type, and passes only when its target
             // value converts to true. A value that cannot be converted counts as false.
-            if (MyConvert.ToBool(QuaveNor.Extensions.Find(CaPHmbhemxv,
+            if (MyConvert.ToBool(QuaveNor.Extensions.Find(allCopyItems,
                     x => MyConvert.ToLong(x.GroupId) == MyConvert.ToLong(dataItem.GroupId)
                          && x.FieldType == dataItem.FieldType).TargetValue.Value, false))
             {
@@ -92,7 +92,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             command.InnerJoin((Table)Prilarix.Data.V3.BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupList.GroupId == (string)row[Prilarix.Data.V3.BaiduFeed.Group.GroupId]);
             // First() throws when the group has no plan row in the local database.
-            return (int)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ))
+            return (int)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId))
                     .Read()
                     .First()[Prilarix.Data.V3.BaiduFeed.Plan.CampaignType];
         }
@@ -118,7 +118,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.AtpFeedId == (Value)sourceValue.AtpFeedId);
                     // Ftypes holds a JSON list of ints for the source package. A missing row or a
                     // null value gives an empty list instead of an error.
-                    DataReaderValue? ftypes = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ))
+                    DataReaderValue? ftypes = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId))
                                     ?.Read()
                                     ?.Select(x => x[Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes])
                                     .FirstOrDefault();
@@ -126,7 +126,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 }
                 // The source package's ftypes are handed to the picker, so what can be chosen
                 // follows the original package.
-                TargetPackage targetPackageModule = new TargetPackage(A8dHmwG9c2y, subject, packages);
+                TargetPackage targetPackageModule = new TargetPackage(mTargetAccountId, subject, packages);
                 targetPackageModule.JwCheckBox_Package.Visibility = Visibility.Visible;
                 if (ShellWindow.PopupShowDialog("定向包", targetPackageModule, Window.GetWindow(this)))
                 {
@@ -161,7 +161,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                 // The lookup still uses the source package of the item the dialog
                                 // was opened from, not each group's own package.
                                 command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.AtpFeedId == (Value)sourceValue.AtpFeedId);
-                                DataReaderValue? ftypes = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ))
+                                DataReaderValue? ftypes = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId))
                                     ?.Read()
                                     ?.Select(x => x[Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes])
                                     .FirstOrDefault();
@@ -205,7 +205,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             var oldValue = dataItem.TargetValue.Value as ModuleSitePageItem;
             var linkModule = new ModuleLink();
             linkModule.SetESubjectType((Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)GetPlanSusject(dataItem));
-            linkModule.SetValue(A8dHmwG9c2y, oldValue.OnlineUrl, 1024, "落地页");
+            linkModule.SetValue(mTargetAccountId, oldValue.OnlineUrl, 1024, "落地页");
             if (ShellWindow.PopupShowDialog("调整链接", linkModule, Window.GetWindow(this)))
             {
                 // With the checkbox ticked, the new link is written to every group's link item,
@@ -229,7 +229,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                     (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.PageName,
                                     (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.OnlineUrl
                                  });
-                                var dbIndex = DBKeyHelper.GetDBIndex(A8dHmwG9c2y);
+                                var dbIndex = DBKeyHelper.GetDBIndex(mTargetAccountId);
                                 command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.BribevikSite.OnlineUrl == value);
                                 if (command.ExecuteCount(dbIndex) > 0)
                                     oldValue.PageName = (string)command.ExecuteDataReader(dbIndex).Read().First()[Prilarix.Data.V3.BaiduFeed.BribevikSite.PageName];
@@ -237,7 +237,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                 // The link and the group's conversion setting have to carry the
                                 // same landing page, so the oCPC LpUrl is updated together with
                                 // the link.
-                                var item = QuaveNor.Extensions.Find(CaPHmbhemxv,
+                                var item = QuaveNor.Extensions.Find(allCopyItems,
                                     x => MyConvert.ToLong(x.GroupId) == MyConvert.ToLong(link.GroupId)
                                          && x.FieldType == ENewCopyField.Convert);
                                 OcpcConver oldOcpcValue = new OcpcConver();
@@ -265,7 +265,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.PageName,
                         (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.OnlineUrl
                      });
-                    var dbIndex = DBKeyHelper.GetDBIndex(A8dHmwG9c2y);
+                    var dbIndex = DBKeyHelper.GetDBIndex(mTargetAccountId);
                     // A URL that is not in the site table clears the page name, so a stale name is
                     // never shown for a new link.
                     command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.BribevikSite.OnlineUrl == oldValue.OnlineUrl);
@@ -297,13 +297,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             // The ad group name entries decide which groups exist. A group that has no item of the
             // requested field is skipped, and the result follows the order of those entries.
-            var groups = QuaveNor.Extensions.FindAll(CaPHmbhemxv, x => x.FieldType == ENewCopyField.AdGroupName);
+            var groups = QuaveNor.Extensions.FindAll(allCopyItems, x => x.FieldType == ENewCopyField.AdGroupName);
             var items = new List<NewCopyDataItem>();
             foreach (var group in groups)
             {
                 // Group ids are compared as longs, so ids stored as strings and as numbers still
                 // match. When there are duplicates, only the first match is used.
-                var item = QuaveNor.Extensions.Find(CaPHmbhemxv,
+                var item = QuaveNor.Extensions.Find(allCopyItems,
                     x => MyConvert.ToLong(x.GroupId) == MyConvert.ToLong(group.GroupId)
                          && x.FieldType == aFiled);
                 if (item != null)
@@ -320,11 +320,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             // Same as GetGroupItems, but keyed by idea id, so each idea gets at most one item of
             // the field.
-            var ideas = QuaveNor.Extensions.FindAll(CaPHmbhemxv, x => x.FieldType == ENewCopyField.Idea);
+            var ideas = QuaveNor.Extensions.FindAll(allCopyItems, x => x.FieldType == ENewCopyField.Idea);
             var items = new List<NewCopyDataItem>();
             foreach (var idea in ideas)
             {
-                var item = QuaveNor.Extensions.Find(CaPHmbhemxv,
+                var item = QuaveNor.Extensions.Find(allCopyItems,
                     x => MyConvert.ToLong(x.IdeaId) == MyConvert.ToLong(idea.IdeaId)
                          && x.FieldType == aFiled);
                 if (item != null)
@@ -370,7 +370,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             var command = ((Table)Prilarix.Data.V3.BaiduFeed.GroupList).Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.Plan.Subject });
             command.InnerJoin((Table)Prilarix.Data.V3.BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupList.GroupId == (string)row[Prilarix.Data.V3.BaiduFeed.Group.GroupId]);
-            return (int)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ))
+            return (int)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId))
                     .Read()
                     .First()[Prilarix.Data.V3.BaiduFeed.Plan.Subject];
         }
@@ -390,7 +390,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.AppTransId == (Value)sid);
             // Reads the landing page of the first matching conversion setting. First() throws when
             // sid has no row.
-            return (string)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(A8dHmwG9c2y))
+            return (string)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mTargetAccountId))
                                  .Read()
                                  .First()[Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.LpUrl];
 
