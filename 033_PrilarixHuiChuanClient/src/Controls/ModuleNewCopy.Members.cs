@@ -12,20 +12,20 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class ModuleNewCopy
     {
-        // DkPWTfy8s3c (.UploadModes, .ValidNames, .Publish): the copy rows, the set InitControl fills and the grid shows.
-        HashSet<NewCopyDataItem> DkPWTfy8s3c => AllDataItem;
+        // CopyRows (.UploadModes, .ValidNames, .Publish): the copy rows, the set InitControl fills and the grid shows.
+        HashSet<NewCopyDataItem> CopyRows => AllDataItem;
 
-        // jt7WTEBMGJD: the target account (its database, uploads, white list); QkdWTGme7Pn: the source account.
-        long jt7WTEBMGJD => TargetAccountId;
-        long QkdWTGme7Pn => SourceAccountId;
+        // TargetAccount: the target account (its database, uploads, white list); SourceAccount: the source account.
+        long TargetAccount => TargetAccountId;
+        long SourceAccount => SourceAccountId;
 
-        // s2uWTVicNGB (.ValidNames ValidGroupName): the source groups' reader (GroupEditor rows).
-        DataReader s2uWTVicNGB => DataReaderGroup;
+        // SourceGroupReader (.ValidNames ValidGroupName): the source groups' reader (GroupEditor rows).
+        DataReader SourceGroupReader => DataReaderGroup;
 
         // The per-plan pre-loads GetIdeaUploadModes (.UploadModes) reads: logo, tag (industry, label), common source text.
-        Dictionary<long, IdeaLogoModel> mwFWTIxSYmZ => Pre_Logo;
-        Dictionary<long, IdeaTagItem> dR3WTBP50te => Pre_Tag;
-        Dictionary<long, string> vgJWTcViTcL => Pre_Title;
+        Dictionary<long, IdeaLogoModel> PlanLogos => Pre_Logo;
+        Dictionary<long, IdeaTagItem> PlanTags => Pre_Tag;
+        Dictionary<long, string> PlanTitles => Pre_Title;
 
         // T2(key): the worker's name, a hidden text (placeholder, as the client's hidden-string lookups answer).
         static string T2(string key) => "#" + key;
@@ -48,12 +48,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             var result = new Result<ModuleAccountCopyItem>();
             try
             {
-                var ret = QuaveNor.Feed.Lanmenia.Group.Add(jt7WTEBMGJD, group);
+                var ret = QuaveNor.Feed.Lanmenia.Group.Add(TargetAccount, group);
                 if (ret == null || ret.Status != EStatus.Success || ret.Datas == null || ret.Datas.Length == 0)
                 {
                     return result.Fail(ret != null && ret.Fails != null && ret.Fails.Length > 0 ? ret.Fails[0].Message : ret?.Message);
                 }
-                BGroupEditor.Insert(jt7WTEBMGJD, ret.Datas[0]);
+                BGroupEditor.Insert(TargetAccount, ret.Datas[0]);
                 return result.Success(new ModuleAccountCopyItem
                 {
                     AccountId = SourceAccountId,

@@ -78,9 +78,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             // goes through InvokeHelper.Invoke.
             InvokeHelper.Invoke(() =>
             {
-                // The error marker is visible if any entry in DkPWTfy8s3c has a Fail publish
+                // The error marker is visible if any entry in CopyRows has a Fail publish
                 // status, and collapsed otherwise.
-                JwButtonImage_PublishStatus_Error.Visibility = (DkPWTfy8s3c.Exist(m => m.PublishStatus == ENewCopyPublishStatus.Fail) ? Visibility.Visible : Visibility.Collapsed);
+                JwButtonImage_PublishStatus_Error.Visibility = (CopyRows.Exist(m => m.PublishStatus == ENewCopyPublishStatus.Fail) ? Visibility.Visible : Visibility.Collapsed);
             });
         }
     }

@@ -42,11 +42,11 @@ namespace Prilarix.HuiChuan.Client.Controls
             List<PlanEdit> results = new List<PlanEdit>();
             // Units are the top-level picked items, and plans are their direct children. Only
             // plans under a picked unit are copied.
-            var units = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.Filed == ENewCopyField.Unit; }).ToList();
+            var units = CopyRows.FindAll((NewCopyDataItem item) => { return item.Filed == ENewCopyField.Unit; }).ToList();
             List<NewCopyDataItem> planItems = new List<NewCopyDataItem>();
             foreach (var unit in units)
             {
-                var children = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == unit.TargetValue.Key; });
+                var children = CopyRows.FindAll((NewCopyDataItem item) => { return item.ParentKey == unit.TargetValue.Key; });
                 planItems.AddRange(children);
             }
             List<long> planMaterialIdList = new List<long>();
@@ -95,7 +95,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 var planReaderItem = planReader.Read().Find((DataReaderItem item) => { return MyConvert.ToLong(item[PlanEditor.PlanId]) == planId; });
                 // A plan's components are the copy items whose ParentKey equals the plan's key (its
                 // plan id, as InitControl keys plan rows), not the unit's key.
-                List<NewCopyDataItem> planDataItems = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == planId.ToString(); }).ToList();
+                List<NewCopyDataItem> planDataItems = CopyRows.FindAll((NewCopyDataItem item) => { return item.ParentKey == planId.ToString(); }).ToList();
                 #region 遍历计划中所有的组件
                 foreach (var planDataItem in planDataItems)
                 {
@@ -133,7 +133,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         case ENewCopyField.Convert:
                             {
                                 //2020年3月20日决定邀测客户
-                                if (AppConfig.GetAccountWhiteList(jt7WTEBMGJD))
+                                if (AppConfig.GetAccountWhiteList(TargetAccount))
                                 {
                                     var convertInfo = planDataItem.TargetValue.Value as PlanConvertInfoType;
                                     if (convertInfo != null)
@@ -417,18 +417,18 @@ namespace Prilarix.HuiChuan.Client.Controls
         public List<IdeaEdit> GetIdeaUploadModes()
         {
             List<IdeaEdit> results = new List<IdeaEdit>();
-            var plans = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.Filed == ENewCopyField.Unit; }).ToList();
+            var plans = CopyRows.FindAll((NewCopyDataItem item) => { return item.Filed == ENewCopyField.Unit; }).ToList();
             List<NewCopyDataItem> ideaItems = new List<NewCopyDataItem>();
             foreach (var plan in plans)
             {
-                var idea = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == plan.TargetValue.Key; });
+                var idea = CopyRows.FindAll((NewCopyDataItem item) => { return item.ParentKey == plan.TargetValue.Key; });
                 ideaItems.AddRange(idea);
             }
             List<NewCopyDataItem> ideas = new List<NewCopyDataItem>();
             foreach (var temp in ideaItems)
             {
                 // Ideas sit two levels below the unit: unit, then plan, then idea.
-                var idea = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == temp.TargetValue.Key; }).ToList();
+                var idea = CopyRows.FindAll((NewCopyDataItem item) => { return item.ParentKey == temp.TargetValue.Key; }).ToList();
                 ideas.AddRange(idea);
             }
             List<long> ideaMaterialIdList = new List<long>();
@@ -457,7 +457,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 #region 遍历组件
                 // Each idea's components are the items whose ParentKey equals its key (its idea
                 // id).
-                foreach (var ideaDataItem in DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == ideaId.ToString(); }).ToList())
+                foreach (var ideaDataItem in CopyRows.FindAll((NewCopyDataItem item) => { return item.ParentKey == ideaId.ToString(); }).ToList())
                 {
                     switch (ideaDataItem.Filed)
                     {
@@ -470,7 +470,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 var valueModel = ideaDataItem.TargetValue.Value as IdeaTitleModel;
                                 ideaTitle = valueModel.Title;
                                 wordsId = valueModel.WordsId;
-                                logoId = mwFWTIxSYmZ[planId].LogoId;
+                                logoId = PlanLogos[planId].LogoId;
                             }
                             break;
                         //来源
@@ -503,7 +503,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     // when the upload succeeds; otherwise it keeps any earlier
                                     // value. Covers and picture cases both write pic1, so
                                     // whichever comes later in the component list wins.
-                                    Return<MFileInfo> ret = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(jt7WTEBMGJD, p.Pic1LocalPath);
+                                    Return<MFileInfo> ret = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(TargetAccount, p.Pic1LocalPath);
                                     if (ret != null && ret.Status == EStatus.Success)
                                     {
                                         pic1 = ret.Data.FileUrl;
@@ -524,7 +524,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     // are reused as they are. Otherwise each local path that is
                                     // set is converted for this account, and a null path leaves
                                     // the earlier value.
-                                    if (jt7WTEBMGJD == QkdWTGme7Pn)
+                                    if (TargetAccount == SourceAccount)
                                     {
                                         pic1 = p.Pic1Url;
                                         pic2 = p.Pic2Url;
@@ -535,15 +535,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                                         //传入的字符串可以为达切图路径+图片相对路径，或者本地相对路径
                                         if (p.Pic1LocalPath != null)
                                         {
-                                            pic1 = MyDataHelper.ConvertImages(p.Pic1LocalPath, jt7WTEBMGJD);
+                                            pic1 = MyDataHelper.ConvertImages(p.Pic1LocalPath, TargetAccount);
                                         }
                                         if (p.Pic2LocalPath != null)
                                         {
-                                            pic2 = MyDataHelper.ConvertImages(p.Pic2LocalPath, jt7WTEBMGJD);
+                                            pic2 = MyDataHelper.ConvertImages(p.Pic2LocalPath, TargetAccount);
                                         }
                                         if (p.Pic3LocalPath != null)
                                         {
-                                            pic3 = MyDataHelper.ConvertImages(p.Pic3LocalPath, jt7WTEBMGJD);
+                                            pic3 = MyDataHelper.ConvertImages(p.Pic3LocalPath, TargetAccount);
                                         }
                                     }
                                 }
@@ -571,9 +571,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     IdeaId = ideaId,
                     PlanId = planId,
                     Content = content,
-                    Industry = dR3WTBP50te[planId].Industry,
-                    Label = dR3WTBP50te[planId].Label,
-                    CommonSource = vgJWTcViTcL[planId],
+                    Industry = PlanTags[planId].Industry,
+                    Label = PlanTags[planId].Label,
+                    CommonSource = PlanTitles[planId],
                     Paused = (bool?)ideaReaderItem[Prilarix.Data.V3.HuiChuan.Idea.Pause],
                     ShowMode = (int?)ideaReaderItem[Prilarix.Data.V3.HuiChuan.Idea.ShowMode],
                     Style = (int?)ideaReaderItem[Prilarix.Data.V3.HuiChuan.Idea.Style],

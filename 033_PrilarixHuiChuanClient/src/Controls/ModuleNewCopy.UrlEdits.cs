@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             tCommand.WhereBuilder.And(HuiChuan.GroupEditor.GroupId == aGroupId);
             // ExecuteScalar yields the first column of the first row. When nothing matches, 0 is
             // returned, so callers must read 0 as "not found".
-            object planId = tCommand.ExecuteScalar(Helper.DBKeyHelper.GetDBIndex(jt7WTEBMGJD));
+            object planId = tCommand.ExecuteScalar(Helper.DBKeyHelper.GetDBIndex(TargetAccount));
             if (planId != null) return planId.ToLong();
             return 0;
         }
@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             };
 
             var androidIOSAppUC = new ModuleAndroidIOSApp();
-            androidIOSAppUC.SetAccId(jt7WTEBMGJD, EObjectiveType.AndroidApp);
+            androidIOSAppUC.SetAccId(TargetAccount, EObjectiveType.AndroidApp);
 
             androidIOSAppUC.JwGroupBox_Link.Visibility = Visibility.Collapsed;
             androidIOSAppUC.ShowAllSet(true);
@@ -182,7 +182,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             };
 
             var androidIOSAppUC = new ModuleAndroidIOSApp();
-            androidIOSAppUC.SetAccId(jt7WTEBMGJD, EObjectiveType.IOSApp);
+            androidIOSAppUC.SetAccId(TargetAccount, EObjectiveType.IOSApp);
 
             androidIOSAppUC.JwGroupBox_Link.Visibility = Visibility.Collapsed;
             androidIOSAppUC.ShowAllSet(true);
@@ -236,7 +236,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
 
             // 推广链接
-            var targetUrl = new Modules.PlanEditor.TargetUrl(jt7WTEBMGJD, "推广链接");
+            var targetUrl = new Modules.PlanEditor.TargetUrl(TargetAccount, "推广链接");
             var urls = value.GroupTargeturl;
             // Older values may hold only a single site and link. These are wrapped as a one-entry
             // list so the editor always receives a list.
@@ -262,7 +262,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // GroupTargeturl. For example, selecting [siteA/url1, siteB/url2] gives SiteId =
                 // siteA and LinkUrl = url1.
                 model.SiteId = selectUrls.First().siteId.ToLong();
-                model.SiteName = MyDataHelper.GetSiteName(jt7WTEBMGJD, model.SiteId);
+                model.SiteName = MyDataHelper.GetSiteName(TargetAccount, model.SiteId);
                 model.LinkUrl = selectUrls.First().targetUrl;
                 model.GroupTargeturl = selectUrls;
 
@@ -304,7 +304,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             if (value.Id > 0)
             {
                 // 已有落地页
-                var sitePage = new ModuleSitePage(jt7WTEBMGJD, DataGridSelectionMode.Single);
+                var sitePage = new ModuleSitePage(TargetAccount, DataGridSelectionMode.Single);
                 sitePage.ShowAllSet(true);
                 if (ShellWindow.PopupShowDialog("选择落地页", sitePage, Window.GetWindow(this)))
                 {
@@ -381,9 +381,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Whitelisted accounts use the newer convert editor with PlanConvertInfoType
                 // values. Every other account uses the deep-convert editor with ConvertAndBidInfo
                 // values, so the two value types must not be mixed across paths.
-                if (AppConfig.GetAccountWhiteList(jt7WTEBMGJD))
+                if (AppConfig.GetAccountWhiteList(TargetAccount))
                 {
-                    ConvertClick(jt7WTEBMGJD, a);
+                    ConvertClick(TargetAccount, a);
                 }
                 else
                 {
@@ -416,7 +416,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // display name.
                         var objectiveStruct = (appNameRow.TargetValue.Value as Objective[])[0];
                         var appId = objectiveStruct.AppKey.HasValue ? objectiveStruct.AppKey.ToLong() : 0;
-                        var appName = MyDataHelper.GetAppName(jt7WTEBMGJD, appId);
+                        var appName = MyDataHelper.GetAppName(TargetAccount, appId);
                         moduleNewDeepConvertBid.ModuleConvert_Default.SetAppName(appName);
 
                     }
@@ -430,7 +430,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     // 匹配转化目标
                     #region 匹配转化目标
-                    moduleNewDeepConvertBid.ModuleConvert_Default.DataBinding(jt7WTEBMGJD);
+                    moduleNewDeepConvertBid.ModuleConvert_Default.DataBinding(TargetAccount);
                     // The link kind is 2 unless the plan type is 1, in which case it is 1 when a
                     // site exists and 0 otherwise. For example, type 1 with siteId 5 gives 1, and
                     // type 1 with siteId 0 gives 0.
@@ -455,7 +455,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     else if (adConvertInfo.Id > 0)
                     {
-                        AdConvertInfo adConv = BAdConvert.GetAdConvert(jt7WTEBMGJD, adConvertInfo.Id.ToLong());
+                        AdConvertInfo adConv = BAdConvert.GetAdConvert(TargetAccount, adConvertInfo.Id.ToLong());
                         if (adConv != null)
                         {
                             if (adConv.TrackMode != null)
@@ -656,13 +656,13 @@ namespace Prilarix.HuiChuan.Client.Controls
             // most one row of the requested field with the same PlanId is taken, and Find returns
             // the first such row, so a duplicate field row in a plan is skipped. The result
             // follows the order of the plan rows.
-            var plans = DkPWTfy8s3c.FindAll(_ => _.Field == ENewCopyField.PlanName);
+            var plans = CopyRows.FindAll(_ => _.Field == ENewCopyField.PlanName);
             var items = new List<NewCopyDataItem>();
             foreach (var plan in plans)
             {
                 // A plan that has no row for this field adds nothing, so the list can be shorter
                 // than the number of plans, or empty.
-                var item = DkPWTfy8s3c.Find(_ => _.Field == aFiled && _.PlanId == plan.PlanId);
+                var item = CopyRows.Find(_ => _.Field == aFiled && _.PlanId == plan.PlanId);
                 if (item != null)
                 {
                     items.Add(item);

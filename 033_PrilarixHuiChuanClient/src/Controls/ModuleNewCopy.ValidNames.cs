@@ -34,20 +34,20 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             // Items are linked by ParentKey: groups own plans through GroupId, plans own materials
             // through PlanId, and materials own their idea items through MaterialId.
-            var semIdeaItems = DkPWTfy8s3c.FindAll(_ => _.Filed == ENewCopyField.SEMIdea).ToList();
+            var semIdeaItems = CopyRows.FindAll(_ => _.Filed == ENewCopyField.SEMIdea).ToList();
 
             var planList = new List<NewCopyDataItem>();
 
             foreach (var group in semIdeaItems)
             {
-                var plans = DkPWTfy8s3c.FindAll(_ => _.ParentKey == group.TargetValue.GroupId);
+                var plans = CopyRows.FindAll(_ => _.ParentKey == group.TargetValue.GroupId);
                 planList.AddRange(plans);
             }
 
             var scontents = new List<NewCopyDataItem>();
             foreach (var plan in planList)
             {
-                var contents = DkPWTfy8s3c.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
+                var contents = CopyRows.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
                 scontents.AddRange(contents);
             }
 
@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 IdeaEdit ideaEdit = new IdeaEdit();
                 long planId = 0;
                 // When several SEM idea items share this parent key, the last one found wins.
-                foreach (var item in DkPWTfy8s3c.FindAll(_ => _.ParentKey == semIdeaId.ToString()).ToList())
+                foreach (var item in CopyRows.FindAll(_ => _.ParentKey == semIdeaId.ToString()).ToList())
                 {
                     if (item.Filed == ENewCopyField.SEMIdea)
                     {
@@ -101,20 +101,20 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public List<KeywordEdit> GetKeywordUploadModes()
         {
-            var keywordItems = DkPWTfy8s3c.FindAll(_ => _.Filed == ENewCopyField.Keyword).ToList();
+            var keywordItems = CopyRows.FindAll(_ => _.Filed == ENewCopyField.Keyword).ToList();
 
             var planList = new List<NewCopyDataItem>();
 
             foreach (var group in keywordItems)
             {
-                var plans = DkPWTfy8s3c.FindAll(_ => _.ParentKey == group.TargetValue.GroupId);
+                var plans = CopyRows.FindAll(_ => _.ParentKey == group.TargetValue.GroupId);
                 planList.AddRange(plans);
             }
 
             var scontents = new List<NewCopyDataItem>();
             foreach (var plan in planList)
             {
-                var contents = DkPWTfy8s3c.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
+                var contents = CopyRows.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
                 scontents.AddRange(contents);
             }
 
@@ -129,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 KeywordEdit keywordEdit = new KeywordEdit();
                 long planId = 0;
-                foreach (var item in DkPWTfy8s3c.FindAll(_ => _.ParentKey == keywordId.ToString()).ToList())
+                foreach (var item in CopyRows.FindAll(_ => _.ParentKey == keywordId.ToString()).ToList())
                 {
                     if (item.Filed == ENewCopyField.Keyword)
                     {
@@ -210,7 +210,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 title = "确定";
             }
-            var hdItems = DkPWTfy8s3c.FindAll(_ => _.Filed == ENewCopyField.HuoDongAccount).ToList();
+            var hdItems = CopyRows.FindAll(_ => _.Filed == ENewCopyField.HuoDongAccount).ToList();
             foreach (var item in hdItems)
             {
                 // Once a copy starts or stops, the account items can no longer be selected.
@@ -223,17 +223,17 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
         public void EnableSubmit()
         {
-            var groups = DkPWTfy8s3c.FindAll(_ => _.Filed == ENewCopyField.Group).ToList(); ;
+            var groups = CopyRows.FindAll(_ => _.Filed == ENewCopyField.Group).ToList(); ;
             var plans = new List<NewCopyDataItem>();
             foreach (var group in groups)
             {
-                var ps = DkPWTfy8s3c.FindAll(_ => _.ParentKey == group.TargetValue.GroupId).ToList();
+                var ps = CopyRows.FindAll(_ => _.ParentKey == group.TargetValue.GroupId).ToList();
                 plans.AddRange(ps);
             }
             var creatives = new List<NewCopyDataItem>();
             foreach (var plan in plans)
             {
-                var cs = DkPWTfy8s3c.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
+                var cs = CopyRows.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
                 creatives.AddRange(cs);
             }
             var sideas = new List<NewCopyDataItem>();
@@ -241,13 +241,13 @@ namespace Prilarix.HuiChuan.Client.Controls
             // same plan children.
             foreach (var plan in plans)
             {
-                var cs = DkPWTfy8s3c.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
+                var cs = CopyRows.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
                 sideas.AddRange(cs);
             }
             var keywords = new List<NewCopyDataItem>();
             foreach (var plan in plans)
             {
-                var cs = DkPWTfy8s3c.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
+                var cs = CopyRows.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
                 keywords.AddRange(cs);
             }
             // item ends up as the first child found under any group, plan or material. A non-null
@@ -257,7 +257,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var group in groups)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == group.TargetValue.GroupId);
+                    item = CopyRows.Find(_ => _.ParentKey == group.TargetValue.GroupId);
                     if (item != null)
                         break;
                 }
@@ -267,7 +267,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var plan in plans)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == plan.TargetValue.PlanId);
+                    item = CopyRows.Find(_ => _.ParentKey == plan.TargetValue.PlanId);
                     if (item != null)
                         break;
                 }
@@ -277,7 +277,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var idea in creatives)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == idea.TargetValue.MaterialId.ToString());
+                    item = CopyRows.Find(_ => _.ParentKey == idea.TargetValue.MaterialId.ToString());
                     if (item != null)
                         break;
                 }
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var semidea in sideas)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == semidea.TargetValue.MaterialId.ToString());
+                    item = CopyRows.Find(_ => _.ParentKey == semidea.TargetValue.MaterialId.ToString());
                     if (item != null)
                         break;
                 }
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var keyword in keywords)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == keyword.TargetValue.MaterialId.ToString());
+                    item = CopyRows.Find(_ => _.ParentKey == keyword.TargetValue.MaterialId.ToString());
                     if (item != null)
                         break;
                 }
@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var items = new List<NewCopyDataItem>();
             foreach (var plan in plans)
             {
-                var ps = DkPWTfy8s3c.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
+                var ps = CopyRows.FindAll(_ => _.ParentKey == plan.TargetValue.PlanId).ToList();
                 items.AddRange(ps);
             }
             var isFinish = true;
@@ -394,7 +394,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // The plan checks match on the group's display name, so every child plan is
                 // re-checked after a rename.
-                var plans = DkPWTfy8s3c.FindAll(_ => _.ParentKey == dataItem.TargetValue.GroupId);
+                var plans = CopyRows.FindAll(_ => _.ParentKey == dataItem.TargetValue.GroupId);
                 foreach (var plan in plans)
                 {
                     ValidPlanName(plan.TargetValue.Value.ToString(), plan);
@@ -409,14 +409,14 @@ namespace Prilarix.HuiChuan.Client.Controls
             var cmd = Prilarix.Data.V3.HuiChuan.GroupEditor.Select(Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType);
             cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName == aNewValue;
 
-            // The query runs against the target account's database, picked through jt7WTEBMGJD.
-            var dataReader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(jt7WTEBMGJD));
+            // The query runs against the target account's database, picked through TargetAccount.
+            var dataReader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(TargetAccount));
 
             if (dataReader.Count > 0)
             {
-                // sourceData comes from s2uWTVicNGB. If no row matches this group id, sourceData
+                // sourceData comes from SourceGroupReader. If no row matches this group id, sourceData
                 // is null and the indexer below throws.
-                DataReaderItem sourceData = s2uWTVicNGB.Read().Find(_ => MyConvert.ToLong(_[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId], 0) == MyConvert.ToLong(dataItem.TargetValue.GroupId, 0));
+                DataReaderItem sourceData = SourceGroupReader.Read().Find(_ => MyConvert.ToLong(_[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId], 0) == MyConvert.ToLong(dataItem.TargetValue.GroupId, 0));
                 // A same-name group counts as a warning only when its objective type matches the
                 // source group's. A different type fails the paste.
                 if (MyConvert.ToInt(dataReader.Read().First()[Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType], 0) == MyConvert.ToInt(sourceData[Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType], 0))
@@ -442,7 +442,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName == aNewValue;
 
             // A missing name returns 0, so callers must treat 0 as "not found".
-            var obj = cmd.ExecuteScalar(DBKeyHelper.GetDBIndex(jt7WTEBMGJD));
+            var obj = cmd.ExecuteScalar(DBKeyHelper.GetDBIndex(TargetAccount));
             if (obj != null)
             {
                 return MyConvert.ToLong(obj, 0);
@@ -472,7 +472,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             string[] groupIndex = dataItem.ParentKey.Split('_');
             long groupId = MyConvert.ToLong(groupIndex[2], 0);
 
-            var groupItem = DkPWTfy8s3c.Find(_ => _.TargetValue.GroupId == groupId.ToString());
+            var groupItem = CopyRows.Find(_ => _.TargetValue.GroupId == groupId.ToString());
             // A plan whose group is not among the items is left with its current match status.
             if (groupItem == null)
                 return;
@@ -485,7 +485,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // group's current display name.
             cmd.WhereBuilder.And(Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName == groupItem.TargetValue.Value.ToString());
 
-            var dataReader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(jt7WTEBMGJD));
+            var dataReader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(TargetAccount));
             if (dataReader.Count > 0)
             {
                 dataItem.MatchStatus = ENewCopyMatchStatus.Warn;

@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
     {
         /// <summary>
         /// Opens a text editor for one ad field (title, description, display URL or landing URL)
-        /// and writes the entered text to every row in DkPWTfy8s3c that shares this row's
+        /// and writes the entered text to every row in CopyRows that shares this row's
         /// MaterialId. It always returns the row's own TargetValue, whether the dialog was
         /// confirmed or cancelled.
         /// </summary>
@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             // The rows are collected before the dialog opens, so one edit reaches every row that
             // shows this same material.
-            IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+            IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
             var idea = dataItem.TargetValue.Value as IdeaEdit;
             string data = "";
             string title = "";
@@ -90,12 +90,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
                 // that way then has the field chosen above set on all of its rows.
                 if (editor.JwCheckBox_AllSet.IsChecked == true)
                 {
-                    var data2 = DkPWTfy8s3c.FindAll(dgc => dgc.Filed == ENewCopyField.SEMIdea);
+                    var data2 = CopyRows.FindAll(dgc => dgc.Filed == ENewCopyField.SEMIdea);
                     foreach (var d in data2)
                     {
                         var newIdeaId = d.TargetValue.MaterialId;
                         var e = d.TargetValue.Value as IdeaEdit;
-                        var e1 = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == newIdeaId);
+                        var e1 = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == newIdeaId);
                         foreach (var item2 in e1)
                         {
                             // The field written is dataItem.Filed, the field of the row that
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             try
             {
-                IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+                IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
 
                 int outData = 0;
                 var idea = dataItem.TargetValue.Value as IdeaEdit;
@@ -143,12 +143,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
                     }
                     if (editor.JwCheckBox_AllSet.IsChecked == true)
                     {
-                        var data2 = DkPWTfy8s3c.FindAll(dgc => dgc.Filed == ENewCopyField.SEMIdea);
+                        var data2 = CopyRows.FindAll(dgc => dgc.Filed == ENewCopyField.SEMIdea);
                         foreach (var d in data2)
                         {
                             var newIdeaId = d.TargetValue.MaterialId;
                             var e = d.TargetValue.Value as IdeaEdit;
-                            var e1 = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == newIdeaId);
+                            var e1 = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == newIdeaId);
                             foreach (var item2 in e1)
                             {
                                 // The mode is set on each material's existing IdeaEdit, so every
@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             try
             {
-                IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+                IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
                 var keyword = dataItem.TargetValue.Value as KeywordEdit;
                 // Rows whose value is not a KeywordEdit return at once, without opening a dialog
                 // or calling EnableSubmit.
@@ -214,7 +214,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
                 {
                     return dataItem.TargetValue;
                 }
-                KeywordEditor editor = new KeywordEditor(jt7WTEBMGJD, null);
+                KeywordEditor editor = new KeywordEditor(TargetAccount, null);
                 editor.SetValue(keyword);
                 if (ShellWindow.PopupShowDialog("变更关键词", editor, Window.GetWindow(this)) == true)
                 {
@@ -250,7 +250,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             try
             {
-                IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+                IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
                 var keyword = dataItem.TargetValue.Value as KeywordEdit;
                 if (keyword == null)
                 {
@@ -276,12 +276,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
                     {
                         // Rows are picked by the Keyword field. Each one's MaterialId is then used
                         // to reach every row of that material, whatever field it shows.
-                        var data2 = DkPWTfy8s3c.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
+                        var data2 = CopyRows.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
                         foreach (var d in data2)
                         {
                             var keywordid = d.TargetValue.MaterialId;
                             var k = d.TargetValue.Value as KeywordEdit;
-                            var k1 = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
+                            var k1 = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
                             foreach (var item2 in k1)
                             {
                                 var newKeyword2 = k;
@@ -315,7 +315,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             try
             {
-                IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+                IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
                 var keyword = dataItem.TargetValue.Value as KeywordEdit;
                 if (keyword == null)
                 {
@@ -337,12 +337,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
                     }
                     if (editor.JwCheckBox_AllSet.IsChecked == true)
                     {
-                        var data2 = DkPWTfy8s3c.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
+                        var data2 = CopyRows.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
                         foreach (var d in data2)
                         {
                             var keywordid = d.TargetValue.MaterialId;
                             var k = d.TargetValue.Value as KeywordEdit;
-                            var k1 = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
+                            var k1 = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
                             foreach (var item2 in k1)
                             {
                                 var newKeyword2 = k;
@@ -375,7 +375,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             try
             {
-                IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+                IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
                 double? outdata = 0d;
                 var keyword = dataItem.TargetValue.Value as KeywordEdit;
                 KeywordPriceEditor editor = new KeywordPriceEditor();
@@ -397,12 +397,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
                     {
                         // All Keyword materials get the same bid value when "apply to all" is
                         // checked.
-                        var data = DkPWTfy8s3c.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
+                        var data = CopyRows.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
                         foreach (var d in data)
                         {
                             var keywordid = d.TargetValue.MaterialId;
                             var k = d.TargetValue.Value as KeywordEdit;
-                            var k1 = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
+                            var k1 = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
                             foreach (var item2 in k1)
                             {
                                 var newKeyword2 = k;
@@ -434,7 +434,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         {
             try
             {
-                IEnumerable<NewCopyDataItem> updateds = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
+                IEnumerable<NewCopyDataItem> updateds = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == dataItem.TargetValue.MaterialId);
                 int outdata = 0;
                 var keyword = dataItem.TargetValue.Value as KeywordEdit;
                 KeywordMatchTypeEditor editor = new KeywordMatchTypeEditor();
@@ -453,12 +453,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
                     {
                         // All Keyword materials get the same match type when "apply to all" is
                         // checked.
-                        var data = DkPWTfy8s3c.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
+                        var data = CopyRows.FindAll(dgc => dgc.Filed == ENewCopyField.Keyword);
                         foreach (var d in data)
                         {
                             var keywordid = d.TargetValue.MaterialId;
                             var k = d.TargetValue.Value as KeywordEdit;
-                            var k1 = DkPWTfy8s3c.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
+                            var k1 = CopyRows.FindAll(dgc => dgc.TargetValue.MaterialId == keywordid);
                             foreach (var item2 in k1)
                             {
                                 var newKeyword2 = k;
