@@ -771,7 +771,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 Key = selectedData.groupname
             };
             // The null-conditional invoke means nothing happens when no handler is attached.
-            QNxVFqTx06?.Invoke(args);
+            GroupNameClicked?.Invoke(args);
         }
     }
 }

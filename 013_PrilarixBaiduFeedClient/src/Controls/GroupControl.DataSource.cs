@@ -20,11 +20,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         static GroupControl()
         {
-            DPWV1HdlZt = new List<ColumnConfigEnum>()
+            advDropListColumns = new List<ColumnConfigEnum>()
             {
                 ColumnConfigEnum.DropList_Plan,ColumnConfigEnum.DropList_Unit,ColumnConfigEnum.DropList_Group,ColumnConfigEnum.SearchFilter_State
             };
-            FJEVa75pun = new List<MSearchColumnType>();
+            advCustomColumns = new List<MSearchColumnType>();
         }
 
         private SearchIndex[] DataCondition(ExGridDataCondition a)
@@ -35,7 +35,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private IJwDataGridItem[] DataSource(ExGridDataCondition a)
         {
             // Filters the cached groups with the same search indexes that DataCondition returns.
-            var r = this.xWCVLZkftL.GetIndexs<GroupItem>(GetSearchIndex(a));
+            var r = this.GridSearchCache.GetIndexs<GroupItem>(GetSearchIndex(a));
 
             return r;
         }
@@ -96,8 +96,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // dispatcher.
             InvokeHelper.BeginInvoke(() =>
             {
-                this.JwComboBoxSearch_AdvSearch.InitSearchTemplates(templates, DPWV1HdlZt);
-                this.JwComboBoxSearch_AdvSearch.InitCustomColumns(DataCache.FeedPlatform, FJEVa75pun);
+                this.JwComboBoxSearch_AdvSearch.InitSearchTemplates(templates, advDropListColumns);
+                this.JwComboBoxSearch_AdvSearch.InitCustomColumns(DataCache.FeedPlatform, advCustomColumns);
             }, this);
         }
     }

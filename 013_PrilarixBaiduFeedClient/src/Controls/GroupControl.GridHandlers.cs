@@ -109,7 +109,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 pop.ClickSubmit += Pop_ClickSubmitFlow;
                 pop.Width = 900;
                 pop.MaxHeight = 700;
-                pop.GetSubject(m5bVTLeD2X.Value);
+                pop.GetSubject(EditSubject.Value);
                 pop.SetValue(new List<SelectedIndex<GroupEdit>>() { list });
                 // Both popup setup calls receive the same account, bid type, subject and ftypes. A
                 // null Bidtype falls back to its default, and GroupId.Value throws if GroupId is
@@ -297,7 +297,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     DBKeyHelper.ReportStatis(BaiduFeed.GroupReportConvertStatis, itemIndex.Index);
                 }
                 // The grid's sort is stored here so it travels with the filter.
-                xWCVLZkftL.Sort = c.Sort;
+                GridSearchCache.Sort = c.Sort;
 
                 return itemIndexs.ToArray();
             }
@@ -469,7 +469,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 //用户选取的搜索条件
                 var adv = new ModuleAdvSearch() { Height = 500 };
-                adv.IniAdvSearch(I9rVuINk9D, FJEVa75pun, IniAdvSearch_Click, tag);
+                adv.IniAdvSearch(I9rVuINk9D, advCustomColumns, IniAdvSearch_Click, tag);
                 ShellWindow.PopupShowDialog("搜索条件", adv, Window.GetWindow(this));
             }
             catch (Exception ex)
@@ -528,7 +528,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 ModuleAdvSearch adv = new ModuleAdvSearch() { Height = 500 };
                 // A null template opens the dialog for creating a new search instead of editing an
                 // existing one.
-                adv.IniAdvSearch(I9rVuINk9D, FJEVa75pun, IniAdvSearch_Click, null);
+                adv.IniAdvSearch(I9rVuINk9D, advCustomColumns, IniAdvSearch_Click, null);
                 ShellWindow.PopupShowDialog("搜索条件", adv, Window.GetWindow(this));
             }
             catch (Exception ex)

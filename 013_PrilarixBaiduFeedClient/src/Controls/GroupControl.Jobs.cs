@@ -22,7 +22,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public partial class GroupControl
     {
         /// <summary>.GridHandlers's edit popup's subject (GetSubject): the edited unit's subject, as .GridHandlers reads it for the same popup (BPlan.GetSubjectByGroupId).</summary>
-        int? m5bVTLeD2X
+        int? EditSubject
         {
             get
             {

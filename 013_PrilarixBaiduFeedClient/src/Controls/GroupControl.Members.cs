@@ -14,13 +14,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         static readonly string I9rVuINk9D = "#I9rVuINk9D";
 
         /// <summary>The column sets of the advanced search's drop lists, filled by .DataSource's static constructor.</summary>
-        static List<ColumnConfigEnum> DPWV1HdlZt;
+        static List<ColumnConfigEnum> advDropListColumns;
 
         /// <summary>The advanced search's custom columns, filled by .DataSource's static constructor.</summary>
-        static List<MSearchColumnType> FJEVa75pun;
+        static List<MSearchColumnType> advCustomColumns;
 
         /// <summary>The grid's search cache (.GridHandlers stores the grid's sort on it, .DataSource reads its rows): the one the constructor builds.</summary>
-        SearchCache xWCVLZkftL => m_SearchCache;
+        SearchCache GridSearchCache => m_SearchCache;
 
         /// <summary>The grid's search indexes for a condition (.DataSource), under the name .DataSource calls: .GridHandlers's OnGetGridWhereHandler builds them.</summary>
         SearchIndex[] GetSearchIndex(ExGridDataCondition condition) => OnGetGridWhereHandler(condition);

@@ -23,7 +23,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public partial class GroupControl
     {
         /// <summary>The group-name event under the hidden name the double-click raises: the built ClickGroupNameEvent.</summary>
-        Action<KeyValueItem> QNxVFqTx06 => ClickGroupNameEvent;
+        Action<KeyValueItem> GroupNameClicked => ClickGroupNameEvent;
 
         /// <summary>The search cache's command (constructor): .GridHandlers's search command.</summary>
         Command GetDatabaseIndex() => OnGetSearchCommandHandler();
@@ -250,7 +250,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 Key = selectedData.groupname
             };
             // The null-conditional invoke means nothing happens when no handler is attached.
-            QNxVFqTx06?.Invoke(args);
+            GroupNameClicked?.Invoke(args);
         }
     }
 
