@@ -49,7 +49,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
     public partial class BaseReport_PlanStatic
     {
-        internal static string HdWknQfifZ() => ReportDateString?.Invoke();
+        internal static string ReportDateText() => ReportDateString?.Invoke();
 
         internal void ClearData() => JwDataGrid_Report.ClearDataSource();
     }

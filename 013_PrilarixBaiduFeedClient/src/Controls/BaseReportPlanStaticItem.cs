@@ -74,7 +74,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The label comes from a static call on BaseReport_PlanStatic, so it is the same
                 // for every row. It is fetched again on each read and never cached here.
-                string str =  BaseReport_PlanStatic.HdWknQfifZ();
+                string str =  BaseReport_PlanStatic.ReportDateText();
                 return str;
             }
         }
