@@ -31,9 +31,9 @@ namespace Prilarix.Tests
                     {
                         Aid = 41, AName = "feed", LName = "login", AToken = "tok", Plat = EPlatform.BaiduFeed
                     }, "");
-                    TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.CwuH1qe6D3x(new IpcReqHead(), new ReqAddAcc { Acc = acc });
+                    TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.HandleAddAcc(new IpcReqHead(), new ReqAddAcc { Acc = acc });
                     // A message without its head is ignored.
-                    TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.CwuH1qe6D3x(null, new ReqAddAcc { Acc = acc });
+                    TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.HandleAddAcc(null, new ReqAddAcc { Acc = acc });
 
                     var added = Assert.Single(list);
                     Assert.Equal(41, added.Aid);

@@ -35,8 +35,8 @@ namespace Prilarix.Baidu.Feed.Client.CommonUi
 				IpcClient.ConnectedEvent = ConnectedFun;
 				IpcClient.DisconnectedEvent = DisconnectedFun;
 				IpcClient.RecvEvent.Soft.PayComplete = RboU5yb5ZjCRo8Y9ux.q2pIWZ93qeoOhu3xOK.eLIH1bJnjyH;
-				IpcClient.RecvEvent.Acc.DeleteAcc = TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.A2vH15hFUsA;
-				IpcClient.RecvEvent.Acc.AddAcc = TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.CwuH1qe6D3x;
+				IpcClient.RecvEvent.Acc.DeleteAcc = TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.HandleDeleteAcc;
+				IpcClient.RecvEvent.Acc.AddAcc = TW9eVbNSGwjj75MWYF.JydMxrD1ZJqPyVENhg.HandleAddAcc;
 				// The last argument is a timeout of 300000 ms, that is five minutes.
 				if (!IpcClient.Init(m2PHFy83bwN(153126), true, true, 300000))
 				{

@@ -20,8 +20,8 @@ namespace TW9eVbNSGwjj75MWYF
 {
     internal class JydMxrD1ZJqPyVENhg
     {
-        internal static void A2vH15hFUsA(IpcReqHead head, ReqDeleteAcc request) => AccountEventHandlers.DeleteAccount(head, request);
+        internal static void HandleDeleteAcc(IpcReqHead head, ReqDeleteAcc request) => AccountEventHandlers.DeleteAccount(head, request);
 
-        internal static void CwuH1qe6D3x(IpcReqHead head, ReqAddAcc request) => AccountEventHandlers.AddAccount(head, request);
+        internal static void HandleAddAcc(IpcReqHead head, ReqAddAcc request) => AccountEventHandlers.AddAccount(head, request);
     }
 }
