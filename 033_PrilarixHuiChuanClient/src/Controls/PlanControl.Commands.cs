@@ -533,7 +533,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // The dialog gets the selection helper and the last query so it can resolve the
                 // selected plans itself instead of taking a fixed list.
-                var md = new ModuleSeniorReplace(ELocalMateriayType.Plan, selectedCount, Prilarix.HuiChuan.Common.GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), Bll.BPlan.SeniorReplaceName, RestoreTempPopup);
+                var md = new ModuleSeniorReplace(ELocalMateriayType.Plan, selectedCount, Prilarix.HuiChuan.Common.GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(lastGridCondition), Bll.BPlan.SeniorReplaceName, RestoreTempPopup);
                 var ok = ShellWindow.PopupShowDialog("高级替换", md, Window.GetWindow(this));
             }
             catch (Exception ex)

@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     return;
                 }
-                CommandManager.DeleteManager.DeleReAdd_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), count, ELocalMateriayType.Plan, Prilarix.HuiChuan.Bll.BPlan.DeleteReAddPlan);
+                CommandManager.DeleteManager.DeleReAdd_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(lastGridCondition), count, ELocalMateriayType.Plan, Prilarix.HuiChuan.Bll.BPlan.DeleteReAddPlan);
             }
             catch (Exception ex)
             {

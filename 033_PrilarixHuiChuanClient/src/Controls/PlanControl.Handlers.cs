@@ -232,7 +232,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     return;
                 }
-                CommandManager.DeleteManager.Delete_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), count, ELocalMateriayType.Plan, BPlan.DeletePlan);
+                CommandManager.DeleteManager.Delete_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(lastGridCondition), count, ELocalMateriayType.Plan, BPlan.DeletePlan);
             }
             catch (Exception ex)
             {
@@ -248,7 +248,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     return;
                 }
-                CommandManager.RestoreManager.Restore_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), count, ELocalMateriayType.Plan, BPlan.RestorePlan);
+                CommandManager.RestoreManager.Restore_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(lastGridCondition), count, ELocalMateriayType.Plan, BPlan.RestorePlan);
             }
             catch (Exception ex)
             {

@@ -42,8 +42,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             hotkeyCommand6, hotkeyCommand7, hotkeyCommand8, hotkeyCommand9;
         private List<long> planIdList;
         private SearchCache searchCache { get => _searchCache; set => _searchCache = value; }
-        private SearchCache bxcW2t0x5lY => _searchCache;
-        private ExGridDataCondition riMW296ByvD;
+        private SearchCache GridSearchCache => _searchCache;
+        private ExGridDataCondition lastGridCondition;
         private List<MSearchColumnType> searchColumnTypes { get => _searchColumnType; set => _searchColumnType = value; }
         private static List<MSearchColumnType> AdvSearchColumnSpecial { get => _searchColumnType; set => _searchColumnType = value; }
         private static List<ColumnConfigEnum> _ColumnSpecial;
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // The last condition is kept so getExSelectedModel and the advanced replace dialog
                 // can rebuild the same per-account query later without a fresh grid request.
-                riMW296ByvD = Condition;
+                lastGridCondition = Condition;
 
                 var links = new List<SearchIndex>();
 
@@ -309,9 +309,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         Index = DBKeyHelper.GetDBIndex(item.accId),
                     };
-                    if (riMW296ByvD != null && riMW296ByvD.Where != null)
+                    if (lastGridCondition != null && lastGridCondition.Where != null)
                     {
-                        idx.Where = riMW296ByvD.Where.Copy();
+                        idx.Where = lastGridCondition.Where.Copy();
                     }
                     WhereBuilder wi = null;
                     // A tree item with plan ids and group ids matches a plan when either its plan
@@ -353,14 +353,14 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // The sort is applied to a shared object, not returned, so every refresh replaces
                 // any extra sort added by an earlier call.
-                bxcW2t0x5lY.Sort = Condition.Sort;
+                GridSearchCache.Sort = Condition.Sort;
                 // When the user sorts by plan name, RepeatTag is added as a second sort key in the
                 // same direction, so plans that share a name stay in a stable order.
                 var nameSort = Condition.Sort.Items.Find((c) => c.SqlColumn.Name == Data.V3.HuiChuan.PlanList.PlanName.Name);
                 if (nameSort != null)
                 {
                     //1.一级推广计划名称加个排序
-                    bxcW2t0x5lY.Sort.AddValue(new SqlColumnSort(Data.V3.HuiChuan.PlanEditor.RepeatTag, nameSort.Sort));
+                    GridSearchCache.Sort.AddValue(new SqlColumnSort(Data.V3.HuiChuan.PlanEditor.RepeatTag, nameSort.Sort));
                 }
 
                 return links.ToArray();
@@ -447,7 +447,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             // Reuses the condition from the last grid query so the selection is resolved against
             // the same filter the user sees.
-            return GetSelectKeyHelper.getExSelectedKeys(this.JwDataGrid_Plan, this.PlanMultiLinkDb(riMW296ByvD));
+            return GetSelectKeyHelper.getExSelectedKeys(this.JwDataGrid_Plan, this.PlanMultiLinkDb(lastGridCondition));
         }
 
         private Dictionary<long, List<long>> Convert(List<Data.V3.SearchKey> aKeys)

@@ -246,7 +246,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 var m = new ModuleWordEdit(ELocalMateriayType.推广计划, count,
                     GetSelectKeyHelper.getExSelectedKeys
-                    , JwDataGrid_Plan, GetFilterIndexes(riMW296ByvD), opDic, OnWordEditClosed, zacW2HHUdym);
+                    , JwDataGrid_Plan, GetFilterIndexes(lastGridCondition), opDic, OnWordEditClosed, zacW2HHUdym);
 
                 ShellWindow.PopupShowDialog("批量改词", m, Window.GetWindow(this));
                 if (m.Result.Data != null)
@@ -337,10 +337,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
 
                 // Restores through BPlan.RestorePlan over the selected keys. The filter indexes
-                // come from riMW296ByvD, the same ones batch text editing uses.
+                // come from lastGridCondition, the same ones batch text editing uses.
                 CommandManager.RestoreManager.Restore_New(
                     GetSelectKeyHelper.getExSelectedKeys
-                    , JwDataGrid_Plan, GetFilterIndexes(riMW296ByvD), count, ELocalMateriayType.推广计划, BPlan.RestorePlan);
+                    , JwDataGrid_Plan, GetFilterIndexes(lastGridCondition), count, ELocalMateriayType.推广计划, BPlan.RestorePlan);
             }
             catch (Exception ex)
             {

@@ -276,7 +276,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The current search filter goes along with the selection count so the delete
                 // manager can resolve which keys the selection covers.
                 CommandManager.DeleteManager.DeleReAdd_New(
-                    Common.GetSelectKeyHelper.getExSelectedKeys, this.JwDataGrid_Plan, GetSearchWhere(riMW296ByvD), nSelect,
+                    Common.GetSelectKeyHelper.getExSelectedKeys, this.JwDataGrid_Plan, GetSearchWhere(lastGridCondition), nSelect,
                     ELocalMateriayType.Plan, BPlan.DeleteReAddPlan);
             }
             catch (Exception ex)
@@ -308,7 +308,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 else
                     TrackingManager.ClickAsync(ETrackCode.profession_main, 1005000, "ui", ConstString.EMPTYTEXT);//	规划-删除按钮点击
                 CommandManager.DeleteManager.Delete_New(
-                    Common.GetSelectKeyHelper.getExSelectedKeys, this.JwDataGrid_Plan, GetSearchWhere(riMW296ByvD), nSelect,
+                    Common.GetSelectKeyHelper.getExSelectedKeys, this.JwDataGrid_Plan, GetSearchWhere(lastGridCondition), nSelect,
                     ELocalMateriayType.Plan, BPlan.DeletePlan);
             }
             catch (Exception ex)
@@ -366,7 +366,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // and ResetColumn receives it with the new columns.
                 int nModeChange;
                 var columns = getCurGridColumns(out nModeChange);
-                this.JwDataGrid_Plan.ResetColumn(bxcW2t0x5lY, columns, nModeChange);
+                this.JwDataGrid_Plan.ResetColumn(GridSearchCache, columns, nModeChange);
                 this.JwDataGrid_Plan.ToRefreshData();
             }
             catch (Exception ex)
