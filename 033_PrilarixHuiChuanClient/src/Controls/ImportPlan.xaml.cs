@@ -376,10 +376,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         // The forms ImportSelect calls them by.
         internal void QosplsyVPK(List<string> aUUIDs) => ResetAccounts(aUUIDs);
-        internal void ep4pJ4GeXD(string aUUID) => RemoveAccount(aUUID);
-        internal void vBxpLMwWNj(EPlatform aPlatform, List<string> aSelectedAccs) => LoadAccounts(aPlatform, aSelectedAccs);
-        internal ImportPlanSelectModel GdMpdFwT7l() => GetSelected();
-        internal string EiXp6v7nio() => GetQueryName();
+        internal void RemoveAccountByUuid(string aUUID) => RemoveAccount(aUUID);
+        internal void LoadPlatformAccounts(EPlatform aPlatform, List<string> aSelectedAccs) => LoadAccounts(aPlatform, aSelectedAccs);
+        internal ImportPlanSelectModel GetSelectedModel() => GetSelected();
+        internal string GetQueryText() => GetQueryName();
 
         internal string GetQueryName()
         {

@@ -143,7 +143,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Each id is passed to MyImportPlan one at a time, before the combo box selection
                 // changes. Setting the selection may then raise SelectionChanged, which passes the
                 // unselected keys.
-                MyImportPlan.ep4pJ4GeXD(x.ToString());
+                MyImportPlan.RemoveAccountByUuid(x.ToString());
             }
             JwComboBox_Account.SetSelectedByKey(accIds.ToArray());
         }
@@ -196,7 +196,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 EPlatform type = (EPlatform)MyConvert.ToInt(item.Key);
                 var accId = JwComboBox_Account.GetSelectedKeys();
-                MyImportPlan.vBxpLMwWNj(type, accId);
+                MyImportPlan.LoadPlatformAccounts(type, accId);
                 // Changing platform discards the loaded plan grid and the chosen source account,
                 // because they belonged to the previous platform.
                 MyImportPlan.ImportGrid.SetDataSource(null);
@@ -267,9 +267,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 case EImportType.计划复制:
                     {
                         //选择账户
-                        select.PlanSelect = MyImportPlan.GdMpdFwT7l();
+                        select.PlanSelect = MyImportPlan.GetSelectedModel();
                         //选择来源目录
-                        select.SourcePath = MyImportPlan.EiXp6v7nio();
+                        select.SourcePath = MyImportPlan.GetQueryText();
                         // An AccID of 0 counts as no source account chosen. The null check on
                         // PlanSelect comes first, so the next condition never sees null.
                         if (select.PlanSelect == null || select.PlanSelect.AccID == 0)
