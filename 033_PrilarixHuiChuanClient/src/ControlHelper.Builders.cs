@@ -81,8 +81,8 @@ namespace Prilarix.HuiChuan.Client
         private static string SerializeControls(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
 
         // The same builder and serialiser under the hidden names that ControlHelper.GoldenzoneIosControls/.IndustryProductConfig call.
-        private static JwCModel Nn4WplNsp8(EContentType aType, SqlColumn aColumn, Dictionary<string, string> aPropertys = null, string aTitle = "") => BuildJwCModel(aType, aColumn, aPropertys, aTitle);
-        private static string MKPWf9qSVT(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
+        private static JwCModel NewJwCModel(EContentType aType, SqlColumn aColumn, Dictionary<string, string> aPropertys = null, string aTitle = "") => BuildJwCModel(aType, aColumn, aPropertys, aTitle);
+        private static string BuildCidData(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
         private static string BuildTableStyle(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
         private static string BuildTemplateContent(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
         private static string BuildChainData(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);

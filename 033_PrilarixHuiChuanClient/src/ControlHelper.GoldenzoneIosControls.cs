@@ -22,12 +22,12 @@ namespace Prilarix.HuiChuan.Client
         //EM优质客户编辑器生成器
         private static string BuildGoldenzoneEditorControls()
         {
-            // Everything from creating the dictionaries to the MKPWf9qSVT call runs inside this
+            // Everything from creating the dictionaries to the BuildCidData call runs inside this
             // try. An exception from any of them ends the whole build, and no partial layout is
             // returned.
             try
             {
-                // The list order is the order the fields are passed to MKPWf9qSVT, so it follows
+                // The list order is the order the fields are passed to BuildCidData, so it follows
                 // the block's layout: title, description, target and show URLs, then three heading
                 // groups, each a heading followed by three text and URL pairs, and finally the
                 // background image. Each text entry is followed by the URL entry of the same index
@@ -40,9 +40,9 @@ namespace Prilarix.HuiChuan.Client
                 // "desc", so its dictionary is shaped differently from the text entries. Pause,
                 // ShowMode and State from SEMSeniorGoldenzoneEditor follow the list, and the last
                 // argument is null.
-                return MKPWf9qSVT(new List<JwCModel>
+                return BuildCidData(new List<JwCModel>
                 {
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Title,
                         new Dictionary<string, string>
@@ -54,7 +54,7 @@ namespace Prilarix.HuiChuan.Client
                             { "extra2", "MessageBox_ShowMessage" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Desctext,
                         new Dictionary<string, string>
@@ -66,18 +66,18 @@ namespace Prilarix.HuiChuan.Client
                             { "extra2", "MessageBox_ShowMessage" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Targeturl,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Showurl,
                         DefaultShowUrlDic(),
                         ""),
 
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.H1_1,
                         new Dictionary<string, string>
@@ -87,7 +87,7 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入一级头*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_1_1,
                         new Dictionary<string, string>
@@ -97,12 +97,12 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_1_1,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_1_2,
                         new Dictionary<string, string>
@@ -112,12 +112,12 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_1_2,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_1_3,
                         new Dictionary<string, string>
@@ -127,13 +127,13 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_1_3,
                         DefaultTargetUrlDic(),
                         ""),
 
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.H1_2,
                         new Dictionary<string, string>
@@ -144,7 +144,7 @@ namespace Prilarix.HuiChuan.Client
                         },
                         ""),
 
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_2_1,
                         new Dictionary<string, string>
@@ -154,12 +154,12 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_2_1,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_2_2,
                         new Dictionary<string, string>
@@ -169,12 +169,12 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_2_2,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_2_3,
                         new Dictionary<string, string>
@@ -184,13 +184,13 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_2_3,
                         DefaultTargetUrlDic(),
                         ""),
 
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.H1_3,
                         new Dictionary<string, string>
@@ -201,7 +201,7 @@ namespace Prilarix.HuiChuan.Client
                         },
                         ""),
 
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_3_1,
                         new Dictionary<string, string>
@@ -211,12 +211,12 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_3_1,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_3_2,
                         new Dictionary<string, string>
@@ -226,12 +226,12 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_3_2,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorGoldenzoneEditor.Subpathtext_3_3,
                         new Dictionary<string, string>
@@ -241,13 +241,13 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入标题*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorGoldenzoneEditor.Subpathurl_3_3,
                         DefaultTargetUrlDic(),
                         ""),
 
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Path_Files,
                         SEMSeniorGoldenzoneEditor.Picimg,
                         new Dictionary<string, string>
@@ -283,15 +283,15 @@ namespace Prilarix.HuiChuan.Client
             {
                 // This is the same build as the premium-client block with six fields: title,
                 // target URL, show URL, mini-program name, mini-program description and Appid. The
-                // list order is the order passed to MKPWf9qSVT. Appid is the only Ctl_Input_Single
+                // list order is the order passed to BuildCidData. Appid is the only Ctl_Input_Single
                 // entry, and it gets null instead of a prompt dictionary, so it has no "win",
                 // "title" or "desc" keys. Only the title entry carries extra1 and extra2. The
                 // prompt titles name the mini-program editor, so messages from this block can be
                 // told apart from the premium-client ones. Pause, ShowMode and State come from
                 // SEMSeniorIosAppEditor, and the last argument is null.
-                return MKPWf9qSVT(new List<JwCModel>
+                return BuildCidData(new List<JwCModel>
                 {
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorIosAppEditor.Title,
                         new Dictionary<string, string>
@@ -303,17 +303,17 @@ namespace Prilarix.HuiChuan.Client
                             { "extra2", "MessageBox_ShowMessage" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorIosAppEditor.Targeturl,
                         DefaultTargetUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Select_TargetUrl,
                         SEMSeniorIosAppEditor.Showurl,
                         DefaultShowUrlDic(),
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorIosAppEditor.Appname,
                         new Dictionary<string, string>
@@ -323,7 +323,7 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入小程序名称*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Text,
                         SEMSeniorIosAppEditor.Appdesc,
                         new Dictionary<string, string>
@@ -333,7 +333,7 @@ namespace Prilarix.HuiChuan.Client
                             { "desc",   "请输入小程序描述*" },
                         },
                         ""),
-                    Nn4WplNsp8(
+                    NewJwCModel(
                         EContentType.Ctl_Input_Single,
                         SEMSeniorIosAppEditor.Appid,
                         null,

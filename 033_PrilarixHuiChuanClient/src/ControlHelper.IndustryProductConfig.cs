@@ -33,9 +33,9 @@ namespace Prilarix.HuiChuan.Client
                 // description's third entry here, which is what sets this template apart. Keep
                 // each key paired with its value when editing, because swapping a value between
                 // fields changes that field's limits.
-                localItem = MKPWf9qSVT(new List<JwCModel>
+                localItem = BuildCidData(new List<JwCModel>
                 {
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(784) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1054)
                         }, {
@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(858), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Desctext, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Desctext, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1206) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1794)
                         }, {
@@ -53,9 +53,9 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(858), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Targeturl, DefaultTargetUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Showurl, DefaultShowUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Picture, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Picimg, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Targeturl, DefaultTargetUrlDic(), ""),
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Showurl, DefaultShowUrlDic(), ""),
+                    NewJwCModel(EContentType.Picture, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Picimg, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1228), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1382) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1252), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1382) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1278), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1294)
                         }, {
@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1344), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(984)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Telephone, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Telphone,   new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Telephone, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Telphone,   new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(3766), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(3786) }
                     } , GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(3820))
                 }, Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Pause,
@@ -108,9 +108,9 @@ namespace Prilarix.HuiChuan.Client
                 // stay the same. The three pairs are built identically, so a change to one group
                 // should usually be made to all three. Unlike the other two text fields, these
                 // carry only three entries, not five.
-                localItem = MKPWf9qSVT(new List<JwCModel>
+                localItem = BuildCidData(new List<JwCModel>
                 {
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Title, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Title, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(784) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1054)
                         }, {
@@ -119,7 +119,7 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(858), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Desctext, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Desctext, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(784) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(898)
                         }, {
@@ -128,37 +128,37 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(858), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Targeturl, DefaultTargetUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Showurl, DefaultShowUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_1_1, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Targeturl, DefaultTargetUrlDic(), ""),
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Showurl, DefaultShowUrlDic(), ""),
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_1_1, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(908) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(914)
                         } }, ""),
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_1_2, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_1_2, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(908) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1870)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_2_1, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_2_1, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(908) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(914)
                         } }, ""),
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_2_2, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_2_2, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(908) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1870)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_3_1, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_3_1, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(908) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(914)
                         } }, ""),
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_3_2, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathh1_1_3_2, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(908) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1870)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathurl_1, DefaultTargetUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Picture, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Picimg_1, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Subpathurl_1, DefaultTargetUrlDic(), ""),
+                    NewJwCModel(EContentType.Picture, Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.Picimg_1, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1228), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1372) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1252), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1382) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1278), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1294)
                         }, {
@@ -201,9 +201,9 @@ namespace Prilarix.HuiChuan.Client
                 // where the other templates use different values. The picture's first two values,
                 // 1946 and 1956, also differ from the 1382 and 1372 used elsewhere. The remaining
                 // three picture entries match in all three templates.
-                localItem = MKPWf9qSVT(new List<JwCModel>
+                localItem = BuildCidData(new List<JwCModel>
                 {
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Title, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Title, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(784) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(808)
                         }, {
@@ -212,7 +212,7 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(858), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Desctext, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Text, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Desctext, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(728), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(768), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(784) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(792), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1220)
                         }, {
@@ -221,9 +221,9 @@ namespace Prilarix.HuiChuan.Client
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(858), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(756)
                         } }, ""),
 
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Targeturl, DefaultTargetUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Showurl, DefaultShowUrlDic(), ""),
-                    Nn4WplNsp8(EContentType.Picture, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Picimg, new Dictionary<string,string> {
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Targeturl, DefaultTargetUrlDic(), ""),
+                    NewJwCModel(EContentType.Link, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Showurl, DefaultShowUrlDic(), ""),
+                    NewJwCModel(EContentType.Picture, Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Picimg, new Dictionary<string,string> {
                         { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1228), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1946) }, { GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1252), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1956) }, {
                             GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1278), GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(1294)
                         }, {
