@@ -71,8 +71,8 @@ namespace Prilarix.HuiChuan.Client.Common
         /// <summary>
         /// Keys are account ids as strings. Items follow the order of AppConfig.AccountList.
         /// </summary>
-        /// <summary> The account list in the forms ImportSelect (VcA7ZjKQ8Yw) and ImportPlan (GetAccountItems) call, as GetAccountDataSource. </summary>
-        internal static List<JwComboBoxItem> VcA7ZjKQ8Yw() => GetAccountDataSource();
+        /// <summary> The account list in the forms ImportSelect (GetAccountComboItems) and ImportPlan (GetAccountItems) call, as GetAccountDataSource. </summary>
+        internal static List<JwComboBoxItem> GetAccountComboItems() => GetAccountDataSource();
         internal static List<JwComboBoxItem> GetAccountItems() => GetAccountDataSource();
 
         internal static List<JwComboBoxItem> GetAccountDataSource()

@@ -44,10 +44,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 JwGroupBox_Plat.SetSelectedByKey((int)EPlatform.PC_计划);
                 JwGroupBox_Plat.Selected += OnPlatformSelected;
                 JwGroupBox_SourceType.Selected += OnSourceTypeSelected;
-                // The combo box and _accountItems each get their own call to VcA7ZjKQ8Yw, so they
+                // The combo box and _accountItems each get their own call to GetAccountComboItems, so they
                 // hold separate lists built from the same source.
-                JwComboBox_Account.SetDataSource(CommonDataSource.VcA7ZjKQ8Yw());
-                _accountItems = CommonDataSource.VcA7ZjKQ8Yw();
+                JwComboBox_Account.SetDataSource(CommonDataSource.GetAccountComboItems());
+                _accountItems = CommonDataSource.GetAccountComboItems();
                 JwComboBox_Account.SelectionChanged += JwComboBox_Account_SelectionChanged;
                 SetButton(UserControlPopup.ButtonType.Submit, "开始导入");
                 MyImportCsv.GetPlatformType += GetPlatform;
