@@ -79,7 +79,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // is read when the work item runs, not captured here.
                 ThreadPoolHelper.Work(() =>
                 {
-                    ImportManager.v8i7ZDbxN0G(Result.Data);
+                    ImportManager.RunImportSelect(Result.Data);
                 });
 
                 return Result;

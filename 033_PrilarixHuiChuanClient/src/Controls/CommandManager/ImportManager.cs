@@ -27,8 +27,8 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
         /// <summary>
         /// 导入选中的数据，完整的操作流程
         /// </summary>
-        // v8i7ZDbxN0G: the name ImportSelect's start button calls this entry by.
-        internal static void v8i7ZDbxN0G(ImportSelectResult aData) => ImportSelect(aData);
+        // RunImportSelect: the name ImportSelect's start button calls this entry by.
+        internal static void RunImportSelect(ImportSelectResult aData) => ImportSelect(aData);
 
         internal static void ImportSelect(ImportSelectResult aData)
         {
