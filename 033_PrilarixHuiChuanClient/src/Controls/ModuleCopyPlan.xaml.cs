@@ -1954,7 +1954,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     (aa as ModuleCopyKeyword).TarAccountId = this.TarAccountId;
                     (aa as ModuleCopyKeyword).TarPlanId = planId;
                     (aa as ModuleCopyKeyword).TarGroupId = this.TarGroupId;
-                    (aa as ModuleCopyKeyword).EOFYE9btO3(planId);
+                    (aa as ModuleCopyKeyword).SetPlanId(planId);
                 }
             }, this.StackPanel_Child_Keyword, true, DispatcherPriority.Normal);
         }
