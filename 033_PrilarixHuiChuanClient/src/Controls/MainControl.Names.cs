@@ -8,8 +8,8 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         internal List<MLeftTreeFilter> aFilter => this.treeFilters;
 
-        // pVKWOIr2mUB (ModuleImageUpload, to preselect its account): the same tree filter under its hidden name.
-        internal List<MLeftTreeFilter> pVKWOIr2mUB => this.treeFilters;
+        // LeftTreeFilters (ModuleImageUpload, to preselect its account): the same tree filter under its hidden name.
+        internal List<MLeftTreeFilter> LeftTreeFilters => this.treeFilters;
 
         // m_Materials (ModuleLogoUpload): the accounts chosen in the left tree, whose first the upload preselects.
         internal List<MLeftTreeFilter> m_Materials => this.treeFilters;

@@ -211,9 +211,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // Preselects the account of the first entry in that list; otherwise no account is
             // selected and ResultFilter refuses the submit.
-            if (ControlManager.MainControl.pVKWOIr2mUB != null && ControlManager.MainControl.pVKWOIr2mUB.Count > 0)
+            if (ControlManager.MainControl.LeftTreeFilters != null && ControlManager.MainControl.LeftTreeFilters.Count > 0)
             {
-                MyJwComboBox.SetSelectedByKey(ControlManager.MainControl.pVKWOIr2mUB[0].accId.ToString());
+                MyJwComboBox.SetSelectedByKey(ControlManager.MainControl.LeftTreeFilters[0].accId.ToString());
             }
 
             JwButton_Select2.Click += OnSelectFilesClick;
