@@ -1943,7 +1943,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     (aa as ModuleCopySEMIdea).TarAccountId = this.TarAccountId;
                     (aa as ModuleCopySEMIdea).TarPlanId = planId;
                     (aa as ModuleCopySEMIdea).TarGroupId = this.TarGroupId;
-                    (aa as ModuleCopySEMIdea).HwBxQ8VE0c(planId);
+                    (aa as ModuleCopySEMIdea).SetTargetPlanId(planId);
                 }
             }, this.StackPanel_Child_SEMIdea, true, DispatcherPriority.Normal);
 

@@ -12,6 +12,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         public static ImageSource ImageWarnBrush = new BitmapImage(new Uri(@"../Resources/Images/Copy/icon_501.png", UriKind.RelativeOrAbsolute));
 
         // ModuleCopyPlan's call when its target plan changes (hidden name): as SetTarPlanId.
-        internal void HwBxQ8VE0c(long planId) => SetTarPlanId(planId);
+        internal void SetTargetPlanId(long planId) => SetTarPlanId(planId);
     }
 }
