@@ -367,7 +367,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Any exception ends the loop, is logged, and falls through to the failure result
                 // below after the finally re-enables the controls.
-                Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(90776), ex);
+                ImageUploadLog.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(90776), ex);
             }
             finally
             {
@@ -410,7 +410,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			}
 			catch (Exception err)
 			{
-				Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(88876), err);
+				ImageUploadLog.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(88876), err);
 			}
 		}
 
@@ -442,7 +442,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			}
 			catch (Exception err)
 			{
-				Vxj7KMKo8n.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(28848), err);
+				ImageUploadLog.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(28848), err);
 			}
 		}
 
