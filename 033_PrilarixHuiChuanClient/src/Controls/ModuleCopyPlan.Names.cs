@@ -23,6 +23,6 @@ namespace Prilarix.HuiChuan.Client.Controls
     public partial class ModuleSchedule
     {
         // ModuleCopyPlan's end date for a plan with none: the open-ended date ModuleSchedule writes (_UnlimitDate).
-        internal static System.DateTime CBLWVUw0J4p => _UnlimitDate;
+        internal static System.DateTime UnlimitedEndDate => _UnlimitDate;
     }
 }

@@ -974,7 +974,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             DateTime nowDateTime = new DateTime(now.Year, now.Month, now.Day);
 
             DateTime startDate = this.planResult.Schedule.StartDate ?? nowDateTime;            
-            DateTime endDate = this.planResult.Schedule.EndDate ?? ModuleSchedule.CBLWVUw0J4p;
+            DateTime endDate = this.planResult.Schedule.EndDate ?? ModuleSchedule.UnlimitedEndDate;
 
             // A schedule cannot start in the past. For example, source dates from three days ago
             // to yesterday become start today, and because start is then after the end, the end
