@@ -368,7 +368,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         /// <param name="planId"></param>
         // ModuleCopyPlan's call when its target plan changes (hidden name): as CopyPlan.
-        internal void sy0WDZGhpLk(long planId) => CopyPlan(planId);
+        internal void CopyToPlan(long planId) => CopyPlan(planId);
 
         internal void CopyPlan(long planId)
         {

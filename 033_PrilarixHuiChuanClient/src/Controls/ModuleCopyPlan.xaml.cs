@@ -1932,7 +1932,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     (aa as ModuleCopyIdea).TarAccountId = this.TarAccountId;
                     (aa as ModuleCopyIdea).TarPlanId = planId;
                     (aa as ModuleCopyIdea).TarGroupId = this.TarGroupId;
-                    (aa as ModuleCopyIdea).sy0WDZGhpLk(planId);
+                    (aa as ModuleCopyIdea).CopyToPlan(planId);
                 }
             }, this.StackPanel_Child, true, DispatcherPriority.Normal);
 
