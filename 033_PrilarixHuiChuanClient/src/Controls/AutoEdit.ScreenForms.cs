@@ -1,8 +1,8 @@
 // The forms the senior and component screens call AutoEdit by, which no file holds. Each screen
 // asks for the names of the fields (to pair each with its editor column) and later writes the selected
 // row's values, one per field in that order; the names differ from screen to screen:
-// - the field names in layout order (GetColumnNames, GetControlNames, ..., Keys, the hidden g5iieoEyto): GetFileLabels;
-// - the values (SetValues, SetValue, SetData, ..., the hidden fyYiM6wdN8): SetValues, which writes each value
+// - the field names in layout order (GetColumnNames, GetControlNames, ..., Keys, the hidden ReadFileLabels): GetFileLabels;
+// - the values (SetValues, SetValue, SetData, ..., the hidden ApplyValues): SetValues, which writes each value
 //   into the named field of the same position.
 using System;
 using System.Collections.Generic;
@@ -72,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public List<string> GetPropertys() => GetFileLabels();
         public List<string> GetUsedColumnName() => GetFileLabels();
         public List<string> UcEditorCondition() => GetFileLabels();
-        public List<string> g5iieoEyto() => GetFileLabels();
+        public List<string> ReadFileLabels() => GetFileLabels();
         public List<string> Keys => GetFileLabels();
 
         public void AddRowData(List<string> aValues) => SetValues(aValues);
@@ -96,6 +96,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         public void UpdateEdit(List<string> aValues) => SetValues(aValues);
         public void UpdateLoadData(List<string> aValues) => SetValues(aValues);
         public void UpdateValues(List<string> aValues) => SetValues(aValues);
-        public void fyYiM6wdN8(List<string> aValues) => SetValues(aValues);
+        public void ApplyValues(List<string> aValues) => SetValues(aValues);
     }
 }

@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         list.Add((string)row[item4.Column]);
                     }
                 }
-                this.AutoEdit.fyYiM6wdN8(list);
+                this.AutoEdit.ApplyValues(list);
                 // The status text is passed to the editor as its error message.
                 this.AutoEdit.SetError(0, (string)row[Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus]);
             }
@@ -174,7 +174,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Keys are editor field names; only names that match a table column exactly are
                 // kept.
-                List<string> keys = this.AutoEdit.g5iieoEyto();
+                List<string> keys = this.AutoEdit.ReadFileLabels();
                 // On error the map may be left partly filled rather than null, so it is not
                 // rebuilt later.
                 _editorColumns = new Dictionary<string, Prilarix.Data.V3.SqlColumn>();

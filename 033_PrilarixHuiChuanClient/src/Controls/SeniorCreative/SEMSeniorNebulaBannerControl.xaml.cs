@@ -1474,7 +1474,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 						list2.Add((string)val3[value.Column]);
 					}
 				}
-				AutoEdit.fyYiM6wdN8(list2);
+				AutoEdit.ApplyValues(list2);
 				AutoEdit.SetError((long?)val3[Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag], (string)val3[Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus]);
 			}
 			catch (Exception exception)
@@ -1545,7 +1545,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				List<string> list = AutoEdit.g5iieoEyto();
+				List<string> list = AutoEdit.ReadFileLabels();
 				mColumnName = new Dictionary<string, SqlColumn>();
 				List<Column> list2 = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.GetColumns().ToList();
 				foreach (string item in list)
