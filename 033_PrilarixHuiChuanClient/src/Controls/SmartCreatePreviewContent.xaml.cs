@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// Publishes every row not yet published and reports the tab state through SetHeaderRight.
         /// Rows with the same group name share the group created by the first of them.
         /// </summary>
-        internal void FajkJpTpsR()
+        internal void PublishPending()
         {
             Dictionary<string, long> groupIds = new Dictionary<string, long>();
             int published = 0;

@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (_uc == null)
                     return true;
 
-                _uc.FajkJpTpsR();
+                _uc.PublishPending();
 
                 bool _Result = false;
 
