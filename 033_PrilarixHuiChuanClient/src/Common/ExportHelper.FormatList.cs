@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Client.Common
                     // URL is tried before giving up on the id part.
                     if (videoId == 0)
                     {
-                        videoId = Wsg70K8te3B.GetAfterUploadMessage(selectedAccountId, picUrl);
+                        videoId = UploadedVideoIds.GetAfterUploadMessage(selectedAccountId, picUrl);
                     }
                     if (videoId != 0)
                     {
@@ -168,7 +168,7 @@ namespace Prilarix.HuiChuan.Client.Common
                         long videoId = (long)item[HuiChuan.Idea.AssetVideoId];
                         if (videoId == 0)
                         {
-                            videoId = Wsg70K8te3B.GetAfterUploadMessage(selectedAccountId, (string)item[HuiChuan.Idea.VideoUrl]);
+                            videoId = UploadedVideoIds.GetAfterUploadMessage(selectedAccountId, (string)item[HuiChuan.Idea.VideoUrl]);
                         }
                         if (videoId != 0)
                         {
@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Common
                         long videoId = (long)item[HuiChuan.Idea.AssetVideoId];
                         if (videoId == 0)
                         {
-                            videoId = Wsg70K8te3B.GetAfterUploadMessage(selectedAccountId, (string)item[HuiChuan.Idea.VideoUrl]);
+                            videoId = UploadedVideoIds.GetAfterUploadMessage(selectedAccountId, (string)item[HuiChuan.Idea.VideoUrl]);
                         }
                         if (videoId != 0)
                         {
@@ -205,7 +205,7 @@ namespace Prilarix.HuiChuan.Client.Common
                         long videoId = (long)item[HuiChuan.Idea.AssetVideoId];
                         if (videoId == 0)
                         {
-                            videoId = Wsg70K8te3B.GetAfterUploadMessage(selectedAccountId, (string)item[HuiChuan.Idea.VideoUrl]);
+                            videoId = UploadedVideoIds.GetAfterUploadMessage(selectedAccountId, (string)item[HuiChuan.Idea.VideoUrl]);
                         }
                         if (videoId != 0)
                         {

@@ -127,7 +127,7 @@ namespace Prilarix.HuiChuan.Client.Common
             public static string GetVideoIds(long accId, long videoId) => videoId.ToString();
         }
 
-        static class Wsg70K8te3B
+        static class UploadedVideoIds
         {
             public static long GetAfterUploadMessage(long accId, string videoUrl) => m_VideoEditor.GetId(accId, videoUrl);
         }
