@@ -1434,7 +1434,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     var rResult = QuaveNor.Feed.Lanmenia.Material.LogoList(this.SourceAccountId, new List<long>() { ideaLogoId.Value });
                     if (rResult.Status == QuaveNor.EStatus.Success && rResult.Datas != null && rResult.Datas.Length > 0)
                     {
-                        this.SourceIdeaLogoImage = dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK.KZt7RLG9g9(rResult.Datas[0].FullFile);
+                        this.SourceIdeaLogoImage = dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK.LoadLogoImage(rResult.Datas[0].FullFile);
                         this.SourceIdeaLogoMd5 = rResult.Datas[0].Md5;
                     }
 
@@ -1591,7 +1591,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 SDK.Feed.Lanmenia.Model.ImageFileInfo imageFileInfo = HuiChuanClientData.HuiChuanClientQueries.ReadLogoByMd5(this.TarAccountId, this.SourceIdeaLogoMd5);
                 Int64 logoId = imageFileInfo == null ? 0 : imageFileInfo.Id;
                 String logoName = imageFileInfo == null ? string.Empty : imageFileInfo.Name;
-                BitmapImage bitmapImage = imageFileInfo == null ? null : dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK.KZt7RLG9g9(imageFileInfo.FullFile);
+                BitmapImage bitmapImage = imageFileInfo == null ? null : dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK.LoadLogoImage(imageFileInfo.FullFile);
 
                 var targetItem = new TargetItem
                 {

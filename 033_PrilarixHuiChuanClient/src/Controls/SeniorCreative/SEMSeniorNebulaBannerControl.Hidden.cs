@@ -5,14 +5,14 @@ namespace dy5Hcmasin1tLe9nxU
     internal static class ahl7GsQYSvWTqT8MFK
     {
         // Saves the grid's column layout, as the sibling screens' SaveColumnConfig does.
-        internal static void Pv77lFCfdt(Prilarix.HuiChuan.ColumnConfigEnum configType, System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> columns)
+        internal static void SaveGridColumns(Prilarix.HuiChuan.ColumnConfigEnum configType, System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> columns)
             => Prilarix.HuiChuan.Client.Common.ColumnConfigHelper.SaveColumnConfig(configType, columns);
 
         // The guard before batch add and add-parameter: the permission check, which stays closed.
         internal static bool w1o7CaPYBp() => Prilarix.HuiChuan.Client.Common.SentinelClient.ValidatePermission();
 
         // ModuleCopyPlan's load of a logo image from its local file, as the built ImageHelper loads it.
-        internal static System.Windows.Media.Imaging.BitmapImage KZt7RLG9g9(string imageFile) => Prilarix.Control.ImageHelper.GetBitmapImage(imageFile);
+        internal static System.Windows.Media.Imaging.BitmapImage LoadLogoImage(string imageFile) => Prilarix.Control.ImageHelper.GetBitmapImage(imageFile);
     }
 }
 

@@ -478,7 +478,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				ClientSettings.Pv77lFCfdt(ColumnConfigEnum.SEMNebulaBanner, JwDataGrid_SEMSeniorNebulaBanner.Columns);
+				ClientSettings.SaveGridColumns(ColumnConfigEnum.SEMNebulaBanner, JwDataGrid_SEMSeniorNebulaBanner.Columns);
 			}
 			catch (Exception exception)
 			{
