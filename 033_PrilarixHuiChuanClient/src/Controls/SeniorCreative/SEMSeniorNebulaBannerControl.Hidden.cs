@@ -21,7 +21,7 @@ namespace rwh8FDL5h30Rh3Pfjk
     internal static class htoK3vM2GpGB97r5bR
     {
         // The message box (text, caption, with or without cancel).
-        internal static void vpa70V3oACE(string text, string caption, bool showCancel)
+        internal static void ShowPrompt(string text, string caption, bool showCancel)
             => Prilarix.Control.JwMessageBox.Show(text, caption, showCancel);
     }
 }

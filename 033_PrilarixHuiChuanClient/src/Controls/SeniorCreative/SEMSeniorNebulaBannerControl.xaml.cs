@@ -645,7 +645,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				// they are read again when the upload runs.
 				if (JwDataGrid_SEMSeniorNebulaBanner.SelectedCount == 0)
 				{
-					MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+					MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 					return;
 				}
 				TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1001000L, TextResources.RCI7UiLdhuU(24492), ELocalMateriayType.SEMNebula.GetAttachBinderData());
@@ -828,7 +828,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int selectedCount = JwDataGrid_SEMSeniorNebulaBanner.SelectedCount;
 				if (selectedCount == 0)
 				{
-					MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+					MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 					return;
 				}
 				TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1005000L, TextResources.RCI7UiLdhuU(24716), ELocalMateriayType.SEMNebula.GetAttachBinderData());
@@ -847,7 +847,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int selectedCount = JwDataGrid_SEMSeniorNebulaBanner.SelectedCount;
 				if (selectedCount == 0)
 				{
-					MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+					MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 					return;
 				}
 				TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1005001L, TextResources.RCI7UiLdhuU(24354), ELocalMateriayType.SEMNebula.GetAttachBinderData());
@@ -868,7 +868,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			int selectedCount = JwDataGrid_SEMSeniorNebulaBanner.SelectedCount;
 			if (selectedCount == 0)
 			{
-				MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+				MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 				return;
 			}
 			TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1009000L, TextResources.RCI7UiLdhuU(24702), ELocalMateriayType.SEMNebula.GetAttachBinderData());
@@ -882,7 +882,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int selectedCount = JwDataGrid_SEMSeniorNebulaBanner.SelectedCount;
 				if (selectedCount == 0)
 				{
-					MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+					MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 					return;
 				}
 				TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1006000L, TextResources.RCI7UiLdhuU(24650), ELocalMateriayType.SEMNebula.GetAttachBinderData());
@@ -943,7 +943,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			int selectedCount = JwDataGrid_SEMSeniorNebulaBanner.SelectedCount;
 			if (selectedCount == 0)
 			{
-				MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+				MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 				return;
 			}
 			TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1007000L, TextResources.RCI7UiLdhuU(24442), ELocalMateriayType.SEMNebula.GetAttachBinderData());
@@ -957,7 +957,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int selectedIndex = GetSelectedCount();
 				if (selectedIndex == 0)
 				{
-					MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
+					MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(20202), TextResources.RCI7UiLdhuU(9114), false);
 					return;
 				}
 				Dictionary<EWordEditType, Action<Progress, long, List<long>, object>> dictionary = new Dictionary<EWordEditType, Action<Progress, long, List<long>, object>>
@@ -1002,7 +1002,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int selectedIndex = GetSelectedCount();
 				if (selectedIndex == 0)
 				{
-					MessagePrompt.vpa70V3oACE(TextResources.RCI7UiLdhuU(66596), TextResources.RCI7UiLdhuU(9114), false);
+					MessagePrompt.ShowPrompt(TextResources.RCI7UiLdhuU(66596), TextResources.RCI7UiLdhuU(9114), false);
 					return;
 				}
 				TrackingManager.ClickAsync(ETrackCode.SEMNebula, 1010000L, TextResources.RCI7UiLdhuU(66198), TextResources.RCI7UiLdhuU(137720) + ELocalMateriayType.SEMNebula.GetAttachBinderData());
