@@ -44,7 +44,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 {
                     lists = ListSplitHelper<long>.SplitByCount(idList, OperManager.GetQuantityLimit(EPlatform.Baidu, EMaterialType.Adgroup, EOperationType.Bind));
                 }
-                Auth auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                Auth auth = AuthHelper.GetAuth(_authAccountId);
 
                 // A progress value of -1 means no count yet, so counting starts at 0. Otherwise
                 // success continues from the totals of earlier upload stages, and index carries
@@ -55,7 +55,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 var cmdTemp = table.Select();
                 // Only segment rows with a pending change are read: Add, DeleteAndAdd or Modify.
                 cmdTemp.WhereBuilder = Sem.ImageSegmentEditor.Tag != (int)ETag.NoChange;
-                DataReader dataReaderTemp = cmdTemp.ExecuteDataReader(nbdwTPtLZ6);
+                DataReader dataReaderTemp = cmdTemp.ExecuteDataReader(_uploadDb);
                 ImageSegmentAdd arg = new ImageSegmentAdd();
                 Dictionary<long, AddImageSegmentType> argDic = new Dictionary<long, AddImageSegmentType>();
 
@@ -103,7 +103,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     // Only the first failure is logged. The other failed ids are not written.
                     if (deleteRes.Fails.Length > 0)
                     {
-                        MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), deleteRes.Fails[0] + "", "", "编码" + "", "重传-删除创意图片失败");
+                        _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), deleteRes.Fails[0] + "", "", "编码" + "", "重传-删除创意图片失败");
                     }
                 }
                 if (modifySegmentIds.Count > 0)
@@ -111,7 +111,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     var editimage = ImageSegment.Edit(auth.AccountId, GetImageSegmentEdit(modifySegmentIds.ToArray()));
                     if (editimage.Fails.Length > 0)
                     {
-                        MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), editimage.Fails[0] + "", "", "编码" + "", "重传-编辑创意图片失败");
+                        _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), editimage.Fails[0] + "", "", "编码" + "", "重传-编辑创意图片失败");
                     }
                 }
 
@@ -126,7 +126,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         List<long> deleteBindIds = new List<long>();
                         var cmdDe = Sem.ImageSegmentList.Select(Sem.ImageSegmentList.BindId, Sem.ImageSegmentList.Tag);
                         cmdDe.WhereBuilder = Sem.ImageSegmentList.AdgroupId == item;
-                        foreach (var read in cmdDe.ExecuteDataReader(nbdwTPtLZ6).Read())
+                        foreach (var read in cmdDe.ExecuteDataReader(_uploadDb).Read())
                         {
                             if ((int)read[Sem.ImageSegmentList.Tag] == (int)ETag.DeleteAndAdd)
                             {
@@ -136,20 +136,20 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         //解除方便后面添加新关联
                         if (deleteBindIds.Count > 0)
                         {
-                            var eliminateImageRes = AdgroupBindImage.AdgroupDeleteBindImage.Post(AuthHelper.GetAuth(jtTw9VlAhk),
+                            var eliminateImageRes = AdgroupBindImage.AdgroupDeleteBindImage.Post(AuthHelper.GetAuth(_authAccountId),
                             deleteBindIds.ToArray());
 
                             if (eliminateImageRes.body.data.Length > 0)
                             {
                                 // This removes the DeleteAndAdd rows of this ad group once the
                                 // platform reports any deletions.
-                                Sem.ImageSegmentList.Delete(Sem.ImageSegmentList.Tag == (int)ETag.DeleteAndAdd & Sem.ImageSegmentList.AdgroupId == item).ExecuteDataReader(nbdwTPtLZ6);
+                                Sem.ImageSegmentList.Delete(Sem.ImageSegmentList.Tag == (int)ETag.DeleteAndAdd & Sem.ImageSegmentList.AdgroupId == item).ExecuteDataReader(_uploadDb);
                             }
                         }
 
                         var cmd = Sem.ImageSegmentList.Select();
                         cmd.WhereBuilder = Sem.ImageSegmentList.AdgroupId == item;
-                        foreach (var addItem in cmd.ExecuteDataReader(nbdwTPtLZ6).Read())
+                        foreach (var addItem in cmd.ExecuteDataReader(_uploadDb).Read())
                         {
                             // A negative BindId marks a binding that has not been uploaded yet.
                             if (MyConvert.ToInt((string)addItem[Sem.ImageSegmentList.BindId]) < 0)
@@ -162,7 +162,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             var addRes = ImageSegment.AddBind(auth.AccountId, addIds);
                             if (addRes.Fails.Length > 0)
                             {
-                                MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), addRes.Fails[0] + "", "", "编码" + "", "新增图片关系创意失败");
+                                _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), addRes.Fails[0] + "", "", "编码" + "", "新增图片关系创意失败");
                             }
                             //新增关联成功后，获取bind后更新DB
                             foreach (var item2 in addRes.Datas)
@@ -171,12 +171,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 // does not bind again.
                                 var cmdUpdate = Sem.ImageSegmentList.Update(Sem.ImageSegmentList.BindId == item2.BindId, Sem.ImageSegmentList.Tag == (int)ETag.NoChange);
                                 cmdUpdate.WhereBuilder = Sem.ImageSegmentList.AdgroupId == item2.Groupid & Sem.ImageSegmentList.SegmentId == item2.SegmentId;
-                                cmdUpdate.ExecuteNonQuery(nbdwTPtLZ6);
+                                cmdUpdate.ExecuteNonQuery(_uploadDb);
                             }
                         }
                     }
                     int successTemp = 0;
-                    successTemp = UploadSaveManager.Save_AdgroupEdit(nbdwTPtLZ6, items);
+                    successTemp = UploadSaveManager.Save_AdgroupEdit(_uploadDb, items);
                     success += successTemp;
                     // Failures for the batch are its size minus the saved count, for example
                     // 20 ids with 18 saved add 2 to index. This runs once per batch.
@@ -211,7 +211,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     return;
                 if (progress.IsCancel) return;
                 var list = ListSplitHelper<long>.SplitByCount(idList, OperManager.GetQuantityLimit(EPlatform.Baidu, EMaterialType.Adgroup, EOperationType.Edit));
-                var auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                var auth = AuthHelper.GetAuth(_authAccountId);
 
                 int success = progress.Value == -1 ? 0 : (int)progress.Value;
                 int index = MyConvert.ToInt(progress.Tag);
@@ -228,7 +228,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref index);
                             progress.Tag = index;
-                            MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item + "", "全部", "编码" + "", "获取推广组编辑信息失败");
+                            _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item + "", "全部", "编码" + "", "获取推广组编辑信息失败");
                         }
                         progress.SetText(string.Format("上传成功{0},失败{1}", success, index));
                         return;
@@ -242,13 +242,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             var grupName = "";
                             if (modelEdit.Length > item.Postion)
                                 grupName = modelEdit[item.Postion].GroupName;
-                            MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item.Id + "", grupName, item.Code + "", item.Message + "");
+                            _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item.Id + "", grupName, item.Code + "", item.Message + "");
                         }
                     var listIds = res.Datas != null && res.Datas.Length > 0 ? res.Datas.Select(o => o.GroupId.Value).ToList() : new List<long>();
 
                     int successTemp = 0;
                     if (listIds.Count > 0)
-                        successTemp = UploadSaveManager.Save_AdgroupEdit(nbdwTPtLZ6, listIds);
+                        successTemp = UploadSaveManager.Save_AdgroupEdit(_uploadDb, listIds);
                     success += successTemp;
                     // Ids the platform did not confirm or that were not saved count as failures.
                     index += (items.Count - successTemp);
@@ -281,7 +281,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     return;
                 if (progress.IsCancel) return;
                 var list = ListSplitHelper<long>.SplitByCount(idList, OperManager.GetQuantityLimit(EPlatform.Baidu, EMaterialType.Adgroup, EOperationType.Add));
-                var auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                var auth = AuthHelper.GetAuth(_authAccountId);
 
                 int success = progress.Value == -1 ? 0 : (int)progress.Value;
                 int index = MyConvert.ToInt(progress.Tag);
@@ -291,7 +291,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     GroupEdit[] models;
                     if (progress.IsCancel) return;
                     List<GroupEdit> notUploadList = new List<GroupEdit>();
-                    // Ad groups under plans listed in a50wpbrIN6 are moved to notUploadList and
+                    // Ad groups under plans listed in _failedPlanIds are moved to notUploadList and
                     // left out of models.
                     models = GrupEditor_GetAdgroupEdit(items, notUploadList);//不包含（计划不要列表中无好的）
                     if (models == null)
@@ -300,8 +300,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref index);
                             progress.Tag = index;
-                            tVUwHHeSRh.Add(item);//获取编辑信息失败，无法进行操作
-                            MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item + "", "", "编码" + "", "获取推广组编辑信息失败");
+                            _failedGroupIds.Add(item);//获取编辑信息失败，无法进行操作
+                            _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item + "", "", "编码" + "", "获取推广组编辑信息失败");
                         }
                         progress.SetText(string.Format("上传成功{0},失败{1}", success, index));
                         // Ends the whole add stage, so successIdlist stays empty even if earlier
@@ -314,9 +314,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         foreach (var item in notUploadList)
                         {
-                            MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item.GroupId + "", item.GroupName, "编码" + "", "计划不要列表");
+                            _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item.GroupId + "", item.GroupName, "编码" + "", "计划不要列表");
                             // Each skipped group counts as a failure, but it is not added to
-                            // tVUwHHeSRh. That does not upset the pairing, since skipped groups
+                            // _failedGroupIds. That does not upset the pairing, since skipped groups
                             // are not in models.
                             Interlocked.Increment(ref index);
                         }
@@ -334,12 +334,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             {
                                 grupName = models[item.Postion].GroupName;
 
-                                // The failed local id goes into tVUwHHeSRh, which the pairing loop
+                                // The failed local id goes into _failedGroupIds, which the pairing loop
                                 // below reads to skip this model. The Postion bounds check above
                                 // keeps a bad position from throwing here.
-                                tVUwHHeSRh.Add(models[item.Postion].GroupId.Value);//新增失败推广组id
+                                _failedGroupIds.Add(models[item.Postion].GroupId.Value);//新增失败推广组id
                             }
-                            MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(),
+                            _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(),
                                 item.Id + "",
                                 grupName,
                                 item.Code + "",
@@ -349,19 +349,19 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     //没报错的
                     var datas = res.Datas;
                     // Walks models and the successful results in step: i covers every model sent,
-                    // j advances only for a model whose id is not in tVUwHHeSRh, so the k-th
+                    // j advances only for a model whose id is not in _failedGroupIds, so the k-th
                     // non-failed model is paired with datas[k]. This holds only if the platform
-                    // returns successes in request order. An id already in tVUwHHeSRh from an
+                    // returns successes in request order. An id already in _failedGroupIds from an
                     // earlier batch or earlier failure is also skipped, so no result is consumed
                     // for it.
                     for (int i = 0, j = 0; models.Length > i; i++)
                     {
-                        // The local id is matched against tVUwHHeSRh, so the shared failure list
+                        // The local id is matched against _failedGroupIds, so the shared failure list
                         // decides which rows get saved. Each saved local id is replaced by the
                         // platform id from datas[j].
-                        if (!tVUwHHeSRh.Exists(o => o == models[i].GroupId.Value))//new增加成功后更新数据库拿到返回的ID
+                        if (!_failedGroupIds.Exists(o => o == models[i].GroupId.Value))//new增加成功后更新数据库拿到返回的ID
                         {
-                            UploadSaveManager.Save_AdgroupAdd(nbdwTPtLZ6, models[i].GroupId.Value, datas[j].GroupId.Value);
+                            UploadSaveManager.Save_AdgroupAdd(_uploadDb, models[i].GroupId.Value, datas[j].GroupId.Value);
                             successList.Add(datas[j].GroupId.Value);
                             success++;
                             j++;
@@ -397,7 +397,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     return;
                 if (progress.IsCancel) return;
                 var list = ListSplitHelper<long>.SplitByCount(idList, OperManager.GetQuantityLimit(EPlatform.Baidu, EMaterialType.Adgroup, EOperationType.Delete));
-                var auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                var auth = AuthHelper.GetAuth(_authAccountId);
 
                 int success = progress.Value == -1 ? 0 : (int)progress.Value;
                 int index = MyConvert.ToInt(progress.Tag);
@@ -422,7 +422,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             {
                                 // The indexer throws if a failed id has no local name. The outer
                                 // catch then ends the delete stage.
-                                MSwwSQxE5m.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item.Id + "", names[item.Id.Value],
+                                _logProgress.WriteLog(EMaterialType.Adgroup.GetAttachBinderData(), item.Id + "", names[item.Id.Value],
                                     item.Code + "", item.Message + "");
                             }
                         }
@@ -433,7 +433,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                     int successTemp = 0;
                     if (listIds.Count > 0)
-                        successTemp = UploadSaveManager.Save_AdgroupDelete(nbdwTPtLZ6, listIds);
+                        successTemp = UploadSaveManager.Save_AdgroupDelete(_uploadDb, listIds);
                     success += successTemp;
                     index += (items.Count - successTemp);
                     progress.Tag = index;
@@ -460,7 +460,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             // Comparing to an array builds a match on any of the ids. An empty idList returns an
             // empty dictionary.
             cmd.WhereBuilder = Sem.GroupList.GroupId == idList.ToArray();
-            DataReader dataReader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            DataReader dataReader = cmd.ExecuteDataReader(_uploadDb);
             Dictionary<long, string> names = new Dictionary<long, string>();
             foreach (var item in dataReader.Read())
             {
@@ -484,7 +484,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             // editor are returned, because of the inner joins. Ids without those rows are silently
             // left out.
             cmd.WhereBuilder = Sem.GroupEditor.GroupId == idList.ToArray();
-            DataReader dataReader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            DataReader dataReader = cmd.ExecuteDataReader(_uploadDb);
             List<GroupEdit> list = new List<GroupEdit>();
             foreach (var item in dataReader.Read())
             {
@@ -497,7 +497,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 if (notUploadList != null)
                 {
                     // Needs PlanId to be non-null. .Value throws on a null plan id.
-                    if (a50wpbrIN6.Contains(mo.PlanId.Value))
+                    if (_failedPlanIds.Contains(mo.PlanId.Value))
                     {
                         notUploadList.Add(mo);
                         continue;

@@ -30,22 +30,22 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         private DBIndex _db;
 
         /// <summary>The database index the selects, updates and deletes of .2-.5 and _new_ run on.</summary>
-        private DBIndex nbdwTPtLZ6;
+        private DBIndex _uploadDb;
 
         /// <summary>The account id that AuthHelper.GetAuth is asked for.</summary>
-        private long jtTw9VlAhk;
+        private long _authAccountId;
 
         /// <summary>Ad groups whose upload failed: their keywords and ideas are left out of the request.</summary>
-        private List<long> tVUwHHeSRh = new List<long>();
+        private List<long> _failedGroupIds = new List<long>();
 
         /// <summary>Plans whose upload failed: their ad groups and keywords are left out of the request.</summary>
-        private List<long> a50wpbrIN6 = new List<long>();
+        private List<long> _failedPlanIds = new List<long>();
 
         /// <summary>The keyword columns RetrieveKeword (.Keywords) reads: the client's keyword column list that .Constructors fills.</summary>
-        private static SqlColumn[] EohwDUhWgj => _keywordColumn;
+        private static SqlColumn[] _keywordEditColumns => _keywordColumn;
 
         /// <summary>The group columns RetrieveGroup (.Keywords) reads: the edited values and the listed ones it compares them with.</summary>
-        private static readonly SqlColumn[] mb2w7h41Yl =
+        private static readonly SqlColumn[] _groupEditColumns =
         {
             Sem.GroupList.PlanId, Sem.GroupEditor.GroupId, Sem.GroupEditor.GroupName, Sem.GroupEditor.PcFinalUrl,
             Sem.GroupEditor.MobileFinalUrl, Sem.GroupEditor.PcTrackParam, Sem.GroupEditor.MobileTrackParam,

@@ -22,12 +22,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// </summary>
         IdeaEdit[] GetIdeaEdits(List<long> p_accountIds)
         {
-            var cmd = Sem.IdeaEditor.Select(lcmwaqWGuG);
+            var cmd = Sem.IdeaEditor.Select(_ideaEditColumns);
             cmd.InnerJoin(Sem.IdeaList, new ColumnPair(Sem.IdeaEditor.IdeaId, Sem.IdeaList.IdeaId));
             cmd.InnerJoin(Sem.Idea, new ColumnPair(Sem.Idea.IdeaId, Sem.IdeaList.IdeaId));
             cmd.WhereBuilder = Sem.IdeaEditor.IdeaId == p_accountIds.ToArray();
 
-            var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            var reader = cmd.ExecuteDataReader(_uploadDb);
 
             var items = new List<IdeaEdit>();
             foreach (var readerItem in reader.Read())
@@ -61,9 +61,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 }
                 // Pause is sent only when the mapped old and new values differ. Otherwise it stays
                 // unset.
-                if (!hXMwrHKcro((Int32)readerItem[Sem.IdeaEditor.Pause]).Equals(hXMwrHKcro((Int32)readerItem[Sem.IdeaEditor.OldPause])))
+                if (!PauseToBool((Int32)readerItem[Sem.IdeaEditor.Pause]).Equals(PauseToBool((Int32)readerItem[Sem.IdeaEditor.OldPause])))
                 {
-                    idea.Pause = hXMwrHKcro((Int32)readerItem[Sem.IdeaEditor.Pause]);
+                    idea.Pause = PauseToBool((Int32)readerItem[Sem.IdeaEditor.Pause]);
                 }
                 idea.PcDestinationUrl = (string)readerItem[Sem.IdeaEditor.PcDestinationUrl];
                 // The literal text "NULL" is treated the same as a missing URL and sent as an
@@ -92,16 +92,16 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         }
 
         /// <summary>The task's log the creative and keyword steps write their failures to: the parent progress of UploadContent.</summary>
-        private ProgressGroup MSwwSQxE5m => _Progress;
+        private ProgressGroup _logProgress => _Progress;
 
         /// <summary>The stored pause flag as the platform's (1 is paused), as GetBool reads it.</summary>
-        private static bool hXMwrHKcro(int pause) => GetBool(pause);
+        private static bool PauseToBool(int pause) => GetBool(pause);
 
         /// <summary>The stored pause flag as the platform's (1 is paused), as GetBool reads it.</summary>
         private static bool IntToBool(int pause) => GetBool(pause);
 
         /// <summary>The creative columns GetIdeaEdits reads: the edited values and the old copies beside them.</summary>
-        private static readonly SqlColumn[] lcmwaqWGuG =
+        private static readonly SqlColumn[] _ideaEditColumns =
         {
             Sem.IdeaList.GroupId, Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.Title, Sem.IdeaEditor.Tabs, Sem.IdeaEditor.OldTabs,
             Sem.IdeaEditor.Description1, Sem.IdeaEditor.Description2, Sem.IdeaEditor.MobileDestinationUrl, Sem.IdeaEditor.PcDestinationUrl,
@@ -109,7 +109,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         };
 
         /// <summary>The creative columns .Ideas's Getideaeditsadd reads for new creatives.</summary>
-        private static readonly SqlColumn[] aQAw6hPgSW =
+        private static readonly SqlColumn[] _ideaAddColumns =
         {
             Sem.IdeaList.GroupId, Sem.IdeaList.PlanId, Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.Title, Sem.IdeaEditor.Tabs,
             Sem.IdeaEditor.Description1, Sem.IdeaEditor.Description2, Sem.IdeaEditor.MobileDestinationUrl, Sem.IdeaEditor.PcDestinationUrl,
@@ -117,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         };
 
         /// <summary>The keyword columns .Ideas's GetKeywords reads: the edited values and the downloaded ones as "Original...".</summary>
-        private static readonly SqlColumn[] sMXwn80hw9 =
+        private static readonly SqlColumn[] _keywordUploadColumns =
         {
             Sem.KeywordList.GroupId, Sem.KeywordEditor.KeywordId, Sem.KeywordEditor.DeeplinkUrl, Sem.KeywordEditor.Tabs,
             Sem.KeywordEditor.MatchType, Sem.KeywordEditor.MiniProgramUrl, Sem.KeywordEditor.MobileDestinationUrl, Sem.KeywordEditor.Pause,

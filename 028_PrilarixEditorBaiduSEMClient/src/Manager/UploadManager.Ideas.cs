@@ -18,12 +18,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private KeywordEdit[] GetKeywords(List<long> ids)
         {
-            Command command = Sem.KeywordEditor.Select(sMXwn80hw9);
+            Command command = Sem.KeywordEditor.Select(_keywordUploadColumns);
             command.InnerJoin(Sem.KeywordList, new ColumnPair(Sem.KeywordEditor.KeywordId, Sem.KeywordList.KeywordId));
             command.InnerJoin(Sem.Keyword, new ColumnPair(Sem.Keyword.KeywordId, Sem.KeywordList.KeywordId));
             command.WhereBuilder = Sem.KeywordEditor.KeywordId == ids.ToArray();
 
-            DataReader dr = command.ExecuteDataReader(nbdwTPtLZ6);
+            DataReader dr = command.ExecuteDataReader(_uploadDb);
 
             List<KeywordEdit> keywrodEdits = new List<KeywordEdit>();
             foreach (var itp in dr.Read())
@@ -193,7 +193,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 var lst = ListSplitHelper<long>.SplitByCount(editIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Update));
 
-                SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(jtTw9VlAhk);
+                SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(_authAccountId);
                 // Count and error resume from the shared progress, so delete, add and edit keep
                 // adding to one running total. A Value of -1 means nothing has been set yet.
                 int count = (int)(progress.Value == -1 ? 0 : progress.Value);
@@ -214,7 +214,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                            Interlocked.Increment(ref error);
                             progress.Tag = error;
-                            MSwwSQxE5m.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), it.ToString(), "创意数据错误", "", "标题为空");
+                            _logProgress.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), it.ToString(), "创意数据错误", "", "标题为空");
                         }
                         progress.SetText($"{count}个 / {error}个 失败");
                         return;
@@ -233,7 +233,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 strtitle = result[itp.Postion].Title;
                             }
 
-                            MSwwSQxE5m.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.Id.ToString(), strtitle, itp.Code.ToString(), itp.Message);
+                            _logProgress.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.Id.ToString(), strtitle, itp.Code.ToString(), itp.Message);
                         }
                     }
 
@@ -242,7 +242,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     if (datas != null && datas.Length > 0)
                     {
                         var list = datas.Select(a => a.IdeaId.Value).ToList();
-                        successCount = UploadSaveManager.SaveIdeaUploadResult(nbdwTPtLZ6, list);
+                        successCount = UploadSaveManager.SaveIdeaUploadResult(_uploadDb, list);
                     }
                     count += successCount;
                     // Errors are derived as batch size minus saved rows, so platform failures are
@@ -271,7 +271,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 var lst = ListSplitHelper<long>.SplitByCount(addIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Add));
 
-                SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(jtTw9VlAhk);
+                SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(_authAccountId);
                 int count = (int)(progress.Value == -1 ? 0 : progress.Value);
                 int error = MyConvert.ToInt(progress.Tag, 0);
                 foreach (var item in lst)
@@ -289,7 +289,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref error);
                             progress.Tag = error;
-                            MSwwSQxE5m.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), it.ToString(), "创意数据错误", "", "标题为空");
+                            _logProgress.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), it.ToString(), "创意数据错误", "", "标题为空");
                         }
                         progress.SetText($"{count}个 / {error}个 失败");
                         return;
@@ -299,7 +299,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         foreach (var itp in failidea)
                         {
-                            MSwwSQxE5m.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.IdeaId.ToString(), itp.Title, "", "创意中有结构相同创意");
+                            _logProgress.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.IdeaId.ToString(), itp.Title, "", "创意中有结构相同创意");
                             Interlocked.Increment(ref error);
                         }
                     }
@@ -316,7 +316,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 strtitle = result[itp.Postion].Title;
                             }
 
-                            MSwwSQxE5m.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.Id.ToString(), strtitle, itp.Code.ToString(), itp.Message);
+                            _logProgress.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.Id.ToString(), strtitle, itp.Code.ToString(), itp.Message);
                             // Unlike edit and delete, add counts each platform failure one by one,
                             // and skipped duplicates add to error separately, because success is
                             // counted per returned id.
@@ -337,7 +337,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 // result, so indexes stay aligned.
                                 if (!(datas[i].IdeaId == 0))
                                 {
-                                    UploadSaveManager.SaveIdeaUploadAddResult(nbdwTPtLZ6, result[i].IdeaId.Value, datas[i].IdeaId.Value);
+                                    UploadSaveManager.SaveIdeaUploadAddResult(_uploadDb, result[i].IdeaId.Value, datas[i].IdeaId.Value);
                                     count++;
                                 }
                             }
@@ -367,7 +367,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 var lst = ListSplitHelper<long>.SplitByCount(deleteIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Delete));
 
-                SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(jtTw9VlAhk);
+                SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(_authAccountId);
                 int count = (int)(progress.Value == -1 ? 0 : progress.Value);
                 int error = MyConvert.ToInt(progress.Tag, 0);
                 foreach (var item in lst)
@@ -394,7 +394,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 // The indexer throws KeyNotFoundException if a failed id has no
                                 // local title row; the catch then ends the whole delete pass and
                                 // leaves the counters already published.
-                                MSwwSQxE5m.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.Id.ToString(), failMap[itp.Id.Value], itp.Code.ToString(), itp.Message);
+                                _logProgress.WriteLog(SDK.EMaterialType.Idea.GetAttachBinderData(), itp.Id.ToString(), failMap[itp.Id.Value], itp.Code.ToString(), itp.Message);
                             }
                         }
                     }
@@ -411,7 +411,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     }
                     if (list.Count > 0)
                     {
-                        successCount = UploadSaveManager.DeleteIdeaUploadResult(nbdwTPtLZ6, list);
+                        successCount = UploadSaveManager.DeleteIdeaUploadResult(_uploadDb, list);
                     }
                     count += successCount;
                     // Anything in the batch not confirmed by the local save counts as an error, so
@@ -436,7 +436,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         {
             Command command = Sem.IdeaEditor.Select(Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.Title);
             command.WhereBuilder = Sem.IdeaEditor.IdeaId == ids.ToArray();
-            DataReader dr = command.ExecuteDataReader(nbdwTPtLZ6);
+            DataReader dr = command.ExecuteDataReader(_uploadDb);
 
             Dictionary<long, string> map = new Dictionary<long, string>();
             foreach (var item in dr.Read())
@@ -449,11 +449,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private SDK.Model.IdeaEdit[] Getideaeditsadd(List<long> ids, List<SDK.Model.IdeaEdit> failidea = null)
         {
-            Command command = Sem.IdeaEditor.Select(aQAw6hPgSW);
+            Command command = Sem.IdeaEditor.Select(_ideaAddColumns);
             command.InnerJoin(Sem.IdeaList, new ColumnPair(Sem.IdeaEditor.IdeaId, Sem.IdeaList.IdeaId));
             command.WhereBuilder = Sem.IdeaEditor.IdeaId == ids.ToArray();
 
-            DataReader dr = command.ExecuteDataReader(nbdwTPtLZ6);
+            DataReader dr = command.ExecuteDataReader(_uploadDb);
 
             List<SDK.Model.IdeaEdit> ideas = new List<SDK.Model.IdeaEdit>();
             foreach (var item in dr.Read())
@@ -469,7 +469,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     // Creatives under plans or groups in these sets are held back from this add
                     // and reported as failures by the caller. The check only runs when a failidea
                     // list is given; without one they are sent.
-                    if(a50wpbrIN6.Contains((long)item[Sem.IdeaList.PlanId])|| tVUwHHeSRh.Contains((long)item[Sem.IdeaList.GroupId])) //暂停计划，添加的创意先不添加
+                    if(_failedPlanIds.Contains((long)item[Sem.IdeaList.PlanId])|| _failedGroupIds.Contains((long)item[Sem.IdeaList.GroupId])) //暂停计划，添加的创意先不添加
                     {
                         failidea.Add(itm);
                         continue;

@@ -50,12 +50,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private GroupEdit[] RetrieveGroup(List<long> groupIds)
         {
-            var select = Data.V3.Sem.GroupEditor.Select(mb2w7h41Yl);
+            var select = Data.V3.Sem.GroupEditor.Select(_groupEditColumns);
             select.InnerJoin(Data.V3.Sem.GroupList, new ColumnPair(Data.V3.Sem.GroupEditor.GroupId, Data.V3.Sem.GroupList.GroupId));
             select.InnerJoin(Data.V3.Sem.Group, new ColumnPair(Data.V3.Sem.Group.GroupId, Data.V3.Sem.GroupList.GroupId));
             select.InnerJoin(Data.V3.Sem.PlanEditor, new ColumnPair(Data.V3.Sem.PlanEditor.PlanId, Data.V3.Sem.GroupList.PlanId));
             select.WhereBuilder = Data.V3.Sem.GroupEditor.GroupId == groupIds.ToArray();
-            DataReader reader = select.ExecuteDataReader(this.nbdwTPtLZ6);
+            DataReader reader = select.ExecuteDataReader(this._uploadDb);
             List<GroupEdit> list = new List<GroupEdit>();
             foreach (DataReaderItem item in reader.Read())
             {
@@ -136,7 +136,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             // segmentId is matched as a set of IDs. Segments with no editor row are simply missing
             // from SegmentTypes.
             select.WhereBuilder = Data.V3.Sem.ImageSegmentEditor.SegmentId == segmentId.ToArray();
-            DataReader reader = select.ExecuteDataReader(this.nbdwTPtLZ6);
+            DataReader reader = select.ExecuteDataReader(this._uploadDb);
             List<ImageSegmentInfo> list = new List<ImageSegmentInfo>();
             foreach (var item in reader.Read())
             {
@@ -168,10 +168,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private KeywordEdit[] RetrieveKeword(List<long> keywordIds, List<KeywordEdit> disableList = null)
         {
-            var select = Data.V3.Sem.KeywordEditor.Select(EohwDUhWgj);
+            var select = Data.V3.Sem.KeywordEditor.Select(_keywordEditColumns);
             select.InnerJoin(Data.V3.Sem.KeywordList, new ColumnPair(Data.V3.Sem.KeywordEditor.KeywordId, Data.V3.Sem.KeywordList.KeywordId));
             select.WhereBuilder = Data.V3.Sem.KeywordEditor.KeywordId == keywordIds.ToArray();
-            DataReader reader = select.ExecuteDataReader(this.nbdwTPtLZ6);
+            DataReader reader = select.ExecuteDataReader(this._uploadDb);
             List<KeywordEdit> list = new List<KeywordEdit>();
             foreach (var item in reader.Read())
             {
@@ -187,7 +187,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     // add path does. Keywords whose plan or group is in these sets go into the
                     // list and are left out of the request. Only GroupId, KeywordId and Keyword
                     // are filled in for them, which is enough to write the log line.
-                    if (this.a50wpbrIN6.Contains((long)item[Data.V3.Sem.KeywordList.PlanId]) || this.tVUwHHeSRh.Contains((long)item[Data.V3.Sem.KeywordList.GroupId]))
+                    if (this._failedPlanIds.Contains((long)item[Data.V3.Sem.KeywordList.PlanId]) || this._failedGroupIds.Contains((long)item[Data.V3.Sem.KeywordList.GroupId]))
                     {
                         disableList.Add(ke);
                         continue;
@@ -360,7 +360,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 }
                 //修改
                 List<List<long>> splitData = ListSplitHelper<long>.SplitByCount(keywordIds, OperManager.GetQuantityLimit(EPlatform.BaiduSem, EMaterialType.关键词, EOperationType.修改));
-                Auth auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                Auth auth = AuthHelper.GetAuth(_authAccountId);
                 // A Value of -1 means nothing has been counted yet, so counting starts at 0.
                 int n = prog.Value == -1 ? 0 : (int)prog.Value;
 
@@ -385,7 +385,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref editError);
                             prog.Tag = editError;
-                            this.MSwwSQxE5m.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item2.ToString(), MySchedulesConfig.NOTNAME, ((int)UploadErrorType.关键词已被拒绝).ToString(), UploadErrorType.关键词已被拒绝.GetRemark());
+                            this._logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item2.ToString(), MySchedulesConfig.NOTNAME, ((int)UploadErrorType.关键词已被拒绝).ToString(), UploadErrorType.关键词已被拒绝.GetRemark());
                         }
                         prog.SetText(string.Format(MySchedulesConfig.ProcessText, n, editError));
                         // Returning here skips SetValue, so the progress value keeps its last
@@ -406,7 +406,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             {
                                 nameLog = keyword[(int)item3.Postion].Keyword;
                             }
-                            this.MSwwSQxE5m.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), nameLog, item3.Code.ToString(), item3.Message);
+                            this._logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), nameLog, item3.Code.ToString(), item3.Message);
                         }
                     }
                     var arrRsyncData = ret.Datas;
@@ -416,7 +416,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         // Only the IDs the platform returned are written back. Failed items are
                         // left unsynced locally.
                         List<long> rsyncNameData = arrRsyncData.Select(p => (long)p.KeywordId).ToList();
-                        number = UploadSaveManager.RsyncUploadOnlyEditId(this.nbdwTPtLZ6, rsyncNameData);
+                        number = UploadSaveManager.RsyncUploadOnlyEditId(this._uploadDb, rsyncNameData);
                     }
                     n += number;
                     // Errors are counted as the batch size minus the rows written back. An ID the
@@ -457,7 +457,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 // Batch size comes from the platform limit for keyword additions, which may differ
                 // from the limits for edit and delete.
                 List<List<long>> splitData = ListSplitHelper<long>.SplitByCount(keywordIds, OperManager.GetQuantityLimit(EPlatform.BaiduSem, EMaterialType.关键词, EOperationType.新增));
-                Auth auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                Auth auth = AuthHelper.GetAuth(_authAccountId);
                 int n = prog.Value == -1 ? 0 : (int)prog.Value;
 
                 int addError = MyConvert.ToInt(prog.Tag, 0);
@@ -479,7 +479,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref addError);
                             prog.Tag = addError;
-                            this.MSwwSQxE5m.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item2.ToString(), MySchedulesConfig.NOTNAME, ((int)UploadErrorType.关键词已被拒绝).ToString(), UploadErrorType.关键词已被拒绝.GetRemark());
+                            this._logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item2.ToString(), MySchedulesConfig.NOTNAME, ((int)UploadErrorType.关键词已被拒绝).ToString(), UploadErrorType.关键词已被拒绝.GetRemark());
                         }
                         prog.SetText(string.Format(MySchedulesConfig.ProcessText, n, addError));
                         return;
@@ -490,7 +490,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         foreach (var item2 in disableList)
                         {
-                            MSwwSQxE5m.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item2.KeywordId.ToString(), item2.Keyword, UploadErrorType.待新建的计划已拒绝.GetAttachBinderData(), UploadErrorType.待新建的计划已拒绝.GetRemark());
+                            _logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item2.KeywordId.ToString(), item2.Keyword, UploadErrorType.待新建的计划已拒绝.GetAttachBinderData(), UploadErrorType.待新建的计划已拒绝.GetRemark());
                             Interlocked.Increment(ref addError);
                         }
                     }
@@ -505,7 +505,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             {
                                 nameLog = keyword[(int)item3.Postion].Keyword;
                             }
-                            this.MSwwSQxE5m.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), nameLog, item3.Code.ToString(), item3.Message);
+                            this._logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), nameLog, item3.Code.ToString(), item3.Message);
                             // Additions count errors one by one: each platform failure and each
                             // keyword under a rejected plan or group. This differs from edit and
                             // delete, which subtract the written-back rows from the batch size.
@@ -526,7 +526,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                     // keyword[i]. The local ID is swapped for the platform ID only
                                     // when the platform returned a non-zero ID in that slot. Any
                                     // other slot adds nothing to the count.
-                                    UploadSaveManager.RsyncUploadAddId(this.nbdwTPtLZ6, (long)keyword[i].KeywordId, (long)arrRsyncData[i].KeywordId);
+                                    UploadSaveManager.RsyncUploadAddId(this._uploadDb, (long)keyword[i].KeywordId, (long)arrRsyncData[i].KeywordId);
                                     number++;
                                 }
                             }
@@ -565,7 +565,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 }
                 // Deletion sends IDs only, so the local rows need not be read first.
                 List<List<long>> splitData = ListSplitHelper<long>.SplitByCount(keywordIds, OperManager.GetQuantityLimit(EPlatform.BaiduSem, EMaterialType.关键词, EOperationType.删除));
-                Auth auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                Auth auth = AuthHelper.GetAuth(_authAccountId);
                 int n = prog.Value == -1 ? 0 : (int)prog.Value;
 
                 int delError = MyConvert.ToInt(prog.Tag, 0);
@@ -598,7 +598,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 // The name lookup is built from the local keyword table for this
                                 // batch. It is read after the delete call, so the rows are still
                                 // there while the failures are logged.
-                                MSwwSQxE5m.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), dNameList[(long)item3.Id], item3.Code.ToString(), item3.Message);
+                                _logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), dNameList[(long)item3.Id], item3.Code.ToString(), item3.Message);
                             }
                         }
                     }
@@ -617,7 +617,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     }
                     if (rsyncNameData.Count > 0)
                     {
-                        number = UploadSaveManager.RsyncUploadOnlyDelId(this.nbdwTPtLZ6, rsyncNameData);
+                        number = UploadSaveManager.RsyncUploadOnlyDelId(this._uploadDb, rsyncNameData);
                     }
                     n += number;
                     // As with edits, errors here are the batch size minus the locally removed
@@ -643,7 +643,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         {            
             var select = Data.V3.Sem.KeywordEditor.Select(Data.V3.Sem.KeywordEditor.KeywordId, Data.V3.Sem.KeywordEditor.Keyword);
             select.WhereBuilder = Data.V3.Sem.KeywordEditor.KeywordId == listId.ToArray();
-            DataReader reader = select.ExecuteDataReader(this.nbdwTPtLZ6);
+            DataReader reader = select.ExecuteDataReader(this._uploadDb);
             Dictionary<long, string> dListKeyword = new Dictionary<long, string>();
             foreach (var item in reader.Read())
             {

@@ -26,11 +26,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         {
             try
             {
-                Command cmd = Sem.PlanEditor.Select(ByGwBEiWMy);
+                Command cmd = Sem.PlanEditor.Select(_planEditColumns);
                 cmd.InnerJoin(Sem.Plan, new ColumnPair(Sem.Plan.PlanId, Sem.PlanEditor.PlanId));
                 cmd.WhereBuilder = Sem.PlanEditor.PlanId == planIds.ToArray();
-                cmd.GetSqlText(nbdwTPtLZ6);
-                var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+                cmd.GetSqlText(_uploadDb);
+                var reader = cmd.ExecuteDataReader(_uploadDb);
                 List<PlanEdit> planSetterModeList = new List<PlanEdit>();
                 foreach (var planSetterMode in reader.Read())
                 {
@@ -206,9 +206,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         {
             try
             {
-                Command cmd = Sem.PlanEditor.Select(OFZwyB1b5Q);
+                Command cmd = Sem.PlanEditor.Select(_planUpdatedColumns);
                 cmd.WhereBuilder = Sem.PlanEditor.PlanId == planIds.ToArray();
-                var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+                var reader = cmd.ExecuteDataReader(_uploadDb);
                 List<PlanEdit> planSetterModeList = new List<PlanEdit>();
                 foreach (var planSetterMode in reader.Read())
                 {
@@ -324,7 +324,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             // must supply PlanId on its own. A repeated PlanId keeps the last name.
             var Cmdmain = Sem.PlanList.Select(Sem.PlanList.PlanName);
             Cmdmain.WhereBuilder = Sem.PlanList.PlanId == planIds.ToArray();
-            var readerlist = Cmdmain.ExecuteDataReader(nbdwTPtLZ6);
+            var readerlist = Cmdmain.ExecuteDataReader(_uploadDb);
             Dictionary<long, string> returnlist = new Dictionary<long, string>();
             foreach (var item in readerlist.Read())
             {

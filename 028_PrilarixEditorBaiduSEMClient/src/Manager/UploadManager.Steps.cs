@@ -19,7 +19,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
     public partial class UploadManager
     {
         /// <summary>The plan columns GetPlan reads: the edited values and the downloaded ones beside them as "...Old".</summary>
-        private static readonly SqlColumn[] ByGwBEiWMy =
+        private static readonly SqlColumn[] _planEditColumns =
         {
             Sem.PlanEditor.PlanId, Sem.PlanEditor.PlanName, Sem.PlanEditor.Budget, Sem.PlanEditor.ExactNegativeWords,
             Sem.PlanEditor.ExcludeIp, Sem.PlanEditor.NegativeWords, Sem.PlanEditor.Pause, Sem.PlanEditor.RegionType,
@@ -30,7 +30,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         };
 
         /// <summary>The plan columns GetPlanUpdated reads.</summary>
-        private static readonly SqlColumn[] OFZwyB1b5Q =
+        private static readonly SqlColumn[] _planUpdatedColumns =
         {
             Sem.PlanEditor.PlanId, Sem.PlanEditor.PlanName, Sem.PlanEditor.Budget, Sem.PlanEditor.BidPrefer,
             Sem.PlanEditor.ExactNegativeWords, Sem.PlanEditor.ExcludeIp, Sem.PlanEditor.NegativeWords, Sem.PlanEditor.Pause,
@@ -127,8 +127,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             if (failed.Contains(i))
                         {
-                            // Its keywords and creatives are then held back (tVUwHHeSRh).
-                            tVUwHHeSRh.Add(rows[i].GroupId.Value);
+                            // Its keywords and creatives are then held back (_failedGroupIds).
+                            _failedGroupIds.Add(rows[i].GroupId.Value);
                             continue;
                         }
                             UploadSaveManager.SaveNewIdGroup(_DBIndex, rows[i].GroupId.Value, datas[j].GroupId.Value);
@@ -234,10 +234,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 return ProgressState.Completed;
             }
             // The pieces below read the account and its database under their own fields.
-            this.jtTw9VlAhk = this._AccountId;
-            this.nbdwTPtLZ6 = this._DBIndex;
-            // Plans whose add failed in the plan step: their creatives are held back (a50wpbrIN6).
-            this.a50wpbrIN6.AddRange(this._Errors);
+            this._authAccountId = this._AccountId;
+            this._uploadDb = this._DBIndex;
+            // Plans whose add failed in the plan step: their creatives are held back (_failedPlanIds).
+            this._failedPlanIds.AddRange(this._Errors);
             if (local == ELocalMateriayType.Idea)
             {
                 return UploadIdea(progress, parent, tags);

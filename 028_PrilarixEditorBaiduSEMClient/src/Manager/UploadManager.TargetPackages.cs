@@ -23,8 +23,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         {
             var cmd = Sem.IndustryUrlEditor.Select(Sem.IndustryUrlEditor.UrlInfoId, Sem.IndustryUrlEditor.Url);
             cmd.WhereBuilder = Sem.IndustryUrlEditor.UrlInfoId == p_ids.ToArray();
-            cmd.GetSqlText(nbdwTPtLZ6);
-            var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            cmd.GetSqlText(_uploadDb);
+            var reader = cmd.ExecuteDataReader(_uploadDb);
             var items = new Dictionary<long, string>();
             foreach (var readerItem in reader.Read())
             {
@@ -46,7 +46,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             cmd.InnerJoin(Sem.OcpcList, new ColumnPair(Sem.OcpcList.TargetPackageId, Sem.OcpcEditor.TargetPackageId));
             cmd.WhereBuilder = Sem.OcpcEditor.TargetPackageId == p_accountIds.ToArray();
 
-            var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            var reader = cmd.ExecuteDataReader(_uploadDb);
 
             var items = new List<TargetPackageEdit>();
             foreach (var readerItem in reader.Read())
@@ -162,7 +162,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 var quantityLimit = OperManager.GetQuantityLimit(Prilarix.Common.EPlatform.百度, EMaterialType.推广计划, EOperationType.编辑);
                 // Sends ids in batches no larger than the platform limit for editing 推广计划.
                 var groupList = ListSplitHelper<long>.SplitByCount(p_ids, quantityLimit);
-                var auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 // The progress object carries the counts across the delete, add and edit steps.
                 // Value holds the success count, and -1 means nothing has been recorded yet. Tag
                 // holds the failure count, and UploadProcess reports Error whenever it ends above
@@ -182,7 +182,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref failCount);
                             p_Progress.Tag = failCount;
-                            MSwwSQxE5m.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.ToString(), "当前推广计划ID", "3918", "当前账户所存在的编辑的数据已被删除");
+                            _logProgress.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.ToString(), "当前推广计划ID", "3918", "当前账户所存在的编辑的数据已被删除");
                         }
                         p_Progress.SetText(string.Format("上传成功：{0}；上传失败：{1}", successCount, failCount));
                         // Returning here also skips every remaining batch, not just the current
@@ -206,9 +206,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             if (item.Code.ToString().Equals("3918"))
                             {
                                 var errorMessage = SDK.ErrorManager.GetErrorMessage(Prilarix.Common.EPlatform.百度, item.Code, "");
-                                MSwwSQxE5m.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), name, item.Code.ToString(), errorMessage);
+                                _logProgress.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), name, item.Code.ToString(), errorMessage);
                             }
-                            MSwwSQxE5m.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), name, item.Code.ToString(), item.Message);
+                            _logProgress.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), name, item.Code.ToString(), item.Message);
                         }
                     }
                     var datas = result.Datas;
@@ -217,7 +217,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         // Only ids that the local save actually marked count as successes.
                         var resultIds = datas.Select(x => (long)x.TargetPackageId).ToList();
-                        count = UploadSaveManager.rYqb8Y6CKJ(nbdwTPtLZ6, resultIds);
+                        count = UploadSaveManager.rYqb8Y6CKJ(_uploadDb, resultIds);
                     }
 
                     successCount += count;
@@ -257,7 +257,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 // Batches use the limit configured for adding 关键词.
                 var quantityLimit = OperManager.GetQuantityLimit(Prilarix.Common.EPlatform.百度, EMaterialType.关键词, EOperationType.添加);
                 var groupList = ListSplitHelper<long>.SplitByCount(p_ids, quantityLimit);
-                var auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                var auth = AuthHelper.GetAuth(_authAccountId);
 
                 int successCount = p_Progress.Value == -1 ? 0 : (int)p_Progress.Value;
                 int failCount = p_Progress.Tag.ToInt(); ;
@@ -274,14 +274,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         {
                             Interlocked.Increment(ref failCount);
                             p_Progress.Tag = failCount;
-                            MSwwSQxE5m.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.ToString(), "查不到该推广计划", "3918", "当前账户所存在的编辑的数据已被删除");
+                            _logProgress.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.ToString(), "查不到该推广计划", "3918", "当前账户所存在的编辑的数据已被删除");
                         }
                         p_Progress.SetText(string.Format("上传成功：{0}；上传失败：{1}", successCount, failCount));
                         // Returning here also skips every remaining batch, not just the current
                         // one.
                         return;
                     }
-                    var r = SDK.SEM.Baidu.Ocpc.Add(jtTw9VlAhk, list);
+                    var r = SDK.SEM.Baidu.Ocpc.Add(_authAccountId, list);
                     if (r.Fails != null)
                     {
                         foreach (var item in r.Fails)
@@ -291,7 +291,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             {
                                 name = list[item.Postion].TargetPackageName;
                             }
-                            MSwwSQxE5m.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), name, item.Code.ToString(), item.Message);
+                            _logProgress.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), name, item.Code.ToString(), item.Message);
                             // Unlike edit and delete, additions count one failure per entry in
                             // Fails and one success per returned non-zero id. An id that appears
                             // in neither list is counted as neither.
@@ -311,7 +311,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                     // Pairs datas[k] with list[k] by position. This relies on the
                                     // platform returning results in the order they were sent, so
                                     // that each local id is mapped to its new platform id.
-                                    UploadSaveManager.KXpbdXjOhD(nbdwTPtLZ6, list[k].TargetPackageId.Value, datas[k].TargetPackageId.Value);
+                                    UploadSaveManager.KXpbdXjOhD(_uploadDb, list[k].TargetPackageId.Value, datas[k].TargetPackageId.Value);
                                     successCount++;
                                 }
                             }
@@ -349,7 +349,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 var quantityLimit = OperManager.GetQuantityLimit(EPlatform.百度, EMaterialType.推广计划, EOperationType.删除放弃修改);
                 var groupList = ListSplitHelper<long>.SplitByCount(p_ids, quantityLimit);
 
-                var auth = AuthHelper.GetAuth(jtTw9VlAhk);
+                var auth = AuthHelper.GetAuth(_authAccountId);
 
                 int successCount = p_Progress.Value == -1 ? 0 : (int)p_Progress.Value;
                 int failCount = p_Progress.Tag.ToInt(); ;
@@ -376,7 +376,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             }
                             else
                             {
-                                MSwwSQxE5m.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), idsDic[item.Id.Value], item.Code.ToString(), item.Message);
+                                _logProgress.WriteLog((EMaterialType.推广计划).GetAttachBinderData(), item.Id.ToString(), idsDic[item.Id.Value], item.Code.ToString(), item.Message);
                             }
                         }
                     }
@@ -396,7 +396,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         // Marks both the confirmed deletions and the 50011 ids as uploaded in the
                         // local database.
-                        count = UploadSaveManager.YySbujwlXS(nbdwTPtLZ6, tempList);
+                        count = UploadSaveManager.YySbujwlXS(_uploadDb, tempList);
                     }
                     successCount += count;
                     failCount += ids.Count - count;
@@ -421,8 +421,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         {
             var cmd = Sem.OcpcEditor.Select(Sem.OcpcEditor.TargetPackageId, Sem.OcpcEditor.TargetPackageName);
             cmd.WhereBuilder = Sem.OcpcEditor.TargetPackageId == p_ids.ToArray();
-            cmd.GetSqlText(nbdwTPtLZ6);
-            var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            cmd.GetSqlText(_uploadDb);
+            var reader = cmd.ExecuteDataReader(_uploadDb);
             var items = new Dictionary<long, string>();
             foreach (var readerItem in reader.Read())
             {
@@ -441,8 +441,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             var cmd = Sem.OcpcEditor.Select(oDZwgWmvXk);
             cmd.InnerJoin(Sem.OcpcList, new ColumnPair(Sem.OcpcEditor.TargetPackageId, Sem.OcpcList.TargetPackageId));
             cmd.WhereBuilder = Sem.OcpcEditor.TargetPackageId == p_ids.ToArray();
-            cmd.GetSqlText(nbdwTPtLZ6);
-            var reader = cmd.ExecuteDataReader(nbdwTPtLZ6);
+            cmd.GetSqlText(_uploadDb);
+            var reader = cmd.ExecuteDataReader(_uploadDb);
             var items = new List<TargetPackageEdit>();
             foreach (var readerItem in reader.Read())
             {
