@@ -17,7 +17,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         {
             // Plan columns, 11 in all. Only the columns named here are sent for a plan, so a new
             // editable plan field must be added here too.
-            Xtlyh5dn75 = new SqlColumn[]
+            _planEditColumns = new SqlColumn[]
             {
                 PlanEditor.PlanId,
                 PlanEditor.PlanName,
@@ -33,7 +33,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             };
             // The owning PlanId comes from GroupList, ahead of the group's six editor columns, 7
             // in all.
-            YGlyfLg9Lx = new SqlColumn[]
+            _groupEditColumns = new SqlColumn[]
             {
                 GroupList.PlanId,
                 GroupEditor.GroupId,
@@ -45,7 +45,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             };
             // Keyword columns start with PlanId and then GroupId, both from KeywordList, followed
             // by eight editor columns, 10 in all.
-            bOSymk9Kxd = new SqlColumn[]
+            _keywordEditColumns = new SqlColumn[]
             {
                 KeywordList.PlanId,
                 KeywordList.GroupId,
@@ -60,7 +60,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             };
             // Here GroupId comes before PlanId, the reverse of the keyword set, and the three
             // style sets below keep this order. 11 columns.
-            TIkyPlLUa3 = new SqlColumn[]
+            _ideaEditColumns = new SqlColumn[]
             {
                 IdeaList.GroupId,
                 IdeaList.PlanId,
@@ -77,7 +77,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 
             // Two ids, then Id, Pause and the two picture urls, then five sub-chain Name/Url
             // pairs: 2 + 4 + 5 × 2 = 16 columns. Each Name comes before its Url.
-            NFdytZ9ear = new SqlColumn[]
+            _crownStyleEditColumns = new SqlColumn[]
             {
                 AdvancedStylesList.GroupId,
                 AdvancedStylesList.PlanId,
@@ -100,7 +100,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             // A grid of 6 rows by 6 cells, each cell a Text and a Url column: 6 × 6 × 2 = 72. With
             // GroupId, PlanId, Id and Pause that makes 76. Cells run row by row, and Text always
             // comes before Url.
-            yggy3H5Nlr = new SqlColumn[]
+            _crownListEditColumns = new SqlColumn[]
             {
                 AdvancedStylesList.GroupId,
                 AdvancedStylesList.PlanId,
@@ -183,7 +183,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             // Four rows, each a Row name and then 8 Text/Url pairs: 4 × (1 + 16) = 68. With the
             // two ids, Id, Pause and the two picture urls that makes 74. Rows here hold 8 cells,
             // not the 6 in the set above.
-            XYwyOPiLuZ = new SqlColumn[]
+            _commonKeyEditColumns = new SqlColumn[]
             {
                 AdvancedStylesList.GroupId,
                 AdvancedStylesList.PlanId,

@@ -26,8 +26,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UploadManager()
         {
-            this.XZRyWrDdu9 = new List<long>();
-            this.WiNyLgVuGI = new List<long>();
+            this._failedPlanIds = new List<long>();
+            this._failedGroupIds = new List<long>();
         }
 
         // 编辑重试操作，重试失败后 写日志
@@ -46,7 +46,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 // this unit type.
                 List<List<long>> batches = ListSplitHelper<long>.SplitByCount(ids, OperManager.GetQuantityLimit(EPlatform.Sogou,
                     EMaterialType.Idea, EOperationType.Edit));
-                QuaveNor.Auth auth = AuthHelper.GetAuth(this.YlUyVsqP69);
+                QuaveNor.Auth auth = AuthHelper.GetAuth(this._authAccountId);
                 // A Value of -1 means nothing has been counted yet, so counting starts at 0.
                 // Otherwise success counts add on to earlier calls.
                 int i = progressItem.Value == -1 ? 0 : (int)progressItem.Value;
@@ -67,7 +67,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         {
                             Interlocked.Increment(ref currcount);
                             progressItem.Tag = currcount;
-                            this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), id.ToString(),
+                            this._logProgress.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), id.ToString(),
                                 EMaterialType.CrownCommonKey.GetAttachBinderData(), SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(3384), SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(4286));
                         }
 
@@ -99,7 +99,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                     // built four at a time, so index 0 exists for any loaded item.
                                     title = items[f.Postion].crownCommonKeyRowList[0].title;
                                 }
-                                this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), f.Id.ToString(),
+                                this._logProgress.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), f.Id.ToString(),
                                 title, f.Code.ToString(), f.Message);
                             }
                         }
@@ -115,7 +115,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         // saved. It drives both progress counters.
                         totalcount = UploadSaveManager.nQIepX1GyG(datas, commands, successids);
                     }
-                    BCommandHelper.IdeaUpdateUpload(commands, successids, ELocalMateriayType.CrownCommonKey, this.DLvyE68pUU);
+                    BCommandHelper.IdeaUpdateUpload(commands, successids, ELocalMateriayType.CrownCommonKey, this._uploadDb);
                     i += totalcount;
                     // Whatever was not saved counts as failed. For example, a batch of 50 with 47
                     // saved adds 47 to i and 3 to currcount.
@@ -161,7 +161,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 
                 List<List<long>> batches = ListSplitHelper<long>.SplitByCount(ids, OperManager.GetQuantityLimit(EPlatform.Sogou,
                     EMaterialType.Idea, EOperationType.Add));
-                Auth auth = AuthHelper.GetAuth(this.YlUyVsqP69);
+                Auth auth = AuthHelper.GetAuth(this._authAccountId);
                 int i = progressItem.Value == -1 ? 0 : (int)progressItem.Value;
                 int currcount = MyConvert.ToInt(progressItem.Tag, 0);
                 foreach (List<long> item in batches)
@@ -180,7 +180,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         {
                             Interlocked.Increment(ref currcount);
                             progressItem.Tag = currcount;
-                            this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), id.ToString(),
+                            this._logProgress.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), id.ToString(),
                                 EMaterialType.CrownCommonKey.GetAttachBinderData(), SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(3384), SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(4400));
                         }
 
@@ -194,7 +194,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     {
                         foreach (var ignored in ignoreds)
                         {
-                            this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), ignored.crownCommonKeyId.ToString(),
+                            this._logProgress.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), ignored.crownCommonKeyId.ToString(),
                                 SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(3714), SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(3722));
                             Interlocked.Increment(ref currcount);
                         }
@@ -213,7 +213,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             {
                                 title = items[f.Postion].crownCommonKeyRowList[0].title;
                             }
-                            this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), f.Id.ToString(),
+                            this._logProgress.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(), f.Id.ToString(),
                                 title, f.Code.ToString(), f.Message);
                             // Each rejected item adds one failure. Successes are counted
                             // separately below, so an item counts once in one of the two.
@@ -242,7 +242,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         }
                     }
                     // The local database is updated only for the successful ids gathered above.
-                    BCommandHelper.IdeaAddUpload(commands, successids, ELocalMateriayType.CrownCommonKey, this.DLvyE68pUU);
+                    BCommandHelper.IdeaAddUpload(commands, successids, ELocalMateriayType.CrownCommonKey, this._uploadDb);
 
 
                     progressItem.Tag = currcount;
@@ -272,7 +272,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 
                 List<List<long>> batches = ListSplitHelper<long>.SplitByCount(ids, OperManager.GetQuantityLimit(EPlatform.Sogou,
                     EMaterialType.Idea, EOperationType.Delete));
-                Auth auth = AuthHelper.GetAuth(this.YlUyVsqP69);
+                Auth auth = AuthHelper.GetAuth(this._authAccountId);
                 int i = progressItem.Value == -1 ? 0 : (int)progressItem.Value;
                 int currcount = MyConvert.ToInt(progressItem.Tag, 0);
                 // failids builds up over all batches. Except below removes only this batch's ids
@@ -300,7 +300,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 // local row logs "0".
                                 bool inBatch = f.Postion >= 0 && item.Count > f.Postion;
                                 long failId = inBatch ? item[f.Postion] : f.Id;
-                                this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(),
+                                this._logProgress.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(),
                                     failId.ToString(), idNameDicts.ContainsKey(failId) ? idNameDicts[failId] : "0", f.Code.ToString(), f.Message);
 
                                 if (inBatch) failids.Add(failId); else failids.AddRange(item);
@@ -318,7 +318,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     if (datas != null && deleteIds.Count > 0)
                     {
                         deletecount = deleteIds.Count;
-                        UploadSaveManager.ah2eTIJ5TV(this.DLvyE68pUU, deleteIds);
+                        UploadSaveManager.ah2eTIJ5TV(this._uploadDb, deleteIds);
                     }
 
                     i += deletecount;
@@ -347,7 +347,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             var queryCmd = Sem.CrownCommonKeyEditor.Select(Sem.CrownCommonKeyEditor.Id, Sem.CrownCommonKeyEditor.Row1Name);
             queryCmd.WhereBuilder = (Sem.CrownCommonKeyEditor.Id == idlist.ToArray());
 
-            DataReader reader = queryCmd.ExecuteDataReader(this.DLvyE68pUU);
+            DataReader reader = queryCmd.ExecuteDataReader(this._uploadDb);
             Dictionary<long, string> nameDict = new Dictionary<long, string>();
             foreach (DataReaderItem item in reader.Read())
             {
@@ -359,14 +359,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private CrownCommonKeyType[] LoadCrownCommonKeys(List<long> idlist, List<CrownCommonKeyType> ignoreds = null)
         {
-            var queryCmd = Sem.CrownCommonKeyEditor.Select(UploadManager.XYwyOPiLuZ);
+            var queryCmd = Sem.CrownCommonKeyEditor.Select(UploadManager._commonKeyEditColumns);
             queryCmd.InnerJoin(Sem.AdvancedStylesList, new ColumnPair[]
             {
                 new ColumnPair(Sem.CrownCommonKeyEditor.Id, Sem.AdvancedStylesList.Id)
             });
             queryCmd.WhereBuilder = (Sem.CrownCommonKeyEditor.Id == idlist.ToArray());
 
-            DataReader reader = queryCmd.ExecuteDataReader(this.DLvyE68pUU);
+            DataReader reader = queryCmd.ExecuteDataReader(this._uploadDb);
             List<CrownCommonKeyType> list = new List<CrownCommonKeyType>();
             foreach (DataReaderItem item in reader.Read())
             {
@@ -381,7 +381,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 // returned with only its ids and pause flag set, and no rows.
                 if (ignoreds != null)
                 {
-                    if (XZRyWrDdu9.Contains((long)item[Sem.AdvancedStylesList.PlanId]) || WiNyLgVuGI.Contains((long)item[Sem.AdvancedStylesList.GroupId]))
+                    if (_failedPlanIds.Contains((long)item[Sem.AdvancedStylesList.PlanId]) || _failedGroupIds.Contains((long)item[Sem.AdvancedStylesList.GroupId]))
                     {
                         ignoreds.Add(type);
                         continue;

@@ -36,7 +36,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					return;
 				}
 				List<List<long>> list = ListSplitHelper<long>.SplitByCount(items, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.CrownList, EOperationType.Update));
-				Auth auth = AuthHelper.GetAuth(this.YlUyVsqP69);
+				Auth auth = AuthHelper.GetAuth(this._authAccountId);
 				// The progress value is cumulative across add, update and delete, so each
 				// operation continues from the count left by the previous one; -1 means nothing
 				// has been recorded yet.
@@ -57,7 +57,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 						{
 							Interlocked.Increment(ref num2);
 							pro.Tag = num2;
-							this.yS9yZ5LcVa.WriteLog(new string[]
+							this._logProgress.WriteLog(new string[]
 							{
 								ELocalMateriayType.CrownList.GetAttachBinderData(),
 								handle.ToString(),
@@ -96,7 +96,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 										fail.Id = array[fail.Postion].crownListId.GetValueOrDefault();
 										text = array[fail.Postion].crownListRowList[0].col1Name;
 									}
-									this.yS9yZ5LcVa.WriteLog(new string[]
+									this._logProgress.WriteLog(new string[]
 									{
 										ELocalMateriayType.CrownList.GetAttachBinderData(),
 										fail.Id.ToString(),
@@ -117,7 +117,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 							// reported failures.
 							num4 = UploadSaveManager.NILeRrV33w(datas, list3, list4);
 						}
-						BCommandHelper.IdeaUpdateUpload(list3, list4, ELocalMateriayType.CrownList, this.DLvyE68pUU);
+						BCommandHelper.IdeaUpdateUpload(list3, list4, ELocalMateriayType.CrownList, this._uploadDb);
 						num += num4;
 						// Whatever was sent but not counted as saved is a failure, so errors
 						// skipped or not logged above still add to the failure count. Example: 50
@@ -158,7 +158,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					return;
 				}
 				List<List<long>> list = ListSplitHelper<long>.SplitByCount(items, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.CrownList, EOperationType.Add));
-				Auth auth = AuthHelper.GetAuth(this.YlUyVsqP69);
+				Auth auth = AuthHelper.GetAuth(this._authAccountId);
 				int num = (int)((pro.Value == -1.0) ? 0.0 : pro.Value);
 				int num2 = MyConvert.ToInt(pro.Tag, 0);
 				foreach (List<long> num3 in list)
@@ -178,7 +178,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 							// operations.
 							Interlocked.Increment(ref num2);
 							pro.Tag = num2;
-							this.yS9yZ5LcVa.WriteLog(new string[]
+							this._logProgress.WriteLog(new string[]
 							{
 								ELocalMateriayType.CrownList.GetAttachBinderData(),
 								handle.ToString(),
@@ -196,7 +196,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 						{
 							foreach (CrownListType crownListType in list2)
 							{
-								this.yS9yZ5LcVa.WriteLog(new string[]
+								this._logProgress.WriteLog(new string[]
 								{
 									ELocalMateriayType.CrownList.GetAttachBinderData(),
 									crownListType.crownListId.ToString(),
@@ -218,7 +218,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 								{
 									text = array[fail.Postion].crownListRowList[0].col1Name;
 								}
-								this.yS9yZ5LcVa.WriteLog(new string[]
+								this._logProgress.WriteLog(new string[]
 								{
 									ELocalMateriayType.CrownList.GetAttachBinderData(),
 									fail.Id.ToString(),
@@ -259,7 +259,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 								}
 							}
 						}
-						BCommandHelper.IdeaAddUpload(list3, list4, ELocalMateriayType.CrownList, this.DLvyE68pUU);
+						BCommandHelper.IdeaAddUpload(list3, list4, ELocalMateriayType.CrownList, this._uploadDb);
 						pro.Tag = num2;
 						pro.SetValue((double)num);
 						pro.SetText(string.Format("成功变更{0}条,失败{1}条", num, num2));
@@ -287,7 +287,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					return;
 				}
 				List<List<long>> list = ListSplitHelper<long>.SplitByCount(items, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.CrownList, EOperationType.Delete));
-				Auth auth = AuthHelper.GetAuth(this.YlUyVsqP69);
+				Auth auth = AuthHelper.GetAuth(this._authAccountId);
 				int num = (int)((pro.Value == -1.0) ? 0.0 : pro.Value);
 				int num2 = MyConvert.ToInt(pro.Tag, 0);
 				List<long> failIds = new List<long>();
@@ -306,7 +306,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 								// Position indexes this chunk's id list; an out-of-range position
 								// keeps the id from the response, and an id with no local row logs "0".
 								long id = (fail.Postion >= 0 && num3.Count > fail.Postion) ? num3[fail.Postion] : Convert.ToInt64(fail.Id);
-								this.yS9yZ5LcVa.WriteLog(new string[]
+								this._logProgress.WriteLog(new string[]
 								{
 									ELocalMateriayType.CrownList.GetAttachBinderData(),
 									id.ToString(),
@@ -328,7 +328,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					if (datas != null && list2.Count > 0)
 					{
 						num4 = list2.Count;
-						UploadSaveManager.whEeathFs1(this.DLvyE68pUU, list2);
+						UploadSaveManager.whEeathFs1(this._uploadDb, list2);
 					}
 					num += num4;
 					num2 += num3.Count - num4;
@@ -358,7 +358,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 				Prilarix.Data.V3.Sem.CrownListEditor.Row1_1Text
 			});
 			command.WhereBuilder = (Prilarix.Data.V3.Sem.CrownListEditor.Id == uploadPlanIds.ToArray<long>());
-			DataReader dataReader = command.ExecuteDataReader(this.DLvyE68pUU);
+			DataReader dataReader = command.ExecuteDataReader(this._uploadDb);
 			Dictionary<long, string> dictionary = new Dictionary<long, string>();
 			foreach (DataReaderItem dataReaderItem in dataReader.Read())
 			{
@@ -370,13 +370,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private CrownListType[] SerializeIdeaItem(List<long> ideaIds, List<CrownListType> yestadeyData = null)
 		{
-			Command command = Prilarix.Data.V3.Sem.CrownListEditor.Select(UploadManager.yggy3H5Nlr);
+			Command command = Prilarix.Data.V3.Sem.CrownListEditor.Select(UploadManager._crownListEditColumns);
 			command.InnerJoin(Prilarix.Data.V3.Sem.AdvancedStylesList, new ColumnPair[]
 			{
 				new ColumnPair(Prilarix.Data.V3.Sem.CrownListEditor.Id, Prilarix.Data.V3.Sem.AdvancedStylesList.Id)
 			});
 			command.WhereBuilder = (Prilarix.Data.V3.Sem.CrownListEditor.Id == ideaIds.ToArray<long>());
-			DataReader dataReader = command.ExecuteDataReader(this.DLvyE68pUU);
+			DataReader dataReader = command.ExecuteDataReader(this._uploadDb);
 			List<CrownListType> list = new List<CrownListType>();
 			foreach (DataReaderItem dataReaderItem in dataReader.Read())
 			{
@@ -387,7 +387,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 				crownListType.isPause = (int?)dataReaderItem[Prilarix.Data.V3.Sem.CrownListEditor.Pause];
 				// Device type is always sent as 1.
 				crownListType.deviceType = 1;
-				if (yestadeyData != null && (this.XZRyWrDdu9.Contains((long)dataReaderItem[Prilarix.Data.V3.Sem.AdvancedStylesList.PlanId]) || this.WiNyLgVuGI.Contains((long)dataReaderItem[Prilarix.Data.V3.Sem.AdvancedStylesList.GroupId])))
+				if (yestadeyData != null && (this._failedPlanIds.Contains((long)dataReaderItem[Prilarix.Data.V3.Sem.AdvancedStylesList.PlanId]) || this._failedGroupIds.Contains((long)dataReaderItem[Prilarix.Data.V3.Sem.AdvancedStylesList.GroupId])))
 				{
 					yestadeyData.Add(crownListType);
 				}

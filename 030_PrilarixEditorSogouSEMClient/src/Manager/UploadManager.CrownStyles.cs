@@ -85,7 +85,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         {
             var sql = Data.V3.Sem.CrownStyleEditor.Select(Data.V3.Sem.CrownStyleEditor.Id, Data.V3.Sem.CrownStyleEditor.SubChain1Name);
             sql.WhereBuilder = Data.V3.Sem.CrownStyleEditor.Id == ids.ToArray();
-            var dr = sql.ExecuteDataReader(DLvyE68pUU);
+            var dr = sql.ExecuteDataReader(_uploadDb);
             var dst = new Dictionary<long, string>();
             foreach (var item in dr.Read())
             {
@@ -101,10 +101,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// </summary>
         private CpcExtraIdeaType[] GetCrownIdeas(List<long> ids, List<CpcExtraIdeaType> ideaEdits = null)
         {
-            var sql = Data.V3.Sem.CrownStyleEditor.Select(NFdytZ9ear);
+            var sql = Data.V3.Sem.CrownStyleEditor.Select(_crownStyleEditColumns);
             sql.InnerJoin(Data.V3.Sem.AdvancedStylesList, new ColumnPair(Data.V3.Sem.CrownStyleEditor.Id, Data.V3.Sem.AdvancedStylesList.Id));
             sql.WhereBuilder = Data.V3.Sem.CrownStyleEditor.Id == ids.ToArray();
-            var ideaEditDataReader = sql.ExecuteDataReader(DLvyE68pUU);
+            var ideaEditDataReader = sql.ExecuteDataReader(_uploadDb);
 
             var uploadIdeas = new List<CpcExtraIdeaType>();
             foreach (var dataReaderItem in ideaEditDataReader.Read())
@@ -118,7 +118,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 // Every request is sent with device type 1.
                 ideaEdit.cpcExtraIdeaDeviceType = 1;
 
-                if (ideaEdits != null && (XZRyWrDdu9.Contains((long)dataReaderItem[Data.V3.Sem.AdvancedStylesList.PlanId]) || WiNyLgVuGI.Contains((long)dataReaderItem[Data.V3.Sem.AdvancedStylesList.GroupId])))
+                if (ideaEdits != null && (_failedPlanIds.Contains((long)dataReaderItem[Data.V3.Sem.AdvancedStylesList.PlanId]) || _failedGroupIds.Contains((long)dataReaderItem[Data.V3.Sem.AdvancedStylesList.GroupId])))
                 {
                     ideaEdits.Add(ideaEdit);
                     continue;
@@ -255,7 +255,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 // Batch size comes from the edit limit, so each batch fits one request.
                 var ideaLists = ListSplitHelper<long>.SplitByCount(ids, OperManager.GetQuantityLimit(EPlatform.SogouSEM, SDK.EMaterialType.SuperDynamic, SDK.EOperationType.Edit));
 
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var successCount = (progress.Value == -1 ? 0 : (int)progress.Value);
                 var errorCount = progress.Tag.ToInt(0);
                 foreach (var item in ideaLists)
@@ -271,7 +271,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         {
                             Interlocked.Increment(ref errorCount);
                             progress.Tag = errorCount;
-                            yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), jObj.ToString(), ELocalMateriayType.SuperDynamic.GetAttachBinderData(), TextManager.Get("InternalCode98"), TextManager.Get("EmptyId"));
+                            _logProgress.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), jObj.ToString(), ELocalMateriayType.SuperDynamic.GetAttachBinderData(), TextManager.Get("InternalCode98"), TextManager.Get("EmptyId"));
                         }
                         progress.SetText(string.Format(TextManager.Get("SummaryTemplate"), successCount, errorCount));
                         return;
@@ -298,7 +298,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 // text.
                                 if (fail.Code == 1030019)
                                     fail.Message = TextManager.Get("IdeaMainFaith");
-                                yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), fail.Id.ToString(), title, fail.Code.ToString(), fail.Message);
+                                _logProgress.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), fail.Id.ToString(), title, fail.Code.ToString(), fail.Message);
                             }
                         }
                     }
@@ -312,7 +312,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         // what counts as success.
                         count = UploadSaveManager.ModifyUploadCrown(ideaReturnArray, commands, cpcPlanIds);
                     }
-                    BCommandHelper.IdeaUpdateUpload(commands, cpcPlanIds, ELocalMateriayType.SuperDynamic, DLvyE68pUU);
+                    BCommandHelper.IdeaUpdateUpload(commands, cpcPlanIds, ELocalMateriayType.SuperDynamic, _uploadDb);
                     successCount += count;
                     // Anything in the batch that was not saved counts as an error. For example, a
                     // batch of 50 with 47 saved adds 3 errors, whether or not those 3 were logged.
@@ -349,7 +349,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     return;
 
                 var ideaLists = ListSplitHelper<long>.SplitByCount(ids, OperManager.GetQuantityLimit(EPlatform.SogouSEM, SDK.EMaterialType.SuperDynamic, SDK.EOperationType.Add));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var successCount = (progress.Value == -1 ? 0 : (int)progress.Value);
                 var errorCount = progress.Tag.ToInt(0);
                 foreach (var item in ideaLists)
@@ -367,7 +367,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         {
                             Interlocked.Increment(ref errorCount);
                             progress.Tag = errorCount;
-                            yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), jObj.ToString(), ELocalMateriayType.SuperDynamic.GetAttachBinderData(), TextManager.Get("InternalCode98"), TextManager.Get("EmptyId"));
+                            _logProgress.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), jObj.ToString(), ELocalMateriayType.SuperDynamic.GetAttachBinderData(), TextManager.Get("InternalCode98"), TextManager.Get("EmptyId"));
                         }
                         progress.SetText(string.Format(TextManager.Get("SummaryTemplate"), successCount, errorCount));
                         return;
@@ -378,7 +378,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     {
                         foreach (var idea in idea1)
                         {
-                            yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), idea.cpcExtraIdeaId.ToString(), TextManager.Get("InternalCode100"), TextManager.Get("PlanOrGroupDisabled"));
+                            _logProgress.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), idea.cpcExtraIdeaId.ToString(), TextManager.Get("InternalCode100"), TextManager.Get("PlanOrGroupDisabled"));
                             Interlocked.Increment(ref errorCount);
                         }
                     }
@@ -394,7 +394,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             {
                                 title = ideaType[fail.Postion].exIdeaSubChains[0].name;
                             }
-                            yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), fail.Id.ToString(), title, fail.Code.ToString(), fail.Message);
+                            _logProgress.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), fail.Id.ToString(), title, fail.Code.ToString(), fail.Message);
                             Interlocked.Increment(ref errorCount);
                         }
                     }
@@ -418,7 +418,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         }
                     }
                     // Runs even when nothing succeeded, with empty command and id lists.
-                    BCommandHelper.IdeaAddUpload(commands, cpcPlanIds, ELocalMateriayType.SuperDynamic, DLvyE68pUU);
+                    BCommandHelper.IdeaAddUpload(commands, cpcPlanIds, ELocalMateriayType.SuperDynamic, _uploadDb);
                     progress.Tag = errorCount;
                     progress.SetValue(successCount);
                     progress.SetText(string.Format(TextManager.Get("SummaryTemplate"), successCount, errorCount));
@@ -444,7 +444,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 if (progress.IsCancel)
                     return;
                 var ideaLists = ListSplitHelper<long>.SplitByCount(ids, OperManager.GetQuantityLimit(EPlatform.SogouSEM, SDK.EMaterialType.SuperDynamic, SDK.EOperationType.Delete));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var successCount = (progress.Value == -1 ? 0 : (int)progress.Value);
                 var errorCount = progress.Tag.ToInt(0);
                 // deleteIds collects failed ids across all batches. It is used to exclude them
@@ -469,7 +469,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 // from the response; an id with no local row logs "0".
                                 bool inBatch = fail.Postion >= 0 && item.Count > fail.Postion;
                                 long ideaId = inBatch ? item[fail.Postion] : fail.Id;
-                                yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), ideaId.ToString(), ideaTitles.ContainsKey(ideaId) ? ideaTitles[ideaId] : "0", fail.Code.ToString(), fail.Message);
+                                _logProgress.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), ideaId.ToString(), ideaTitles.ContainsKey(ideaId) ? ideaTitles[ideaId] : "0", fail.Code.ToString(), fail.Message);
                                 if (inBatch) deleteIds.Add(ideaId); else deleteIds.AddRange(item);
                             }
                         }
@@ -483,7 +483,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     if (ideaReturnArray != null && successIds.Count > 0)
                     {
                         count1 = successIds.Count;
-                        UploadSaveManager.DeleteUpload(DLvyE68pUU, successIds);
+                        UploadSaveManager.DeleteUpload(_uploadDb, successIds);
                     }
                     successCount += count1;
                     errorCount += (item.Count - count1);

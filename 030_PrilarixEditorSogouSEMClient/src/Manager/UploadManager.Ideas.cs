@@ -26,10 +26,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// </summary>
         private IdeaEdit[] GetIdeas(List<long> ids, List<IdeaEdit> ideaEdits = null)
         {
-            var sql = Data.V3.Sem.IdeaEditor.Select(TIkyPlLUa3);
+            var sql = Data.V3.Sem.IdeaEditor.Select(_ideaEditColumns);
             sql.InnerJoin(Data.V3.Sem.IdeaList, new ColumnPair(Data.V3.Sem.IdeaEditor.IdeaId, Data.V3.Sem.IdeaList.IdeaId));
             sql.WhereBuilder = Data.V3.Sem.IdeaEditor.IdeaId == ids.ToArray();
-            var ideaEditDataReader = sql.ExecuteDataReader(DLvyE68pUU);
+            var ideaEditDataReader = sql.ExecuteDataReader(_uploadDb);
 
             var uploadIdeas = new List<IdeaEdit>();
             foreach (var dataReaderItem in ideaEditDataReader.Read())
@@ -39,7 +39,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 ideaEdit.GroupId = (long?)dataReaderItem[Data.V3.Sem.IdeaList.GroupId];
                 ideaEdit.IdeaId = (long?)dataReaderItem[Data.V3.Sem.IdeaEditor.IdeaId];
                 ideaEdit.Title = (string)dataReaderItem[Data.V3.Sem.IdeaEditor.Title];
-                if (ideaEdits != null && (XZRyWrDdu9.Contains((long)dataReaderItem[Data.V3.Sem.IdeaList.PlanId]) || WiNyLgVuGI.Contains((long)dataReaderItem[Data.V3.Sem.IdeaList.GroupId])))
+                if (ideaEdits != null && (_failedPlanIds.Contains((long)dataReaderItem[Data.V3.Sem.IdeaList.PlanId]) || _failedGroupIds.Contains((long)dataReaderItem[Data.V3.Sem.IdeaList.GroupId])))
                 {
                     ideaEdits.Add(ideaEdit);
                     continue;

@@ -45,7 +45,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 // Ids are split so that no request exceeds the service's per-call limit for adding
                 // keywords.
                 var KeywordEditorIds = ListSplitHelper<long>.SplitByCount(pIds, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.KeywordEditor, EOperationType.Add));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 // Value -1 means the progress bar has not started, so counting begins at 0.
                 // Otherwise success and failure totals carry on from earlier tasks that share this
                 // Progress.
@@ -71,7 +71,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             // is written back to pProgress.Tag.
                             Interlocked.Increment(ref tag);
                             pProgress.Tag = tag;
-                            yS9yZ5LcVa.WriteLog(EMaterialType.KeywordEditor.GetAttachBinderData(), item.ToString(),
+                            _logProgress.WriteLog(EMaterialType.KeywordEditor.GetAttachBinderData(), item.ToString(),
                                 "未知数据", "数据状态非法", "本地数据不符合服务端的要求有效性");
                         }
                         pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
@@ -84,7 +84,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     {
                         foreach (var item in fails)
                         {
-                            yS9yZ5LcVa.WriteLog(
+                            _logProgress.WriteLog(
                                 EMaterialType.KeywordEditor.GetAttachBinderData(),
                                 item.KeywordId.ToString(),
                                 item.Keyword,
@@ -106,7 +106,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             {
                                 Keyword = KeywordEdits[item.Postion].Keyword;
                             }
-                            yS9yZ5LcVa.WriteLog(
+                            _logProgress.WriteLog(
                                 EMaterialType.KeywordEditor.GetAttachBinderData(),
                                 item.Id.ToString(),
                                 Keyword,
@@ -132,7 +132,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 // the remainder is run after the loop.
                                 if (commands.Count > AppConfig.CommandMaxCount)
                                 {
-                                    BCommandHelper.ExCommandNoProgress(DLvyE68pUU, commands);
+                                    BCommandHelper.ExCommandNoProgress(_uploadDb, commands);
                                     commands.Clear();
                                 }
                                 suc++;
@@ -141,7 +141,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     }
                     // This executes the leftover commands, and it also runs when the list is
                     // empty.
-                    BCommandHelper.ExCommandNoProgress(DLvyE68pUU, commands);
+                    BCommandHelper.ExCommandNoProgress(_uploadDb, commands);
                     pProgress.Tag = tag;
                     pProgress.SetValue(suc);
                     pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
@@ -165,10 +165,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// <returns></returns>
         private QuaveNor.Model.KeywordEdit[] GetuploadKeyWords(List<long> ids, List<KeywordEdit> fails = null, bool useCheck = true)
         {
-            var command = Sem.KeywordEditor.Select(bOSymk9Kxd);
+            var command = Sem.KeywordEditor.Select(_keywordEditColumns);
             command.InnerJoin(Sem.KeywordList, new ColumnPair(Sem.KeywordEditor.KeywordId, Sem.KeywordList.KeywordId));
             command.WhereBuilder = (Sem.KeywordEditor.KeywordId == ids.ToArray());
-            DataReader datareader = command.ExecuteDataReader(DLvyE68pUU);
+            DataReader datareader = command.ExecuteDataReader(_uploadDb);
             List<QuaveNor.Model.KeywordEdit> items = new List<QuaveNor.Model.KeywordEdit>();
             foreach (var row in datareader.Read())
             {
@@ -183,7 +183,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     // Keywords whose plan or group is in either exclusion set are returned through
                     // fails, with only id, group and text filled. They are skipped from the upload
                     // array and logged by the caller as not needing change.
-                    if (XZRyWrDdu9.Contains((long)row[Sem.KeywordList.PlanId]) || WiNyLgVuGI.Contains((long)row[Sem.KeywordList.GroupId]))
+                    if (_failedPlanIds.Contains((long)row[Sem.KeywordList.PlanId]) || _failedGroupIds.Contains((long)row[Sem.KeywordList.GroupId]))
                     {
                         fails.Add(add); continue;
                     }
@@ -288,7 +288,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     return;
                 }
                 var KeywordEditorIds = ListSplitHelper<long>.SplitByCount(pIds, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.KeywordEditor, EOperationType.Delete));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var suc = pProgress.Value == -1 ? 0 : (int)pProgress.Value;
                 var tag = MyConvert.ToInt(pProgress.Tag, 0);
                 foreach (var ids in KeywordEditorIds)
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 // from the response; an id with no local row logs "0".
                                 bool inBatch = item.Postion >= 0 && ids.Count > item.Postion;
                                 var id = inBatch ? ids[item.Postion] : item.Id.GetValueOrDefault();
-                                yS9yZ5LcVa.WriteLog(
+                                _logProgress.WriteLog(
                                     EMaterialType.KeywordEditor.GetAttachBinderData(),
                                     id.ToString(),
                                     dic.ContainsKey(id) ? dic[id] : "0",
@@ -337,7 +337,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     if (unDeleteId != null)
                     {
                         count = unDeleteId.Count;
-                        UploadSaveManager.Report_Sogou_KeywordEditor_Delete(DLvyE68pUU, unDeleteId);
+                        UploadSaveManager.Report_Sogou_KeywordEditor_Delete(_uploadDb, unDeleteId);
                     }
                     suc = suc + count;
                     // Whatever was not counted as deleted is added to the failure total. For
@@ -368,7 +368,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         {
             var command = Sem.KeywordEditor.Select(new SqlColumn[] { Sem.KeywordEditor.KeywordId, Sem.KeywordEditor.Keyword });
             command.WhereBuilder = (Sem.KeywordEditor.KeywordId == ids.ToArray());
-            DataReader datareader = command.ExecuteDataReader(DLvyE68pUU);
+            DataReader datareader = command.ExecuteDataReader(_uploadDb);
             Dictionary<long, string> names = new Dictionary<long, string>();
             foreach (var row in datareader.Read())
             {
@@ -398,7 +398,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     return;
                 }
                 var ideaIds = ListSplitHelper<long>.SplitByCount(pIds, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.Idea, EOperationType.Update));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var suc = pProgress.Value == -1 ? 0 : (int)pProgress.Value;
                 var tag = MyConvert.ToInt(pProgress.Tag, 0);
                 foreach (var ids in ideaIds)
@@ -416,7 +416,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         {
                             Interlocked.Increment(ref tag);
                             pProgress.Tag = tag;
-                            yS9yZ5LcVa.WriteLog(EMaterialType.Idea.GetAttachBinderData(),
+                            _logProgress.WriteLog(EMaterialType.Idea.GetAttachBinderData(),
                                 item.ToString(), "未知数据", "数据状态非法", "本地数据不符合服务端的要求有效性");
                         }
                         pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
@@ -449,7 +449,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 {
                                     title = ideas[item.Postion].Title;
                                 }
-                                yS9yZ5LcVa.WriteLog(EMaterialType.Idea.GetAttachBinderData(), item.Id.ToString(),
+                                _logProgress.WriteLog(EMaterialType.Idea.GetAttachBinderData(), item.Id.ToString(),
                                     title, item.Code.ToString(), item.Message);
                             }
                         }
@@ -465,7 +465,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     }
                     // This runs even when nothing was saved, so the tag handling for updates is
                     // always reached for each batch.
-                    BCommandHelper.IdeaUpdateUpload(commands, effectIds, ELocalMateriayType.Idea, DLvyE68pUU);
+                    BCommandHelper.IdeaUpdateUpload(commands, effectIds, ELocalMateriayType.Idea, _uploadDb);
                     suc = suc + count;
                     // Failures here are derived from the saved count rather than counted per
                     // service failure. That way, ideas rolled back for the special code are
@@ -498,7 +498,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     return;
                 }
                 var ideaIds = ListSplitHelper<long>.SplitByCount(pIds, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.Idea, EOperationType.Add));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var suc = pProgress.Value == -1 ? 0 : (int)pProgress.Value;
                 var tag = MyConvert.ToInt(pProgress.Tag, 0);
                 foreach (var ids in ideaIds)
@@ -515,7 +515,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         {
                             Interlocked.Increment(ref tag);
                             pProgress.Tag = tag;
-                            yS9yZ5LcVa.WriteLog(EMaterialType.Idea.GetAttachBinderData(),
+                            _logProgress.WriteLog(EMaterialType.Idea.GetAttachBinderData(),
                                 item.ToString(), "未知数据", "数据状态非法", "本地数据不符合服务端的要求有效性");
                         }
                         pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
@@ -525,7 +525,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     {
                         foreach (var item in fails)
                         {
-                            yS9yZ5LcVa.WriteLog(
+                            _logProgress.WriteLog(
                                 EMaterialType.Idea.GetAttachBinderData(),
                                 item.IdeaId.ToString(),
                                 item.Title,
@@ -546,7 +546,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             {
                                 title = ideas[item.Postion].Title;
                             }
-                            yS9yZ5LcVa.WriteLog(
+                            _logProgress.WriteLog(
                                 EMaterialType.Idea.GetAttachBinderData(),
                                 item.Id.ToString(),
                                 title,
@@ -575,7 +575,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     }
                     // effectIds lists the local idea ids that now have a server id; they are
                     // passed along with the save commands in a single call.
-                    BCommandHelper.IdeaAddUpload(commands, effectIds, ELocalMateriayType.Idea, DLvyE68pUU);
+                    BCommandHelper.IdeaAddUpload(commands, effectIds, ELocalMateriayType.Idea, _uploadDb);
                     pProgress.Tag = tag;
                     pProgress.SetValue(suc);
                     pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
@@ -619,7 +619,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     return;
                 }
                 var ideaIds = ListSplitHelper<long>.SplitByCount(pIds, OperManager.GetQuantityLimit(EPlatform.Sogou, EMaterialType.Idea, EOperationType.Delete));
-                var auth = AuthHelper.GetAuth(YlUyVsqP69);
+                var auth = AuthHelper.GetAuth(_authAccountId);
                 var suc = pProgress.Value == -1 ? 0 : (int)pProgress.Value;
                 var tag = MyConvert.ToInt(pProgress.Tag, 0);
                 // failIds is declared outside the batch loop, so it collects failures from all
@@ -644,7 +644,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             {
                                 bool inBatch = item.Postion >= 0 && ids.Count > item.Postion;
                                 var id = inBatch ? ids[item.Postion] : item.Id.GetValueOrDefault();
-                                yS9yZ5LcVa.WriteLog(
+                                _logProgress.WriteLog(
                                     EMaterialType.Idea.GetAttachBinderData(),
                                     id.ToString(),
                                     dic.ContainsKey(id) ? dic[id] : "0",
@@ -663,7 +663,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     if (datas != null && unDeleteId.Count > 0)
                     {
                         count = unDeleteId.Count;
-                        UploadSaveManager.Report_Sogou_Idea_Delete(DLvyE68pUU, unDeleteId);
+                        UploadSaveManager.Report_Sogou_Idea_Delete(_uploadDb, unDeleteId);
                     }
                     suc = suc + count;
                     // Same arithmetic as keyword delete: with a batch of 100 and 2 kept failures,
@@ -693,7 +693,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         {
             var command = Sem.IdeaEditor.Select(new SqlColumn[] { Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.Title });
             command.WhereBuilder = (Sem.IdeaEditor.IdeaId == ids.ToArray());
-            DataReader datareader = command.ExecuteDataReader(DLvyE68pUU);
+            DataReader datareader = command.ExecuteDataReader(_uploadDb);
             Dictionary<long, string> titles = new Dictionary<long, string>();
             foreach (var row in datareader.Read())
             {

@@ -23,22 +23,22 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         private DBIndex db => DBIndex;
         private ProgressGroup progressSum => _Progress;
         private List<long> failPlanIds => Plan_Del_List ?? (Plan_Del_List = new List<long>());
-        private List<long> failGroupIds => WiNyLgVuGI ?? (WiNyLgVuGI = new List<long>());
+        private List<long> failGroupIds => _failedGroupIds ?? (_failedGroupIds = new List<long>());
         // The same values under the hidden names the keyword, idea and crown pieces (.KeywordIdeaTasks, .CrownLists, .CommonKeys) use:
         // the task's progress, account, database, and the plans and groups whose upload failed.
-        private ProgressGroup yS9yZ5LcVa => _Progress;
-        private long YlUyVsqP69 => _Key;
-        private DBIndex DLvyE68pUU => DBIndex;
-        private List<long> XZRyWrDdu9 { get => failPlanIds; set => Plan_Del_List = value; }
-        private List<long> WiNyLgVuGI;
-        private static SqlColumn[] Xtlyh5dn75 { get => PlanEditorColumns; set => PlanEditorColumns = value; }
-        private static SqlColumn[] YGlyfLg9Lx { get => EditorColumns2; set => EditorColumns2 = value; }
+        private ProgressGroup _logProgress => _Progress;
+        private long _authAccountId => _Key;
+        private DBIndex _uploadDb => DBIndex;
+        private List<long> _failedPlanIds { get => failPlanIds; set => Plan_Del_List = value; }
+        private List<long> _failedGroupIds;
+        private static SqlColumn[] _planEditColumns { get => PlanEditorColumns; set => PlanEditorColumns = value; }
+        private static SqlColumn[] _groupEditColumns { get => EditorColumns2; set => EditorColumns2 = value; }
         private static SqlColumn[] fieldsForGroupEdits => EditorColumns2;
-        private static SqlColumn[] bOSymk9Kxd { get => EditorColumns3; set => EditorColumns3 = value; }
-        private static SqlColumn[] TIkyPlLUa3 { get => EditorColumns4; set => EditorColumns4 = value; }
-        private static SqlColumn[] NFdytZ9ear { get => EditorColumns5; set => EditorColumns5 = value; }
-        private static SqlColumn[] yggy3H5Nlr { get => EditorColumns6; set => EditorColumns6 = value; }
-        private static SqlColumn[] XYwyOPiLuZ { get => EditorColumns7; set => EditorColumns7 = value; }
+        private static SqlColumn[] _keywordEditColumns { get => EditorColumns3; set => EditorColumns3 = value; }
+        private static SqlColumn[] _ideaEditColumns { get => EditorColumns4; set => EditorColumns4 = value; }
+        private static SqlColumn[] _crownStyleEditColumns { get => EditorColumns5; set => EditorColumns5 = value; }
+        private static SqlColumn[] _crownListEditColumns { get => EditorColumns6; set => EditorColumns6 = value; }
+        private static SqlColumn[] _commonKeyEditColumns { get => EditorColumns7; set => EditorColumns7 = value; }
 
         /// <summary>The plan stage: UploadContent's plans through UploadEntity (deletes, adds, edits).</summary>
         private ProgressState A_LoadPlanValue(Progress self, IProgress value)
