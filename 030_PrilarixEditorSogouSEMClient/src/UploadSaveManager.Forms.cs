@@ -32,12 +32,12 @@ namespace Prilarix.Editor.SogouSEM.Client
 
         // Crown lists and crown common keys under the hidden names UploadManager.CrownLists/.CommonKeys call: edited,
         // added (local id to platform id), deleted.
-        internal static int NILeRrV33w(CrownListType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_LISTS(items, command, ids);
-        internal static int oSheA5k3VW(long oldId, long newId, CrownListType item, int? status, List<Command> command) => UPDATE_CROWNLISTID(oldId, newId, item, status, command);
-        internal static int whEeathFs1(DBIndex aIndex, List<long> ids) => DELETE_CROWN_LISTS(aIndex, ids);
-        internal static int nQIepX1GyG(CrownCommonKeyType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_COMMONKEYS(items, command, ids);
-        internal static int CcSeCpi8YC(long oldId, long newId, CrownCommonKeyType item, int? status, List<Command> command) => UPDATE_CROWNCOMMONKEYID(oldId, newId, item, status, command);
-        internal static int ah2eTIJ5TV(DBIndex aIndex, List<long> ids) => DELETE_CROWN_COMMONKEYS(aIndex, ids);
+        internal static int ModifyUploadCrownList(CrownListType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_LISTS(items, command, ids);
+        internal static int AddUploadCrownList(long oldId, long newId, CrownListType item, int? status, List<Command> command) => UPDATE_CROWNLISTID(oldId, newId, item, status, command);
+        internal static int DeleteUploadCrownList(DBIndex aIndex, List<long> ids) => DELETE_CROWN_LISTS(aIndex, ids);
+        internal static int ModifyUploadCommonKey(CrownCommonKeyType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_COMMONKEYS(items, command, ids);
+        internal static int AddUploadCommonKey(long oldId, long newId, CrownCommonKeyType item, int? status, List<Command> command) => UPDATE_CROWNCOMMONKEYID(oldId, newId, item, status, command);
+        internal static int DeleteUploadCommonKey(DBIndex aIndex, List<long> ids) => DELETE_CROWN_COMMONKEYS(aIndex, ids);
 
         // Crown styles (UploadManager.CrownStyles.cs): edited, added (local id to platform id), deleted.
         internal static int ModifyUploadCrown(CpcExtraIdeaType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_STYLES(items, command, ids);

@@ -113,7 +113,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     {
                         // totalcount is the number of returned items the save step counted as
                         // saved. It drives both progress counters.
-                        totalcount = UploadSaveManager.nQIepX1GyG(datas, commands, successids);
+                        totalcount = UploadSaveManager.ModifyUploadCommonKey(datas, commands, successids);
                     }
                     BCommandHelper.IdeaUpdateUpload(commands, successids, ELocalMateriayType.CrownCommonKey, this._uploadDb);
                     i += totalcount;
@@ -236,7 +236,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 successids.Add((long)items[i2].crownCommonKeyId);
                                 // Maps the local id to the id the platform assigned, and queues
                                 // the commands that save that mapping.
-                                UploadSaveManager.CcSeCpi8YC((long)items[i2].crownCommonKeyId, (long)datas[i2].crownCommonKeyId, datas[i2], datas[i2].status.Value, commands);
+                                UploadSaveManager.AddUploadCommonKey((long)items[i2].crownCommonKeyId, (long)datas[i2].crownCommonKeyId, datas[i2], datas[i2].status.Value, commands);
                                 i++;
                             }
                         }
@@ -318,7 +318,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     if (datas != null && deleteIds.Count > 0)
                     {
                         deletecount = deleteIds.Count;
-                        UploadSaveManager.ah2eTIJ5TV(this._uploadDb, deleteIds);
+                        UploadSaveManager.DeleteUploadCommonKey(this._uploadDb, deleteIds);
                     }
 
                     i += deletecount;

@@ -115,7 +115,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 						{
 							// The saved count comes from the returned data, not from the number of
 							// reported failures.
-							num4 = UploadSaveManager.NILeRrV33w(datas, list3, list4);
+							num4 = UploadSaveManager.ModifyUploadCrownList(datas, list3, list4);
 						}
 						BCommandHelper.IdeaUpdateUpload(list3, list4, ELocalMateriayType.CrownList, this._uploadDb);
 						num += num4;
@@ -253,7 +253,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 										// Maps the local id to the id the platform assigned and
 										// stores the returned status; status must have a value or
 										// this throws and the whole add ends in the catch.
-										UploadSaveManager.oSheA5k3VW(crownListId2, crownListId.Value, crownListType2, new int?(crownListType2.status.Value), list3);
+										UploadSaveManager.AddUploadCrownList(crownListId2, crownListId.Value, crownListType2, new int?(crownListType2.status.Value), list3);
 										num++;
 									}
 								}
@@ -328,7 +328,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					if (datas != null && list2.Count > 0)
 					{
 						num4 = list2.Count;
-						UploadSaveManager.whEeathFs1(this._uploadDb, list2);
+						UploadSaveManager.DeleteUploadCrownList(this._uploadDb, list2);
 					}
 					num += num4;
 					num2 += num3.Count - num4;
