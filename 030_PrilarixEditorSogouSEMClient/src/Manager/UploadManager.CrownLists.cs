@@ -516,17 +516,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 						// progress and failure count.
 						if (ideaIdIventory.TryGetValue(ETagType.Add, out items))
 						{
-							this.R4Py8HVrLa(job, items);
+							this.CrownListAddProc(job, items);
 						}
 						List<long> items2;
 						if (ideaIdIventory.TryGetValue(ETagType.Update, out items2))
 						{
-							this.hdhylA5Ps6(job, items2);
+							this.CrownListUpdateProc(job, items2);
 						}
 						List<long> items3;
 						if (ideaIdIventory.TryGetValue(ETagType.Delete, out items3))
 						{
-							this.Uxpy9KGPiI(job, items3);
+							this.CrownListDeleteProc(job, items3);
 						}
 						if (job.IsCancel)
 						{
