@@ -33,7 +33,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                if (!WEjCKg66do())
+                if (!HasSelection())
                 {
                     JwMessageBox.Show(GVAXKhmUFR(17846));
                     return;
@@ -47,13 +47,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 if (result)
                 {
                     ParaEditManager.AddParameter(
-                        bP1CdOlgth,
-                        WCgp9Jx7mK,
+                        GetSelectedModel,
+                        CountSelected,
                         ELocalMateriayType.Keyword,
-                        QN1pcc0CmC, moduleParam.Result.Data, ref bRequireTractParams);
-                    // oG0CBRIo1C runs only after parameters were actually applied. A cancelled
+                        RefreshDataCallback, moduleParam.Result.Data, ref bRequireTractParams);
+                    // RefreshRows runs only after parameters were actually applied. A cancelled
                     // dialog leaves the grid untouched.
-                    oG0CBRIo1C();
+                    RefreshRows();
                 }
 
                 // This is checked even when the dialog was cancelled. In that case AddParameter

@@ -55,7 +55,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             try
             {
                 // Nothing is deleted without a selection. The user is only shown a notice here.
-                if (!WEjCKg66do())
+                if (!HasSelection())
                 {
                     F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
@@ -63,7 +63,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // Deletion needs an explicit Yes. Any other answer leaves the data unchanged.
                 if (JwMessageBox.Show(GVAXKhmUFR(10914), GVAXKhmUFR(6038), JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    DeleteManager.DeleteKeyword(bP1CdOlgth, WCgp9Jx7mK);
+                    DeleteManager.DeleteKeyword(GetSelectedModel, CountSelected);
                 }
             }
             catch (Exception ec)
@@ -80,7 +80,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             try
             {
                 // This reads the grid's SelectedCount directly, where other handlers call
-                // WEjCKg66do. Either way, an empty selection stops here before the upload window
+                // HasSelection. Either way, an empty selection stops here before the upload window
                 // opens.
                 if (JwDataGrid_Keyword.SelectedCount == 0)
                 {
@@ -88,7 +88,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     return;
                 }
                 // The third argument is false for this keyword upload.
-                UploadWindow ret = new UploadWindow(cryC6VRs2j, ELocalMateriayType.Keyword, false);
+                UploadWindow ret = new UploadWindow(GetGridSelectedIds, ELocalMateriayType.Keyword, false);
                 ShellWindow.PopupShowDialog(GVAXKhmUFR(7672), ret, Window.GetWindow(this));
             }
             catch (Exception ec)
@@ -104,13 +104,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                if (!WEjCKg66do())
+                if (!HasSelection())
                 {
                     F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10222), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
-                ParaEditManager.Xbs9o0T9OX(bP1CdOlgth, WCgp9Jx7mK,
-                        ELocalMateriayType.Keyword, QN1pcc0CmC);
+                ParaEditManager.Xbs9o0T9OX(GetSelectedModel, CountSelected,
+                        ELocalMateriayType.Keyword, RefreshDataCallback);
             }
             catch (Exception ec)
             {
@@ -120,7 +120,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Button_LinkSetting_Click(object sender, RoutedEventArgs e)
         {
-            var nCount = WCgp9Jx7mK();
+            var nCount = CountSelected();
             // This handler has no try/catch, unlike its siblings. The empty-selection return has
             // to happen here, before the tracking click and the dialog.
             if (nCount <= 0)
@@ -134,17 +134,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
              GVAXKhmUFR(17560));
 
             string url = GVAXKhmUFR(17886);
-            var moduleParam = new SetTrackUrl(ELocalMateriayType.Keyword, dRtCIJarSD);
+            var moduleParam = new SetTrackUrl(ELocalMateriayType.Keyword, _lastTrackSetting);
             var result = ShellWindow.PopupShowDialog(url, moduleParam, Window.GetWindow(this));
             if (result)
             {
-                // nCount is the value WCgp9Jx7mK returned before the dialog opened. The selection
+                // nCount is the value CountSelected returned before the dialog opened. The selection
                 // is not counted again after the dialog closes.
-                ParaEditManager.yRG9krx9Xp(bP1CdOlgth, nCount,
-                        ELocalMateriayType.Keyword, moduleParam.Result.Data, QN1pcc0CmC, null);
-                // The settings just applied are kept in dRtCIJarSD. The next SetTrackUrl dialog is
+                ParaEditManager.yRG9krx9Xp(GetSelectedModel, nCount,
+                        ELocalMateriayType.Keyword, moduleParam.Result.Data, RefreshDataCallback, null);
+                // The settings just applied are kept in _lastTrackSetting. The next SetTrackUrl dialog is
                 // built from this field, so it opens with the last values used.
-                dRtCIJarSD = moduleParam.Result.Data;
+                _lastTrackSetting = moduleParam.Result.Data;
 
                 // The second tracking click is sent only when the dialog reported Success. A true
                 // dialog result on its own is not enough.
@@ -154,7 +154,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                      1011001L, GVAXKhmUFR(17904),
                      GVAXKhmUFR(17560));
                 }
-                oG0CBRIo1C();
+                RefreshRows();
             }
         }
 
@@ -208,7 +208,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     JwDataGrid_Keyword.SetFilterCustomWhere(GVAXKhmUFR(17956), dataBinder,
                         GetRpeatSearchWhere(SettingModel));
 
-                    // RefreshData is called here, while the search handler calls oG0CBRIo1C after
+                    // RefreshData is called here, while the search handler calls RefreshRows after
                     // setting the same filter.
                     RefreshData();
                 }
@@ -252,7 +252,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
                 JwDataGrid_Keyword.SetFilterCustomWhere(GVAXKhmUFR(17956), dataBinder, GetRpeatSearchWhere(SettingModel));
 
-                oG0CBRIo1C();
+                RefreshRows();
             }
             catch (Exception ec)
             {
@@ -278,12 +278,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                if (!WEjCKg66do())
+                if (!HasSelection())
                 {
                     F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
-                int nCount = WCgp9Jx7mK();
+                int nCount = CountSelected();
                 // Copying is refused above 5000 selected keywords, and the count is read once,
                 // here. CopyManager then receives that same number, so it matches what was
                 // checked.
@@ -292,7 +292,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10528), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
-                CopyManager.CopyKeyword(OgOCidBnOe, PbGCGI0uoD, nCount, true, 0);
+                CopyManager.CopyKeyword(GetSelectedSearchKeys, GetKeysByAccount, nCount, true, 0);
             }
             catch (Exception ec)
             {
@@ -347,7 +347,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // selection.
                 int totalCount = JwDataGrid_Keyword.TotalCount;
 
-                var selectedModel = bP1CdOlgth();
+                var selectedModel = GetSelectedModel();
                 DeleteManager.DeleteRepeatKeyword(totalCount, where, selectedModel, searchType, isSaveAllInGroup, SettingModel);
             }
             catch (Exception ec)

@@ -306,14 +306,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     JwMessageBox.Show("提示", "您当前没有选择任何关键词", false);
                     return;
                 }
-                ModuleURLEdit crl = new ModuleURLEdit(ELocalMateriayType.Keyword, GetParameter, ReloadData, GetSelectedCount, this.ms5CwE3bHL);
+                ModuleURLEdit crl = new ModuleURLEdit(ELocalMateriayType.Keyword, GetParameter, ReloadData, GetSelectedCount, this._lastUrlEdit);
                 ShellWindow.PopupShowDialog("修改URL", crl, Window.GetWindow(this));
                 // The value from the URL dialog is kept in the field and passed to the next
                 // ModuleURLEdit, so the dialog reopens with the last entry. A null result leaves
                 // the earlier value in place.
                 if (crl.GetValue().Data != null)
                 {
-                    this.ms5CwE3bHL = crl.GetValue().Data;
+                    this._lastUrlEdit = crl.GetValue().Data;
                 }
             }
             catch (Exception ex)
@@ -424,11 +424,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     JwMessageBox.Show("复制失败", "您当前没有选择任何关键词", false);
                     return;
                 }
-                ModuleWordEdit crl = new ModuleWordEdit(ELocalMateriayType.Keyword, GetParameter, ReloadData, GetSelectedCount, HaCC74mZA8);
+                ModuleWordEdit crl = new ModuleWordEdit(ELocalMateriayType.Keyword, GetParameter, ReloadData, GetSelectedCount, _lastWordEdit);
                 ShellWindow.PopupShowDialog("设置关键词", crl, Window.GetWindow(this));
                 if (crl.GetValue().Data != null)
                 {
-                    this.HaCC74mZA8 = crl.GetValue().Data;
+                    this._lastWordEdit = crl.GetValue().Data;
                 }
             }
             catch (Exception ex)

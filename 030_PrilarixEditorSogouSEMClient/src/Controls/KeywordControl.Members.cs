@@ -38,46 +38,46 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         private const string PageKeyCore = "KeywordAdvSearch";
 
         /// <summary> The account id column name the cache keys start with. </summary>
-        private string cx5C2JobZx;
+        private string _accountIdColumnName;
 
         /// <summary> The search cache of the grid, keyed by account and keyword id. </summary>
-        private SearchCache C5LCqth9S4;
+        private SearchCache _searchCache;
 
         /// <summary> The cache under the names the pieces read it by. </summary>
-        private SearchCache dataSearch => C5LCqth9S4;
-        private SearchCache Columns => C5LCqth9S4;
+        private SearchCache dataSearch => _searchCache;
+        private SearchCache Columns => _searchCache;
 
         /// <summary> The grid's last search condition (GetKeywordSearchIndex keeps it). </summary>
         private ExGridDataCondition Cond;
         private ExGridDataCondition _gridCondition => Cond;
 
         /// <summary> The columns whose values are rates: their titles get the percent suffix (statisColumns). </summary>
-        private static List<string> fCvCcLxHQD => statisColumns;
+        private static List<string> rateColumns => statisColumns;
 
         /// <summary> The hotkeys' routed commands, in the order the constructor makes them. </summary>
-        private RoutedCommand pLbCQ1CSYl;
-        private RoutedCommand w9BCHBAlF7;
-        private RoutedCommand F0aCFLr2bh;
-        private RoutedCommand wAlC912DYL;
-        private RoutedCommand Xx7CxhEZZp;
-        private RoutedCommand gr1Clv2UXQ;
-        private RoutedCommand kQXC8n00ap;
-        private RoutedCommand xiTCs4GCX0;
-        private RoutedCommand qXsCXl6xDk;
-        private RoutedCommand SelectAllCommand => pLbCQ1CSYl;
-        private RoutedCommand AddCommand => w9BCHBAlF7;
-        private RoutedCommand DeleteCommand => F0aCFLr2bh;
-        private RoutedCommand RestoreCommand => wAlC912DYL;
-        private RoutedCommand CopyCommand => Xx7CxhEZZp;
-        private RoutedCommand PasteCommand => gr1Clv2UXQ;
-        private RoutedCommand CutCommand => kQXC8n00ap;
-        private RoutedCommand AddBatchCommand => xiTCs4GCX0;
-        private RoutedCommand DeleteReAddCommand => qXsCXl6xDk;
+        private RoutedCommand _selectAllCommand;
+        private RoutedCommand _addCommand;
+        private RoutedCommand _deleteCommand;
+        private RoutedCommand _restoreCommand;
+        private RoutedCommand _copyCommand;
+        private RoutedCommand _pasteCommand;
+        private RoutedCommand _cutCommand;
+        private RoutedCommand _addBatchCommand;
+        private RoutedCommand _deleteReAddCommand;
+        private RoutedCommand SelectAllCommand => _selectAllCommand;
+        private RoutedCommand AddCommand => _addCommand;
+        private RoutedCommand DeleteCommand => _deleteCommand;
+        private RoutedCommand RestoreCommand => _restoreCommand;
+        private RoutedCommand CopyCommand => _copyCommand;
+        private RoutedCommand PasteCommand => _pasteCommand;
+        private RoutedCommand CutCommand => _cutCommand;
+        private RoutedCommand AddBatchCommand => _addBatchCommand;
+        private RoutedCommand DeleteReAddCommand => _deleteReAddCommand;
 
         /// <summary> The last URL edit, word edit and tracking settings, handed to the next popup. </summary>
-        private URLEditModel ms5CwE3bHL;
-        private WordEditModel HaCC74mZA8;
-        private MConditionTemplate dRtCIJarSD;
+        private URLEditModel _lastUrlEdit;
+        private WordEditModel _lastWordEdit;
+        private MConditionTemplate _lastTrackSetting;
 
         private void Initialize()
         {
@@ -96,7 +96,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 var list = InitColumnsList(out int fixedCount);
                 var defaultSort = new ExGridDataSort(Sem.KeywordList.KeywordId, ListSortDirection.Descending);
-                JwDataGrid_Keyword.InitDataGrid(C5LCqth9S4, list, defaultSort, fixedCount, 120, 50, 800);
+                JwDataGrid_Keyword.InitDataGrid(_searchCache, list, defaultSort, fixedCount, 120, 50, 800);
                 // The templates LoadTemplates puts in the grid's template list are the ones the search box offers.
                 JwComboBoxSearch_AdvSearch.SetBinding(ItemsControl.ItemsSourceProperty, new System.Windows.Data.Binding(nameof(ItemsControl.ItemsSource)) { Source = JwDataGrid_Keyword.JwDataGridTabblockListControl });
                 LoadTemplates();
@@ -172,12 +172,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             RefreshData();
         }
 
-        private void QN1pcc0CmC()
+        private void RefreshDataCallback()
         {
             RefreshData();
         }
 
-        private void oG0CBRIo1C()
+        private void RefreshRows()
         {
             RefreshData();
         }
@@ -191,7 +191,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return GetSelectedCount();
         }
 
-        private int WCgp9Jx7mK()
+        private int CountSelected()
         {
             return GetSelectedCount();
         }
@@ -201,7 +201,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return HasSelected();
         }
 
-        private bool WEjCKg66do()
+        private bool HasSelection()
         {
             return HasSelected();
         }
@@ -216,7 +216,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return GetSelectedKeys2();
         }
 
-        private GetExSelectedModel bP1CdOlgth()
+        private GetExSelectedModel GetSelectedModel()
         {
             return GetSelectedKeys2();
         }
@@ -226,7 +226,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return GetSelectedKeys();
         }
 
-        private List<SearchKey> OgOCidBnOe()
+        private List<SearchKey> GetSelectedSearchKeys()
         {
             return GetSelectedKeys();
         }
@@ -236,13 +236,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return GetSelectKeysDic(keys);
         }
 
-        private Dictionary<long, List<long>> PbGCGI0uoD(List<SearchKey> keys)
+        private Dictionary<long, List<long>> GetKeysByAccount(List<SearchKey> keys)
         {
             return GetSelectKeysDic(keys);
         }
 
         /// <summary> The selection by account for the upload window, read on the UI thread. </summary>
-        private Dictionary<long, List<long>> cryC6VRs2j()
+        private Dictionary<long, List<long>> GetGridSelectedIds()
         {
             return GetGridSelectedKeys();
         }

@@ -242,7 +242,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 					string text3 = "";
 					// The name is lowercased before the lookup, so the set must hold lowercase
 					// names for this to match.
-					if (fCvCcLxHQD.Contains(column.Name.ToLower()))
+					if (rateColumns.Contains(column.Name.ToLower()))
 					{
 						text3 = StringTable.Get(5036);
 					}
@@ -390,24 +390,24 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
 		public KeywordControl()
 		{
-			cx5C2JobZx = "AccountId";
-			pLbCQ1CSYl = new RoutedCommand();
-			w9BCHBAlF7 = new RoutedCommand();
-			F0aCFLr2bh = new RoutedCommand();
-			wAlC912DYL = new RoutedCommand();
-			Xx7CxhEZZp = new RoutedCommand();
-			gr1Clv2UXQ = new RoutedCommand();
-			kQXC8n00ap = new RoutedCommand();
-			xiTCs4GCX0 = new RoutedCommand();
-			qXsCXl6xDk = new RoutedCommand();
+			_accountIdColumnName = "AccountId";
+			_selectAllCommand = new RoutedCommand();
+			_addCommand = new RoutedCommand();
+			_deleteCommand = new RoutedCommand();
+			_restoreCommand = new RoutedCommand();
+			_copyCommand = new RoutedCommand();
+			_pasteCommand = new RoutedCommand();
+			_cutCommand = new RoutedCommand();
+			_addBatchCommand = new RoutedCommand();
+			_deleteReAddCommand = new RoutedCommand();
 			// The routed commands are created before InitializeComponent, so they already exist
 			// when the markup is loaded.
 			InitializeComponent();
 			Initialize();
 			// The cache is keyed by account and keyword id. It is created after Initialize and
 			// before LoadContent, so loading can use it.
-			C5LCqth9S4 = new SearchCache(GetEditor(), new Prilarix.Data.V3.Column[] { Prilarix.Data.V3.Sem.Account.AccountId, KeywordList.KeywordId });
-			C5LCqth9S4.IsOpenNewConnGetCount = true;
+			_searchCache = new SearchCache(GetEditor(), new Prilarix.Data.V3.Column[] { Prilarix.Data.V3.Sem.Account.AccountId, KeywordList.KeywordId });
+			_searchCache.IsOpenNewConnGetCount = true;
 			LoadContent();
 		}
 	}
