@@ -43,7 +43,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(11102), ec);
+                EditorLog.Error((object)GVAXKhmUFR(11102), ec);
             }
         }
         #endregion
@@ -57,7 +57,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // Nothing is deleted without a selection. The user is only shown a notice here.
                 if (!HasSelection())
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
                 // Deletion needs an explicit Yes. Any other answer leaves the data unchanged.
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(11034), ec);
+                EditorLog.Error((object)GVAXKhmUFR(11034), ec);
             }
         }
         #endregion
@@ -84,7 +84,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // opens.
                 if (JwDataGrid_Keyword.SelectedCount == 0)
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
                 // The third argument is false for this keyword upload.
@@ -93,7 +93,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(11138), ec);
+                EditorLog.Error((object)GVAXKhmUFR(11138), ec);
             }
         }
         #endregion
@@ -106,7 +106,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!HasSelection())
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10222), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10222), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
                 ParaEditManager.Xbs9o0T9OX(GetSelectedModel, CountSelected,
@@ -114,7 +114,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(10242), ec);
+                EditorLog.Error((object)GVAXKhmUFR(10242), ec);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -215,7 +215,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(17970), ec);
+                EditorLog.Error((object)GVAXKhmUFR(17970), ec);
             }
         }
 
@@ -230,7 +230,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // and the grid filter is left as it was.
                 if (SettingModel == null)
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(18038), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(18038), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
 
@@ -256,7 +256,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(10088), ec);
+                EditorLog.Error((object)GVAXKhmUFR(10088), ec);
             }
         }
 
@@ -280,7 +280,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!HasSelection())
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6470), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
                 int nCount = CountSelected();
@@ -289,14 +289,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // checked.
                 if (nCount > 5000)
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10528), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10528), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
                 CopyManager.CopyKeyword(GetSelectedSearchKeys, GetKeysByAccount, nCount, true, 0);
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(10642), ec);
+                EditorLog.Error((object)GVAXKhmUFR(10642), ec);
             }
 
 
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(18068), ec);
+                EditorLog.Error((object)GVAXKhmUFR(18068), ec);
             }
         }
 
@@ -332,7 +332,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 DelRepeatKeywordSetting SettingModel = SettingManager.LoadDelRepeatKeywordSetting();
                 if (SettingModel == null)
                 {
-                    F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(18136), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
+                    F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(18136), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
 
@@ -352,7 +352,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                pXukyWOjI.Error((object)GVAXKhmUFR(11034), ec);
+                EditorLog.Error((object)GVAXKhmUFR(11034), ec);
             }
         }
         #endregion

@@ -1,6 +1,6 @@
 // The holders KeywordControl.Buttons reaches under hidden names, which no file held, written from its calls (as
-// the plain-named handlers of PlanControl beside it): F2eBgvq0Ox0Wut4L4c.xuBsG9H4W7 is the notice with a
-// title that PlanControl shows as MessageTipHelper.Show; rfeWg67BMn8jntMLi3.pXukyWOjI is the log its caught
+// the plain-named handlers of PlanControl beside it): F2eBgvq0Ox0Wut4L4c.ShowNotice is the notice with a
+// title that PlanControl shows as MessageTipHelper.Show; rfeWg67BMn8jntMLi3.EditorLog is the log its caught
 // errors go to (the editor's log, as KeywordControl's LogHelper.Logger); eF1gNkfIgrDGqMmU0u.GVAXKhmUFR is a
 // lookup of the client's hidden text table, which is not part of these sources, so it answers "#" and the
 // number it was given; nothing is decoded here.
@@ -12,7 +12,7 @@ namespace FloiIq8FKMFc6DEuZB
 {
     internal static class F2eBgvq0Ox0Wut4L4c
     {
-        internal static MessageBoxResult xuBsG9H4W7(string aText, string aTitle, bool aShowCancel) =>
+        internal static MessageBoxResult ShowNotice(string aText, string aTitle, bool aShowCancel) =>
             JwMessageBox.Show(aText, aTitle, aShowCancel);
     }
 }
@@ -21,7 +21,7 @@ namespace puTnbee9a9KWkFtmbF
 {
     internal static class rfeWg67BMn8jntMLi3
     {
-        internal static ILog pXukyWOjI => Prilarix.Editor.SogouSEM.LogHelper.Logger;
+        internal static ILog EditorLog => Prilarix.Editor.SogouSEM.LogHelper.Logger;
     }
 }
 

@@ -9,7 +9,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
     {
         internal static class rfeWg67BMn8jntMLi3
         {
-            internal static ILog pXukyWOjI => LogHelper.Log;
+            internal static ILog EditorLog => LogHelper.Log;
         }
     }
 

@@ -131,7 +131,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 			}
 			catch (Exception ex)
 			{
-				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.pXukyWOjI.Error("搜狗修改皇冠推广计划异常", ex);
+				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.EditorLog.Error("搜狗修改皇冠推广计划异常", ex);
 			}
 		}
 
@@ -268,7 +268,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 			}
 			catch (Exception ex)
 			{
-				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.pXukyWOjI.Error("搜狗添加皇冠推广异常", ex);
+				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.EditorLog.Error("搜狗添加皇冠推广异常", ex);
 			}
 		}
 
@@ -340,7 +340,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 			}
 			catch (Exception ex)
 			{
-				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.pXukyWOjI.Error("搜狗删除皇冠推广异常", ex);
+				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.EditorLog.Error("搜狗删除皇冠推广异常", ex);
 				if (pro != null && remaining > 0)
 				{
 					pro.Tag = MyConvert.ToInt(pro.Tag, 0) + remaining;
@@ -549,7 +549,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 			}
 			catch (Exception ex)
 			{
-				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.pXukyWOjI.Error("处理搜狗皇冠推广计划异常", ex);
+				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.EditorLog.Error("处理搜狗皇冠推广计划异常", ex);
 				// An exception is reported as a warning rather than a failure.
 				result = ProgressState.Warning;
 			}
