@@ -109,7 +109,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10222), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
-                ParaEditManager.Xbs9o0T9OX(GetSelectedModel, CountSelected,
+                ParaEditManager.OpenBatchAdd(GetSelectedModel, CountSelected,
                         ELocalMateriayType.Keyword, RefreshDataCallback);
             }
             catch (Exception ec)
@@ -140,7 +140,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 // nCount is the value CountSelected returned before the dialog opened. The selection
                 // is not counted again after the dialog closes.
-                ParaEditManager.yRG9krx9Xp(GetSelectedModel, nCount,
+                ParaEditManager.ApplyTrackTemplate(GetSelectedModel, nCount,
                         ELocalMateriayType.Keyword, moduleParam.Result.Data, RefreshDataCallback, null);
                 // The settings just applied are kept in _lastTrackSetting. The next SetTrackUrl dialog is
                 // built from this field, so it opens with the last values used.

@@ -1,6 +1,6 @@
 // The two batch jobs KeywordControl.Buttons hands to ParaEditManager under hidden names, written from its calls:
-// Xbs9o0T9OX (the batch edit, which CrownListControl calls as BatchEdit) opens the client's batch popup
-// (ModuleBatchAdd) for that material; yRG9krx9Xp applies the tracking template set in
+// OpenBatchAdd (the batch edit, which CrownListControl calls as BatchEdit) opens the client's batch popup
+// (ModuleBatchAdd) for that material; ApplyTrackTemplate applies the tracking template set in
 // SetTrackUrl to the selected keywords of each account (BKeyword.TrackURL) while the progress popup shows.
 using System;
 using System.Windows;
@@ -15,7 +15,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
     public partial class ParaEditManager
     {
-        public static void Xbs9o0T9OX(Func<GetExSelectedModel> aGetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
+        public static void OpenBatchAdd(Func<GetExSelectedModel> aGetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
         {
             var batch = new ModuleBatchAdd();
             batch.SetType(aType, EExBatchTreeType.Group);
@@ -25,7 +25,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             }
         }
 
-        public static void yRG9krx9Xp(Func<GetExSelectedModel> aGetSelectedDic, int aMaxCount, ELocalMateriayType aType, MConditionTemplate aTemplate, Action aRefresh, Window aOwner)
+        public static void ApplyTrackTemplate(Func<GetExSelectedModel> aGetSelectedDic, int aMaxCount, ELocalMateriayType aType, MConditionTemplate aTemplate, Action aRefresh, Window aOwner)
         {
             if (aTemplate == null || aType != ELocalMateriayType.Keyword)
             {

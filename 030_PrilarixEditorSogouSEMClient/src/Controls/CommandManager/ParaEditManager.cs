@@ -251,7 +251,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
         /// <summary> CrownListControl's batch edit: the client's batch popup (ModuleBatchAdd, whose editor is BatchEdit), as KeywordControl's. </summary>
         internal static void BatchEdit(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh) =>
-            Xbs9o0T9OX(GetSelectedDic, aMaxCount, aType, aRefresh);
+            OpenBatchAdd(GetSelectedDic, aMaxCount, aType, aRefresh);
 
         /// <summary>
         /// CrownCommonKeyControl's copy of the parameters (复制参数): no file shows its work; it adds the tracking
