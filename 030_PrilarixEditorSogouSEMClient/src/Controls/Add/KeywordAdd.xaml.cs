@@ -249,7 +249,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                             return;
                         }
 
-                        customProgress.SNOrRTUo74();
+                        customProgress.EndWork();
                     });
                     InvokeHelper.Invoke(() =>
                     {
