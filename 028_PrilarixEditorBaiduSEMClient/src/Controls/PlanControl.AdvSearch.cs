@@ -457,7 +457,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 var module = new ModuleAdvSearch();
                 // The callback applies the edited template to the grid once the dialog reports a
                 // change.
-                module.IniAdvSearch(MOfEsK6ARw, BxwEgGLx7n, ((itemData) =>
+                module.IniAdvSearch(MOfEsK6ARw, _advSearchColumns, ((itemData) =>
                 {
                     AdvSearhChange(itemData);
                 }), advSearchTemplateItem);
@@ -519,7 +519,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 var module = new ModuleAdvSearch();
                 // Passing null as the template opens the dialog to create a new template.
-                module.IniAdvSearch(MOfEsK6ARw, BxwEgGLx7n, ((itemData) =>
+                module.IniAdvSearch(MOfEsK6ARw, _advSearchColumns, ((itemData) =>
                 {
                     AdvSearhChange(itemData);
                 }), null);

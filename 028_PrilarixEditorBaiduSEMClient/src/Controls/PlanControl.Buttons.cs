@@ -292,7 +292,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 List<ExGridDataColumn> listTableColumn = Colunms(out int columnIndex);
                 // Columns are rebuilt before refreshing, so the data refresh uses the new column
                 // layout.
-                JwDataGrid_Plan.ResetColumn(VRLEJTTkap, listTableColumn, aFrozenColumnCount: columnIndex);
+                JwDataGrid_Plan.ResetColumn(_searchCache, listTableColumn, aFrozenColumnCount: columnIndex);
                 JwDataGrid_Plan.ToRefreshData();
             }
             catch (Exception r)
@@ -366,13 +366,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     _Keys = JwDataGrid_Plan.GetSelectedKeys();
                     // Both branches record the current search index, so a consumer of either mode
                     // sees the same filter conditions alongside the keys.
-                    model.mIndexs = GetSearchIndex(YyjEzmTpTF).ToList();
+                    model.mIndexs = GetSearchIndex(_lastCondition).ToList();
                 }
                 else
                 {
                     model.IsExceptSelected = true;
                     _Keys = JwDataGrid_Plan.GetExceptSelectedKeys();
-                    model.mIndexs = GetSearchIndex(YyjEzmTpTF).ToList();
+                    model.mIndexs = GetSearchIndex(_lastCondition).ToList();
                 }
 
                 if (_Keys != null && _Keys.Count > 0)

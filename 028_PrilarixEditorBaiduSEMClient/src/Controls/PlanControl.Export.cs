@@ -192,14 +192,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                       for (int i = 0; i < _PagedCount; i++)
                                       {
                                           // Each page is limited to this account and this page's
-                                          // ids. The grid's current filter, saved in YyjEzmTpTF by
+                                          // ids. The grid's current filter, saved in _lastCondition by
                                           // GetSearchIndexs, is then ANDed in, so the export
                                           // matches what the grid shows. If the grid has never
-                                          // loaded, YyjEzmTpTF is unset here.
+                                          // loaded, _lastCondition is unset here.
                                           WhereBuilder _WhereBuilder = Sem.PlanList.AccountId.Col == _LeftTree.accId && Sem.PlanList.PlanId == _PlanList[i].ToArray();
-                                          if (YyjEzmTpTF.Where != null)
+                                          if (_lastCondition.Where != null)
                                           {
-                                              _WhereBuilder.And(YyjEzmTpTF.Where);
+                                              _WhereBuilder.And(_lastCondition.Where);
                                           }
                                           _Command.Where = _WhereBuilder;
 

@@ -441,7 +441,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartRefresh()
         {
-            ThreadHelper.Pool(HBsEDVJCf1, "");
+            ThreadHelper.Pool(RefreshGridCallback, "");
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     new WindowMsg("选择数量不能超过5000", "消息", false).Show();
                     return;
                 }
-                CopyManager.CopyPlan(jhjEku5kWS, IvJEANbDAD, count, true);
+                CopyManager.CopyPlan(GetSelectedSearchKeys, GetKeysByAccount, count, true);
             }
             catch (Exception ex)
             {
@@ -490,7 +490,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     return;
                 }
-                NdVERDJ1nx?.Invoke(new KeyValueItem() { Tag = item.planid, Key = item.planname });
+                _clickPlanNameHandlers?.Invoke(new KeyValueItem() { Tag = item.planid, Key = item.planname });
             }
             catch (Exception ex)
             {
@@ -545,7 +545,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             // The chosen price is stored and the result returned even if queueing the update
             // failed.
-            ESjQi838ig = bit.Result.Data;
+            _lastPrice = bit.Result.Data;
             return bit.Result;
 
         }
@@ -564,13 +564,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     new WindowMsg("请先选择计划", "消息", false).Show();
                     return;
                 }
-                ModuleWordEdit module = new ModuleWordEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Plan, ulnEZimyMQ, BmRAzn6YIC, count, hu5QxecUJF);
+                ModuleWordEdit module = new ModuleWordEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Plan, GetSelectedModel, RefreshAfterWordEdit, count, _lastWordEdit);
                 ShellWindow.PopupShowDialog("高级编辑", module, Window.GetWindow(this));
                 // The editor's last value is kept only when the dialog returns data, and it is
                 // passed back in the next time the editor opens.
                 if (module.GetValue().Data != null)
                 {
-                    hu5QxecUJF = module.GetValue().Data;
+                    _lastWordEdit = module.GetValue().Data;
                 }
             }
             catch (Exception ex)
@@ -598,7 +598,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     new WindowMsg("选择数量不能超过5000", "消息", false).Show();
                     return;
                 }
-                CopyManager.CutPlan(jhjEku5kWS, IvJEANbDAD, count);
+                CopyManager.CutPlan(GetSelectedSearchKeys, GetKeysByAccount, count);
             }
             catch (Exception ex)
             {

@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The cache is keyed by account id and plan id. It is built after the event wiring, so
             // the grid delegates exist first.
-            VRLEJTTkap = new SearchCache(GetPlanCommand(), new Column[] { Sem.Account.AccountId, Sem.PlanList.PlanId });
+            _searchCache = new SearchCache(GetPlanCommand(), new Column[] { Sem.Account.AccountId, Sem.PlanList.PlanId });
 
             InitHotKey();
         }
@@ -105,7 +105,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{Ctrl+C}");
             if (Hotkey != null)
             {
-                nvSQlRumvn.Command = ROdQNSB00h;
+                nvSQlRumvn.Command = _selectAllCommand;
                 nvSQlRumvn.Executed += new ExecutedRoutedEventHandler(SelectedAllCmdExe);
                 dZHQUgHLte.Key = Hotkey.Key;
                 dZHQUgHLte.Modifiers = Hotkey.Modifier;
@@ -117,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{Ctrl+A}");
             if (Hotkey != null)
             {
-                tGnQX7vxeD.Command = FMoQbahmdU;
+                tGnQX7vxeD.Command = _addCommand;
                 tGnQX7vxeD.Executed += new ExecutedRoutedEventHandler(AddCmdExe);
                 g1mQuqvZKd.Key = Hotkey.Key;
                 g1mQuqvZKd.Modifiers = Hotkey.Modifier;
@@ -129,7 +129,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{F2}");
             if (Hotkey != null)
             {
-                bMTQvBdZor.Command = Jb0QwvRdIm;
+                bMTQvBdZor.Command = _batchAddCommand;
                 bMTQvBdZor.Executed += new ExecutedRoutedEventHandler(BatchAddCmdExe);
                 PUGQqsV4Vi.Key = Hotkey.Key;
                 PUGQqsV4Vi.Modifiers = Hotkey.Modifier;
@@ -141,7 +141,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{F3}");
             if (Hotkey != null)
             {
-                RYjQcmGeO4.Command = K7sQ1wrSsf;
+                RYjQcmGeO4.Command = _deleteReAddCommand;
                 RYjQcmGeO4.Executed += new ExecutedRoutedEventHandler(DelCmdExe);
                 euiQI9euVL.Key = Hotkey.Key;
                 euiQI9euVL.Modifiers = Hotkey.Modifier;
@@ -153,7 +153,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{Ctrl+V}");
             if (Hotkey != null)
             {
-                R29Q2ituIm.Command = I3RQtnsUft;
+                R29Q2ituIm.Command = _deleteCommand;
                 R29Q2ituIm.Executed += new ExecutedRoutedEventHandler(DeleteCmdExe);
                 CwZQdsgKx5.Key = Hotkey.Key;
                 CwZQdsgKx5.Modifiers = Hotkey.Modifier;
@@ -165,7 +165,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{F6}");
             if (Hotkey != null)
             {
-                xllQoWY7mL.Command = P1yQfgfioZ;
+                xllQoWY7mL.Command = _restoreCommand;
                 xllQoWY7mL.Executed += new ExecutedRoutedEventHandler(RestoreCmdExe);
                 eX8Q8tqRpj.Key = Hotkey.Key;
                 eX8Q8tqRpj.Modifiers = Hotkey.Modifier;
@@ -177,7 +177,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{F7}");
             if (Hotkey != null)
             {
-                fUxQK3cqId.Command = KXSQWdZmIp;
+                fUxQK3cqId.Command = _copyCommand;
                 fUxQK3cqId.Executed += new ExecutedRoutedEventHandler(CopyCmdExe);
                 iaxQmwvDFN.Key = Hotkey.Key;
                 iaxQmwvDFN.Modifiers = Hotkey.Modifier;
@@ -189,7 +189,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{Ctrl+X}");
             if (Hotkey != null)
             {
-                iAmQ0AfMio.Command = xDHQhJSLOH;
+                iAmQ0AfMio.Command = _pasteCommand;
                 iAmQ0AfMio.Executed += new ExecutedRoutedEventHandler(PasteCmdExe);
                 Wu5QCSM21G.Key = Hotkey.Key;
                 Wu5QCSM21G.Modifiers = Hotkey.Modifier;
@@ -201,7 +201,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             Hotkey = HotkeyManager.GetHotkey("{F12}");
             if (Hotkey != null)
             {
-                ko7QY3sby1.Command = sIvQGf9fYc;
+                ko7QY3sby1.Command = _cutCommand;
                 ko7QY3sby1.Executed += new ExecutedRoutedEventHandler(CutCmdExe);
                 o7OQ3mVkT4.Key = Hotkey.Key;
                 o7OQ3mVkT4.Modifiers = Hotkey.Modifier;
@@ -241,7 +241,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Returns whatever the cache yields for the indexes. A null index array is passed on
             // as it stands.
-            return VRLEJTTkap.GetIndexs<PlanItem>(GetSearchIndexs(gridDataCondition));
+            return _searchCache.GetIndexs<PlanItem>(GetSearchIndexs(gridDataCondition));
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             try
             {
                 // The condition is kept so that export can reuse the same grid filter later.
-                this.YyjEzmTpTF = condition;
+                this._lastCondition = condition;
                 List<SearchIndex> _SearchIndex = new List<SearchIndex>();
                 // Builds one SearchIndex per account picked in the tree. The table index comes
                 // from the platform and account id.
@@ -314,7 +314,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 // The sort is set on the shared cache, not per index. It applies to the next
                 // GetIndexs call.
-                VRLEJTTkap.Sort = condition.Sort;
+                _searchCache.Sort = condition.Sort;
                 return _SearchIndex.ToArray();
             }
             catch (Exception ex)

@@ -26,43 +26,43 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private static readonly List<string> _warpLines = new List<string> { "negativewords", "exactnegativewords" };
 
         /// <summary> The plan grid's cache (account id, plan id), built in the constructor. </summary>
-        private SearchCache VRLEJTTkap;
+        private SearchCache _searchCache;
 
         /// <summary> The grid's last condition, kept by GetSearchIndexs for export and selection. </summary>
-        private ExGridDataCondition YyjEzmTpTF;
+        private ExGridDataCondition _lastCondition;
 
         /// <summary> The handlers of ClickPlanNameEvent. </summary>
-        private Action<KeyValueItem> NdVERDJ1nx;
+        private Action<KeyValueItem> _clickPlanNameHandlers;
 
         /// <summary> The last bid given in the bid popup. </summary>
-        private MEditPriceItem ESjQi838ig;
+        private MEditPriceItem _lastPrice;
 
         /// <summary> The word-edit popup's last value, handed back to it the next time. </summary>
-        private WordEditModel hu5QxecUJF;
+        private WordEditModel _lastWordEdit;
 
         /// <summary> The advanced-search templates' key (a hidden text). </summary>
         private readonly string MOfEsK6ARw = "#" + nameof(MOfEsK6ARw);
 
         /// <summary> The advanced-search columns: the search types of the grid's configured columns. </summary>
-        private List<MSearchColumnType> BxwEgGLx7n => ColumnConfig_PriceType ?? new List<MSearchColumnType>();
+        private List<MSearchColumnType> _advSearchColumns => ColumnConfig_PriceType ?? new List<MSearchColumnType>();
 
         // The hotkey commands: select all, add, batch add, delete and re-add, delete, restore, copy, paste, cut.
-        private static readonly RoutedCommand ROdQNSB00h = new RoutedCommand();
-        private static readonly RoutedCommand FMoQbahmdU = new RoutedCommand();
-        private static readonly RoutedCommand Jb0QwvRdIm = new RoutedCommand();
-        private static readonly RoutedCommand K7sQ1wrSsf = new RoutedCommand();
-        private static readonly RoutedCommand I3RQtnsUft = new RoutedCommand();
-        private static readonly RoutedCommand P1yQfgfioZ = new RoutedCommand();
-        private static readonly RoutedCommand KXSQWdZmIp = new RoutedCommand();
-        private static readonly RoutedCommand xDHQhJSLOH = new RoutedCommand();
-        private static readonly RoutedCommand sIvQGf9fYc = new RoutedCommand();
+        private static readonly RoutedCommand _selectAllCommand = new RoutedCommand();
+        private static readonly RoutedCommand _addCommand = new RoutedCommand();
+        private static readonly RoutedCommand _batchAddCommand = new RoutedCommand();
+        private static readonly RoutedCommand _deleteReAddCommand = new RoutedCommand();
+        private static readonly RoutedCommand _deleteCommand = new RoutedCommand();
+        private static readonly RoutedCommand _restoreCommand = new RoutedCommand();
+        private static readonly RoutedCommand _copyCommand = new RoutedCommand();
+        private static readonly RoutedCommand _pasteCommand = new RoutedCommand();
+        private static readonly RoutedCommand _cutCommand = new RoutedCommand();
 
         // The selection delegates CopyManager and ModuleWordEdit take (as btnCopy_Click passes them).
-        private List<SearchKey> jhjEku5kWS() => GetSelectedKeys();
-        private Dictionary<long, List<long>> IvJEANbDAD(List<SearchKey> keys) => GetDic(keys);
-        private GetExSelectedModel ulnEZimyMQ() => GetSelctedModel();
-        private void BmRAzn6YIC() => DataGridRefresh();
-        private void HBsEDVJCf1() => DataGridRefresh();
+        private List<SearchKey> GetSelectedSearchKeys() => GetSelectedKeys();
+        private Dictionary<long, List<long>> GetKeysByAccount(List<SearchKey> keys) => GetDic(keys);
+        private GetExSelectedModel GetSelectedModel() => GetSelctedModel();
+        private void RefreshAfterWordEdit() => DataGridRefresh();
+        private void RefreshGridCallback() => DataGridRefresh();
 
         /// <summary>
         /// The step the constructor takes once the cache stands (where 030's PlanControl builds its
@@ -71,7 +71,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         private void InitHotKey()
         {
-            VCachePlan = VRLEJTTkap;
+            VCachePlan = _searchCache;
             InitDataGrid_Plan();
         }
 

@@ -625,7 +625,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				Action<KeyValueItem> action = this.NdVERDJ1nx;
+				Action<KeyValueItem> action = this._clickPlanNameHandlers;
 				Action<KeyValueItem> action2;
 				do
 				{
@@ -634,14 +634,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					// loop retries until no concurrent add or remove has replaced the field in
 					// between. This stops a concurrent change from being lost.
 					Action<KeyValueItem> value2 = (Action<KeyValueItem>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange(ref this.NdVERDJ1nx, value2, action2);
+					action = Interlocked.CompareExchange(ref this._clickPlanNameHandlers, value2, action2);
 				}
 				while (action != action2);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				Action<KeyValueItem> action = this.NdVERDJ1nx;
+				Action<KeyValueItem> action = this._clickPlanNameHandlers;
 				Action<KeyValueItem> action2;
 				do
 				{
@@ -649,7 +649,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					// Removal uses the same retry loop as add. Removing a handler that was never
 					// added leaves the field unchanged.
 					Action<KeyValueItem> value2 = (Action<KeyValueItem>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange(ref this.NdVERDJ1nx, value2, action2);
+					action = Interlocked.CompareExchange(ref this._clickPlanNameHandlers, value2, action2);
 				}
 				while (action != action2);
 			}
