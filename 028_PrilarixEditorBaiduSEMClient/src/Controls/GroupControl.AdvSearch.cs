@@ -535,7 +535,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 // Passing null as the template opens the dialog for a new search. ApplyAdvSearch
                 // is called back when the user applies it.
-                moduleAdvSearch.IniAdvSearch(RHHtZYtCOU, HeZt4gljIb, ApplyAdvSearch, null);
+                moduleAdvSearch.IniAdvSearch(RHHtZYtCOU, _groupAdvSearchColumns, ApplyAdvSearch, null);
 
                 ShellWindow.PopupShowDialog("高级搜索", moduleAdvSearch, Window.GetWindow(this));
             }
@@ -572,7 +572,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 // Passing the clicked template opens the dialog prefilled for editing, with the
                 // same apply callback as a new search.
-                moduleAdvSearch.IniAdvSearch(RHHtZYtCOU, HeZt4gljIb, ApplyAdvSearch, templateItem);
+                moduleAdvSearch.IniAdvSearch(RHHtZYtCOU, _groupAdvSearchColumns, ApplyAdvSearch, templateItem);
 
                 ShellWindow.PopupShowDialog("高级搜索", moduleAdvSearch, Window.GetWindow(this));
             }

@@ -33,7 +33,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             InitData();
             // The search cache keys results by account id and group id and is built from the query
             // defined after InitData has run, so InitData must come first.
-            vFGtAdedtw = new SearchCache(GetSearchQuery(), new Column[] { Account.AccountId, GroupList.GroupId });
+            _groupSearchCache = new SearchCache(GetSearchQuery(), new Column[] { Account.AccountId, GroupList.GroupId });
             Init();
         }
         #endregion
@@ -46,8 +46,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         public event Action<Prilarix.Common.KeyValueItem> ClickGroupNameEvent
         {
             // Handlers are kept in a backing delegate that the group-name click raises.
-            add { SQEtE7Tbdh += value; }
-            remove { SQEtE7Tbdh -= value; }
+            add { _clickGroupNameHandlers += value; }
+            remove { _clickGroupNameHandlers -= value; }
         }
 
       

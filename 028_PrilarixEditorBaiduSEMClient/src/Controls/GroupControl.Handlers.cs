@@ -150,7 +150,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var item = JwDataGrid_Group.GetSelectedData() as GroupItem;
             if (item == null) return;
-            SQEtE7Tbdh?.Invoke(new KeyValueItem { Tag = item.groupid, Key = item.groupname });
+            _clickGroupNameHandlers?.Invoke(new KeyValueItem { Tag = item.groupid, Key = item.groupname });
         }
 
         /// <summary> The selected groups, one entry per account. </summary>

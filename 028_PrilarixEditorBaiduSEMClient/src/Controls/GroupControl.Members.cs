@@ -35,33 +35,33 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private RoutedCommand h6yt7q6pcQ;
 
         /// <summary> The group grid's cache (account id, group id), built in the constructor. </summary>
-        private SearchCache vFGtAdedtw;
+        private SearchCache _groupSearchCache;
 
         /// <summary> The handlers of ClickGroupNameEvent. </summary>
-        private Action<KeyValueItem> SQEtE7Tbdh;
+        private Action<KeyValueItem> _clickGroupNameHandlers;
 
         /// <summary> The grid's last condition, kept by GetSearchIndexs. </summary>
         private ExGridDataCondition _SearchGridDataCondition;
 
         /// <summary> The grid's sort is kept on its search cache. </summary>
-        private SearchCache GridHelper => vFGtAdedtw;
+        private SearchCache GridHelper => _groupSearchCache;
 
         // value chosen: the group name, the one text column of the group grid searched on the server
-        private static readonly HashSet<string> zI6tkCHtHU = new HashSet<string> { Sem.GroupEditor.GroupName.Name.ToLower() };
+        private static readonly HashSet<string> _remoteSearchColumns = new HashSet<string> { Sem.GroupEditor.GroupName.Name.ToLower() };
 
         /// <summary> The advanced-search columns: the search types of the grid's configured columns. </summary>
-        private List<MSearchColumnType> HeZt4gljIb => SearchColumns ?? new List<MSearchColumnType>();
+        private List<MSearchColumnType> _groupAdvSearchColumns => SearchColumns ?? new List<MSearchColumnType>();
 
         /// <summary> The grid's columns: a column's display column and search field. </summary>
-        private void ConvertGridDataColumn(Column column, out ExGridDataColumn columnDataTemplate, out MSearchColumnType mseachColumn) => h1gGcjb7gJ(column, out columnDataTemplate, out mseachColumn);
+        private void ConvertGridDataColumn(Column column, out ExGridDataColumn columnDataTemplate, out MSearchColumnType mseachColumn) => CreateGridDataColumn(column, out columnDataTemplate, out mseachColumn);
 
         // The custom filters of the column map, handing on to the filters of GroupControl.Constructor.cs
         // (choice: the number-range button columns take the mobile bid-ratio filter, the platform
         // column the code lookup, the two text button columns the text and PC bid-ratio filters).
-        private WhereBuilder feFG8BCSNN(SqlColumn column, MSearchFilter filter) => GetLongWithDefault(column, filter);
-        private WhereBuilder NERGuA0a1d(SqlColumn column, MSearchFilter filter) => GetLong(column, filter);
-        private WhereBuilder YBpGdYKTeU(SqlColumn column, MSearchFilter filter) => GetString(column, filter);
-        private WhereBuilder j5iGCfc8bF(SqlColumn column, MSearchFilter filter) => GetLongWithDefaultPc(column, filter);
+        private WhereBuilder FilterLongWithDefault(SqlColumn column, MSearchFilter filter) => GetLongWithDefault(column, filter);
+        private WhereBuilder FilterLong(SqlColumn column, MSearchFilter filter) => GetLong(column, filter);
+        private WhereBuilder FilterString(SqlColumn column, MSearchFilter filter) => GetString(column, filter);
+        private WhereBuilder FilterLongWithDefaultPc(SqlColumn column, MSearchFilter filter) => GetLongWithDefaultPc(column, filter);
 
         /// <summary> The cell template of a template column in the screen's resources. </summary>
         private DataTemplate CellTemplate(string key) => (Resources[key] as DataGridTemplateColumn)?.CellTemplate;
@@ -97,7 +97,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The step after the cache: the grid set up on it. </summary>
         private void Init()
         {
-            tableCache = vFGtAdedtw;
+            tableCache = _groupSearchCache;
             InitDataGrid();
         }
 

@@ -480,7 +480,7 @@ try
 var u = JwDataGrid_Group.GetSelectedData() as GroupItem;
 if (u == null) return;
 
-SQEtE7Tbdh?.Invoke(new KeyValueItem { Tag = u.groupid, Key = u.groupname });
+_clickGroupNameHandlers?.Invoke(new KeyValueItem { Tag = u.groupid, Key = u.groupname });
 }
 catch (Exception ex)
 {

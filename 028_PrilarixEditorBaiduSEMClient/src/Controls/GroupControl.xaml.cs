@@ -25,7 +25,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// column with field hints. Both out values are null when an error is thrown, or when the
         /// platform list is missing.
         /// </summary>
-        private void h1gGcjb7gJ(Column column, out ExGridDataColumn columnDataTemplate, out MSearchColumnType mseachColumn)
+        private void CreateGridDataColumn(Column column, out ExGridDataColumn columnDataTemplate, out MSearchColumnType mseachColumn)
         {
             try
             {
@@ -122,7 +122,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     SqlColumn sqlColumn14 = (SqlColumn)column;
                     // A number-range filter whose condition is built by a custom delegate, shown
                     // with a button template.
-                    columnDataTemplate = new ExGridDataColumn(sqlColumn14, false, true, new ExGridDataFilter(JwDataGridFilterType.NumberRange, null, new ExGridDataFilterCustomDelegate(this.feFG8BCSNN)), null, null, null, null, ExTemplateType.Button);
+                    columnDataTemplate = new ExGridDataColumn(sqlColumn14, false, true, new ExGridDataFilter(JwDataGridFilterType.NumberRange, null, new ExGridDataFilterCustomDelegate(this.FilterLongWithDefault)), null, null, null, null, ExTemplateType.Button);
                     mseachColumn = new MSearchColumnType(column, FilterEnum.InputDateRange, null, "", "", true);
                 }
                 else if (name == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12082))
@@ -169,7 +169,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     SqlColumn sqlColumn9 = (SqlColumn)column;
                     // Platform filtering goes through a custom delegate, while the search field
                     // uses the same platform list directly.
-                    ExGridDataFilter platformFilter = new ExGridDataFilter(JwDataGridFilterType.SelectEnum, filter, new ExGridDataFilterCustomDelegate(this.NERGuA0a1d));
+                    ExGridDataFilter platformFilter = new ExGridDataFilter(JwDataGridFilterType.SelectEnum, filter, new ExGridDataFilterCustomDelegate(this.FilterLong));
                     columnDataTemplate = new ExGridDataColumn(sqlColumn9, platformClosure._tempalte, false, true, platformFilter, null, null, null, null);
                     mseachColumn = new MSearchColumnType(column, FilterEnum.SelectEnum, filter, "", "", true);
                 }
@@ -184,13 +184,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 else if (name == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12138))
                 {
                     SqlColumn sqlColumn16 = (SqlColumn)column;
-                    columnDataTemplate = new ExGridDataColumn(sqlColumn16, false, true, new ExGridDataFilter(JwDataGridFilterType.Clear, null, new ExGridDataFilterCustomDelegate(this.YBpGdYKTeU)), null, null, null, null, ExTemplateType.Button);
+                    columnDataTemplate = new ExGridDataColumn(sqlColumn16, false, true, new ExGridDataFilter(JwDataGridFilterType.Clear, null, new ExGridDataFilterCustomDelegate(this.FilterString)), null, null, null, null, ExTemplateType.Button);
                     mseachColumn = new MSearchColumnType(column, FilterEnum.None, null, "", "", true);
                 }
                 else if (name == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12162))
                 {
                     SqlColumn sqlColumn17 = (SqlColumn)column;
-                    columnDataTemplate = new ExGridDataColumn(sqlColumn17, false, true, new ExGridDataFilter(JwDataGridFilterType.Clear, null, new ExGridDataFilterCustomDelegate(this.j5iGCfc8bF)), null, null, null, null, ExTemplateType.Button);
+                    columnDataTemplate = new ExGridDataColumn(sqlColumn17, false, true, new ExGridDataFilter(JwDataGridFilterType.Clear, null, new ExGridDataFilterCustomDelegate(this.FilterLongWithDefaultPc)), null, null, null, null, ExTemplateType.Button);
                     mseachColumn = new MSearchColumnType(column, FilterEnum.None, null, "", "", true);
                 }
                 else if (name == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12190) || name == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12230))
@@ -220,7 +220,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     string tip = "";
                     // The name is lowercased before the lookup, so the set must hold lowercase
                     // names. A match adds the remote-search marker to the search field.
-                    if (GroupControl.zI6tkCHtHU.Contains(column.Name.ToLower()))
+                    if (GroupControl._remoteSearchColumns.Contains(column.Name.ToLower()))
                     {
                         tip = "|远程搜索";
                     }
