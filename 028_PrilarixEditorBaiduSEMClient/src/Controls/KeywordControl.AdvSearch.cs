@@ -238,7 +238,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 var @as = new Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ModuleAdvSearch();
                 // The dialog gets OnCurrentAdvSearchChanged as its callback, so saving it rebuilds
                 // the menu and reapplies the filter.
-                @as.IniAdvSearch(XJ3eQvCYPp, KcBeEaxDcW, OnCurrentAdvSearchChanged, tag);
+                @as.IniAdvSearch(XJ3eQvCYPp, _keywordAdvSearchColumns, OnCurrentAdvSearchChanged, tag);
                 ShellWindow.PopupShowDialog("高级搜索", @as, Window.GetWindow(this));
             }
             catch (Exception ex)
@@ -285,7 +285,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 var moduleAdvSearch = new Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ModuleAdvSearch();
                 // A null template makes the dialog create a new one instead of editing an existing
                 // one.
-                moduleAdvSearch.IniAdvSearch(XJ3eQvCYPp, KcBeEaxDcW, OnCurrentAdvSearchChanged, null);
+                moduleAdvSearch.IniAdvSearch(XJ3eQvCYPp, _keywordAdvSearchColumns, OnCurrentAdvSearchChanged, null);
                 ShellWindow.PopupShowDialog("高级搜索", moduleAdvSearch, Window.GetWindow(this));
             }
             catch (Exception ex)

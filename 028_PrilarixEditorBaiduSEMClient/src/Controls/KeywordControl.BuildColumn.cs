@@ -50,7 +50,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // Data templates are built through a blocking invoke so that they are
                             // created on the dispatcher thread; the local is read right after,
                             // which is only valid because the call waits.
-                            InvokeHelper.Invoke(new Action(() => _tempalte = MvtKIapcTD()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte = TextBlockTemplate()), null, blocking: true);
                             var column = sqlColumn;
                             double? num = 30.0;
                             // Error, tag and the next two template columns have grid filtering
@@ -64,7 +64,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(11754):
                         {
                             DataTemplate _tempalte3 = null;
-                            InvokeHelper.Invoke(new Action(() => _tempalte3 = HBNKDymNW()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte3 = ComboBoxTemplate()), null, blocking: true);
                             var column2 = sqlColumn;
                             double? num = 30.0;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, CommonFilterHelper.TagFilter);
@@ -75,11 +75,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15702):
                         {
                             DataTemplate _tempalte4 = null;
-                            InvokeHelper.Invoke(new Action(() => _tempalte4 = TV1KQR18h()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte4 = ReadonlyTemplate4()), null, blocking: true);
                             string bindingPropertyName = text;
                             var column3 = sqlColumn;
                             string text2 = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15892);
-                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, null, fUdFUmrqeo);
+                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, null, FilterList);
                             gridColumn = new ExGridDataColumn(bindingPropertyName, column3, text2, _tempalte4, false, true, eGridDataFilter);
                             searchColumn = null;
                             break;
@@ -96,11 +96,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 break;
                             }
                             DataTemplate _tempalte5 = null;
-                            InvokeHelper.Invoke(new Action(() => _tempalte5 = mfwM8LE7m()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte5 = ReadonlyTemplate5()), null, blocking: true);
                             string bindingPropertyName2 = text;
                             var column4 = sqlColumn;
                             string text3 = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15960);
-                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, i6vFcUuUgH);
+                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, FilterNumber);
                             gridColumn = new ExGridDataColumn(bindingPropertyName2, column4, text3, _tempalte5, false, true, eGridDataFilter);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, filter, "", "", true);
                             break;
@@ -116,11 +116,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 break;
                             }
                             DataTemplate _tempalte6 = null;
-                            InvokeHelper.Invoke(new Action(() => _tempalte6 = d5HKq3Ru6()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte6 = ReadonlyTemplate6()), null, blocking: true);
                             string bindingPropertyName3 = text;
                             var column5 = sqlColumn;
                             string text4 = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(16034);
-                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, i6vFcUuUgH);
+                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, FilterNumber);
                             gridColumn = new ExGridDataColumn(bindingPropertyName3, column5, text4, _tempalte6, false, true, eGridDataFilter);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, filter, "", "", true);
                             break;
@@ -209,9 +209,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6814));
                                 break;
                             }
-                            InvokeHelper.Invoke(new Action(() => _tempalte7 = SOR4A9D8r()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte7 = ReadonlyTemplate7()), null, blocking: true);
                             var column6 = sqlColumn;
-                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, i6vFcUuUgH);
+                            ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, FilterNumber);
                             gridColumn = new ExGridDataColumn(column6, _tempalte7, false, true, eGridDataFilter);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, filter, "", "", true);
                             break;
@@ -219,7 +219,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21212):
                         // Multi-template column with no filter type but with a handler attached;
                         // its search column uses FilterEnum.None.
-                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.None, null, cjjFuT6Yhp), null, null, null, null, ExTemplateType.Multi);
+                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.None, null, FilterPricbrilaVia), null, null, null, null, ExTemplateType.Multi);
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.None, null, "", "", true);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21226):
@@ -231,7 +231,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         {
                             DataTemplate _tempalte8 = null;
                             // The next two template columns have no filter and no search column.
-                            InvokeHelper.Invoke(new Action(() => _tempalte8 = gaBKPbVaH()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte8 = BidPriceTemplate()), null, blocking: true);
                             var column7 = sqlColumn;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.None);
                             gridColumn = new ExGridDataColumn(column7, _tempalte8, false, true, eGridDataFilter);
@@ -241,7 +241,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21306):
                         {
                             DataTemplate _tempalte9 = null;
-                            InvokeHelper.Invoke(new Action(() => _tempalte9 = IIRK6t0aA()), null, blocking: true);
+                            InvokeHelper.Invoke(new Action(() => _tempalte9 = TextTemplate()), null, blocking: true);
                             var column9 = sqlColumn;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.None);
                             gridColumn = new ExGridDataColumn(column9, _tempalte9, false, true, eGridDataFilter);

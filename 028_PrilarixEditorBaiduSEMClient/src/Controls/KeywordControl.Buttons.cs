@@ -32,13 +32,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					selected = this.JwDataGrid_Keyword.GetSelectedKeys();
 					// Both branches take the same index list. Only the key source and the
 					// IsExceptSelected flag depend on the mode.
-					model.mIndexs = GetSearchIndex(this.iRde9mLtNW).ToList();
+					model.mIndexs = GetSearchIndex(this._keywordCondition).ToList();
 				}
 				else
 				{
 					model.IsExceptSelected = true;
 					selected = this.JwDataGrid_Keyword.GetExceptSelectedKeys();
-					model.mIndexs = GetSearchIndex(this.iRde9mLtNW).ToList();
+					model.mIndexs = GetSearchIndex(this._keywordCondition).ToList();
 				}
 				// An empty or null selection leaves GetDic as the empty dictionary created above,
 				// so GetSelected below ends up empty rather than null.
@@ -223,13 +223,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     Prilarix.Control.JwNoticeMessageBox.Show("", "", false);
                     return;
                 }
-                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor.ModuleURLEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.关键词, this.GetSelectedModel, RefreshAfterEdit, this.GetSelectedCount, this.lq1ejN18lA);
+                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor.ModuleURLEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.关键词, this.GetSelectedModel, RefreshAfterEdit, this.GetSelectedCount, this._lastKeywordUrlEdit);
                 ShellWindow.PopupShowDialog("批量修改URL", form, global::System.Windows.Window.GetWindow(this));
                 // The last value from the dialog is kept in a field and passed into the next
                 // ModuleURLEdit. A null result keeps the previous value.
                 if (form.GetValue().Data != null)
                 {
-                    this.lq1ejN18lA = form.GetValue().Data;
+                    this._lastKeywordUrlEdit = form.GetValue().Data;
                 }
             }
             catch (System.Exception exception)
@@ -247,7 +247,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     Prilarix.Control.JwNoticeMessageBox.Show("", "", false);
                     return;
                 }
-                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.ModuleBid(this.eMSepsMWeE)
+                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.ModuleBid(this._lastKeywordPrice)
                 {
                     DescText = "",
                     Width = 340,
@@ -286,7 +286,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             // The bid data is stored even if starting the work threw, so the next ModuleBid opens
             // with it.
-            this.eMSepsMWeE = form.Result.Data;
+            this._lastKeywordPrice = form.Result.Data;
             return form.Result;
         }
 
@@ -313,11 +313,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     Prilarix.Control.JwNoticeMessageBox.Show("", "", false);
                     return;
                 }
-                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor.ModuleWordEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.关键词, this.GetSelectedModel, RefreshAfterEdit, this.GetSelectedCount, this.si8eslKPoa);
+                var form = new global::Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor.ModuleWordEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.关键词, this.GetSelectedModel, RefreshAfterEdit, this.GetSelectedCount, this._lastKeywordWordEdit);
                 ShellWindow.PopupShowDialog("", form, global::System.Windows.Window.GetWindow(this));
                 if (form.GetValue().Data != null)
                 {
-                    this.si8eslKPoa = form.GetValue().Data;
+                    this._lastKeywordWordEdit = form.GetValue().Data;
                 }
             }
             catch (System.Exception exception)

@@ -88,12 +88,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     KeywordItem[] adgs = null;
                     // Nothing is exported until the grid has loaded once and at least one tree
                     // item is selected. An empty result ends the progress action silently.
-                    if (iRde9mLtNW != null && SelectTreeItems != null && SelectTreeItems.Count > 0)
+                    if (_keywordCondition != null && SelectTreeItems != null && SelectTreeItems.Count > 0)
                     {
                         // A fresh condition has no Where, so the export covers every keyword under
                         // the selected tree items, not just the filtered or checked rows. Its
                         // empty sort also replaces the grid sort on the data source.
-                        adgs = oyxeSNDjnv.GetIndexs<KeywordItem>(GetSearchIndex(new ExGridDataCondition()));
+                        adgs = _keywordSearchCache.GetIndexs<KeywordItem>(GetSearchIndex(new ExGridDataCondition()));
                     }
                     if (adgs == null || adgs.Length <= 0)
                     {

@@ -48,7 +48,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 		};
 		private SearchIndex[] GetSearchIndexes(ExGridDataCondition a)
 		{
-			return k4ZFT0Y8Zh(a);
+			return GetConditionIndexes(a);
 		}
 
 		private void UpdateKeywordColumns()
@@ -73,7 +73,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception ex)
 			{
-				LogManager.LcU9D52Zs1.Error("onQueryClick error ", ex);
+				LogManager.ExportLog.Error("onQueryClick error ", ex);
 			}
 		}
 		/// <summary>
@@ -269,7 +269,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 		private void CacheAccountTabs(DataReaderItem row)
 		{
 			long accountId = (long)row[PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6682)];
-			if (nfgeH4bk0p.ContainsKey(accountId))
+			if (_accountTabNames.ContainsKey(accountId))
 			{
 				return;
 			}
@@ -278,22 +278,22 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			{
 				tabs[(int)tab[Sem.TabsEditor.TabId]] = (string)tab[Sem.TabsEditor.TabName];
 			}
-			nfgeH4bk0p[accountId] = tabs;
+			_accountTabNames[accountId] = tabs;
 		}
 
 		private void ExportKeywordsToCsv(CustomProgress progress, string fileName, List<ExGridDataColumn> columnsList, string title)
 		{
 			// The tag cache is cleared at the start of each export, so tags changed since the last
 			// export are read again.
-			nfgeH4bk0p = new Dictionary<long, Dictionary<int, string>>();
-			int allCount = bNmF7gdkcd();
+			_accountTabNames = new Dictionary<long, Dictionary<int, string>>();
+			int allCount = GetExportCount();
 			int sucessCount = 0;
 			progress.ReportProgress(0, allCount);
 			int progressCount = 0;
 			CsvConfiguration config = new CsvConfiguration(CultureInfo.InvariantCulture);
 			// This handler is attached to reading errors only; writing errors are not routed to
 			// it.
-			config.ReadingExceptionOccurred += aRxFyCfy4X;
+			config.ReadingExceptionOccurred += OnReadingException;
 			using (FileStream stream = new FileStream(fileName, FileMode.Create))
 			using (StreamWriter writer = new StreamWriter(stream, Encoding.Default))
 			using (CsvWriter csvWriter = new CsvWriter(writer, config))
@@ -317,7 +317,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					csvWriter.WriteField(header);
 				}
 				csvWriter.NextRecord();
-				GetExSelectedModel searchCondition = p3cF6ZokZg();
+				GetExSelectedModel searchCondition = GetExportSelection();
 				SearchIndex index = new SearchIndex();
 				// With a selection that is not inverted, only the selected rows are written.
 				// Otherwise every account index is queried in full.
@@ -329,7 +329,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 						CacheAccountTabs(row);
 						// The row writer advances both counters by ref. Failures are reported as
 						// allCount minus sucessCount.
-						fpYFHbytvA(columnsList, row, csvWriter, ref progressCount, ref sucessCount);
+						WriteCsvRow(columnsList, row, csvWriter, ref progressCount, ref sucessCount);
 						progress.ReportProgress(progressCount, allCount, sucessCount);
 					}
 				}
@@ -339,7 +339,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					{
 						eq match = new eq();
 						match.acc = account;
-						Command command = lVVF9GDV4G();
+						Command command = CreateExportCommand();
 						DBIndex dbIndex = DBKeyHelper.GetTableIndex(0, match.acc.Index.ID);
 						index = searchCondition.mIndexs.Find(match.agu);
 						command.WhereBuilder = index.Where;
@@ -352,7 +352,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 						command.ExecuteDataReader(dbIndex, item =>
 						{
 							CacheAccountTabs(item);
-							fpYFHbytvA(columnsList, item, csvWriter, ref progressCount, ref sucessCount);
+							WriteCsvRow(columnsList, item, csvWriter, ref progressCount, ref sucessCount);
 							progress.ReportProgress(progressCount, allCount, sucessCount);
 							return true;
 						}, 10000, true);

@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private KeywordItem[] Bll_getdata(ExGridDataCondition condition)
         {
-            return oyxeSNDjnv.GetIndexs<KeywordItem>(GetSearchIndex(condition));
+            return _keywordSearchCache.GetIndexs<KeywordItem>(GetSearchIndex(condition));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -223,12 +223,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     if (SelectTreeItems.Count == 1)
                     {
                         var _accId = SelectTreeItems[0].accId;
-                        // OGIegpGm1T remembers the account last bound, so repeated searches on the
+                        // _boundAccountId remembers the account last bound, so repeated searches on the
                         // same account skip rebinding. Resetting it to 0 forces a rebind the next
                         // time a single account is chosen.
-                        if (_accId != OGIegpGm1T)
+                        if (_accId != _boundAccountId)
                         {
-                            OGIegpGm1T = _accId;
+                            _boundAccountId = _accId;
                             // The column belongs to the UI, so the binding is marshalled through
                             // InvokeHelper. This method can run inside the export progress
                             // callback.
@@ -240,7 +240,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                     else
                     {
-                        OGIegpGm1T = 0;
+                        _boundAccountId = 0;
                         InvokeHelper.Invoke(() =>
                         {
                             BReportStatis.SetAccountUser((column as ExGridDataColumn).Column, null);
@@ -250,7 +250,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 // The last grid condition is kept. Export uses it being non-null as the sign that
                 // the grid has searched at least once.
-                iRde9mLtNW = a;
+                _keywordCondition = a;
 
                 List<SearchIndex> list = new List<SearchIndex>();
                 // One SearchIndex is built per selected tree item, each pointing at that item's
@@ -259,7 +259,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     SearchIndex se = new SearchIndex();
                     se.Index = DBKeyHelper.GetTableIndex(item.plat, item.accId);
-                    if (iRde9mLtNW != null && iRde9mLtNW.Where != null)
+                    if (_keywordCondition != null && _keywordCondition.Where != null)
                     {
                         // The grid filter is copied for each index so that the And below does not
                         // pile every item's scope onto one shared Where.
@@ -301,12 +301,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 // The grid's sort replaces the data source's sort on every search, including the
                 // search run by export.
-                oyxeSNDjnv.Sort = a.Sort;
+                _keywordSearchCache.Sort = a.Sort;
                 //排序 有价格排序时 特殊处理
                 if (a.Sort.Items != null && a.Sort.Items.Count() > 0 && a.Sort.Items[0].SqlColumn.Name.Equals(Sem.KeywordEditor.Price.Name))
                 {
-                    oyxeSNDjnv.Sort.AddValue(Sem.GroupEditor.MaxPrice);
-                    oyxeSNDjnv.Sort.Items[1].Sort = a.Sort.Items[0].Sort;
+                    _keywordSearchCache.Sort.AddValue(Sem.GroupEditor.MaxPrice);
+                    _keywordSearchCache.Sort.Items[1].Sort = a.Sort.Items[0].Sort;
                 }
                 return list.ToArray();
             }
@@ -349,9 +349,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     {
                         value = reader[Sem.GroupEditor.MaxPrice];
                     }
-                    // nfgeH4bk0p maps each account id to member ids and names, and is used for the
+                    // _accountTabNames maps each account id to member ids and names, and is used for the
                     // userids column.
-                    object text = GetDictValue(col.Column.Column, value, nfgeH4bk0p, (long)reader[Sem.AccountEditor.AccountId]);
+                    object text = GetDictValue(col.Column.Column, value, _accountTabNames, (long)reader[Sem.AccountEditor.AccountId]);
                     writer.WriteField<object>(text);
                 }
             }

@@ -31,34 +31,34 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         #region 隐藏字段
 
         /// <summary> The grid's cache, built in the constructor (searchCache). </summary>
-        private SearchCache oyxeSNDjnv => searchCache;
+        private SearchCache _keywordSearchCache => searchCache;
 
         /// <summary> The grid's last condition, kept by GetSearchIndex for export and selection. </summary>
-        private ExGridDataCondition iRde9mLtNW { get => searchCondition; set => searchCondition = value; }
+        private ExGridDataCondition _keywordCondition { get => searchCondition; set => searchCondition = value; }
 
         /// <summary> The account the report-statistics column was last bound to (0: none). </summary>
-        private long OGIegpGm1T;
+        private long _boundAccountId;
 
         /// <summary> The export's tag names per account (account id → tag id → name). </summary>
-        private Dictionary<long, Dictionary<int, string>> nfgeH4bk0p = new Dictionary<long, Dictionary<int, string>>();
+        private Dictionary<long, Dictionary<int, string>> _accountTabNames = new Dictionary<long, Dictionary<int, string>>();
 
         /// <summary> The advanced-search templates' key (a hidden text). </summary>
         private readonly string XJ3eQvCYPp = "#" + nameof(XJ3eQvCYPp);
 
         /// <summary> The advanced-search columns: the search types GetColumns gathers. </summary>
-        private List<MSearchColumnType> KcBeEaxDcW => keywordsSearchColumns;
+        private List<MSearchColumnType> _keywordAdvSearchColumns => keywordsSearchColumns;
 
         /// <summary> The lower-cased columns whose search field carries the search tag: the ratio columns of .9. </summary>
         private static List<string> Dqyery5bvi => RatioColumnNames;
 
         /// <summary> The URL-edit popup's last value, handed back to it the next time. </summary>
-        private URLEditModel lq1ejN18lA { get => urlEditModel; set => urlEditModel = value; }
+        private URLEditModel _lastKeywordUrlEdit { get => urlEditModel; set => urlEditModel = value; }
 
         /// <summary> The word-edit popup's last value. </summary>
-        private WordEditModel si8eslKPoa { get => keywordEditModel; set => keywordEditModel = value; }
+        private WordEditModel _lastKeywordWordEdit { get => keywordEditModel; set => keywordEditModel = value; }
 
         /// <summary> The bid popup's last value. </summary>
-        private MEditPriceItem eMSepsMWeE { get => editItem; set => editItem = value; }
+        private MEditPriceItem _lastKeywordPrice { get => editItem; set => editItem = value; }
 
         // The hotkey commands .InitEvents binds beside the ones KeywordControl.xaml.cs declares.
         private static readonly RoutedCommand addCommand = new RoutedCommand();
@@ -120,7 +120,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The log .ExportCsv writes to. </summary>
         private static class LogManager
         {
-            internal static log4net.ILog LcU9D52Zs1 => LogHelper.Log;
+            internal static log4net.ILog ExportLog => LogHelper.Log;
         }
 
         /// <summary>
@@ -144,28 +144,28 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #region 列与模板 (.BuildColumn)
 
-        private void HhVFvLWHew(SqlColumn sqlColumn, out ExGridDataColumn gridColumn, out MSearchColumnType searchColumn) => BuildColumn(sqlColumn, out gridColumn, out searchColumn);
+        private void CreateKeywordColumn(SqlColumn sqlColumn, out ExGridDataColumn gridColumn, out MSearchColumnType searchColumn) => BuildColumn(sqlColumn, out gridColumn, out searchColumn);
 
         private List<ExGridDataColumn> CreateColumns(out int fixedColumnIndex) => GetColumns(out fixedColumnIndex);
 
         // The cell templates of .BuildColumn's template columns: the view's resources (.ColumnTemplates), a choice per column
         // kind: the error and tag columns the text block and combo box, the tab, image, video and
         // landing-page columns the read-only text, the last two template columns the bid price and text.
-        private DataTemplate MvtKIapcTD() => GetColumnTemplate_seTextBlock();
-        private DataTemplate HBNKDymNW() => GetColumnTemplate_seComboBox();
-        private DataTemplate TV1KQR18h() => GetReadonlyText();
-        private DataTemplate mfwM8LE7m() => GetReadonlyText();
-        private DataTemplate d5HKq3Ru6() => GetReadonlyText();
-        private DataTemplate SOR4A9D8r() => GetReadonlyText();
-        private DataTemplate gaBKPbVaH() => GetColumnTemplate_seBidPrice();
-        private DataTemplate IIRK6t0aA() => GetColumnTemplate_seText();
+        private DataTemplate TextBlockTemplate() => GetColumnTemplate_seTextBlock();
+        private DataTemplate ComboBoxTemplate() => GetColumnTemplate_seComboBox();
+        private DataTemplate ReadonlyTemplate4() => GetReadonlyText();
+        private DataTemplate ReadonlyTemplate5() => GetReadonlyText();
+        private DataTemplate ReadonlyTemplate6() => GetReadonlyText();
+        private DataTemplate ReadonlyTemplate7() => GetReadonlyText();
+        private DataTemplate BidPriceTemplate() => GetColumnTemplate_seBidPrice();
+        private DataTemplate TextTemplate() => GetColumnTemplate_seText();
 
         // The custom filters of .BuildColumn's columns: .InitEvents's searches for the same kind of column (status,
         // comma-listed tabs, coded material filters, the price with the group's price behind it).
         private WhereBuilder NcOFdakyww(SqlColumn column, MSearchFilter filter) => GetAdvSearch_StatusSearch(column, filter);
-        private WhereBuilder fUdFUmrqeo(SqlColumn column, MSearchFilter filter) => GetAdvSearch_ListSearch(column, filter);
-        private WhereBuilder i6vFcUuUgH(SqlColumn column, MSearchFilter filter) => GetAdvSearch_NumSearch(column, filter);
-        private WhereBuilder cjjFuT6Yhp(SqlColumn column, MSearchFilter filter) => GetAdvSearch_PricbrilaVia(column, filter);
+        private WhereBuilder FilterList(SqlColumn column, MSearchFilter filter) => GetAdvSearch_ListSearch(column, filter);
+        private WhereBuilder FilterNumber(SqlColumn column, MSearchFilter filter) => GetAdvSearch_NumSearch(column, filter);
+        private WhereBuilder FilterPricbrilaVia(SqlColumn column, MSearchFilter filter) => GetAdvSearch_PricbrilaVia(column, filter);
 
         #endregion
 
@@ -174,7 +174,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The grid's query (.GridData's NewCommand). </summary>
         private Command GetSearchConnection() => NewCommand();
 
-        private Command lVVF9GDV4G() => NewCommand();
+        private Command CreateExportCommand() => NewCommand();
 
         /// <summary> The constructor's last step: the grid set up on the cache. </summary>
         private void InitData() => InitDataGrid();
@@ -192,7 +192,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private void RefreshDataAfterDeleteRepeat() => RefreshData();
 
-        private SearchIndex[] k4ZFT0Y8Zh(ExGridDataCondition condition) => GetSearchIndex(condition);
+        private SearchIndex[] GetConditionIndexes(ExGridDataCondition condition) => GetSearchIndex(condition);
 
         private SearchIndex[] JwDataGrid_Keyword_GetSearchIndex(ExGridDataCondition condition) => GetSearchIndex(condition);
 
@@ -204,9 +204,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private GetExSelectedModel GetExSelected() => GetSelectedModel();
         private GetExSelectedModel GetExeSelectedModel() => GetSelectedModel();
-        private GetExSelectedModel p3cF6ZokZg() => GetSelectedModel();
+        private GetExSelectedModel GetExportSelection() => GetSelectedModel();
         private int GetSelectedCount() => CountSelectedCount();
-        private int bNmF7gdkcd() => CountSelectedCount();
+        private int GetExportCount() => CountSelectedCount();
         private bool CheckSelected() => HasSelected();
         private bool IsSelected() => SelectTreeItems.Count > 0;
         private List<SearchKey> GetSelrctKeys() => GetSelectedSearchKeys();
@@ -316,7 +316,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                if (iRde9mLtNW == null)
+                if (_keywordCondition == null)
                 {
                     return;
                 }
@@ -339,7 +339,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The traffic report: the report-statistics column bound again to the chosen account and the grid reloaded. </summary>
         private void TrafficReport_Click(object sender, RoutedEventArgs e)
         {
-            OGIegpGm1T = 0;
+            _boundAccountId = 0;
             RefreshData();
         }
 
@@ -365,9 +365,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #region 导出 (.ExportCsv)
 
-        private bool aRxFyCfy4X(ReadingExceptionOccurredArgs args) => ReadingException_Occurred(args);
+        private bool OnReadingException(ReadingExceptionOccurredArgs args) => ReadingException_Occurred(args);
 
-        private void fpYFHbytvA(List<ExGridDataColumn> columns, DataReaderItem reader, CsvWriter writer, ref int rowIndex, ref int count) => WriteCsvRecord(columns, reader, writer, ref rowIndex, ref count);
+        private void WriteCsvRow(List<ExGridDataColumn> columns, DataReaderItem reader, CsvWriter writer, ref int rowIndex, ref int count) => WriteCsvRecord(columns, reader, writer, ref rowIndex, ref count);
 
         private sealed partial class eq
         {

@@ -254,7 +254,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // CreateColumns also gives the number of summary columns, which is passed on to
                 // the grid together with the columns.
                 List<ExGridDataColumn> columns = CreateColumns(out summaryColumnCount);
-                this.JwDataGrid_Keyword.ResetColumn(this.oyxeSNDjnv, columns, null, new int?(summaryColumnCount));
+                this.JwDataGrid_Keyword.ResetColumn(this._keywordSearchCache, columns, null, new int?(summaryColumnCount));
                 // Refreshes after the reset so the rows are rendered with the new column set.
                 this.JwDataGrid_Keyword.ToRefreshData();                                    
             }

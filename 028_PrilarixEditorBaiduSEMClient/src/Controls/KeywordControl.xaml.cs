@@ -146,7 +146,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // searchable.
                 keywordsSearchColumns = new List<MSearchColumnType>();
                 List<ExGridDataColumn> Columns = new List<ExGridDataColumn>();
-                this.HhVFvLWHew((SqlColumn)Prilarix.Data.V3.Sem.KeywordEditor.LocalStatus, out var gridCol, out var statusSearchCol);
+                this.CreateKeywordColumn((SqlColumn)Prilarix.Data.V3.Sem.KeywordEditor.LocalStatus, out var gridCol, out var statusSearchCol);
                 if (gridCol != null)
                 {
                     // Status goes first, so the saved layout can never move it. If no status
@@ -157,7 +157,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 if (Prilarix.Editor.BaiduSEM.Bll.BKeyword.DisplayColumn.TryGetValue(Prilarix.Data.V3.Sem.KeywordEditor.Keyword.Name, out var name))
                 {
-                    this.HhVFvLWHew(name, out var nameCol, out var searchCol);
+                    this.CreateKeywordColumn(name, out var nameCol, out var searchCol);
                     if (nameCol != null)
                     {
                         // Index 1 depends on the status column already sitting at index 0.
@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // pinned count.
                     if (Prilarix.Editor.BaiduSEM.Bll.BKeyword.DisplayColumn.TryGetValue(config.ColumnName.ToLower(), out var sqlColumn))
                     {
-                        this.HhVFvLWHew(sqlColumn, out var exGridDataColumn, out var searchCol);
+                        this.CreateKeywordColumn(sqlColumn, out var exGridDataColumn, out var searchCol);
                         if (exGridDataColumn != null)
                         {
                             // The width stored in the saved layout overrides whatever width the
