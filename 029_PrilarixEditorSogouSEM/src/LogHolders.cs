@@ -64,7 +64,7 @@ namespace Prilarix.Editor.SogouSEM
 
     internal static class Log4NetHelper
     {
-        internal static ILog joifuEmIL => LogHelper.Log;
+        internal static ILog ErrorLog => LogHelper.Log;
 
         // The client's screens (030 MainControl and its controls) log through Log4NetHelper.Error.
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
@@ -75,7 +75,7 @@ namespace Prilarix.Editor.SogouSEM
     {
         internal static class cdrX2UxHoolg26ybVL
         {
-            internal static ILog joifuEmIL => LogHelper.Log;
+            internal static ILog ErrorLog => LogHelper.Log;
         }
     }
 
@@ -129,7 +129,7 @@ namespace Prilarix.Editor.SogouSEM
 
     internal static class MyLogger
     {
-        internal static ILog joifuEmIL => LogHelper.Log;
+        internal static ILog ErrorLog => LogHelper.Log;
 
         internal static ILog GetDefaultLogger() => LogHelper.Log;
     }

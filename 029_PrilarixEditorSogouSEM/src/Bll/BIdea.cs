@@ -260,7 +260,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ex)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95234),
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95234),
                     ex);
                 return null;
             }
@@ -360,7 +360,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ee1d)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(15382), ee1d);
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(15382), ee1d);
                 return null;
             }
         }
@@ -424,7 +424,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ee1d)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494), ee1d);
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494), ee1d);
                 return id;
             }
         }
@@ -516,7 +516,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ee1d)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494), 
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494), 
                 ee1d);
 
                 return 0;
@@ -590,7 +590,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ee1d)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494), 
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95494), 
                 ee1d);
                 return id;
             }
@@ -676,7 +676,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ee1d)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95518), 
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(95518), 
                 ee1d);
                 return 0;
             }
@@ -747,7 +747,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             catch (Exception ee1d)
             {
-                MyLogger.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(54912), ee1d);
+                MyLogger.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(54912), ee1d);
             }
         }
     }

@@ -180,7 +180,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			{
 				// Errors are logged and swallowed; commands already flushed stay saved and later
 				// ones are lost.
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55308), ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55308), ex);
 			}
 		}
         #endregion
@@ -306,7 +306,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55346), ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55346), ex);
 				return false;
 			}
         }
@@ -378,7 +378,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55308), ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55308), ex);
 			}
 		}
         #endregion
@@ -445,7 +445,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55374), ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(55374), ex);
 				return false;
 			}
 		}
@@ -476,7 +476,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
 				// Null means the edit failed, so callers must check before using NewValue.
 				return null;
 			}
@@ -525,7 +525,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
 				return null;
 			}
 		}
@@ -556,7 +556,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(96290), ex);
+				RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(96290), ex);
 				return null;
 			}
 		}

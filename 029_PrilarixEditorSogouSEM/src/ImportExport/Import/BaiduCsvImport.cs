@@ -490,7 +490,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(15682), ex);
+                Log4NetHelper.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(15682), ex);
                 importResult.Result = false;
                 importResult.Message = ex.Message;
                 return importResult;
@@ -643,7 +643,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20292), ex);
+                Log4NetHelper.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20292), ex);
                 return new ImportResult
                 {
                     Result = false,
@@ -723,7 +723,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20438), ex);
+                Log4NetHelper.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20438), ex);
                 res.Result = false;
                 res.Message = string.Format(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20474), packageModel.Line, ex.Message);
                 return res;
@@ -822,7 +822,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20438), ex);
+                Log4NetHelper.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20438), ex);
                 res.Result = false;
                 res.Message = string.Format(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(20474), packageModel.Line, ex.Message);
                 return res;
@@ -1033,7 +1033,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1261,7 +1261,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1390,7 +1390,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1466,7 +1466,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1617,7 +1617,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1725,7 +1725,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1854,7 +1854,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -1927,7 +1927,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -2071,7 +2071,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -2189,7 +2189,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -2307,7 +2307,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -2442,7 +2442,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -2527,7 +2527,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
@@ -2694,7 +2694,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 importResult.Result = false;
                 importResult.Message = ex.Message;
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
             }
             finally
             {
@@ -2799,7 +2799,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(ex);
+                Log4NetHelper.ErrorLog.Error(ex);
                 return Prilarix.Editor.SogouSEM.Model.ELocalMateriayType.NONE;
             }
         }
@@ -2930,7 +2930,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     {
                         if (Prilarix.Data.V3.Operation.ExecuteNonQuery(this.tableIndex, this.commandList.ToArray()) < this.commandList.Count)
                         {
-                            Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21692) + MyJson.SerializeObject(this.commandList));
+                            Log4NetHelper.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21692) + MyJson.SerializeObject(this.commandList));
                         }
                         this.commandList.Clear();
                     }
@@ -2938,7 +2938,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21736), ex);
+                Log4NetHelper.ErrorLog.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21736), ex);
                 this.commandList.Clear();
                 throw;
             }

@@ -47,7 +47,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
@@ -70,7 +70,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
@@ -271,7 +271,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
@@ -417,7 +417,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
@@ -434,7 +434,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
@@ -485,7 +485,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
@@ -506,7 +506,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 iCount = 0;
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error("准备数量转换出错了", ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error("准备数量转换出错了", ex);
             }
             return iCount;
         }
@@ -566,7 +566,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception ex)
             {
-                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.joifuEmIL.Error(ex);
+                RA7Q76ulCTDsFnxweD.cdrX2UxHoolg26ybVL.ErrorLog.Error(ex);
                 return false;
             }
         }
