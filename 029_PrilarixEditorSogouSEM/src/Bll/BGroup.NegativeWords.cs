@@ -593,7 +593,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				parameters.Add(column, text2, true);
 				// This text column also updates Repeat with a value derived from the same text, so
 				// the two stay in step.
-				long columnValue = BTag.vocwmQHl0I(text2);
+				long columnValue = BTag.RepeatTagOf(text2);
 				parameters.Add(GroupEditor.Repeat, columnValue, false);
 			}
 			else if (name == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2432)

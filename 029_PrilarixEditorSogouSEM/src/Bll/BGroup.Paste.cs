@@ -723,7 +723,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         GroupEditor.Pause == (short)group.Pause.Value,
                         GroupEditor.Tag == (short)1,
                         GroupEditor.Status == BTag.GetEffectStatus(QuaveNor.EMaterialType.Group),
-                        GroupEditor.Repeat == BTag.vocwmQHl0I(group.GroupName),
+                        GroupEditor.Repeat == BTag.RepeatTagOf(group.GroupName),
                         GroupEditor.LocalStatus == localStatus
                     }));
                     commands.Add(BGroupList.InsertCommand(addId, group.PlanId, group.GroupName));
@@ -798,7 +798,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         GroupEditor.Tag == (short)1,
                         GroupEditor.RepeatTag == res,
                         GroupEditor.Status == BTag.GetEffectStatus(QuaveNor.EMaterialType.Group),
-                        GroupEditor.Repeat == BTag.vocwmQHl0I(data.GroupName)
+                        GroupEditor.Repeat == BTag.RepeatTagOf(data.GroupName)
                     });
 
                 // A negative result from either insert returns 0, which callers read as "not

@@ -144,7 +144,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                             // Repeat is recomputed from the same value written to GroupName, so
                             // the two columns stay consistent.
-                            newParameters.Add(GroupEditor.Repeat, BTag.vocwmQHl0I(wordCommonEditModel.CommonString));
+                            newParameters.Add(GroupEditor.Repeat, BTag.RepeatTagOf(wordCommonEditModel.CommonString));
 
                             // Validation of the new name is merged into this group's existing
                             // local status entries under the GroupName key.
@@ -257,7 +257,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                         // Repeat and validation are computed for the empty string, so the stored
                         // local status reflects an empty name.
-                        newParameters.Add(GroupEditor.Repeat, BTag.vocwmQHl0I(""));
+                        newParameters.Add(GroupEditor.Repeat, BTag.RepeatTagOf(""));
                         localStatusModels = Prilarix.Editor.SogouSEM.Valid.ValidCommon.GetLocalStatusModel(
                                                                                      Prilarix.Editor.SogouSEM.Valid.GroupValid.ValidColumn(GroupEditor.GroupName,""),
                                                                                      localStatusModels,
@@ -367,7 +367,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             newParameters.Add(GroupEditor.GroupName, wordEditResult.NewValue);
 
-                            newParameters.Add(GroupEditor.Repeat, BTag.vocwmQHl0I(wordEditResult.NewValue));
+                            newParameters.Add(GroupEditor.Repeat, BTag.RepeatTagOf(wordEditResult.NewValue));
 
                             localStatusModels = Prilarix.Editor.SogouSEM.Valid.ValidCommon.GetLocalStatusModel(
                                                                                      Prilarix.Editor.SogouSEM.Valid.GroupValid.ValidColumn(GroupEditor.GroupName,wordEditResult.NewValue),
@@ -484,7 +484,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             newParameters.Add(GroupEditor.GroupName, wordEditResult.NewValue);
 
-                            newParameters.Add(GroupEditor.Repeat, BTag.vocwmQHl0I(wordEditResult.NewValue));
+                            newParameters.Add(GroupEditor.Repeat, BTag.RepeatTagOf(wordEditResult.NewValue));
 
                             // Validation uses the selected column and its name as given, not
                             // GroupEditor.GroupName.

@@ -602,7 +602,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         // Each creative gets its own id from the batch id source.
                         long ideaId = AddMaterialID.GetAddIDBatch(acc, ELocalMateriayType.Idea);
                         // The insert carries Tag 1, template id 0, the effective idea status and a
-                        // Repeat value computed by vocwmQHl0I from title, description 1 and
+                        // Repeat value computed by RepeatTagOf from title, description 1 and
                         // description 2 joined.
                         commands.Add(Sem.IdeaEditor.Insert(new Parameter[]
                         {
@@ -619,7 +619,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             Sem.IdeaEditor.IdeaTemplateId == 0,
                             Sem.IdeaEditor.Status == BTag.GetEffectStatus(EMaterialType.Idea),
                             Sem.IdeaEditor.LocalStatus == localStatus,
-                            Sem.IdeaEditor.Repeat == BTag.vocwmQHl0I(mIdea.IdeaTitle + mIdea.Desc1 + mIdea.Desc2)
+                            Sem.IdeaEditor.Repeat == BTag.RepeatTagOf(mIdea.IdeaTitle + mIdea.Desc1 + mIdea.Desc2)
                         }));
                         // The list row and the tag row reference ideaId, so they are queued after
                         // the creative insert.

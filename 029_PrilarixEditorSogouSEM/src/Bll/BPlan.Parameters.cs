@@ -79,7 +79,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				aParameterArray.Add(where, text3, true);
 				// The text value is stored, and a numeric value derived from it by BTag is stored
 				// again under the same Repeat column as a non-key parameter.
-				long value = BTag.vocwmQHl0I(text3);
+				long value = BTag.RepeatTagOf(text3);
 				aParameterArray.Add(PlanEditor.Repeat, new long?(value), false);
 			}
 			else if (name == PlanEditor.Budget.Name)

@@ -601,7 +601,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary>
         /// The repeat tag of a name under the name the import callers use (the same as GetRepeat).
         /// </summary>
-        public static long vocwmQHl0I(string e) => GetRepeat(e);
+        public static long RepeatTagOf(string e) => GetRepeat(e);
 
         /// <summary>
         /// The item form BCrownCommonKey.TransferProperty builds (new BTag { ItemId, ItemType, TagType, IsDirectChange }):

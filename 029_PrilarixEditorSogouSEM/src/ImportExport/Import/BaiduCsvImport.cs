@@ -530,7 +530,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 #endregion
 
                 //获取计划ID
-                long planId = BTag.vocwmQHl0I(addPlan.PlanName);
+                long planId = BTag.RepeatTagOf(addPlan.PlanName);
 
                 #region 查找计划是否存在
 
@@ -1162,7 +1162,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 #endregion
 
                 //获取单元ID
-                long groupId = BTag.vocwmQHl0I(addGroup.GroupName);
+                long groupId = BTag.RepeatTagOf(addGroup.GroupName);
 
                 #region 查找单元是否存在
 
@@ -1677,7 +1677,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 #endregion
 
                 //获取关键词ID
-                long keywordId = BTag.vocwmQHl0I(addKeyword.Keyword);
+                long keywordId = BTag.RepeatTagOf(addKeyword.Keyword);
 
                 #region 查找关键词是否存在
 
@@ -2125,7 +2125,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 #endregion
 
                 //获取创意ID
-                long ideaID = BTag.vocwmQHl0I(addIdea.IdeaTitle + addIdea.Desc1 + addIdea.Desc2);
+                long ideaID = BTag.RepeatTagOf(addIdea.IdeaTitle + addIdea.Desc1 + addIdea.Desc2);
 
                 #region 查找创意是否存在
 
