@@ -585,7 +585,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         // The new-plan validation runs against commonHelper's list rather than the
                         // row's own columns. The update path validates only the columns present in
                         // the row.
-                        var errors = PlanValid.CsvImportValid(addPlan, commonHelper.fMGDCNKuk7, this.accountId);
+                        var errors = PlanValid.CsvImportValid(addPlan, commonHelper.PlanCsvValidColumns, this.accountId);
                         addPlan.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(errors), string.Empty);
                         res = this.AddPlan(addPlan, planId, packageModel);
 
@@ -866,7 +866,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3540):
                             {
                                 EPause pause;
-                                if (baiduHelper.rVYDaLdZs0(dataInfo.Data, out pause))
+                                if (baiduHelper.TryReadPause(dataInfo.Data, out pause))
                                 {
                                     addPlan.Pause = pause;
                                 }
@@ -881,7 +881,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3464):
                             {
                                 double budget;
-                                if (baiduHelper.BXIDXeIEun(dataInfo.Data, out budget))
+                                if (baiduHelper.TryReadBudget(dataInfo.Data, out budget))
                                 {
                                     addPlan.PlanBudget = budget;
                                     verror = PlanValid.ValidColumn(dataInfo.Column.Column, budget, null);
@@ -907,7 +907,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
                                     //返回交集
                                     var ri = dataInfo;
-                                    if (commonHelper.oohyGOZsuR(ri.Data, EPlatform.UnionBaidu, accountRegion, out region, out regionType))
+                                    if (commonHelper.TryReadRegion(ri.Data, EPlatform.UnionBaidu, accountRegion, out region, out regionType))
                                     {
                                         addPlan.Region = region;
                                         addPlan.RegionType = regionType;
@@ -926,7 +926,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                     #region 返回并集
 
                                     //返回并集
-                                    if (commonHelper.oohyGOZsuR(regionInfo.Data, EPlatform.UnionBaidu, accountRegion, out region, out regionType))
+                                    if (commonHelper.TryReadRegion(regionInfo.Data, EPlatform.UnionBaidu, accountRegion, out region, out regionType))
                                     {
                                         addPlan.Region = region;
                                         addPlan.RegionType = regionType;
@@ -945,7 +945,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3520):
                             {
                                 string schedule;
-                                if (commonHelper.CsnyHh77fm(dataInfo.Data, out schedule))
+                                if (commonHelper.TryReadSchedule(dataInfo.Data, out schedule))
                                 {
                                     addPlan.Schedule = schedule;
                                 }
@@ -960,10 +960,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2506):
                             {
                                 string negativeWords;
-                                if (baiduHelper.R0kDO6OBXN(dataInfo.Data, out negativeWords))
+                                if (baiduHelper.TryReadNegativeWords(dataInfo.Data, out negativeWords))
                                 {
                                     addPlan.NegativeWords = negativeWords;
-                                    addPlan.NegativeCount = baiduHelper.yP7DWB2kLJ(negativeWords);
+                                    addPlan.NegativeCount = baiduHelper.ReadNegativeWordsCount(negativeWords);
                                 }
                                 else
                                 {
@@ -976,10 +976,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2536):
                             {
                                 string negativeWords;
-                                if (baiduHelper.R0kDO6OBXN(dataInfo.Data, out negativeWords))
+                                if (baiduHelper.TryReadNegativeWords(dataInfo.Data, out negativeWords))
                                 {
                                     addPlan.ExactNegativeWords = negativeWords;
-                                    addPlan.ExactNegatieCount = baiduHelper.yP7DWB2kLJ(negativeWords);
+                                    addPlan.ExactNegatieCount = baiduHelper.ReadNegativeWordsCount(negativeWords);
                                 }
                                 else
                                 {
@@ -993,7 +993,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             {
                                 //计划比比例
                                 double priceRatio;
-                                if (baiduHelper.NOPDBsq9Uj(dataInfo.Data, out priceRatio))
+                                if (baiduHelper.TryReadPriceRatio(dataInfo.Data, out priceRatio))
                                 {
                                     addPlan.PriceRatio = priceRatio;
                                 }
@@ -1207,7 +1207,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
                         // A group row without a max-price column gets an empty max-price entry, as
                         // plans do with price ratio.
-                        var errors = GroupValid.CsvImportValid(addGroup, commonHelper.Bu8DFEhh2d, this.accountId);
+                        var errors = GroupValid.CsvImportValid(addGroup, commonHelper.GroupCsvValidColumns, this.accountId);
                         addGroup.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(errors), string.Empty);
                         res = AddGroup(packageModel, groupId, addGroup, planInfo);
 
@@ -1302,7 +1302,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3540):
                             {
                                 EPause pause;
-                                if (baiduHelper.rVYDaLdZs0(dataInfo.Data, out pause))
+                                if (baiduHelper.TryReadPause(dataInfo.Data, out pause))
                                 {
                                     addGroup.Pause = pause;
                                 }
@@ -1317,7 +1317,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2576):
                             {
                                 double price;
-                                if (baiduHelper.cCLD3EQmGW(dataInfo.Data, out price))
+                                if (baiduHelper.TryReadMaxPrice(dataInfo.Data, out price))
                                 {
                                     addGroup.MaxPrice = price;
                                     // The raw cell text is validated here, not the parsed price.
@@ -1334,10 +1334,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2506):
                             {
                                 string negativeWords;
-                                if (baiduHelper.R0kDO6OBXN(dataInfo.Data, out negativeWords))
+                                if (baiduHelper.TryReadNegativeWords(dataInfo.Data, out negativeWords))
                                 {
                                     addGroup.NegativeWords = negativeWords;
-                                    addGroup.NegativeCount = baiduHelper.yP7DWB2kLJ(negativeWords);
+                                    addGroup.NegativeCount = baiduHelper.ReadNegativeWordsCount(negativeWords);
                                 }
                                 else
                                 {
@@ -1350,10 +1350,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(2536):
                             {
                                 string negativeWords;
-                                if (baiduHelper.R0kDO6OBXN(dataInfo.Data, out negativeWords))
+                                if (baiduHelper.TryReadNegativeWords(dataInfo.Data, out negativeWords))
                                 {
                                     addGroup.ExactNegativeWords = negativeWords;
-                                    addGroup.ExactNegatieCount = baiduHelper.yP7DWB2kLJ(negativeWords);
+                                    addGroup.ExactNegatieCount = baiduHelper.ReadNegativeWordsCount(negativeWords);
                                 }
                                 else
                                 {
@@ -1695,7 +1695,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         #region 关键词不存在时,添加关键词
 
                         #region 开始验证数据
-                        var errors = KeywordValid.CsvImportValid(addKeyword, commonHelper.yMCDSUd1bC, this.accountId);
+                        var errors = KeywordValid.CsvImportValid(addKeyword, commonHelper.KeywordCsvValidColumns, this.accountId);
                         addKeyword.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(errors), string.Empty);
                         #endregion
 
@@ -1772,7 +1772,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3540):
                             {
                                 EPause pause;
-                                if (baiduHelper.rVYDaLdZs0(dataInfo.Data, out pause))
+                                if (baiduHelper.TryReadPause(dataInfo.Data, out pause))
                                 {
                                     addKeyword.Pause = pause;
                                 }
@@ -1793,7 +1793,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
                                 double bid;
                                 EPriceType priceType;
-                                if (baiduHelper.hmZDtrV9ja(dataInfo.Data, out bid, out priceType))
+                                if (baiduHelper.TryReadPrice(dataInfo.Data, out bid, out priceType))
                                 {
                                     addKeyword.Price = bid;
                                     addKeyword.PriceType = priceType;
@@ -1809,7 +1809,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3422):
                             {
                                 int MatchType;
-                                if (baiduHelper.rocDPnkwFi(dataInfo.Data, out MatchType))
+                                if (baiduHelper.TryReadMatchType(dataInfo.Data, out MatchType))
                                 {
                                     addKeyword.MatchType = MatchType;
                                 }
@@ -2153,7 +2153,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
                         #region 开始验证数据
 
-                        var errors = IdeaValid.CsvImportValid(addIdea, commonHelper.AOBDn43uTl, this.accountId);
+                        var errors = IdeaValid.CsvImportValid(addIdea, commonHelper.IdeaCsvValidColumns, this.accountId);
                         addIdea.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(errors), string.Empty);
 
                         #endregion
@@ -2251,7 +2251,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         case string columnName when columnName == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(3540):
                             {
                                 EPause pause;
-                                if (baiduHelper.rVYDaLdZs0(dataInfo.Data, out pause))
+                                if (baiduHelper.TryReadPause(dataInfo.Data, out pause))
                                 {
                                     addIdea.Pause = pause;
                                 }

@@ -13,40 +13,40 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
         // The columns each level's validation covers on insert (SogouCsvImport reads the m* lists).
         internal List<ImportDataModel> PlanColumns => mColumnsPlanBase;
         internal List<ImportDataModel> _PlanCsvValids => mColumnsPlanBase;
-        internal List<ImportDataModel> fMGDCNKuk7 => mColumnsPlanBase;
+        internal List<ImportDataModel> PlanCsvValidColumns => mColumnsPlanBase;
         internal List<ImportDataModel> PlanEnumConvert => mColumnsPlanBase;
         internal List<ImportDataModel> GroupColumns => mColumnsGroup;
         internal List<ImportDataModel> _GroupCsvValids => mColumnsGroup;
-        internal List<ImportDataModel> Bu8DFEhh2d => mColumnsGroup;
+        internal List<ImportDataModel> GroupCsvValidColumns => mColumnsGroup;
         internal List<ImportDataModel> GroupEnumConvert => mColumnsGroup;
         internal List<ImportDataModel> KeywordColumns => mColumnKeyword;
         internal List<ImportDataModel> _KeywordCsvValids => mColumnKeyword;
-        internal List<ImportDataModel> yMCDSUd1bC => mColumnKeyword;
+        internal List<ImportDataModel> KeywordCsvValidColumns => mColumnKeyword;
         internal List<ImportDataModel> KeywordEnumConvert => mColumnKeyword;
         internal List<ImportDataModel> IdeaColumns => mColumnIdea;
         internal List<ImportDataModel> _IdeaCsvValids => mColumnIdea;
-        internal List<ImportDataModel> AOBDn43uTl => mColumnIdea;
+        internal List<ImportDataModel> IdeaCsvValidColumns => mColumnIdea;
         internal List<ImportDataModel> IdeaEnumConvert => mColumnIdea;
 
         internal bool TryGetRegion(string aValue, EPlatform aPlatform, string aDefault, out string aResult, out int aType) => ConvertRegionList(aValue, aPlatform, aDefault, out aResult, out aType);
-        internal bool oohyGOZsuR(string aValue, EPlatform aPlatform, string aDefault, out string aResult, out int aType) => ConvertRegionList(aValue, aPlatform, aDefault, out aResult, out aType);
+        internal bool TryReadRegion(string aValue, EPlatform aPlatform, string aDefault, out string aResult, out int aType) => ConvertRegionList(aValue, aPlatform, aDefault, out aResult, out aType);
         internal bool TryParseRegion(string aValue, EPlatform aPlatform, string aDefault, out string aResult, out int aType) => ConvertRegionList(aValue, aPlatform, aDefault, out aResult, out aType);
         internal bool TryGetSchedule(string aValue, out string aResult) => ConvertPlanSchedule(aValue, out aResult);
         internal bool ScheduleCheck(string aValue, out string aResult) => ConvertPlanSchedule(aValue, out aResult);
-        internal bool CsnyHh77fm(string aValue, out string aResult) => ConvertPlanSchedule(aValue, out aResult);
+        internal bool TryReadSchedule(string aValue, out string aResult) => ConvertPlanSchedule(aValue, out aResult);
         internal bool TryParseSchedule(string aValue, out string aResult) => ConvertPlanSchedule(aValue, out aResult);
     }
 
     public partial class CsvImportHelperBaidu
     {
-        internal bool rVYDaLdZs0(string aValue, out EPause aResult) => TryConvertPause(aValue, out aResult);
-        internal bool BXIDXeIEun(string aValue, out double aResult) => TryConvertBudget(aValue, out aResult);
-        internal bool R0kDO6OBXN(string aValue, out string aResult) => TryConvertList(aValue, out aResult);
-        internal int yP7DWB2kLJ(string aJson) => GetListCount(aJson);
-        internal bool NOPDBsq9Uj(string aValue, out double aResult) => TryConvertDoubleFormat(aValue, out aResult);
-        internal bool cCLD3EQmGW(string aValue, out double aResult) => TryConvertDouble(aValue, out aResult);
-        internal bool hmZDtrV9ja(string aValue, out double aResult, out EPriceType aType) => TryConvertPrice(aValue, out aResult, out aType);
-        internal bool rocDPnkwFi(string aValue, out int aResult) => TryConvertMatchType(aValue, out aResult);
+        internal bool TryReadPause(string aValue, out EPause aResult) => TryConvertPause(aValue, out aResult);
+        internal bool TryReadBudget(string aValue, out double aResult) => TryConvertBudget(aValue, out aResult);
+        internal bool TryReadNegativeWords(string aValue, out string aResult) => TryConvertList(aValue, out aResult);
+        internal int ReadNegativeWordsCount(string aJson) => GetListCount(aJson);
+        internal bool TryReadPriceRatio(string aValue, out double aResult) => TryConvertDoubleFormat(aValue, out aResult);
+        internal bool TryReadMaxPrice(string aValue, out double aResult) => TryConvertDouble(aValue, out aResult);
+        internal bool TryReadPrice(string aValue, out double aResult, out EPriceType aType) => TryConvertPrice(aValue, out aResult, out aType);
+        internal bool TryReadMatchType(string aValue, out int aResult) => TryConvertMatchType(aValue, out aResult);
     }
 
     public partial class CsvImportHelperQH360
