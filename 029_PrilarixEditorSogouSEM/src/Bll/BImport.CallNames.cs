@@ -8,17 +8,17 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BPlan
     {
-        internal static DataReaderItem? Jpc3oKYeLN(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetDataByName(aIndex, aRepeat, aColumns);
+        internal static DataReaderItem? FindImportPlan(DBIndex aIndex, long aRepeat, List<SqlColumn> aColumns) => GetDataByName(aIndex, aRepeat, aColumns);
     }
 
     public partial class BGroup
     {
-        internal static DataReaderItem? W0tj0xLxXy(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetDataByName(aIndex, aPlanId, aRepeat, aColumns);
+        internal static DataReaderItem? FindImportGroup(DBIndex aIndex, long aPlanId, long aRepeat, List<SqlColumn> aColumns) => GetDataByName(aIndex, aPlanId, aRepeat, aColumns);
     }
 
     public partial class BKeyword
     {
-        internal static DataReaderItem? oki0pcMKJj(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => IsExistsKeyword(aIndex, aGroupId, aRepeat, aColumns);
+        internal static DataReaderItem? FindImportKeyword(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => IsExistsKeyword(aIndex, aGroupId, aRepeat, aColumns);
         internal static DataReaderItem? HasCSVImport(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => IsExistsKeyword(aIndex, aGroupId, aRepeat, aColumns);
         internal static DataReaderItem? GetKeywordExist(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => IsExistsKeyword(aIndex, aGroupId, aRepeat, aColumns);
         internal static DataReaderItem? GetImportKeyword(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => IsExistsKeyword(aIndex, aGroupId, aRepeat, aColumns);
@@ -26,7 +26,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
     public partial class BIdea
     {
-        internal static DataReaderItem? Cpyjz033PI(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => GetRepeatItem(aIndex, aGroupId, aRepeat, aColumns);
+        internal static DataReaderItem? FindImportIdea(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => GetRepeatItem(aIndex, aGroupId, aRepeat, aColumns);
         internal static DataReaderItem? CsvImportHas(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => GetRepeatItem(aIndex, aGroupId, aRepeat, aColumns);
         internal static DataReaderItem? GetIdeaExist(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => GetRepeatItem(aIndex, aGroupId, aRepeat, aColumns);
         internal static DataReaderItem? GetImportIdea(DBIndex aIndex, long aGroupId, long aRepeat, List<SqlColumn> aColumns) => GetRepeatItem(aIndex, aGroupId, aRepeat, aColumns);

@@ -539,7 +539,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 planExistColumns.AddRange(addPlanColumns);
                 // The looked-up columns include every column in the row, so the update step can
                 // compare each imported value with the stored one.
-                var planDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BPlan.Jpc3oKYeLN(tableIndex, planId, planExistColumns);
+                var planDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BPlan.FindImportPlan(tableIndex, planId, planExistColumns);
 
                 #endregion
 
@@ -1169,7 +1169,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 List<SqlColumn> existColumns = new List<SqlColumn>();
                 existColumns.AddRange(addGroupColumns);
                 existColumns.AddRange(CsvImportHelper.GroupExistColumns);
-                var groupDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BGroup.W0tj0xLxXy(tableIndex, planInfo.PlanId, groupId, existColumns);
+                var groupDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BGroup.FindImportGroup(tableIndex, planInfo.PlanId, groupId, existColumns);
 
                 #endregion
 
@@ -1684,7 +1684,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 List<SqlColumn> existColumns = new List<SqlColumn>();
                 existColumns.AddRange(addKeywordColumns);
                 existColumns.AddRange(CsvImportHelper.KeywordExistColumns);
-                var keywordDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BKeyword.oki0pcMKJj(tableIndex, groupInfo.GroupId, keywordId, existColumns);
+                var keywordDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BKeyword.FindImportKeyword(tableIndex, groupInfo.GroupId, keywordId, existColumns);
 
                 #endregion
 
@@ -2141,7 +2141,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     List<SqlColumn> existColumns = new List<SqlColumn>();
                     existColumns.AddRange(addIdeaColumns);
                     existColumns.AddRange(CsvImportHelper.IdeaExistColumns);
-                    ideaDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BIdea.Cpyjz033PI(tableIndex, groupInfo.GroupId, ideaID, existColumns);
+                    ideaDataReaderItem = Prilarix.Editor.SogouSEM.Bll.BIdea.FindImportIdea(tableIndex, groupInfo.GroupId, ideaID, existColumns);
                 }
                 #endregion
 
