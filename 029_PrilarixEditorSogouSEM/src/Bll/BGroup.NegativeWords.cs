@@ -35,7 +35,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				var table_Index = DBKeyHelper.GetTableIndex(acc);
 				List<Command> commands = new List<Command>();
 				List<SqlColumn> list = new List<SqlColumn>();
-				list.AddRange(z17jOhS3RH);
+				list.AddRange(_groupBaseColumns);
 				list.Add(GroupEditor.PriceRatio);
 				list.Add(GroupEditor.PcPriceRatio);
 				list.Add(PlanEditor.BidPrefer);
@@ -126,7 +126,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				}
 				var table_Index = DBKeyHelper.GetTableIndex(accId);
 				List<GroupEdit> GroupEdit = new List<GroupEdit>();
-				Command command = FMDwGTFMj0(new List<SqlColumn> { aColumn }, accId, isExselect);
+				Command command = SelectGroups(new List<SqlColumn> { aColumn }, accId, isExselect);
 				List<Command> commands = new List<Command>();
 				int i = 0;
 				command.ExecuteDataReader(table_Index, delegate (DataReaderItem e)
@@ -265,7 +265,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					return num;
 				}
 				DBIndex table_Index = DBKeyHelper.GetTableIndex(accId);
-				DataReader dr = FMDwGTFMj0(new List<SqlColumn> { GroupEditor.NegativeWords, GroupEditor.ExactNegativeWords }, accId, _IsExselect).ExecuteDataReader(table_Index);
+				DataReader dr = SelectGroups(new List<SqlColumn> { GroupEditor.NegativeWords, GroupEditor.ExactNegativeWords }, accId, _IsExselect).ExecuteDataReader(table_Index);
 				int i = 0;
 				List<Command> commands = new List<Command>();
 				foreach (DataReaderItem ee in dr.Read())

@@ -846,7 +846,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 if (aProgress != null && aProgress.IsCancel) return 0;
 
-                Prilarix.Data.V3.Command selector = FMDwGTFMj0(new List<SqlColumn>() { aColumn }, accId, isExselect);
+                Prilarix.Data.V3.Command selector = SelectGroups(new List<SqlColumn>() { aColumn }, accId, isExselect);
 
                 if (aProgress != null && aProgress.IsCancel) return 0;
 

@@ -10,7 +10,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// </summary>
     public partial class BGroup
     {
-        private static readonly SqlColumn[] z17jOhS3RH =
+        private static readonly SqlColumn[] _groupBaseColumns =
         {
             Sem.GroupEditor.GroupId, Sem.GroupEditor.LocalStatus, Sem.GroupEditor.Status, Sem.GroupEditor.Tag, Sem.GroupEditor.RepeatTag
         };
@@ -19,9 +19,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// The selected groups of the account (BTag.GetExWhere) with the base columns, the given columns
         /// and their plan id (GroupList.PlanId, through the join on the group id).
         /// </summary>
-        private static Command FMDwGTFMj0(List<SqlColumn> columns, long accId, GetExSelectedModel selected)
+        private static Command SelectGroups(List<SqlColumn> columns, long accId, GetExSelectedModel selected)
         {
-            List<SqlColumn> list = new List<SqlColumn>(z17jOhS3RH);
+            List<SqlColumn> list = new List<SqlColumn>(_groupBaseColumns);
             foreach (SqlColumn item in columns)
             {
                 if (list.Find(i => i.Name == item.Name) == null)

@@ -538,7 +538,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 List<SqlColumn> listColumns = new List<SqlColumn>();
                 List<Command> commands = new List<Command>();
                 //实际使用的列仅为下列列,其余全为虚拟列        
-                listColumns.AddRange(z17jOhS3RH);
+                listColumns.AddRange(_groupBaseColumns);
                 listColumns.Add(GroupEditor.MaxPrice);
                 Command command = GroupEditor.Select(listColumns.ToArray());
                 command.WhereBuilder = BTag.GetExWhere(acc, GroupEditor.GroupId, _model);
@@ -647,7 +647,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static List<SqlColumn> WordEditRegister(List<SqlColumn> columns)
         {
             List<SqlColumn> listColumns = new List<SqlColumn>();
-            listColumns.AddRange(z17jOhS3RH);
+            listColumns.AddRange(_groupBaseColumns);
             foreach (SqlColumn item in columns)
             {
                 if (listColumns.Find(i => i.Name == item.Name) == null)
