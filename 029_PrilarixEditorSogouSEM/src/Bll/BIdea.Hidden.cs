@@ -10,7 +10,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BIdea
     {
-        private static readonly List<SqlColumn> TpK0nDqw55 = new List<SqlColumn> { Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.LocalStatus };
+        private static readonly List<SqlColumn> _ideaBaseColumns = new List<SqlColumn> { Sem.IdeaEditor.IdeaId, Sem.IdeaEditor.LocalStatus };
 
         internal static readonly string oN10vRqwl1 = nameof(oN10vRqwl1);
 

@@ -24,11 +24,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// </summary>
         private static List<SqlColumn> GetAllColumns(List<SqlColumn> tDbColumns)
         {
-            // Start from TpK0nDqw55 so those columns always come first, then append each database
+            // Start from _ideaBaseColumns so those columns always come first, then append each database
             // column not already in the list by reference equality. The final Distinct also drops
             // repeats inside either input.
             var result = new List<SqlColumn>();
-            result.AddRange(TpK0nDqw55);
+            result.AddRange(_ideaBaseColumns);
             foreach (var item in tDbColumns)
             {
                 if (result.Find(o => o == item) == null)
@@ -245,9 +245,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     Sem.IdeaEditor.MobileDestinationUrl
                 };
                 #region 追加跟踪组件
-                // TpK0nDqw55 is appended so the reader also returns those columns, including the
+                // _ideaBaseColumns is appended so the reader also returns those columns, including the
                 // local status read below.
-                _Column.AddRange(TpK0nDqw55);
+                _Column.AddRange(_ideaBaseColumns);
                 #endregion
 
                 if (aProgress != null && aProgress.IsCancel)
@@ -451,7 +451,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     Sem.IdeaEditor.MobileDestinationUrl
                 };
                 #region 移除跟踪组件
-                _Column.AddRange(TpK0nDqw55);
+                _Column.AddRange(_ideaBaseColumns);
                 #endregion
 
                 if (aProgress != null && aProgress.IsCancel)
