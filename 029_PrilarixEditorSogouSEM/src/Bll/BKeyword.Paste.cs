@@ -807,7 +807,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
 
             var exColumn = aSqlColumn.ToList();
-            exColumn.AddRange(TuH01H1y3A);
+            exColumn.AddRange(_keywordParentColumns);
             var _SourceWhere = KeywordEditor.Select(exColumn.ToArray());
             _SourceWhere.InnerJoin(GroupList, new ColumnPair[] {
                 new ColumnPair(GroupList.GroupId,KeywordList.GroupId)

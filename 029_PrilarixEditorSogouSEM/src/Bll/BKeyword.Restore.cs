@@ -81,7 +81,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         };
 
         /// <summary> The keys an edited keyword's row is read by besides the edited columns. </summary>
-        private static readonly List<SqlColumn> TuH01H1y3A = new List<SqlColumn> { Sem.KeywordEditor.KeywordId, Sem.KeywordList.GroupId, Sem.KeywordList.PlanId };
+        private static readonly List<SqlColumn> _keywordParentColumns = new List<SqlColumn> { Sem.KeywordEditor.KeywordId, Sem.KeywordList.GroupId, Sem.KeywordList.PlanId };
 
         /// <summary> The edited column's value, converted to the column's type (BTag.AddPara). </summary>
         private static void qCW0x47SCS(Column aColumn, object aValue, ParameterArray aParameters) => BTag.AddPara(aColumn, aValue, ref aParameters);

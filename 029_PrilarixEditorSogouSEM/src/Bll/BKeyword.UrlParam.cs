@@ -120,7 +120,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				List<Prilarix.Data.V3.SqlColumn> tmpColumns = new List<SqlColumn>()
 					{ Prilarix.Data.V3.Sem.KeywordEditor.PcDestinationUrl,
 					Prilarix.Data.V3.Sem.KeywordEditor.MobileDestinationUrl };
-				tmpColumns.AddRange(TuH01H1y3A);
+				tmpColumns.AddRange(_keywordParentColumns);
 
 				if (aProgress != null && aProgress.IsCancel == true)	return;
 
@@ -332,7 +332,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				List<Prilarix.Data.V3.SqlColumn> tmpColumns = new List<SqlColumn>()
 					{ Prilarix.Data.V3.Sem.KeywordEditor.PcDestinationUrl,
 					Prilarix.Data.V3.Sem.KeywordEditor.MobileDestinationUrl };
-				tmpColumns.AddRange(TuH01H1y3A);
+				tmpColumns.AddRange(_keywordParentColumns);
 
 				if (aProgress != null && aProgress.IsCancel == true) return;
 
