@@ -86,7 +86,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The columns a batch edit reads besides its own: id, plan and group, tag, local status and
         /// repeat marks (the rows' tag commands and the changed-plan lists need them).
         /// </summary>
-        private static readonly List<SqlColumn> rp9pj3FoWZ = new List<SqlColumn>
+        private static readonly List<SqlColumn> _keywordBaseColumns = new List<SqlColumn>
         {
             Sem.KeywordEditor.KeywordId,
             Sem.KeywordEditor.PlanId,
@@ -138,10 +138,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return columns;
         }
 
-        private static Command HgXp7DlpDj(List<SqlColumn> aColumns, long aAccId, GetExSelectedModel aSelected)
+        private static Command SelectKeywords(List<SqlColumn> aColumns, long aAccId, GetExSelectedModel aSelected)
         {
             List<SqlColumn> columns = new List<SqlColumn>(aColumns);
-            foreach (SqlColumn column in rp9pj3FoWZ)
+            foreach (SqlColumn column in _keywordBaseColumns)
             {
                 if (!columns.Contains(column))
                 {

@@ -400,7 +400,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             cmd.WhereBuilder = KeywordList.GroupId == groupId;
             // The source-data query is built once here and reused for each row by
             // RestoreGroupKeywordItem.
-            var _SourceCommand = KeywordList.Select(XcYpm5YxPW.ToArray());
+            var _SourceCommand = KeywordList.Select(_keywordUrlColumns.ToArray());
             _SourceCommand.LeftJoin(Prilarix.Data.V3.Sem.Keyword, new ColumnPair(KeywordList.KeywordId, Prilarix.Data.V3.Sem.Keyword.KeywordId));
             var commands = new List<Command>();
             var i = 0;
@@ -498,7 +498,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // Copies the column list so that adding the join columns does not change the caller's
             // list.
             var allColumns = columns.ToArray().ToList();
-            allColumns.AddRange(DAZprvWEkp);
+            allColumns.AddRange(_exJoinColumns);
             var cmd = KeywordEditor.Select(allColumns.ToArray());
             cmd.InnerJoin(GroupList, new ColumnPair(GroupList.GroupId, KeywordList.GroupId));
             cmd.InnerJoin(GroupEditor, new ColumnPair(GroupEditor.GroupId, GroupList.GroupId));

@@ -476,7 +476,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     return 0;
                 }
-                Command _Command = HgXp7DlpDj(new List<SqlColumn>() { aColumn }, accId, isExselect);
+                Command _Command = SelectKeywords(new List<SqlColumn>() { aColumn }, accId, isExselect);
                 List<Command> commands = new List<Command>();
                 int? _Status = null;
                 // The Pause field also drives a status code. Pause value 0 maps to 401 (normal)
@@ -563,7 +563,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     return 0;
                 }
 
-                Command _Command = HgXp7DlpDj(new List<SqlColumn>() { aColumn }, accId, isExselect);
+                Command _Command = SelectKeywords(new List<SqlColumn>() { aColumn }, accId, isExselect);
                 List<Command> commands = new List<Command>();
                 int i = 0;
 

@@ -32,7 +32,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The join columns of GetExJoinCommand (hidden name, no file declares it): the plan and group
         /// of each keyword and their names, from the tables the command joins.
         /// </summary>
-        private static readonly List<SqlColumn> DAZprvWEkp = new List<SqlColumn>
+        private static readonly List<SqlColumn> _exJoinColumns = new List<SqlColumn>
         {
             KeywordList.PlanId,
             KeywordList.GroupId,

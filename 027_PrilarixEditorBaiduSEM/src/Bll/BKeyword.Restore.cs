@@ -24,7 +24,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The URL columns RestoreKeyword reads from the keyword lists (hidden name, no file declares
         /// it): the keyword's landing-page URLs, as the idea restore's Sgbjw7J6kJ.
         /// </summary>
-        private static readonly List<SqlColumn> XcYpm5YxPW = new List<SqlColumn> { KeywordEditor.PcDestinationUrl, KeywordEditor.MobileDestinationUrl };
+        private static readonly List<SqlColumn> _keywordUrlColumns = new List<SqlColumn> { KeywordEditor.PcDestinationUrl, KeywordEditor.MobileDestinationUrl };
 
         /// <summary>
         /// The local status a restored keyword keeps (hidden name, no file declares it): the row's
@@ -61,7 +61,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             var cmd = BKeywordEditor.GetJoinCommand(new List<SqlColumn>() {         
             KeywordList.PlanId,KeywordList.GroupId, KeywordEditor.KeywordId,KeywordEditor.Tag});
             cmd.WhereBuilder = BTag.GetExWhere(acc, KeywordEditor.KeywordId, list);
-            var _SelectSourceCommand = KeywordList.Select(XcYpm5YxPW.ToArray());
+            var _SelectSourceCommand = KeywordList.Select(_keywordUrlColumns.ToArray());
             _SelectSourceCommand.LeftJoin(Prilarix.Data.V3.Sem.Keyword, new ColumnPair(KeywordList.KeywordId, Prilarix.Data.V3.Sem.Keyword.KeywordId));
             var commands = new List<Command>();
             var i = 0;

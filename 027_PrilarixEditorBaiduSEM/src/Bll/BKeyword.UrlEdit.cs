@@ -136,7 +136,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				List<Command> commands = new List<Command>();
 				var dIndex = DBKeyHelper.GetTableIndex(0, acc);
 				List<SqlColumn> list = new List<SqlColumn> { Sem.KeywordEditor.Price };
-				list.AddRange(rp9pj3FoWZ);
+				list.AddRange(_keywordBaseColumns);
 				List<long> planID = new List<long>();
 				if (aProgress != null && aProgress.IsCancel)
 				{
@@ -376,7 +376,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			List<SqlColumn> list = new List<SqlColumn>();
 			// The fixed base columns go in first, so on a name clash, compared without regard to
 			// case, the base column is kept and the caller's one dropped.
-			list.AddRange(rp9pj3FoWZ);
+			list.AddRange(_keywordBaseColumns);
 			foreach (SqlColumn aColumn in aColumns)
 			{
 				SqlColumn item = aColumn;
@@ -442,7 +442,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					return 0;
 				}
 				var tableIndex = DBKeyHelper.GetTableIndex(0, accid);
-				Command command = HgXp7DlpDj(new List<SqlColumn> { Sem.KeywordEditor.PcDestinationUrl, Sem.KeywordEditor.MobileDestinationUrl, Sem.KeywordEditor.RepeatTag }, accid, getExSelected);
+				Command command = SelectKeywords(new List<SqlColumn> { Sem.KeywordEditor.PcDestinationUrl, Sem.KeywordEditor.MobileDestinationUrl, Sem.KeywordEditor.RepeatTag }, accid, getExSelected);
 				// The template is copied once and the copy is shared by every row of this run.
 				MConditionTemplate tpl = new MConditionTemplate();
 				tpl.Copy(aTemplate);

@@ -134,12 +134,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 val._PCPara = DafaultValueConfig.mPCPara;
                 val._MPara = DafaultValueConfig.mMPara;
                 // The two URL columns come first so the row callback can match them by name. The
-                // shared columns from rp9pj3FoWZ are added after them.
+                // shared columns from _keywordBaseColumns are added after them.
                 val._Column = new List<Prilarix.Data.V3.SqlColumn> {
                     Prilarix.Data.V3.Sem.KeywordEditor.PcDestinationUrl,
                     Prilarix.Data.V3.Sem.KeywordEditor.MobileDestinationUrl
                 };
-                val._Column.AddRange(rp9pj3FoWZ);
+                val._Column.AddRange(_keywordBaseColumns);
                 if (val.aProgress != null && val.aProgress.IsCancel)
                 {
                     return;
@@ -323,7 +323,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     Prilarix.Data.V3.Sem.KeywordEditor.PcDestinationUrl,
                     Prilarix.Data.V3.Sem.KeywordEditor.MobileDestinationUrl
                 };
-                val._Column.AddRange(rp9pj3FoWZ);
+                val._Column.AddRange(_keywordBaseColumns);
                 if (val.aProgress != null && val.aProgress.IsCancel)
                 {
                     return;
