@@ -24,7 +24,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The base columns of BIdea.UrlEdit's GetSelectArray (hidden name, no file declares it): the cells
         /// its word-insert and URL edits read from every row besides the edited ones.
         /// </summary>
-        private static readonly List<SqlColumn> vt9jhFJPhv = new List<SqlColumn> { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.AdGroupId };
+        private static readonly List<SqlColumn> _ideaBaseColumns = new List<SqlColumn> { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.AdGroupId };
 
         /// <summary> The edit's columns and the idea columns the edits read and write back. </summary>
         private static List<SqlColumn> GetIdeaSqlColumns(List<SqlColumn> aColumns)

@@ -65,7 +65,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Command GetExJoinCommand(List<SqlColumn> aColumnList, long aAccId, GetExSelectedModel wbDes = null)
         {
-            var command = ((Table)Prilarix.Data.V3.Sem.IdeaEditor).Select(tkXjDo6bEM.ToArray());
+            var command = ((Table)Prilarix.Data.V3.Sem.IdeaEditor).Select(AllWithParentColumns.ToArray());
             command.InnerJoin(Prilarix.Data.V3.Sem.IdeaList, new ColumnPair(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, Prilarix.Data.V3.Sem.IdeaList.IdeaId));
             command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupList, new ColumnPair[]
             {
@@ -96,6 +96,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The columns GetExJoinCommand selects (hidden name, no file declares it): the idea's edit
         /// columns (mAllColumn) and its parents (mParentColumn), the cells UpdataEditor sets and reads.
         /// </summary>
-        private static List<SqlColumn> tkXjDo6bEM => mAllColumn.Concat(mParentColumn).ToList();
+        private static List<SqlColumn> AllWithParentColumns => mAllColumn.Concat(mParentColumn).ToList();
     }
 }

@@ -27,7 +27,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     {
         // The lock AddParameter adds a skipped account's rows to the shared progress under (hidden
         // name, no file declares it).
-        private static readonly object CrgjNo96FS = new object();
+        private static readonly object _progressLock = new object();
 
         /// <summary>
         /// 添加参数（百度）
@@ -66,7 +66,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // The lock guards the read-add-write of the shared progress value. Without it,
                     // concurrent calls for several accounts could lose increments. This branch
                     // does not check aProgress for null.
-                    lock (CrgjNo96FS)
+                    lock (_progressLock)
                     {
                         int total = aProgress.Value.ToInt();
                         total += _count;
@@ -83,7 +83,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 var _PCPara = DafaultValueConfig.mPCPara;
                 var _MPara = DafaultValueConfig.mMPara;
                 var _Column = new List<SqlColumn>() { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };
-                _Column.AddRange(vt9jhFJPhv);
+                _Column.AddRange(_ideaBaseColumns);
                 if (aProgress != null && aProgress.IsCancel)
                 { return; }
                 Command commond = IdeaEditor.Select(_Column.ToArray());
@@ -254,7 +254,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
                 DBIndex index = DBKeyHelper.GetTableIndex(0, aAcc);
                 var _Column = new List<SqlColumn>() { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };
-                _Column.AddRange(vt9jhFJPhv);
+                _Column.AddRange(_ideaBaseColumns);
                 if (aProgress != null && aProgress.IsCancel)
                 { return; }
                 Command commond = IdeaEditor.Select(_Column.ToArray());

@@ -28,7 +28,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// The URL columns RestoreIdea restores (hidden name, no file declares it): the idea's
         /// landing-page URLs, which the URL-parameter edits change.
         /// </summary>
-        private static readonly List<SqlColumn> Sgbjw7J6kJ = new List<SqlColumn> { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };
+        private static readonly List<SqlColumn> _ideaUrlColumns = new List<SqlColumn> { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };
 
         /// <summary>
         /// 恢复推广创意
@@ -56,7 +56,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 Command select = GetJoinCommand(new List<SqlColumn> { IdeaList.GroupId, IdeaList.PlanId, IdeaEditor.IdeaId, IdeaEditor.Tag });
                 select.WhereBuilder = BTag.GetExWhere(acc, IdeaEditor.IdeaId, list);
-                Command _SelectSourceCommand = IdeaList.Select(Sgbjw7J6kJ.ToArray());
+                Command _SelectSourceCommand = IdeaList.Select(_ideaUrlColumns.ToArray());
                 _SelectSourceCommand.LeftJoin(Prilarix.Data.V3.Sem.Idea, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.Sem.Idea.IdeaId));
 
                 var commands = new List<Command>();
@@ -73,7 +73,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         var localStatusList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
                         // Each URL column is restored from its stored value, using the local
                         // status list. Only the columns whose value actually changes are written.
-                        foreach (SqlColumn Column in Sgbjw7J6kJ)
+                        foreach (SqlColumn Column in _ideaUrlColumns)
                         {
                             var value = (string)e[Column];
                             string valueRestore = TrackURLSplit.GetDelParaValue(value, Column, localStatusList);

@@ -733,7 +733,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         private static List<SqlColumn> GetSelectArray(List<SqlColumn> acolumns)
         {
             List<SqlColumn> columns = new List<SqlColumn>();
-            columns.AddRange(vt9jhFJPhv);
+            columns.AddRange(_ideaBaseColumns);
             foreach (SqlColumn item in acolumns)
             {
                 SqlColumn newitem = item;
