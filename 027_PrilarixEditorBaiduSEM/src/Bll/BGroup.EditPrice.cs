@@ -152,7 +152,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 var commands = new List<Command>();
 
-                CommonSqlColumnC.AddRange(vuFjqHigIZ);
+                CommonSqlColumnC.AddRange(GroupBaseColumns);
                 CommonSqlColumnC.Add(GroupEditor.MaxPrice);
 
                 Command command = GroupEditor.Select(CommonSqlColumnC.ToArray());
@@ -276,7 +276,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             List<SqlColumn> NeedColumn = new List<SqlColumn>();
 
-            NeedColumn.AddRange(vuFjqHigIZ);
+            NeedColumn.AddRange(GroupBaseColumns);
 
             foreach (var item in Columndefined)
             {
@@ -355,7 +355,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 List<SqlColumn> CommonSqlColumnC = new List<SqlColumn>();
 
-                CommonSqlColumnC.AddRange(vuFjqHigIZ);
+                CommonSqlColumnC.AddRange(GroupBaseColumns);
                 CommonSqlColumnC.Add(GroupEditor.PriceRatio);
                 CommonSqlColumnC.Add(GroupEditor.PcPriceRatio);
                 // BidPrefer is a plan column. It is selected so that each row can choose which

@@ -16,7 +16,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public partial class BGroup
     {
-        internal static readonly List<SqlColumn> vuFjqHigIZ = new List<SqlColumn>
+        internal static readonly List<SqlColumn> GroupBaseColumns = new List<SqlColumn>
         {
             Sem.GroupEditor.GroupId,
             Sem.GroupEditor.PlanId,
@@ -26,7 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <summary> The edit's columns with the ones its rows read (the plan's bid preference picks the ratio column). </summary>
         private static Command GetDownloadSelect(List<SqlColumn> aColumns, long acc, GetExSelectedModel par)
         {
-            var columns = new List<SqlColumn>(vuFjqHigIZ);
+            var columns = new List<SqlColumn>(GroupBaseColumns);
             foreach (var column in aColumns.Concat(new SqlColumn[] { Sem.GroupEditor.PriceRatio, Sem.GroupEditor.PcPriceRatio, Sem.PlanEditor.BidPrefer }))
             {
                 if (!columns.Any(c => c.Name == column.Name)) columns.Add(column);
@@ -47,8 +47,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             => GetDownloadSelect(aColumns.Concat(new SqlColumn[] { Sem.GroupEditor.Status, Sem.GroupEditor.AccId, Sem.GroupEditor.Pause, Sem.GroupEditor.PcUrl, Sem.GroupEditor.PcFinalUrl, Sem.GroupEditor.MobileUrl, Sem.GroupEditor.MobileFinalUrl, Sem.GroupEditor.StuffingState }).ToList(), acc, par);
 
         // BGroup.Paste's paste: the group list columns of an (unrun) source select, and the group id read before mAllSource.
-        internal static readonly List<SqlColumn> llgjLcwKN8 = new List<SqlColumn> { Sem.GroupList.GroupId, Sem.GroupList.PlanId, Sem.GroupList.GroupName };
-        internal static readonly List<SqlColumn> cblj1y9Jfd = new List<SqlColumn> { Sem.GroupEditor.GroupId };
+        internal static readonly List<SqlColumn> GroupSourceColumns = new List<SqlColumn> { Sem.GroupList.GroupId, Sem.GroupList.PlanId, Sem.GroupList.GroupName };
+        internal static readonly List<SqlColumn> GroupIdColumns = new List<SqlColumn> { Sem.GroupEditor.GroupId };
 
         /// <summary> The local status of validation results, as BGroup.SameWords's GetValidResultJson writes it. </summary>
         private static string CalColumnStatus(List<ValidResult> results) => GetValidResultJson(results);

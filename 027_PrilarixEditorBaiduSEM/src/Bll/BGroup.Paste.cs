@@ -132,7 +132,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			var command = BGroupEditor.GetJoinCommand(new List<SqlColumn> { Sem.GroupList.GroupId, Sem.GroupList.PlanId, Sem.GroupEditor.GroupId, Sem.GroupEditor.Tag });
 			command.WhereBuilder = BTag.GetExWhere(acc, Sem.GroupEditor.GroupId, list);
 			// _SelectSourceCommand is built but never executed in this method.
-			var _SelectSourceCommand = Sem.GroupList.Select(llgjLcwKN8.ToArray());
+			var _SelectSourceCommand = Sem.GroupList.Select(GroupSourceColumns.ToArray());
 			_SelectSourceCommand.LeftJoin(Sem.Group,
 					new ColumnPair(Sem.GroupList.GroupId, Sem.Group.GroupId));
 			#endregion 
@@ -217,7 +217,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			var com = BGroupEditor.GetJoinCommand(new List<SqlColumn> { Sem.GroupEditor.GroupId, Sem.GroupEditor.Tag });
 			com.WhereBuilder = Sem.GroupList.PlanId == i;
 			// _SourceCommand is built but never executed in this method.
-			var _SourceCommand = Sem.GroupList.Select(llgjLcwKN8.ToArray());
+			var _SourceCommand = Sem.GroupList.Select(GroupSourceColumns.ToArray());
 			_SourceCommand.InnerJoin(Sem.Group,
 					new ColumnPair(Sem.GroupList.GroupId, Sem.Group.GroupId));
 			List<Command> commands = new List<Command>();
@@ -569,7 +569,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				var _SourceIndex = DBKeyHelper.GetTableIndex(0, aSourceAccount);
 				var _TargetIndex = DBKeyHelper.GetTableIndex(0, aTargetAcc);
 				List<SqlColumn> _NeedColumns = new List<SqlColumn>();
-				_NeedColumns.AddRange(cblj1y9Jfd);
+				_NeedColumns.AddRange(GroupIdColumns);
 				_NeedColumns.AddRange(mAllSource);
 				var com = BGroupEditor.GetJoinCommand(_NeedColumns);
 				com.WhereBuilder = Sem.GroupList.PlanId == aSourcePlanId;

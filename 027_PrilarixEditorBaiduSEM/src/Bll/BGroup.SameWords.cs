@@ -26,8 +26,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             // Backing store for SelectedColumn; the property adds no logic, so assigning null or a
             // new array replaces the shared static value for every caller.
-            get { return tYxjfBhAQs; }
-            set { tYxjfBhAQs = value; }
+            get { return _selectedColumn; }
+            set { _selectedColumn = value; }
         }
 
 

@@ -12,7 +12,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public partial class BGroup
     {
-        private static Column[] tYxjfBhAQs;
+        private static Column[] _selectedColumn;
 
         private static List<string> _SameExWords;
 
