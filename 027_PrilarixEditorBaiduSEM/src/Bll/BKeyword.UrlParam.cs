@@ -35,7 +35,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 string c = value.ToString();
                 parameterArray.Add(column, c, true);
-                long? repeat = BTag.fIN0cTVXPQ(c);
+                long? repeat = BTag.RepeatTagOf(c);
                 parameterArray.Add(Prilarix.Data.V3.Sem.KeywordEditor.Repeat, repeat, false);
             }
             else if (name == ConstJw.C2902)

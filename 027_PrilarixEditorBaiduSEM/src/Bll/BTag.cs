@@ -495,7 +495,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static long GetMaterialID(string e) => GetRepeat(e);
         public static long GetMD5Value(string e) => GetRepeat(e);
         public static long GetMD5(string e) => GetRepeat(e);
-        public static long? fIN0cTVXPQ(string e) => GetRepeat(e);
+        public static long? RepeatTagOf(string e) => GetRepeat(e);
         public static long GetRepert(string e) => GetRepeat(e);
         public static long MergeWeek(string e) => GetRepeat(e);
         public static long GetTagByName(string e) => GetRepeat(e);
