@@ -85,7 +85,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // The day text comes from a shared delegate on BaseReport_PlanStatic, so every row
             // shows the same value. Invoking it throws if the delegate is null.
-            get { return BaseReport_PlanStatic.clEmKTYQ90.Invoke(); }
+            get { return BaseReport_PlanStatic.ReportDateRangeText.Invoke(); }
         }
 
 

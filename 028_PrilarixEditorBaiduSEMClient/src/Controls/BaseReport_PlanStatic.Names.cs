@@ -1,4 +1,4 @@
-// The report-wide day text BaseReport_PlanStatic's rows read (hidden name clEmKTYQ90): the screen's date range,
+// The report-wide day text BaseReport_PlanStatic's rows read (hidden name ReportDateRangeText): the screen's date range,
 // set when it is made, as its export writes it.
 using System;
 
@@ -6,6 +6,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
     public partial class BaseReport_PlanStatic
     {
-        internal static Func<string> clEmKTYQ90;
+        internal static Func<string> ReportDateRangeText;
     }
 }

@@ -61,7 +61,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // The cache is built before the grid is initialised because IniGrid hands it to the
             // data grid.
             cacheSource = new SearchCache(GetSelectCommandDisplay(), new Column[0]);
-            clEmKTYQ90 = () => _readDate.ToString("yyyy-MM-dd") + " 至 " + _lastDate.ToString("yyyy-MM-dd");
+            ReportDateRangeText = () => _readDate.ToString("yyyy-MM-dd") + " 至 " + _lastDate.ToString("yyyy-MM-dd");
 
             BindAdvSearch();
             IniGrid();
