@@ -44,9 +44,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         }
 
         // The account list under the names the import screens call it by: ImportSelect (GetAccounts)
-        // and ImportPlan (CvdOpcK00r, a hidden name).
+        // and ImportPlan (GetImportAccountItems, a hidden name).
         internal static List<JwComboBoxItem> GetAccounts() => GetAccountDataSource();
-        internal static List<JwComboBoxItem> CvdOpcK00r() => GetAccountDataSource();
+        internal static List<JwComboBoxItem> GetImportAccountItems() => GetAccountDataSource();
 
         /// <summary>
         /// The platforms a plan or backup (JBK) import offers, as ImportSelect lists them for those

@@ -96,10 +96,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 JwComboBox_Account.Selected += JwComboBox_Account_Selected;
 
-                _accountItems = CommonDataSource.CvdOpcK00r();
+                _accountItems = CommonDataSource.GetImportAccountItems();
                 // ResetAccounts looks accounts up in this unfiltered list, so it keeps every
                 // account even after items are removed from _accountItems.
-                _allAccountItems = CommonDataSource.CvdOpcK00r();
+                _allAccountItems = CommonDataSource.GetImportAccountItems();
 
                 JwComboBox_Account.SetDataSource(_accountItems);
 
