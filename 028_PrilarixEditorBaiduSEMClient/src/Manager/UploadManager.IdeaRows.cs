@@ -61,9 +61,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 }
                 // Pause is sent only when the mapped old and new values differ. Otherwise it stays
                 // unset.
-                if (!PauseToBool((Int32)readerItem[Sem.IdeaEditor.Pause]).Equals(PauseToBool((Int32)readerItem[Sem.IdeaEditor.OldPause])))
+                if (!ToPauseFlag((Int32)readerItem[Sem.IdeaEditor.Pause]).Equals(ToPauseFlag((Int32)readerItem[Sem.IdeaEditor.OldPause])))
                 {
-                    idea.Pause = PauseToBool((Int32)readerItem[Sem.IdeaEditor.Pause]);
+                    idea.Pause = ToPauseFlag((Int32)readerItem[Sem.IdeaEditor.Pause]);
                 }
                 idea.PcDestinationUrl = (string)readerItem[Sem.IdeaEditor.PcDestinationUrl];
                 // The literal text "NULL" is treated the same as a missing URL and sent as an
@@ -95,7 +95,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         private ProgressGroup _logProgress => _Progress;
 
         /// <summary>The stored pause flag as the platform's (1 is paused), as GetBool reads it.</summary>
-        private static bool PauseToBool(int pause) => GetBool(pause);
+        private static bool ToPauseFlag(int pause) => GetBool(pause);
 
         /// <summary>The stored pause flag as the platform's (1 is paused), as GetBool reads it.</summary>
         private static bool IntToBool(int pause) => GetBool(pause);
