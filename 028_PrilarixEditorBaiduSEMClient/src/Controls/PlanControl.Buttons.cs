@@ -292,7 +292,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 List<ExGridDataColumn> listTableColumn = Colunms(out int columnIndex);
                 // Columns are rebuilt before refreshing, so the data refresh uses the new column
                 // layout.
-                JwDataGrid_Plan.ResetColumn(_searchCache, listTableColumn, aFrozenColumnCount: columnIndex);
+                JwDataGrid_Plan.ResetColumn(_planSearchCache, listTableColumn, aFrozenColumnCount: columnIndex);
                 JwDataGrid_Plan.ToRefreshData();
             }
             catch (Exception r)

@@ -465,7 +465,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     new WindowMsg("选择数量不能超过5000", "消息", false).Show();
                     return;
                 }
-                CopyManager.CopyPlan(GetSelectedSearchKeys, GetKeysByAccount, count, true);
+                CopyManager.CopyPlan(GetPlanSearchKeys, GetKeysByAccount, count, true);
             }
             catch (Exception ex)
             {
@@ -564,7 +564,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     new WindowMsg("请先选择计划", "消息", false).Show();
                     return;
                 }
-                ModuleWordEdit module = new ModuleWordEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Plan, GetSelectedModel, RefreshAfterWordEdit, count, _lastWordEdit);
+                ModuleWordEdit module = new ModuleWordEdit(Prilarix.Editor.BaiduSEM.Model.ELocalMateriayType.Plan, GetPlanSelectedModel, RefreshAfterWordEdit, count, _lastWordEdit);
                 ShellWindow.PopupShowDialog("高级编辑", module, Window.GetWindow(this));
                 // The editor's last value is kept only when the dialog returns data, and it is
                 // passed back in the next time the editor opens.
@@ -598,7 +598,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     new WindowMsg("选择数量不能超过5000", "消息", false).Show();
                     return;
                 }
-                CopyManager.CutPlan(GetSelectedSearchKeys, GetKeysByAccount, count);
+                CopyManager.CutPlan(GetPlanSearchKeys, GetKeysByAccount, count);
             }
             catch (Exception ex)
             {

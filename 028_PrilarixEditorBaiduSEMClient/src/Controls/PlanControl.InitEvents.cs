@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The cache is keyed by account id and plan id. It is built after the event wiring, so
             // the grid delegates exist first.
-            _searchCache = new SearchCache(GetPlanCommand(), new Column[] { Sem.Account.AccountId, Sem.PlanList.PlanId });
+            _planSearchCache = new SearchCache(GetPlanCommand(), new Column[] { Sem.Account.AccountId, Sem.PlanList.PlanId });
 
             InitHotKey();
         }
@@ -241,7 +241,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Returns whatever the cache yields for the indexes. A null index array is passed on
             // as it stands.
-            return _searchCache.GetIndexs<PlanItem>(GetSearchIndexs(gridDataCondition));
+            return _planSearchCache.GetIndexs<PlanItem>(GetSearchIndexs(gridDataCondition));
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 // The sort is set on the shared cache, not per index. It applies to the next
                 // GetIndexs call.
-                _searchCache.Sort = condition.Sort;
+                _planSearchCache.Sort = condition.Sort;
                 return _SearchIndex.ToArray();
             }
             catch (Exception ex)

@@ -26,7 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private static readonly List<string> _warpLines = new List<string> { "negativewords", "exactnegativewords" };
 
         /// <summary> The plan grid's cache (account id, plan id), built in the constructor. </summary>
-        private SearchCache _searchCache;
+        private SearchCache _planSearchCache;
 
         /// <summary> The grid's last condition, kept by GetSearchIndexs for export and selection. </summary>
         private ExGridDataCondition _lastCondition;
@@ -58,9 +58,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private static readonly RoutedCommand _cutCommand = new RoutedCommand();
 
         // The selection delegates CopyManager and ModuleWordEdit take (as btnCopy_Click passes them).
-        private List<SearchKey> GetSelectedSearchKeys() => GetSelectedKeys();
+        private List<SearchKey> GetPlanSearchKeys() => GetSelectedKeys();
         private Dictionary<long, List<long>> GetKeysByAccount(List<SearchKey> keys) => GetDic(keys);
-        private GetExSelectedModel GetSelectedModel() => GetSelctedModel();
+        private GetExSelectedModel GetPlanSelectedModel() => GetSelctedModel();
         private void RefreshAfterWordEdit() => DataGridRefresh();
         private void RefreshGridCallback() => DataGridRefresh();
 
@@ -71,7 +71,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         private void InitHotKey()
         {
-            VCachePlan = _searchCache;
+            VCachePlan = _planSearchCache;
             InitDataGrid_Plan();
         }
 
