@@ -293,7 +293,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			CsvConfiguration config = new CsvConfiguration(CultureInfo.InvariantCulture);
 			// This handler is attached to reading errors only; writing errors are not routed to
 			// it.
-			config.ReadingExceptionOccurred += OnReadingException;
+			config.ReadingExceptionOccurred += OnKeywordCsvReadingException;
 			using (FileStream stream = new FileStream(fileName, FileMode.Create))
 			using (StreamWriter writer = new StreamWriter(stream, Encoding.Default))
 			using (CsvWriter csvWriter = new CsvWriter(writer, config))

@@ -365,7 +365,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         #region 导出 (.ExportCsv)
 
-        private bool OnReadingException(ReadingExceptionOccurredArgs args) => ReadingException_Occurred(args);
+        private bool OnKeywordCsvReadingException(ReadingExceptionOccurredArgs args) => ReadingException_Occurred(args);
 
         private void WriteCsvRow(List<ExGridDataColumn> columns, DataReaderItem reader, CsvWriter writer, ref int rowIndex, ref int count) => WriteCsvRecord(columns, reader, writer, ref rowIndex, ref count);
 
