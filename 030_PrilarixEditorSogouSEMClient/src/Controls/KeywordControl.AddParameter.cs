@@ -47,7 +47,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 if (result)
                 {
                     ParaEditManager.AddParameter(
-                        GetSelectedModel,
+                        GetKeywordSelectedModel,
                         CountSelected,
                         ELocalMateriayType.Keyword,
                         RefreshDataCallback, moduleParam.Result.Data, ref bRequireTractParams);

@@ -63,7 +63,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // Deletion needs an explicit Yes. Any other answer leaves the data unchanged.
                 if (JwMessageBox.Show(GVAXKhmUFR(10914), GVAXKhmUFR(6038), JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    DeleteManager.DeleteKeyword(GetSelectedModel, CountSelected);
+                    DeleteManager.DeleteKeyword(GetKeywordSelectedModel, CountSelected);
                 }
             }
             catch (Exception ec)
@@ -109,7 +109,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     F2eBgvq0Ox0Wut4L4c.ShowNotice(eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(10222), eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(6038), false);
                     return;
                 }
-                ParaEditManager.OpenBatchAdd(GetSelectedModel, CountSelected,
+                ParaEditManager.OpenBatchAdd(GetKeywordSelectedModel, CountSelected,
                         ELocalMateriayType.Keyword, RefreshDataCallback);
             }
             catch (Exception ec)
@@ -140,7 +140,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 // nCount is the value CountSelected returned before the dialog opened. The selection
                 // is not counted again after the dialog closes.
-                ParaEditManager.ApplyTrackTemplate(GetSelectedModel, nCount,
+                ParaEditManager.ApplyTrackTemplate(GetKeywordSelectedModel, nCount,
                         ELocalMateriayType.Keyword, moduleParam.Result.Data, RefreshDataCallback, null);
                 // The settings just applied are kept in _lastTrackSetting. The next SetTrackUrl dialog is
                 // built from this field, so it opens with the last values used.
@@ -347,7 +347,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // selection.
                 int totalCount = JwDataGrid_Keyword.TotalCount;
 
-                var selectedModel = GetSelectedModel();
+                var selectedModel = GetKeywordSelectedModel();
                 DeleteManager.DeleteRepeatKeyword(totalCount, where, selectedModel, searchType, isSaveAllInGroup, SettingModel);
             }
             catch (Exception ec)

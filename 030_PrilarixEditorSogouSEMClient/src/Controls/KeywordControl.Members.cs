@@ -41,11 +41,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         private string _accountIdColumnName;
 
         /// <summary> The search cache of the grid, keyed by account and keyword id. </summary>
-        private SearchCache _searchCache;
+        private SearchCache _keywordSearchCache;
 
         /// <summary> The cache under the names the pieces read it by. </summary>
-        private SearchCache dataSearch => _searchCache;
-        private SearchCache Columns => _searchCache;
+        private SearchCache dataSearch => _keywordSearchCache;
+        private SearchCache Columns => _keywordSearchCache;
 
         /// <summary> The grid's last search condition (GetKeywordSearchIndex keeps it). </summary>
         private ExGridDataCondition Cond;
@@ -55,24 +55,24 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         private static List<string> rateColumns => statisColumns;
 
         /// <summary> The hotkeys' routed commands, in the order the constructor makes them. </summary>
-        private RoutedCommand _selectAllCommand;
-        private RoutedCommand _addCommand;
-        private RoutedCommand _deleteCommand;
-        private RoutedCommand _restoreCommand;
-        private RoutedCommand _copyCommand;
-        private RoutedCommand _pasteCommand;
-        private RoutedCommand _cutCommand;
-        private RoutedCommand _addBatchCommand;
-        private RoutedCommand _deleteReAddCommand;
-        private RoutedCommand SelectAllCommand => _selectAllCommand;
-        private RoutedCommand AddCommand => _addCommand;
-        private RoutedCommand DeleteCommand => _deleteCommand;
-        private RoutedCommand RestoreCommand => _restoreCommand;
-        private RoutedCommand CopyCommand => _copyCommand;
-        private RoutedCommand PasteCommand => _pasteCommand;
-        private RoutedCommand CutCommand => _cutCommand;
-        private RoutedCommand AddBatchCommand => _addBatchCommand;
-        private RoutedCommand DeleteReAddCommand => _deleteReAddCommand;
+        private RoutedCommand _keywordSelectAllCommand;
+        private RoutedCommand _keywordAddCommand;
+        private RoutedCommand _keywordDeleteCommand;
+        private RoutedCommand _keywordRestoreCommand;
+        private RoutedCommand _keywordCopyCommand;
+        private RoutedCommand _keywordPasteCommand;
+        private RoutedCommand _keywordCutCommand;
+        private RoutedCommand _keywordAddBatchCommand;
+        private RoutedCommand _keywordDeleteReAddCommand;
+        private RoutedCommand SelectAllCommand => _keywordSelectAllCommand;
+        private RoutedCommand AddCommand => _keywordAddCommand;
+        private RoutedCommand DeleteCommand => _keywordDeleteCommand;
+        private RoutedCommand RestoreCommand => _keywordRestoreCommand;
+        private RoutedCommand CopyCommand => _keywordCopyCommand;
+        private RoutedCommand PasteCommand => _keywordPasteCommand;
+        private RoutedCommand CutCommand => _keywordCutCommand;
+        private RoutedCommand AddBatchCommand => _keywordAddBatchCommand;
+        private RoutedCommand DeleteReAddCommand => _keywordDeleteReAddCommand;
 
         /// <summary> The last URL edit, word edit and tracking settings, handed to the next popup. </summary>
         private URLEditModel _lastUrlEdit;
@@ -96,7 +96,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 var list = InitColumnsList(out int fixedCount);
                 var defaultSort = new ExGridDataSort(Sem.KeywordList.KeywordId, ListSortDirection.Descending);
-                JwDataGrid_Keyword.InitDataGrid(_searchCache, list, defaultSort, fixedCount, 120, 50, 800);
+                JwDataGrid_Keyword.InitDataGrid(_keywordSearchCache, list, defaultSort, fixedCount, 120, 50, 800);
                 // The templates LoadTemplates puts in the grid's template list are the ones the search box offers.
                 JwComboBoxSearch_AdvSearch.SetBinding(ItemsControl.ItemsSourceProperty, new System.Windows.Data.Binding(nameof(ItemsControl.ItemsSource)) { Source = JwDataGrid_Keyword.JwDataGridTabblockListControl });
                 LoadTemplates();
@@ -216,7 +216,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             return GetSelectedKeys2();
         }
 
-        private GetExSelectedModel GetSelectedModel()
+        private GetExSelectedModel GetKeywordSelectedModel()
         {
             return GetSelectedKeys2();
         }

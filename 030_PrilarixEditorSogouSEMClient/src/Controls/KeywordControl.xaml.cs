@@ -391,23 +391,23 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 		public KeywordControl()
 		{
 			_accountIdColumnName = "AccountId";
-			_selectAllCommand = new RoutedCommand();
-			_addCommand = new RoutedCommand();
-			_deleteCommand = new RoutedCommand();
-			_restoreCommand = new RoutedCommand();
-			_copyCommand = new RoutedCommand();
-			_pasteCommand = new RoutedCommand();
-			_cutCommand = new RoutedCommand();
-			_addBatchCommand = new RoutedCommand();
-			_deleteReAddCommand = new RoutedCommand();
+			_keywordSelectAllCommand = new RoutedCommand();
+			_keywordAddCommand = new RoutedCommand();
+			_keywordDeleteCommand = new RoutedCommand();
+			_keywordRestoreCommand = new RoutedCommand();
+			_keywordCopyCommand = new RoutedCommand();
+			_keywordPasteCommand = new RoutedCommand();
+			_keywordCutCommand = new RoutedCommand();
+			_keywordAddBatchCommand = new RoutedCommand();
+			_keywordDeleteReAddCommand = new RoutedCommand();
 			// The routed commands are created before InitializeComponent, so they already exist
 			// when the markup is loaded.
 			InitializeComponent();
 			Initialize();
 			// The cache is keyed by account and keyword id. It is created after Initialize and
 			// before LoadContent, so loading can use it.
-			_searchCache = new SearchCache(GetEditor(), new Prilarix.Data.V3.Column[] { Prilarix.Data.V3.Sem.Account.AccountId, KeywordList.KeywordId });
-			_searchCache.IsOpenNewConnGetCount = true;
+			_keywordSearchCache = new SearchCache(GetEditor(), new Prilarix.Data.V3.Column[] { Prilarix.Data.V3.Sem.Account.AccountId, KeywordList.KeywordId });
+			_keywordSearchCache.IsOpenNewConnGetCount = true;
 			LoadContent();
 		}
 	}
