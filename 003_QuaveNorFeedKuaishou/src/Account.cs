@@ -144,7 +144,7 @@ namespace QuaveNor.Feed.Kuaishou
 			// The update response body is not used; the returned info is rebuilt from the edit
 			// request itself.
 			return Result(auth,
-				() => (Return<object>)(QuaveNor.Kuaishou.Result<object>)QuaveNor.Kuaishou.Advertiser.Update.Budget.Post(auth, new QuaveNor.Kuaishou.Advertiser.Update.Budget.Model
+				() => (Return<object>)QuaveNor.Kuaishou.Advertiser.Update.Budget.Post(auth, new QuaveNor.Kuaishou.Advertiser.Update.Budget.Model
 				{
 					advertiser_id = edit.AccountId,
 					day_budget = (long)(edit.Budget * 1000),

@@ -305,7 +305,7 @@ namespace QuaveNor.Feed.Kuaishou
             return Result
             (
                 auth,
-                () => (Return<object>)(QuaveNor.Kuaishou.Result<object>)QuaveNor.Kuaishou.Dmp.Population.Delete.Post(
+                () => (Return<object>)QuaveNor.Kuaishou.Dmp.Population.Delete.Post(
                     auth,
                     new QuaveNor.Kuaishou.Dmp.Population.Delete.Model() { advertiser_id = auth.AccountId, orientation_id = data }
                 ),

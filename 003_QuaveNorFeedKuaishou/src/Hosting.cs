@@ -189,7 +189,7 @@ namespace QuaveNor.Feed.Kuaishou
                      {
                          // A reply without project_id is treated as "not found", so Data stays
                          // null and no event is raised.
-                         if (data != null && ((QuaveNor.Kuaishou.Hosting.ProjectInfo)data).project_id != null)
+                         if (data != null && data.project_id != null)
                              return data.ToMyModel();
                          else
                              return null;

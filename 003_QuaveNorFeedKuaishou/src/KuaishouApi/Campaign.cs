@@ -45,7 +45,7 @@ namespace QuaveNor.Kuaishou.Campaign
                 campaign_id = o.PlanId,
                 campaign_name = o.PlanName,
                 type = o.PlanType ?? 0,
-                day_budget = o.DayBudget == null ? (long?)null : (long)(o.DayBudget.Value * 1000),
+                day_budget = o.DayBudget == null ? null : (long)(o.DayBudget.Value * 1000),
                 day_budget_schedule = o.DayBudgetSchedule?.Select(b => (long)(b * 1000)).ToArray(),
             };
         }

@@ -45,7 +45,7 @@ namespace QuaveNor.Feed.Kuaishou.Mapping
                 creative_category = o.CreativeCategory,
                 creative_tag = o.CreativeTag,
                 new_expose_tag = ToApi(o.NewExposeTag),
-                put_status = o.PutStatus == null ? (int?)null : (int)o.PutStatus.Value,
+                put_status = o.PutStatus == null ? null : (int)o.PutStatus.Value,
             };
         }
 

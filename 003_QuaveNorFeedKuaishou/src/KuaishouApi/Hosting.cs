@@ -234,11 +234,11 @@ namespace QuaveNor.Feed.Kuaishou
     /// </summary>
     public static class HostingProjectExtensions
     {
-        static long? Thousandths(double? v) => v == null ? (long?)null : (long)(v.Value * 1000);
+        static long? Thousandths(double? v) => v == null ? null : (long)(v.Value * 1000);
 
-        static double? Yuan(long? v) => v == null ? (double?)null : v.Value / 1000.0;
+        static double? Yuan(long? v) => v == null ? null : v.Value / 1000.0;
 
-        static long? Millis(DateTime? d) => d == null ? (long?)null : new DateTimeOffset(d.Value).ToUnixTimeMilliseconds();
+        static long? Millis(DateTime? d) => d == null ? null : new DateTimeOffset(d.Value).ToUnixTimeMilliseconds();
 
         static QuaveNor.Kuaishou.Hosting.AdDspTarget ToApi(Model.AdDspTarget o)
         {
@@ -264,7 +264,7 @@ namespace QuaveNor.Feed.Kuaishou
                 name = o.ProjectName,
                 hosting_scene = o.HostingScene,
                 scene_ids = o.SceneIds,
-                put_status = o.Pause == null ? (int?)null : (o.Pause.Value ? 2 : 1),
+                put_status = o.Pause == null ? null : (o.Pause.Value ? 2 : 1),
                 campaign_type = o.PlanType,
                 app_id = o.AppId,
                 web_uri = o.WebUri,

@@ -165,7 +165,7 @@ namespace QuaveNor.Feed.Kuaishou
     /// </summary>
     public static class GroupEditExtensions
     {
-        static long? Thousandths(double? v) => v == null ? (long?)null : (long)(v.Value * 1000);
+        static long? Thousandths(double? v) => v == null ? null : (long)(v.Value * 1000);
 
         static string Day(System.DateTime? d) => d?.ToString(QuaveNor.Kuaishou.DateTimeToString.SemiSimple);
 
@@ -177,7 +177,7 @@ namespace QuaveNor.Feed.Kuaishou
                 advertiser_id = o.AccountId ?? 0,
                 campaign_id = o.PlanId ?? 0,
                 unit_name = o.GroupName,
-                put_status = o.PutStatus == null ? (int?)null : (int)o.PutStatus.Value,
+                put_status = o.PutStatus == null ? null : (int)o.PutStatus.Value,
                 template_id = o.TemplateId,
                 bid_type = o.BidType ?? 0,
                 use_app_market = o.UseAppMarket ?? 0,
