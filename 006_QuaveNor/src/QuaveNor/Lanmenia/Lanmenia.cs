@@ -329,7 +329,7 @@ namespace ArchiveUtilities
             // The read buffer is sized at twenty times the input, limited to 100,000 to 8,000,000
             // bytes. For example, 2,000 bytes become 40,000 and are raised to 100,000, while
             // 500,000 bytes become 10,000,000 and are capped at 8,000,000.
-            int bufferSize = (int)(b.Length * 20);
+            int bufferSize = b.Length * 20;
             if (bufferSize < 100000)
             {
                 bufferSize = 100000;
