@@ -257,7 +257,7 @@ namespace AuthClient
 				if (!string.IsNullOrEmpty(body))
 				{
 					byte[] bytes = Encoding.UTF8.GetBytes(body);
-					httpWebRequest.ContentLength = (long)bytes.Length;
+					httpWebRequest.ContentLength = bytes.Length;
 					using (stream = httpWebRequest.GetRequestStream())
 					{
 						stream.Write(bytes, 0, bytes.Length);
