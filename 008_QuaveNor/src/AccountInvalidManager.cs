@@ -28,7 +28,7 @@ namespace QuaveNor
                 // Serves the cached answer unless bForce is set. An account not yet checked falls
                 // through to a live status query.
                 if (!bForce && _accountPlatStatusCache.TryGetValue((int)a.Plat, out var dicInfo) && dicInfo.TryGetValue(a.AccountId, out var flg))
-                    return (bool)flg;
+                    return flg;
                 var status = EStatus.Fail;
                 // Sync platforms are queried through the shared Account.Info with the whole Auth.
                 // The other platforms are queried through their own SDK by account id.

@@ -40,7 +40,7 @@ namespace QuaveNor
 
         public static string GetDescByCode(BaiduFeedClassifyEnum aType, int[] Codes, string separator)
         {
-            return Codes == null ? string.Empty : string.Join(separator, Codes.Select(c => GetDescByCode(aType, (int?)c)));
+            return Codes == null ? string.Empty : string.Join(separator, Codes.Select(c => GetDescByCode(aType, c)));
         }
 
         /// <summary>

@@ -229,7 +229,7 @@ namespace QuaveNor
 				// Sets the final value to the byte count returned by the save helper. That count
 				// is the decompressed size on the GZipStream path and stays 0 when nothing is
 				// saved.
-				progress.SetValue((double)num);
+				progress.SetValue(num);
 			}
 			catch (WebException ex3)
 			{
@@ -306,7 +306,7 @@ namespace QuaveNor
 							fileStream.Write(array, 0, num2);
 							// Reports the running total of decompressed bytes after each chunk, so
 							// the value only grows.
-							progress.SetValue((double)num);
+							progress.SetValue(num);
 						}
 					}
 				}
@@ -343,7 +343,7 @@ namespace QuaveNor
 						num += num2;
 						fileStream.Write(array, 0, num2);
 						// Reports the running total of bytes received after each chunk.
-						progress.SetValue((double)num);
+						progress.SetValue(num);
 					}
 				}
 			}

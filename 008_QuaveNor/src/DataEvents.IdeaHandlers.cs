@@ -34,7 +34,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupKsReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupKsReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -81,7 +81,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupTtReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -101,7 +101,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupTtReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -121,7 +121,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupHcReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupHcReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -161,7 +161,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupBfReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -181,7 +181,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref GroupBfReport_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -201,7 +201,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -221,7 +221,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -240,7 +240,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaTenInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -259,7 +259,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaTenInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -278,7 +278,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -297,7 +297,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -316,7 +316,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -335,7 +335,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -354,7 +354,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -373,7 +373,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -392,7 +392,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -411,7 +411,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -430,7 +430,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaKsInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -449,7 +449,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaKsInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -468,7 +468,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref AdvProgramIdeaInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -487,7 +487,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref AdvProgramIdeaInfo_AddArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -507,7 +507,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -526,7 +526,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -545,7 +545,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArray_Ten, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -564,7 +564,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaInfo_UpdateArray_Ten, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -583,7 +583,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -602,7 +602,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref Plan_IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -621,7 +621,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -640,7 +640,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaTtInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -659,7 +659,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -678,7 +678,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaHcInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -697,7 +697,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -716,7 +716,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref IdeaBfInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -735,7 +735,7 @@ namespace QuaveNor
                 current =
                     System.Threading.Interlocked.CompareExchange(ref AdvProgramIdeaInfo_UpdateArrayEvent, updated,
                         previous);
-            } while ((object)current != (object)previous);
+            } while (current != (object)previous);
         }
     }
 }

@@ -32,7 +32,7 @@ public partial class DataEvents
                 updated,
                 arg
             );
-        } while ((object)current != (object)arg);
+        } while (current != (object)arg);
     }
 
     /// <summary>
@@ -64,7 +64,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -83,7 +83,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -110,7 +110,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -129,7 +129,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -156,7 +156,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -175,7 +175,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -202,7 +202,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -221,7 +221,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -248,7 +248,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -267,7 +267,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -294,7 +294,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -313,7 +313,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -340,7 +340,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -359,7 +359,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -386,7 +386,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -405,7 +405,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -432,7 +432,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -451,7 +451,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -478,7 +478,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -497,7 +497,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -524,7 +524,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -543,7 +543,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -570,7 +570,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -589,7 +589,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -616,7 +616,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -635,7 +635,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -662,7 +662,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -681,7 +681,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -708,7 +708,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -727,7 +727,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -754,7 +754,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -773,7 +773,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -800,7 +800,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -819,7 +819,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -846,7 +846,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining
@@ -865,7 +865,7 @@ public partial class DataEvents
                     updated,
                     arg
                 );
-            } while ((object)current != (object)arg);
+            } while (current != (object)arg);
         }
     }
 
@@ -893,6 +893,6 @@ public partial class DataEvents
                 updated,
                 arg
             );
-        } while ((object)current != (object)arg);
+        } while (current != (object)arg);
     }
 }

@@ -201,8 +201,8 @@ namespace QuaveNor
             p.Add(FeedHuiChuan.Material_Audience.WithCampaign, info.WithCampaign, isIgnore);
             // The list values are cast to object so that Add takes the object overload rather than
             // one for a typed value. The same applies to the other list fields below.
-            p.Add(FeedHuiChuan.Material_Audience.LookAlikeAudienceVOList, (object)info.LookAlikeAudienceVOList, isIgnore);
-            p.Add(FeedHuiChuan.Material_Audience.CombinationAudienceVOList, (object)info.CombinationAudienceVOList, isIgnore);
+            p.Add(FeedHuiChuan.Material_Audience.LookAlikeAudienceVOList, info.LookAlikeAudienceVOList, isIgnore);
+            p.Add(FeedHuiChuan.Material_Audience.CombinationAudienceVOList, info.CombinationAudienceVOList, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.CanPush, info.CanPush, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.CanLookAlike, info.CanLookAlike, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.CanCopy, info.CanCopy, isIgnore);
@@ -210,8 +210,8 @@ namespace QuaveNor
             p.Add(FeedHuiChuan.Material_Audience.CanCombine, info.CanCombine, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.WithSchedule, info.WithSchedule, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.ConfContent, info.ConfContent, isIgnore);
-            p.Add(FeedHuiChuan.Material_Audience.TargetingAudienceVOList, (object)info.TargetingAudienceVOList, isIgnore);
-            p.Add(FeedHuiChuan.Material_Audience.ShareTargetAccountIdList, (object)info.ShareTargetAccountIdList, isIgnore);
+            p.Add(FeedHuiChuan.Material_Audience.TargetingAudienceVOList, info.TargetingAudienceVOList, isIgnore);
+            p.Add(FeedHuiChuan.Material_Audience.ShareTargetAccountIdList, info.ShareTargetAccountIdList, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.CanShare, info.CanShare, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.HasDataReport, info.HasDataReport, isIgnore);
             p.Add(FeedHuiChuan.Material_Audience.IosCoverageSize, info.IosCoverageSize, isIgnore);

@@ -221,7 +221,7 @@ namespace QuaveNor
             var parameters = new ParameterArray();
             parameters.Add(FeedHuiChuan.Group.GroupId, item.GroupId, isSet);
             // ObjectiveType is passed as Enum rather than as its underlying number.
-            parameters.Add(FeedHuiChuan.Group.ObjectiveType, (System.Enum)item.ObjectiveType, isSet);
+            parameters.Add(FeedHuiChuan.Group.ObjectiveType, item.ObjectiveType, isSet);
             parameters.Add(FeedHuiChuan.Group.Pause, item.Pause, isSet);
             return parameters.ToArray();
         }

@@ -27,10 +27,10 @@ namespace QuaveNor
             foreach (TreeItem item in items)
             {
                 ParameterArray row = new ParameterArray();
-                row.Add((Column)Material_Region.Id, item.Id);
-                row.Add((Column)Material_Region.Name, item.Name);
-                row.Add((Column)Material_Region.Level, item.Level);
-                row.Add((Column)Material_Region.ParentId, item.Parent);
+                row.Add(Material_Region.Id, item.Id);
+                row.Add(Material_Region.Name, item.Name);
+                row.Add(Material_Region.Level, item.Level);
+                row.Add(Material_Region.ParentId, item.Parent);
                 pParametersList.Add(row.ToArray());
             }
             return pParametersList;
@@ -60,18 +60,18 @@ namespace QuaveNor
         private Parameter[] BuildAdConvertParameters(QuaveNor.Model.AdConvertInfo info)
         {
             ParameterArray row = new ParameterArray();
-            row.Add((Column)Material_AdConvert.Id, info.Id);
-            row.Add((Column)Material_AdConvert.Name, info.Name);
-            row.Add((Column)Material_AdConvert.Platform, info.Platform);
-            row.Add((Column)Material_AdConvert.ConvertType, info.ConvertType);
-            row.Add((Column)Material_AdConvert.DeepConvertType, info.DeepConvertType);
+            row.Add(Material_AdConvert.Id, info.Id);
+            row.Add(Material_AdConvert.Name, info.Name);
+            row.Add(Material_AdConvert.Platform, info.Platform);
+            row.Add(Material_AdConvert.ConvertType, info.ConvertType);
+            row.Add(Material_AdConvert.DeepConvertType, info.DeepConvertType);
             // The model's AppId is stored in the IosAppId column.
-            row.Add((Column)Material_AdConvert.IosAppId, info.AppId);
-            row.Add((Column)Material_AdConvert.PackageName, info.PackageName);
-            row.Add((Column)Material_AdConvert.DownloadUrl, info.DownloadUrl);
-            row.Add((Column)Material_AdConvert.FeedbackUrl, info.FeedbackUrl);
-            row.Add((Column)Material_AdConvert.CallbackUrl, info.CallbackUrl);
-            row.Add((Column)Material_AdConvert.TrackMode, info.TrackMode);
+            row.Add(Material_AdConvert.IosAppId, info.AppId);
+            row.Add(Material_AdConvert.PackageName, info.PackageName);
+            row.Add(Material_AdConvert.DownloadUrl, info.DownloadUrl);
+            row.Add(Material_AdConvert.FeedbackUrl, info.FeedbackUrl);
+            row.Add(Material_AdConvert.CallbackUrl, info.CallbackUrl);
+            row.Add(Material_AdConvert.TrackMode, info.TrackMode);
             return row.ToArray();
         }
 
@@ -89,7 +89,7 @@ namespace QuaveNor
             // every convert row for the current account, not none.
             if (ids.Length > 0)
             {
-                builder.And((Column)Material_AdConvert.Id == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_AdConvert.Id == ids.Select(id => (Value)id).ToArray());
             }
             return Material_AdConvert.Delete(GetCurrentAccountId(auth), builder).ExecuteNonQuery();
         }
@@ -135,29 +135,29 @@ namespace QuaveNor
                 foreach (QuaveNor.Feed.Lanmenia.Model.ChannelPackage package in app.ChannelPackages)
                 {
                     ParameterArray packageRow = new ParameterArray();
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.AppId, app.AppId);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.ChannelApkId, package.ChannelApkId);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.PackageKey, package.PackageKey);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.PackageVersion, package.PackageVersion);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.ChannelName, package.ChannelName);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.ChannelId, package.ChannelId);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.TargetUrl, package.TargetUrl);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.AndroidTargetUrl, package.AndroidTargetUrl);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.AndroidDownloadUrl, package.AndroidDownloadUrl);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.ApkVersionCode, package.ApkVersionCode);
-                    packageRow.Add((Column)Material_AndroidApp_ChannelPackage.CpType, package.CpType);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.AppId, app.AppId);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.ChannelApkId, package.ChannelApkId);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.PackageKey, package.PackageKey);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.PackageVersion, package.PackageVersion);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.ChannelName, package.ChannelName);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.ChannelId, package.ChannelId);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.TargetUrl, package.TargetUrl);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.AndroidTargetUrl, package.AndroidTargetUrl);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.AndroidDownloadUrl, package.AndroidDownloadUrl);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.ApkVersionCode, package.ApkVersionCode);
+                    packageRow.Add(Material_AndroidApp_ChannelPackage.CpType, package.CpType);
                     pParametersList_ChannelPackage.Add(packageRow.ToArray());
                 }
             }
             ParameterArray builder = new ParameterArray();
-            builder.Add((Column)Material_AndroidApp.AppId, app.AppId);
-            builder.Add((Column)Material_AndroidApp.AppName, app.AppName);
-            builder.Add((Column)Material_AndroidApp.AppIcon, app.AppIcon);
-            builder.Add((Column)Material_AndroidApp.MaxVersionCode, app.MaxVersionCode);
-            builder.Add((Column)Material_AndroidApp.AppType, app.AppType);
-            builder.Add((Column)Material_AndroidApp.AppStoreMsg, app.AppStoreMsg);
-            builder.Add((Column)Material_AndroidApp.AppStoreSelectable, app.AppStoreSelectable);
-            builder.Add((Column)Material_AndroidApp.PpState, app.PpState);
+            builder.Add(Material_AndroidApp.AppId, app.AppId);
+            builder.Add(Material_AndroidApp.AppName, app.AppName);
+            builder.Add(Material_AndroidApp.AppIcon, app.AppIcon);
+            builder.Add(Material_AndroidApp.MaxVersionCode, app.MaxVersionCode);
+            builder.Add(Material_AndroidApp.AppType, app.AppType);
+            builder.Add(Material_AndroidApp.AppStoreMsg, app.AppStoreMsg);
+            builder.Add(Material_AndroidApp.AppStoreSelectable, app.AppStoreSelectable);
+            builder.Add(Material_AndroidApp.PpState, app.PpState);
             return builder.ToArray();
         }
 
@@ -174,8 +174,8 @@ namespace QuaveNor
             // clearing every Android app and channel-package row for the account.
             if (ids.Length > 0)
             {
-                builder.And((Column)Material_AndroidApp.AppId == ids.Select(id => (Value)id).ToArray());
-                builder2.And((Column)Material_AndroidApp_ChannelPackage.AppId == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_AndroidApp.AppId == ids.Select(id => (Value)id).ToArray());
+                builder2.And(Material_AndroidApp_ChannelPackage.AppId == ids.Select(id => (Value)id).ToArray());
             }
             // Channel packages are deleted first and app rows only afterwards. The check is ">=
             // 0", so a delete that matches no package rows still goes on to delete the apps; -1
@@ -211,15 +211,15 @@ namespace QuaveNor
         private Parameter[] BuildIosAppParameters(QuaveNor.Feed.Lanmenia.Model.IosAppInfo app)
         {
             ParameterArray ppa = new ParameterArray();
-            ppa.Add((Column)Material_IosApp.AppId, app.AppId);
-            ppa.Add((Column)Material_IosApp.AppName, app.AppName);
-            ppa.Add((Column)Material_IosApp.AppIcon, app.AppIcon);
-            ppa.Add((Column)Material_IosApp.TargetUrl, app.TargetUrl);
-            ppa.Add((Column)Material_IosApp.IosTargetUrl, app.IosTargetUrl);
-            ppa.Add((Column)Material_IosApp.IosDownloadUrl, app.IosDownloadUrl);
-            ppa.Add((Column)Material_IosApp.PpIosDetailUrl, app.PpIosDetailUrl);
-            ppa.Add((Column)Material_IosApp.State, app.State);
-            ppa.Add((Column)Material_IosApp.OffReason, app.OffReason);
+            ppa.Add(Material_IosApp.AppId, app.AppId);
+            ppa.Add(Material_IosApp.AppName, app.AppName);
+            ppa.Add(Material_IosApp.AppIcon, app.AppIcon);
+            ppa.Add(Material_IosApp.TargetUrl, app.TargetUrl);
+            ppa.Add(Material_IosApp.IosTargetUrl, app.IosTargetUrl);
+            ppa.Add(Material_IosApp.IosDownloadUrl, app.IosDownloadUrl);
+            ppa.Add(Material_IosApp.PpIosDetailUrl, app.PpIosDetailUrl);
+            ppa.Add(Material_IosApp.State, app.State);
+            ppa.Add(Material_IosApp.OffReason, app.OffReason);
             return ppa.ToArray();
         }
 
@@ -234,7 +234,7 @@ namespace QuaveNor
             if (ids.Length > 0)
             {
                 // The iOS delete matches on AppId, not on a separate id column.
-                builder.And((Column)Material_IosApp.AppId == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_IosApp.AppId == ids.Select(id => (Value)id).ToArray());
             }
             return Material_IosApp.Delete(GetCurrentAccountId(auth), builder).ExecuteNonQuery();
         }
@@ -268,10 +268,10 @@ namespace QuaveNor
             foreach (QuaveNor.Feed.Lanmenia.Model.AppCategoryType category in categories)
             {
                 ParameterArray row = new ParameterArray();
-                row.Add((Column)Material_AppCategory.Id, category.Value);
-                row.Add((Column)Material_AppCategory.Name, category.Name);
-                row.Add((Column)Material_AppCategory.Level, level);
-                row.Add((Column)Material_AppCategory.ParentId, parentId);
+                row.Add(Material_AppCategory.Id, category.Value);
+                row.Add(Material_AppCategory.Name, category.Name);
+                row.Add(Material_AppCategory.Level, level);
+                row.Add(Material_AppCategory.ParentId, parentId);
                 pParametersList.Add(row.ToArray());
                 // Each child is passed the current category's Value as its parent id and this
                 // call's level. Top-level rows keep the default null parent.
@@ -290,7 +290,7 @@ namespace QuaveNor
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
-                builder.And((Column)Material_AppCategory.Id == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_AppCategory.Id == ids.Select(id => (Value)id).ToArray());
             }
             return Material_AppCategory.Delete(GetCurrentAccountId(auth), builder).ExecuteNonQuery();
         }
@@ -321,10 +321,10 @@ namespace QuaveNor
             foreach (QuaveNor.Feed.Lanmenia.Model.InterestType interest in interests)
             {
                 ParameterArray row = new ParameterArray();
-                row.Add((Column)Material_Interest.Id, interest.Value);
-                row.Add((Column)Material_Interest.Name, interest.Name);
-                row.Add((Column)Material_Interest.Level, level);
-                row.Add((Column)Material_Interest.ParentId, parentId);
+                row.Add(Material_Interest.Id, interest.Value);
+                row.Add(Material_Interest.Name, interest.Name);
+                row.Add(Material_Interest.Level, level);
+                row.Add(Material_Interest.ParentId, parentId);
                 pParametersList.Add(row.ToArray());
                 pParametersList.AddRange(this.BuildInterestParameters(interest.Children, interest.Value, level));
             }
@@ -341,7 +341,7 @@ namespace QuaveNor
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
-                builder.And((Column)Material_Interest.Id == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_Interest.Id == ids.Select(id => (Value)id).ToArray());
             }
             return Material_Interest.Delete(GetCurrentAccountId(auth), builder).ExecuteNonQuery();
         }
@@ -368,10 +368,10 @@ namespace QuaveNor
         private Parameter[] BuildConvertMonitorParameters(QuaveNor.Feed.Lanmenia.Model.ConvertMonitorType info)
         {
             ParameterArray row = new ParameterArray();
-            row.Add((Column)Material_ConvertMonitor.Id, info.Id);
-            row.Add((Column)Material_ConvertMonitor.Name, info.Name);
-            row.Add((Column)Material_ConvertMonitor.ObjType, info.ObjType);
-            row.Add((Column)Material_ConvertMonitor.LanKey, info.LanKey);
+            row.Add(Material_ConvertMonitor.Id, info.Id);
+            row.Add(Material_ConvertMonitor.Name, info.Name);
+            row.Add(Material_ConvertMonitor.ObjType, info.ObjType);
+            row.Add(Material_ConvertMonitor.LanKey, info.LanKey);
             return row.ToArray();
         }
 
@@ -385,7 +385,7 @@ namespace QuaveNor
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
-                builder.And((Column)Material_ConvertMonitor.Id == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_ConvertMonitor.Id == ids.Select(id => (Value)id).ToArray());
             }
             return Material_ConvertMonitor.Delete(GetCurrentAccountId(auth), builder).ExecuteNonQuery();
         }
@@ -415,14 +415,14 @@ namespace QuaveNor
             foreach (QuaveNor.Feed.Lanmenia.Model.CreativeIndustryTree industry in industries)
             {
                 ParameterArray row = new ParameterArray();
-                row.Add((Column)Material_CreativeIndustryTree.Id, industry.Value);
-                row.Add((Column)Material_CreativeIndustryTree.Name, industry.Name);
-                row.Add((Column)Material_CreativeIndustryTree.Level, level);
+                row.Add(Material_CreativeIndustryTree.Id, industry.Value);
+                row.Add(Material_CreativeIndustryTree.Name, industry.Name);
+                row.Add(Material_CreativeIndustryTree.Level, level);
                 // A parent id of zero or below is stored as null, so that top-level industries get
                 // no parent. For example, ParentId 0 is stored as null and ParentId 12 is stored
                 // as 12. Unlike the other tree builders, the parent comes from the item itself,
                 // not from the recursion.
-                row.Add((Column)Material_CreativeIndustryTree.ParentId, (industry.ParentId != null && industry.ParentId <= 0) ? null : industry.ParentId);
+                row.Add(Material_CreativeIndustryTree.ParentId, (industry.ParentId != null && industry.ParentId <= 0) ? null : industry.ParentId);
                 pParametersList.Add(row.ToArray());
                 pParametersList.AddRange(this.BuildCreativeIndustryParameters(industry.Children, level));
             }
@@ -439,7 +439,7 @@ namespace QuaveNor
             ParameterBuilder builder = new ParameterBuilder();
             if (ids.Length > 0)
             {
-                builder.And((Column)Material_CreativeIndustryTree.Id == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_CreativeIndustryTree.Id == ids.Select(id => (Value)id).ToArray());
             }
             return Material_CreativeIndustryTree.Delete(GetCurrentAccountId(auth), builder).ExecuteNonQuery();
         }
@@ -466,10 +466,10 @@ namespace QuaveNor
         private Parameter[] BuildMcLogoParameters(QuaveNor.Feed.Lanmenia.Model.McLogo logo)
         {
             ParameterArray row = new ParameterArray();
-            row.Add((Column)Material_McLogo.LogoId, logo.LogoId);
-            row.Add((Column)Material_McLogo.LogoName, logo.LogoName);
-            row.Add((Column)Material_McLogo.AuditState, logo.AuditState);
-            row.Add((Column)Material_McLogo.LogoUrl, logo.LogoUrl);
+            row.Add(Material_McLogo.LogoId, logo.LogoId);
+            row.Add(Material_McLogo.LogoName, logo.LogoName);
+            row.Add(Material_McLogo.AuditState, logo.AuditState);
+            row.Add(Material_McLogo.LogoUrl, logo.LogoUrl);
             return row.ToArray();
         }
 
@@ -484,7 +484,7 @@ namespace QuaveNor
             if (ids.Length > 0)
             {
                 // Logos are matched on LogoId.
-                builder.And((Column)Material_McLogo.LogoId == ids.Select(id => (Value)id).ToArray());
+                builder.And(Material_McLogo.LogoId == ids.Select(id => (Value)id).ToArray());
             }
             // The logo-hash delete runs only when ids were given, and a negative result from it
             // stops the logo delete and returns -1. With no ids it is skipped and every logo row

@@ -390,7 +390,7 @@ namespace QuaveNor
           FeedHuiChuan.ImagesMd5.Id,
           FeedHuiChuan.ImagesMd5.MD5,
           FeedHuiChuan.ImagesMd5.Extension,
-        }, where, (Sort)null, (Limit)null).ExecuteDataRows();
+        }, where, null, null).ExecuteDataRows();
 
       // A null result from the query becomes an empty list, so callers never get null.
       if (rows == null)
@@ -448,7 +448,7 @@ namespace QuaveNor
           FeedHuiChuan.Material_UploadImage.Name,
           FeedHuiChuan.Material_UploadImage.Width,
           FeedHuiChuan.Material_UploadImage.Height,
-        }, joinTables, where, new Sort(FeedHuiChuan.ImagesMd5.Id, false), (Limit)null).ExecuteDataRows();
+        }, joinTables, where, new Sort(FeedHuiChuan.ImagesMd5.Id, false), null).ExecuteDataRows();
 
       // A null result from the query becomes an empty list, so callers never get null.
       if (rows == null)

@@ -96,7 +96,7 @@ namespace QuaveNor
             parameters.Add(FeedKuaiShou.Material_KeyFrame.PhotoId, info.PhotoId, WriteNull);
             // The cast to object sends KeyFrames through the object overload of Add rather than a
             // typed one.
-            parameters.Add(FeedKuaiShou.Material_KeyFrame.KeyFrames, (object)info.KeyFrames, WriteNull);
+            parameters.Add(FeedKuaiShou.Material_KeyFrame.KeyFrames, info.KeyFrames, WriteNull);
             return parameters.ToArray();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,7 +123,7 @@ namespace QuaveNor
             parameters.Add(FeedKuaiShou.Material_Page.Name, info.Name, WriteNull);
             // Comps is cast to object to use the object overload of Add, in the same way as
             // KeyFrames.
-            parameters.Add(FeedKuaiShou.Material_Page.Comps, (object)info.Comps, WriteNull);
+            parameters.Add(FeedKuaiShou.Material_Page.Comps, info.Comps, WriteNull);
             parameters.Add(FeedKuaiShou.Material_Page.Url, info.Url, WriteNull);
             parameters.Add(FeedKuaiShou.Material_Page.BizType, info.BizType, WriteNull);
             parameters.Add(FeedKuaiShou.Material_Page.CreateTime, info.CreateTime, WriteNull);
@@ -214,7 +214,7 @@ namespace QuaveNor
             parameters.Add(FeedKuaiShou.Material_TargetingTags.Id, info.Id, WriteNull);
             parameters.Add(FeedKuaiShou.Material_TargetingTags.Name, info.Name, WriteNull);
             // Type is cast to Enum to select the Enum overload of Add.
-            parameters.Add(FeedKuaiShou.Material_TargetingTags.Type, (System.Enum)info.Type, WriteNull);
+            parameters.Add(FeedKuaiShou.Material_TargetingTags.Type, info.Type, WriteNull);
             return parameters.ToArray();
         }
         #endregion
@@ -332,8 +332,8 @@ namespace QuaveNor
                 // serializer settings or the hash changes the key that links the two tables.
                 md5 = Prilarix.Common.MyMD5.Encrypt(Prilarix.Common.MyJson.SerializeObjectIgnoreNull(info.Target, ""));
                 targetParameters.Add(FeedKuaiShou.Group_Target.TargetMd5, md5, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.DistrictIds, (object)info.Target.DistrictIds, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.Region, (object)info.Target.Region, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.DistrictIds, info.Target.DistrictIds, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.Region, info.Target.Region, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.UserType, info.Target.UserType, WriteNull);
                 // Age is replaced before its Min and Max are read, so a Target with no Age does
                 // not throw a NullReferenceException.
@@ -353,16 +353,16 @@ namespace QuaveNor
                 targetParameters.Add(FeedKuaiShou.Group_Target.DeviceBrand, info.Target.DeviceBrand, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.DevicePrice, info.Target.DevicePrice, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.BusinessInterestType, info.Target.BusinessInterestType, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.BusinessInterest, (object)info.Target.BusinessInterest, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.FansStar, (object)info.Target.FansStar, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.InterestVideo, (object)info.Target.InterestVideo, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.AppInterest, (object)info.Target.AppInterest, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.AppInterestIds, (object)info.Target.AppInterestIds, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.AppIds, (object)info.Target.AppIds, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.BusinessInterest, info.Target.BusinessInterest, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.FansStar, info.Target.FansStar, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.InterestVideo, info.Target.InterestVideo, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.AppInterest, info.Target.AppInterest, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.AppInterestIds, info.Target.AppInterestIds, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.AppIds, info.Target.AppIds, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.AppNames, info.Target.AppNames, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.FilterConvertedLevel, info.Target.FilterConvertedLevel, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.Population, (object)info.Target.Population, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.ExcludePopulation, (object)info.Target.ExcludePopulation, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.Population, info.Target.Population, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.ExcludePopulation, info.Target.ExcludePopulation, WriteNull);
                 // IntelliExtend is handled the same way, so reading its four flags cannot throw.
                 if (info.Target.IntelliExtend == null)
                 {
@@ -372,8 +372,8 @@ namespace QuaveNor
                 targetParameters.Add(FeedKuaiShou.Group_Target.IntelliExtend_NoAgeBreak, info.Target.IntelliExtend.NoAgeBreak, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.IntelliExtend_NoGenderBreak, info.Target.IntelliExtend.NoGenderBreak, WriteNull);
                 targetParameters.Add(FeedKuaiShou.Group_Target.IntelliExtend_NoAreaBreak, info.Target.IntelliExtend.NoAreaBreak, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.PaidAudience, (object)info.Target.PaidAudience, WriteNull);
-                targetParameters.Add(FeedKuaiShou.Group_Target.BehaviorInterest, (object)info.Target.BehaviorInterest, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.PaidAudience, info.Target.PaidAudience, WriteNull);
+                targetParameters.Add(FeedKuaiShou.Group_Target.BehaviorInterest, info.Target.BehaviorInterest, WriteNull);
             }
             targetParameter = targetParameters.ToArray();
 
@@ -385,7 +385,7 @@ namespace QuaveNor
             parameters.Add(FeedKuaiShou.Material_TargetTemplate.UpdateTime, info.UpdateTime, WriteNull);
             // The whole Target object is also stored on the template row. This includes any Age or
             // IntelliExtend filled in above.
-            parameters.Add(FeedKuaiShou.Material_TargetTemplate.Target, (object)info.Target, WriteNull);
+            parameters.Add(FeedKuaiShou.Material_TargetTemplate.Target, info.Target, WriteNull);
             parameters.Add(FeedKuaiShou.Material_TargetTemplate.UnitCount, info.UnitCount, WriteNull);
             parameters.Add(FeedKuaiShou.Material_TargetTemplate.AutoTarget, info.AutoTarget, WriteNull);
             return parameters.ToArray();

@@ -354,7 +354,7 @@ namespace QuaveNor
                     {
                         Id = MyConvert.ToInt(row[FeedHuiChuan.Material_Region.Id]),
                         Level = MyConvert.ToInt(row[FeedHuiChuan.Material_Region.Level]),
-                        Parent = (object)row[FeedHuiChuan.Material_Region.ParentId] == null ? (int?)null : MyConvert.ToInt(row[FeedHuiChuan.Material_Region.ParentId]),
+                        Parent = (object)row[FeedHuiChuan.Material_Region.ParentId] == null ? null : MyConvert.ToInt(row[FeedHuiChuan.Material_Region.ParentId]),
                         Name = row[FeedHuiChuan.Material_Region.Name].ToString()
                     });
                 }

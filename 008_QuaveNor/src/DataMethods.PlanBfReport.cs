@@ -20,12 +20,12 @@ namespace QuaveNor
             ParameterArray parameters = new ParameterArray();
             // The platform id is fixed at 9 and the device at 0 for every account report row.
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.PlatId, 9, false);
-            parameters.Add((Column)(object)((TableReport)FeedBaiduFeed.AccountReport).Device, 0, false);
+            parameters.Add((Column)(object)BaiduFeed.AccountReport.Device, 0, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.AccountId, report.AccountId, false);
-            parameters.Add((Column)(object)((TableReport)FeedBaiduFeed.AccountReport).Day, date.Day, false);
-            parameters.Add((Column)(object)((TableReport)FeedBaiduFeed.AccountReport).Year, date.Year, false);
-            parameters.Add((Column)(object)((TableReport)FeedBaiduFeed.AccountReport).Month, date.Month, false);
-            parameters.Add((Column)(object)((TableReport)FeedBaiduFeed.AccountReport).Week, date.Week, false);
+            parameters.Add((Column)(object)BaiduFeed.AccountReport.Day, date.Day, false);
+            parameters.Add((Column)(object)BaiduFeed.AccountReport.Year, date.Year, false);
+            parameters.Add((Column)(object)BaiduFeed.AccountReport.Month, date.Month, false);
+            parameters.Add((Column)(object)BaiduFeed.AccountReport.Week, date.Week, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.Display, report.Display, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.Click, report.Click, false);
             parameters.Add((Column)(object)FeedBaiduFeed.AccountReport.Cost, report.Cost, false);
@@ -180,10 +180,10 @@ namespace QuaveNor
                 }
             }
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Endtime, info.EndTime, updateEndTime);
-            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Schedule, (object)info.Schedule, isUpdate);
+            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Schedule, info.Schedule, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Bgtctltype, info.Bgtctltype, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Pause, info.Pause, isUpdate);
-            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Status, (System.Enum)info.Status, isUpdate);
+            planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Status, info.Status, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Bstype, info.Bstype, isUpdate);
             planParameters.Add((Column)(object)FeedBaiduFeed.Plan.Objective, info.Objective, isUpdate);
             // A missing Appinfo is replaced with an empty instance so the six app columns below

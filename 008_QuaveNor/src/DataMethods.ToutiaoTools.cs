@@ -386,7 +386,7 @@ namespace QuaveNor
             if (ids.Length != 0)
             {
                 //批量删除人群包, Id删除
-                @where.And(Prilarix.Data.FeedToutiao.Material_CustomAudience.CustomAudienceId == ids.Select(p => (long)p).ToArray());
+                @where.And(Prilarix.Data.FeedToutiao.Material_CustomAudience.CustomAudienceId == ids.Select(p => p).ToArray());
             }
 
             return Prilarix.Data.FeedToutiao.Material_CustomAudience.Delete(RequestSQLiteHandle(auth), @where).ExecuteNonQuery();
@@ -456,7 +456,7 @@ namespace QuaveNor
             if (ids.Length != 0)
             {
                 //批量删除人群包, Id删除
-                @where.And(Prilarix.Data.FeedToutiao.Material_DataSource.DataSourceId == ids.Select(p => (string)p).ToArray());
+                @where.And(Prilarix.Data.FeedToutiao.Material_DataSource.DataSourceId == ids.Select(p => p).ToArray());
             }
 
             return Prilarix.Data.FeedToutiao.Material_DataSource.Delete(RequestSQLiteHandle(auth), @where).ExecuteNonQuery();
@@ -611,7 +611,7 @@ namespace QuaveNor
             {
                 // The ids match through a single IN-style comparison against the array, so
                 // duplicate ids have no extra effect.
-                @where.And(Prilarix.Data.FeedToutiao.Material_TargetingPackage.TargetingPackageId == infoArray.Select(p => (long)p).ToArray());
+                @where.And(Prilarix.Data.FeedToutiao.Material_TargetingPackage.TargetingPackageId == infoArray.Select(p => p).ToArray());
             }
 
             return FeedToutiao.Material_TargetingPackage.Delete(RequestSQLiteHandle(auth), @where).ExecuteNonQuery();

@@ -32,14 +32,14 @@ namespace QuaveNor
 				// photo id, not mixed.
 				if (isMd5)
 				{
-					filter.And((Column)FeedKuaiShou.VideosMd5.MD5 == Enumerable.ToArray(Enumerable.Select<object, Value>(ids, (id) => new Value(id))));
+					filter.And(KuaiShou.VideosMd5.MD5 == Enumerable.ToArray(Enumerable.Select<object, Value>(ids, (id) => new Value(id))));
 				}
 				else
 				{
-					filter.And((Column)FeedKuaiShou.VideosMd5.PhotoId == Enumerable.ToArray(Enumerable.Select<object, Value>(ids, (id) => new Value(id))));
+					filter.And(KuaiShou.VideosMd5.PhotoId == Enumerable.ToArray(Enumerable.Select<object, Value>(ids, (id) => new Value(id))));
 				}
 			}
-			List<DataRow> listRows = ((Table)FeedKuaiShou.Material_Video).Select(this.GetTransaction(auth), new Column[]
+			List<DataRow> listRows = FeedKuaiShou.Material_Video.Select(this.GetTransaction(auth), new Column[]
 			{
 				FeedKuaiShou.Material_Video.PhotoId,
 				FeedKuaiShou.VideosMd5.MD5,
@@ -115,9 +115,9 @@ namespace QuaveNor
 			// Without ids no filter is added, so every template row is read.
 			if (packageIds.Length != 0)
 			{
-				filter.And((Column)FeedKuaiShou.Material_TargetTemplate.TemplateId == Enumerable.ToArray<Value>(Enumerable.Select<long, Value>(packageIds, (p) => new Value(p))));
+				filter.And(FeedKuaiShou.Material_TargetTemplate.TemplateId == Enumerable.ToArray<Value>(Enumerable.Select<long, Value>(packageIds, (p) => new Value(p))));
 			}
-			List<DataRow> datas = ((Table)FeedKuaiShou.Material_TargetTemplate).Select(this.GetTransaction(a), new Column[]
+			List<DataRow> datas = FeedKuaiShou.Material_TargetTemplate.Select(this.GetTransaction(a), new Column[]
 			{
 				FeedKuaiShou.Material_TargetTemplate.TargetMd5,
 				FeedKuaiShou.Material_TargetTemplate.TemplateId

@@ -72,7 +72,7 @@ namespace QuaveNor
             // callback is passed.
             return OperManager.BatchOper(auth.Plat, auth.AccountId, datas,
                 (t, edits) => _interfaces[(int)auth.Plat].Delete(auth, new PlanDelete() { PlanIds = edits.Select(a => a.id).ToArray() }), 
-                EMaterialType.Plan, EOperationType.Delete, (Action<int, DeleteItem>)null
+                EMaterialType.Plan, EOperationType.Delete, null
                 );
         }
         public static ReturnArray<DeleteReturnItem> Delete(Box<DeleteItem>[] datas)

@@ -71,7 +71,7 @@ namespace QuaveNor
             _group.Add(SEM.Group.WidePriceFactor, model.WidePriceFactor, SetNull);
             _group.Add(SEM.Group.MatchPriceStatus, model.MatchPriceStatus, SetNull);
 
-            _group.Add(SEM.Group.Opt, (object)model.Opt, SetNull);
+            _group.Add(SEM.Group.Opt, model.Opt, SetNull);
             _group.Add(SEM.Group.AdPlatformOS, model.AdPlatformOS, SetNull);
 
             _group.Add(SEM.Group.ExactRotio, model.ExactRotio, SetNull);

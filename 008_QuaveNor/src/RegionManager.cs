@@ -484,7 +484,7 @@ namespace QuaveNor
             {
                 // Any lookup failure is logged and turned into the same hex fallback, so callers
                 // always get a string.
-                Logger.Log.Error((object)ex);
+                Logger.Log.Error(ex);
                 return string.Format("[内部错误码:0x{0:X}]", code);
             }
         }
@@ -504,7 +504,7 @@ namespace QuaveNor
             }
             catch (Exception ex)
             {
-                Logger.Log.Error((object)ex);
+                Logger.Log.Error(ex);
             }
             if (!string.IsNullOrEmpty(output))
                 return output;

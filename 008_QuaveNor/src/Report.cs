@@ -550,7 +550,7 @@ namespace QuaveNor
                 foreach (var dnewItem in newdowns)
                 {
                     // Any device value other than 1 is labelled Mobile in the progress name.
-                    ProgressGroup progress2 = new ProgressGroup(string.Format("账户{0}账户{1}{2}报表{3}", ((EPlatform)auth.Plat).ToDesc(), auth.AccountId, rType.ToDesc(),
+                    ProgressGroup progress2 = new ProgressGroup(string.Format("账户{0}账户{1}{2}报表{3}", auth.Plat.ToDesc(), auth.AccountId, rType.ToDesc(),
                         dnewItem.Device == 1 ? "PC" : "Mobile"));
                     // Account reports get a custom progress level. All other report types keep the
                     // default.

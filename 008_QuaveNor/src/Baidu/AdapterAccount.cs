@@ -172,7 +172,7 @@ namespace QuaveNor.Baidu
         public int? Status
         {
             // Maps the platform status to a shared code, using the account type and the PC device.
-            get { return QuaveNor.MyStatus.StatusManager.ToCode(Prilarix.Common.EPlatform.Baidu, QuaveNor.EMaterialType.Account, (int?)Value.userStat, QuaveNor.EDevice.PC); }
+            get { return QuaveNor.MyStatus.StatusManager.ToCode(Prilarix.Common.EPlatform.Baidu, QuaveNor.EMaterialType.Account, Value.userStat, QuaveNor.EDevice.PC); }
         }
 
         /// <summary>

@@ -209,7 +209,7 @@ namespace QuaveNor.Baidu
         /// </summary>
         protected static AdviceContent ToContent(Api.ToolkitService.AdviceContent data)
         {
-            if ((object)data == null)
+            if (data == null)
             {
                 return null;
             }
@@ -222,7 +222,7 @@ namespace QuaveNor.Baidu
 
         protected static AcceptInfo ToAcceptInfo(Api.ToolkitService.AcceptInfo data)
         {
-            if ((object)data == null)
+            if (data == null)
             {
                 return null;
             }

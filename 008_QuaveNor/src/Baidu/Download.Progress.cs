@@ -32,7 +32,7 @@ namespace QuaveNor.Baidu
                 set
                 {
                     m_run = value;
-                    base.StartRunFunction = value == null ? (ProgressRunEventHandler)null : (p, parent) => { SetText(value(this)); return ProgressState.Success; };
+                    base.StartRunFunction = value == null ? null : (p, parent) => { SetText(value(this)); return ProgressState.Success; };
                 }
             }
 

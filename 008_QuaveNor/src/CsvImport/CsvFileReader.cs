@@ -52,7 +52,7 @@ namespace CsvImport
                     var item = recordFunc(++index, array, index2);
                     // recordFunc may return null to drop a record; the cast lets the null check
                     // compile for unconstrained T.
-                    if (null != (object)item)
+                    if (null != item)
                         yield return item;
                 }
             }

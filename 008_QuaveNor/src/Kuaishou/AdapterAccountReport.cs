@@ -23,54 +23,54 @@ namespace QuaveNor.Kuaishou
         /// </summary>
         public long AccountId { get; set; }
         public string AccountName { get; set; }
-        public DateTime Date => MyConvert.ToDateTime(((accountReportInfo)Value).stat_date);
+        public DateTime Date => MyConvert.ToDateTime(Value.stat_date);
         /// <summary>
         /// Each (int) cast truncates a floating-point source toward zero. For example, 99.99
         /// becomes 99. An out-of-range value produces a wrong figure rather than an exception when
         /// running unchecked.
         /// </summary>
-        public int Cost => (int)((accountReportInfo)Value).charge;
-        public int Display => (int)((accountReportInfo)Value).show;
-        public int Click => (int)((accountReportInfo)Value).photo_click;
-        public int Aclick => (int)((accountReportInfo)Value).aclick;
-        public int Conv => (int)((accountReportInfo)Value).bclick;
+        public int Cost => (int)Value.charge;
+        public int Display => (int)Value.show;
+        public int Click => (int)Value.photo_click;
+        public int Aclick => (int)Value.aclick;
+        public int Conv => (int)Value.bclick;
         /// <summary>
         /// A ratio held as a fraction under 1 casts to 0 here.
         /// </summary>
-        public int Play3sRatio => (int)((accountReportInfo)Value).play_3s_ratio;
-        public int CPM => (int)((accountReportInfo)Value).impression_1k_cost;
-        public int CPC => (int)((accountReportInfo)Value).photo_click_cost;
-        public int Share => (int)((accountReportInfo)Value).share;
-        public int Comment => (int)((accountReportInfo)Value).comment;
-        public int Like => (int)((accountReportInfo)Value).like;
-        public int Follow => (int)((accountReportInfo)Value).follow;
-        public int CancelFollow => (int)((accountReportInfo)Value).cancel_follow;
-        public int Report => (int)((accountReportInfo)Value).report;
-        public int Block => (int)((accountReportInfo)Value).block;
-        public int Negative => (int)((accountReportInfo)Value).negative;
-        public int Submit => (int)((accountReportInfo)Value).submit;
-        public int DownloadStarted => (int)((accountReportInfo)Value).download_started;
-        public int DownloadCompleted => (int)((accountReportInfo)Value).download_completed;
-        public int Active => (int)((accountReportInfo)Value).activation;
-        public int EventPayFirstDay => (int)((accountReportInfo)Value).event_pay_first_day;
-        public int EventPayPurchaseAmountFirstDay => (int)((accountReportInfo)Value).event_pay_purchase_amount_first_day;
-        public int EventPay => (int)((accountReportInfo)Value).event_pay;
-        public int EventPayPurchaseAmount => (int)((accountReportInfo)Value).event_pay_purchase_amount;
-        public int Register => (int)((accountReportInfo)Value).event_register;
-        public int EventJinJianApp => (int)((accountReportInfo)Value).event_jin_jian_app;
-        public int EventCreditGrantApp => (int)((accountReportInfo)Value).event_credit_grant_app;
-        public int EventOrderPaid => (int)((accountReportInfo)Value).event_order_paid;
-        public int EventOrderPaidPurchaseAmount => (int)((accountReportInfo)Value).event_order_paid_purchase_amount;
-        public int EventNextDayStay => (int)((accountReportInfo)Value).event_next_day_stay;
+        public int Play3sRatio => (int)Value.play_3s_ratio;
+        public int CPM => (int)Value.impression_1k_cost;
+        public int CPC => (int)Value.photo_click_cost;
+        public int Share => (int)Value.share;
+        public int Comment => (int)Value.comment;
+        public int Like => (int)Value.like;
+        public int Follow => (int)Value.follow;
+        public int CancelFollow => (int)Value.cancel_follow;
+        public int Report => (int)Value.report;
+        public int Block => (int)Value.block;
+        public int Negative => (int)Value.negative;
+        public int Submit => (int)Value.submit;
+        public int DownloadStarted => (int)Value.download_started;
+        public int DownloadCompleted => (int)Value.download_completed;
+        public int Active => (int)Value.activation;
+        public int EventPayFirstDay => (int)Value.event_pay_first_day;
+        public int EventPayPurchaseAmountFirstDay => (int)Value.event_pay_purchase_amount_first_day;
+        public int EventPay => (int)Value.event_pay;
+        public int EventPayPurchaseAmount => (int)Value.event_pay_purchase_amount;
+        public int Register => (int)Value.event_register;
+        public int EventJinJianApp => (int)Value.event_jin_jian_app;
+        public int EventCreditGrantApp => (int)Value.event_credit_grant_app;
+        public int EventOrderPaid => (int)Value.event_order_paid;
+        public int EventOrderPaidPurchaseAmount => (int)Value.event_order_paid_purchase_amount;
+        public int EventNextDayStay => (int)Value.event_next_day_stay;
         /// <summary>
         /// The property is named FormCount, but it is stored into the model's Form field.
         /// </summary>
-        public int FormCount => (int)((accountReportInfo)Value).form_count;
-        public int EventJinJianLandingPage => (int)((accountReportInfo)Value).event_jin_jian_landing_page;
-        public int EventCreditGrantLandingPage => (int)((accountReportInfo)Value).event_credit_grant_landing_page;
-        public int EventValidClues => (int)((accountReportInfo)Value).event_valid_clues;
-        public int EventAddWechat => (int)((accountReportInfo)Value).event_add_wechat;
-        public int EventGetThrough => (int)((accountReportInfo)Value).event_get_through;
+        public int FormCount => (int)Value.form_count;
+        public int EventJinJianLandingPage => (int)Value.event_jin_jian_landing_page;
+        public int EventCreditGrantLandingPage => (int)Value.event_credit_grant_landing_page;
+        public int EventValidClues => (int)Value.event_valid_clues;
+        public int EventAddWechat => (int)Value.event_add_wechat;
+        public int EventGetThrough => (int)Value.event_get_through;
 
         /// <summary>
         /// Creates a new model on every call. The metric values are read from Value at that moment,

@@ -16,12 +16,12 @@ namespace QuaveNor.Kuaishou
         /// accountReportInfo views of the same row. Each cast throws InvalidCastException if the
         /// wrapped object is not of that type, so the row must carry all of these levels.
         /// </summary>
-        public long PlanId { get { return ((campaignReportInfo)Value).campaign_id; } }
-        public string PlanName { get { return ((campaignReportInfo)Value).campaign_name; } }
-        public long GroupId { get { return ((unitReportInfo)Value).unit_id; } }
-        public string GroupName { get { return ((unitReportInfo)Value).unit_name; } }
+        public long PlanId { get { return Value.campaign_id; } }
+        public string PlanName { get { return Value.campaign_name; } }
+        public long GroupId { get { return Value.unit_id; } }
+        public string GroupName { get { return Value.unit_name; } }
 
-        public DateTime Date { get { return MyConvert.ToDateTime(((accountReportInfo)Value).stat_date); } }
+        public DateTime Date { get { return MyConvert.ToDateTime(Value.stat_date); } }
         /// <summary>
         /// Every count and amount below goes through the same (int) cast. If the source field is
         /// floating point, the fraction is dropped toward zero, so 12.9 becomes 12 and -0.5 becomes
@@ -77,15 +77,15 @@ namespace QuaveNor.Kuaishou
         public int EventAddWechat { get { return (int)Value.event_add_wechat; } }
         public int EventGetThrough { get { return (int)Value.event_get_through; } }
         //商品相关的
-        public int AdProductCnt { get { return (int)((campaignReportInfo)Value).ad_product_cnt; } }
-        public int EventGoodsView { get { return (int)((campaignReportInfo)Value).event_goods_view; } }
-        public int MerchantRecoFans { get { return (int)((campaignReportInfo)Value).merchant_reco_fans; } }
-        public int EventNewUserPay { get { return (int)((campaignReportInfo)Value).event_new_user_pay; } }
-        public int EventButtonClick { get { return (int)((campaignReportInfo)Value).event_button_click; } }
-        public int EventNewUserJinjianApp { get { return (int)((campaignReportInfo)Value).event_new_user_jinjian_app; } }
-        public int EventNewUserCreditGrantApp { get { return (int)((campaignReportInfo)Value).event_new_user_credit_grant_app; } }
-        public int EventNewUserJinjianPage { get { return (int)((campaignReportInfo)Value).event_new_user_jinjian_page; } }
-        public int EventNewUserCreditGrantPage { get { return (int)((campaignReportInfo)Value).event_new_user_credit_grant_page; } }
+        public int AdProductCnt { get { return (int)Value.ad_product_cnt; } }
+        public int EventGoodsView { get { return (int)Value.event_goods_view; } }
+        public int MerchantRecoFans { get { return (int)Value.merchant_reco_fans; } }
+        public int EventNewUserPay { get { return (int)Value.event_new_user_pay; } }
+        public int EventButtonClick { get { return (int)Value.event_button_click; } }
+        public int EventNewUserJinjianApp { get { return (int)Value.event_new_user_jinjian_app; } }
+        public int EventNewUserCreditGrantApp { get { return (int)Value.event_new_user_credit_grant_app; } }
+        public int EventNewUserJinjianPage { get { return (int)Value.event_new_user_jinjian_page; } }
+        public int EventNewUserCreditGrantPage { get { return (int)Value.event_new_user_credit_grant_page; } }
         #region IAdvIdeaToModel 成员
 
         /// <summary>

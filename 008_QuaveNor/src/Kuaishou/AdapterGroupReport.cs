@@ -35,7 +35,7 @@ namespace QuaveNor.Kuaishou
                 // The report row is read through the campaign-level type here. This cast succeeds
                 // only when the row object is also a campaignReportInfo; otherwise reading PlanId
                 // throws InvalidCastException.
-                return ((campaignReportInfo)Value).campaign_id;
+                return Value.campaign_id;
             }
         }
         /// <summary>
@@ -45,7 +45,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return ((campaignReportInfo)Value).campaign_name;
+                return Value.campaign_name;
             }
         }
         /// <summary>
@@ -81,7 +81,7 @@ namespace QuaveNor.Kuaishou
                 // this only works when the row object is also an accountReportInfo. The date text
                 // is turned into a DateTime by MyConvert, so an empty or malformed stat_date
                 // yields whatever MyConvert returns for such input.
-                return MyConvert.ToDateTime(((accountReportInfo)Value).stat_date);
+                return MyConvert.ToDateTime(Value.stat_date);
             }
         }
         /// <summary>
@@ -94,7 +94,7 @@ namespace QuaveNor.Kuaishou
                 // The value is kept in fen, not yuan: a charge of 12345 is 123.45 yuan. If the
                 // source field is wider than int or fractional, the cast drops the fraction and,
                 // in an unchecked context, wraps values above int.MaxValue to negative numbers.
-                return (int)((accountReportInfo)Value).charge;
+                return (int)Value.charge;
             }
         }
         /// <summary>
@@ -106,7 +106,7 @@ namespace QuaveNor.Kuaishou
             {
                 // The same int narrowing applies to every counter below. A count or amount beyond
                 // int.MaxValue does not fail; it wraps in an unchecked context.
-                return (int)((accountReportInfo)Value).show;
+                return (int)Value.show;
             }
         }
         /// <summary>
@@ -116,7 +116,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).photo_click;
+                return (int)Value.photo_click;
             }
         }
         /// <summary>
@@ -126,7 +126,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).aclick;
+                return (int)Value.aclick;
             }
         }
         /// <summary>
@@ -136,7 +136,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).bclick;
+                return (int)Value.bclick;
             }
         }
         /// <summary>
@@ -148,7 +148,7 @@ namespace QuaveNor.Kuaishou
             {
                 // The ratio is stored as the raw scaled integer; per the summary, readers divide
                 // it by 10000 to get the percentage. It is not converted here.
-                return (int)((accountReportInfo)Value).play_3s_ratio;
+                return (int)Value.play_3s_ratio;
             }
         }
         /// <summary>
@@ -160,7 +160,7 @@ namespace QuaveNor.Kuaishou
             {
                 // Cost per thousand impressions, kept in fen like Cost, so 250 means 2.50 yuan per
                 // thousand impressions.
-                return (int)((accountReportInfo)Value).impression_1k_cost;
+                return (int)Value.impression_1k_cost;
             }
         }
         /// <summary>
@@ -170,7 +170,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).photo_click_cost;
+                return (int)Value.photo_click_cost;
             }
         }
         /// <summary>
@@ -180,7 +180,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).share;
+                return (int)Value.share;
             }
         }
         /// <summary>
@@ -190,7 +190,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).comment;
+                return (int)Value.comment;
             }
         }
         /// <summary>
@@ -200,7 +200,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).like;
+                return (int)Value.like;
             }
         }
         /// <summary>
@@ -210,7 +210,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).follow;
+                return (int)Value.follow;
             }
         }
         /// <summary>
@@ -220,7 +220,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).cancel_follow;
+                return (int)Value.cancel_follow;
             }
         }
         /// <summary>
@@ -230,7 +230,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).report;
+                return (int)Value.report;
             }
         }
         /// <summary>
@@ -240,7 +240,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).block;
+                return (int)Value.block;
             }
         }
         /// <summary>
@@ -250,7 +250,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).negative;
+                return (int)Value.negative;
             }
         }
         /// <summary>
@@ -260,7 +260,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).submit;
+                return (int)Value.submit;
             }
         }
         /// <summary>
@@ -270,7 +270,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).download_started;
+                return (int)Value.download_started;
             }
         }
         /// <summary>
@@ -280,7 +280,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).download_completed;
+                return (int)Value.download_completed;
             }
         }
         /// <summary>
@@ -290,7 +290,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).activation;
+                return (int)Value.activation;
             }
         }
         /// <summary>
@@ -300,7 +300,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_pay_first_day;
+                return (int)Value.event_pay_first_day;
             }
         }
         /// <summary>
@@ -312,7 +312,7 @@ namespace QuaveNor.Kuaishou
             {
                 // The amount is in fen, like Cost, and is narrowed to int the same way, so very
                 // large first-day payment totals can wrap.
-                return (int)((accountReportInfo)Value).event_pay_purchase_amount_first_day;
+                return (int)Value.event_pay_purchase_amount_first_day;
             }
         }
         /// <summary>
@@ -322,7 +322,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_pay;
+                return (int)Value.event_pay;
             }
         }
         /// <summary>
@@ -335,7 +335,7 @@ namespace QuaveNor.Kuaishou
                 // The cumulative payment amount is in fen. Because it is narrowed to int, totals
                 // above about 21.47 million yuan (int.MaxValue fen) can wrap in an unchecked
                 // context.
-                return (int)((accountReportInfo)Value).event_pay_purchase_amount;
+                return (int)Value.event_pay_purchase_amount;
             }
         }
         /// <summary>
@@ -345,7 +345,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_register;
+                return (int)Value.event_register;
             }
         }
         /// <summary>
@@ -355,7 +355,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_jin_jian_app;
+                return (int)Value.event_jin_jian_app;
             }
         }
         /// <summary>
@@ -365,7 +365,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_credit_grant_app;
+                return (int)Value.event_credit_grant_app;
             }
         }
         /// <summary>
@@ -375,7 +375,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_order_paid;
+                return (int)Value.event_order_paid;
             }
         }
         /// <summary>
@@ -387,7 +387,7 @@ namespace QuaveNor.Kuaishou
             {
                 // The order-paid amount is in fen and shares the same int narrowing as the other
                 // amounts.
-                return (int)((accountReportInfo)Value).event_order_paid_purchase_amount;
+                return (int)Value.event_order_paid_purchase_amount;
             }
         }
         /// <summary>
@@ -397,7 +397,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_next_day_stay;
+                return (int)Value.event_next_day_stay;
             }
         }
         /// <summary>
@@ -407,7 +407,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).form_count;
+                return (int)Value.form_count;
             }
         }
         /// <summary>
@@ -417,7 +417,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_jin_jian_landing_page;
+                return (int)Value.event_jin_jian_landing_page;
             }
         }
         /// <summary>
@@ -427,7 +427,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_credit_grant_landing_page;
+                return (int)Value.event_credit_grant_landing_page;
             }
         }
         /// <summary>
@@ -437,7 +437,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_valid_clues;
+                return (int)Value.event_valid_clues;
             }
         }
         /// <summary>
@@ -447,7 +447,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_add_wechat;
+                return (int)Value.event_add_wechat;
             }
         }
         /// <summary>
@@ -457,7 +457,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((accountReportInfo)Value).event_get_through;
+                return (int)Value.event_get_through;
             }
         }
         /// <summary>
@@ -469,7 +469,7 @@ namespace QuaveNor.Kuaishou
             {
                 // The e-commerce and new-user funnel counters come from the campaign-level type,
                 // so they share PlanId's dependence on the row also being a campaignReportInfo.
-                return (int)((campaignReportInfo)Value).ad_product_cnt;
+                return (int)Value.ad_product_cnt;
             }
         }
         /// <summary>
@@ -479,7 +479,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_goods_view;
+                return (int)Value.event_goods_view;
             }
         }
         /// <summary>
@@ -489,7 +489,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).merchant_reco_fans;
+                return (int)Value.merchant_reco_fans;
             }
         }
         /// <summary>
@@ -499,7 +499,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_new_user_pay;
+                return (int)Value.event_new_user_pay;
             }
         }
         /// <summary>
@@ -509,7 +509,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_button_click;
+                return (int)Value.event_button_click;
             }
         }
         /// <summary>
@@ -519,7 +519,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_new_user_jinjian_app;
+                return (int)Value.event_new_user_jinjian_app;
             }
         }
         /// <summary>
@@ -529,7 +529,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_new_user_credit_grant_app;
+                return (int)Value.event_new_user_credit_grant_app;
             }
         }
         /// <summary>
@@ -539,7 +539,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_new_user_jinjian_page;
+                return (int)Value.event_new_user_jinjian_page;
             }
         }
         /// <summary>
@@ -549,7 +549,7 @@ namespace QuaveNor.Kuaishou
         {
             get
             {
-                return (int)((campaignReportInfo)Value).event_new_user_credit_grant_page;
+                return (int)Value.event_new_user_credit_grant_page;
             }
         }
 

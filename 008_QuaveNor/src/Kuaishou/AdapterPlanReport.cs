@@ -28,58 +28,58 @@ namespace QuaveNor.Kuaishou
         /// <summary>
         /// MyConvert.ToDateTime decides what an empty or malformed stat_date turns into.
         /// </summary>
-        public DateTime Date => MyConvert.ToDateTime(((accountReportInfo)Value).stat_date);
+        public DateTime Date => MyConvert.ToDateTime(Value.stat_date);
         /// <summary>
         /// The int casts here and below drop any fractional part if the source field is
         /// floating-point. For example, 12.9 becomes 12, so money amounts lose precision. Values
         /// beyond the int range do not throw in an unchecked context; they yield a wrong number
         /// instead.
         /// </summary>
-        public int Cost => (int)((accountReportInfo)Value).charge;
-        public int Display => (int)((accountReportInfo)Value).show;
-        public int Click => (int)((accountReportInfo)Value).photo_click;
-        public int Aclick => (int)((accountReportInfo)Value).aclick;
-        public int Conv => (int)((accountReportInfo)Value).bclick;
+        public int Cost => (int)Value.charge;
+        public int Display => (int)Value.show;
+        public int Click => (int)Value.photo_click;
+        public int Aclick => (int)Value.aclick;
+        public int Conv => (int)Value.bclick;
         /// <summary>
         /// If play_3s_ratio arrives as a fraction below 1, this cast yields 0. For example, 0.45
         /// becomes 0.
         /// </summary>
-        public int Play3sRatio => (int)((accountReportInfo)Value).play_3s_ratio;
+        public int Play3sRatio => (int)Value.play_3s_ratio;
         /// <summary>
         /// The cost per thousand impressions and the cost per click are taken from the platform as
         /// they are, not recomputed from Cost, Display and Click. They stay whatever the source
         /// reports, even when Display or Click is zero.
         /// </summary>
-        public int CPM => (int)((accountReportInfo)Value).impression_1k_cost;
-        public int CPC => (int)((accountReportInfo)Value).photo_click_cost;
-        public int Share => (int)((accountReportInfo)Value).share;
-        public int Comment => (int)((accountReportInfo)Value).comment;
-        public int Like => (int)((accountReportInfo)Value).like;
-        public int Follow => (int)((accountReportInfo)Value).follow;
-        public int CancelFollow => (int)((accountReportInfo)Value).cancel_follow;
-        public int Report => (int)((accountReportInfo)Value).report;
-        public int Block => (int)((accountReportInfo)Value).block;
-        public int Negative => (int)((accountReportInfo)Value).negative;
-        public int Submit => (int)((accountReportInfo)Value).submit;
-        public int DownloadStarted => (int)((accountReportInfo)Value).download_started;
-        public int DownloadCompleted => (int)((accountReportInfo)Value).download_completed;
-        public int Active => (int)((accountReportInfo)Value).activation;
-        public int EventPayFirstDay => (int)((accountReportInfo)Value).event_pay_first_day;
-        public int EventPayPurchaseAmountFirstDay => (int)((accountReportInfo)Value).event_pay_purchase_amount_first_day;
-        public int EventPay => (int)((accountReportInfo)Value).event_pay;
-        public int EventPayPurchaseAmount => (int)((accountReportInfo)Value).event_pay_purchase_amount;
-        public int Register => (int)((accountReportInfo)Value).event_register;
-        public int EventJinJianApp => (int)((accountReportInfo)Value).event_jin_jian_app;
-        public int EventCreditGrantApp => (int)((accountReportInfo)Value).event_credit_grant_app;
-        public int EventOrderPaid => (int)((accountReportInfo)Value).event_order_paid;
-        public int EventOrderPaidPurchaseAmount => (int)((accountReportInfo)Value).event_order_paid_purchase_amount;
-        public int EventNextDayStay => (int)((accountReportInfo)Value).event_next_day_stay;
-        public int Form => (int)((accountReportInfo)Value).form_count;
-        public int EventJinJianLandingPage => (int)((accountReportInfo)Value).event_jin_jian_landing_page;
-        public int EventCreditGrantLandingPage => (int)((accountReportInfo)Value).event_credit_grant_landing_page;
-        public int EventValidClues => (int)((accountReportInfo)Value).event_valid_clues;
-        public int EventAddWechat => (int)((accountReportInfo)Value).event_add_wechat;
-        public int EventGetThrough => (int)((accountReportInfo)Value).event_get_through;
+        public int CPM => (int)Value.impression_1k_cost;
+        public int CPC => (int)Value.photo_click_cost;
+        public int Share => (int)Value.share;
+        public int Comment => (int)Value.comment;
+        public int Like => (int)Value.like;
+        public int Follow => (int)Value.follow;
+        public int CancelFollow => (int)Value.cancel_follow;
+        public int Report => (int)Value.report;
+        public int Block => (int)Value.block;
+        public int Negative => (int)Value.negative;
+        public int Submit => (int)Value.submit;
+        public int DownloadStarted => (int)Value.download_started;
+        public int DownloadCompleted => (int)Value.download_completed;
+        public int Active => (int)Value.activation;
+        public int EventPayFirstDay => (int)Value.event_pay_first_day;
+        public int EventPayPurchaseAmountFirstDay => (int)Value.event_pay_purchase_amount_first_day;
+        public int EventPay => (int)Value.event_pay;
+        public int EventPayPurchaseAmount => (int)Value.event_pay_purchase_amount;
+        public int Register => (int)Value.event_register;
+        public int EventJinJianApp => (int)Value.event_jin_jian_app;
+        public int EventCreditGrantApp => (int)Value.event_credit_grant_app;
+        public int EventOrderPaid => (int)Value.event_order_paid;
+        public int EventOrderPaidPurchaseAmount => (int)Value.event_order_paid_purchase_amount;
+        public int EventNextDayStay => (int)Value.event_next_day_stay;
+        public int Form => (int)Value.form_count;
+        public int EventJinJianLandingPage => (int)Value.event_jin_jian_landing_page;
+        public int EventCreditGrantLandingPage => (int)Value.event_credit_grant_landing_page;
+        public int EventValidClues => (int)Value.event_valid_clues;
+        public int EventAddWechat => (int)Value.event_add_wechat;
+        public int EventGetThrough => (int)Value.event_get_through;
         /// <summary>
         /// The metrics from here down are read directly from Value without the cast used above. The
         /// account adapter has no counterpart for them.

@@ -21,7 +21,7 @@ namespace QuaveNor.Lanmenia
 				Index = a.index,
 				Id = a.id,
 				Name = a.name,
-				Platform = a.platform == null ? (int?)null : a.platform == "MOBILE" ? 0 : a.platform == "IOS" ? 1 : 2,
+				Platform = a.platform == null ? null : a.platform == "MOBILE" ? 0 : a.platform == "IOS" ? 1 : 2,
 				AppId = a.appId,
 				PackageName = a.packageName,
 				DownloadUrl = a.downloadUrl,

@@ -102,7 +102,7 @@ namespace QuaveNor.Lanmenia
             AudienceAddOrUpdateParameter info = new AudienceAddOrUpdateParameter
             {
                 packageId = data.PackageId,
-                packageType = data.PackageType == null ? (int?)null : (int)data.PackageType,
+                packageType = data.PackageType == null ? null : (int)data.PackageType,
                 name = data.Name,
                 groupName = data.GroupName,
                 tags = data.Tags,
@@ -143,19 +143,19 @@ namespace QuaveNor.Lanmenia
             Model.ConfContent info = new Model.ConfContent
             {
                 Version = data.version,
-                CodeType = data.codeType == null ? (ECodeType?)null : (ECodeType)data.codeType,
+                CodeType = data.codeType == null ? null : (ECodeType)data.codeType,
                 FileName = data.fileName,
                 FileToken = data.fileToken,
                 UploadSize = data.uploadSize,
                 CampaignIds = data.campaignIds,
-                Behavior = data.behavior == null ? (EBehavior?)null : (EBehavior)data.behavior,
+                Behavior = data.behavior == null ? null : (EBehavior)data.behavior,
                 TimeRange = data.timeRange,
                 Start = start,
                 End = end,
                 Operator = data.@operator,
                 Value = data.value,
                 IndustryIds = data.industryIds,
-                Precision = data.precision == null ? (EPrecision?)null : (EPrecision)data.precision,
+                Precision = data.precision == null ? null : (EPrecision)data.precision,
                 IncludeList = data.includeList,
                 ExcludeList = data.excludeList,
                 SeedId = data.seedId,
@@ -165,8 +165,8 @@ namespace QuaveNor.Lanmenia
                 AudienceSize = data.audienceSize,
                 RecommendedCrowdIds = data.recommendedCrowdIds,
                 AddType = data.addType,
-                MatchType = string.IsNullOrEmpty(data.matchType) ? (EMatchType?)null : (EMatchType)EnumHelper.Parse<EMatchType>(data.matchType),
-                KeywordTimeDelta = string.IsNullOrEmpty(data.keywordTimeDelta) ? (EKeywordTimeDelta?)null : (EKeywordTimeDelta)EnumHelper.Parse<EKeywordTimeDelta>(data.keywordTimeDelta)
+                MatchType = string.IsNullOrEmpty(data.matchType) ? null : EnumHelper.Parse<EMatchType>(data.matchType),
+                KeywordTimeDelta = string.IsNullOrEmpty(data.keywordTimeDelta) ? null : EnumHelper.Parse<EKeywordTimeDelta>(data.keywordTimeDelta)
             };
             return info;
         }
@@ -199,19 +199,19 @@ namespace QuaveNor.Lanmenia
             Api.AudienceService.ConfContent info = new Api.AudienceService.ConfContent
             {
                 version = data.Version,
-                codeType = data.CodeType == null ? (int?)null : (int)data.CodeType,
+                codeType = data.CodeType == null ? null : (int)data.CodeType,
                 fileName = data.FileName,
                 fileToken = data.FileToken,
                 uploadSize = data.UploadSize,
                 campaignIds = data.CampaignIds,
-                behavior = data.Behavior == null ? (int?)null : (int)data.Behavior,
+                behavior = data.Behavior == null ? null : (int)data.Behavior,
                 timeRange = data.TimeRange,
-                start = data.Start == null ? (int?)null : Prilarix.Common.MyConvert.ToInt(data.Start.Value.ToString(MyCommand.Template0), 0),
-                end = data.End == null ? (int?)null : Prilarix.Common.MyConvert.ToInt(data.End.Value.ToString(MyCommand.Template0), 0),
+                start = data.Start == null ? null : Prilarix.Common.MyConvert.ToInt(data.Start.Value.ToString(MyCommand.Template0), 0),
+                end = data.End == null ? null : Prilarix.Common.MyConvert.ToInt(data.End.Value.ToString(MyCommand.Template0), 0),
                 @operator = data.Operator,
                 value = data.Value,
                 industryIds = data.IndustryIds,
-                precision = data.Precision == null ? (int?)null : (int)data.Precision,
+                precision = data.Precision == null ? null : (int)data.Precision,
                 includeList = data.IncludeList,
                 excludeList = data.ExcludeList,
                 seedId = data.SeedId,

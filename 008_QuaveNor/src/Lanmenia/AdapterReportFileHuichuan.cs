@@ -408,7 +408,7 @@ namespace QuaveNor.Lanmenia
                 VideoId = VideoId,
                 Wildcards = Wildcards,
                 AttachCreative = AttachCreative,
-                State = State == null ? (EIdeaStatus?)null : (EIdeaStatus)State.Value,
+                State = State == null ? null : (EIdeaStatus)State.Value,
                 InvalidReasonList= InvalidReasonList,
                 Index = Index,
                 Label = Label,

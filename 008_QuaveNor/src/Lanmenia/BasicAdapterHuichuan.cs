@@ -303,9 +303,9 @@ namespace QuaveNor.Lanmenia
                     app = data.App ?? new string[0],
                     appcategory = data.Appcategory ?? new long[0],
                     networkEnv = data.NetworkEnv == null ? "null" : data.NetworkEnv,
-                    intelliTargeting = data.IntelliTargeting == null ? (int?)0 : (int?)data.IntelliTargeting,
+                    intelliTargeting = data.IntelliTargeting == null ? 0 : (int?)data.IntelliTargeting,
                     platform = data.Platform == null ? "null" : data.Platform,
-                    convertFilter = data.ConvertFilter == null ? (int?)0 : (int?)data.ConvertFilter,
+                    convertFilter = data.ConvertFilter == null ? 0 : (int?)data.ConvertFilter,
                     autoExpand = (int?)data.AutoExpand ,
                     autoTargeting = data.AutoTargeting
                 });

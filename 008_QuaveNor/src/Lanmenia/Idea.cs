@@ -231,7 +231,7 @@ namespace QuaveNor.Lanmenia
             return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, ideaIds, (a4, ids) =>
                     OperManager.Check(pThis.Delete_(a4, new IdeaDelete { IdeaIds = ids }),
                     ids, _del => pThis.Delete_(a4, new IdeaDelete { IdeaIds = new long[] { _del } })),
-                    EMaterialType.Idea, EOperationType.Delete, (Action<int, long>)null);
+                    EMaterialType.Idea, EOperationType.Delete, null);
         }
         #endregion
 
@@ -278,7 +278,7 @@ namespace QuaveNor.Lanmenia
                     OperManager.Check(pThis.UpdatePaused_(a4, edits, data.Pause),
                            edits, _edit => pThis.UpdatePaused_(a4, new long[] { _edit }, data.Pause)
                            , (_idata, _rdata) => Array.Exists(_rdata, a => a.IdeaId == _idata), EMaterialType.Idea),
-                EMaterialType.Idea, EOperationType.Update, (Action<int, long>)null);
+                EMaterialType.Idea, EOperationType.Update, null);
         }
 
         #endregion
@@ -310,7 +310,7 @@ namespace QuaveNor.Lanmenia
                     }, EMaterialType.Idea, EOperationType.Delete,
                     (auth, fail, edits) => task.WriteLog(auth.Plat.ToDesc(), auth.AccountId.ToString(),
                                             fail.GetItem(edits).ToString(), string.Empty, fail.Code.ToString(), fail.Message),
-                    (Action<int, long>)null);
+                    null);
                     // Finish is returned even when some items failed. The per-item outcome is kept
                     // in task.Tag and in the written log.
                     return ProgressState.Finish;
@@ -402,7 +402,7 @@ namespace QuaveNor.Lanmenia
                             }, EMaterialType.Idea, EOperationType.Update,
                             (auth, fail, edits) => task.WriteLog(auth.Plat.ToDesc(), auth.AccountId.ToString(),
                                                                 fail.GetItem(edits).ToString(), string.Empty, fail.Code.ToString(), fail.Message),
-                            (Action<int, long>)null);
+                            null);
                        return ProgressState.Finish;
                    }
             };

@@ -38,7 +38,7 @@ namespace QuaveNor.QH360
         public int[] RegionTarget => ToRegionTarget(MyJson.Deserialize<int[]>(Value.region));
 
         /// <summary>搜索意图</summary>
-        public bool? SearchIntention => Value.searchIntention != null ? Value.searchIntention == "在此year" ? true : false : (bool?)null;
+        public bool? SearchIntention => Value.searchIntention != null ? Value.searchIntention == "在此year" ? true : false : null;
 
         /// <summary>推广时段设置</summary>
         public PlanSchedule[] Schedule => ToSchedule(Value.schedule);

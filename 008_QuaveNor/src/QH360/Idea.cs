@@ -36,7 +36,7 @@ namespace QuaveNor.QH360
             var ideaEdit = AdapterIdea.ToCreativeAddInfo(datas);  // 创意转换
             var res = Results(auth, head => _creativeService.add(head, ideaEdit),
                 data => data?.creativeIdList == null ? null 
-                : data.creativeIdList.Select(c => new IdeaInfo() { IdeaId = (long?)c }).ToArray());
+                : data.creativeIdList.Select(c => new IdeaInfo() { IdeaId = c }).ToArray());
             // Only the newly returned ids are stored; fields from the input creatives are not
             // written here.
             if (res.Datas != null && res.Datas.Length > 0)

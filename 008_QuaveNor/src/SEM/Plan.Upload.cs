@@ -51,7 +51,7 @@ namespace QuaveNor.SEM
             {
                 Status = result.Status,
                 Datas = result.Datas?.Select(convert).ToArray(),
-                Fails = result.Fails?.Select(f => new UploadFail { Code = f.Code, Message = f.Message, Postion = f.Postion, Id = f.Id == 0 ? (long?)null : f.Id }).ToArray() ?? new UploadFail[0],
+                Fails = result.Fails?.Select(f => new UploadFail { Code = f.Code, Message = f.Message, Postion = f.Postion, Id = f.Id == 0 ? null : f.Id }).ToArray() ?? new UploadFail[0],
             };
         }
     }

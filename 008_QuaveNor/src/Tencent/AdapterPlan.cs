@@ -41,7 +41,7 @@ namespace QuaveNor.Tencent
         /// digits are parsed with a fixed exact format, and digits that do not match that format
         /// throw FormatException.
         /// </summary>
-        public DateTime? BudgetReachDate => Value.budget_reach_date > 0 ? (DateTime?)DateTime.ParseExact(Value.budget_reach_date.ToString(), "gâƒ¬ÃŸí°ª", null) : null;
+        public DateTime? BudgetReachDate => Value.budget_reach_date > 0 ? DateTime.ParseExact(Value.budget_reach_date.ToString(), "gâƒ¬ÃŸí°ª", null) : null;
         /// <summary>
         /// Creation time goes through the general converter, while last-modified time below is
         /// treated as epoch seconds narrowed to int.

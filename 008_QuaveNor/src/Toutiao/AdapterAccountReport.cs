@@ -52,7 +52,7 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     /// therefore survive without the int narrowing applied elsewhere.
     /// </summary>
     public Int64 Conv => Value.convert;
-    public int DeepConv => (int)Value.deep_convert;
+    public int DeepConv => Value.deep_convert;
     public int DownloadStart => (int)Value.download_start;
     public int DownloadFinish => (int)Value.download_finish;
     public int ClickInstall => (int)Value.click_install;
@@ -64,11 +64,11 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public Int64 Active => Value.active;
     public int Register => (int)Value.register;
     public int NextDayOpen => (int)Value.next_day_open;
-    public int GameAddiction => (int)Value.game_addiction;
+    public int GameAddiction => Value.game_addiction;
     public int PayCount => (int)Value.pay_count;
-    public int LoanCompletion => (int)Value.loan_completion;
-    public int PreLoanCredit => (int)Value.pre_loan_credit;
-    public int LoanCredit => (int)Value.loan_credit;
+    public int LoanCompletion => Value.loan_completion;
+    public int PreLoanCredit => Value.pre_loan_credit;
+    public int LoanCredit => Value.loan_credit;
     public int InAppUv => (int)Value.in_app_uv;
     public int InAppDetailUv => (int)Value.in_app_detail_uv;
     public int InAppCart => (int)Value.in_app_cart;
@@ -79,11 +79,11 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public int MapSearch => (int)Value.map_search;
     public int Button => (int)Value.button;
     public int View => (int)Value.view;
-    public int Download => (int)Value.download;
+    public int Download => Value.download;
     public int Qq => (int)Value.qq;
     public int Lottery => (int)Value.lottery;
     public int Vote => (int)Value.vote;
-    public int Message => (int)Value.message;
+    public int Message => Value.message;
     public int Redirect => (int)Value.redirect;
     public int Shopping => (int)Value.shopping;
     public int Consult => (int)Value.consult;
@@ -91,14 +91,14 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public int PhoneConfirm => (int)Value.phone_confirm;
     public int PhoneConnect => (int)Value.phone_connect;
     public int ConsultEffective => (int)Value.consult_effective;
-    public int Coupon => (int)Value.coupon;
-    public int CouponSinglePage => (int)Value.coupon_single_page;
+    public int Coupon => Value.coupon;
+    public int CouponSinglePage => Value.coupon_single_page;
     public int TotalPlay => (int)Value.total_play;
-    public int RedirecToShop => (int)Value.redirect_to_shop;
-    public int PoiCollect => (int)Value.poi_collect;
-    public int PoiAddressClick => (int)Value.poi_address_click;
-    public int LubanOrderCnt => (int)Value.luban_order_cnt;
-    public int LubanLiveEnterCnt => (int)Value.luban_live_enter_cnt;
+    public int RedirecToShop => Value.redirect_to_shop;
+    public int PoiCollect => Value.poi_collect;
+    public int PoiAddressClick => Value.poi_address_click;
+    public int LubanOrderCnt => Value.luban_order_cnt;
+    public int LubanLiveEnterCnt => Value.luban_live_enter_cnt;
     /// <summary>
     /// Money and ratio metrics are cast to double rather than int, so fractional amounts such as an
     /// ROI of 1.35 are kept.
@@ -106,14 +106,14 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public double LubanOrderRoi => (double)Value.luban_order_roi;
     public double LubanOrderStatAmount => (double)Value.luban_order_stat_amount;
     public int LiveWatchOneMinuteCount => (int)Value.live_watch_one_minute_count;
-    public int LubanLiveFollowCnt => (int)Value.luban_live_follow_cnt;
-    public int LiveFansClubJoinCnt => (int)Value.live_fans_club_join_cnt;
-    public int LubanLiveCommentCnt => (int)Value.luban_live_comment_cnt;
-    public int LubanLiveShareCnt => (int)Value.luban_live_share_cnt;
-    public int LubanLiveGiftCnt => (int)Value.luban_live_gift_cnt;
+    public int LubanLiveFollowCnt => Value.luban_live_follow_cnt;
+    public int LiveFansClubJoinCnt => Value.live_fans_club_join_cnt;
+    public int LubanLiveCommentCnt => Value.luban_live_comment_cnt;
+    public int LubanLiveShareCnt => Value.luban_live_share_cnt;
+    public int LubanLiveGiftCnt => Value.luban_live_gift_cnt;
     public double LubanLiveGiftAmount => (double)Value.luban_live_gift_amount;
-    public int LubanLiveSlidecartClickCnt => (int)Value.luban_live_slidecart_click_cnt;
-    public int LubanLiveClickProductCnt => (int)Value.luban_live_click_product_cnt;
+    public int LubanLiveSlidecartClickCnt => Value.luban_live_slidecart_click_cnt;
+    public int LubanLiveClickProductCnt => Value.luban_live_click_product_cnt;
     public int LubanLivePayOrderCount => (int)Value.luban_live_pay_order_count;
     public double LubanLivePayOrderStatCost => (double)Value.luban_live_pay_order_stat_cost;
     public int WechatLoginCount => (int)Value.wechat_login_count;
@@ -122,7 +122,7 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public int AttributionWechatFirstPay30dCount => (int)Value.attribution_wechat_first_pay_30d_count;
     public double WechatPayAmount => (double)Value.wechat_pay_amount;
     public double AttributionWechatPay30dAmount => (double)Value.attribution_wechat_pay_30d_amount;
-    public int PhoneEffective => (int)Value.phone_effective;
+    public int PhoneEffective => Value.phone_effective;
     public int ValidPlay => (int)Value.valid_play;
     public int Play25FeedBreak => (int)Value.play_25_feed_break;
     public int Play50FeedBreak => (int)Value.play_50_feed_break;
@@ -141,9 +141,9 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public int AdvancedCreativePhoneClick => (int)Value.advanced_creative_phone_click;
     public int AdvancedCreativeCounselClick => (int)Value.advanced_creative_counsel_click;
     public int AdvancedCreativeFormClick => (int)Value.advanced_creative_form_click;
-    public int AdvancedCreativeCouponAddition => (int)Value.advanced_creative_coupon_addition;
-    public int AdvancedCreativeFormSubmit => (int)Value.advanced_creative_form_submit;
-    public int CardShow => (int)Value.card_show;
+    public int AdvancedCreativeCouponAddition => Value.advanced_creative_coupon_addition;
+    public int AdvancedCreativeFormSubmit => Value.advanced_creative_form_submit;
+    public int CardShow => Value.card_show;
     public int Share => (int)Value.share;
     public int Comment => (int)Value.comment;
     public int Like => (int)Value.like;
@@ -151,13 +151,13 @@ public class AdapterAccountReport(ReportAdvertiserGetItem index) : BasicAdapterT
     public int HomeVisited => (int)Value.home_visited;
     public int IesChallengeClick => (int)Value.ies_challenge_click;
     public int IesMusicClick => (int)Value.ies_music_click;
-    public int LocationClick => (int)Value.location_click;
-    public int MessageAction => (int)Value.message_action;
-    public int ClickLandingPage => (int)Value.click_landing_page;
-    public int ClickShopwindow => (int)Value.click_shopwindow;
-    public int ClickWebsite => (int)Value.click_website;
-    public int ClickDownload => (int)Value.click_download;
-    public int ClickCallDy => (int)Value.click_call_dy;
+    public int LocationClick => Value.location_click;
+    public int MessageAction => Value.message_action;
+    public int ClickLandingPage => Value.click_landing_page;
+    public int ClickShopwindow => Value.click_shopwindow;
+    public int ClickWebsite => Value.click_website;
+    public int ClickDownload => Value.click_download;
+    public int ClickCallDy => Value.click_call_dy;
     public int SubmitCertificationCount => (int)Value.submit_certification_count;
     public int ApprovalCount => (int)Value.approval_count;
     public int FirstOrderCount => (int)Value.first_order_count;

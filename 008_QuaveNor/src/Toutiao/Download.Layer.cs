@@ -413,7 +413,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         DataClass<T> ImageList_Next<T>(string urlXmlId, Auth auth, DataClass<T> current, object[] condition)
         {
-            object data = current == null ? null : (object)current.Data;
+            object data = current == null ? null : current.Data;
             var info = (data as ImageList)?.PageInfo ?? (data as VideoList)?.PageInfo;
             int page = (info?.Page ?? 0) + 1;
             var query = "{advertiser_id:" + auth.AccountId + ",page:" + page

@@ -33,7 +33,7 @@ namespace QuaveNor.Toutiao
                 set
                 {
                     m_run = value;
-                    base.StartRunFunction = value == null ? (ProgressRunEventHandler)null : (p, parent) => { value(this); return ProgressState.Success; };
+                    base.StartRunFunction = value == null ? null : (p, parent) => { value(this); return ProgressState.Success; };
                 }
             }
 

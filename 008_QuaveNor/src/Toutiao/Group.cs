@@ -60,7 +60,7 @@ namespace QuaveNor.Toutiao
         {
             // ListData decides from the auth's data type whether the returned rows are written to
             // the local store.
-            return (api as Group).ListData(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
+            return api.ListData(Auth.GetAuth(EPlatform.Toutiao, accountId), ddata);
         }
         /// <summary>
         /// 添加计划

@@ -266,7 +266,7 @@ namespace QuaveNor.Toutiao
             result = this.Result<object, QuaveNor.Model.ToolsAdConvertCreateInfo>(closure.auth, new Func<AuthHeader, Result<object>>(closure.eom), new Func<object, QuaveNor.Model.ToolsAdConvertCreateInfo>(closure.eon));
             // The cache is updated only when Status casts to 0, and Data is not checked. A null
             // Data is passed on inside the one-element array if the mapper gives none.
-            if (((int)(result.Status) == 0))
+            if ((result.Status == 0))
             {
                 Methods.AdConvertInfo_UpdateArray(closure.auth, new QuaveNor.Model.ToolsAdConvertCreateInfo[] {
                             result.Data});

@@ -58,13 +58,13 @@ namespace QuaveNor.Toutiao {
                                 }
                                 num += num2;
                                 fileStream.Write(array, 0, num2);
-                                progress.SetValue((double)num);
+                                progress.SetValue(num);
                             }
                         }
                     }
                 }
                 // Repeats the final total after the streams are closed.
-                progress.SetValue((double)num);
+                progress.SetValue(num);
             }
             catch (WebException ex)
             {

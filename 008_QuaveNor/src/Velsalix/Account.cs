@@ -48,7 +48,7 @@ namespace QuaveNor.Velsalix
         {
             var response = Service.getAccountInfo(new AuthHeader() { Token = token });
             var ret = ApiResultFilter<AccountService.accountInfo, AccountInfo>(response);
-            if ((int)ret.Status == 0 && response.body != null)
+            if (ret.Status == 0 && response.body != null)
             {
                 ret.Data = new AdapterAccount(response.body.accountInfoType).ToModel();
             }
@@ -74,7 +74,7 @@ namespace QuaveNor.Velsalix
                 });
             // The cache is updated only by a successful edit that returned data, so a failed edit
             // leaves the cached account unchanged.
-            if ((int)data.Status == 0 && data.Data != null)
+            if (data.Status == 0 && data.Data != null)
             {
                 Methods.AccountInfo_Update(auth, data.Data);
             }
@@ -95,7 +95,7 @@ namespace QuaveNor.Velsalix
             ReturnArray<CustomerItem> return_m = ApiResultArrayFilter<AccountService.ChildrenAccountInfo, CustomerItem>(data);
             // The body is read only on success, since the filtered result carries no data
             // otherwise. The token is passed along with each child entry.
-            if ((int)return_m.Status == 0)
+            if (return_m.Status == 0)
             {
                 return_m.Datas = AdapterAccount.getCustomerList(data.body.childrenAccounts, token);
             }

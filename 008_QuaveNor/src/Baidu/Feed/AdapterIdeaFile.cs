@@ -92,7 +92,7 @@ namespace QuaveNor.Baidu.Feed
                 GroupId = GroupId,
                 PlanId = PlanId,
                 IdeaType = Material == null || Material.Elements == null ? 0 : 1,
-                Materialstyle = Materialstyle == null ? (long?)null : Materialstyle.Value
+                Materialstyle = Materialstyle == null ? null : Materialstyle.Value
             };
 
             return result;

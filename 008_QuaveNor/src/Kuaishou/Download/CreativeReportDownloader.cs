@@ -58,12 +58,12 @@ namespace QuaveNor.Kuaishou
 								downloaded += read;
 								fileStream.Write(buffer, 0, read);
 								// Progress receives the running byte count, not a percentage.
-								progress.SetValue((double)downloaded);
+								progress.SetValue(downloaded);
 							}
 						}
 					}
 				}
-				progress.SetValue((double)downloaded);
+				progress.SetValue(downloaded);
 			}
 			catch (WebException ex)
 			{

@@ -51,7 +51,7 @@ namespace QuaveNor.QH360.Adapter
         /// Null when the record carries no optStatus, so callers can tell "unknown" apart from
         /// either flag value.
         /// </summary>
-        public bool? Pause => Value.optStatus != null ? Value.optStatus == "Pause" : (bool?)null;
+        public bool? Pause => Value.optStatus != null ? Value.optStatus == "Pause" : null;
 
         public int? Status => StatusManager.ToCode(EPlatform.QH360, EMaterialType.Idea, Value.optStatus, EDevice.PC);
 

@@ -40,7 +40,7 @@ namespace QuaveNor.QH360.Adapter
         /// Null when optStatus is absent; otherwise the value depends only on whether optStatus
         /// equals "Pause".
         /// </summary>
-        public bool? Pause => Value.optStatus != null ? Value.optStatus == "Pause" : (bool?)null;
+        public bool? Pause => Value.optStatus != null ? Value.optStatus == "Pause" : null;
 
         public int? MobileStatus => StatusManager.ToCode(EPlatform.QH360, EMaterialType.Keyword, Value.mobileStatus, EDevice.PC);
 

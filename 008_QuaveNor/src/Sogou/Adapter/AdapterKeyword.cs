@@ -71,7 +71,7 @@ namespace QuaveNor.Sogou.Adapter
         {
             if (type == null) return null;
             var m = MatchTypeManager.AllMatchTypes.Find(x => x.type == type.Value);
-            return m == null || m.sgType == -1 ? (int?)null : m.sgType;
+            return m == null || m.sgType == -1 ? null : m.sgType;
         }
     }
 }

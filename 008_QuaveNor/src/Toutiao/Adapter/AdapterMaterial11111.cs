@@ -416,7 +416,7 @@ namespace QuaveNor.Toutiao.Adapter
                 reval.platform = model.Audience.Platform == null ? null : model.Audience.Platform.Select(a => a.ToString()).ToList();
                 reval.auto_extend_enabled = model.Audience.AutoExtendEnabled == null ? 0 : model.Audience.AutoExtendEnabled.Value;
                 reval.auto_extend_targets = model.Audience.AutoExtendTargets == null ? null : model.Audience.AutoExtendTargets;
-                reval.launch_price = model.Audience.LaunchPrice == null ? null : model.Audience.LaunchPrice.Select(a => (long)a).ToList();
+                reval.launch_price = model.Audience.LaunchPrice == null ? null : model.Audience.LaunchPrice.Select(a => a).ToList();
                 // Sent with no null test, so an unset value is sent as whatever ToString gives for
                 // it.
                 reval.interest_action_mode = model.Audience.InterestActionMode.ApiName();
@@ -475,7 +475,7 @@ namespace QuaveNor.Toutiao.Adapter
                 reval.platform = model.Audience.Platform == null ? null : model.Audience.Platform.Select(a => a.ToString()).ToList();
                 reval.auto_extend_enabled = model.Audience.AutoExtendEnabled == null ? 0 : model.Audience.AutoExtendEnabled;
                 reval.auto_extend_targets = model.Audience.AutoExtendTargets == null ? null : model.Audience.AutoExtendTargets;
-                reval.launch_price = model.Audience.LaunchPrice == null ? null : model.Audience.LaunchPrice.Select(a => (long)a).ToList();
+                reval.launch_price = model.Audience.LaunchPrice == null ? null : model.Audience.LaunchPrice.Select(a => a).ToList();
                 reval.interest_action_mode = model.Audience.InterestActionMode.ApiName();
                 reval.action_scene = model.Audience.ActionScene == null ? null : model.Audience.ActionScene.Select(a => a.ToString()).ToList();
                 reval.action_days = model.Audience.ActionDays == null ? 0 : model.Audience.ActionDays.Value;

@@ -67,7 +67,7 @@ namespace QuaveNor.Velsalix.Adapter
         {
             if (type == null) return null;
             var m = MatchTypeManager.AllMatchTypes.Find(x => x.type == type.Value);
-            return m == null || m.smType == -1 ? (int?)null : m.smType;
+            return m == null || m.smType == -1 ? null : m.smType;
         }
     }
 }
