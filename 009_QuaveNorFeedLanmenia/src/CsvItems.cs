@@ -159,25 +159,25 @@ namespace Prilarix.Common
         public static implicit operator long?(CsvValue v)
         {
             double d;
-            return double.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (long)d : (long?)null;
+            return double.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (long)d : null;
         }
 
         public static implicit operator int?(CsvValue v)
         {
             double d;
-            return double.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (int)d : (int?)null;
+            return double.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (int)d : null;
         }
 
         public static implicit operator double?(CsvValue v)
         {
             double d;
-            return double.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : (double?)null;
+            return double.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : null;
         }
 
         public static implicit operator decimal?(CsvValue v)
         {
             decimal d;
-            return decimal.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : (decimal?)null;
+            return decimal.TryParse(Number(v.Value), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : null;
         }
 
         public static implicit operator bool?(CsvValue v)
@@ -197,7 +197,7 @@ namespace Prilarix.Common
             DateTime d;
             if (DateTime.TryParseExact(v.Value, new[] { "yyyyMMdd", "yyyy-MM-dd", "yyyy/MM/dd", "yyyy-MM-dd HH:mm:ss", "yyyy/M/d", "yyyy-MM-dd HH", "yyyyMMddHH" },
                 CultureInfo.InvariantCulture, DateTimeStyles.None, out d)) return d;
-            return DateTime.TryParse(v.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : (DateTime?)null;
+            return DateTime.TryParse(v.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : null;
         }
 
         public override string ToString() => Value;

@@ -216,7 +216,7 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // Each word list is sent with a flag of 1 only when the list is non-null; a null list
             // sends no flag, so that side is left untouched.
-            var result = ResultArray(auth, () => ModifyNegWord.Post(auth, datas, negWords, negWords == null ? (int?)null : 1, exNegWords, exNegWords == null ? (int?)null : 1), data => { if (data == null || data.adGroupIds == null) return new GroupInfo[0]; else return data.adGroupIds.Select(a => new GroupInfo { GroupId = a, NegativeWords = negWords, NegativeQuerys = exNegWords }).ToArray(); });
+            var result = ResultArray(auth, () => ModifyNegWord.Post(auth, datas, negWords, negWords == null ? null : 1, exNegWords, exNegWords == null ? null : 1), data => { if (data == null || data.adGroupIds == null) return new GroupInfo[0]; else return data.adGroupIds.Select(a => new GroupInfo { GroupId = a, NegativeWords = negWords, NegativeQuerys = exNegWords }).ToArray(); });
             return result;
         }
 

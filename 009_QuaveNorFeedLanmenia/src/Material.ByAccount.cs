@@ -508,7 +508,7 @@ namespace QuaveNor.Feed.Lanmenia
             var rtn = instance.GetVideoFirstCover(auth, videoId);
             // The object cast forces a plain reference comparison, bypassing any == overload on
             // the return type.
-            if ((object)rtn != null)
+            if (rtn != null)
             {
                 return rtn;
             }

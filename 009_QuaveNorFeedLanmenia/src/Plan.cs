@@ -46,7 +46,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Combine((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Combine(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref listHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -58,7 +58,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Remove((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Remove(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref listHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -74,7 +74,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Combine((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Combine(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref editHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -86,7 +86,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Remove((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<PlanInfo> value2 = (DataRoutedEventHandler<PlanInfo>)System.Delegate.Remove(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref editHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -102,7 +102,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Combine((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Combine(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref deleteHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -114,7 +114,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Remove((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Remove(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref deleteHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -130,7 +130,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     func2 = func;
-                    System.Func<Auth, long[], Dictionary<long, List<Targeting>>> value2 = (System.Func<Auth, long[], Dictionary<long, List<Targeting>>>)System.Delegate.Combine((System.Delegate)func2, value);
+                    System.Func<Auth, long[], Dictionary<long, List<Targeting>>> value2 = (System.Func<Auth, long[], Dictionary<long, List<Targeting>>>)System.Delegate.Combine(func2, value);
                     func = Interlocked.CompareExchange(ref dicTargetingHandler, value2, func2);
                 }
                 while (func != func2);
@@ -142,7 +142,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     func2 = func;
-                    System.Func<Auth, long[], Dictionary<long, List<Targeting>>> value2 = (System.Func<Auth, long[], Dictionary<long, List<Targeting>>>)System.Delegate.Remove((System.Delegate)func2, value);
+                    System.Func<Auth, long[], Dictionary<long, List<Targeting>>> value2 = (System.Func<Auth, long[], Dictionary<long, List<Targeting>>>)System.Delegate.Remove(func2, value);
                     func = Interlocked.CompareExchange(ref dicTargetingHandler, value2, func2);
                 }
                 while (func != func2);
@@ -158,7 +158,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Combine((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Combine(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref deleteEditHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -170,7 +170,7 @@ namespace QuaveNor.Feed.Lanmenia
                 do
                 {
                     dataRoutedEventHandler2 = dataRoutedEventHandler;
-                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Remove((System.Delegate)dataRoutedEventHandler2, value);
+                    DataRoutedEventHandler<long> value2 = (DataRoutedEventHandler<long>)System.Delegate.Remove(dataRoutedEventHandler2, value);
                     dataRoutedEventHandler = Interlocked.CompareExchange(ref deleteEditHandler, value2, dataRoutedEventHandler2);
                 }
                 while (dataRoutedEventHandler != dataRoutedEventHandler2);
@@ -513,7 +513,7 @@ namespace QuaveNor.Feed.Lanmenia
                  // BidStage2 sets OptBid, BidDeep sets DeepBid, and the others stay null. A
                  // positive originalType replaces the reported stage, so listeners see the bid
                  // type the caller started from rather than the stage sent.
-                 return data.campaignIds.Select(a => new PlanInfo() { PlanId = a, Bids = new[] { new BidType() { BidStage = (int)(originalType > 0 ? (EBidStage)originalType : stage), Bid = stage == EBidStage.BidStage1 ? bid : (double?)null, OptBid = stage == EBidStage.BidStage2 ? bid : (double?)null, DeepBid = stage == EBidStage.BidDeep ? bid : (double?)null } } }).ToArray();
+                 return data.campaignIds.Select(a => new PlanInfo() { PlanId = a, Bids = new[] { new BidType() { BidStage = (int)(originalType > 0 ? (EBidStage)originalType : stage), Bid = stage == EBidStage.BidStage1 ? bid : null, OptBid = stage == EBidStage.BidStage2 ? bid : null, DeepBid = stage == EBidStage.BidDeep ? bid : null } } }).ToArray();
              });
             #endregion
         }

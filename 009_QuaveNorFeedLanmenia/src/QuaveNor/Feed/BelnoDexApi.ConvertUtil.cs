@@ -240,7 +240,7 @@ namespace QuaveNor.Feed
                         platform = obj.Platform ?? "0,1,2",
                         platformKeyword = obj.platformKeyword ?? "0,1,2",
                         convertFilter = obj.ConvertFilter.HasValue ? (int?)(obj.ConvertFilter) : 0,
-                        autoExpand = obj.AutoExpand.HasValue ? (int?)(obj.AutoExpand) : (int?)null,
+                        autoExpand = obj.AutoExpand.HasValue ? (int?)(obj.AutoExpand) : null,
                         autoTargeting = obj.AutoTargeting
                     }).ToArray();
                 case EDeliveryMode.Feed:
@@ -263,7 +263,7 @@ namespace QuaveNor.Feed
                         intelliTargeting = obj.IntelliTargeting.HasValue ? (int?)(obj.IntelliTargeting) : 0,
                         platform = obj.Platform ?? "0,1,2",
                         convertFilter = obj.ConvertFilter.HasValue ? (int?)(obj.ConvertFilter) : 0,
-                        autoExpand = obj.AutoExpand.HasValue ? (int?)(obj.AutoExpand) : (int?)null,
+                        autoExpand = obj.AutoExpand.HasValue ? (int?)(obj.AutoExpand) : null,
                         autoTargeting = obj.AutoTargeting,
                         umInterest = obj.Uminterest
                     }).ToArray();
@@ -1338,8 +1338,8 @@ namespace QuaveNor.Feed
                 AudienceSize = a.audienceSize,
                 RecommendedCrowdIds = a.recommendedCrowdIds,
                 AddType = a.addType,
-                MatchType = string.IsNullOrEmpty(a.matchType) ? (EMatchType?)null : EnumHelper.Parse<EMatchType>(a.matchType),
-                KeywordTimeDelta = string.IsNullOrEmpty(a.keywordTimeDelta) ? (EKeywordTimeDelta?)null : EnumHelper.Parse<EKeywordTimeDelta>(a.keywordTimeDelta)
+                MatchType = string.IsNullOrEmpty(a.matchType) ? null : EnumHelper.Parse<EMatchType>(a.matchType),
+                KeywordTimeDelta = string.IsNullOrEmpty(a.keywordTimeDelta) ? null : EnumHelper.Parse<EKeywordTimeDelta>(a.keywordTimeDelta)
             };
         }
 
@@ -1366,8 +1366,8 @@ namespace QuaveNor.Feed
                 campaignIds = a.CampaignIds,
                 behavior = (int?)a.Behavior,
                 timeRange = a.TimeRange,
-                start = a.Start.HasValue ? MyConvert.ToInt(a.Start.Value.ToString("yyyyMMdd"), 0) : (int?)null,
-                end = a.End.HasValue ? MyConvert.ToInt(a.End.Value.ToString("yyyyMMdd"), 0) : (int?)null,
+                start = a.Start.HasValue ? MyConvert.ToInt(a.Start.Value.ToString("yyyyMMdd"), 0) : null,
+                end = a.End.HasValue ? MyConvert.ToInt(a.End.Value.ToString("yyyyMMdd"), 0) : null,
                 @operator = a.Operator,
                 value = a.Value,
                 industryIds = a.IndustryIds,
