@@ -64,7 +64,7 @@ namespace Prilarix.Ad.Common
             {
                 try
                 {
-                    string ProgID = ((int)Privonex.MainSDK.V2.Common.ApiConfigSet.SdkProid).ToString();
+                    string ProgID = Privonex.MainSDK.V2.Common.ApiConfigSet.SdkProid.ToString();
                     SoftEvent aEvent = new SoftEvent();
                     aEvent.en = Privonex.MainSDK.V2.EventName.带参数的事件;
                     aEvent.et = aEventTag;
@@ -93,7 +93,7 @@ namespace Prilarix.Ad.Common
             {
                 try
                 {
-                    string ProgID = ((int)Privonex.MainSDK.V2.Common.ApiConfigSet.SdkProid).ToString();
+                    string ProgID = Privonex.MainSDK.V2.Common.ApiConfigSet.SdkProid.ToString();
                     SoftEvent aEvent = new SoftEvent();
                     aEvent.en = Privonex.MainSDK.V2.EventName.带参数的异步事件;
                     aEvent.et = aEventTag;
