@@ -811,8 +811,8 @@ namespace Prilarix.Baidu.Feed.Bll
                 .Group(BaiduFeed.IdeaList.IdeaId, BaiduFeed.IdeaList.GroupId)
                 .Where(
                  BaiduFeed.Idea.MaterialStyle == materialStyles.ToArray() &
-                 ((TableReport)BaiduFeed.IdeaReport).Day >= startDate &
-                 ((TableReport)BaiduFeed.IdeaReport).Day <= endDate)
+                 BaiduFeed.IdeaReport.Day >= startDate &
+                 BaiduFeed.IdeaReport.Day <= endDate)
                 .ExecuteDataReader(dbIndex);
             var dbIdeaideaDate = new Dictionary<long, BasicBfMaterialReport>();
             var  ideaids = new List<long>();
@@ -829,49 +829,49 @@ namespace Prilarix.Baidu.Feed.Bll
                     GroupCount = 1,
                     IdeaCount = 1,
 
-                    Display = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).Display.SUM()])
-                    , Click = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).Click.SUM()])
-                    , Cost = MyConvert.ToDouble((string)dbItem[((TableReport)BaiduFeed.IdeaReport).Cost.SUM()])
-                    , AggrFormSubmitSuccess = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrFormSubmitSuccess.SUM()])
-                    , AggrOrderSubmitSuccess = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrOrderSubmitSuccess.SUM()])
-                    , AggrEffectiveConsults = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrEffectiveConsults.SUM()])
+                    Display = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.Display.SUM()])
+                    , Click = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.Click.SUM()])
+                    , Cost = MyConvert.ToDouble((string)dbItem[BaiduFeed.IdeaReport.Cost.SUM()])
+                    , AggrFormSubmitSuccess = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrFormSubmitSuccess.SUM()])
+                    , AggrOrderSubmitSuccess = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrOrderSubmitSuccess.SUM()])
+                    , AggrEffectiveConsults = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrEffectiveConsults.SUM()])
                     ,
-                    HighqualityConsults = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).HighqualityConsults.SUM()])
-                    , AggrFormClickSuccess = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrFormClickSuccess.SUM()])
-                    , AggrReverseClicks = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrReverseClicks.SUM()])
-                    , AggrConcultClicks = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrConcultClicks.SUM()])
-                    , AggrPhoneClicks = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrPhoneClicks.SUM()])
-                    , ActiveConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).ActiveConversions.SUM()])
+                    HighqualityConsults = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.HighqualityConsults.SUM()])
+                    , AggrFormClickSuccess = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrFormClickSuccess.SUM()])
+                    , AggrReverseClicks = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrReverseClicks.SUM()])
+                    , AggrConcultClicks = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrConcultClicks.SUM()])
+                    , AggrPhoneClicks = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrPhoneClicks.SUM()])
+                    , ActiveConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.ActiveConversions.SUM()])
                     ,
-                    AppRegisterConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AppRegisterConversions.SUM()])
-                    , AppPayConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AppPayConversions.SUM()])
-                    , AggrPageViews = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrPageViews.SUM()])
+                    AppRegisterConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AppRegisterConversions.SUM()])
+                    , AppPayConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AppPayConversions.SUM()])
+                    , AggrPageViews = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrPageViews.SUM()])
                     ,
-                    AggrTongJiConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrTongJiConversions.SUM()])
-                    , EffectiveClient = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).EffectiveClient.SUM()])
-                    , WeiXinCopyConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).WeiXinCopyConversions.SUM()])
-                    , EcBuy = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).EcBuy.SUM()])
-                    , EcShoppingCart = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).EcShoppingCart.SUM()])
-                    , EcFavorite = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).EcFavorite.SUM()])
-                    , EcPageArrival = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).EcPageArrival.SUM()])
+                    AggrTongJiConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrTongJiConversions.SUM()])
+                    , EffectiveClient = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.EffectiveClient.SUM()])
+                    , WeiXinCopyConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.WeiXinCopyConversions.SUM()])
+                    , EcBuy = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.EcBuy.SUM()])
+                    , EcShoppingCart = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.EcShoppingCart.SUM()])
+                    , EcFavorite = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.EcFavorite.SUM()])
+                    , EcPageArrival = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.EcPageArrival.SUM()])
                     ,
-                    ReserveDownloadConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).ReserveDownloadConversions.SUM()])
-                    , EcPaidSuccess = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).EcPaidSuccess.SUM()])
-                    , PhoneDialUpConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).PhoneDialUpConversions.SUM()])
-                    , Retentions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).Retentions.SUM()])
-                    , KeyBehavior = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).KeyBehavior.SUM()])
-                    , OrderSubmit = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).OrderSubmit.SUM()])
+                    ReserveDownloadConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.ReserveDownloadConversions.SUM()])
+                    , EcPaidSuccess = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.EcPaidSuccess.SUM()])
+                    , PhoneDialUpConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.PhoneDialUpConversions.SUM()])
+                    , Retentions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.Retentions.SUM()])
+                    , KeyBehavior = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.KeyBehavior.SUM()])
+                    , OrderSubmit = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.OrderSubmit.SUM()])
                     ,
-                    AggrMiniProgramFormSubmit = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AggrMiniProgramFormSubmit.SUM()])
-                    , MpOrderSuccess = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).MpOrderSuccess.SUM()])
-                    , MpCallButtonClicks = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).MpCallButtonClicks.SUM()])
-                    , MpEffectiveConsults = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).MpEffectiveConsults.SUM()])
-                    , MpThreeConsults = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).MpThreeConsults.SUM()])
+                    AggrMiniProgramFormSubmit = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AggrMiniProgramFormSubmit.SUM()])
+                    , MpOrderSuccess = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.MpOrderSuccess.SUM()])
+                    , MpCallButtonClicks = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.MpCallButtonClicks.SUM()])
+                    , MpEffectiveConsults = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.MpEffectiveConsults.SUM()])
+                    , MpThreeConsults = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.MpThreeConsults.SUM()])
                     ,
-                    AdvisoryClueCount = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).AdvisoryClueCount.SUM()])
-                    , DeepPageVisitConversions = MyConvert.ToInt((string)dbItem[((TableReport)BaiduFeed.IdeaReport).DeepPageVisitConversions.SUM()])
+                    AdvisoryClueCount = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.AdvisoryClueCount.SUM()])
+                    , DeepPageVisitConversions = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReport.DeepPageVisitConversions.SUM()])
                     ,
-                    Conv = MyConvert.ToInt((string)dbItem[((TableReportConvert)BaiduFeed.IdeaReportConvert).Conv.SUM()])
+                    Conv = MyConvert.ToInt((string)dbItem[BaiduFeed.IdeaReportConvert.Conv.SUM()])
                 };
             }
 

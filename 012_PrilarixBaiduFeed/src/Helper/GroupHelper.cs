@@ -104,7 +104,7 @@ namespace Prilarix.Baidu.Feed.Helper
                     {
                         // The dialog is shown through InvokeHelper so that it can be called from a
                         // worker thread; isIg is set inside the delegate.
-                        InvokeHelper.Invoke((Action)delegate
+                        InvokeHelper.Invoke(delegate
                         {
                             if (JwMessageBox.Show("发现问题关键词名单，可立即重试提交。是否同意不提交问题关键词，只提交其他关键词继续操作。", "提示", JwMessageBoxButton.YesNo) == WPF.MessageBoxResult.Yes)
                             {
@@ -172,7 +172,7 @@ namespace Prilarix.Baidu.Feed.Helper
                     HashSet<string> hs = new HashSet<string>();
                     if (isgo)
                     {
-                        InvokeHelper.Invoke((Action)delegate
+                        InvokeHelper.Invoke(delegate
                         {
                             if (JwMessageBox.Show("发现问题关键词名单，可立即重试提交。是否同意不提交问题关键词，只提交其他关键词继续操作。", "提示", JwMessageBoxButton.YesNo) == WPF.MessageBoxResult.Yes)
                             {
