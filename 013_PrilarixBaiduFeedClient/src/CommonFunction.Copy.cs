@@ -30,11 +30,11 @@ namespace Prilarix.Baidu.Feed.Client
     {
         private static string[] ToStr(DataReaderValue value) => MyJson.Deserialize<string[]>(value.Value as string);
 
-        private static int? ToInt(DataReaderValue value) => value.Value == null ? (int?)null : MyConvert.ToInt(value.Value.ToString(), 0);
+        private static int? ToInt(DataReaderValue value) => value.Value == null ? null : MyConvert.ToInt(value.Value.ToString(), 0);
 
-        private static long? ToStringValue(DataReaderValue value) => value.Value == null ? (long?)null : MyConvert.ToLong(value.Value.ToString(), 0L);
+        private static long? ToStringValue(DataReaderValue value) => value.Value == null ? null : MyConvert.ToLong(value.Value.ToString(), 0L);
 
-        private static double? ToDecimal(DataReaderValue value) => value.Value == null ? (double?)null : MyConvert.ToDouble(value.Value.ToString(), 0D);
+        private static double? ToDecimal(DataReaderValue value) => value.Value == null ? null : MyConvert.ToDouble(value.Value.ToString(), 0D);
 
         private static string ToText(DataReaderValue value) => value.Value?.ToString();
 

@@ -798,7 +798,7 @@ namespace ClientHelpers
                                 if (list[i] is ExGridMemColumn)
                                 {
                                     ExGridMemColumn col = list[i] as ExGridMemColumn;
-                                    ExColumnConfigModel exColumnConfigModel = list2.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                                    ExColumnConfigModel exColumnConfigModel = list2.Find(p => p.ColumnName == col.ColumnName);
                                     if (exColumnConfigModel != null)
                                     {
                                         // Width.Value is stored as a pixel value, whatever the
@@ -816,7 +816,7 @@ namespace ClientHelpers
                                 if (list[i] is ExGridDataColumn)
                                 {
                                     ExGridDataColumn col = list[i] as ExGridDataColumn;
-                                    ExColumnConfigModel exColumnConfigModel2 = list2.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                                    ExColumnConfigModel exColumnConfigModel2 = list2.Find(p => p.ColumnName == col.ColumnName);
                                     if (exColumnConfigModel2 != null)
                                     {
                                         exColumnConfigModel2.Width = col.Width.Value;

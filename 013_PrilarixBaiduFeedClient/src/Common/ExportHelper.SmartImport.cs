@@ -70,7 +70,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         private static int? ParsePayMode(string a) => FeedCode(QuaveNor.BaiduFeedEnum.OcpcPayMode, a);
 
         // A choice: any text but an empty one or "否" turns deep conversion optimisation on.
-        private static bool? ParseOptimizeDeepTrans(string a) => string.IsNullOrWhiteSpace(a) ? (bool?)null : !"否".Equals(a.Trim());
+        private static bool? ParseOptimizeDeepTrans(string a) => string.IsNullOrWhiteSpace(a) ? null : !"否".Equals(a.Trim());
 
         private static string[] ParseRegion(string a) => FeedCodes(QuaveNor.BaiduFeedEnum.Region, a);
 

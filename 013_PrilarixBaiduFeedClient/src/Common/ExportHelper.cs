@@ -446,7 +446,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
             // Only the exact text "商品推广" gives campaign type 4. Any other value, including empty,
             // gives 1.
-            _Plan.CampaignType = _fastAdd.campaigntype == "商品推广" ? (int?)4 : 1;
+            _Plan.CampaignType = _fastAdd.campaigntype == "商品推广" ? 4 : 1;
             _Plan.EshopType = _fastAdd.Subject == ESubject.Ecommercestore ? "1" : null;
 
             return _Plan;

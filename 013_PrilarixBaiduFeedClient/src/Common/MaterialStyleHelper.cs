@@ -489,7 +489,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         }
         public static ImageSmartCropResult SmartCropImage(MyUriEx uri, int? style, string rName = null, Size? size = null)
         {
-            return SmartCropImage(uri.AccountId.GetValueOrDefault(), uri.AccountId.GetValueOrDefault(), (MyUri)uri, style, rName, size);
+            return SmartCropImage(uri.AccountId.GetValueOrDefault(), uri.AccountId.GetValueOrDefault(), uri, style, rName, size);
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
                     // The resize reads localPath rather than the fitted output, so a banner fit or
                     // resize starts again from the original file.
-                    if (!MaterialHelper.CropImageSize("其他", localPath, (int)size.Value.Width, (int)size.Value.Height, out outPath))
+                    if (!MaterialHelper.CropImageSize("其他", localPath, size.Value.Width, size.Value.Height, out outPath))
                     {
                         return new ImageSmartCropResult(uri, EImageSmartCropStatus.CropImageFail);
                     }
@@ -1079,7 +1079,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
         public static VideoSimpleInfo SmartCropVideo(long tAccountId, MyUriEx uri, string rName = null)
         {
-            return SmartCropVideo(uri.AccountId.HasValue ? uri.AccountId.Value : tAccountId, tAccountId, (MyUri)uri, rName);
+            return SmartCropVideo(uri.AccountId.HasValue ? uri.AccountId.Value : tAccountId, tAccountId, uri, rName);
         }
 
         /// <summary>

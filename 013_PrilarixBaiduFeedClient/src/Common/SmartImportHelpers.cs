@@ -110,6 +110,6 @@ namespace Prilarix.Baidu.Feed.Client.Common
         internal static int GetValue(this System.Enum a) => Convert.ToInt32(a);
 
         /// <summary>The module style a row names by its number; null when the text is not one.</summary>
-        internal static int? ToModuleStyle(this string a) => int.TryParse(a, out var style) ? style : (int?)null;
+        internal static int? ToModuleStyle(this string a) => int.TryParse(a, out var style) ? style : null;
     }
 }

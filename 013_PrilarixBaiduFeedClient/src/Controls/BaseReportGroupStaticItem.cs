@@ -149,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				// cost, throws InvalidCastException. Count columns use Long, money columns use
 				// Double, and ratio columns use DoublePercent, so a new column must use the cast
 				// and helper that match how its value is stored.
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).Conv]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.Conv]);
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			{
 				// The conversion cost is read as double?, not long?. Its stored value must be a
 				// boxed double.
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).ConvCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.ConvCost]);
 			}
 		}
 
@@ -171,7 +171,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			{
 				// The ratio column is formatted by DoublePercent. A plain Double call here would
 				// drop the percent format the grid shows for ratios.
-				return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).ConvRatio]);
+				return DisplayHelper.DoublePercent((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.ConvRatio]);
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).Display]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.Display]);
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).Click]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.Click]);
 			}
 		}
 
@@ -198,7 +198,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).Cost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.Cost]);
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).CPC]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.CPC]);
 			}
 		}
 
@@ -219,7 +219,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				// CPM is read from its own stored column like the other figures. It is not derived
 				// here from cost and display, so any change to how it is computed belongs where
 				// the table is filled.
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).CPM]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.CPM]);
 			}
 		}
 
@@ -229,7 +229,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			get
 			{
 				// CTR uses the percent formatter, the same as the conversion ratio.
-				return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).CTR]);
+				return DisplayHelper.DoublePercent((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.CTR]);
 			}
 		}
 
@@ -238,7 +238,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrFormSubmitSuccess]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrFormSubmitSuccess]);
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrOrderSubmitSuccess]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrOrderSubmitSuccess]);
 			}
 		}
 
@@ -258,7 +258,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			{
 				// This cost column sits between the count columns rather than next to its own
 				// count. Its value is still a double?.
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).OrderSubmitCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.OrderSubmitCost]);
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrEffectiveConsults]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrEffectiveConsults]);
 			}
 		}
 
@@ -276,7 +276,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).HighqualityConsults]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.HighqualityConsults]);
 			}
 		}
 
@@ -285,7 +285,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrFormClickSuccess]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrFormClickSuccess]);
 			}
 		}
 
@@ -294,7 +294,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrReverseClicks]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrReverseClicks]);
 			}
 		}
 
@@ -303,7 +303,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrConcultClicks]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrConcultClicks]);
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrPhoneClicks]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrPhoneClicks]);
 			}
 		}
 
@@ -321,7 +321,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).ActiveConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.ActiveConversions]);
 			}
 		}
 
@@ -330,7 +330,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).ActiveCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.ActiveCost]);
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AppRegisterConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AppRegisterConversions]);
 			}
 		}
 
@@ -348,7 +348,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AppRegisterCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AppRegisterCost]);
 			}
 		}
 
@@ -357,7 +357,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AppPayConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AppPayConversions]);
 			}
 		}
 
@@ -366,7 +366,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AppPayCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AppPayCost]);
 			}
 		}
 
@@ -375,7 +375,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrPageViews]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrPageViews]);
 			}
 		}
 
@@ -384,7 +384,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrTongJiConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrTongJiConversions]);
 			}
 		}
 
@@ -393,7 +393,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EffectiveClient]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EffectiveClient]);
 			}
 		}
 
@@ -402,7 +402,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EffectiveClientCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EffectiveClientCost]);
 			}
 		}
 
@@ -411,7 +411,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).WeiXinCopyConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.WeiXinCopyConversions]);
 			}
 		}
 
@@ -420,7 +420,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).WeiXinCopyConversionsCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.WeiXinCopyConversionsCost]);
 			}
 		}
 
@@ -429,7 +429,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcBuy]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcBuy]);
 			}
 		}
 
@@ -438,7 +438,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcBuyCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcBuyCost]);
 			}
 		}
 
@@ -447,7 +447,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcShoppingCart]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcShoppingCart]);
 			}
 		}
 
@@ -456,7 +456,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcShoppingCartCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcShoppingCartCost]);
 			}
 		}
 
@@ -465,7 +465,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcFavorite]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcFavorite]);
 			}
 		}
 
@@ -474,7 +474,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcFavoriteCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcFavoriteCost]);
 			}
 		}
 
@@ -483,7 +483,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcPageArrival]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcPageArrival]);
 			}
 		}
 
@@ -492,7 +492,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcPageArrivalCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcPageArrivalCost]);
 			}
 		}
 
@@ -501,7 +501,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).ReserveDownloadConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.ReserveDownloadConversions]);
 			}
 		}
 
@@ -510,7 +510,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcPaidSuccess]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcPaidSuccess]);
 			}
 		}
 
@@ -519,7 +519,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).EcPaidSuccessCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.EcPaidSuccessCost]);
 			}
 		}
 
@@ -528,7 +528,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).PhoneDialUpConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.PhoneDialUpConversions]);
 			}
 		}
 
@@ -537,7 +537,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).PhoneDialUpConversionsCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.PhoneDialUpConversionsCost]);
 			}
 		}
 
@@ -546,7 +546,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).Retentions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.Retentions]);
 			}
 		}
 
@@ -555,7 +555,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).RetentionsCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.RetentionsCost]);
 			}
 		}
 
@@ -564,7 +564,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).KeyBehavior]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.KeyBehavior]);
 			}
 		}
 
@@ -573,7 +573,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).KeyBehaviorCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.KeyBehaviorCost]);
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).OrderSubmit]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.OrderSubmit]);
 			}
 		}
 
@@ -595,7 +595,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).DeepOrderSubmitCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.DeepOrderSubmitCost]);
 			}
 		}
 
@@ -604,7 +604,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrMiniProgramFormSubmit]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrMiniProgramFormSubmit]);
 			}
 		}
 
@@ -613,7 +613,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AggrMiniProgramFormSubmitCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AggrMiniProgramFormSubmitCost]);
 			}
 		}
 
@@ -622,7 +622,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpOrderSuccess]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpOrderSuccess]);
 			}
 		}
 
@@ -631,7 +631,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpOrderSuccessCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpOrderSuccessCost]);
 			}
 		}
 
@@ -640,7 +640,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpCallButtonClicks]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpCallButtonClicks]);
 			}
 		}
 
@@ -649,7 +649,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpCallButtonClicksCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpCallButtonClicksCost]);
 			}
 		}
 
@@ -658,7 +658,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpEffectiveConsults]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpEffectiveConsults]);
 			}
 		}
 
@@ -667,7 +667,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpEffectiveConsultsCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpEffectiveConsultsCost]);
 			}
 		}
 
@@ -676,7 +676,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpThreeConsults]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpThreeConsults]);
 			}
 		}
 
@@ -685,7 +685,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).MpThreeConsultsCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.MpThreeConsultsCost]);
 			}
 		}
 
@@ -694,7 +694,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AdvisoryClueCount]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AdvisoryClueCount]);
 			}
 		}
 
@@ -703,7 +703,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).AdvisoryClueCountCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.AdvisoryClueCountCost]);
 			}
 		}
 
@@ -712,7 +712,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).DeepPageVisitConversions]);
+				return DisplayHelper.Long((long?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.DeepPageVisitConversions]);
 			}
 		}
 
@@ -721,7 +721,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportStatis)Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis).DeepPageVisitConversionsCost]);
+				return DisplayHelper.Double((double?)base[Data.V3.BaiduFeed.GroupReportConvertStatis.DeepPageVisitConversionsCost]);
 			}
 		}
 

@@ -96,7 +96,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
           ((ICollection<SearchIndex>) searchIndexList).Add(searchIndex);
           // Called once per selected account index with the view's start date, end date and
           // device, before the array is handed to the cache.
-          DBKeyHelper.ReportStatis((Prilarix.Data.V3.Baidufeed.TableReportStatis) BaiduFeed.GroupReportConvertStatis, searchIndex.Index, this._SDate, this._EDate, this._Device);
+          DBKeyHelper.ReportStatis(BaiduFeed.GroupReportConvertStatis, searchIndex.Index, this._SDate, this._EDate, this._Device);
         }
       }
       finally
@@ -106,7 +106,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       // The sort is stored on the shared cache rather than per index, so the sort from the latest
       // condition applies to every account queried.
       this._SearchCache.Sort = condition.Sort;
-      return ((IEnumerable<SearchIndex>) searchIndexList).ToArray<SearchIndex>();
+      return searchIndexList.ToArray<SearchIndex>();
     }
     
     /// <summary>初始化数据查询 </summary>
@@ -114,16 +114,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
       // Rows come from the group statistics table, inner-joined through group list, plan list and
       // account, so a statistics row whose group, plan or account is missing is dropped.
-      Command command = ((Prilarix.Data.V3.Table) BaiduFeed.GroupReportConvertStatis).Select(((IEnumerable<SqlColumn>) BGroupReport.DisplayBaseStaticColumn.Values).ToArray<SqlColumn>());
-      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupList, new ColumnPair[1]
+      Command command = BaiduFeed.GroupReportConvertStatis.Select(BGroupReport.DisplayBaseStaticColumn.Values.ToArray<SqlColumn>());
+      command.InnerJoin(BaiduFeed.GroupList, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.GroupReportConvertStatis.GroupId)
       });
-      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupList, (Prilarix.Data.V3.Table) BaiduFeed.PlanList, new ColumnPair[1]
+      command.InnerJoin(BaiduFeed.GroupList, BaiduFeed.PlanList, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.GroupList.PlanId, BaiduFeed.PlanList.PlanId)
       });
-      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.PlanList, (Prilarix.Data.V3.Table) BaiduFeed.Account, new ColumnPair[1]
+      command.InnerJoin(BaiduFeed.PlanList, BaiduFeed.Account, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.PlanList.AccountId, BaiduFeed.Account.AccountId)
       });
@@ -135,20 +135,20 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       // The summary starts from the group table and left-joins the statistics, so groups with no
       // statistics rows still take part; the page query instead inner-joins and keeps only groups
       // that have statistics.
-      Command command = ((Prilarix.Data.V3.Table) BaiduFeed.Group).Select(((IEnumerable<SqlColumn>) BGroupReport.SummaryBaseStaticColumn.Values).ToArray<SqlColumn>());
-      command.LeftJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupReportConvertStatis, new ColumnPair[1]
+      Command command = BaiduFeed.Group.Select(BGroupReport.SummaryBaseStaticColumn.Values.ToArray<SqlColumn>());
+      command.LeftJoin(BaiduFeed.GroupReportConvertStatis, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.Group.GroupId, BaiduFeed.GroupReportConvertStatis.GroupId)
       });
-      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupList, new ColumnPair[1]
+      command.InnerJoin(BaiduFeed.GroupList, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.Group.GroupId)
       });
-      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupList, (Prilarix.Data.V3.Table) BaiduFeed.PlanList, new ColumnPair[1]
+      command.InnerJoin(BaiduFeed.GroupList, BaiduFeed.PlanList, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.GroupList.PlanId, BaiduFeed.PlanList.PlanId)
       });
-      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.PlanList, (Prilarix.Data.V3.Table) BaiduFeed.Account, new ColumnPair[1]
+      command.InnerJoin(BaiduFeed.PlanList, BaiduFeed.Account, new ColumnPair[1]
       {
         new ColumnPair(BaiduFeed.PlanList.AccountId, BaiduFeed.Account.AccountId)
       });
@@ -180,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       catch (Exception ex)
       {
         // Export failures are only logged; the user is not shown an error.
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39118), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39118), ex);
       }
     }
     
@@ -197,13 +197,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       // Any empty cell is replaced by one fixed placeholder before the per-column formatting
       // below, so none of those branches sees an empty string.
       if (str1 == null || string.IsNullOrEmpty(str1))
-        return (object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(3486);
+        return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(3486);
       if (name == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(16736))
-        return (object) ((EPlatform) MyConvert.ToInt(str1, 0)).ToDesc();
+        return ((EPlatform)MyConvert.ToInt(str1, 0)).ToDesc();
       if (name == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(1174))
-        return (object) CommonTypeManager.GetBdStatusDesc((object) new int?(MyConvert.ToInt(str1, 0)));
+        return CommonTypeManager.GetBdStatusDesc((object)new int?(MyConvert.ToInt(str1, 0)));
       if (name == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(2206))
-        return (object) CommonTypeManager.GetPauseDesc((object) str1);
+        return CommonTypeManager.GetPauseDesc(str1);
       if (name == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39146))
       {
         // This column is read as an int rather than through the string above; 1 and 2 have their
@@ -211,23 +211,23 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         switch ((int) item[column])
         {
           case 2:
-            return (object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39206);
+            return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39206);
           case 1:
-            return (object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39214);
+            return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39214);
         }
-        return (object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39194);
+        return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39194);
       }
       if (name == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15536) || name == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39172))
-        return (object) DisplayHelper.DoublePercent((double?) item[column]);
+        return DisplayHelper.DoublePercent((double?)item[column]);
       // Rate columns are matched by lower-cased column name against the export helper's rate
       // table, and only after the named percentage columns have been handled.
       if (!string.IsNullOrEmpty(column.Name) && ExportHelper.DicRateName.ContainsKey(column.Name.ToLower()))
-        return (object) this._FormatRate((object) str1);
+        return this._FormatRate(str1);
       // Any remaining double column is formatted with one fixed format string; other types are
       // exported as the raw string.
       if (column.Column.Type == DataType.Double)
-        return (object) ((double) item[column]).ToString(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(16824));
-      return (object) str1;
+        return ((double)item[column]).ToString(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(16824));
+      return str1;
     }
 
     private string _FormatRate(object obj)
@@ -301,7 +301,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       }
       catch (Exception ex)
       {
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) (this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17084)), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17084), ex);
       }
     }
     
@@ -316,8 +316,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         // Deletion happens only after the user answers Yes.
         if (JwMessageBox.Show(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17184) + tag.TemplateName + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17202), lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(10558), JwMessageBoxButton.YesNo) != MessageBoxResult.Yes)
           return;
-        MSearchTemplates searchTemplates = AdvSearchManager.GetSearchTemplates(this.module_name, DataCache.UserId, (Prilarix.Data.V3.Database) BaiduFeed.DataBase);
-        MAdvSearchTemplateItem _delItem = (MAdvSearchTemplateItem) null;
+        MSearchTemplates searchTemplates = AdvSearchManager.GetSearchTemplates(this.module_name, DataCache.UserId, BaiduFeed.DataBase);
+        MAdvSearchTemplateItem _delItem = null;
         foreach (MAdvSearchTemplateItem searchTemplateItem in (Collection<MAdvSearchTemplateItem>) searchTemplates)
         {
           // Templates are matched by UUID, not by name, so a renamed template is still found; if
@@ -337,7 +337,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       }
       catch (Exception ex)
       {
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) (this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17210)), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17210), ex);
       }
     }
 
@@ -346,11 +346,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
       try
       {
-        new ModuleAdvSearch().IniAdvSearch(this.module_name, BaseReport_GroupStatic.advSearchColumnTypes, new Action<MAdvSearchTemplateItem>(this._OnTemplateChanged), (MAdvSearchTemplateItem) null);
+        new ModuleAdvSearch().IniAdvSearch(this.module_name, BaseReport_GroupStatic.advSearchColumnTypes, new Action<MAdvSearchTemplateItem>(this._OnTemplateChanged), null);
       }
       catch (Exception ex)
       {
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) (this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17314)), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(17314), ex);
       }
     }
     
@@ -379,14 +379,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         List<ExGridDataColumn> _Column = this._GetDataGridColumn(out _topcount);
         // The count of leading fixed columns comes from _GetDataGridColumn; 120, 50 and 800 are
         // passed as width values for the grid.
-        this.JwDataGrid_Report.InitDataGrid<ExGridDataColumn>(this._SearchCache, _Column, (ExGridDataSort) null, new int?(_topcount), new double?(120.0), new double?(50.0), new double?(800.0));
+        this.JwDataGrid_Report.InitDataGrid<ExGridDataColumn>(this._SearchCache, _Column, null, new int?(_topcount), new double?(120.0), new double?(50.0), new double?(800.0));
         // The advanced-filter fields are built on a pool thread, so the grid appears without
         // waiting for them.
         ThreadHelper.Pool(new Action(this._InitAdvSearchColumns), this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(14804));
       }
       catch (Exception ex)
       {
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39222), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39222), ex);
       }
     }
 
@@ -415,7 +415,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             ++_topCount;
         }
       }
-      ((IList<ExGridDataColumn>) exGridDataColumnList).Insert(0, new ExGridDataColumn(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39574), lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39162), (IValueConverter) null, new double?(173.0), new double?(), new double?(), ExTemplateType.Default));
+      ((IList<ExGridDataColumn>) exGridDataColumnList).Insert(0, new ExGridDataColumn(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39574), lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39162), null, new double?(173.0), new double?(), new double?(), ExTemplateType.Default));
       return exGridDataColumnList;
     }
     
@@ -438,7 +438,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       }
       catch (Exception ex)
       {
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(14958), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(14958), ex);
       }
     }
 
@@ -454,19 +454,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         // advanced-filter field, so it never appears in advanced search.
         if (lower == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39162))
         {
-          _column = new ExGridDataColumn(_sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Date, (List<MEnumFilterItem>) null, new ExGridDataFilterCustomDelegate(this._GetDayRangeWhere)), (IValueConverter) null, new double?(), new double?(), new double?());
+          _column = new ExGridDataColumn(_sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Date, null, new ExGridDataFilterCustomDelegate(this._GetDayRangeWhere)), null, new double?(), new double?(), new double?());
           ((JwDataGridTemplateColumn) _column).ColumnTitle = lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39292);
-          _searchType = (MSearchColumnType) null;
+          _searchType = null;
         }
         else if (lower == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15412) || lower == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15434))
         {
-          _column = new ExGridDataColumn(_sqlColumn, false, true, (ExGridDataFilter) new ExGridDataFilterText((ExGridDataFilterCustomDelegate) null), (IValueConverter) null, new double?(), new double?(), new double?());
-          _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Text, (List<MEnumFilterItem>) null, "", "", true);
+          _column = new ExGridDataColumn(_sqlColumn, false, true, new ExGridDataFilterText(null), null, new double?(), new double?(), new double?());
+          _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Text, null, "", "", true);
         }
         else if (lower == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39868) || lower == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(2184))
         {
-          _column = new ExGridDataColumn(_sqlColumn, true, true, (ExGridDataFilter) new ExGridDataFilterText((ExGridDataFilterCustomDelegate) null), (IValueConverter) null, new double?(), new double?(), new double?());
-          _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Text, (List<MEnumFilterItem>) null, "", "", true);
+          _column = new ExGridDataColumn(_sqlColumn, true, true, new ExGridDataFilterText(null), null, new double?(), new double?(), new double?());
+          _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Text, null, "", "", true);
         }
         else if (lower == lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39146))
         {
@@ -487,7 +487,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             Value = 2L
           });
           // The enum filter offers the values 0, 1 and 2, the same values the export maps to text.
-          _column = new ExGridDataColumn(_sqlColumn, false, true, (ExGridDataFilter) new ExGridDataFilterEnum(enumFilterItemList, (ExGridDataFilterCustomDelegate) null), (IValueConverter) null, new double?(), new double?(), new double?());
+          _column = new ExGridDataColumn(_sqlColumn, false, true, new ExGridDataFilterEnum(enumFilterItemList, null), null, new double?(), new double?(), new double?());
           _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Enum, enumFilterItemList, "", "", true);
         }
         else
@@ -501,16 +501,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             str += lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15802);
           else if (_sqlColumn.Name.EndsWith(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15812)))
             str += lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15824);
-          _column = new ExGridDataColumn(_sqlColumn, str, false, true, (ExGridDataFilter) new ExGridDataFilterDigit((ExGridDataFilterCustomDelegate) null), (IValueConverter) null, new double?(), new double?(), new double?());
-          _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Digit, (List<MEnumFilterItem>) null, str, "", true);
+          _column = new ExGridDataColumn(_sqlColumn, str, false, true, new ExGridDataFilterDigit(null), null, new double?(), new double?(), new double?());
+          _searchType = new MSearchColumnType(_sqlColumn, FilterEnum.Digit, null, str, "", true);
         }
       }
       catch (Exception ex)
       {
         // On failure both outputs are null, and callers skip null results.
-        _column = (ExGridDataColumn) null;
-        _searchType = (MSearchColumnType) null;
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15834), ex);
+        _column = null;
+        _searchType = null;
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(15834), ex);
       }
     }
 
@@ -518,13 +518,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
       // A range is built only when at least two values are given; both dates become day numbers
       // and the bounds are inclusive, so picking one day for both ends gives that single day.
-      if (((List<object>) searchFilter.FilterItem.ValueList).Count > 1)
+      if (searchFilter.FilterItem.ValueList.Count > 1)
       {
-        int day1 = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<object>) searchFilter.FilterItem.ValueList)[0]));
-        int day2 = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<object>) searchFilter.FilterItem.ValueList)[1]));
+        int day1 = DateTimeHelper.GetDay(MyConvert.ToDateTime(searchFilter.FilterItem.ValueList[0]));
+        int day2 = DateTimeHelper.GetDay(MyConvert.ToDateTime(searchFilter.FilterItem.ValueList[1]));
         return _sqlColumn.Column >= (Value) day1 & _sqlColumn.Column <= (Value) day2;
       }
-      return (WhereBuilder) null;
+      return null;
     }
     
     /// <summary>更新报表数据列 </summary>
@@ -537,12 +537,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         // is then refreshed so the data matches the new columns.
         List<ExGridDataColumn> _gridList = this._GetDataGridColumn(out _toppCount);
         ThreadHelper.Pool(new Action(this._InitAdvSearchColumns), this.module_name + lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(14804));
-        this.JwDataGrid_Report.ResetColumn<ExGridDataColumn>(this._SearchCache, _gridList, (ExGridDataSort) null, new int?(_toppCount));
+        this.JwDataGrid_Report.ResetColumn<ExGridDataColumn>(this._SearchCache, _gridList, null, new int?(_toppCount));
         this.JwDataGrid_Report.ToRefreshData();
       }
       catch (Exception ex)
       {
-        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error((object) lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39300), ex);
+        LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(39300), ex);
       }
     }
 

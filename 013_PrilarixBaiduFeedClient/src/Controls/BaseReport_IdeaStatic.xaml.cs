@@ -636,10 +636,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // The range filter needs at least two values, taken as start and end days. With fewer
             // values it returns null, meaning no date condition.
-            if (((List<object>)searchFilter.FilterItem.ValueList).Count > 1)
+            if (searchFilter.FilterItem.ValueList.Count > 1)
             {
-                var start = ((List<object>)searchFilter.FilterItem.ValueList)[0].ToDateTime().GetDay();
-                var end = ((List<object>)searchFilter.FilterItem.ValueList)[1].ToDateTime().GetDay();
+                var start = searchFilter.FilterItem.ValueList[0].ToDateTime().GetDay();
+                var end = searchFilter.FilterItem.ValueList[1].ToDateTime().GetDay();
 
                 // Both ends are inclusive.
                 WhereBuilder whereBuilder = column.Column >= start & column.Column <= end;

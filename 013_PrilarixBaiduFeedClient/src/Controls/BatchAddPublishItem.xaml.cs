@@ -621,7 +621,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // type 2 selects index 1.
                         updateControl.JwGroupBox_DirectionalLogic.SelectedIndex = selectedItems[0].mediaidsBindType - 1;
                         long[] idarr = new long[0];
-                        ReturnArray<CustomMPInfo> result = CustomMP.List((long)selectedItems[0].AccountId, idarr);
+                        ReturnArray<CustomMPInfo> result = CustomMP.List(selectedItems[0].AccountId, idarr);
                         List<KeyValueItem> keyValueItems = new List<KeyValueItem>();
 
                         // Only library-type custom packages are offered.
@@ -2122,7 +2122,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                                 ImagesType imageType = SetImageUrl(imageUrls, size.Width, size.Height);
 
-                                if (!string.IsNullOrEmpty((string)(MyUri)ideaItem.IdeaContent.VideoUri))
+                                if (!string.IsNullOrEmpty((string)ideaItem.IdeaContent.VideoUri))
                                 {
                                     ideaItem.IdeaContent.VideoID = MyConvert.ToLong(Prilarix.Baidu.Feed.Client.Controls.Target.ActionPageCreativeControl.UploadVideo(AccountId, ideaItem.IdeaContent.VideoUri)?.Key, 0);
                                 }
@@ -2157,7 +2157,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // Materialstyle.
                             elements.Titles = MyJson.Deserialize<string[]>(ideaItem.IdeaTitle, null);
                             idea.Material.Elements = elements;
-                            idea.Materialstyle = (int)ideaItem.IdeaContent.IdeaTypeInt;
+                            idea.Materialstyle = ideaItem.IdeaContent.IdeaTypeInt;
                             idea.Material.Subtitle = ideaItem.IdeaContent.HalfTitle;
                             // The subtitle decides the material style: 113 when a HalfTitle is
                             // present, 114 otherwise. This overrides IdeaTypeInt, which was set
@@ -2842,7 +2842,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 // Existing plans are cached by name so PostData reuses their id
                                 // instead of creating them.
-                                this.LocalPlanDic[planDic.Value.PlanName] = (long)planDic.Value.PlanId.Value;
+                                this.LocalPlanDic[planDic.Value.PlanName] = planDic.Value.PlanId.Value;
                             }
                         }
                         else
@@ -2896,7 +2896,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                             if (planDic.Value.PlanId.HasValue)
                             {
-                                this.LocalPlanDic[planDic.Value.PlanName] = (long)planDic.Value.PlanId.Value;
+                                this.LocalPlanDic[planDic.Value.PlanName] = planDic.Value.PlanId.Value;
                             }
                         }
 

@@ -242,7 +242,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     //  获取投放方式
                     if (JwGroupBox_DeliveryMode.Visibility == Visibility.Visible)
                     {
-                        batchItem.PayMode = (int)JwGroupBox_DeliveryMode.GetSelectedKey<int>();
+                        batchItem.PayMode = JwGroupBox_DeliveryMode.GetSelectedKey<int>();
                     }
                     break;
             }

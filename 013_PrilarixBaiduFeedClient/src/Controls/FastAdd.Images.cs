@@ -37,8 +37,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // nWidth and nHeight must both be positive, or the Bitmap constructor throws
             // ArgumentException.
             Bitmap sqrImage = new Bitmap(nWidth, nHeight);
-            double srcRation = (double)src.Width / (double)src.Height;
-            double dstRation = (double)sqrImage.Width / (double)sqrImage.Height;
+            double srcRation = src.Width / (double)src.Height;
+            double dstRation = sqrImage.Width / (double)sqrImage.Height;
 
             using (Graphics g = Graphics.FromImage(sqrImage))
             {
@@ -59,7 +59,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // height = 200*500/300 ≈ 333.3. The top offset is (1000-333.3)/2, cast to 333.
                     if (srcRation < dstRation)//以截取高为准
                     {
-                        double height = (double)sqrImage.Height * (double)src.Width / (double)sqrImage.Width;
+                        double height = sqrImage.Height * (double)src.Width / sqrImage.Width;
                         g.DrawImage(src, new Rectangle(0, 0, sqrImage.Width, sqrImage.Height), new Rectangle(0, (int)((src.Height - height) / 2), src.Width, (int)height), GraphicsUnit.Pixel);
 
                     }
@@ -68,7 +68,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // The source is wider than the target, so its full height is kept and a
                         // centred band of columns is cut. Example: a 1000x500 source into 300x300
                         // gives width = 300*500/300 = 500. The left offset is (1000-500)/2 = 250.
-                        double width = (double)sqrImage.Width * (double)src.Height / (double)sqrImage.Height;
+                        double width = sqrImage.Width * (double)src.Height / sqrImage.Height;
                         g.DrawImage(src, new Rectangle(0, 0, sqrImage.Width, sqrImage.Height), new Rectangle((int)((src.Width - width) / 2), 0, (int)width, src.Height), GraphicsUnit.Pixel);
                     }
                 }
@@ -675,7 +675,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         Image11Path = iimgetype.Image11Path,
                         Image12Path = iimgetype.Image12Path,
                         Poster = iimgetype.Image1Path,
-                        VideoName = (string)(MyUri)iimgetype.VideoUri,
+                        VideoName = (string)iimgetype.VideoUri,
                         HalfTitle =iimgetype.HalfTitle,
                     });
                 }
@@ -723,7 +723,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private bool TryGetSelectedData(out List<MFastAdd> datas)
         {
             // Only checked rows of the import grid are returned.
-            datas = ((JwDataGrid)DataGrid_Import).GetSelectedDataList<MFastAdd>();
+            datas = DataGrid_Import.GetSelectedDataList<MFastAdd>();
             // When nothing is selected, a message is shown and false is returned, so callers must
             // stop.
             if (datas == null || datas.Count <= 0)

@@ -130,7 +130,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         key = p.Plan.PlanId;
                         subject = p.Plan.Subject;
                     }
-                }, (System.Windows.Threading.DispatcherObject)null, true);
+                }, null, true);
                 // A positive key means a plan was chosen, and only that plan's rows are returned.
                 // If the dialog is cancelled, key stays 0 and every row is listed.
                 if (key > 0)

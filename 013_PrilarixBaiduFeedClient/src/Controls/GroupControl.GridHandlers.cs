@@ -189,7 +189,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // so the caller sees what the popup submitted.
                 if (ir.State == EState.Successful)
                 {
-                    return (IResult)pop.Result;
+                    return pop.Result;
                 }
                 return ir;
             }

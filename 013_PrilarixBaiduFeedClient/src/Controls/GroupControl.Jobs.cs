@@ -27,7 +27,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             get
             {
                 GroupItem node = GetEditNodeInfo();
-                return node == null ? (int?)null : Bll.BPlan.GetSubjectByGroupId(node.accountid, node.groupid);
+                return node == null ? null : Bll.BPlan.GetSubjectByGroupId(node.accountid, node.groupid);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         GroupItem GetGroupData() => GetOneData();
 
         /// <summary>The edit's unit: the grid's selected row, as the double-click reads it.</summary>
-        GroupItem GetEditNodeInfo() => ((JwDataGrid)JwDataGrid_Group).GetSelectedData() as GroupItem;
+        GroupItem GetEditNodeInfo() => JwDataGrid_Group.GetSelectedData() as GroupItem;
 
         void ReloadGroups() => RefreshData();
 

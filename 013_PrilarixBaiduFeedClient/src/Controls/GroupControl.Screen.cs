@@ -237,7 +237,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // The double-clicked row supplies the group's id in Tag and its name in Key. When no
             // row is selected, nothing is raised.
-            var selectedData = ((JwDataGrid)JwDataGrid_Group).GetSelectedData() as GroupItem;
+            var selectedData = JwDataGrid_Group.GetSelectedData() as GroupItem;
             if (selectedData == null)
             {
                 return;

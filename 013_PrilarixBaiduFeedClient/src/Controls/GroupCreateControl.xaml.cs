@@ -163,9 +163,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                     this.Subject = subject;
                     this.JwGroupBox_CustomFlowType.GetSelectedKeys<int>();
-                    this.TargetControl_Target.Control_TargetPackage.TargetPackage.SetSubject((int)this.Subject);
-                    this.TargetControl_Target.Control_TargetCreate.Platform.SetSubject((int)this.Subject);
-                    this.TargetControl_Target.GetTargetNeedShow(this.accountId, (int)this._PageType, (int)this.Subject, this.GetFlowTypes());
+                    this.TargetControl_Target.Control_TargetPackage.TargetPackage.SetSubject(Subject);
+                    this.TargetControl_Target.Control_TargetCreate.Platform.SetSubject(Subject);
+                    this.TargetControl_Target.GetTargetNeedShow(this.accountId, _PageType, Subject, this.GetFlowTypes());
                     this.GroupOcpcControl.Setsubject(this.accountId, this.Subject);
                     if (this.Subject == 7)
                     {
@@ -178,7 +178,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         this.GroupOcpcControl.JwGroupBox_MontiorURL.Visibility = Visibility.Visible;
                         this.GroupOcpcControl.JwGroupBox_Urlparameter.Visibility = Visibility.Visible;
                         this.TargetControl_Target.Control_TargetCreate.JwGroupBox_Eshopcrowds.Visibility = Visibility.Visible;
-                        this.TargetControl_Target.Control_TargetCreate.Setsubject((int)this.Subject);
+                        this.TargetControl_Target.Control_TargetCreate.Setsubject(Subject);
                     }
                     //凤巢通用处理
                     else if (this.Subject == 3 || this.Subject == 2)
@@ -191,7 +191,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         this.JwGroupBox_BidType.ItemsText = "OCPTM出价方式";
                         this.JwGroupBox_eshopType.Visibility = Visibility.Collapsed;
                         this.TargetControl_Target.Control_TargetCreate.JwGroupBox_Eshopcrowds.Visibility = Visibility.Collapsed;
-                        this.TargetControl_Target.Control_TargetCreate.Setsubject((int)this.Subject);
+                        this.TargetControl_Target.Control_TargetCreate.Setsubject(Subject);
 
                     }
                     else
@@ -204,7 +204,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         this.JwGroupBox_BidType.ItemsText = "OCPM出价方式";
                         this.JwGroupBox_eshopType.Visibility = Visibility.Collapsed;
                         this.TargetControl_Target.Control_TargetCreate.JwGroupBox_Eshopcrowds.Visibility = Visibility.Collapsed;
-                        this.TargetControl_Target.Control_TargetCreate.Setsubject((int)this.Subject);
+                        this.TargetControl_Target.Control_TargetCreate.Setsubject(Subject);
                     }
 
                     // Plans are loaded per page type, so chosen plans are dropped after a switch.
@@ -308,7 +308,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         this.TargetControl_Target.Control_TargetCreate.JwGroupBox_ArticleType.Visibility = Visibility.Collapsed;
                     }
-                    this.TargetControl_Target.GetTargetNeedShow(this.accountId, (int)this._PageType, this.Subject, QueryList);
+                    this.TargetControl_Target.GetTargetNeedShow(this.accountId, _PageType, this.Subject, QueryList);
                 }
                 catch (Exception ex)
                 {
@@ -388,7 +388,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     this.TargetControl_Target.Control_TargetCreate.JwGroupBox_ArticleType.Visibility = Visibility.Collapsed;
                 }
-                this.TargetControl_Target.GetTargetNeedShow(this.accountId, (int)this._PageType, (int)this.Subject, QueryList);
+                this.TargetControl_Target.GetTargetNeedShow(this.accountId, _PageType, Subject, QueryList);
             };
 
 
@@ -432,8 +432,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 box.SelectBox.ShowCount = true;
                 box.SelectBox.ShowSearch = true;
                 box.SelectBox.SelectionMode = SelectionMode.Multiple;
-                var adGroupPepType = (int)this.JwGroupBox_ampaignType.GetSelectedKey<int>();
-                box.SetItemsSource(Manager.GetPlanList(this.accountId, (int)this.Subject, (int)this.JwGroupBox_ampaignType.GetSelectedKey<int>()), true);
+                var adGroupPepType = this.JwGroupBox_ampaignType.GetSelectedKey<int>();
+                box.SetItemsSource(Manager.GetPlanList(this.accountId, Subject, this.JwGroupBox_ampaignType.GetSelectedKey<int>()), true);
                 var container = Window.GetWindow(this);
                 bool? result = ShellWindow.PopupShowDialog("选择推广计划", box, System.Windows.Application.Current.MainWindow);
                 if (result == true)
@@ -494,7 +494,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         this.accountId = System.Convert.ToInt64(kv.Key);
                         this.GroupOcpcControl.Setsubject(this.accountId, this.Subject);
-                        this.TargetControl_Target.GetTargetNeedShow(this.accountId, (int)this._PageType, (int)this.Subject, this.GetFlowTypes());
+                        this.TargetControl_Target.GetTargetNeedShow(this.accountId, _PageType, Subject, this.GetFlowTypes());
                         this.TargetControl_Target.getAccountId(this.accountId);
                         // Plans belong to an account, so a new account clears the chosen plans.
                         this.JwSelectBox_Plan.SetItemsSource(new List<KeyValueItem>(), true);
@@ -649,7 +649,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 double bid = 0;
                 //推广运动类型（三板斧、常规）
-                int adGroupPepType = (int)this.JwGroupBox_ampaignType.GetSelectedKey<int>();
+                int adGroupPepType = this.JwGroupBox_ampaignType.GetSelectedKey<int>();
                 OCPCType ocpcTypeInfo = null;
                 switch (bidType)
                 {

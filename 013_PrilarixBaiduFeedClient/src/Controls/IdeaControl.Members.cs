@@ -104,7 +104,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     where.And(condition.Where);
                     index.Where = where;
                     list.Add(index);
-                    DBKeyHelper.ReportStatis((TableReportStatis)BaiduFeed.IdeaReportConvertStatis, index.Index);
+                    DBKeyHelper.ReportStatis(BaiduFeed.IdeaReportConvertStatis, index.Index);
                 }
                 Cache.Sort = condition.Sort;
                 return list.ToArray();

@@ -345,11 +345,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 // Without a stored checksum, the file is hashed again on every read because the
                 // result is never kept in _Md5. A missing file gives null rather than an error.
-                if (!System.IO.File.Exists((string)(MyUri)VideoUri))
+                if (!System.IO.File.Exists((string)VideoUri))
                     return null;
                 // The path comes from VideoUri through the MyUri conversion, the same one used for
                 // the existence check.
-                return MyMD5.GetFileMD5((string)(MyUri)VideoUri);
+                return MyMD5.GetFileMD5((string)VideoUri);
             }
             set { _Md5 = value; }
         }

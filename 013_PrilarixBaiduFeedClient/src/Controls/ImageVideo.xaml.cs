@@ -335,8 +335,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     imageSelectorItem = new ImageSelectorItem()
                     {
-                        Height = (int)result.Data.Height,
-                        Width = (int)result.Data.Width,
+                        Height = result.Data.Height,
+                        Width = result.Data.Width,
                         Image = picimagePath,
                         ImageName = result.Data.ImageName + '.' + oldSuffix,
                         ImageUrl = result.Data.Url,

@@ -234,7 +234,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // whole tree again.
                     this.UpdateCount = true;
                     //设置全选选框
-                    this.CCheckBox_AllAccount.IsChecked = selectedCount == 0 ? (bool?)false : selectedCount == allCount ? (bool?)true : null;
+                    this.CCheckBox_AllAccount.IsChecked = selectedCount == 0 ? false : selectedCount == allCount ? true : null;
                     this.UpdateCount = false;
                 }
             }), this.CCheckBox_AllAccount, true, DispatcherPriority.Normal);

@@ -487,8 +487,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     foreach (var item in aAccList)
                     {
                         ExTreeMaterialItem Parent = new ExTreeMaterialItem(null);
-                        Parent.AccId = (long)item.Aid;
-                        Parent.MaterialId = (long)item.Aid;
+                        Parent.AccId = item.Aid;
+                        Parent.MaterialId = item.Aid;
                         Parent.Platform = (int)item.Plat;
                         Parent.Name = $"{item.AName}_{item.Aid}";
                         Parent.DownloadClick = TreeDownLoadClick;

@@ -67,7 +67,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
         public override IResult ResultFilter()
         {
-            return (IResult)GetValue();
+            return GetValue();
         }
 
         public Result<List<PlanEdit>> Result { get; private set; }

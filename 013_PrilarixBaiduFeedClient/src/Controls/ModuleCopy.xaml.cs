@@ -74,10 +74,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             Result = new Result<ModuleAccountCopyItem>();
             this.InitializeComponent();
-            ((ButtonBase)this.JwButton_Edit_Account).Click += this.JwButton_Edit_Account_Click;
-            ((FrameworkElement)this.JwButton_Edit_Account).HorizontalAlignment = HorizontalAlignment.Center;
-            ((ContentControl)this.JwButton_Edit_Account).Content = (object)"选择账户";
-            ((FrameworkElement)this.JwButton_Edit_Account).ToolTip = (object)"选择账户";
+            JwButton_Edit_Account.Click += this.JwButton_Edit_Account_Click;
+            JwButton_Edit_Account.HorizontalAlignment = HorizontalAlignment.Center;
+            JwButton_Edit_Account.Content = "选择账户";
+            JwButton_Edit_Account.ToolTip = "选择账户";
             this.SetLoading(false);
         }
         public Result<ModuleAccountCopyItem> Result { get; private set; }
@@ -97,7 +97,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.Result.Success();
                 }
-                if (string.IsNullOrEmpty(((TextBlock)this.JwTextBlock_TargetAccount).Text))
+                if (string.IsNullOrEmpty(JwTextBlock_TargetAccount.Text))
                     return this.Result.Fail("请选择目标账户");
                 // StackPanel_Main is disabled while loading, so a second submit cannot start
                 // another publish while one is already running.
@@ -141,7 +141,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // ideas still passes this check.
                 if (planCopyItems.Count <= 0)
                     return this.Result.Fail("方案的创意数量必须大于0");
-                ((UIElement)this.JwButton_Edit_Account).Visibility = Visibility.Hidden;
+                JwButton_Edit_Account.Visibility = Visibility.Hidden;
                 this.SetLoading(true);
                 ThreadHelper.Pool(delegate
                 {
@@ -154,14 +154,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Logger.Error((object)"镜像复制界面获取数据异常", ex);
+                LogHelper.Logger.Error("镜像复制界面获取数据异常", ex);
                 return this.Result.Fail("镜像复制界面在获取数据时出现异常");
             }
         }
 
         public override IResult ResultFilter()
         {
-            return (IResult)this.GetValue();
+            return this.GetValue();
         }
 
         /// <summary>
@@ -172,16 +172,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             ThreadHelper.Pool(delegate
             {
-                InvokeHelper.Invoke((Action)delegate
+                InvokeHelper.Invoke(delegate
                 {
                     StackPanel_Child.Children.Clear();
-                    ((TextBlock)this.JwTextBlock_SourceAccount).Text = data.AccountId.ToString() + "-" + data.AccountName + "";
+                    JwTextBlock_SourceAccount.Text = data.AccountId.ToString() + "-" + data.AccountName + "";
                     // Changing the source clears the target account, so a new target has to be
                     // chosen, and that choice pushes its id to the new plan controls.
                     this.ClearTargetAccount();
-                }, (DispatcherObject)StackPanel_Child, true, DispatcherPriority.Normal);
+                }, StackPanel_Child, true, DispatcherPriority.Normal);
                 List<PlanEdit> plans = DataManager.Instance.GetPlanEdits(data.AccountId, data.Ids);
-                InvokeHelper.Invoke((Action)delegate
+                InvokeHelper.Invoke(delegate
                 {
                     foreach (PlanEdit plan in plans)
                     {
@@ -193,12 +193,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         planControl.LinkChangedEvent += new Action<EMaterialType, bool, string>(this.OnLinkChanged);
                         planControl.zhlxEvent += new Action<EMaterialType, bool, KeyValueItem>(this.OnZhlxChanged);
                         planControl.SetValue(plan);
-                        this.StackPanel_Child.Children.Add((UIElement)planControl);
+                        this.StackPanel_Child.Children.Add(planControl);
                         // DoEvents lets the UI render each plan as it is added, instead of only
                         // once after the whole loop.
                         DoEventHelper.DoEvent();
                     }
-                }, (DispatcherObject)StackPanel_Child, true, DispatcherPriority.Normal);
+                }, StackPanel_Child, true, DispatcherPriority.Normal);
 
             }, "数据绑定");
         }
@@ -234,28 +234,28 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             sb.SelectBox.SetStyle = JwSelectBoxStyleTag.OptionLeft;
             sb.SelectBox.ShowCount = true;
             sb.SelectBox.ShowSearch = true;
-            ((ListBox)sb.SelectBox).SelectionMode = System.Windows.Controls.SelectionMode.Single;
+            sb.SelectBox.SelectionMode = System.Windows.Controls.SelectionMode.Single;
             var accInfos = DataManager.Instance.GetAccounts(readData: true);
             sb.SetItemsSource(accInfos, true);
             sb.SetData();
-            if (!ShellWindow.PopupShowDialog("账户选择", sb, Window.GetWindow((DependencyObject)this)))
+            if (!ShellWindow.PopupShowDialog("账户选择", sb, Window.GetWindow(this)))
                 return;
             List<KeyValueItem> data = sb.Result.Data;
 
             if (data.Count <= 0)
                 return;
-            ((FrameworkElement)this.JwButton_Edit_Account).HorizontalAlignment = HorizontalAlignment.Right;
-            ((ContentControl)this.JwButton_Edit_Account).Content = (object)"设置/下载";
-            ((FrameworkElement)this.JwButton_Edit_Account).ToolTip = (object)"设置/下载";
+            JwButton_Edit_Account.HorizontalAlignment = HorizontalAlignment.Right;
+            JwButton_Edit_Account.Content = "设置/下载";
+            JwButton_Edit_Account.ToolTip = "设置/下载";
             // The list is in single-select mode, so only the first selection is used. A Key that
             // does not convert gives account id 0.
             KeyValueItem keyValueItem = data[0];
             long accId = Prilarix.Common.MyConvert.ToLong(keyValueItem.Key, 0L);
-            ((TextBlock)this.JwTextBlock_TargetAccount).Text = keyValueItem.Value;
+            JwTextBlock_TargetAccount.Text = keyValueItem.Value;
             targetAccountId = accId;
             ThreadHelper.Pool(delegate
             {
-                InvokeHelper.Invoke((Action)delegate
+                InvokeHelper.Invoke(delegate
                 {
                     foreach (object child in StackPanel_Child.Children)
                     {
@@ -267,7 +267,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         itemPlanControl.UpdateTargetPlan(accId);
                     }
 
-                }, (DispatcherObject)StackPanel_Child, true, DispatcherPriority.Normal);
+                }, StackPanel_Child, true, DispatcherPriority.Normal);
             }, "账号更换更新");
         }
         /// <summary>
@@ -293,7 +293,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     if (!itemPlanControl.IsPublish)
                     {
                         Result<PlanEdit> plan = itemPlanControl.GetValue();
-                        if (plan.State != (ResultState)0)
+                        if (plan.State != 0)
                         {
                             results.Add(new Result<ModuleAccountCopyItem>().Fail(plan.Fails));
                             itemPlanControl.SetPublisState(ECopyLocalStatus.Falied, plan.Fails[0].Message);
@@ -314,7 +314,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 {
                                     plan.Data
                                 });
-                                if (planInfoReturnArray.Status != (EStatus)0)
+                                if (planInfoReturnArray.Status != 0)
                                 {
                                     empty = "创建计划已失败";
                                     if (planInfoReturnArray.Fails.Length != 0)
@@ -333,7 +333,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             }
                             catch (Exception ex)
                             {
-                                LogHelper.Logger.Error((object)"推广计划发布出现异常", ex);
+                                LogHelper.Logger.Error("推广计划发布出现异常", ex);
                                 empty = string.IsNullOrEmpty(ex.Message) ? "创建计划已失败" : ex.Message;
                                 results.Add(new Result<ModuleAccountCopyItem>().Fail(empty));
                                 return;
@@ -364,7 +364,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     this.SetLoadingContent(allCount, currCount);
                     long planId = itemPlanControl.TarPlanId;
                     List<ModuleCopyGroup> groupCopyItems = new List<ModuleCopyGroup>();
-                    InvokeHelper.Invoke((Action)(() =>
+                    InvokeHelper.Invoke(() =>
                     {
                         foreach (object child in itemPlanControl.StackPanel_Child.Children)
                         {
@@ -373,7 +373,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 groupCopyItems.Add(groupControl);
                             }
                         }
-                    }), (DispatcherObject)itemPlanControl, true, DispatcherPriority.Normal);
+                    }, itemPlanControl, true, DispatcherPriority.Normal);
                     foreach (ModuleCopyGroup itemGroupControl in groupCopyItems)
                     {
                         Interlocked.Decrement(ref currCount);
@@ -383,11 +383,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         if (!itemGroupControl.IsPublish)
                         {
                             Result<GroupEdit> result = null;
-                            InvokeHelper.Invoke((Action)(() =>
+                            InvokeHelper.Invoke(() =>
                             {
                                 result = itemGroupControl.GetValue();
-                            }), (DispatcherObject)itemGroupControl, true, DispatcherPriority.Normal);
-                            if (result.State != (ResultState)0)
+                            }, itemGroupControl, true, DispatcherPriority.Normal);
+                            if (result.State != 0)
                             {
                                 results.Add(new Result<ModuleAccountCopyItem>().Fail(result.Fails));
                                 itemGroupControl.SetPublisState(ECopyLocalStatus.Falied, result.Fails[0].Message);
@@ -415,7 +415,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     group.Ocpc.OcpcBid = new double?();
                                 }
                                 ReturnArray<GroupInfo> groupInfoList = QuaveNor.Baidu.Feed.Group.Add(targetAccountId, new GroupEdit[1] { group });
-                                if (groupInfoList.Status == (EStatus)0 && groupInfoList.Datas.Count() > 0)
+                                if (groupInfoList.Status == 0 && groupInfoList.Datas.Count() > 0)
                                 {
                                     foreach (var splitedResult in groupInfoList.Datas)
                                     {
@@ -424,7 +424,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         QuaveNor.Baidu.Feed.Group.List(targetAccountId, EIdType.GroupId, new long[] { splitedResult.GroupId.Value });
                                     }
                                 }
-                                if (groupInfoList.Status != (EStatus)0)
+                                if (groupInfoList.Status != 0)
                                 {
                                     string str = "创建推广组已失败";
                                     if (groupInfoList.Fails.Length != 0)
@@ -457,7 +457,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // have been skipped by continue.
                         tmpGroupId = itemGroupControl.TarGroupId;
                         List<ModuleCopyIdea> ideaCopyItems = new List<ModuleCopyIdea>();
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             foreach (object child in itemGroupControl.StackPanel_Child.Children)
                             {
@@ -466,7 +466,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     ideaCopyItems.Add(ideaControl);
                                 }
                             }
-                        }), (DispatcherObject)itemPlanControl, true, DispatcherPriority.Normal);
+                        }, itemPlanControl, true, DispatcherPriority.Normal);
                         int tempCount = 0;
                         foreach (var itemIdeaControl in ideaCopyItems)
                         {
@@ -481,7 +481,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 continue;
                             }
                             Result<IdeaEdit> ideaEditResult = itemIdeaControl.GetValue();
-                            if (ideaEditResult.State != (ResultState)0)
+                            if (ideaEditResult.State != 0)
                             {
                                 results.Add(new Result<ModuleAccountCopyItem>().Fail(ideaEditResult.Fails));
                                 itemIdeaControl.SetPublisState(ECopyLocalStatus.Falied, ideaEditResult.Fails[0].Message);
@@ -503,7 +503,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     ideaEdit.Material.Url = lpUrl;
                                 }
                                 ReturnArray<IdeaInfo> ideaInfos = IdeaHelper.Add(targetAccountId, new IdeaEdit[] { ideaEdit });
-                                if (ideaInfos.Status != (EStatus)0)
+                                if (ideaInfos.Status != 0)
                                 {
                                     string str = "创建创意已失败";
                                     if (ideaInfos.Fails.Length != 0)
@@ -529,7 +529,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Logger.Error((object)("推广计划开始发布出现异常：" + itemPlanControl.SourcePlanName), ex);
+                    LogHelper.Logger.Error("推广计划开始发布出现异常：" + itemPlanControl.SourcePlanName, ex);
                 }
             });
             TrackingManager.ClickAsync((ETrackCode)3, 1001001L, "同行镜像复制界面", "发布同行镜像复制方案成功");
@@ -542,7 +542,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private void ClearTargetAccount()
         {
-            ((TextBlock)this.JwTextBlock_TargetAccount).Text = "";
+            JwTextBlock_TargetAccount.Text = "";
         }
 
         public void SetLoading(bool isLoading)
@@ -559,12 +559,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 title = "发布完成";
             }
-            InvokeHelper.Invoke((Action)(() =>
+            InvokeHelper.Invoke(() =>
             {
                 this.SetButton(UserControlPopup.ButtonType.Submit, Visibility.Visible, title, new JwButtonStyleTag?(JwButtonStyleTag.Success), new bool?(isEnabled));
-                ((UIElement)this.JwImageAwesome_Publish_Loading).Visibility = (isLoading ? Visibility.Visible : Visibility.Collapsed);
+                JwImageAwesome_Publish_Loading.Visibility = (isLoading ? Visibility.Visible : Visibility.Collapsed);
                 this.StackPanel_Main.IsEnabled = !isLoading;
-            }), (DispatcherObject)this.JwImageAwesome_Publish_Loading, true, DispatcherPriority.Normal);
+            }, JwImageAwesome_Publish_Loading, true, DispatcherPriority.Normal);
         }
         public void SetLoadingContent(double allCount, int curcount)
         {
@@ -580,10 +580,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             // BeginInvoke is used so the worker threads do not wait on the UI to update the
             // progress text.
-            InvokeHelper.BeginInvoke((Action)(() =>
+            InvokeHelper.BeginInvoke(() =>
             {
                 this.JwImageAwesome_Publish_Loading.Content = strProgressValue;
-            }), (DispatcherObject)this.JwImageAwesome_Publish_Loading, true, DispatcherPriority.Normal);
+            }, JwImageAwesome_Publish_Loading, true, DispatcherPriority.Normal);
         }
     }
 

@@ -246,7 +246,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             ModuleLink module = new ModuleLink();
             // Tag holds the link id rather than the text; it is set from SourceUrl in SetValue, so
             // this throws if the dialog opens before SetValue has run.
-            module.SetValue(TarAccountId, ((TextBlock)JwTextBlock_Target_Url).Tag.ToString(), 1024, "");
+            module.SetValue(TarAccountId, JwTextBlock_Target_Url.Tag.ToString(), 1024, "");
             if (ShellWindow.PopupShowDialog("编辑落地页", module, Window.GetWindow(this)))
             {
                 string content = module.GetValue().Data.Value;
@@ -259,15 +259,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     SetPublisState(Image_State_Url, ECopyLocalStatus.Falied, "目标地址不能为空");
                 }
 
-                ((TextBlock)JwTextBlock_Target_Url).Text = content;
-                ((TextBlock)JwTextBlock_Target_Url).Tag = contentId;
+                JwTextBlock_Target_Url.Text = content;
+                JwTextBlock_Target_Url.Tag = contentId;
 
                 if (LinkChangedEvent != null)
                 {
                     // The flag tells listeners whether the user asked for the link to apply to
                     // other creatives; SetLink is the receiving side and only updates when this
                     // creative's box is ticked.
-                    LinkChangedEvent(EMaterialType.Url, module.JwCheckBox_url.IsChecked == true, ((TextBlock)JwTextBlock_Target_Url).Tag.ToString());
+                    LinkChangedEvent(EMaterialType.Url, module.JwCheckBox_url.IsChecked == true, JwTextBlock_Target_Url.Tag.ToString());
                 }
             }
         }
@@ -286,12 +286,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void JwButton_Edit_Title_Click(object sender, RoutedEventArgs e)
         {
             var module = new ModuleIdeaTitle();
-            module.SetValue(((TextBlock)JwTextBlock_Target_IdeaTitle).Text);
+            module.SetValue(JwTextBlock_Target_IdeaTitle.Text);
             if (ShellWindow.PopupShowDialog("编辑创意标题", module, Window.GetWindow(this)))
             {
                 string value = module.Result.Data;
-                ((TextBlock)JwTextBlock_Target_IdeaTitle).Text = value;
-                ((TextBlock)JwTextBlock_Target_IdeaTitle).Tag = value;
+                JwTextBlock_Target_IdeaTitle.Text = value;
+                JwTextBlock_Target_IdeaTitle.Tag = value;
             }
         }
 
@@ -347,7 +347,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             //生成创意标题
             InvokeHelper.Invoke(() =>
             {
-                ideaTitleName = Prilarix.Baidu.Feed.Client.Common.StringHelper.ReplaceSpecialChar(((TextBlock)JwTextBlock_Target_IdeaTitle).Text);
+                ideaTitleName = Prilarix.Baidu.Feed.Client.Common.StringHelper.ReplaceSpecialChar(JwTextBlock_Target_IdeaTitle.Text);
                 // The state image Tag holds the ECopyLocalStatus set by SetPublisState; an
                 // untouched image has no Tag and converts to whatever status the default maps to,
                 // which is treated as not ready.
@@ -363,7 +363,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 else
                 {
                     //获取敲定的创意标题
-                    packwordId = MyConvert.ToLong(((FrameworkElement)JwTextBlock_Target_IdeaTitle).Tag);
+                    packwordId = MyConvert.ToLong(JwTextBlock_Target_IdeaTitle.Tag);
                 }
 
                 //判断网址地址
@@ -391,7 +391,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The landing page shown in the target row replaces the copied source URL, so an
                 // edit made in the link dialog is what gets sent.
                 if (sourceContent != null)
-                    sourceContent.Url = ((TextBlock)JwTextBlock_Target_Url).Text;
+                    sourceContent.Url = JwTextBlock_Target_Url.Text;
             });
 
 
@@ -442,8 +442,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // background parsing starts.
             if (data.Material == null) return;
 
-            ((TextBlock)JwTextBlock_Source_IdeaTitle).Text = data.IdeaName;
-            ((TextBlock)JwTextBlock_Source_Url).Text = data.Material?.Url;
+            JwTextBlock_Source_IdeaTitle.Text = data.IdeaName;
+            JwTextBlock_Source_Url.Text = data.Material?.Url;
 
             SourceIdeaTitle = data.IdeaName;
             SourceUrl = data.Material?.Url;
@@ -454,8 +454,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 InvokeHelper.Invoke(() =>
                 {
                     ClearTarget();
-                    ((TextBlock)JwTextBlock_Target_IdeaTitle).Tag = data.IdeaName;
-                    ((TextBlock)JwTextBlock_Target_Url).Tag = SourceUrl;
+                    JwTextBlock_Target_IdeaTitle.Tag = data.IdeaName;
+                    JwTextBlock_Target_Url.Tag = SourceUrl;
                 }, this);
 
                 // A missing or zero video id skips the name lookup.
@@ -751,7 +751,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 if (JwCheckBox_Idea.IsChecked == true)
                 {
-                    ((TextBlock)JwTextBlock_Target_Url).Text = link;
+                    JwTextBlock_Target_Url.Text = link;
                 }
             }
         }
@@ -765,8 +765,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             val = isCanEdit ? Visibility.Visible : Visibility.Hidden;
 
             //设置编辑按钮是否开放
-            ((UIElement)JwButton_Edit_Idea).Visibility = val;
-            ((UIElement)JwButton_Edit_Url).Visibility = val;
+            JwButton_Edit_Idea.Visibility = val;
+            JwButton_Edit_Url.Visibility = val;
         }
 
 
@@ -785,8 +785,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 state = ECopyLocalStatus.Sucessed;
             }
-            ((TextBlock)JwTextBlock_Target_IdeaTitle).Text = SourceIdeaTitle;
-            ((TextBlock)JwTextBlock_Target_Url).Text = SourceUrl;
+            JwTextBlock_Target_IdeaTitle.Text = SourceIdeaTitle;
+            JwTextBlock_Target_Url.Text = SourceUrl;
 
             SetPublisState(Image_State_IdeaTitle, state, msg);
 
@@ -830,10 +830,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         break;
                 }
 
-                ((TextBlock)JwTextBlock_Publish_IdeaTitle).Foreground = brush;
-                ((TextBlock)JwTextBlock_Publish_IdeaTitle).Text = value;
-                ((FrameworkElement)JwTextBlock_Publish_IdeaTitle).Tag = state;
-                ((FrameworkElement)JwTextBlock_Publish_IdeaTitle).ToolTip = des;
+                JwTextBlock_Publish_IdeaTitle.Foreground = brush;
+                JwTextBlock_Publish_IdeaTitle.Text = value;
+                JwTextBlock_Publish_IdeaTitle.Tag = state;
+                JwTextBlock_Publish_IdeaTitle.ToolTip = des;
             }, JwTextBlock_Publish_IdeaTitle);
 
         }

@@ -242,7 +242,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The download counts as successful if the request reports Running or the
                 // destination file already exists on disk. Either way, the local copy is hashed
                 // for Md5.
-                if (MyRequest.GetDown(new Prilarix.Common.Progress("素材上传" + result.Data.Url, (ProgressRunEventHandler)null), result.Data.Url, Encoding.UTF8, destinationFile) == ProgressState.Running || File.Exists(destinationFile))
+                if (MyRequest.GetDown(new Prilarix.Common.Progress("素材上传" + result.Data.Url, null), result.Data.Url, Encoding.UTF8, destinationFile) == ProgressState.Running || File.Exists(destinationFile))
                 {
                     item = new ImageSelectorItem()
                     {

@@ -147,7 +147,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
 
             //抽帧
-            ImageVideo imageVideo = (state.TaskParam as object[])[0] as ImageVideo;
+            ImageVideo imageVideo = state.TaskParam[0] as ImageVideo;
 
             // This result is kept in the field, so the last finished extraction is left there
             // after the task ends.
@@ -1199,8 +1199,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         Image1Name = cutResult.Data.ImageName + $".{exName}",
                         Style = style,
                         ImageUrl = cutResult.Data.Url,
-                        Hieght = (int)cutResult.Data.Height,
-                        width = (int)cutResult.Data.Width
+                        Hieght = cutResult.Data.Height,
+                        width = cutResult.Data.Width
 
                     };
                     return new Result<ImageItem>
@@ -1233,8 +1233,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         Id = index + 1,
                         Image1 = item.Image,
-                        width = (int)item.Width,
-                        Hieght = (int)item.Height,
+                        width = item.Width,
+                        Hieght = item.Height,
                         Image1Name = item.VideoName,
                         VideoUri = item.VideoUri,
                         Style = style,

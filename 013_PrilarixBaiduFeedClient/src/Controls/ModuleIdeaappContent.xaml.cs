@@ -121,8 +121,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             h_IdeaContent.IdeaTypeInt = ideatypeint;
 
             SetDesc(ideatypeint);
-            ((Button)this.JwButton_Img1Select).Content = "选择图片";
-            ((Button)this.JwButton_Img2Select).Content = "选择图片";
+            JwButton_Img1Select.Content = "选择图片";
+            JwButton_Img2Select.Content = "选择图片";
             if (ideatypeint == 404 || ideatypeint == 403)
             {//单图贴片，双图、全屏文字
                 panel_HalfTitle.Visibility = Visibility.Collapsed;
@@ -133,8 +133,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 panel_HalfTitle.Visibility = Visibility.Collapsed;
 
-                ((Button)this.JwButton_Img2Select).Content = "选择封面(选填)";
-                ((Button)this.JwButton_Img1Select).Content = "选择视频";
+                JwButton_Img2Select.Content = "选择封面(选填)";
+                JwButton_Img1Select.Content = "选择视频";
 
             }
             else

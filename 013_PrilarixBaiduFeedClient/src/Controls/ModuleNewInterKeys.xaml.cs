@@ -180,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             // All three levels of the picker are expanded with their ancestors so the selected
             // tree can show every pick under its full parent chain.
-            List<string> keys = GetKeys(this.datasource_src, list.Select((KeyValueUnionItem a) => ((KeyValueItem)a).Key).ToList());
+            List<string> keys = GetKeys(this.datasource_src, list.Select((KeyValueUnionItem a) => a.Key).ToList());
             // FindSourceItem returns null for a key that is not in datasource_src.
             dataSource.AddRange(keys.Select(FindSourceItem));
             JwUnionBoxSelectedTree_Interest.SetDataSource(dataSource);
@@ -198,7 +198,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Collects the parents of the given keys and recurses upward, so a pick deep in the
             // tree brings its whole chain of ancestors. For example, if item "30" has parent "3"
             // and "3" has parent "", then GetKeys(["30"]) returns "3" and "30".
-            List<string> list = datas.FindAll(a => keys.Contains(((KeyValueItem)a).Key)).Select(a => a.Parent).ToList();
+            List<string> list = datas.FindAll(a => keys.Contains(a.Key)).Select(a => a.Parent).ToList();
             if (list != null && list.Count > 0)
             {
                 foreach (string item in list)
@@ -291,7 +291,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 KeyValueUnionItem keyValueUnionItem = new KeyValueUnionItem();
                 keyValueUnionItem.Key = item.Key.ToString();
-                ((KeyValueItem)keyValueUnionItem).Value = item.Value.desc;
+                keyValueUnionItem.Value = item.Value.desc;
                 // Only level 1 categories get an empty Parent. Every other level points at pId,
                 // which is what lets GetKeys walk up the tree.
                 if (item.Value.level != 1)

@@ -105,7 +105,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The single-account overload wraps the id in a list so AccId has the same shape for
             // both overloads.
             AccId = new List<long> { accountId };
-            (JwTextBox_OjbectLink.JwTextBox_Name as System.Windows.Controls.TextBox).Text = value as string;
+            JwTextBox_OjbectLink.JwTextBox_Name.Text = value as string;
             // The subject is pushed to the page grid before its value is set, so the grid loads
             // with the current scenario.
             ModuleSitePage_Selector.SetSubject(_subject);
@@ -135,7 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <param name="tip"></param>
         public void SetTip(string tip)
         {
-            (JwTextBlock_Tip as TextBlock).Text = tip;
+            JwTextBlock_Tip.Text = tip;
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // SelectType 1 marks a single typed link and 2 a batch; it stays 0 only on the
                     // early return.
                     SelectType = 1;
-                    value.Value = (JwTextBox_OjbectLink.JwTextBox_Name as System.Windows.Controls.TextBox).Text;
+                    value.Value = JwTextBox_OjbectLink.JwTextBox_Name.Text;
                     if (string.IsNullOrEmpty(value.Value))
                     {
                         state = ResultState.Fail;

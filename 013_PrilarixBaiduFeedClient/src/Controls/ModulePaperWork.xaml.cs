@@ -91,7 +91,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private List<ModuleArctile> GetAllData()
         {
-            var data = ((Table)XiaoLu.Article)
+            var data = XiaoLu.Article
                     .Select(XiaoLu.Article.Text,
                             XiaoLu.Article.Id)
                     .ExecuteDataReader(XiaoLu.GetDBIndex());
@@ -108,7 +108,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Runs one tag query per manuscript, so loading N manuscripts costs N+1 round trips.
             foreach (var model in models)
             {
-                var cmd = ((Table)XiaoLu.ArticleTagRelation).Select(XiaoLu.ArticleTagRelation.TagId);
+                var cmd = XiaoLu.ArticleTagRelation.Select(XiaoLu.ArticleTagRelation.TagId);
 
                 cmd.WhereBuilder = XiaoLu.ArticleTagRelation.ArticleId == model.Id;
                 foreach (var row in cmd.ExecuteDataReader(XiaoLu.GetDBIndex()).Read())

@@ -98,8 +98,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         ApkName = planListItem[BaiduFeed.Plan.ApkName].ToString(),
                         AppName = planListItem[BaiduFeed.Plan.AppName].ToString(),
                         AppUrl = planListItem[BaiduFeed.Plan.AppUrl].ToString(),
-                        DocId = (long?)MyConvert.ToLong(planListItem[BaiduFeed.Plan.DocId]),
-                        ChannelId = (long?)MyConvert.ToLong(planListItem[BaiduFeed.Plan.ChannelId]),
+                        DocId = MyConvert.ToLong(planListItem[BaiduFeed.Plan.DocId]),
+                        ChannelId = MyConvert.ToLong(planListItem[BaiduFeed.Plan.ChannelId]),
                     };
                     // _gridItems is a field that is never cleared, so calling GetValue a second
                     // time adds the selection again.

@@ -166,7 +166,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             if (isImage)
             {
-                SelectImage(((FrameworkElement)btn).Tag.ToString(), onSizes);
+                SelectImage(btn.Tag.ToString(), onSizes);
             }
             else
             {
@@ -218,7 +218,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         Content.Image1Path = item.Image;
                         Content.Image1Url = item.ImageUrl;
                         Content.Image1 = item.Image;
-                        Image1.Source = (ImageSource)ImageHelper.LoadImageFile(item.Image);
+                        Image1.Source = ImageHelper.LoadImageFile(item.Image);
                         Image1.ToolTip = item.ImageName;
                         imageResult.Image1 = item.Image;
                         imageResult.Image1 = item.Image;
@@ -231,7 +231,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             Content.Image2Path = item.Image;
                             Content.Image2Url = item.ImageUrl;
                             Content.Image2 = item.Image;
-                            Image2.Source = (ImageSource)ImageHelper.LoadImageFile(item.Image);
+                            Image2.Source = ImageHelper.LoadImageFile(item.Image);
                             Image2.ToolTip = item.ImageName;
                             imageResult.Image2 = item.Image;
                             imageResult.Image2 = item.Image;
@@ -254,7 +254,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         Content.Image3Path = item.Image;
                         Content.Image3Url = item.ImageUrl;
                         Content.Image3 = item.Image;
-                        Image3.Source = (ImageSource)ImageHelper.LoadImageFile(item.Image);
+                        Image3.Source = ImageHelper.LoadImageFile(item.Image);
                         Image3.ToolTip = item.ImageName;
                         imageResult.Image3 = item.Image;
                         imageResult.Image3Name = item.ImageName;
@@ -289,7 +289,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // panel-1 preview and the Poster that SetValue shows later.
                     foreach (var item in data)
                     {
-                        Image1.Source = (ImageSource)ImageHelper.LoadImageFile(item.ThumbnailImagePath);
+                        Image1.Source = ImageHelper.LoadImageFile(item.ThumbnailImagePath);
                         Image1.ToolTip = item.VideoName;
                         imageResult.Image1 = item.Image;
                         imageResult.Image1 = item.ThumbnailImagePath;
@@ -416,21 +416,21 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 if (value.VideoID != null)
                 {
-                    this.Image1.Source = (ImageSource)ImageHelper.LoadImageFile(value.Poster);
+                    this.Image1.Source = ImageHelper.LoadImageFile(value.Poster);
                 }
             }
 
             if (!string.IsNullOrEmpty(value.Image1Path))
             {
-                this.Image1.Source = (ImageSource)ImageHelper.LoadImageFile(value.Image1Path);
+                this.Image1.Source = ImageHelper.LoadImageFile(value.Image1Path);
             }
             if (!string.IsNullOrEmpty(value.Image2Path))
             {
-                this.Image2.Source = (ImageSource)ImageHelper.LoadImageFile(value.Image2Path);
+                this.Image2.Source = ImageHelper.LoadImageFile(value.Image2Path);
             }
             if (!string.IsNullOrEmpty(value.Image3Path))
             {
-                this.Image3.Source = (ImageSource)ImageHelper.LoadImageFile(value.Image3Path);
+                this.Image3.Source = ImageHelper.LoadImageFile(value.Image3Path);
             }
 
         }

@@ -49,7 +49,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The task parameter is taken as an object array whose first element is the
                 // ImageVideo control queued in ChoiceIsFrameVideo.
-                ImageVideo imgvideo = (item.TaskParam as object[])[0] as ImageVideo;
+                ImageVideo imgvideo = item.TaskParam[0] as ImageVideo;
                 this.coverImage = Prilarix.Baidu.Feed.Client.Common.ExportHelper.GetExtractImages(imgvideo._dateSetVideo);
                 // The control is reset with the extracted cover before res is called, and only
                 // then is the cover registered, so the list never holds a cover the control has

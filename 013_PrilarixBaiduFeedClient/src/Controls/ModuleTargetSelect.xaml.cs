@@ -182,7 +182,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
                 foreach (var item in items) {
                     currentFeedInfo = new AtpFeedInfo {
                         AtpFeedName = item.Name,
-                        Count = MyConvert.ToLong((object)item.coverageSize, 0L)
+                        Count = MyConvert.ToLong(item.coverageSize, 0L)
                     };
                     long idx = item.TargetpackageId;
                     // Rows are read for this package id under the single accountId picked above.
@@ -329,7 +329,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
             // accounts and plans again alongside the earlier ones.
             targetItems = new List<ModuleTargetSelectItem>();
             this.ObjectiveType = objType;
-            unionItems.AddRange(accDic.Select(a => new KeyValueUnionItem(a.Key, a.Value, (string)null, null)));
+            unionItems.AddRange(accDic.Select(a => new KeyValueUnionItem(a.Key, a.Value, null, null)));
             foreach (var item in accDic) {
 
                 // A set per account, because the query returns one row per group. Without it a

@@ -170,10 +170,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             this.listPages.Add(this.listAll[index]);
                     }
                 }
-                this.ListView_VideoItems.ItemsSource = (System.Collections.IEnumerable)this.listPages;
+                this.ListView_VideoItems.ItemsSource = listPages;
             }
             else
-                this.ListView_VideoItems.ItemsSource = (System.Collections.IEnumerable)this.listAll;
+                this.ListView_VideoItems.ItemsSource = listAll;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,10 +191,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             this.structsOfAccount.Add(this.structsOfWangpan[index]);
                     }
                 }
-                this.ListView_VideoList.ItemsSource = (System.Collections.IEnumerable)this.structsOfAccount;
+                this.ListView_VideoList.ItemsSource = structsOfAccount;
             }
             else
-                this.ListView_VideoList.ItemsSource = (System.Collections.IEnumerable)this.structsOfWangpan;
+                this.ListView_VideoList.ItemsSource = structsOfWangpan;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -219,7 +219,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                ApplicationModel.ModelLocator.logger.Error((object)LanguageHelper.Language["common_AddVideo_Error"], ex);
+                ApplicationModel.ModelLocator.logger.Error(LanguageHelper.Language["common_AddVideo_Error"], ex);
             }
         }
 
@@ -236,14 +236,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return;
                 string removedName;
                 // Removes the name cached for this URI so that a stale name is not shown again.
-                VideoCache.m_VideoInfoCacheDic.TryRemove((string)(MyUri)tag.VideoUri, out removedName);
+                VideoCache.m_VideoInfoCacheDic.TryRemove((string)tag.VideoUri, out removedName);
                 this.dicMd5.Remove(tag.Md5);
                 this.myItemsSource.Remove(tag);
                 StackPanelVisibility();
             }
             catch (Exception ex)
             {
-                ApplicationModel.ModelLocator.logger.Error((object)LanguageHelper.Language["common_Remove_Video_Error"], ex);
+                ApplicationModel.ModelLocator.logger.Error(LanguageHelper.Language["common_Remove_Video_Error"], ex);
             }
         }
 
@@ -294,16 +294,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 moduleSetValue.JwCheckBox_url.Visibility = Visibility.Collapsed;
                 moduleSetValue.SetTipName(LanguageHelper.Language["page_image_DialogModuleSetValue_TipName_Edit"], 50, false);
                 moduleSetValue.SetValue(tag.VideoNameWithoutExtension);
-                if (ShellWindow.PopupShowDialog(LanguageHelper.Language["page_image_JwButtonEdit_Title"], moduleSetValue, Window.GetWindow((DependencyObject)this))) {
+                if (ShellWindow.PopupShowDialog(LanguageHelper.Language["page_image_JwButtonEdit_Title"], moduleSetValue, Window.GetWindow(this))) {
                    // Only the base name is editable. The extension is always kept, and the cached
                    // name follows the change.
                    tag.VideoName = moduleSetValue.GetValue().Data+ "." + tag.Extension;
-                    VideoCache.m_VideoInfoCacheDic[(string)(MyUri)tag.VideoUri] = tag.VideoName;
+                    VideoCache.m_VideoInfoCacheDic[(string)tag.VideoUri] = tag.VideoName;
                 }
             }
             catch (Exception ex)
             {
-                ApplicationModel.ModelLocator.logger.Error((object)LanguageHelper.Language["common_Edit_Video_Error"], ex);
+                ApplicationModel.ModelLocator.logger.Error(LanguageHelper.Language["common_Edit_Video_Error"], ex);
             }
         }
 
@@ -345,7 +345,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         IsAdd = true
                     });
-                this.MyItemsControl.ItemsSource = (System.Collections.IEnumerable)this.myItemsSource;
+                this.MyItemsControl.ItemsSource = myItemsSource;
                 StackPanelVisibility();
             }
         }
@@ -371,7 +371,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                ApplicationModel.ModelLocator.logger.Error((object)LanguageHelper.Language["common_GetLoadThumbnailImage_Error"], ex);
+                ApplicationModel.ModelLocator.logger.Error(LanguageHelper.Language["common_GetLoadThumbnailImage_Error"], ex);
                 return null;
             }
         }
@@ -441,11 +441,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         exist = true;
                         _v.Image = _v.ThumbnailImagePath;
-                        Prilarix.Control.InvokeHelper.BeginInvoke((DispatcherObject)this.ListView_VideoItems, new Action(() => this.listAll.Add(_v)), "");
+                        Prilarix.Control.InvokeHelper.BeginInvoke(ListView_VideoItems, new Action(() => this.listAll.Add(_v)), "");
                     }
                 }
             }
-            Prilarix.Control.InvokeHelper.BeginInvoke((DispatcherObject)this.ListView_VideoItems, new Action(delegate ()
+            Prilarix.Control.InvokeHelper.BeginInvoke(ListView_VideoItems, new Action(delegate ()
             {
                 this.StackPanel_MederliaDatasEmpty.Visibility = exist ? Visibility.Collapsed : Visibility.Visible;
             }), "");
@@ -498,7 +498,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // Duration and Capacity fields: 3 to 5 inclusive, and a Capacity of at
                             // most 20. Any other item is checked against file properties read from
                             // disk.
-                            if (((MyUri)videoItem.VideoUri).Uri.Contains("百度激励视频"))
+                            if (videoItem.VideoUri.Uri.Contains("百度激励视频"))
                             { 
                                 if (videoItem.Duration < 3)
                                 {
@@ -516,8 +516,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             else
                             {
                                 List<string> videoDetail = new List<string>();
-                                videoDetail.Add(MaterialHelper.GetDetailsOf(((MyUri)videoItem.VideoUri).Uri, 27));
-                                videoDetail.Add(MaterialHelper.GetDetailsOf(((MyUri)videoItem.VideoUri).Uri, 1));
+                                videoDetail.Add(MaterialHelper.GetDetailsOf(videoItem.VideoUri.Uri, 27));
+                                videoDetail.Add(MaterialHelper.GetDetailsOf(videoItem.VideoUri.Uri, 1));
                                 // The duration property text is split on ':' and expected to have
                                 // at least three parts. Fewer parts throw here, and ItemFilter
                                 // does not catch that.
@@ -715,7 +715,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 else if (this.JwTabControl_Video.SelectedIndex == 2 && this.MyItemsControl.Items.Count > 0)
                 {
                     bool flag = true;
-                    foreach (VideoSelectorItem myItem in (System.Collections.IEnumerable)this.MyItemsControl.Items)
+                    foreach (VideoSelectorItem myItem in MyItemsControl.Items)
                     {
                         // The first item is the IsAdd placeholder and is skipped. Every later item
                         // must match a size and, for 405/406, the length and size rules.
@@ -741,8 +741,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 if (typeInt == 405 || typeInt == 406)
                                 {
                                     List<string> videoDetail = new List<string>();
-                                    videoDetail.Add(MaterialHelper.GetDetailsOf(((MyUri)myItem.VideoUri).Uri, 27));
-                                    videoDetail.Add(MaterialHelper.GetDetailsOf(((MyUri)myItem.VideoUri).Uri, 1));
+                                    videoDetail.Add(MaterialHelper.GetDetailsOf(myItem.VideoUri.Uri, 27));
+                                    videoDetail.Add(MaterialHelper.GetDetailsOf(myItem.VideoUri.Uri, 1));
                                     string[] Duration = videoDetail[0].Split(':');
                                     if (Duration[0] + Duration[1] != "00:00" || System.Convert.ToInt32(Duration[2]) < 3 || System.Convert.ToInt32(Duration[2]) > 5)
                                         return this.Result.Fail(LanguageHelper.Language["page_Shuangmei_MaterialTime"]);

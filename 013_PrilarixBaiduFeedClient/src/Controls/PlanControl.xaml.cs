@@ -650,7 +650,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     searchIndexList.Add(searchIndex);
                     // The report statistics table is registered for each account index, so the
                     // left join in the search and summary commands can resolve it.
-                    DBKeyHelper.ReportStatis((TableReportStatis)BaiduFeed.PlanReportConvertStatis, searchIndex.Index);
+                    DBKeyHelper.ReportStatis(BaiduFeed.PlanReportConvertStatis, searchIndex.Index);
                 }
                 _cache.Sort = conditions.Sort;
                 return searchIndexList.ToArray();

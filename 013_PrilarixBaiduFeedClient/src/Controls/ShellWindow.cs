@@ -42,7 +42,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			}
 			else
 			{
-				(popup as Window).Owner = owner;
+				popup.Owner = owner;
 				popup.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 			}
 

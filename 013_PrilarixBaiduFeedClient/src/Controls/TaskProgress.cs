@@ -348,7 +348,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // A Value of -1 is treated as zero, so it never lowers the success count. Other values
             // add to succCount. This count is not guarded by the lock used in ReportValue.
-            succCount += MyConvert.ToInt((object)a.Value, 0) == -1 ? 0 : MyConvert.ToInt((object)a.Value, 0);
+            succCount += MyConvert.ToInt(a.Value, 0) == -1 ? 0 : MyConvert.ToInt(a.Value, 0);
             InvokeHelper.BeginInvoke(() =>
             {
                 this.ProgressBar_Default.Value = a.ProgressValue;

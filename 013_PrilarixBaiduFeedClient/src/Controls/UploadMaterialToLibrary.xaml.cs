@@ -68,7 +68,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				JwButton btn = a as JwButton;
 				if (btn == null)
 					return;
-				MUploadMaterialToLibraryItem _MaterialItem = (btn as FrameworkElement).Tag as MUploadMaterialToLibraryItem;
+				MUploadMaterialToLibraryItem _MaterialItem = btn.Tag as MUploadMaterialToLibraryItem;
 				if (_MaterialItem == null)
 					return;
 				// Kept disabled until this row's upload finishes, so one row can't be sent twice

@@ -126,7 +126,7 @@ namespace FeedHelpers
 				}
 
 				DBIndex dBIndex = DBKeyHelper.GetDBIndex(aid);
-				var cmd = ((Table)Group).Select(GroupList.PlanId);
+				var cmd = Group.Select(GroupList.PlanId);
 				if (subject != null)
 				{
 					cmd.WhereBuilder = (WhereBuilder)(Plan.Subject == subject);
@@ -141,7 +141,7 @@ namespace FeedHelpers
 					return new List<KeyValueItem>();
 				}
 
-				var infoTmp = ((Table)PlanList).Select(PlanList.PlanId, PlanList.PlanName);
+				var infoTmp = PlanList.Select(PlanList.PlanId, PlanList.PlanName);
 				// Plan ids come from group rows, so only plans that have at least one group are
 				// listed.
 				infoTmp.WhereBuilder = PlanList.PlanId == lstTmp.Select(x => (long)x[GroupList.PlanId]).ToArray();
@@ -180,7 +180,7 @@ namespace FeedHelpers
 					return list;
 				}
 				WhereBuilder where = new WhereBuilder();
-				Command cmdTmp = ((Table)Plan).Select(Plan.PlanId, Plan.CampaignType, PlanList.PlanName);
+				Command cmdTmp = Plan.Select(Plan.PlanId, Plan.CampaignType, PlanList.PlanName);
 				cmdTmp.Sort = new Sort(Plan.PlanId);
 				if (subject != null)
 				{
@@ -235,7 +235,7 @@ namespace FeedHelpers
 					return null;
 				}
 
-				var cmd = ((Table)GroupList).Select(GroupList.PlanId, GroupList.GroupName);
+				var cmd = GroupList.Select(GroupList.PlanId, GroupList.GroupName);
 				cmd.WhereBuilder = (WhereBuilder)(GroupList.GroupId == groupId);
 				var lstTmp = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(aid))?.Read();
 				if (lstTmp == null) { return null; }
@@ -293,9 +293,9 @@ namespace FeedHelpers
 					// null IdeaId through the left joins further down.
 					if (outType.Count > 0 && outType[0] == 0)
 					{
-						whereObj = GroupList.PlanId == planId & Idea.IdeaId == new Value((object)null);
+						whereObj = GroupList.PlanId == planId & Idea.IdeaId == new Value(null);
 					}
-					var cmdOut = ((Table)Idea).Select(IdeaList.GroupId);
+					var cmdOut = Idea.Select(IdeaList.GroupId);
 					cmdOut.WhereBuilder = whereObjOut;
 					var lstOut = cmdOut.ExecuteDataReader(DBKeyHelper.GetDBIndex(aid))?.Read();
 
@@ -325,7 +325,7 @@ namespace FeedHelpers
 				{
 					if (outType[0] == 0)
 					{
-						var cmdA = ((Table)Group).Select(Group.GroupId, GroupList.GroupName, Group.Bidtype);
+						var cmdA = Group.Select(Group.GroupId, GroupList.GroupName, Group.Bidtype);
 						cmdA.WhereBuilder = whereObj;
 						cmdA.Sort = new Sort(Plan.PlanId);
 						cmdA.InnerJoin(GroupList, new ColumnPair(GroupList.GroupId, Group.GroupId));
@@ -338,7 +338,7 @@ namespace FeedHelpers
 					}
 					else
 					{
-						var cmdB = ((Table)Group).Select(Group.GroupId, GroupList.GroupName, Group.Bidtype);
+						var cmdB = Group.Select(Group.GroupId, GroupList.GroupName, Group.Bidtype);
 						cmdB.WhereBuilder = whereObj;
 						cmdB.Sort = new Sort(Plan.PlanId);
 						lstTmp = cmdB.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, aid))?.Read();
@@ -346,7 +346,7 @@ namespace FeedHelpers
 				}
 				else
 				{
-					var cmdC = ((Table)Group).Select(Group.GroupId, GroupList.GroupName, Group.Bidtype);
+					var cmdC = Group.Select(Group.GroupId, GroupList.GroupName, Group.Bidtype);
 					cmdC.WhereBuilder = whereObj;
 					cmdC.Sort = new Sort(Plan.PlanId);
 					lstTmp = cmdC.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, aid))?.Read();
@@ -405,7 +405,7 @@ namespace FeedHelpers
 					}
 				}
 
-				var cmdTmp = ((Table)Video).Select(Video.VideoName, Video.Duration, Video.Url, Video.Thumbnail, Video.VideoId, Video.Width, Video.Height);
+				var cmdTmp = Video.Select(Video.VideoName, Video.Duration, Video.Url, Video.Thumbnail, Video.VideoId, Video.Width, Video.Height);
 				cmdTmp.WhereBuilder = where;
 
 				var tmpList = cmdTmp.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, aid))?.Read();
@@ -475,7 +475,7 @@ namespace FeedHelpers
 
 				WhereBuilder whereObj = (WhereBuilder)(Video.VideoId == videoId);
 
-				var cmd = ((Table)Video).Select(Video.Thumbnail, Video.PreviewUrl);
+				var cmd = Video.Select(Video.Thumbnail, Video.PreviewUrl);
 				cmd.WhereBuilder = whereObj;
 
 				var lstTmp = cmd.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, aid))?.Read();
@@ -494,7 +494,7 @@ namespace FeedHelpers
 					list.Add(new KeyValueItem
 					{
 						Value = videoThumTmp.ToString(),
-						Tag = (Object)videoIdTmp,
+						Tag = videoIdTmp,
 						Key = videoPreviewUrl.ToString()
 					});
 				}
@@ -521,7 +521,7 @@ namespace FeedHelpers
 				if (aid <= 0) { return null; }
 				WhereBuilder whereObj = (WhereBuilder)(Video.VideoId == videoId);
 
-				var cmd = ((Table)Video).Select(Video.Url);
+				var cmd = Video.Select(Video.Url);
 				cmd.WhereBuilder = whereObj;
 
 				var lstTmp = cmd.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, aid))?.Read();
@@ -537,7 +537,7 @@ namespace FeedHelpers
 					list.Add(new KeyValueItem
 					{
 						Value = videoThumTmp.ToString(),
-						Tag = (Object)videoIdTmp,
+						Tag = videoIdTmp,
 					});
 				}
 			}
@@ -560,7 +560,7 @@ namespace FeedHelpers
 			string md5;
 			// The cached MD5 is removed before the crop runs, so a second crop of the same request
 			// never sees it again.
-			GetVideoMd5Cache().TryRemove((string)(MyUri)requestTask, out md5);
+			GetVideoMd5Cache().TryRemove((string)requestTask, out md5);
 			VideoSimpleInfo videoInfo = MaterialStyleHelper.SmartCropVideo(aid, requestTask, md5);
 			if (videoInfo == null)
 			{
@@ -617,7 +617,7 @@ namespace FeedHelpers
 		internal static KeyValueItem GetLocalVideoByUrl(long aid, string url)
 		{
 			KeyValueItem item = null;
-			var cmd = ((Table)Video).Select(Video.VideoId, Video.VideoName);
+			var cmd = Video.Select(Video.VideoId, Video.VideoName);
 			cmd.WhereBuilder = (WhereBuilder)(Video.Url == url);
 			// There is no null-conditional here, unlike the other queries. A null reader throws,
 			// and this method has no catch.

@@ -119,9 +119,9 @@ namespace QuaveNor
 
             internal IdeaBfEdit ToEdit() => new IdeaBfEdit
             {
-                PlanId = planId == 0 ? (long?)null : planId,
-                GroupId = groupId == 0 ? (long?)null : groupId,
-                IdeaId = ideaId == 0 ? (long?)null : ideaId,
+                PlanId = planId == 0 ? null : planId,
+                GroupId = groupId == 0 ? null : groupId,
+                IdeaId = ideaId == 0 ? null : ideaId,
                 IdeaName = ideaName,
                 Materialstyle = materialstyle,
                 Pause = pause,
@@ -171,7 +171,7 @@ namespace QuaveNor
         internal static DateTime? ToDate(string text)
         {
             if (string.IsNullOrEmpty(text)) return null;
-            return DateTime.TryParseExact(text, new[] { "yyyy-MM-dd", "yyyyMMdd" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : (DateTime?)null;
+            return DateTime.TryParseExact(text, new[] { "yyyy-MM-dd", "yyyyMMdd" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : null;
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.AccountSelector
                 grid_main.Width = 270;
                 grid_main.SnapsToDevicePixels = true;
                 Rectangle rectangle_3 = new Rectangle();
-                rectangle_3.Fill = (Brush)SystemColors.WindowBrush;
+                rectangle_3.Fill = SystemColors.WindowBrush;
                 rectangle_3.Effect = new DropShadowEffect { BlurRadius = 15.0, Opacity = 0.2, ShadowDepth = 0.0 };
                 // FindResource throws if the brush key is not in scope; the catch below then logs
                 // it and leaves the popup without content and the button without a Click handler.

@@ -164,7 +164,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                         {
                             // The collection is bound to the ListBox, so removal has to run on the
                             // UI thread.
-                            InvokeHelper.BeginInvoke((System.Action)delegate
+                            InvokeHelper.BeginInvoke(delegate
                             {
                                 DownloadDetail curDownload = null;
                                 foreach (DownloadDetail item in _downloadDetails)
@@ -195,7 +195,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                     }
                     else
                     {
-                        InvokeHelper.Invoke((System.Action)delegate
+                        InvokeHelper.Invoke(delegate
                         {
                             var actionType = _addOrUpdateAccount ? "新增" : "更新";
                             TrackingManager.ClickAsync(ETrackCode.PopUpClick, 1001001, Lang.Get("k18380"), actionType);

@@ -206,48 +206,48 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
 				ocpc.PayMode = (int?)dataReaderItem[BaiduFeed.GroupOcpcSetting.PayMode];
 				result.Ocpc = ocpc;
 				AudienceType audience = new AudienceType();
-				audience.Age = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Age], null);
-				audience.Sex = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.Sex], null);
-				audience.Education = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Education], null);
-				audience.Region = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Region], null);
-				audience.IntentTag = DeserializeArray<IntentTag>((object)dataReaderItem[BaiduFeed.MaterialAudience.IntentTag]);
-				audience.IntentIntension = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.IntentIntension], null);
-				audience.Keywords = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Keywords], new string[0]);
-				audience.KeywordsExtend = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.KeywordsExtend], null);
+				audience.Age = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Age], null);
+				audience.Sex = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.Sex], null);
+				audience.Education = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Education], null);
+				audience.Region = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Region], null);
+				audience.IntentTag = DeserializeArray<IntentTag>(dataReaderItem[BaiduFeed.MaterialAudience.IntentTag]);
+				audience.IntentIntension = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.IntentIntension], null);
+				audience.Keywords = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Keywords], new string[0]);
+				audience.KeywordsExtend = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.KeywordsExtend], null);
 				// Defaults depend on the field. Some lists fall back to { DefaultItem }, some to
 				// an empty array, and some to null, and the API model receives whichever was
 				// chosen. Keep the same default when adding a field in both converters.
-				audience.ArticleType = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.ArticleType], new string[] { DefaultItem });
-				audience.Place = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Place], new string[] { DefaultItem });
-				audience.BizArea = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.BizArea], new string[] { DefaultItem });
-				audience.CustomArea = DeserializeArray<CustomArea>((object)dataReaderItem[BaiduFeed.MaterialAudience.CustomArea]);
-				audience.Useractiontype = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Useractiontype], null);
-				audience.Device = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Device], null);
+				audience.ArticleType = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.ArticleType], new string[] { DefaultItem });
+				audience.Place = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Place], new string[] { DefaultItem });
+				audience.BizArea = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.BizArea], new string[] { DefaultItem });
+				audience.CustomArea = DeserializeArray<CustomArea>(dataReaderItem[BaiduFeed.MaterialAudience.CustomArea]);
+				audience.Useractiontype = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Useractiontype], null);
+				audience.Device = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Device], null);
 				// For the bind-type and Net fields a missing value becomes 0, not null.
-				audience.Net = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.Net], 0);
+				audience.Net = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.Net], 0);
 				// App is stored as a JSON object text and parsed directly, with no fallback
 				// default.
 				audience.App = MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.App>((string)dataReaderItem[BaiduFeed.MaterialAudience.App]);
-				audience.Crowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Crowd], new string[0]);
-				audience.ExcludeCrowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeCrowd], new string[0]);
-				audience.MediaBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaBindType], 0);
-				audience.MediaCategoriesBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaCategoriesBindType], 0);
-				audience.MediaCategories = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaCategories], new string[0]);
-				audience.MediaidsBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaidsBindType], 0);
-				audience.MediaPackage = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaPackage], new string[] { DefaultItem });
-				audience.Mediaids = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Mediaids], new string[0]);
-				audience.NewInterests = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.NewInterests], new string[] { DefaultItem });
-				audience.AndroidVersion = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.AndroidVersion], new string[] { DefaultItem });
-				audience.IosVersion = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.IosVersion], new string[] { DefaultItem });
-				audience.LifeStage = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.LifeStage], new string[] { DefaultItem });
-				audience.CustomMediaPackage = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.CustomMediaPackage], null);
+				audience.Crowd = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Crowd], new string[0]);
+				audience.ExcludeCrowd = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.ExcludeCrowd], new string[0]);
+				audience.MediaBindType = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.MediaBindType], 0);
+				audience.MediaCategoriesBindType = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.MediaCategoriesBindType], 0);
+				audience.MediaCategories = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.MediaCategories], new string[0]);
+				audience.MediaidsBindType = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.MediaidsBindType], 0);
+				audience.MediaPackage = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.MediaPackage], new string[] { DefaultItem });
+				audience.Mediaids = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Mediaids], new string[0]);
+				audience.NewInterests = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.NewInterests], new string[] { DefaultItem });
+				audience.AndroidVersion = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.AndroidVersion], new string[] { DefaultItem });
+				audience.IosVersion = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.IosVersion], new string[] { DefaultItem });
+				audience.LifeStage = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.LifeStage], new string[] { DefaultItem });
+				audience.CustomMediaPackage = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.CustomMediaPackage], null);
 				audience.CustomAge = (string)dataReaderItem[BaiduFeed.MaterialAudience.CustomAge];
-				audience.AutoExpansion = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.AutoExpansion], null);
-				audience.DeeplinkOnly = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.DeeplinkOnly], null);
-				audience.AndroidBrands = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.AndroidBrands], null);
-				audience.MobilePhonePrice = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.MobilePhonePrice], null);
-				audience.ExcludeTrans = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTrans], null);
-				audience.ExcludeTransFilterTime = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTransFilterTime], null);
+				audience.AutoExpansion = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.AutoExpansion], null);
+				audience.DeeplinkOnly = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.DeeplinkOnly], null);
+				audience.AndroidBrands = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.AndroidBrands], null);
+				audience.MobilePhonePrice = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.MobilePhonePrice], null);
+				audience.ExcludeTrans = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTrans], null);
+				audience.ExcludeTransFilterTime = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTransFilterTime], null);
 				result.Audience = audience;
 				// Bid is cast to string before conversion, so the column must come back as text or
 				// null. An unparsable or null value yields 0.0.
@@ -301,48 +301,48 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
 				// AudienceType, and the caller is expected to go by the package id.
 				if (result.AudienceId == 0)
 				{
-					result.Audience.Age = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Age], null);
-					result.Audience.Sex = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.Sex], null);
-					result.Audience.Education = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Education], null);
-					result.Audience.Region = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Region], null);
-					result.Audience.IntentTag = DeserializeArray<IntentTag>((object)dataReaderItem[BaiduFeed.MaterialAudience.IntentTag]);
-					result.Audience.IntentIntension = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.IntentIntension], null);
-					result.Audience.Keywords = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Keywords], new string[0]);
-					result.Audience.KeywordsExtend = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.KeywordsExtend], null);
-					result.Audience.ArticleType = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.ArticleType], new string[] { DefaultItem });
-					result.Audience.Place = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Place], new string[] { DefaultItem });
-					result.Audience.BizArea = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.BizArea], new string[] { DefaultItem });
-					result.Audience.CustomArea = DeserializeArray<CustomArea>((object)dataReaderItem[BaiduFeed.MaterialAudience.CustomArea]);
-					result.Audience.Useractiontype = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Useractiontype], null);
-					result.Audience.Device = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Device], null);
-					result.Audience.Net = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.Net], 0);
-					result.Audience.ExcludeTrans = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTrans], null);
-					result.Audience.ExcludeTransFilterTime = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTransFilterTime], null);
+					result.Audience.Age = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Age], null);
+					result.Audience.Sex = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.Sex], null);
+					result.Audience.Education = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Education], null);
+					result.Audience.Region = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Region], null);
+					result.Audience.IntentTag = DeserializeArray<IntentTag>(dataReaderItem[BaiduFeed.MaterialAudience.IntentTag]);
+					result.Audience.IntentIntension = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.IntentIntension], null);
+					result.Audience.Keywords = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Keywords], new string[0]);
+					result.Audience.KeywordsExtend = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.KeywordsExtend], null);
+					result.Audience.ArticleType = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.ArticleType], new string[] { DefaultItem });
+					result.Audience.Place = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Place], new string[] { DefaultItem });
+					result.Audience.BizArea = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.BizArea], new string[] { DefaultItem });
+					result.Audience.CustomArea = DeserializeArray<CustomArea>(dataReaderItem[BaiduFeed.MaterialAudience.CustomArea]);
+					result.Audience.Useractiontype = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Useractiontype], null);
+					result.Audience.Device = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Device], null);
+					result.Audience.Net = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.Net], 0);
+					result.Audience.ExcludeTrans = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTrans], null);
+					result.Audience.ExcludeTransFilterTime = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTransFilterTime], null);
 					result.Audience.App = MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.App>((string)dataReaderItem[BaiduFeed.MaterialAudience.App]);
-					result.Audience.Crowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Crowd], new string[0]);
-					result.Audience.ExcludeCrowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeCrowd], new string[0]);
-					result.Audience.MediaBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaBindType], 0);
-					result.Audience.MediaCategoriesBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaCategoriesBindType], 0);
-					result.Audience.MediaCategories = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaCategories], new string[0]);
-					result.Audience.MediaidsBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaidsBindType], 0);
-					result.Audience.MediaPackage = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaPackage], new string[] { DefaultItem });
-					result.Audience.Mediaids = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Mediaids], new string[0]);
-					result.Audience.NewInterests = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.NewInterests], new string[] { DefaultItem });
-					result.Audience.AndroidVersion = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.AndroidVersion], new string[] { DefaultItem });
-					result.Audience.IosVersion = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.IosVersion], new string[] { DefaultItem });
-					result.Audience.LifeStage = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.LifeStage], new string[] { DefaultItem });
-					result.Audience.CustomMediaPackage = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.CustomMediaPackage], null);
+					result.Audience.Crowd = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Crowd], new string[0]);
+					result.Audience.ExcludeCrowd = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.ExcludeCrowd], new string[0]);
+					result.Audience.MediaBindType = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.MediaBindType], 0);
+					result.Audience.MediaCategoriesBindType = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.MediaCategoriesBindType], 0);
+					result.Audience.MediaCategories = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.MediaCategories], new string[0]);
+					result.Audience.MediaidsBindType = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.MediaidsBindType], 0);
+					result.Audience.MediaPackage = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.MediaPackage], new string[] { DefaultItem });
+					result.Audience.Mediaids = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.Mediaids], new string[0]);
+					result.Audience.NewInterests = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.NewInterests], new string[] { DefaultItem });
+					result.Audience.AndroidVersion = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.AndroidVersion], new string[] { DefaultItem });
+					result.Audience.IosVersion = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.IosVersion], new string[] { DefaultItem });
+					result.Audience.LifeStage = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.LifeStage], new string[] { DefaultItem });
+					result.Audience.CustomMediaPackage = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.CustomMediaPackage], null);
 					// This path turns the stored CustomAge JSON into comma text, for example
 					// "[18,24]" becomes "18,24". ToGroupEdit instead passes the stored text
 					// through unchanged, so the two results can differ for the same row.
-					result.Audience.CustomAge = JoinIntList((object)dataReaderItem[BaiduFeed.MaterialAudience.CustomAge]);
-					result.Audience.AutoExpansion = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.AutoExpansion], null);
-					result.Audience.DeeplinkOnly = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.DeeplinkOnly], null);
+					result.Audience.CustomAge = JoinIntList(dataReaderItem[BaiduFeed.MaterialAudience.CustomAge]);
+					result.Audience.AutoExpansion = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.AutoExpansion], null);
+					result.Audience.DeeplinkOnly = ToNullableInt(dataReaderItem[BaiduFeed.MaterialAudience.DeeplinkOnly], null);
 					// Here a missing AndroidBrands or MobilePhonePrice becomes { DefaultItem },
 					// while ToGroupEdit leaves them null for the same stored value. Change one
 					// method and the other will not follow.
-					result.Audience.AndroidBrands = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.AndroidBrands], new string[] { DefaultItem });
-					result.Audience.MobilePhonePrice = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.MobilePhonePrice], new string[] { DefaultItem });
+					result.Audience.AndroidBrands = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.AndroidBrands], new string[] { DefaultItem });
+					result.Audience.MobilePhonePrice = ToStringArray(dataReaderItem[BaiduFeed.MaterialAudience.MobilePhonePrice], new string[] { DefaultItem });
 				}
 				return result;
 			}

@@ -88,8 +88,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // rows. That row's id then drives a join from group to plan.
             var row = QuaveNor.Extensions.Find(iQ3HmB1Lyap.Read(),
                    d => MyConvert.ToLong(d[Prilarix.Data.V3.BaiduFeed.GroupList.GroupId]) == MyConvert.ToLong(dataItem.TargetValue.Value));
-            var command = ((Table)Prilarix.Data.V3.BaiduFeed.GroupList).Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.Plan.CampaignType });
-            command.InnerJoin((Table)Prilarix.Data.V3.BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
+            var command = BaiduFeed.GroupList.Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.Plan.CampaignType });
+            command.InnerJoin(BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupList.GroupId == (string)row[Prilarix.Data.V3.BaiduFeed.Group.GroupId]);
             // First() throws when the group has no plan row in the local database.
             return (int)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId))
@@ -114,7 +114,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 var packages = new List<int>();
                 if (sourceValue != null)
                 {
-                    var command = ((Table)Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage).Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes });
+                    var command = BaiduFeed.MaterialAudiencePackage.Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes });
                     command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.AtpFeedId == (Value)sourceValue.AtpFeedId);
                     // Ftypes holds a JSON list of ints for the source package. A missing row or a
                     // null value gives an empty list instead of an error.
@@ -157,7 +157,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             if (item != null)
                             {
                                 GetPlanSusject(item);
-                                var command = ((Table)Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage).Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes });
+                                var command = BaiduFeed.MaterialAudiencePackage.Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes });
                                 // The lookup still uses the source package of the item the dialog
                                 // was opened from, not each group's own package.
                                 command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.AtpFeedId == (Value)sourceValue.AtpFeedId);
@@ -223,7 +223,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                 oldValue.OnlineUrl = value;
                                 // The page name is filled in only when the URL already exists in
                                 // the site table. Otherwise the previous name is kept.
-                                var command = ((Table)Prilarix.Data.V3.BaiduFeed.BribevikSite).Select(new SqlColumn[3]
+                                var command = BaiduFeed.BribevikSite.Select(new SqlColumn[3]
                                  {
                                     (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.SiteId,
                                     (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.PageName,
@@ -259,7 +259,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 else
                 {
                     oldValue.OnlineUrl = linkModule.GetValue().Data.Value;
-                    var command = ((Table)Prilarix.Data.V3.BaiduFeed.BribevikSite).Select(new SqlColumn[3]
+                    var command = BaiduFeed.BribevikSite.Select(new SqlColumn[3]
                      {
                         (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.SiteId,
                         (SqlColumn) Prilarix.Data.V3.BaiduFeed.BribevikSite.PageName,
@@ -367,8 +367,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // result to ESubjectType.
             var row = QuaveNor.Extensions.Find(iQ3HmB1Lyap.Read(),
                     d => MyConvert.ToLong(d[Prilarix.Data.V3.BaiduFeed.GroupList.GroupId]) == MyConvert.ToLong(dataItem.GroupId));
-            var command = ((Table)Prilarix.Data.V3.BaiduFeed.GroupList).Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.Plan.Subject });
-            command.InnerJoin((Table)Prilarix.Data.V3.BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
+            var command = BaiduFeed.GroupList.Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.Plan.Subject });
+            command.InnerJoin(BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupList.GroupId == (string)row[Prilarix.Data.V3.BaiduFeed.Group.GroupId]);
             return (int)command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId))
                     .Read()
@@ -382,7 +382,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// <returns></returns>
         public string GetGroupOcpcLink(long sid)
         {
-            var command = ((Table)Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting).Select(new SqlColumn[2]
+            var command = BaiduFeed.GroupOcpcSetting.Select(new SqlColumn[2]
             {
                 (SqlColumn) Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.LpUrl,
                 (SqlColumn) Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.AppTransId

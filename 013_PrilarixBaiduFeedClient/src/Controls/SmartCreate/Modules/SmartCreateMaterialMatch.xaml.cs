@@ -440,7 +440,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                 JwButton btn = sender as JwButton;
                 // Edit reads the model from the node stored in the button's Tag. Delete and Copy
                 // read from Tag as well, but Delete also reads DataContext.
-                JwTreeViewItemV2 nodeEdit = (JwTreeViewItemV2)((FrameworkElement)btn).Tag;
+                JwTreeViewItemV2 nodeEdit = (JwTreeViewItemV2)btn.Tag;
                 ModelLevel modelLevell = new ModelLevel();
                 ModelLevel modelLe = (ModelLevel)nodeEdit.Tag;
                 modelLevell = modelLe.Copy();
@@ -487,7 +487,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                ModelLevel modelCopy = ((((FrameworkElement)(sender as JwButton)).Tag as JwTreeViewItemV2).Tag as ModelLevel).NewCopy();
+                ModelLevel modelCopy = (((sender as JwButton).Tag as JwTreeViewItemV2).Tag as ModelLevel).NewCopy();
                 // The copy name is "复制" followed by the date and time, down to the second. Two
                 // copies made in the same second give the same key, and IdeaData.Add then throws.
                 modelCopy.IdeaModel.TemplateName = "复制" + DateTime.Now.Date.ToString("yyyyMMdd") + DateTime.Now.TimeOfDay.ToString("hhmmss");
@@ -689,7 +689,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                JwTreeViewItemV2 nodeEdit = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeEdit = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 var modelshell = PreviewItemData.PlanData[nodeEdit.Value];
                 _modelLevel.DistributionLevel = EDistributionLevel.Plan;
                 PlanCreat popup_AddGroup = new PlanCreat((int)_modelLevel.SubjectType);
@@ -710,7 +710,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                JwTreeViewItemV2 nodeCopy = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeCopy = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 SmartCreatePlanModel planModel2;
                 if (PreviewItemData.PlanData.TryGetValue(nodeCopy.Value, out planModel2))
                 {
@@ -753,7 +753,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                JwTreeViewItemV2 nodeDelete = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeDelete = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 string key = nodeDelete.Value;
                 PreviewItemData.ItemDelete(key, EDistributionLevel.Plan);
                 PreviewItemData.PlanData.Remove(key);
@@ -835,7 +835,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
             try
             {
                 JwButton btn = sender as JwButton;
-                JwTreeViewItemV2 nodeEdit = ((FrameworkElement)btn).DataContext as JwTreeViewItemV2;
+                JwTreeViewItemV2 nodeEdit = btn.DataContext as JwTreeViewItemV2;
                 // The account id is read from the node's Parent, with 0 as the fallback. Find
                 // returns null when no audience has this name.
                 SmartCreateTargetingModel copyStrategDistri = PreviewItemData.TargetingData[MyConvert.ToLong(nodeEdit.Parent, 0)].Find(a => a.AudienceName == nodeEdit.Value);
@@ -856,7 +856,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                JwTreeViewItemV2 nodeCopy = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeCopy = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 SmartCreateTargetingModel copyStrategDistri = null;
                 foreach (var item in PreviewItemData.TargetingData[MyConvert.ToLong(nodeCopy.Parent, 0)])
                 {
@@ -888,7 +888,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
             int sum = 0;
             try
             {
-                JwTreeViewItemV2 nodeDelete = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeDelete = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 string key = nodeDelete.Value;
                 PreviewItemData.ItemDelete(key, EDistributionLevel.Targeting);
                 SmartCreateTargetingModel delMol = null;
@@ -997,7 +997,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                JwTreeViewItemV2 nodeEdit = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeEdit = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 SmartCreatePublicModel publicModel2 = PreviewItemData.PubData[nodeEdit.Value];
                 _modelLevel.DistributionLevel = EDistributionLevel.Public;
                 PublicCreat popup_AddGroup = new PublicCreat();
@@ -1015,7 +1015,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
             
                 try
             {
-                JwTreeViewItemV2 nodeCopy = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeCopy = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 SmartCreatePublicModel publicModel2;
                 if (PreviewItemData.PubData.TryGetValue(nodeCopy.Value, out publicModel2))
                 {
@@ -1053,7 +1053,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                JwTreeViewItemV2 nodeDelete = (JwTreeViewItemV2)(((FrameworkElement)(sender as JwButton)).DataContext);
+                JwTreeViewItemV2 nodeDelete = (JwTreeViewItemV2)((sender as JwButton).DataContext);
                 string key = nodeDelete.Value;
                 PreviewItemData.ItemDelete(key, EDistributionLevel.Public);
                 PreviewItemData.PubData.Remove(key);
@@ -1178,7 +1178,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                StrategyDistri Strateg = ((FrameworkElement)(sender as JwButton)).Tag as StrategyDistri;
+                StrategyDistri Strateg = (sender as JwButton).Tag as StrategyDistri;
                 SmartCreateGroupModel smartCreateGroupModel = new SmartCreateGroupModel();
                 smartCreateGroupModel.Edit = true;
                 smartCreateGroupModel.strategy = Strateg;
@@ -1206,7 +1206,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                StrategyDistri Strateg = ((FrameworkElement)(sender as JwButton)).Tag as StrategyDistri;
+                StrategyDistri Strateg = (sender as JwButton).Tag as StrategyDistri;
                 PreviewItemData.ItemDelete(Strateg.StrategyName, EDistributionLevel.Strategy);
                 if (PreviewItemData.GroupStrategyData.TryGetValue(MyConvert.ToLong(Strateg.AccID, 0), out List<StrategyDistri> _List))
                 {
@@ -1395,7 +1395,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                     src.UriSource = new Uri(imagesPath.Image1Path);
                     src.EndInit();
                     img1.Source = src;
-                    img1.Width = (int)(30);
+                    img1.Width = 30;
                     stackPaneled.Children.Add(img1);
                 }
                 Image img2 = new Image();
@@ -1406,7 +1406,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                     src.UriSource = new Uri(imagesPath.Image2Path);
                     src.EndInit();
                     img2.Source = src;
-                    img2.Width = (int)(30);
+                    img2.Width = 30;
                     stackPaneled.Children.Add(img2);
                 }
                 Image img3 = new Image();
@@ -1417,7 +1417,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                     src.UriSource = new Uri(imagesPath.Image3Path);
                     src.EndInit();
                     img3.Source = src;
-                    img3.Width = (int)(30);
+                    img3.Width = 30;
                     stackPaneled.Children.Add(img3);
                 }
                 return stackPaneled;

@@ -456,7 +456,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
         /// </summary>
         private void ExtractFrameTask(TaskQueueState state)
         {
-            var video = ((object[])state.TaskParam)[0] as ImageVideo;
+            var video = state.TaskParam[0] as ImageVideo;
             // _images is one shared field and each queued task overwrites it. Later lines read it
             // only within the same task.
             _images = Prilarix.Baidu.Feed.Client.Common.ExportHelper.GetExtractImages(video._dateSetVideo);
