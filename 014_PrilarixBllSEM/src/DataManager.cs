@@ -186,70 +186,70 @@ namespace Prilarix.BllSEM
             // gets a fixed array rather than a lazy sequence.
             SDK.Feed.Huichuan.Report.AccountEvent += (auth, datas) =>
             {
-                return _methods.AccountReportEvent(auth, datas?.Select(o => (SDK.Model.AccountReport)o).ToArray());
+                return _methods.AccountReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             // Feed "Plan" reports are stored as group reports and feed "Group" reports as plan
             // reports. This swap is repeated in the region, hour, list and delete hookups below.
             // Keep all of them in step when changing one.
             SDK.Feed.Huichuan.Report.PlanEvent += (auth, datas) =>
             {
-                return _methods.GroupReportEvent(auth, datas?.Select(o => (SDK.Model.GroupReport)o).ToArray());
+                return _methods.GroupReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Report.GroupEvent += (auth, datas) =>
             {
-                return _methods.PlanReportEvent(auth, datas?.Select(o => (SDK.Model.PlanReport)o).ToArray());
+                return _methods.PlanReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Report.IdeaEvent += (auth, datas) =>
             {
-                return _methods.IdeaReportEvent(auth, datas?.Select(o => (SDK.Model.IdeaReport)o).ToArray());
+                return _methods.IdeaReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Report.KeywordEvent += (auth, datas) =>
             {
-                return _methods.KeywordReportEvent(auth, datas?.Select(o => (SDK.Model.KeywordReport)o).ToArray());
+                return _methods.KeywordReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Report.SearchwordEvent += (auth, datas) =>
             {
-                return _methods.SearchwordReportEvent(auth, datas?.Select(o => (SDK.Model.SearchwordReport)o).ToArray());
+                return _methods.SearchwordReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Report.AccountRegionEvent += (auth, datas) =>
             {
-                return _methods.AccountRegionReportEvent(auth, datas?.Select(o => (SDK.Model.AccountRegionReport)o).ToArray());
+                return _methods.AccountRegionReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             // Feed group-level region data lands in the plan region table, matching the swap
             // above.
             SDK.Feed.Huichuan.Report.GroupRegionEvent += (auth, datas) =>
             {
-                return _methods.PlanRegionReportEvent(auth, datas?.Select(o => (SDK.Model.PlanRegionReport)o).ToArray());
+                return _methods.PlanRegionReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Report.AccountHourEvent += (auth, datas) =>
             {
-                return _methods.AccountHourReportEvent(auth, datas?.Select(o => (SDK.Model.AccountHourReport)o).ToArray());
+                return _methods.AccountHourReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             // Feed group-level hour data lands in the plan hour table, matching the swap above.
             SDK.Feed.Huichuan.Report.GroupHourEvent += (auth, datas) =>
             {
-                return _methods.PlanHourReportEvent(auth, datas?.Select(o => (SDK.Model.PlanHourReport)o).ToArray());
+                return _methods.PlanHourReportEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Account.InfoEvent += (auth, datas) =>
             {
-                return _methods.InfoEvent(auth, datas?.Select(o => (SDK.Model.AccountInfo)o).ToArray());
+                return _methods.InfoEvent(auth, datas?.Select(o => o).ToArray());
             };
             // Feed groups are saved as PlanInfo, and feed plans just below as GroupInfo.
             SDK.Feed.Huichuan.Group.ListEvent += (auth, datas) =>
             {
-                return _methods.ListEvent(auth, datas?.Select(o => (SDK.Model.PlanInfo)o).ToArray());
+                return _methods.ListEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Plan.ListEvent += (auth, datas) =>
             {
-                return _methods.ListEvent(auth, datas?.Select(o => (SDK.Model.GroupInfo)o).ToArray());
+                return _methods.ListEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Idea.ListEvent += (auth, datas) =>
             {
-                return _methods.ListEvent(auth, datas?.Select(o => (SDK.Model.IdeaInfo)o).ToArray());
+                return _methods.ListEvent(auth, datas?.Select(o => o).ToArray());
             };
             SDK.Feed.Huichuan.Keyword.ListEvent += (auth, datas) =>
             {
-                return _methods.ListEvent(auth, datas?.Select(o => (SDK.Model.KeywordInfo)o).ToArray());
+                return _methods.ListEvent(auth, datas?.Select(o => o).ToArray());
             };
             // Deletes follow the same swap: feed groups use the plan delete routine, and feed
             // plans use the group delete routine.

@@ -329,7 +329,7 @@ namespace Prilarix.BllSEM
             result.Add(ReportTables.Plan.PlanId, r.PlanId);
 
             // The delivery mode is stored as its integer value, and null is kept as null.
-            result.Add(ReportTables.Plan.DeliveryMode, (int?)r.DeliveryMode);
+            result.Add(ReportTables.Plan.DeliveryMode, r.DeliveryMode);
 
             var tag = MyMD5.GetRepeatTag(r.PlanName);
             // On insert the repeat tag is always written, even when it is 0; on edit a 0 tag
@@ -387,8 +387,8 @@ namespace Prilarix.BllSEM
             // On insert a missing word list counts as 0; on edit it stays null so UpdateIgnoreNull
             // keeps the existing count. For example, NegativeWords of 3 entries gives 3 in both
             // modes, while null gives 0 on insert and no change on edit.
-            var NegativeWordsCount = r.NegativeWords?.Length ?? (isInsert ? 0 : (int?)null);
-            var ExactNegativeWordsCount = r.ExactNegativeWords?.Length ?? (isInsert ? 0 : (int?)null);
+            var NegativeWordsCount = r.NegativeWords?.Length ?? (isInsert ? 0 : null);
+            var ExactNegativeWordsCount = r.ExactNegativeWords?.Length ?? (isInsert ? 0 : null);
             result.Add(ReportTables.Plan.NegativeWordsCount, NegativeWordsCount);
             result.Add(ReportTables.Plan.ExactNegativeWordsCount, ExactNegativeWordsCount);
 

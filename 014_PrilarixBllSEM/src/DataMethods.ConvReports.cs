@@ -247,7 +247,7 @@ namespace Prilarix.BllSEM
             pSearchwordReport = new Parameter[]
             {
                 Prilarix.Data.V3.ReportTables.SearchwordList.Day == mdate.Day,
-                Prilarix.Data.V3.ReportTables.SearchwordList.Device == (int)r.Device,
+                Prilarix.Data.V3.ReportTables.SearchwordList.Device == r.Device,
                 Prilarix.Data.V3.ReportTables.SearchwordList.PlanId == r.PlanId,
                 Prilarix.Data.V3.ReportTables.SearchwordList.GroupId == r.GroupId,
                 Prilarix.Data.V3.ReportTables.SearchwordList.KeywordId == r.KeywordId,

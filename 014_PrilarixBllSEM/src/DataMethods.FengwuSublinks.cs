@@ -383,7 +383,7 @@ namespace Prilarix.BllSEM
         {
             // With isDelLoc set the condition is null; with datas null or empty only the Tags rule
             // applies. Rows match when PlanID or Id is in datas, and rows with Tags equal to 1 are kept.
-            return Tag.Delete(isDelLoc ? null : datas == null || datas.Length == 0 ? (WhereBuilder)(Tag.Tags != 1) : (WhereBuilder)((Tag.PlanID == datas | Tag.Id == datas) & Tag.Tags != 1)).ExecuteNonQuery(GetDbIndex(auth));
+            return Tag.Delete(isDelLoc ? null : datas == null || datas.Length == 0 ? (WhereBuilder)(Tag.Tags != 1) : (Tag.PlanID == datas | Tag.Id == datas) & Tag.Tags != 1).ExecuteNonQuery(GetDbIndex(auth));
         }
         /// <summary>
         /// 插入列表事件

@@ -252,7 +252,7 @@ namespace Prilarix.BllSEM {
             if (d.NegativeWords == null) {
                 // A null word list counts as 0 for a new group. For an edit it stays null, so the
                 // stored count is left alone and is not reset to 0.
-                nwCount = isAdd ? 0 : (int?)null;
+                nwCount = isAdd ? 0 : null;
             }
             else {
                 nwCount = d.NegativeWords.Length;
@@ -261,7 +261,7 @@ namespace Prilarix.BllSEM {
                 // This follows the same rule as the negative-word count. For example, an array of
                 // 3 exact words stores 3, and a null array stores 0 on add and leaves the count
                 // unchanged on edit.
-                enwCount = isAdd ? 0 : (int?)null;
+                enwCount = isAdd ? 0 : null;
             } else {
                 enwCount = d.ExactNegativeWords.Length;
             }

@@ -308,7 +308,7 @@ namespace Prilarix.BllSEM
             tabs = null;
             // A null or empty Tabs leaves tabs null, which callers must treat as "no tab link to
             // write".
-            if (info.Tabs != null && ((IEnumerable<int>)info.Tabs).Count<int>() >= 1)
+            if (info.Tabs != null && info.Tabs.Count<int>() >= 1)
             {
                 foreach (int num in info.Tabs)
                 {

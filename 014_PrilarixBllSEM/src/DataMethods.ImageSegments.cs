@@ -568,16 +568,16 @@ namespace Prilarix.BllSEM
         {
             // Each delete passes a null filter, so no condition is applied and the ids in datas
             // are not used.
-            FengwuWindowEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuGuidesEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuListsEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuLinksEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuSublinksEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuShortGuidesEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuWindowEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuLinksEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuSublinksEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuGuidesEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuWindowEditor.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuGuidesEditor.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuListsEditor.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuLinksEditor.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuSublinksEditor.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuShortGuidesEditor.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuWindowEditor_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuLinksEditor_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuSublinksEditor_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuGuidesEditor_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
             return 1;
         }
         /// <summary>
@@ -590,16 +590,16 @@ namespace Prilarix.BllSEM
         public int DeleteFengwuEvent(Auth auth, params long[] datas)
         {
             // Each delete passes a null filter, so no condition is applied and datas is not used.
-            FengwuWindow.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuGuides.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuLists.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuLinks.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuSublinks.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuShortGuides.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuWindow_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuLinks_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuSublinks_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
-            FengwuGuides_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuWindow.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuGuides.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuLists.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuLinks.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuSublinks.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuShortGuides.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuWindow_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuLinks_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuSublinks_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuGuides_Mobile.Delete(null).ExecuteNonQuery(GetDbIndex(auth));
 
             return 1;
         }

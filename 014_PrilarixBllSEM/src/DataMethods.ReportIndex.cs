@@ -51,7 +51,7 @@ namespace Prilarix.BllSEM
             cdate.Add(ReportTables.OcpcsReport.OcpcRemarkName, o.OcpcRemarkName);
             // The stage is stored as its integer value, and its display name is stored alongside
             // it.
-            cdate.Add(ReportTables.OcpcsReport.OcpcStage, (int)o.OcpcStage);
+            cdate.Add(ReportTables.OcpcsReport.OcpcStage, o.OcpcStage);
             cdate.Add(ReportTables.OcpcsReport.OcpcStageName, o.OcpcStageName);
             cdate.Add(ReportTables.OcpcsReport.Type, o.Type);
             cdate.Add(ReportTables.OcpcsReport.PlanId, o.PlanId);
@@ -356,9 +356,9 @@ namespace Prilarix.BllSEM
             // written, so a caller must fill every ReportIndex field.
             ParameterArray r;
             r = new ParameterArray();
-            r.Add(ReportTables.UserAccountReportIndex.PlatId, (Enum)(QuaveNor.EPlatform)o.PlatId);
+            r.Add(ReportTables.UserAccountReportIndex.PlatId, (QuaveNor.EPlatform)o.PlatId);
             r.Add(ReportTables.UserAccountReportIndex.AccountId, o.AccountId);
-            r.Add(ReportTables.UserAccountReportIndex.Rtype, (Enum)o.RType);
+            r.Add(ReportTables.UserAccountReportIndex.Rtype, o.RType);
             r.Add(ReportTables.UserAccountReportIndex.ReportStart, o.ReportStart);
             r.Add(ReportTables.UserAccountReportIndex.ReportEnd, o.ReportEnd);
             r.Add(ReportTables.UserAccountReportIndex.UpdateTime, o.UpdateTime);

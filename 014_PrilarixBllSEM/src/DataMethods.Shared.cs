@@ -280,7 +280,7 @@ namespace Prilarix.BllSEM
     {
       // The platform enum is passed as its int value. This method is called once per table in a
       // multi-table case, so each call recomputes the same index.
-      return (DBIndex)ReportTables.GetDBIndex(o.UserId, o.GroupId, (int)o.Plat, o.AccountId);
+      return ReportTables.GetDBIndex(o.UserId, o.GroupId, (int)o.Plat, o.AccountId);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -375,7 +375,7 @@ namespace Prilarix.BllSEM
     {
       // Passing a null where clause hands row selection to UpdateIgnoreNull. Null fields in the
       // parameters are skipped, not written.
-      return ReportTables.Account.UpdateIgnoreNull(this.BuildAccountParameters(o), (WhereBuilder)null);
+      return ReportTables.Account.UpdateIgnoreNull(this.BuildAccountParameters(o), null);
     }
 
     [Serializable]
@@ -463,37 +463,37 @@ namespace Prilarix.BllSEM
 
       internal Value LongToValueA(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
 
       internal Value LongToValueB(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
 
       internal Value LongToValueC(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
 
       internal Value LongToValueD(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
 
       internal Value LongToValueE(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
 
       internal Value LongToValueF(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
 
       internal Value LongToValueG(long o)
       {
-        return new Value((object)o);
+        return new Value(o);
       }
     }
   }
