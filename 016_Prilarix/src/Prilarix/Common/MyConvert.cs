@@ -54,7 +54,7 @@ namespace Prilarix.Common
 
         public static long ToLong(object value, long defaultValue = 0) => TryLong(value, out var l) ? l : defaultValue;
         public static long ToInt64(object value, long defaultValue = 0) => ToLong(value, defaultValue);
-        public static long? ToNullableLong(this object value) => TryLong(value, out var l) ? (long?)l : null;
+        public static long? ToNullableLong(this object value) => TryLong(value, out var l) ? l : null;
 
         public static short ToShort(this object value, short defaultValue = 0) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short)l : defaultValue;
         public static short? ToNullableShort(object value) => TryLong(value, out var l) && l >= short.MinValue && l <= short.MaxValue ? (short?)l : null;
@@ -63,13 +63,13 @@ namespace Prilarix.Common
         public static byte? ToNullableByte(object value) => TryLong(value, out var l) && l >= byte.MinValue && l <= byte.MaxValue ? (byte?)l : null;
 
         public static double ToDouble(this object value, double defaultValue = 0) => TryDouble(value, out var d) ? d : defaultValue;
-        public static double? ToNullableDouble(this object value) => TryDouble(value, out var d) ? (double?)d : null;
+        public static double? ToNullableDouble(this object value) => TryDouble(value, out var d) ? d : null;
 
         public static float ToFloat(this object value, float defaultValue = 0) => TryDouble(value, out var d) ? (float)d : defaultValue;
         public static float? ToNullableFloat(object value) => TryDouble(value, out var d) ? (float?)d : null;
 
         public static decimal ToDecimal(this object value, decimal defaultValue = 0) => TryDecimal(value, out var d) ? d : defaultValue;
-        public static decimal? ToNullableDecimal(object value) => TryDecimal(value, out var d) ? (decimal?)d : null;
+        public static decimal? ToNullableDecimal(object value) => TryDecimal(value, out var d) ? d : null;
 
         /// <summary>
         /// "true"/"false" in any case, or a number (non-zero is true).
@@ -126,7 +126,7 @@ namespace Prilarix.Common
             if (value is DateTime dt) { return dt; }
             var s = Text(value);
             if (s == null) { return null; }
-            return DateTime.TryParse(s, out var r) ? (DateTime?)r : null;
+            return DateTime.TryParse(s, out var r) ? r : null;
         }
 
         private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -138,7 +138,7 @@ namespace Prilarix.Common
         public static DateTime ToDateTimeByMillisecond(this long milliseconds) => Epoch.AddMilliseconds(milliseconds).ToLocalTime();
 
         /// <summary> Unix milliseconds to local time; null stays null. </summary>
-        public static DateTime? ToDateTimeByMillisecond(this long? milliseconds) => milliseconds.HasValue ? ToDateTimeByMillisecond(milliseconds.Value) : (DateTime?)null;
+        public static DateTime? ToDateTimeByMillisecond(this long? milliseconds) => milliseconds.HasValue ? ToDateTimeByMillisecond(milliseconds.Value) : null;
 
         /// <summary> Local time to Unix seconds. </summary>
         public static long ToTimeStamp(DateTime time) => (long)(time.ToUniversalTime() - Epoch).TotalSeconds;

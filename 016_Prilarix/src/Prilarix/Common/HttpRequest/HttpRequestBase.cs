@@ -500,7 +500,7 @@ namespace Prilarix.Common.HttpRequest
                             num2 = stream.Read(array, 0, 512);
                             requestHandlerEvent.Offset = num2;
                             requestHandlerEvent.CurData = array;
-                            requestHandlerEvent.ReadedBytes += (long)num2;
+                            requestHandlerEvent.ReadedBytes += num2;
                             AsyncDownCallback(requestHandlerEvent);
                         }
                         flag = requestHandlerEvent.State != ERequestState.Cancel;
@@ -654,7 +654,7 @@ namespace Prilarix.Common.HttpRequest
             }
             if (reqParament.Data != null && reqParament.Data.Length != 0)
             {
-                httpWebRequest.ContentLength = (long)reqParament.Data.Length;
+                httpWebRequest.ContentLength = reqParament.Data.Length;
                 using (var stream = httpWebRequest.GetRequestStream())
                 {
                     stream.Write(reqParament.Data, 0, reqParament.Data.Length);
