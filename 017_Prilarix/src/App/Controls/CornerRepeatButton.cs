@@ -81,15 +81,15 @@ namespace App.Controls
             Support.StartupHook.Initialize();
             // Points and Image_page are registered with no default value and no change callback,
             // so both read as null until set, and the template must handle null.
-            CornerRepeatButton.PointsProperty = DependencyProperty.Register(Strings.StringTable.oAjdP294dhP(31302), typeof(PointCollection), typeof(CornerRepeatButton), new PropertyMetadata((PropertyChangedCallback)null));
-            CornerRepeatButton.ImagePageProperty = DependencyProperty.Register(Strings.StringTable.oAjdP294dhP(31318), typeof(BitmapImage), typeof(CornerRepeatButton), new PropertyMetadata((PropertyChangedCallback)null));
+            CornerRepeatButton.PointsProperty = DependencyProperty.Register(Strings.StringTable.oAjdP294dhP(31302), typeof(PointCollection), typeof(CornerRepeatButton), new PropertyMetadata(null));
+            CornerRepeatButton.ImagePageProperty = DependencyProperty.Register(Strings.StringTable.oAjdP294dhP(31318), typeof(BitmapImage), typeof(CornerRepeatButton), new PropertyMetadata(null));
             // CornerRadius defaults to a uniform zero radius, so an unstyled or unset button has
             // square corners rather than an unset value.
-            CornerRepeatButton.CornerRadiusProperty = DependencyProperty.Register(Strings.StringTable.oAjdP294dhP(2414), typeof(CornerRadius), typeof(CornerRepeatButton), new PropertyMetadata((object)new CornerRadius(0.0)));
+            CornerRepeatButton.CornerRadiusProperty = DependencyProperty.Register(Strings.StringTable.oAjdP294dhP(2414), typeof(CornerRadius), typeof(CornerRepeatButton), new PropertyMetadata(new CornerRadius(0.0)));
             // Overriding DefaultStyleKey makes WPF look up an implicit style keyed by this type
             // instead of RepeatButton's, so without a matching style in the theme resources the
             // control renders with no template.
-            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(CornerRepeatButton), (PropertyMetadata)new FrameworkPropertyMetadata((object)typeof(CornerRepeatButton)));
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(CornerRepeatButton), new FrameworkPropertyMetadata(typeof(CornerRepeatButton)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -137,7 +137,7 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                var mState = ((object[])a.TaskParam)[0] as ScheduledTask;
+                var mState = a.TaskParam[0] as ScheduledTask;
                 if (mState == null || mState.GetCallback() == null)
                 {
                     return;

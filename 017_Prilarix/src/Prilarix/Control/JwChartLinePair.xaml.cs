@@ -392,7 +392,7 @@ namespace Prilarix.Control
         }
         private int GetAxisYIndex(JwChartAxisY aAxisY)
         {
-            Axis aAxis = (int)aAxisY == 0 ? MyAxisYL : MyAxisYR;
+            Axis aAxis = aAxisY == 0 ? MyAxisYL : MyAxisYR;
             int aIndex = MyChart.AxisY.IndexOf(aAxis);
             return aIndex >= 0 ? aIndex : (int)aAxisY;
         }

@@ -15,7 +15,7 @@ namespace Prilarix.Control
         public JwCheckBoxStyleTag SetStyle
         {
             get => (JwCheckBoxStyleTag) this.GetValue(JwCheckBox.SetStyleProperty);
-            set => this.SetValue(JwCheckBox.SetStyleProperty, (object) value);
+            set => this.SetValue(JwCheckBox.SetStyleProperty, value);
         }
 
         private static void SetStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -42,7 +42,7 @@ namespace Prilarix.Control
         static JwCheckBox()
         {
             // Points the default style lookup at this type rather than the base CheckBox.
-            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (JwCheckBox), (PropertyMetadata) new FrameworkPropertyMetadata((object) typeof (JwCheckBox)));
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (JwCheckBox), new FrameworkPropertyMetadata(typeof(JwCheckBox)));
         }
     }
 }

@@ -685,7 +685,7 @@ namespace Prilarix.Control
                 }
 
                 // 加载数据
-                LoadData(((object[])state.TaskParam)[0]);
+                LoadData(state.TaskParam[0]);
             }
             catch (Exception ex)
             {

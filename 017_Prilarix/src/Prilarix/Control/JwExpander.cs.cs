@@ -10,9 +10,9 @@ namespace Prilarix.Control;
 
 public class JwExpander : ContentControl
 {
-	public static readonly DependencyProperty IsExpandedProperty = DependencyProperty.Register("IsExpanded", typeof(bool), typeof(JwExpander), new PropertyMetadata((object)ValueBoxes.False));
+	public static readonly DependencyProperty IsExpandedProperty = DependencyProperty.Register("IsExpanded", typeof(bool), typeof(JwExpander), new PropertyMetadata(ValueBoxes.False));
 
-	public static readonly DependencyProperty TitleProperty = DependencyProperty.Register("Title", typeof(string), typeof(JwExpander), new PropertyMetadata((object)string.Empty));
+	public static readonly DependencyProperty TitleProperty = DependencyProperty.Register("Title", typeof(string), typeof(JwExpander), new PropertyMetadata(string.Empty));
 
 	public static readonly DependencyProperty TitleControlProperty = DependencyProperty.Register("TitleControl", typeof(FrameworkElement), typeof(JwExpander), new PropertyMetadata((object)null));
 
@@ -26,7 +26,7 @@ public class JwExpander : ContentControl
 		}
 		set
 		{
-			SetValue(IsExpandedProperty, (object)value);
+			SetValue(IsExpandedProperty, value);
 		}
 	}
 
@@ -38,7 +38,7 @@ public class JwExpander : ContentControl
 		}
 		set
 		{
-			SetValue(TitleProperty, (object)value);
+			SetValue(TitleProperty, value);
 		}
 	}
 
@@ -50,7 +50,7 @@ public class JwExpander : ContentControl
 		}
 		set
 		{
-			SetValue(TitleControlProperty, (object)value);
+			SetValue(TitleControlProperty, value);
 		}
 	}
 
@@ -70,7 +70,7 @@ public class JwExpander : ContentControl
 	{
 		// Points the default style key at this type so the theme style for JwExpander is used
 		// instead of ContentControl's.
-		FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(JwExpander), (PropertyMetadata)new FrameworkPropertyMetadata((object)typeof(JwExpander)));
+		FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(JwExpander), new FrameworkPropertyMetadata(typeof(JwExpander)));
 	}
 
 	/// <summary>
@@ -86,7 +86,7 @@ public class JwExpander : ContentControl
 		Animating = true;
 		// Clearing is deferred to ApplicationIdle, after pending layout, rendering and input, so
 		// Close returns before the content is removed.
-		base.Dispatcher.BeginInvoke((Delegate)new Action(CloseContent), DispatcherPriority.ApplicationIdle, Array.Empty<object>());
+		base.Dispatcher.BeginInvoke(new Action(CloseContent), DispatcherPriority.ApplicationIdle, Array.Empty<object>());
 	}
 
 	private void CloseContent()

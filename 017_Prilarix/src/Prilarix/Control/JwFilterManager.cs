@@ -190,7 +190,7 @@ namespace Prilarix.Control
         {
             // Going through double loses precision above 2^53, so two large longs that differ only
             // in low digits can compare equal.
-            return FilterDoubleValue(MyConvert.ToDouble((object)aDataValue, 0d), aFilterItem);
+            return FilterDoubleValue(MyConvert.ToDouble(aDataValue, 0d), aFilterItem);
         }
         #endregion
 
@@ -206,7 +206,7 @@ namespace Prilarix.Control
         {
             // Int values convert to double exactly, so every sign behaves as it does for the
             // double overload.
-            return FilterDoubleValue(MyConvert.ToDouble((object)aDataValue, 0d), aFilterItem);
+            return FilterDoubleValue(MyConvert.ToDouble(aDataValue, 0d), aFilterItem);
         }
         #endregion
 

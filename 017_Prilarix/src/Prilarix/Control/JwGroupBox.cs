@@ -935,7 +935,7 @@ namespace Prilarix.Control
             }
             foreach (KeyValueItem item in aKvList)
             {
-                JwGroupBoxItem itemElement = new JwGroupBoxItem(item, (object)null);
+                JwGroupBoxItem itemElement = new JwGroupBoxItem(item, null);
                 jwRadioButtonList.Add(itemElement);
             }
             _Action_AnyItemChangedReset(jwRadioButtonList);

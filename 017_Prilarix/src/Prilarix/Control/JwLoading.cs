@@ -228,7 +228,7 @@ namespace Prilarix.Control
                 }
                 else
                 {
-                    lTemp = ((double)aCurrentCount / (double)aMaxCount) * 100;
+                    lTemp = (aCurrentCount / (double)aMaxCount) * 100;
                     lStrPercent = lTemp.ToString("0.00") + "%";
                 }
 

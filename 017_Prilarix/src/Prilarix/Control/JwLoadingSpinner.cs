@@ -355,7 +355,7 @@ namespace Prilarix.Control
                 {
                     // Example: 3 of 8 gives 37.5, shown as "37.50%". The decimal separator follows
                     // the current culture.
-                    _percent = ((double)aCurrentCount / (double)aMaxCount) * 100;
+                    _percent = (aCurrentCount / (double)aMaxCount) * 100;
                     _StrPercent = _percent.ToString("0.00") + "%";
                 }
 

@@ -66,8 +66,8 @@ namespace Prilarix.Control
                 data.Title = ModuleTitle;
                 data.Dock = DockPanel.GetDock(this);
                 // Auto size (NaN) is saved as null and restored to NaN by SetProperty.
-                data.Height = double.IsNaN(Height) ? (double?)null : Height;
-                data.Width = double.IsNaN(Width) ? (double?)null : Width;
+                data.Height = double.IsNaN(Height) ? null : Height;
+                data.Width = double.IsNaN(Width) ? null : Width;
                 data.HorizontalAlignment = HorizontalAlignment;
                 data.VerticalAlignment = VerticalAlignment;
                 data.GridRow = Grid.GetRow(this);

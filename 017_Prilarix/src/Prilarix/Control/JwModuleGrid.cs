@@ -67,8 +67,8 @@ namespace Prilarix.Control
                 data.Dock = DockPanel.GetDock(this);
                 // NaN means auto size in WPF; it is stored as null so that SetProperty turns it
                 // back into NaN.
-                data.Height = double.IsNaN(Height) ? (double?)null : Height;
-                data.Width = double.IsNaN(Width) ? (double?)null : Width;
+                data.Height = double.IsNaN(Height) ? null : Height;
+                data.Width = double.IsNaN(Width) ? null : Width;
                 data.HorizontalAlignment = HorizontalAlignment;
                 data.VerticalAlignment = VerticalAlignment;
                 data.GridRow = GetRow(this);

@@ -419,7 +419,7 @@ namespace Prilarix.Control
             // is returned instead.
             try
             {
-                T t = (T)((object)b);
+                T t = (T)b;
                 if (jwNumberInput != null)
                 {
                     T result = jwNumberInput.CoerceMaxValue(t);
@@ -444,7 +444,7 @@ namespace Prilarix.Control
                 // MinValue.
                 try
                 {
-                    T t = (T)((object)b);
+                    T t = (T)b;
                     T result = JwNumberInput.CoerceMinValue(t);
                     return result;
                 }
@@ -464,7 +464,7 @@ namespace Prilarix.Control
             {
                 // The old and new values are cast straight to T, so the stored property value must
                 // already be a T.
-                RoutedPropertyChangedEventArgs<T> e = new RoutedPropertyChangedEventArgs<T>((T)((object)b.OldValue), (T)((object)b.NewValue));
+                RoutedPropertyChangedEventArgs<T> e = new RoutedPropertyChangedEventArgs<T>((T)b.OldValue, (T)b.NewValue);
                 JwNumberInput.OnMaxValueChanged(e);
                 JwNumberInput<T>.CoerceMaxValueCallback(a, b.NewValue);
             }
@@ -477,7 +477,7 @@ namespace Prilarix.Control
             JwNumberInput<T> JwNumberInput = a as JwNumberInput<T>;
             if (JwNumberInput != null)
             {
-                RoutedPropertyChangedEventArgs<T> e = new RoutedPropertyChangedEventArgs<T>((T)((object)b.OldValue), (T)((object)b.NewValue));
+                RoutedPropertyChangedEventArgs<T> e = new RoutedPropertyChangedEventArgs<T>((T)b.OldValue, (T)b.NewValue);
                 JwNumberInput.OnMinValueChanged(e);
                 JwNumberInput<T>.CoerceMinValueCallback(a, b.NewValue);
             }

@@ -13,20 +13,20 @@ namespace Prilarix.Control
         /// Each style can change the size of the bar, so a change forces a new measure and arrange
         /// of the bar and its parent.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty SetStyleProperty = System.Windows.DependencyProperty.Register(nameof(SetStyle), typeof(JwProgressBarStyleTag), typeof(JwProgressBar), (System.Windows.PropertyMetadata) new System.Windows.FrameworkPropertyMetadata((object) JwProgressBarStyleTag.Default, System.Windows.FrameworkPropertyMetadataOptions.AffectsMeasure | System.Windows.FrameworkPropertyMetadataOptions.AffectsArrange | System.Windows.FrameworkPropertyMetadataOptions.AffectsParentMeasure | System.Windows.FrameworkPropertyMetadataOptions.AffectsParentArrange, new System.Windows.PropertyChangedCallback(SetStyleProperty_Changed)));
-        public static readonly System.Windows.DependencyProperty DetailTextProperty = System.Windows.DependencyProperty.Register(nameof(DetailText), typeof (string), typeof (JwProgressBar), new System.Windows.PropertyMetadata((object) string.Empty));
+        public static readonly System.Windows.DependencyProperty SetStyleProperty = System.Windows.DependencyProperty.Register(nameof(SetStyle), typeof(JwProgressBarStyleTag), typeof(JwProgressBar), new System.Windows.FrameworkPropertyMetadata(JwProgressBarStyleTag.Default, System.Windows.FrameworkPropertyMetadataOptions.AffectsMeasure | System.Windows.FrameworkPropertyMetadataOptions.AffectsArrange | System.Windows.FrameworkPropertyMetadataOptions.AffectsParentMeasure | System.Windows.FrameworkPropertyMetadataOptions.AffectsParentArrange, new System.Windows.PropertyChangedCallback(SetStyleProperty_Changed)));
+        public static readonly System.Windows.DependencyProperty DetailTextProperty = System.Windows.DependencyProperty.Register(nameof(DetailText), typeof (string), typeof (JwProgressBar), new System.Windows.PropertyMetadata(string.Empty));
         public static readonly System.Windows.DependencyProperty HasErrorProperty = System.Windows.DependencyProperty.Register(nameof(HasError), typeof (bool), typeof (JwProgressBar), new System.Windows.PropertyMetadata(ValueBoxes.False));
-        public static readonly System.Windows.DependencyProperty PercentProperty = System.Windows.DependencyProperty.Register(nameof(Percent), typeof (string), typeof (JwProgressBar), new System.Windows.PropertyMetadata((object) string.Empty));
-        public static readonly System.Windows.DependencyProperty DetailControlProperty = System.Windows.DependencyProperty.Register(nameof(DetailControl), typeof (System.Windows.FrameworkElement), typeof (JwProgressBar), new System.Windows.PropertyMetadata((System.Windows.PropertyChangedCallback) null));
-        public static readonly System.Windows.DependencyProperty TitleTextProperty = System.Windows.DependencyProperty.Register(nameof(TitleText), typeof (string), typeof (JwProgressBar), new System.Windows.PropertyMetadata((object) string.Empty));
+        public static readonly System.Windows.DependencyProperty PercentProperty = System.Windows.DependencyProperty.Register(nameof(Percent), typeof (string), typeof (JwProgressBar), new System.Windows.PropertyMetadata(string.Empty));
+        public static readonly System.Windows.DependencyProperty DetailControlProperty = System.Windows.DependencyProperty.Register(nameof(DetailControl), typeof (System.Windows.FrameworkElement), typeof (JwProgressBar), new System.Windows.PropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty TitleTextProperty = System.Windows.DependencyProperty.Register(nameof(TitleText), typeof (string), typeof (JwProgressBar), new System.Windows.PropertyMetadata(string.Empty));
         public static readonly System.Windows.DependencyProperty ShowCancelProperty = System.Windows.DependencyProperty.Register(nameof(ShowCancel), typeof (bool), typeof (JwProgressBar), new System.Windows.PropertyMetadata(ValueBoxes.False));
-        public static readonly System.Windows.DependencyProperty ProgressDataProperty = System.Windows.DependencyProperty.Register(nameof(ProgressData), typeof (MProgressData), typeof (JwProgressBar), new System.Windows.PropertyMetadata((object) null, new System.Windows.PropertyChangedCallback(ProgressDataProperty_Changed)));
+        public static readonly System.Windows.DependencyProperty ProgressDataProperty = System.Windows.DependencyProperty.Register(nameof(ProgressData), typeof (MProgressData), typeof (JwProgressBar), new System.Windows.PropertyMetadata(null, new System.Windows.PropertyChangedCallback(ProgressDataProperty_Changed)));
         private MProgressData _ProgressData;
 
         public JwProgressBarStyleTag SetStyle
         {
             get => (JwProgressBarStyleTag) this.GetValue(JwProgressBar.SetStyleProperty);
-            set => this.SetValue(JwProgressBar.SetStyleProperty, (object) value);
+            set => this.SetValue(JwProgressBar.SetStyleProperty, value);
         }
 
         private static void SetStyleProperty_Changed(
@@ -62,37 +62,37 @@ namespace Prilarix.Control
         public string DetailText
         {
             get => (string) this.GetValue(JwProgressBar.DetailTextProperty);
-            set => this.SetValue(JwProgressBar.DetailTextProperty, (object) value);
+            set => this.SetValue(JwProgressBar.DetailTextProperty, value);
         }
 
         public bool HasError
         {
             get => (bool) this.GetValue(JwProgressBar.HasErrorProperty);
-            set => this.SetValue(JwProgressBar.HasErrorProperty, (object) value);
+            set => this.SetValue(JwProgressBar.HasErrorProperty, value);
         }
 
         public string Percent
         {
             get => (string) this.GetValue(JwProgressBar.PercentProperty);
-            set => this.SetValue(JwProgressBar.PercentProperty, (object) value);
+            set => this.SetValue(JwProgressBar.PercentProperty, value);
         }
 
         public System.Windows.FrameworkElement DetailControl
         {
             get => (System.Windows.FrameworkElement) this.GetValue(JwProgressBar.DetailControlProperty);
-            set => this.SetValue(JwProgressBar.DetailControlProperty, (object) value);
+            set => this.SetValue(JwProgressBar.DetailControlProperty, value);
         }
 
         public string TitleText
         {
             get => (string) this.GetValue(JwProgressBar.TitleTextProperty);
-            set => this.SetValue(JwProgressBar.TitleTextProperty, (object) value);
+            set => this.SetValue(JwProgressBar.TitleTextProperty, value);
         }
 
         public bool ShowCancel
         {
             get => (bool) this.GetValue(JwProgressBar.ShowCancelProperty);
-            set => this.SetValue(JwProgressBar.ShowCancelProperty, (object) value);
+            set => this.SetValue(JwProgressBar.ShowCancelProperty, value);
         }
 
         private static void ProgressDataProperty_Changed(
@@ -116,7 +116,7 @@ namespace Prilarix.Control
                 // The field is set before SetValue so that the callbacks raised from Bind already
                 // see the new ShowPercent and ShowUseTime flags.
                 this._ProgressData = value;
-                this.SetValue(JwProgressBar.ProgressDataProperty, (object) value);
+                this.SetValue(JwProgressBar.ProgressDataProperty, value);
             }
         }
 
@@ -127,14 +127,14 @@ namespace Prilarix.Control
         /// <summary>
         /// Makes theme lookup use the JwProgressBar key instead of the ProgressBar style.
         /// </summary>
-        static JwProgressBar() => System.Windows.FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (JwProgressBar), (System.Windows.PropertyMetadata) new System.Windows.FrameworkPropertyMetadata((object) typeof (JwProgressBar)));
+        static JwProgressBar() => System.Windows.FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof (JwProgressBar), new System.Windows.FrameworkPropertyMetadata(typeof(JwProgressBar)));
 
         public JwProgressBar()
         {
             this.ButtonCancel = new JwButtonImage();
             this.ButtonCancel.SetStyle = JwButtonImageStyleTag.Default;
             // The tooltip reads "interrupt operation".
-            this.ButtonCancel.ToolTip = (object) "中断操作";
+            this.ButtonCancel.ToolTip = "中断操作";
             this.ButtonCancel.Visibility = System.Windows.Visibility.Visible;
             this.ButtonCancel.Image = ResourceHelper.GetResource<System.Windows.Media.Imaging.BitmapImage>("Sign_Close_Image");
             this.ButtonCancel.ImageHover = ResourceHelper.GetResource<System.Windows.Media.Imaging.BitmapImage>("Sign_Close_ImageHover");
@@ -148,14 +148,14 @@ namespace Prilarix.Control
         {
             base.OnApplyTemplate();
             if (this.ContentBorder != null)
-                this.ContentBorder = (System.Windows.Controls.ContentControl) null;
+                this.ContentBorder = null;
             // The single ButtonCancel instance is placed in whichever template is current. The
             // as-cast gives null when the part is missing or is not a ContentControl, and then the
             // button is not shown.
             this.ContentBorder = this.GetTemplateChild("PART_ContentBorder") as System.Windows.Controls.ContentControl;
             if (this.ContentBorder == null)
                 return;
-            this.ContentBorder.Content = (object) this.ButtonCancel;
+            this.ContentBorder.Content = ButtonCancel;
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Prilarix.Control
                 // Log message "exception while binding the progress bar control". Errors are
                 // logged and swallowed, so a bad ProgressData leaves the bar partly updated
                 // instead of throwing.
-                Logging.LogRegistry.Control.Error((object) "绑定进度条控件异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条控件异常", ex);
             }
         }
 
@@ -218,7 +218,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "绑定进度条完成回调时异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条完成回调时异常", ex);
             }
         }
 
@@ -245,7 +245,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "绑定进度条提示回调时异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条提示回调时异常", ex);
             }
         }
 
@@ -260,11 +260,11 @@ namespace Prilarix.Control
                     return;
                 // Normal only clears the error mark. Value, Maximum and the detail text keep the
                 // last values from a Warning or Complete notice.
-                InvokeHelper.BeginInvoke(this, (System.Action) (() => this.HasError = false), "");
+                InvokeHelper.BeginInvoke(this, () => this.HasError = false, "");
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "绑定进度条进度提示时异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条进度提示时异常", ex);
             }
         }
 
@@ -277,7 +277,7 @@ namespace Prilarix.Control
             {
                 if (aProgressNotice == null)
                     return;
-                InvokeHelper.BeginInvoke(this, (System.Action) (() =>
+                InvokeHelper.BeginInvoke(this, () =>
                 {
                     // Value is set before Maximum. WPF coerces Value again whenever Maximum
                     // changes, so a value above the old maximum still ends up inside the new
@@ -304,11 +304,11 @@ namespace Prilarix.Control
                     }
                     this.HasError = false;
                     this.DetailText = this.GetTextString(aProgressNotice);
-                }), "");
+                }, "");
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "绑定进度条进度提示时异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条进度提示时异常", ex);
             }
         }
 
@@ -321,7 +321,7 @@ namespace Prilarix.Control
             {
                 if (aProgressNotice == null)
                     return;
-                InvokeHelper.BeginInvoke(this, (System.Action) (() =>
+                InvokeHelper.BeginInvoke(this, () =>
                 {
                     // Warning updates the bar exactly as Complete does. The warning state adds no
                     // separate visual mark here.
@@ -342,11 +342,11 @@ namespace Prilarix.Control
                     }
                     this.HasError = false;
                     this.DetailText = this.GetTextString(aProgressNotice);
-                }), "");
+                }, "");
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "绑定进度条完成进度提示时异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条完成进度提示时异常", ex);
             }
         }
 
@@ -359,7 +359,7 @@ namespace Prilarix.Control
             {
                 if (aProgressNotice == null)
                     return;
-                InvokeHelper.BeginInvoke(this, (System.Action) (() =>
+                InvokeHelper.BeginInvoke(this, () =>
                 {
                     // Error, Cancel and Fail leave DetailText and Percent as they were, so the
                     // last text stays visible next to the error mark.
@@ -367,11 +367,11 @@ namespace Prilarix.Control
                     this.Maximum = aProgressNotice.ProgressTotal;
                     this.IsIndeterminate = aProgressNotice.ProgressTotal == -1.0;
                     this.HasError = true;
-                }), "");
+                }, "");
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "绑定进度条进度失败提示时异常", ex);
+                Logging.LogRegistry.Control.Error("绑定进度条进度失败提示时异常", ex);
             }
         }
 
@@ -416,7 +416,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
-                Logging.LogRegistry.Control.Error((object) "获取进度条文字提示时异常", ex);
+                Logging.LogRegistry.Control.Error("获取进度条文字提示时异常", ex);
                 // Any failure yields an empty detail line rather than an exception in the UI
                 // callback.
                 return string.Empty;

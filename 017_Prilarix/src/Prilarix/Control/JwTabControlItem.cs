@@ -33,7 +33,7 @@ namespace Prilarix.Control
 
         public Object HeaderToolTip
         {
-            get { return (Object)GetValue(HeaderToolTipProperty); }
+            get { return GetValue(HeaderToolTipProperty); }
             set { SetValue(HeaderToolTipProperty, value); }
         }
 

@@ -2816,7 +2816,7 @@ namespace Prilarix.Control
             {
                 _window.Closed -= Window_Closed;
             }
-            this.Dispatcher.BeginInvoke((Action)(() =>
+            this.Dispatcher.BeginInvoke(() =>
             {
                 try
                 {
@@ -2847,7 +2847,7 @@ namespace Prilarix.Control
                 {
                     LogRegistry.Control.Error("TreeView 释放", ex);
                 }
-            }), DispatcherPriority.ApplicationIdle);
+            }, DispatcherPriority.ApplicationIdle);
         }
 
         #endregion

@@ -250,15 +250,15 @@ namespace Prilarix.Control
 			VerticalScrollBarVisibilityProperty = DependencyProperty.Register(Strings.StringTable.GetText(25196), typeof(ScrollBarVisibility), typeof(JwTreeViewV2), new PropertyMetadata(ScrollBarVisibility.Auto));
 			// Shared boxed defaults avoid a new box for each registration.
 			ShowSearchProperty = DependencyProperty.Register(Strings.StringTable.GetText(11584), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
-			SearchUniqueProperty = DependencyProperty.Register(Strings.StringTable.GetText(15710), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
-			SearchWatermarkProperty = DependencyProperty.Register(Strings.StringTable.GetText(15738), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			SearchUniqueProperty = DependencyProperty.Register(Strings.StringTable.GetText(15710), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(null));
+			SearchWatermarkProperty = DependencyProperty.Register(Strings.StringTable.GetText(15738), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(null));
 			SearchRecordProperty = DependencyProperty.Register(Strings.StringTable.GetText(15772), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.True));
 			SearchLevelProperty = DependencyProperty.Register(Strings.StringTable.GetText(15800), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(null, new PropertyChangedCallback(OnSearchLevelChanged)));
 			DragSelectProperty = DependencyProperty.Register(Strings.StringTable.GetText(33744), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.True, new PropertyChangedCallback(OnDragSelectChanged)));
-			HeadControlProperty = DependencyProperty.Register(Strings.StringTable.GetText(15570), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			HeadControlProperty = DependencyProperty.Register(Strings.StringTable.GetText(15570), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata(null));
 			ShowCloseButtonProperty = DependencyProperty.Register(Strings.StringTable.GetText(31720), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
 			ShowSelectAllProperty = DependencyProperty.Register(Strings.StringTable.GetText(15596), typeof(bool), typeof(JwTreeViewV2), new PropertyMetadata(ValueBoxes.False));
-			SelectAllRightControlProperty = DependencyProperty.Register(Strings.StringTable.GetText(15626), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata((PropertyChangedCallback)null));
+			SelectAllRightControlProperty = DependencyProperty.Register(Strings.StringTable.GetText(15626), typeof(FrameworkElement), typeof(JwTreeViewV2), new PropertyMetadata(null));
 			// The default text comes from the string table once, when the type initializes, and
 			// all instances share it until they set their own.
 			SelectAllTextProperty = DependencyProperty.Register(Strings.StringTable.GetText(15672), typeof(string), typeof(JwTreeViewV2), new PropertyMetadata(Strings.StringTable.GetText(15702)));

@@ -2020,7 +2020,7 @@ namespace Prilarix.Control
                     if (oControlItem.Items == null || oControlItem.Items.Count == 0) { return; }
                     // Only entries currently shown in the column are ticked, not every item at
                     // that level. In a cascade these are the children of the selected parent.
-                    foreach (JwUnionBoxItem item in (IEnumerable)oControlItem.Items)
+                    foreach (JwUnionBoxItem item in oControlItem.Items)
                     {
                         SetItemChecked(item, true);
                     }
@@ -2049,7 +2049,7 @@ namespace Prilarix.Control
                 if (mItemsControlList.TryGetValue(aLevel, out oControlItem))
                 {
                     if (oControlItem.Items == null || oControlItem.Items.Count == 0) { return; }
-                    foreach (JwUnionBoxItem item in (IEnumerable)oControlItem.Items)
+                    foreach (JwUnionBoxItem item in oControlItem.Items)
                     {
                         SetItemChecked(item, false);
                     }
@@ -2081,7 +2081,7 @@ namespace Prilarix.Control
                 {
                     // This returns only what the column currently shows. The result is an empty
                     // list when there is no data and null when an error occurs.
-                    foreach (JwUnionBoxItem item in (IEnumerable)oControlItem.Items)
+                    foreach (JwUnionBoxItem item in oControlItem.Items)
                     {
                         oStypeitems.Add(item.KeyValueItem);
                     }
@@ -2458,7 +2458,7 @@ namespace Prilarix.Control
 
             // Teardown waits for ApplicationIdle, so work already queued on the dispatcher runs
             // first.
-            Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, (Action)delegate ()
+            Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, delegate ()
             {
                 try
                 {

@@ -55,8 +55,8 @@ namespace Prilarix.Control
          this.isSelected = false;
 
          // Key and Value are read through the KeyValueItem cast, so aKvItem must not be null.
-         this.Id = ((KeyValueItem)aKvItem).Key;
-         this.Name = ((KeyValueItem)aKvItem).Value;
+         this.Id = aKvItem.Key;
+         this.Name = aKvItem.Value;
 
          // An empty or null Parent key means a root item.
          if (string.IsNullOrEmpty(aKvItem.Parent))

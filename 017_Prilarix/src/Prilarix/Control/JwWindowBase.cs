@@ -24,7 +24,7 @@ namespace Prilarix.Control
             }
             set
             {
-                SetValue(ShowMaskProperty, (object)value);
+                SetValue(ShowMaskProperty, value);
             }
         }
         public JwWindowBase()

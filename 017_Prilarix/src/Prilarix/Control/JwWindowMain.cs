@@ -19,7 +19,7 @@ namespace Prilarix.Control
             }
             set
             {
-                SetValue(TitleControlProperty, (object)value);
+                SetValue(TitleControlProperty, value);
             }
         }
         public JwWindowMain()
@@ -97,7 +97,7 @@ namespace Prilarix.Control
         }
         static JwWindowMain()
         {
-            TitleControlProperty = DependencyProperty.Register("TitleControl", typeof(object), typeof(JwWindowMain), new PropertyMetadata((PropertyChangedCallback)null));
+            TitleControlProperty = DependencyProperty.Register("TitleControl", typeof(object), typeof(JwWindowMain), new PropertyMetadata(null));
         }
     }
 }

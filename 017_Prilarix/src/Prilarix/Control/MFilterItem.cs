@@ -64,7 +64,7 @@ namespace Prilarix.Control
                     propertyChanged3 = propertyChanged2;
                     PropertyChangedEventHandler propertyChanged4 = (PropertyChangedEventHandler)System.Delegate.Combine(propertyChanged3, value);
                     propertyChanged2 = Interlocked.CompareExchange(ref propertyChangedHandler, propertyChanged4, propertyChanged3);
-                } while ((object)propertyChanged2 != (object)propertyChanged3);
+                } while (propertyChanged2 != (object)propertyChanged3);
             }
             remove
             {
@@ -73,10 +73,10 @@ namespace Prilarix.Control
                 do
                 {
                     propertyChanged3 = propertyChanged2;
-                    PropertyChangedEventHandler propertyChanged4 = (PropertyChangedEventHandler)(object)System.Delegate.Remove((System.Delegate)propertyChanged3, (System.Delegate)value);
+                    PropertyChangedEventHandler propertyChanged4 = (PropertyChangedEventHandler)(object)System.Delegate.Remove(propertyChanged3, value);
                     propertyChanged2 = Interlocked.CompareExchange(ref propertyChangedHandler, propertyChanged4, propertyChanged3);
                 }
-                while ((object)propertyChanged2 != (object)propertyChanged3);
+                while (propertyChanged2 != (object)propertyChanged3);
             }
         }
         /// <summary>
@@ -88,7 +88,7 @@ namespace Prilarix.Control
             PropertyChangedEventHandler propertyChanged = propertyChangedHandler;
             if (propertyChanged != null)
             {
-                propertyChanged.Invoke((object)this, new PropertyChangedEventArgs(propertyName));
+                propertyChanged.Invoke(this, new PropertyChangedEventArgs(propertyName));
             }
         }
     }

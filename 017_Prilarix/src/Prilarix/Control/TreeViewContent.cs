@@ -193,7 +193,7 @@ namespace Prilarix.Control
                 {
                     // Interval sets the indent width directly in device-independent units. An
                     // Interval of 20 shifts the row content 20 units to the right.
-                    indentBlock.Width = (double)value.Interval;
+                    indentBlock.Width = value.Interval;
                     PreviewMouseLeftButtonDown -= OnPreviewMouseLeftButtonDown;
                     expandCheckBox.Checked -= OnExpandCheckChanged;
                     expandCheckBox.Unchecked -= OnExpandCheckChanged;

@@ -117,7 +117,7 @@ namespace Tasks.Scheduling
                 }
                 // TaskParam is the one-element array built in OnTimerTick, whose only item is the
                 // timer Tag.
-                TaskState taskState = (aItem.TaskParam as object[])[0] as TaskState;
+                TaskState taskState = aItem.TaskParam[0] as TaskState;
                 if (null == taskState || null == taskState.GetCallback())
                 {
                     return;

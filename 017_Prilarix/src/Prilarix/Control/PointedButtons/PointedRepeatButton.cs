@@ -30,7 +30,7 @@ namespace Prilarix.Control.PointedButtons
             }
             set
             {
-                this.SetValue(PointedRepeatButton.PointsProperty, (object)value);
+                this.SetValue(PointedRepeatButton.PointsProperty, value);
             }
         }
 
@@ -42,7 +42,7 @@ namespace Prilarix.Control.PointedButtons
             }
             set
             {
-                this.SetValue(PointedRepeatButton.CornerRadiusProperty, (object)value);
+                this.SetValue(PointedRepeatButton.CornerRadiusProperty, value);
             }
         }
 
