@@ -15,7 +15,7 @@ namespace InstallLocator
     {
       try
       {
-        object obj = (object) null;
+        object obj = null;
         string name = string.Empty;
         string str = StringTable.StringTable.GetString(7306);
         if (Environment.Is64BitOperatingSystem)
@@ -47,7 +47,7 @@ namespace InstallLocator
       }
       catch (Exception ex)
       {
-        App.Logging.AppLoggers.GetPlainLogger().Error((object) StringTable.StringTable.GetString(7340), ex);
+        App.Logging.AppLoggers.GetPlainLogger().Error(StringTable.StringTable.GetString(7340), ex);
         return string.Empty;
       }
     }
@@ -65,12 +65,12 @@ namespace InstallLocator
           FileInfo fileInfo = new FileInfo(str1);
           return fileInfo.Directory.ToString();
         }
-        App.Logging.AppLoggers.GetPlainLogger().Error((object) StringTable.StringTable.GetString(7378));
+        App.Logging.AppLoggers.GetPlainLogger().Error(StringTable.StringTable.GetString(7378));
         return string.Empty;
       }
       catch (Exception ex)
       {
-        App.Logging.AppLoggers.GetPlainLogger().Error((object) StringTable.StringTable.GetString(7340), ex);
+        App.Logging.AppLoggers.GetPlainLogger().Error(StringTable.StringTable.GetString(7340), ex);
         return string.Empty;
       }
     }

@@ -147,7 +147,7 @@ namespace Prilarix.Data.V3
                 System.Collections.Generic.List<SqlColumn> links = new System.Collections.Generic.List<SqlColumn>();
                 foreach (AdapterSqlColumn end in Nested)
                 {
-                    links.Add((SqlColumn)end.ToSqlColumn(db));
+                    links.Add(end.ToSqlColumn(db));
                 }
                 column.SetNextColumns(links.ToArray());
             }

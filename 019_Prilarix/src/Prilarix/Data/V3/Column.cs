@@ -187,7 +187,7 @@ namespace Prilarix.Data.V3
         public static SqlColumn ToRound(SqlColumn expression) => new SqlColumn(SqlFunction.ROUND, expression);
 
         /// <summary> A literal value as a SQL column, e.g. Column.ToValue(100). </summary>
-        public static SqlColumn ToValue(Value value) => new SqlColumn(SqlFunction.Value, (Column)null, value);
+        public static SqlColumn ToValue(Value value) => new SqlColumn(SqlFunction.Value, null, value);
 
         /// <summary> A constant in the select list (027 BPlan: Column.StringConstant(aTargetAccount)), as ToValue. </summary>
         public static SqlColumn StringConstant(Value value) => ToValue(value);

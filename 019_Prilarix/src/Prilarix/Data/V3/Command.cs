@@ -268,7 +268,7 @@ namespace Prilarix.Data.V3
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Command(CommandMethod method, Table table)
-            : this(method, table, (SqlColumn[])null, (List<JoinTable>)null, (WhereBuilder)null, (Sort)null, (Limit)null)
+            : this(method, table, null, null, null, null, null)
         {
 
         }
@@ -836,7 +836,7 @@ namespace Prilarix.Data.V3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Command From(Table table, params SqlColumn[] sqlColumns)
         {
-            return new Command(CommandMethod.Select, table, sqlColumns, (List<JoinTable>)null, (WhereBuilder)null, (Sort)null, (Limit)null);
+            return new Command(CommandMethod.Select, table, sqlColumns, null, null, null, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

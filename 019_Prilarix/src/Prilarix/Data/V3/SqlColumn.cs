@@ -117,7 +117,7 @@ namespace Prilarix.Data.V3
         /// The tables of the child are merged in by AddChild. This column's own Column is null.
         /// </summary>
         internal SqlColumn(SqlFunction function, SqlColumn child, object value)
-            : this(function, (Column)null, value)
+            : this(function, null, value)
         {
             AddChild(child);
         }

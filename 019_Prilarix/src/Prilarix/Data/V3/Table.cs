@@ -546,7 +546,7 @@ namespace Prilarix.Data.V3
         public Command Select(DBIndex dbIndex, SqlColumn[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, columns, null, where, sort, limit).On(OwnIndex(dbIndex));
         public Command Select(DBIndex dbIndex, Column[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => Select(dbIndex, Array.ConvertAll(columns, c => (SqlColumn)c), where, sort, limit);
         // Select(index, column, column, ...) (033 UpdateConvert): every row of the named columns.
-        public Command Select(DBIndex dbIndex, params Column[] columns) => Select(dbIndex, columns, (WhereBuilder)null);
+        public Command Select(DBIndex dbIndex, params Column[] columns) => Select(dbIndex, columns, null);
         public Command Select(DBIndex dbIndex, Column[] columns, JoinTable[] joins, WhereBuilder where, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, Array.ConvertAll(columns, c => (SqlColumn)c), new List<JoinTable>(joins ?? new JoinTable[0]), where, sort, limit).On(OwnIndex(dbIndex));
         // The same select as QuaveNor.DataMethods also writes it: the joins ahead of the columns, or one join.
         public Command Select(DBIndex dbIndex, JoinTable[] joins, Column[] columns, WhereBuilder where, Sort sort = null, Limit limit = null) => Select(dbIndex, columns, joins, where, sort, limit);
