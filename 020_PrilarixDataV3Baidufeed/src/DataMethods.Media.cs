@@ -59,7 +59,7 @@ namespace Prilarix.Data.V3.Baidufeed
             param.Add(BaiduFeed.Video.AuditContent, input.AuditContent, false);
             param.Add(BaiduFeed.Video.BitRate, input.BitRate, false);
             param.Add(BaiduFeed.Video.Capacity, input.Capacity, false);
-            param.Add(BaiduFeed.Video.Content, (object)input.Content, false);
+            param.Add(BaiduFeed.Video.Content, input.Content, false);
             param.Add(BaiduFeed.Video.Duration, input.Duration, false);
             param.Add(BaiduFeed.Video.Format, input.Format, false);
             param.Add(BaiduFeed.Video.FrameRate, input.FrameRate, false);

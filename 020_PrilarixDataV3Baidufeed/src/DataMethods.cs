@@ -31,7 +31,7 @@ namespace Prilarix.Data.V3.Baidufeed
         private Parameters SetAccount(AccountInfo c)
         {
             ParameterArray parameters = new ParameterArray();
-            parameters.Add(BaiduFeed.Account.PlatId, (int)9, false);
+            parameters.Add(BaiduFeed.Account.PlatId, 9, false);
             parameters.Add(BaiduFeed.Account.UserId, c.UserId, false);
             parameters.Add(BaiduFeed.Account.AccountId, c.AccountId, false);
             parameters.Add(BaiduFeed.Account.AccountName, c.AccountName, false);
