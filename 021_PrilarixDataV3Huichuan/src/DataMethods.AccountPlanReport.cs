@@ -155,14 +155,14 @@ namespace Prilarix.Data.V3.Huichuan
             param.Add(HuiChuan.AccountReport.Video_p100PlayNum, c.Play100FeedBreak, false);
             // Total play time is cast to long for storage, so any fractional part is dropped. The
             // average on the last line still uses the uncast value.
-            param.Add(HuiChuan.AccountReport.Video_viewTime, (long)c.TotalPlayTime, false);
+            param.Add(HuiChuan.AccountReport.Video_viewTime, c.TotalPlayTime, false);
             // The finish-play cpa and cvr count a play as finished only when it reaches the 100%
             // break.
             param.Add(HuiChuan.AccountReport.Video_finishPlayCpa, CalHelper.GetExcept(c.Cost, c.Play100FeedBreak, 4), false);
             param.Add(HuiChuan.AccountReport.Video_finishPlayCvr, CalHelper.GetExcept((c.Play100FeedBreak * 100), c.TotalPlay, 4), false);
             // Average view time per play, with no percentage scaling. For example, 3600 total time
             // over 1200 plays stores 3.
-            param.Add(HuiChuan.AccountReport.Video_viewTimeCvr, CalHelper.GetExcept((double)c.TotalPlayTime, (double)c.TotalPlay, 4), false);
+            param.Add(HuiChuan.AccountReport.Video_viewTimeCvr, CalHelper.GetExcept(c.TotalPlayTime, c.TotalPlay, 4), false);
 
             return param;
         }

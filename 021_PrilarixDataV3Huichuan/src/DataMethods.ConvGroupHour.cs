@@ -43,7 +43,7 @@ namespace Prilarix.Data.V3.Huichuan
             accountHourWhere.Add(HuiChuan.AccountReport.Week, (int?)Tools.GetDate(Report.Date).Week);
             accountHourWhere.Add(HuiChuan.AccountReport.Month, (int?)Tools.GetDate(Report.Date).Month);
             accountHourWhere.Add(HuiChuan.AccountReport.Year, (int?)Tools.GetDate(Report.Date).Year);
-            accountHourWhere.Add(HuiChuan.AccountReport.Device, (Enum)Report.Device);
+            accountHourWhere.Add(HuiChuan.AccountReport.Device, Report.Device);
             accountHourWhere.Add(HuiChuan.AccountReport.AccountId, (long?)Report.AccountId);
             accountHourWhere.Add(HuiChuan.AccountReport.Display, (int?)(0));
             accountHourWhere.Add(HuiChuan.AccountReport.Click, (int?)(0));
@@ -65,7 +65,7 @@ namespace Prilarix.Data.V3.Huichuan
             groupReportHourWhere.Add(HuiChuan.GroupReport.Week, (int?)Tools.GetDate(Report.Date).Week);
             groupReportHourWhere.Add(HuiChuan.GroupReport.Month, (int?)Tools.GetDate(Report.Date).Month);
             groupReportHourWhere.Add(HuiChuan.GroupReport.Year, (int?)Tools.GetDate(Report.Date).Year);
-            groupReportHourWhere.Add(HuiChuan.GroupReport.Device, (Enum)Report.Device);
+            groupReportHourWhere.Add(HuiChuan.GroupReport.Device, Report.Device);
             groupReportHourWhere.Add(HuiChuan.GroupReport.GroupId, (long?)Report.PlanId);
             groupReportHourWhere.Add(HuiChuan.GroupReport.Display, (int?)(0));
             groupReportHourWhere.Add(HuiChuan.GroupReport.Click, (int?)(0));
@@ -84,7 +84,7 @@ namespace Prilarix.Data.V3.Huichuan
             planHourWhere.Add(HuiChuan.PlanReport.Week, (int?)Tools.GetDate(Report.Date).Week);
             planHourWhere.Add(HuiChuan.PlanReport.Month, (int?)Tools.GetDate(Report.Date).Month);
             planHourWhere.Add(HuiChuan.PlanReport.Year, (int?)Tools.GetDate(Report.Date).Year);
-            planHourWhere.Add(HuiChuan.PlanReport.Device, (Enum)Report.Device);
+            planHourWhere.Add(HuiChuan.PlanReport.Device, Report.Device);
             planHourWhere.Add(HuiChuan.PlanReport.PlanId, (long?)Report.GroupId);
             planHourWhere.Add(HuiChuan.PlanReport.Display, (int?)(0));
             planHourWhere.Add(HuiChuan.PlanReport.Click, (int?)(0));
@@ -105,7 +105,7 @@ namespace Prilarix.Data.V3.Huichuan
             unitHourWhere.Add(HuiChuan.IdeaReport.Week, (int?)Tools.GetDate(Report.Date).Week);
             unitHourWhere.Add(HuiChuan.IdeaReport.Month, (int?)Tools.GetDate(Report.Date).Month);
             unitHourWhere.Add(HuiChuan.IdeaReport.Year, (int?)Tools.GetDate(Report.Date).Year);
-            unitHourWhere.Add(HuiChuan.IdeaReport.Device, (Enum)Report.Device);
+            unitHourWhere.Add(HuiChuan.IdeaReport.Device, Report.Device);
             unitHourWhere.Add(HuiChuan.IdeaReport.IdeaId, (long?)Report.IdeaId);
             unitHourWhere.Add(HuiChuan.IdeaReport.Display, (int?)(0));
             unitHourWhere.Add(HuiChuan.IdeaReport.Click, (int?)(0));
@@ -124,7 +124,7 @@ namespace Prilarix.Data.V3.Huichuan
             keywordHourWhere.Add(HuiChuan.KeywordReport.Week, (int?)Tools.GetDate(Report.Date).Week);      // 周
             keywordHourWhere.Add(HuiChuan.KeywordReport.Month, (int?)Tools.GetDate(Report.Date).Month);      // 月
             keywordHourWhere.Add(HuiChuan.KeywordReport.Year, (int?)Tools.GetDate(Report.Date).Year);       // 年
-            keywordHourWhere.Add(HuiChuan.KeywordReport.Device, (Enum)Report.Device);    // 终端
+            keywordHourWhere.Add(HuiChuan.KeywordReport.Device, Report.Device);    // 终端
             keywordHourWhere.Add(HuiChuan.KeywordReport.KeywordId, (long?)Report.KeywordId);    // 关键词ID
             keywordHourWhere.Add(HuiChuan.KeywordReport.Display, (int?)(0));       // 展现数
             keywordHourWhere.Add(HuiChuan.KeywordReport.Click, (int?)(0));         // 点击数
@@ -140,10 +140,10 @@ namespace Prilarix.Data.V3.Huichuan
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.Week, (int?)Tools.GetDate(Report.Date).Week);      // 周
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.Month, (int?)Tools.GetDate(Report.Date).Month);      // 月
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.Year, (int?)Tools.GetDate(Report.Date).Year);       // 年
-            searchwordHourWhere.Add(HuiChuan.SearchwordReport.Device, (Enum)Report.Device);    // 终端
+            searchwordHourWhere.Add(HuiChuan.SearchwordReport.Device, Report.Device);    // 终端
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.KeywordId, (long?)Report.KeywordId);      // 关键词ID
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.IdeaId, (long?)Report.IdeaId);        // 创意ID
-            searchwordHourWhere.Add(HuiChuan.SearchwordReport.Searchword, (string)Report.Searchword);   // 搜索词
+            searchwordHourWhere.Add(HuiChuan.SearchwordReport.Searchword, Report.Searchword);   // 搜索词
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.Display, (int?)(0));       // 展现数
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.Click, (int?)(0));         // 点击数
             searchwordHourWhere.Add(HuiChuan.SearchwordReport.Cost, (int?)(0));          // 消费(分)

@@ -48,7 +48,7 @@ namespace Prilarix.Data.V3.Huichuan
 			// always describe the same day.
 			MDate mDate = Tools.GetDate(c.Date);
 			ParameterArray parameterArray = new ParameterArray();
-			parameterArray.Add(HuiChuan.AccountReportHour.PlatId, (Enum)c.Plat, false);
+			parameterArray.Add(HuiChuan.AccountReportHour.PlatId, c.Plat, false);
 			parameterArray.Add(HuiChuan.AccountReportHour.AccountId, (object)c.AccountId, false);
 			parameterArray.Add(HuiChuan.AccountReportHour.Hour, (object)c.Hour, false);
 			parameterArray.Add(HuiChuan.AccountReportHour.Year, (object)mDate.Year, false);

@@ -376,7 +376,7 @@ namespace Prilarix.Data.V3.Huichuan
 		{
 			// UpdateIgnoreNull leaves columns whose value is null unchanged. No where clause is
 			// passed here, so the row to change is set by the parameters themselves.
-			return HuiChuan.Account.UpdateIgnoreNull(GetAccountParameter(account), (WhereBuilder)null);
+			return HuiChuan.Account.UpdateIgnoreNull(GetAccountParameter(account), null);
 		}
 	}
 }

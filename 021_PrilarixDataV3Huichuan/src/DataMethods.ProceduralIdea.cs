@@ -239,7 +239,7 @@ namespace Prilarix.Data.V3.Huichuan
                 {
                     // GroupBy yields each StyleType once, so each case runs at most once per
                     // creative. The picture and video cases still collect across several keys.
-                    switch ((int)item1.Key)
+                    switch (item1.Key)
                     {
                         case 100080: titles.AddRange(item1.ToList());
                             List<string> titlist = new List<string>();
