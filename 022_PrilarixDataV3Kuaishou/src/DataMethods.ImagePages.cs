@@ -612,7 +612,7 @@ namespace Prilarix.Data.V3.Kuaishou
             model.Add(KuaiShou.MaterialKeyFrame.PhotoId, o.PhotoId);
             // The cast to object selects the general Add overload, so KeyFrames is stored as one
             // JSON string column.
-            model.Add(KuaiShou.MaterialKeyFrame.KeyFrames, (object)o.KeyFrames, false);//保存json字符串
+            model.Add(KuaiShou.MaterialKeyFrame.KeyFrames, o.KeyFrames, false);//保存json字符串
             return model;
         }
         #endregion

@@ -94,7 +94,7 @@ namespace Prilarix.Data.V3.Kuaishou
 			{
 				// The account id comes from auth, not from the item, so every row in this batch is
 				// tagged with the caller's account.
-				parameters.Add(GetListParams((KuaishouModel.WhiteListInfo)item, auth.AccountId));
+				parameters.Add(GetListParams(item, auth.AccountId));
 			}
 
 			return KuaiShou.MaterialWhiteList.Insert(parameters.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth));
