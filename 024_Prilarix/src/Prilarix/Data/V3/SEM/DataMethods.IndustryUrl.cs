@@ -219,7 +219,7 @@ namespace Prilarix.Data.V3.SEM
             var md5 = MyMD5.GetRepeatTag(o.Url);
 
             // With by = true a zero tag is stored as 0. With by = false a zero tag becomes null.
-            r.Add(Sem.IndustryUrlEditor.Repeat, by ? (long?)md5 : (md5 == 0 ? null : (long?)md5), false);
+            r.Add(Sem.IndustryUrlEditor.Repeat, by ? md5 : (md5 == 0 ? null : (long?)md5), false);
             r.Add(Sem.IndustryUrlEditor.MobileTarGetUrl, o.MobileTarGetUrl, false);
             r.Add(Sem.IndustryUrlEditor.ReasonId, o.ReasonId, false);
             r.Add(Sem.IndustryUrlEditor.ReasonText, o.ReasonText, false);
@@ -235,7 +235,7 @@ namespace Prilarix.Data.V3.SEM
             dd.Add(Sem.IndustryUrl.IsDelete, o.IsDelete, false);
             dd.Add(Sem.IndustryUrl.SubmitStatus, o.SubmitStatus, false);
             dd.Add(Sem.IndustryUrl.IndustryTarGetUrl, o.TarGetUrl, false);
-            dd.Add(Sem.IndustryUrl.Repeat, by ? (long?)md5 : (md5 == 0 ? null : (long?)md5), false);
+            dd.Add(Sem.IndustryUrl.Repeat, by ? md5 : (md5 == 0 ? null : (long?)md5), false);
             dd.Add(Sem.IndustryUrl.MobileTargetUrl, o.MobileTarGetUrl, false);
             dd.Add(Sem.IndustryUrl.ReasonId, o.ReasonId, false);
             dd.Add(Sem.IndustryUrl.ReasonText, o.ReasonText, false);

@@ -47,7 +47,7 @@ namespace Prilarix.Data.V3.SEM
 
             // CTR is stored as a percentage rounded to 4 places. For example, 3 clicks on 200
             // displays gives 300 / 200 = 1.5.
-            p.Add(Sem.PlanReportCityRegion.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.PlanReportCityRegion.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             // CPC is cost divided by clicks, to 4 places. For example, a cost of 12.5 over 5
             // clicks gives 2.5.
             p.Add(Sem.PlanReportCityRegion.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
@@ -113,7 +113,7 @@ namespace Prilarix.Data.V3.SEM
             p.Add(Sem.PlanReportHour.Click, o.Click);
             p.Add(Sem.PlanReportHour.Cost, o.Cost);
 
-            p.Add(Sem.PlanReportHour.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.PlanReportHour.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             p.Add(Sem.PlanReportHour.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
             p.Add(Sem.PlanReportHour.CPM, CalHelper.GetExcept(o.Cost * 1000, o.Display, 4));
 
@@ -169,7 +169,7 @@ namespace Prilarix.Data.V3.SEM
             p.Add(Sem.GroupReport.Click, o.Click);
             p.Add(Sem.GroupReport.Cost, o.Cost);
 
-            p.Add(Sem.GroupReport.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.GroupReport.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             p.Add(Sem.GroupReport.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
             p.Add(Sem.GroupReport.CPM, CalHelper.GetExcept(o.Cost * 1000, o.Display, 4));
 
@@ -236,7 +236,7 @@ namespace Prilarix.Data.V3.SEM
             p.Add(Sem.GroupReportCityRegion.Click, o.Click);
             p.Add(Sem.GroupReportCityRegion.Cost, o.Cost);
 
-            p.Add(Sem.GroupReportCityRegion.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.GroupReportCityRegion.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             p.Add(Sem.GroupReportCityRegion.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
             p.Add(Sem.GroupReportCityRegion.CPM, CalHelper.GetExcept(o.Cost * 1000, o.Display, 4));
 
@@ -309,7 +309,7 @@ namespace Prilarix.Data.V3.SEM
             p.Add(Sem.IdeaReport.Click, o.Click);
             p.Add(Sem.IdeaReport.Cost, o.Cost);
 
-            p.Add(Sem.IdeaReport.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.IdeaReport.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             p.Add(Sem.IdeaReport.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
             p.Add(Sem.IdeaReport.CPM, CalHelper.GetExcept(o.Cost * 1000, o.Display, 4));
 
@@ -394,7 +394,7 @@ namespace Prilarix.Data.V3.SEM
             p.Add(Sem.TemplateReport.Click, o.Click);
             p.Add(Sem.TemplateReport.Cost, o.Cost);
 
-            p.Add(Sem.TemplateReport.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.TemplateReport.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             p.Add(Sem.TemplateReport.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
             p.Add(Sem.TemplateReport.CPM, CalHelper.GetExcept(o.Cost * 1000, o.Display, 4));
 
@@ -453,7 +453,7 @@ namespace Prilarix.Data.V3.SEM
             p.Add(Sem.KeywordReport.Cost, o.Cost);
             p.Add(Sem.KeywordReport.AvgRank, o.AvgRank);
 
-            p.Add(Sem.KeywordReport.CTR, CalHelper.GetExcept((double)(o.Click * 100), o.Display, 4));
+            p.Add(Sem.KeywordReport.CTR, CalHelper.GetExcept(o.Click * 100, o.Display, 4));
             p.Add(Sem.KeywordReport.CPC, CalHelper.GetExcept(o.Cost, o.Click, 4));
             p.Add(Sem.KeywordReport.CPM, CalHelper.GetExcept(o.Cost * 1000, o.Display, 4));
 

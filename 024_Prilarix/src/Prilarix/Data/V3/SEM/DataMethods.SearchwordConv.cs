@@ -37,7 +37,7 @@ namespace Prilarix.Data.V3.SEM
             SearchWord = new Parameter[]
             {
                 Sem.SearchwordList.Day == day.Day,
-                Sem.SearchwordList.Device == (int)data.Device,
+                Sem.SearchwordList.Device == data.Device,
                 Sem.SearchwordList.PlanId == data.PlanId,
                 Sem.SearchwordList.GroupId == data.GroupId,
                 Sem.SearchwordList.KeywordId == data.KeywordId,

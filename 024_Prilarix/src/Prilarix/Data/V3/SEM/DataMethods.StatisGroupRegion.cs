@@ -30,7 +30,7 @@ namespace Prilarix.Data.V3.SEM
             // Builds the all-device city total: the constant 0 fills the Device column, and each
             // ad group, day and city collapses into one row.
             var cmd = Sem.GroupReportCityRegion.Select(
-                Column.ToValue((int)0),
+                Column.ToValue(0),
                 Sem.GroupReportCityRegion.GroupId,
                 Sem.GroupReportCityRegion.Year,
                 Sem.GroupReportCityRegion.Month,
