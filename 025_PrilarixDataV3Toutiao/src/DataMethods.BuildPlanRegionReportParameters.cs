@@ -63,7 +63,7 @@ namespace Prilarix.Data.V3.Toutiao
             parameters.Add(TouTiao.PlanRegionReport.DownloadFinish, item.DownloadFinish);
             parameters.Add(TouTiao.PlanRegionReport.DownloadCost, CalHelper.GetExcept(item.Cost, item.DownloadFinish, 4));
             // Unlike its neighbours, this one passes both counts explicitly as double.
-            parameters.Add(TouTiao.PlanRegionReport.DownloadRatio, CalHelper.GetExcepts((double)item.DownloadFinish, (double)item.Click, 4));
+            parameters.Add(TouTiao.PlanRegionReport.DownloadRatio, CalHelper.GetExcepts(item.DownloadFinish, item.Click, 4));
             parameters.Add(TouTiao.PlanRegionReport.ClickInstall, item.ClickInstall);
             // The Install column is filled from InstallFinish, not from ClickInstall, which is
             // stored separately above.

@@ -48,42 +48,42 @@ namespace Prilarix.Data.V3.Toutiao
             // impressions gives 0.025. When Display is zero, the zero divisor goes to CalHelper
             // unchanged, and CalHelper's handling decides what is stored. The same holds for every
             // ratio and cost below whose count can be zero.
-            p.Add(TouTiao.PlanRegionProvReport.CTR, new double?(CalHelper.GetExcepts((double) c.Click, (double) c.Display, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.CTR, new double?(CalHelper.GetExcepts(c.Click, c.Display, 4)), false);
             // Cost per click is Cost divided by Click, so a cost of 30 over 50 clicks gives 0.6.
-            p.Add(TouTiao.PlanRegionProvReport.CPC, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.Click), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.CPC, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.Click), 4)), false);
             // Cost per thousand impressions multiplies Cost by 1000 before dividing. A cost of 30
             // over 2000 impressions gives 30000 / 2000 = 15.
-            p.Add(TouTiao.PlanRegionProvReport.CPM, new double?(CalHelper.GetExcept(new double?(c.Cost * 1000.0), new double?((double) c.Display), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.CPM, new double?(CalHelper.GetExcept(new double?(c.Cost * 1000.0), new double?(c.Display), 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.Conv, new int?(c.Conv), false);
             // Cost per conversion divides Cost by Conv. Every "...Cost" column built with
             // GetExcept(Cost, count) follows this pattern, so 30 over 6 conversions gives 5.
-            p.Add(TouTiao.PlanRegionProvReport.ConvCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.Conv), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ConvCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.Conv), 4)), false);
             // Conversion ratio uses clicks as its base, not impressions. The deep conversion,
             // download, install, activation and registration ratios below use the same click base.
-            p.Add(TouTiao.PlanRegionProvReport.ConvRatio, new double?(CalHelper.GetExcepts((double) c.Conv, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ConvRatio, new double?(CalHelper.GetExcepts(c.Conv, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.DeepConv, new int?(c.DeepConv), false);
-            p.Add(TouTiao.PlanRegionProvReport.DeepConvCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.DeepConv), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.DeepConvRatio, new double?(CalHelper.GetExcepts((double) c.DeepConv, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.DeepConvCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.DeepConv), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.DeepConvRatio, new double?(CalHelper.GetExcepts(c.DeepConv, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionConvert, new int?(c.AttributionConvert), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionDeepConvert, new int?(c.AttributionDeepConvert), false);
             p.Add(TouTiao.PlanRegionProvReport.DownloadStart, new int?(c.DownloadStart), false);
-            p.Add(TouTiao.PlanRegionProvReport.DownloadStartCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.DownloadStart), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.DownloadStartRatio, new double?(CalHelper.GetExcepts((double) c.DownloadStart, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.DownloadStartCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.DownloadStart), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.DownloadStartRatio, new double?(CalHelper.GetExcepts(c.DownloadStart, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.DownloadFinish, new int?(c.DownloadFinish), false);
-            p.Add(TouTiao.PlanRegionProvReport.DownloadCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.DownloadFinish), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.DownloadRatio, new double?(CalHelper.GetExcepts((double) c.DownloadFinish, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.DownloadCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.DownloadFinish), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.DownloadRatio, new double?(CalHelper.GetExcepts(c.DownloadFinish, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.ClickInstall, new int?(c.ClickInstall), false);
             // The Install column is filled from InstallFinish, and InstallCost and InstallRatio
             // divide by that same count.
             p.Add(TouTiao.PlanRegionProvReport.Install, new int?(c.InstallFinish), false);
-            p.Add(TouTiao.PlanRegionProvReport.InstallCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.InstallFinish), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.InstallRatio, new double?(CalHelper.GetExcepts((double) c.InstallFinish, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.InstallCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.InstallFinish), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.InstallRatio, new double?(CalHelper.GetExcepts(c.InstallFinish, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.Active, new int?(c.Active), false);
-            p.Add(TouTiao.PlanRegionProvReport.ActiveCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.Active), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.ActiveRatio, new double?(CalHelper.GetExcepts((double) c.Active, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ActiveCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.Active), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ActiveRatio, new double?(CalHelper.GetExcepts(c.Active, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.Register, new int?(c.Register), false);
-            p.Add(TouTiao.PlanRegionProvReport.RegisterCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.Register), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.RegisterRatio, new double?(CalHelper.GetExcepts((double) c.Register, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.RegisterCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.Register), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.RegisterRatio, new double?(CalHelper.GetExcepts(c.Register, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionNextDayOpenCnt, new int?(c.AttributionNextDayOpenCnt), false);
             p.Add(TouTiao.PlanRegionProvReport.GameAddiction, new int?(c.GameAddiction), false);
             p.Add(TouTiao.PlanRegionProvReport.PayCount, new int?(c.PayCount), false);
@@ -140,18 +140,18 @@ namespace Prilarix.Data.V3.Toutiao
             p.Add(TouTiao.PlanRegionProvReport.LocationClick, new int?(c.LocationClick), false);
             p.Add(TouTiao.PlanRegionProvReport.Shopping, new int?(c.Shopping), false);
             // Shopping cost follows the usual cost-per-action pattern, Cost divided by Shopping.
-            p.Add(TouTiao.PlanRegionProvReport.ShoppingCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.Shopping), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ShoppingCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.Shopping), 4)), false);
             // Here the shopping count is multiplied by 100 before it is divided by clicks, so 3
             // shopping actions over 60 clicks gives 300 / 60 = 5. The other click-based ratios use
             // GetExcepts with no factor of 100.
-            p.Add(TouTiao.PlanRegionProvReport.ShoppingRatio, new double?(CalHelper.GetExcept(new double?((double) (c.Shopping * 100)), new double?((double) c.Click), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.AttributionConvertCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.AttributionConvert), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.AttributionDeepConvertCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.AttributionDeepConvert), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.AttributionNextDayOpenCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.AttributionNextDayOpenCnt), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ShoppingRatio, new double?(CalHelper.GetExcept(new double?(c.Shopping * 100), new double?(c.Click), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionConvertCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.AttributionConvert), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionDeepConvertCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.AttributionDeepConvert), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionNextDayOpenCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.AttributionNextDayOpenCnt), 4)), false);
             // Next-day opens are measured against activations, not clicks, and the count is
             // multiplied by 100 first. So 20 next-day opens over 80 activations gives 2000 / 80 =
             // 25.
-            p.Add(TouTiao.PlanRegionProvReport.AttributionNextDayOpenRatio, new double?(CalHelper.GetExcept(new double?((double) (c.AttributionNextDayOpenCnt * 100)), new double?((double) c.Active), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionNextDayOpenRatio, new double?(CalHelper.GetExcept(new double?(c.AttributionNextDayOpenCnt * 100), new double?(c.Active), 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionWechatLogin30dCount, new int?(c.AttributionWechatLogin30dCount), false);
             p.Add(TouTiao.PlanRegionProvReport.WechatLoginCount, new int?(c.WechatLoginCount), false);
             // The Luban live values are copied straight from the row. No cost or ratio is derived
@@ -176,52 +176,52 @@ namespace Prilarix.Data.V3.Toutiao
             p.Add(TouTiao.PlanRegionProvReport.RedirectToShop, new int?(c.RedirectToShop), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionGamePay7dCount, new int?(c.AttributionGamePay7dCount), false);
             // The 7-day game payment cost divides Cost by the attributed 7-day payment count.
-            p.Add(TouTiao.PlanRegionProvReport.AttributionGamePay7dCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.AttributionGamePay7dCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionGamePay7dCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.AttributionGamePay7dCount), 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionActivePay7dPerCount, new int?(c.AttributionActivePay7dPerCount), false);
-            p.Add(TouTiao.PlanRegionProvReport.GameAddictionCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.GameAddiction), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.GameAddictionCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.GameAddiction), 4)), false);
             // The game addiction ratio uses activations as its base, as does the payment ratio two
             // lines down. A row with zero activations therefore sends a zero divisor to CalHelper
             // for both.
-            p.Add(TouTiao.PlanRegionProvReport.GameAddictionRation, new double?(CalHelper.GetExcepts((double) c.GameAddiction, (double) c.Active, 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.ActivePayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.PayCount), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.ActivePayRatio, new double?(CalHelper.GetExcepts((double) c.PayCount, (double) c.Active, 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.LoanCompletionCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.LoanCompletion), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.GameAddictionRation, new double?(CalHelper.GetExcepts(c.GameAddiction, c.Active, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ActivePayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.PayCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ActivePayRatio, new double?(CalHelper.GetExcepts(c.PayCount, c.Active, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LoanCompletionCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.LoanCompletion), 4)), false);
             // The loan completion ratio uses registrations as its base. The loan credit ratio
             // below uses completed loans as its base, so these form a step-by-step funnel rather
             // than all sharing clicks.
-            p.Add(TouTiao.PlanRegionProvReport.LoanCompletionRatio, new double?(CalHelper.GetExcepts((double) c.LoanCompletion, (double) c.Register, 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.PreLoanCreditCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.PreLoanCredit), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.LoanCreditCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.LoanCredit), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.LoanCreditRatio, new double?(CalHelper.GetExcepts((double) c.LoanCredit, (double) c.LoanCompletion, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LoanCompletionRatio, new double?(CalHelper.GetExcepts(c.LoanCompletion, c.Register, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.PreLoanCreditCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.PreLoanCredit), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LoanCreditCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.LoanCredit), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LoanCreditRatio, new double?(CalHelper.GetExcepts(c.LoanCredit, c.LoanCompletion, 4)), false);
             // GamePayCost reads c.GamePayCount straight from the row, so it does not depend on the
             // GamePayCount parameter being added on the next line first.
-            p.Add(TouTiao.PlanRegionProvReport.GamePayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.GamePayCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.GamePayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.GamePayCount), 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.GamePayCount, new int?(c.GamePayCount), false);
-            p.Add(TouTiao.PlanRegionProvReport.WechatLoginCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.WechatLoginCount), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.AttributionWechatLogin30dCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.AttributionWechatLogin30dCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.WechatLoginCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.WechatLoginCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionWechatLogin30dCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.AttributionWechatLogin30dCount), 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.WechatFirstPayCount, new int?(c.WechatFirstPayCount), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionWechatFirstPay30dCount, new int?(c.AttributionWechatFirstPay30dCount), false);
-            p.Add(TouTiao.PlanRegionProvReport.WechatFirstPayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.WechatFirstPayCount), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.AttributionWechatFirstPay30dCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.AttributionWechatFirstPay30dCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.WechatFirstPayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.WechatFirstPayCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionWechatFirstPay30dCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.AttributionWechatFirstPay30dCount), 4)), false);
             // The first-payment ratios compare payers against logins of the same kind. Plain
             // counts are compared with plain counts, and 30-day attributed counts with 30-day
             // attributed counts, so the two attribution windows are never mixed.
-            p.Add(TouTiao.PlanRegionProvReport.WechatFirstPayRatio, new double?(CalHelper.GetExcepts((double) c.WechatFirstPayCount, (double) c.WechatLoginCount, 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.AttributionWechatFirstPay30dRatio, new double?(CalHelper.GetExcepts((double) c.AttributionWechatFirstPay30dCount, (double) c.AttributionWechatLogin30dCount, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.WechatFirstPayRatio, new double?(CalHelper.GetExcepts(c.WechatFirstPayCount, c.WechatLoginCount, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.AttributionWechatFirstPay30dRatio, new double?(CalHelper.GetExcepts(c.AttributionWechatFirstPay30dCount, c.AttributionWechatLogin30dCount, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.WechatPayAmount, new double?(c.WechatPayAmount), false);
             p.Add(TouTiao.PlanRegionProvReport.AttributionWechatPay30dAmount, new double?(c.AttributionWechatPay30dAmount), false);
             // This return on spend puts the 30-day payment amount in the numerator and Cost in the
             // divisor, the reverse of the cost columns. An amount of 90 on a cost of 30 gives 3.
             p.Add(TouTiao.PlanRegionProvReport.AttributionWechatPay30dRoi, new double?(CalHelper.GetExcept(new double?(c.AttributionWechatPay30dAmount), new double?(c.Cost), 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.PhoneEffective, new int?(c.PhoneEffective), false);
-            p.Add(TouTiao.PlanRegionProvReport.ValidPlayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.ValidPlay), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ValidPlayCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.ValidPlay), 4)), false);
             // The valid play ratio is measured against impressions. The Wi-Fi play ratio and
             // play-over ratio below are measured against total plays instead.
-            p.Add(TouTiao.PlanRegionProvReport.ValidPlayRatio, new double?(CalHelper.GetExcepts((double) c.ValidPlay, (double) c.Display, 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.WifiPlayRatio, new double?(CalHelper.GetExcepts((double) c.WifiPlay, (double) c.TotalPlay, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.ValidPlayRatio, new double?(CalHelper.GetExcepts(c.ValidPlay, c.Display, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.WifiPlayRatio, new double?(CalHelper.GetExcepts(c.WifiPlay, c.TotalPlay, 4)), false);
             // PlayOverRatio divides ValidPlay by TotalPlay, so 40 valid plays out of 160 total
             // plays gives 0.25.
-            p.Add(TouTiao.PlanRegionProvReport.PlayOverRatio, new double?(CalHelper.GetExcepts((double) c.ValidPlay, (double) c.TotalPlay, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.PlayOverRatio, new double?(CalHelper.GetExcepts(c.ValidPlay, c.TotalPlay, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.AdvancedCreativeFormSubmit, new int?(c.AdvancedCreativeFormSubmit), false);
             p.Add(TouTiao.PlanRegionProvReport.CardShow, new int?(c.CardShow), false);
             p.Add(TouTiao.PlanRegionProvReport.MessageAction, new int?(c.MessageAction), false);
@@ -231,8 +231,8 @@ namespace Prilarix.Data.V3.Toutiao
             p.Add(TouTiao.PlanRegionProvReport.ClickDownload, new int?(c.ClickDownload), false);
             p.Add(TouTiao.PlanRegionProvReport.ClickCallDy, new int?(c.ClickCallDy), false);
             p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickCount, new int?(c.LiveComponentClickCount), false);
-            p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.LiveComponentClickCount), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickRate, new double?(CalHelper.GetExcepts((double) c.LiveComponentClickCount, (double) c.Click, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?(c.LiveComponentClickCount), 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickRate, new double?(CalHelper.GetExcepts(c.LiveComponentClickCount, c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.ApprovalCount, new int?(c.ApprovalCount), false);
             p.Add(TouTiao.PlanRegionProvReport.FirstRentalOrderCount, new int?(c.FirstRentalOrderCount), false);
             p.Add(TouTiao.PlanRegionProvReport.FirstOrderCount, new int?(c.FirstOrderCount), false);

@@ -134,7 +134,7 @@ namespace Prilarix.Data.V3.Toutiao
             parameters.Add(TouTiao.LiveRoomAnalysisReport.LiveAppAttributionNextDayOpenCount, info.LiveAppAttributionNextDayOpenCount);
             // The count is cast to double before the call, unlike the other rate calls. If the
             // count is nullable and has no value, the cast throws.
-            parameters.Add(TouTiao.LiveRoomAnalysisReport.LiveAppAttributionNextDayOpenRate, CalHelper.GetExcepts((double)info.LiveAppAttributionNextDayOpenCount, info.LiveAppActiveCount, 4));
+            parameters.Add(TouTiao.LiveRoomAnalysisReport.LiveAppAttributionNextDayOpenRate, CalHelper.GetExcepts(info.LiveAppAttributionNextDayOpenCount, info.LiveAppActiveCount, 4));
             parameters.Add(TouTiao.LiveRoomAnalysisReport.LiveGroupbuyOrderCount, info.LiveGroupbuyOrderCount);
             parameters.Add(TouTiao.LiveRoomAnalysisReport.StatLiveGroupbuyOrderGmv, info.StatLiveGroupbuyOrderGmv);
             parameters.Add(TouTiao.LiveRoomAnalysisReport.LiveFormSubmitCount, info.LiveFormSubmitCount);

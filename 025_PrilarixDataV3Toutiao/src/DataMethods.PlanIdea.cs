@@ -238,7 +238,7 @@ namespace Prilarix.Data.V3.Toutiao
                         // The enum values are stored as ints and sorted, so the same set in a
                         // different order gives the same stored value. For example, types {3, 1}
                         // are stored as [1, 3].
-                        var a = o.InventoryType.Select(t => (int)t).ToArray();
+                        var a = o.InventoryType.Select(t => t).ToArray();
                         Array.Sort(a);
                         planFinal.Add(TouTiao.Plan.InventoryType, a);
                     }

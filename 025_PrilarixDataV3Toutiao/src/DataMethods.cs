@@ -36,7 +36,7 @@ namespace Prilarix.Data.V3.Toutiao
             {
                 // Columns whose value is null are left unchanged, so a partial AccountInfo updates
                 // only the fields it carries; rows are matched on AccountId.
-                return TouTiao.Account.UpdateIgnoreNull((Parameters)SetAccountInfoValue(c), TouTiao.Account.AccountId == c.AccountId);
+                return TouTiao.Account.UpdateIgnoreNull(SetAccountInfoValue(c), TouTiao.Account.AccountId == c.AccountId);
             }).ToArray();
             return Operation.ExecuteNonQuery(auth.ToMySql(), cmds);
         }

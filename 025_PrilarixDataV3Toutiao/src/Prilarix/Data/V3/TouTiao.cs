@@ -298,7 +298,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._account;
+                return DataBase._account;
             }
         }
 
@@ -307,7 +307,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountExtend;
+                return DataBase._accountExtend;
             }
         }
 
@@ -316,7 +316,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountReport;
+                return DataBase._accountReport;
             }
         }
 
@@ -325,7 +325,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountReportStatis;
+                return DataBase._accountReportStatis;
             }
         }
 
@@ -334,7 +334,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._group;
+                return DataBase._group;
             }
         }
 
@@ -343,7 +343,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupPrivativeWord;
+                return DataBase._groupPrivativeWord;
             }
         }
 
@@ -352,7 +352,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupList;
+                return DataBase._groupList;
             }
         }
 
@@ -361,7 +361,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupReport;
+                return DataBase._groupReport;
             }
         }
 
@@ -370,7 +370,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupReportStatis;
+                return DataBase._groupReportStatis;
             }
         }
 
@@ -379,7 +379,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._idea;
+                return DataBase._idea;
             }
         }
 
@@ -388,7 +388,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._ideaMetarials;
+                return DataBase._ideaMetarials;
             }
         }
 
@@ -397,7 +397,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._ideaList;
+                return DataBase._ideaList;
             }
         }
 
@@ -406,7 +406,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._ideaReport;
+                return DataBase._ideaReport;
             }
         }
 
@@ -415,7 +415,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._ideaReportStatis;
+                return DataBase._ideaReportStatis;
             }
         }
 
@@ -424,7 +424,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._keyword;
+                return DataBase._keyword;
             }
         }
 
@@ -433,7 +433,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._keywordList;
+                return DataBase._keywordList;
             }
         }
 
@@ -442,7 +442,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._keywordReport;
+                return DataBase._keywordReport;
             }
         }
 
@@ -451,7 +451,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._keywordReportStatis;
+                return DataBase._keywordReportStatis;
             }
         }
 
@@ -460,7 +460,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._searchwordList;
+                return DataBase._searchwordList;
             }
         }
 
@@ -469,7 +469,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._searchwordReport;
+                return DataBase._searchwordReport;
             }
         }
 
@@ -478,7 +478,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._searchwordReportStatis;
+                return DataBase._searchwordReportStatis;
             }
         }
 
@@ -487,7 +487,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._imagesMd5;
+                return DataBase._imagesMd5;
             }
         }
 
@@ -496,7 +496,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialAppManagement;
+                return DataBase._materialAppManagement;
             }
         }
 
@@ -505,7 +505,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialAudiencePackage;
+                return DataBase._materialAudiencePackage;
             }
         }
 
@@ -514,7 +514,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialCreativeWords;
+                return DataBase._materialCreativeWords;
             }
         }
 
@@ -523,7 +523,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialCustomAudience;
+                return DataBase._materialCustomAudience;
             }
         }
 
@@ -532,7 +532,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialDataSource;
+                return DataBase._materialDataSource;
             }
         }
 
@@ -541,7 +541,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialImage;
+                return DataBase._materialImage;
             }
         }
 
@@ -550,7 +550,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialInterestTags;
+                return DataBase._materialInterestTags;
             }
         }
 
@@ -559,7 +559,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialInterestTagsWord;
+                return DataBase._materialInterestTagsWord;
             }
         }
 
@@ -568,7 +568,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialTargeting;
+                return DataBase._materialTargeting;
             }
         }
 
@@ -577,7 +577,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialTargetingPackage;
+                return DataBase._materialTargetingPackage;
             }
         }
 
@@ -586,7 +586,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialUploadImage;
+                return DataBase._materialUploadImage;
             }
         }
 
@@ -595,7 +595,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialThirdSite;
+                return DataBase._materialThirdSite;
             }
         }
 
@@ -604,7 +604,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialEventAssets;
+                return DataBase._materialEventAssets;
             }
         }
 
@@ -613,7 +613,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialLandingGroup;
+                return DataBase._materialLandingGroup;
             }
         }
 
@@ -622,7 +622,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialToolsAdConvert;
+                return DataBase._materialToolsAdConvert;
             }
         }
 
@@ -631,7 +631,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialToolsIndustry;
+                return DataBase._materialToolsIndustry;
             }
         }
 
@@ -640,7 +640,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialToolsLogSearch;
+                return DataBase._materialToolsLogSearch;
             }
         }
 
@@ -649,7 +649,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialToolsRegionList;
+                return DataBase._materialToolsRegionList;
             }
         }
 
@@ -658,7 +658,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialToolsVideoList;
+                return DataBase._materialToolsVideoList;
             }
         }
 
@@ -667,7 +667,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialUnionFlowPackage;
+                return DataBase._materialUnionFlowPackage;
             }
         }
 
@@ -676,7 +676,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialVideo;
+                return DataBase._materialVideo;
             }
         }
 
@@ -685,7 +685,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._materialSite;
+                return DataBase._materialSite;
             }
         }
 
@@ -694,7 +694,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._plan;
+                return DataBase._plan;
             }
         }
 
@@ -703,7 +703,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planAudience;
+                return DataBase._planAudience;
             }
         }
 
@@ -712,7 +712,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planPrivativeWord;
+                return DataBase._planPrivativeWord;
             }
         }
 
@@ -721,7 +721,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planAudiencePackage;
+                return DataBase._planAudiencePackage;
             }
         }
 
@@ -730,7 +730,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planDpaProductTarget;
+                return DataBase._planDpaProductTarget;
             }
         }
 
@@ -739,7 +739,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planGeolocation;
+                return DataBase._planGeolocation;
             }
         }
 
@@ -748,7 +748,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planIdea;
+                return DataBase._planIdea;
             }
         }
 
@@ -757,7 +757,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planIdeaCommerceCards;
+                return DataBase._planIdeaCommerceCards;
             }
         }
 
@@ -766,7 +766,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planIdeaCreatives;
+                return DataBase._planIdeaCreatives;
             }
         }
 
@@ -775,7 +775,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planIdeaImageList;
+                return DataBase._planIdeaImageList;
             }
         }
 
@@ -784,7 +784,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planIdeaPromotionCard;
+                return DataBase._planIdeaPromotionCard;
             }
         }
 
@@ -793,7 +793,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planIdeaTitleList;
+                return DataBase._planIdeaTitleList;
             }
         }
 
@@ -802,7 +802,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planTargeting;
+                return DataBase._planTargeting;
             }
         }
 
@@ -811,7 +811,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planList;
+                return DataBase._planList;
             }
         }
 
@@ -820,7 +820,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planReport;
+                return DataBase._planReport;
             }
         }
 
@@ -829,7 +829,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planReportStatis;
+                return DataBase._planReportStatis;
             }
         }
 
@@ -838,7 +838,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._userAccountReportIndex;
+                return DataBase._userAccountReportIndex;
             }
         }
 
@@ -847,7 +847,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._videosMd5;
+                return DataBase._videosMd5;
             }
         }
 
@@ -856,7 +856,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planRegionReport;
+                return DataBase._planRegionReport;
             }
         }
 
@@ -865,7 +865,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planRegionReportStatis;
+                return DataBase._planRegionReportStatis;
             }
         }
 
@@ -874,7 +874,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planRegionProvReport;
+                return DataBase._planRegionProvReport;
             }
         }
 
@@ -883,7 +883,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._planRegionProvReportStatis;
+                return DataBase._planRegionProvReportStatis;
             }
         }
 
@@ -892,7 +892,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupRegionReport;
+                return DataBase._groupRegionReport;
             }
         }
 
@@ -901,7 +901,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupRegionReportStatis;
+                return DataBase._groupRegionReportStatis;
             }
         }
 
@@ -910,7 +910,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupRegionProvReport;
+                return DataBase._groupRegionProvReport;
             }
         }
 
@@ -919,7 +919,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._groupRegionProvReportStatis;
+                return DataBase._groupRegionProvReportStatis;
             }
         }
 
@@ -928,7 +928,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountRegionReport;
+                return DataBase._accountRegionReport;
             }
         }
 
@@ -937,7 +937,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountRegionReportStatis;
+                return DataBase._accountRegionReportStatis;
             }
         }
 
@@ -946,7 +946,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountRegionProvReport;
+                return DataBase._accountRegionProvReport;
             }
         }
 
@@ -955,7 +955,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._accountRegionProvReportStatis;
+                return DataBase._accountRegionProvReportStatis;
             }
         }
 
@@ -964,7 +964,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAnalysisReport;
+                return DataBase._liveRoomAnalysisReport;
             }
         }
 
@@ -973,7 +973,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAnalysisReportStatis;
+                return DataBase._liveRoomAnalysisReportStatis;
             }
         }
 
@@ -982,7 +982,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomFlowCategoryReport;
+                return DataBase._liveRoomFlowCategoryReport;
             }
         }
 
@@ -991,7 +991,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomFlowCategoryReportStatis;
+                return DataBase._liveRoomFlowCategoryReportStatis;
             }
         }
 
@@ -1000,7 +1000,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomProductReport;
+                return DataBase._liveRoomProductReport;
             }
         }
 
@@ -1009,7 +1009,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAudienceAgeReport;
+                return DataBase._liveRoomAudienceAgeReport;
             }
         }
 
@@ -1018,7 +1018,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAudienceCityReport;
+                return DataBase._liveRoomAudienceCityReport;
             }
         }
 
@@ -1027,7 +1027,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAudienceGenderReport;
+                return DataBase._liveRoomAudienceGenderReport;
             }
         }
 
@@ -1036,7 +1036,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAudiencePlatformReport;
+                return DataBase._liveRoomAudiencePlatformReport;
             }
         }
 
@@ -1045,7 +1045,7 @@ namespace Prilarix.Data.V3
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return (DataBase as TouTiao)._liveRoomAudienceProvinceReport;
+                return DataBase._liveRoomAudienceProvinceReport;
             }
         }
 
