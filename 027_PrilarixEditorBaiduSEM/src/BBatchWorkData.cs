@@ -987,7 +987,7 @@ namespace Prilarix.Editor.BaiduSEM
 			{
 				int value = progress.Value.ToInt(0);
 				Interlocked.Increment(ref value);
-				progress.SetValue((double)value);
+				progress.SetValue(value);
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 sqlColumns.AddRange(aExtraColumn);
             }
 
-            var command = ((Table)Prilarix.Data.V3.Sem.IdeaList).Select(sqlColumns.ToArray());
+            var command = Sem.IdeaList.Select(sqlColumns.ToArray());
             command.WhereBuilder = (Prilarix.Data.V3.Sem.IdeaEditor.Repeat == aRepeat);
             command.WhereBuilder.And(Prilarix.Data.V3.Sem.IdeaList.GroupId == aMaterialId);
             var dataReader = command.ExecuteDataReader(_Index);
@@ -65,23 +65,23 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Command GetExJoinCommand(List<SqlColumn> aColumnList, long aAccId, GetExSelectedModel wbDes = null)
         {
-            var command = ((Table)Prilarix.Data.V3.Sem.IdeaEditor).Select(AllWithParentColumns.ToArray());
+            var command = Sem.IdeaEditor.Select(AllWithParentColumns.ToArray());
             command.InnerJoin(Prilarix.Data.V3.Sem.IdeaList, new ColumnPair(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, Prilarix.Data.V3.Sem.IdeaList.IdeaId));
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupList, new ColumnPair[]
+            command.InnerJoin(Sem.GroupList, new ColumnPair[]
             {
                 new ColumnPair(Prilarix.Data.V3.Sem.GroupList.GroupId, Prilarix.Data.V3.Sem.IdeaList.GroupId)
             });
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupEditor,
+            command.InnerJoin(Sem.GroupEditor,
                 new ColumnPair[]
                 {
                     new ColumnPair(Prilarix.Data.V3.Sem.GroupEditor.GroupId, Prilarix.Data.V3.Sem.GroupList.GroupId)
                 });
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.PlanList,
+            command.InnerJoin(Sem.PlanList,
                 new ColumnPair[]
                 {
                     new ColumnPair(Prilarix.Data.V3.Sem.PlanList.PlanId, Prilarix.Data.V3.Sem.IdeaList.PlanId)
                 });
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.PlanEditor,
+            command.InnerJoin(Sem.PlanEditor,
                 new ColumnPair[]
                 {
                     new ColumnPair(Prilarix.Data.V3.Sem.PlanEditor.PlanId, Prilarix.Data.V3.Sem.PlanList.PlanId)

@@ -28,7 +28,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     var _Index = DBKeyHelper.GetTableIndex(0, planId);
                     var _idGroupId = aDic[planId];
-                    var command = ((Table)Prilarix.Data.V3.Sem.IdeaList).Select(sqlColumns.ToArray());
+                    var command = IdeaList.Select(sqlColumns.ToArray());
                     command.WhereBuilder = (Prilarix.Data.V3.Sem.IdeaList.IdeaId == _idGroupId.ToArray());
                     var item = command.ExecuteDataReader(_Index).Read();
                     foreach (var dataReaderItem in item)

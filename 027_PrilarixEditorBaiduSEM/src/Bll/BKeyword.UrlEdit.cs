@@ -156,7 +156,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 						parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
 						parameterArray.Add(Sem.KeywordEditor.ModifiedTime, DateTime.Now);
 						// A row still tagged 1 (not yet uploaded) stays marked as added; any other row is marked as updated.
-						parameterArray.Add(Sem.KeywordEditor.Tag, (Enum)((int)item[Sem.KeywordEditor.Tag] == 1 ? ETagType.Add : ETagType.Update));
+						parameterArray.Add(Sem.KeywordEditor.Tag, (int)item[Sem.KeywordEditor.Tag] == 1 ? ETagType.Add : ETagType.Update);
 						BTag.CommandAdd(commands, Sem.KeywordEditor, parameterArray, item[Sem.KeywordEditor.KeywordId]);
 					}
 					// Plan ids are collected for every row read, changed or not, and made distinct

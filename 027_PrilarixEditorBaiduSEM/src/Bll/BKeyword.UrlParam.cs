@@ -163,7 +163,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 // Any failure for this account is logged and swallowed, so the caller cannot tell
                 // a failed account from one with nothing to change.
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ConstJw.C57506, ex2);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ConstJw.C57506, ex2);
             }
         }
         /// <summary>
@@ -286,7 +286,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             catch (Exception ex)
             {
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ConstJw.C57534 /*"实现URL批量添加出现错误"*/, ex);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ConstJw.C57534 /*"实现URL批量添加出现错误"*/, ex);
                 return false;
             }
         }
@@ -342,11 +342,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 BTag.Report(val.aProgress, ProgressLock, ref val.i, 0);
                 // A keyword's plan can be recorded once per keyword, so duplicates are removed.
                 // For example, plan ids 5, 5, 7 become 5, 7.
-                _planid.AddRange(Enumerable.Distinct<long>((IEnumerable<long>)val.planID).ToList());
+                _planid.AddRange(Enumerable.Distinct<long>(val.planID).ToList());
             }
             catch (Exception ex)
             {
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ConstJw.C57506, ex);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ConstJw.C57506, ex);
             }
         }
         #region 执行
@@ -405,7 +405,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             catch (Exception ex)
             {
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ConstJw.C57562, ex);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ConstJw.C57562, ex);
                 return false;
             }
         }
@@ -439,7 +439,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             catch (Exception ex)
             {
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ex);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ex);
                 // A null return means the edit failed, so callers must check for null before
                 // reading Result.
                 return null;
@@ -474,7 +474,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             catch (Exception ex)
             {
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ConstJw.C59478, ex);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ConstJw.C59478, ex);
                 return null;
             }
         }
@@ -519,7 +519,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             catch (Exception ex)
             {
-                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error((object)ex);
+                d63qWSIyIZL3H9ICWt.Bsq4mULBmHMX50bRdw.IGatGNaS4.Error(ex);
                 return null;
             }
         }
@@ -683,7 +683,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
                     parameterArray.Add(Sem.KeywordEditor.ModifiedTime, DateTime.Now);
-                    parameterArray.Add(Sem.KeywordEditor.Tag, (Enum)ETagType.Update);
+                    parameterArray.Add(Sem.KeywordEditor.Tag, ETagType.Update);
                     BTag.CommandAdd(commands, Sem.KeywordEditor, parameterArray, item[Sem.KeywordEditor.KeywordId]);
                 }
                 i++;
@@ -715,7 +715,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     parameterArray.Add(Sem.KeywordEditor.UpdateTime, DateTime.Now);
                     parameterArray.Add(Sem.KeywordEditor.ModifiedTime, DateTime.Now);
-                    parameterArray.Add(Sem.KeywordEditor.Tag, (Enum)ETagType.Update);
+                    parameterArray.Add(Sem.KeywordEditor.Tag, ETagType.Update);
                     BTag.CommandAdd(commands, Sem.KeywordEditor, parameterArray, item[Sem.KeywordEditor.KeywordId]);
                     planID.Add((long)item[Sem.KeywordEditor.PlanId]);
                 }

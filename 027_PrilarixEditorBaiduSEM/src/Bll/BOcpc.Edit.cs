@@ -569,7 +569,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				double aResult = 0.0;
 				if (itemPrice.Type == EEditPriceType.GradientDecline)
 				{
-					aResult = (itemPrice.MaxValue - itemPrice.Value) / (double)(length - 1);
+					aResult = (itemPrice.MaxValue - itemPrice.Value) / (length - 1);
 				}
 				// This assignment replaces the gradient value that was computed just above.
 				aResult = itemPrice.GetConvertPrice(aValue);
@@ -601,8 +601,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				double num = (double)aItem[aColumn];
 				double num2 = itemPrice.Value;
 				double num3 = 0.0;
-				num3 = ((length != 1) ? ((itemPrice.MaxValue - itemPrice.Value) / (double)(length - 1)) : itemPrice.Value);
-				num2 += (double)number * num3;
+				num3 = ((length != 1) ? ((itemPrice.MaxValue - itemPrice.Value) / (length - 1)) : itemPrice.Value);
+				num2 += number * num3;
 				List<LocalStatusModel> listLocaStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
 				aLocalStatus = ValidCommon.GetLocalStatus(Prilarix.Editor.BaiduSEM.Valid.OCPCValid.ValidColumn(aColumn, num2), listLocaStatus, aColumn.Name);
 				array.Add(aColumn, num2, false);

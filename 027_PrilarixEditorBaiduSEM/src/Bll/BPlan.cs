@@ -164,7 +164,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // looked up in a different store for a different account.
             DBIndex _Index = DBKeyHelper.GetTableIndex(plat, accId);
             //从数据库直接获取
-            Command _SelectCommand = ((Table)Sem.Plan).Select(Sem.PlanList.PlanName);
+            Command _SelectCommand = Plan.Select(Sem.PlanList.PlanName);
             // Only the plan id filters this query; the account is used just to pick the store.
             _SelectCommand.WhereBuilder = Sem.Plan.PlanId == planId;
             object value = _SelectCommand.ExecuteScalar(_Index);
@@ -195,7 +195,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // missing from the account table.
             DBIndex _Index = DBKeyHelper.GetTableIndex(plat, accId);
 
-            Command _SelectSourceCommand = ((Table)Sem.Plan).Select(planColumns);
+            Command _SelectSourceCommand = Plan.Select(planColumns);
             _SelectSourceCommand.InnerJoin(Sem.PlanList, new ColumnPair(Sem.Plan.PlanId, Sem.PlanList.PlanId));
             _SelectSourceCommand.InnerJoin(Sem.Account, new ColumnPair(Sem.PlanList.AccountId, Sem.Account.AccountId));
             // Comparing a column with an array builds a set filter over all given plan ids.
@@ -211,7 +211,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // table.
             DBIndex _Index = DBKeyHelper.GetTableIndex(plat, accId);
 
-            Command _SelectSourceCommand = ((Table)Sem.PlanEditor).Select(planColumns);
+            Command _SelectSourceCommand = PlanEditor.Select(planColumns);
             _SelectSourceCommand.InnerJoin(Sem.PlanList, new ColumnPair(Sem.PlanEditor.PlanId, Sem.PlanList.PlanId));
             _SelectSourceCommand.InnerJoin(Sem.Account, new ColumnPair(Sem.PlanList.AccountId, Sem.Account.AccountId));
             // Comparing a column with an array builds a set filter over all given plan ids.
@@ -235,7 +235,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
             DBIndex _Index = DBKeyHelper.GetTableIndex(plat, accId);
 
-            Command _SelectCommand = ((Table)Sem.Plan).Select((SqlColumn)column);
+            Command _SelectCommand = Plan.Select((SqlColumn)column);
             _SelectCommand.WhereBuilder = Sem.Plan.PlanId == planId;
             object value = _SelectCommand.ExecuteScalar(_Index);
 
@@ -256,7 +256,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
             DBIndex _Index = DBKeyHelper.GetTableIndex(plat, accId);
 
-            Command _SelectCommand = ((Table)Sem.PlanEditor).Select((SqlColumn)column);
+            Command _SelectCommand = PlanEditor.Select((SqlColumn)column);
             _SelectCommand.WhereBuilder = Sem.PlanEditor.PlanId == planId;
             object value = _SelectCommand.ExecuteScalar(_Index);
 
@@ -281,7 +281,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             DBIndex _Index = DBKeyHelper.GetTableIndex(0, accId);
 
             // No filter is set, so every row of the editor table in this store is read.
-            return ((Table)Sem.PlanEditor).Select(planColumns).ExecuteDataReader(_Index).Read();
+            return PlanEditor.Select(planColumns).ExecuteDataReader(_Index).Read();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -290,7 +290,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // Platform 0 is always used here to pick the store.
             DBIndex _Index = DBKeyHelper.GetTableIndex(0, accId);
 
-            Command mDataBaseViewSourceCommand = ((Table)Sem.PlanEditor).Select(planColumns);
+            Command mDataBaseViewSourceCommand = PlanEditor.Select(planColumns);
 
             mDataBaseViewSourceCommand.WhereBuilder = Sem.PlanEditor.PlanId == planid;
             return mDataBaseViewSourceCommand.ExecuteDataReader(_Index).Read();
@@ -309,7 +309,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // The platform defaults to 0, which matches the stores used by the other overloads.
             DBIndex _Index = DBKeyHelper.GetTableIndex((int)aplat, accId);
 
-            Command _SelectSourceCommand = ((Table)Sem.PlanEditor).Select(planColumns);
+            Command _SelectSourceCommand = PlanEditor.Select(planColumns);
             _SelectSourceCommand.WhereBuilder = Sem.PlanEditor.PlanId == planId.ToArray();
             return _SelectSourceCommand.ExecuteDataReader(_Index);
         }
@@ -336,7 +336,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 DBIndex _Index = DBKeyHelper.GetTableIndex(0, accId);
 
-                Command mDataBaseViewSourceCommand = ((Table)Sem.PlanEditor).Select(mCopyColumn.ToArray());
+                Command mDataBaseViewSourceCommand = PlanEditor.Select(mCopyColumn.ToArray());
 
                 mDataBaseViewSourceCommand.WhereBuilder = Sem.PlanEditor.PlanId == planIdList.ToArray();
 
@@ -478,7 +478,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     {
                         return 0;
                     }
-                    Command _SelectCommand = ((Table)Sem.PlanEditor).Select(PlanEditor.Tag, PlanEditor.PlanId
+                    Command _SelectCommand = PlanEditor.Select(PlanEditor.Tag, PlanEditor.PlanId
                                                                                 , PlanEditor.LocalStatus, PlanEditor.RepeatTag);
                     // The filter comes from the selection model so selection and except-selection
                     // give the right plan set.
@@ -487,8 +487,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     var commands = new List<Command>();
                     Func<DataReaderItem, bool> func = (item) =>
                     {
-                        var updateCommand = ((Table)Sem.PlanEditor)
-                              .Update(((Table)Sem.PlanEditor).Column("LocalStatus", _delete), ((Table)Sem.Tag).Column("RepeatTag", (int)PlanRepeat.Del));
+                        var updateCommand = PlanEditor
+                              .Update(PlanEditor.Column("LocalStatus", _delete), Tag.Column("RepeatTag", (int)PlanRepeat.Del));
                         // The update also filters on the plan tag level, so only plan level tag
                         // rows get the delete mark.
                         updateCommand.WhereBuilder = (Sem.PlanEditor.PlanId == item[PlanEditor.PlanId]) & (Sem.Tag.TagColumn == (int)LevelTag.Plan);
@@ -542,7 +542,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             int i = 0;
             DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
 
-            var _SelectEditorCommand = ((Table)Sem.PlanEditor).Select(PlanEditor.PlanId, PlanEditor.Tag);
+            var _SelectEditorCommand = PlanEditor.Select(PlanEditor.PlanId, PlanEditor.Tag);
             try
             {
                 if (aProgress != null)
@@ -553,7 +553,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                 }
                 _SelectEditorCommand.WhereBuilder = BTag.GetExWhere(acc, PlanEditor.PlanId, _model);
-                Command _SelectSourceCommand = ((Table)Sem.PlanList).Select(mAllSoucre.ToArray());
+                Command _SelectSourceCommand = PlanList.Select(mAllSoucre.ToArray());
                 _SelectSourceCommand.InnerJoin(Sem.Plan, new ColumnPair(Sem.PlanList.PlanId, Sem.Plan.PlanId)
                                                                     );
 
@@ -563,8 +563,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     // A restored plan gets the paste status, the restore repeat mark and a data
                     // flag of 0.
-                    var updateCommand = ((Table)Sem.PlanEditor).Update(((Table)Sem.PlanEditor).Column("LocalStatus", _paste)
-                                                                                            , ((Table)Sem.Tag).Column("RepeatTag", (int)PlanRepeat.RestoreDel),Plan.DataFlag.Value(0));
+                    var updateCommand = PlanEditor.Update(PlanEditor.Column("LocalStatus", _paste)
+                                                                                            , Tag.Column("RepeatTag", (int)PlanRepeat.RestoreDel),Plan.DataFlag.Value(0));
                     updateCommand.WhereBuilder = (Sem.PlanEditor.PlanId == item[PlanEditor.PlanId]);
                     commands.Add(updateCommand);
 
@@ -618,7 +618,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     DBIndex _Index = DBKeyHelper.GetTableIndex(0, acc);
 
-                    Command _SelectEditorCommand = ((Table)Sem.PlanEditor).Select(mAllSource.ToArray());
+                    Command _SelectEditorCommand = PlanEditor.Select(mAllSource.ToArray());
                     _SelectEditorCommand.WhereBuilder = BTag.GetExWhere(acc, PlanEditor.PlanId, _model);
 
                     var commands = new List<Command>();
@@ -633,8 +633,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             planItem.Add(PlanEditor.Column(mai.Name, item[mai.Name]));
                         }
                         // A new random tag per plan marks it as a new item when it is added again.
-                        var updateCommand = ((Table)Sem.PlanEditor).Update(((Table)Sem.PlanEditor).Column("Tag", RandomString.RandUUID(_Index.Account))
-                                                                                                , ((Table)Sem.PlanEditor).Column("RepeatTag", PlanRepeat.ReAdd).ToList(planItem));
+                        var updateCommand = PlanEditor.Update(PlanEditor.Column("Tag", RandomString.RandUUID(_Index.Account))
+                                                                                                , PlanEditor.Column("RepeatTag", PlanRepeat.ReAdd).ToList(planItem));
                         updateCommand.WhereBuilder = Sem.PlanEditor.PlanId == item[PlanEditor.PlanId];
                         commands.Add(updateCommand);
 
@@ -748,7 +748,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         _Plan.WhatIF = false;
                         _Plan.JoinReferences.Clear();
 
-                        var SelectEditorCommand = ((Table)_Plan).Select(mCopyColumn.ToArray())
+                        var SelectEditorCommand = _Plan.Select(mCopyColumn.ToArray())
                                                 .Column(PlanEditor.PlanId, PlanEditor.AccountId)
                                                 .Column(Column.StringConstant(aTargetAccount));
 
@@ -828,7 +828,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             _Plan.WhatIF = false;
                             _Plan.JoinReferences.Clear();
 
-                            var _SelectEditorCommand = ((Table)_Plan).Select(mCopyColumn.ToArray())
+                            var _SelectEditorCommand = _Plan.Select(mCopyColumn.ToArray())
                                                                     .Column(_Plan.PlanId, _Plan.AccountId);
                             _SelectEditorCommand.WhereBuilder = _Plan.PlanId == data.ToArray();
 
@@ -847,7 +847,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                                 foreach (var Column in mCopyColumn)
                                 {
-                                    SqlColumn cl = (SqlColumn)Column;
+                                    SqlColumn cl = Column;
 
                                     // The account column is skipped because the target account was
                                     // already set.
@@ -873,7 +873,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                     }
                                 }
 
-                                commands.Add(((Table)Sem.PlanEditor)
+                                commands.Add(PlanEditor
                                 .Insert(_Plan.Columns().Distinct().ToList(), planItem));
                                 return true;
 

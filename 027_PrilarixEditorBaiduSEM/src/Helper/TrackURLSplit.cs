@@ -918,7 +918,7 @@ namespace Prilarix.Editor.BaiduSEM.Helper
             // GB2312 bytes read as a big-endian value minus 65536, so every two-byte code comes
             // out negative. A high byte of 0xB0 and low byte of 0xA1 give 176*256+161-65536 =
             // -20319, the lowest value the pinyin tables accept.
-            int iTemp = (int)iCur[0] * 256 + (int)iCur[1] - 65536;
+            int iTemp = iCur[0] * 256 + iCur[1] - 65536;
 
             // A small positive value means the first GB2312 byte was below 0x80 plus one, so the
             // character was not encoded as a two-byte Chinese code. It is returned as is.

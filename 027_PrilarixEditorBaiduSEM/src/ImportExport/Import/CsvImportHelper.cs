@@ -115,7 +115,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 			}
 			catch (Exception ex2)
 			{
-				MyLog.Error((object)ex2);
+				MyLog.Error(ex2);
 				return ex2.Message;
 			}
 		}
@@ -156,7 +156,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 			}
 			catch (Exception ex)
 			{
-				MyLog.Error((object)ex);
+				MyLog.Error(ex);
 				return ',';
 			}
 		}
@@ -164,7 +164,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool ReadingExceptionCallback(ReadingExceptionOccurredArgs arg1)
 		{
-			MyLog.Error((object)arg1);
+			MyLog.Error(arg1);
 			// Returning false tells CsvHelper not to ignore the read error after it has been
 			// logged.
 			return false;
@@ -192,7 +192,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				list3 = ((list2 != null) ? list2 : list);
 			}
 			aSumCount = list3.Count;
-			return MyJson.SerializeObject((object)list3, "");
+			return MyJson.SerializeObject(list3, "");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -222,7 +222,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				case ("否定关键词"):
 					// importSelect is read here without a null check, so a package holding either
 					// negative keyword column needs a non-null importSelect.
-					if ((int)importSelect.Setting.NoWord1Opt != 0)
+					if (importSelect.Setting.NoWord1Opt != 0)
 					{
 						if (Isplan)
 						{
@@ -233,7 +233,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 					}
 					break;
 				case ("精确否定关键词"):
-					if ((int)importSelect.Setting.NoWord1Opt != 0)
+					if (importSelect.Setting.NoWord1Opt != 0)
 					{
 						if (Isplan)
 						{
@@ -278,7 +278,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 			}
 			if (aResult == null || aResult.Count == 0)
 			{
-				return MyJson.SerializeObject((object)list, "");
+				return MyJson.SerializeObject(list, "");
 			}
 			foreach (ValidResult item in aResult)
 			{
@@ -288,7 +288,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 					ErrorCode = item.ErrorCode
 				});
 			}
-			return MyJson.SerializeObject((object)list, "");
+			return MyJson.SerializeObject(list, "");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -316,7 +316,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				// list.
 				list.Add(item);
 			}
-			return MyJson.SerializeObject((object)list, "");
+			return MyJson.SerializeObject(list, "");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -331,7 +331,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 			}
 			catch (Exception exception)
 			{
-				MyLog.Error((object)exception);
+				MyLog.Error(exception);
 			}
 		}
 
@@ -483,7 +483,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 						list.Remove(localStatusModel);
 					}
 				}
-				return MyJson.SerializeObject((object)list, "");
+				return MyJson.SerializeObject(list, "");
 			}
 			catch (Exception exception)
 			{

@@ -1270,7 +1270,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // Tag is copied from the stored row, except that a stored Add (1) is cached as
                 // Update because the group already exists; an untouched group (tag zero) is
                 // promoted to Update in both the row and a tag record.
-                dic[GroupEditor.Tag] = (int)exItem[GroupEditor.Tag] == (int)ETagType.Add ? (object)(int)ETagType.Update : exItem[GroupEditor.Tag];
+                dic[GroupEditor.Tag] = (int)exItem[GroupEditor.Tag] == (int)ETagType.Add ? (int)ETagType.Update : exItem[GroupEditor.Tag];
 
                 if ((int)exItem[GroupEditor.Tag] == 0)
                 {

@@ -677,7 +677,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         continue;
                     }
-                    object mChangeVale = CsvImportHelper.CheckParameter(item, (object)e[item], (object)t[item]);
+                    object mChangeVale = CsvImportHelper.CheckParameter(item, e[item], t[item]);
                     if (mChangeVale != null)
                     {
                         BTag.AddPara(item.Column, mChangeVale, ref aColumList);
@@ -971,7 +971,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
                     else
                     {
-                        object mChangeVale = CsvImportHelper.CheckParameter(item, (object)e[item], (object)t[item]);
+                        object mChangeVale = CsvImportHelper.CheckParameter(item, e[item], t[item]);
                         if (mChangeVale != null)
                         {
                             BTag.AddPara(item.Column, mChangeVale, ref aColumList);

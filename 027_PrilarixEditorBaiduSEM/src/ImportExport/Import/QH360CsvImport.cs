@@ -1294,7 +1294,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
 
                 List<Command> commands = new List<Command>();
-                dic[GroupEditor.Tag] = (int)tagModel[GroupEditor.Tag] == 1 ? (object)2 : tagModel[GroupEditor.Tag];
+                dic[GroupEditor.Tag] = (int)tagModel[GroupEditor.Tag] == 1 ? 2 : tagModel[GroupEditor.Tag];
                 if ((int)tagModel[GroupEditor.Tag] == 0)
                 {
                     dic[GroupEditor.Tag] = 2;

@@ -1633,7 +1633,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 						case "desc2":
 							// Any Desc2Opt other than 0 blanks the second description instead of
 							// importing it.
-							if ((int)this._selectResult.Setting.Desc2Opt == 0)
+							if (_selectResult.Setting.Desc2Opt == 0)
 							{
 								if (current.Data.StartsWith("%"))
 								{
