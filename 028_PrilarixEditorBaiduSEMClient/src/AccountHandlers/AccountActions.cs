@@ -184,7 +184,7 @@ internal class AccountActions
 				oldAcc.ANote = accRsp.ANote;
 				// The account is also added to AccountList if it is missing there, so both lists
 				// agree.
-				if (AppConfig.AccountList.Find((AccItem a) => (int)a.Plat == 0 && MyConvert.ToLong(a.Aid) == accRsp.Aid) == null)
+				if (AppConfig.AccountList.Find((AccItem a) => a.Plat == 0 && MyConvert.ToLong(a.Aid) == accRsp.Aid) == null)
 				{
 					AppConfig.AccountList.Add(oldAcc);
 				}

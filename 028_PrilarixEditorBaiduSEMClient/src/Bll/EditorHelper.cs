@@ -280,7 +280,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             PlanEdit anEntity = new PlanEdit
             {
                 AccountId = new long?(accountId),
-                PlatId = new long?((long)platId),
+                PlatId = new long?(platId),
                 PlanId = new long?(planId)
             };
             List<string> list = new List<string>();
@@ -350,7 +350,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             GroupEdit anEntity = new GroupEdit
             {
                 AccountId = new long?(accountId),
-                PlatId = new long?((long)platId),
+                PlatId = new long?(platId),
                 GroupId = new long?(groupId)
             };
             List<string> list = new List<string>();
@@ -413,7 +413,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             PlanEdit anEntity = new PlanEdit
             {
                 AccountId = new long?(accountId),
-                PlatId = new long?((long)platId),
+                PlatId = new long?(platId),
                 PlanId = new long?(planId)
             };
             List<string> list = new List<string>();
@@ -476,7 +476,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             GroupEdit anEntity = new GroupEdit
             {
                 AccountId = new long?(accountId),
-                PlatId = new long?((long)platId),
+                PlatId = new long?(platId),
                 GroupId = new long?(groupId)
             };
             List<string> list = new List<string>();
@@ -804,10 +804,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
                         col = (columns[i] as ExGridDataColumn);
                         // The groups are searched in a fixed order, 9, 10, 12, 11, after the
                         // current one, and the first match wins.
-                        config = list.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                        config = list.Find(p => p.ColumnName == col.ColumnName);
                         if (config == null)
                         {
-                            config = list2.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                            config = list2.Find(p => p.ColumnName == col.ColumnName);
                             if (config != null)
                             {
                                 currentIndex = num++;
@@ -815,7 +815,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
                         }
                         if (config == null)
                         {
-                            config = list3.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                            config = list3.Find(p => p.ColumnName == col.ColumnName);
                             if (config != null)
                             {
                                 currentIndex = num2++;
@@ -823,7 +823,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
                         }
                         if (config == null)
                         {
-                            config = list4.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                            config = list4.Find(p => p.ColumnName == col.ColumnName);
                             if (config != null)
                             {
                                 currentIndex = num3++;
@@ -831,7 +831,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
                         }
                         if (config == null)
                         {
-                            config = list5.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)col).ColumnName);
+                            config = list5.Find(p => p.ColumnName == col.ColumnName);
                             if (config != null)
                             {
                                 currentIndex = num4++;

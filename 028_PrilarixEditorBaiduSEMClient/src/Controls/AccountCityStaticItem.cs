@@ -144,7 +144,7 @@ using EPlatform = QuaveNor.EPlatform;
                 // Casting the table to its TableReportStatis base gives access to the shared
                 // Display column, which is then read from this row. Count columns go through
                 // DisplayHelper.Long and money or ratio columns through DisplayHelper.Double.
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportStatis)Prilarix.Data.V3.Sem.AccountReportCityRegionStatis).Display]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportCityRegionStatis.Display]);
             }
         }
 
@@ -152,7 +152,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportStatis)Prilarix.Data.V3.Sem.AccountReportCityRegionStatis).Click]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportCityRegionStatis.Click]);
             }
         }
 
@@ -160,7 +160,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportStatis)Prilarix.Data.V3.Sem.AccountReportCityRegionStatis).Cost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportCityRegionStatis.Cost]);
             }
         }
 
@@ -170,7 +170,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 // CTR is formatted as a percentage, unlike the other ratios, which use the plain
                 // double format.
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.SEM.TableReportStatis)Prilarix.Data.V3.Sem.AccountReportCityRegionStatis).CTR]);
+                return DisplayHelper.DoublePercent((double?)base[Sem.AccountReportCityRegionStatis.CTR]);
             }
         }
 
@@ -178,7 +178,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportStatis)Prilarix.Data.V3.Sem.AccountReportCityRegionStatis).CPC]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportCityRegionStatis.CPC]);
             }
         }
 
@@ -186,7 +186,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportStatis)Prilarix.Data.V3.Sem.AccountReportCityRegionStatis).CPM]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportCityRegionStatis.CPM]);
             }
         }
 
@@ -197,7 +197,7 @@ using EPlatform = QuaveNor.EPlatform;
                 // The conversion columns come from the convert table, viewed through its
                 // TableReportAllConvertStatis base. Counts are formatted as longs and their
                 // matching costs as doubles.
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Conv]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Conv]);
             }
         }
 
@@ -205,7 +205,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Dialogue]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Dialogue]);
             }
         }
 
@@ -213,7 +213,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Guest]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Guest]);
             }
         }
 
@@ -221,7 +221,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Fleave]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Fleave]);
             }
         }
 
@@ -229,7 +229,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ConvCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.ConvCost]);
             }
         }
 
@@ -237,7 +237,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).DialogueCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.DialogueCost]);
             }
         }
 
@@ -245,7 +245,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).GuestCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.GuestCost]);
             }
         }
 
@@ -253,7 +253,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).FleaveCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.FleaveCost]);
             }
         }
 
@@ -263,7 +263,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 // ITR, CAR and WSR are formatted with the plain double format, not the percentage
                 // format used for CTR.
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ITR]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.ITR]);
             }
         }
 
@@ -271,7 +271,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).CAR]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.CAR]);
             }
         }
 
@@ -279,7 +279,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).WSR]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.WSR]);
             }
         }
 
@@ -287,7 +287,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).DeepConv]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.DeepConv]);
             }
         }
 
@@ -295,7 +295,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).DeepConvCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.DeepConvCost]);
             }
         }
 
@@ -303,7 +303,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).InvalidConv]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.InvalidConv]);
             }
         }
 
@@ -311,7 +311,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv1]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.KfConv1]);
             }
         }
 
@@ -319,7 +319,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                string str = DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv1Cost]);
+                string str = DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.KfConv1Cost]);
                 // Falls back to the row's total cost string whenever the formatted value is "-",
                 // the same placeholder the other getters use for a missing value. The test is made
                 // on the formatted string, not the raw cell, so it depends on DisplayHelper.Double
@@ -337,7 +337,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv2]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.KfConv2]);
             }
         }
 
@@ -345,7 +345,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                string str = DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv2Cost]);
+                string str = DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.KfConv2Cost]);
                 // Same fallback as kfconv1cost: a "-" result is replaced by the row's total cost.
                 if (str.Equals("-"))
                 {
@@ -359,7 +359,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv3]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.KfConv3]);
             }
         }
 
@@ -367,7 +367,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                string str = DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv3Cost]);
+                string str = DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.KfConv3Cost]);
                 // Same fallback as kfconv1cost: a "-" result is replaced by the row's total cost.
                 if (str.Equals("-"))
                 {
@@ -381,7 +381,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv4]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.KfConv4]);
             }
         }
 
@@ -389,7 +389,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                string str = DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv4Cost]);
+                string str = DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.KfConv4Cost]);
                 // Same fallback as kfconv1cost: a "-" result is replaced by the row's total cost.
                 if (str.Equals("-"))
                 {
@@ -403,7 +403,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv5]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.KfConv5]);
             }
         }
 
@@ -411,7 +411,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                string str = DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv5Cost]);
+                string str = DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.KfConv5Cost]);
                 // Same fallback as kfconv1cost: a "-" result is replaced by the row's total cost.
                 if (str.Equals("-"))
                 {
@@ -425,7 +425,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv6]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.KfConv6]);
             }
         }
 
@@ -433,7 +433,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                string str = DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).KfConv6Cost]);
+                string str = DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.KfConv6Cost]);
                 // Same fallback as kfconv1cost: a "-" result is replaced by the row's total cost.
                 if (str.Equals("-"))
                 {
@@ -447,7 +447,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ClickWx]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.ClickWx]);
             }
         }
 
@@ -455,7 +455,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ClickWxCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.ClickWxCost]);
             }
         }
 
@@ -463,7 +463,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ClickBtnWx]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.ClickBtnWx]);
             }
         }
 
@@ -471,7 +471,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ClickBtnWxCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.ClickBtnWxCost]);
             }
         }
 
@@ -479,7 +479,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).CopyWx]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.CopyWx]);
             }
         }
 
@@ -487,7 +487,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).CopyWxCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.CopyWxCost]);
             }
         }
 
@@ -495,7 +495,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OpenWx]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OpenWx]);
             }
         }
 
@@ -503,7 +503,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OpenWxCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.OpenWxCost]);
             }
         }
 
@@ -511,7 +511,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ScanWx]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.ScanWx]);
             }
         }
 
@@ -519,7 +519,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ScanWxCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.ScanWxCost]);
             }
         }
 
@@ -527,7 +527,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Submit]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Submit]);
             }
         }
 
@@ -535,7 +535,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).SubmitCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.SubmitCost]);
             }
         }
 
@@ -543,7 +543,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Phone]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Phone]);
             }
         }
 
@@ -551,7 +551,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).PhoneCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.PhoneCost]);
             }
         }
 
@@ -559,7 +559,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Download]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Download]);
             }
         }
 
@@ -567,7 +567,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).DownloadCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.DownloadCost]);
             }
         }
 
@@ -575,7 +575,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Register]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Register]);
             }
         }
 
@@ -583,7 +583,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).RegisterCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.RegisterCost]);
             }
         }
 
@@ -591,7 +591,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Login]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Login]);
             }
         }
 
@@ -599,7 +599,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).LoginCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.LoginCost]);
             }
         }
 
@@ -607,7 +607,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).DialogueZx]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.DialogueZx]);
             }
         }
 
@@ -615,7 +615,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).DialogueZxCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.DialogueZxCost]);
             }
         }
 
@@ -623,7 +623,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Cart]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Cart]);
             }
         }
 
@@ -631,7 +631,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).CartCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.CartCost]);
             }
         }
 
@@ -641,7 +641,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 // The property is named forder, but it reads the Order column. Bindings must use
                 // the property name, forder.
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Order]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Order]);
             }
         }
 
@@ -649,7 +649,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OrderCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.OrderCost]);
             }
         }
 
@@ -657,7 +657,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Payment]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Payment]);
             }
         }
 
@@ -665,7 +665,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).PaymentCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.PaymentCost]);
             }
         }
 
@@ -673,7 +673,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Signup]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Signup]);
             }
         }
 
@@ -681,7 +681,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).SignupCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.SignupCost]);
             }
         }
 
@@ -689,7 +689,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).Activity]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.Activity]);
             }
         }
 
@@ -697,7 +697,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).ActivityCost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.ActivityCost]);
             }
         }
 
@@ -705,7 +705,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).TConv1]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.TConv1]);
             }
         }
 
@@ -713,7 +713,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).TConv1Cost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.TConv1Cost]);
             }
         }
 
@@ -721,7 +721,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).TConv2]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.TConv2]);
             }
         }
 
@@ -729,7 +729,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).TConv2Cost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.TConv2Cost]);
             }
         }
 
@@ -737,7 +737,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).TConv3]);
+                return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.TConv3]);
             }
         }
 
@@ -745,7 +745,7 @@ using EPlatform = QuaveNor.EPlatform;
         {
             get
             {
-                return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).TConv3Cost]);
+                return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.TConv3Cost]);
             }
         }
 
@@ -759,7 +759,7 @@ using EPlatform = QuaveNor.EPlatform;
                 // to stay consistent.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail1]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail1]);
                 }
                 return "-";
             }
@@ -773,7 +773,7 @@ using EPlatform = QuaveNor.EPlatform;
                 {
                     // Gated on platid 0 like the other ocpc columns. Unlike the kfconv costs,
                     // there is no fallback to total cost when the value is missing.
-                    return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail19Cost]);
+                    return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail19Cost]);
                 }
                 return "-";
             }
@@ -785,7 +785,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail17Cost]);
+                    return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail17Cost]);
                 }
                 return "-";
             }
@@ -797,7 +797,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail3Cost]);
+                    return DisplayHelper.Double((double?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail3Cost]);
                 }
                 return "-";
             }
@@ -809,7 +809,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail19]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail19]);
                 }
                 return "-";
             }
@@ -821,7 +821,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail17]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail17]);
                 }
                 return "-";
             }
@@ -833,7 +833,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail18]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail18]);
                 }
                 return "-";
             }
@@ -845,7 +845,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail43]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail43]);
                 }
                 return "-";
             }
@@ -857,7 +857,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail51]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail51]);
                 }
                 return "-";
             }
@@ -869,7 +869,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail5]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail5]);
                 }
                 return "-";
             }
@@ -881,7 +881,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail16]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail16]);
                 }
                 return "-";
             }
@@ -893,7 +893,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail3]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail3]);
                 }
                 return "-";
             }
@@ -905,7 +905,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail2]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail2]);
                 }
                 return "-";
             }
@@ -917,7 +917,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail30]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail30]);
                 }
                 return "-";
             }
@@ -929,7 +929,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail35]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail35]);
                 }
                 return "-";
             }
@@ -941,7 +941,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail32]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail32]);
                 }
                 return "-";
             }
@@ -953,7 +953,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail7]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail7]);
                 }
                 return "-";
             }
@@ -965,7 +965,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail10]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail10]);
                 }
                 return "-";
             }
@@ -977,7 +977,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail20]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail20]);
                 }
                 return "-";
             }
@@ -989,7 +989,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail6]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail6]);
                 }
                 return "-";
             }
@@ -1001,7 +1001,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail50]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail50]);
                 }
                 return "-";
             }
@@ -1013,7 +1013,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail41]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail41]);
                 }
                 return "-";
             }
@@ -1025,7 +1025,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail42]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail42]);
                 }
                 return "-";
             }
@@ -1037,7 +1037,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail8]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail8]);
                 }
                 return "-";
             }
@@ -1049,7 +1049,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail31]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail31]);
                 }
                 return "-";
             }
@@ -1061,7 +1061,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail33]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail33]);
                 }
                 return "-";
             }
@@ -1073,7 +1073,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail12]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail12]);
                 }
                 return "-";
             }
@@ -1085,7 +1085,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail34]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail34]);
                 }
                 return "-";
             }
@@ -1097,7 +1097,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail36]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail36]);
                 }
                 return "-";
             }
@@ -1109,7 +1109,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail40]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail40]);
                 }
                 return "-";
             }
@@ -1121,7 +1121,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail15]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail15]);
                 }
                 return "-";
             }
@@ -1133,7 +1133,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail9]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail9]);
                 }
                 return "-";
             }
@@ -1145,7 +1145,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail14]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail14]);
                 }
                 return "-";
             }
@@ -1157,7 +1157,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail27]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail27]);
                 }
                 return "-";
             }
@@ -1171,7 +1171,7 @@ using EPlatform = QuaveNor.EPlatform;
                 {
                     // Landing-page variant of the ocpc detail figures. It carries the same platid
                     // 0 gate as the numbered details.
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcLandingPageConversionsDetail99]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcLandingPageConversionsDetail99]);
                 }
                 return "-";
             }
@@ -1183,7 +1183,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail4]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail4]);
                 }
                 return "-";
             }
@@ -1195,7 +1195,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail25]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail25]);
                 }
                 return "-";
             }
@@ -1207,7 +1207,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail26]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail26]);
                 }
                 return "-";
             }
@@ -1219,7 +1219,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail52]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail52]);
                 }
                 return "-";
             }
@@ -1231,7 +1231,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail28]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail28]);
                 }
                 return "-";
             }
@@ -1243,7 +1243,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail49]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail49]);
                 }
                 return "-";
             }
@@ -1257,7 +1257,7 @@ using EPlatform = QuaveNor.EPlatform;
                 {
                     // App variant of the ocpc detail figures. It carries the same platid 0 gate as
                     // the numbered details.
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcAppConversionsDetail99]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcAppConversionsDetail99]);
                 }
                 return "-";
             }
@@ -1269,7 +1269,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail57]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail57]);
                 }
                 return "-";
             }
@@ -1281,7 +1281,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail61]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail61]);
                 }
                 return "-";
             }
@@ -1293,7 +1293,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail67]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail67]);
                 }
                 return "-";
             }
@@ -1305,7 +1305,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail68]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail68]);
                 }
                 return "-";
             }
@@ -1317,7 +1317,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail78]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail78]);
                 }
                 return "-";
             }
@@ -1329,7 +1329,7 @@ using EPlatform = QuaveNor.EPlatform;
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertCityRegionStatis).OcpcConversionsDetail46]);
+                    return DisplayHelper.Long((long?)base[Sem.AccountReportConvertCityRegionStatis.OcpcConversionsDetail46]);
                 }
                 return "-";
             }

@@ -86,10 +86,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private static List<string> reportTipColumns
         = new List<string>()
         {
-            ((TableReportConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertStatis).CTR.Name.ToLower(),
-            ((TableReportConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertStatis).ITR.Name.ToLower(),
-            ((TableReportConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertStatis).CAR.Name.ToLower(),
-            ((TableReportConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertStatis).WSR.Name.ToLower(),
+            Sem.AccountReportConvertStatis.CTR.Name.ToLower(),
+            Sem.AccountReportConvertStatis.ITR.Name.ToLower(),
+            Sem.AccountReportConvertStatis.CAR.Name.ToLower(),
+            Sem.AccountReportConvertStatis.WSR.Name.ToLower(),
         };
 
         private QuaveNor.Ellanix.V4.Report.MReportConfig reportConfig;
@@ -354,26 +354,26 @@ fixedCount);
                 switch (f.FilterSign)
                 {
                     case EFilterSign.Equal:
-                        where.And(dcl == (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]));
+                        where.And(dcl == (Value)MyConvert.ToDouble(f.ValueList[0]));
                         break;
                     case EFilterSign.NotEqual:
-                        where.And(dcl != (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]));
+                        where.And(dcl != (Value)MyConvert.ToDouble(f.ValueList[0]));
                         break;
                     // Both bounds are exclusive. A range of 1 to 10 keeps 5 but not 1 or 10.
                     case EFilterSign.NumRange:
-                        where.And(dcl > (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]) & dcl < (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[1]));
+                        where.And(dcl > (Value)MyConvert.ToDouble(f.ValueList[0]) & dcl < (Value)MyConvert.ToDouble(f.ValueList[1]));
                         break;
                     case EFilterSign.GreaterThan:
-                        where.And(dcl > (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]) | dcl == (Value)0);
+                        where.And(dcl > (Value)MyConvert.ToDouble(f.ValueList[0]) | dcl == (Value)0);
                         break;
                     case EFilterSign.GreaterThanEqual:
-                        where.And(dcl >= (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]) | dcl == (Value)0);
+                        where.And(dcl >= (Value)MyConvert.ToDouble(f.ValueList[0]) | dcl == (Value)0);
                         break;
                     case EFilterSign.LessThan:
-                        where.And(dcl < (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]) & dcl != (Value)0);
+                        where.And(dcl < (Value)MyConvert.ToDouble(f.ValueList[0]) & dcl != (Value)0);
                         break;
                     case EFilterSign.LessThanEqual:
-                        where.And(dcl <= (Value)MyConvert.ToDouble(((List<object>)f.ValueList)[0]) & dcl != (Value)0);
+                        where.And(dcl <= (Value)MyConvert.ToDouble(f.ValueList[0]) & dcl != (Value)0);
                         break;
                 }
 
@@ -398,7 +398,7 @@ fixedCount);
                 // TextList is indexed in step with ValueList, so both must have the same length. A
                 // text that maps to codes can expand to several codes; otherwise the raw value is
                 // used.
-                for (int i = 0; i < ((List<object>)f.ValueList).Count; i++)
+                for (int i = 0; i < f.ValueList.Count; i++)
                 {
                     var text = f.TextList[i];
                     var vl = CommonFilterHelper.GetCode(EMaterialType.PLAN, text);
@@ -408,7 +408,7 @@ fixedCount);
                     }
                     else
                     {
-                        vList.Add(MyConvert.ToInt(((List<object>)f.ValueList)[i]));
+                        vList.Add(MyConvert.ToInt(f.ValueList[i]));
                     }
 
                 }
@@ -556,7 +556,7 @@ fixedCount);
                 // Statistics are requested once per account table index.
                 foreach (long id in tIds)
                 {
-                    DBKeyHelper.ReportStatis((TableReportConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertStatis, DBKeyHelper.GetTableIndex((int)EPlatform.Baidu, id));
+                    DBKeyHelper.ReportStatis(Sem.AccountReportConvertStatis, DBKeyHelper.GetTableIndex((int)EPlatform.Baidu, id));
                 }
             }
             catch (Exception e)
@@ -951,8 +951,8 @@ fixedCount);
                                 var tj = MyJson.SerializeObject(list, "");
                                 _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                                 {
-                                    AccountId = (long)item.accId,
-                                    RegionType = (int)items.rtype,
+                                    AccountId = item.accId,
+                                    RegionType = items.rtype,
                                     RegionTarget = list.ToArray(),
                                     RegionPriceFactor = regionpricefactorlis_jw_end.ToArray()
                                 });
@@ -1036,8 +1036,8 @@ fixedCount);
 
                                 _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                                 {
-                                    AccountId = (long)item.accId,
-                                    RegionType = (int)items.rtype,
+                                    AccountId = item.accId,
+                                    RegionType = items.rtype,
                                     RegionTarget = items.regions,
                                     RegionPriceFactor = regionpricefactorlis_jw_end.ToArray()
                                 });
@@ -1156,7 +1156,7 @@ fixedCount);
                 {
                     var _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                     {
-                        AccountId = (long)item.accId,
+                        AccountId = item.accId,
                         Budget = itemPrice.Value
                     });
                     TrackingManager.ClickAsync(ETrackCode.Account, 1002001, (string)new NameHelper(93862), (string)new NameHelper(7614));
@@ -1235,7 +1235,7 @@ fixedCount);
                     string[] newips = MergeExcludeIps(item.accId, ips, me.opertype);
                     var _result = QuaveNor.SEM.Account.Edit(AuthHelper.GetAuth(item.accId), new QuaveNor.Model.AccountEdit()
                     {
-                        AccountId = (long)item.accId,
+                        AccountId = item.accId,
                         ExcludeIp = newips
                     });
                     TrackingManager.ClickAsync(ETrackCode.Account, 1002001, (string)new NameHelper(93890), (string)new NameHelper(7614));
@@ -1352,7 +1352,7 @@ fixedCount);
 
                 string title = (string)new NameHelper(7914);
 
-                ModuleManager.Instance.RunCustom(title, (string)new NameHelper(7974), (Action<CustomProgress>)(progress =>
+                ModuleManager.Instance.RunCustom(title, (string)new NameHelper(7974), progress =>
         {
             int total = _Keys.Count;
             int success = 0;
@@ -1420,7 +1420,7 @@ fixedCount);
             progress.SetResult(success, total - success, filename, title, (string)new NameHelper(76258));
             TrackingManager.ClickAsync(ETrackCode.Account, 1012001, (string)new NameHelper(93918), (string)new NameHelper(5582));
 
-        }), null);
+        }, null);
             }
             catch (Exception e)
             {
@@ -1653,7 +1653,7 @@ fixedCount);
                     simple.Index = DBKeyHelper.GetTableIndex(plan.plat, plan.accId);
                     simple.Where = c.Where;
                     search_index.Add(simple);
-                    DBKeyHelper.ReportStatis((TableReportConvertStatis)Prilarix.Data.V3.Sem.AccountReportConvertStatis, simple.Index);
+                    DBKeyHelper.ReportStatis(Sem.AccountReportConvertStatis, simple.Index);
                 }
                 dataCache.Sort = c.Sort;
                 return search_index.ToArray();
@@ -1802,16 +1802,16 @@ fixedCount);
                     {
                         case EFilterSign.Equal:
                             {
-                                foreach (var vValue in (List<object>)column.Filter.ValueList)
+                                foreach (var vValue in column.Filter.ValueList)
                                 {
                                     WhereBuilder _where;
                                     if (MyConvert.ToInt(vValue) == 1)
                                     {
-                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule == new Value((object)null) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(4130) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == "" | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(8404);
+                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule == new Value(null) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(4130) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == "" | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(8404);
                                     }
                                     else
                                     {
-                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule != new Value((object)null) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(4130) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != "" & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(8404);
+                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule != new Value(null) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(4130) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != "" & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(8404);
                                     }
                                     where.Or(_where);
                                 }
@@ -1819,16 +1819,16 @@ fixedCount);
                             }
                         case EFilterSign.NotEqual:
                             {
-                                foreach (var vValue in (List<object>)column.Filter.ValueList)
+                                foreach (var vValue in column.Filter.ValueList)
                                 {
                                     WhereBuilder _where;
                                     if (MyConvert.ToInt(vValue) == 1)
                                     {
-                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule != new Value((object)null) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(4130) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != "" & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(8404);
+                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule != new Value(null) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(4130) & Prilarix.Data.V3.Sem.PlanEditor.Schedule != "" & Prilarix.Data.V3.Sem.PlanEditor.Schedule != (string)new NameHelper(8404);
                                     }
                                     else
                                     {
-                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule == new Value((object)null) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(4130) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == "" | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(8404);
+                                        _where = Prilarix.Data.V3.Sem.PlanEditor.Schedule == new Value(null) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(4130) | Prilarix.Data.V3.Sem.PlanEditor.Schedule == "" | Prilarix.Data.V3.Sem.PlanEditor.Schedule == (string)new NameHelper(8404);
 
                                     }
                                     where.And(_where);
@@ -1847,9 +1847,9 @@ fixedCount);
                     // and compared as a whole string.
                     if (column != null && (column.Filter.FilterSign.ToString().Equals((string)new NameHelper(9362)) || column.Filter.FilterSign.ToString().Equals((string)new NameHelper(9376))))
                     {
-                        if (((List<object>)column.Filter.ValueList).Count > 1)
+                        if (column.Filter.ValueList.Count > 1)
                         {
-                            foreach (var v in (List<object>)column.Filter.ValueList)
+                            foreach (var v in column.Filter.ValueList)
                             {
                                 json += MyJson.SerializeObject(v, "") + (string)new NameHelper(9394);
                             }
@@ -1857,7 +1857,7 @@ fixedCount);
                         }
                         else
                         {
-                            json = MyJson.SerializeObject(((List<object>)column.Filter.ValueList)[0], "");
+                            json = MyJson.SerializeObject(column.Filter.ValueList[0], "");
                         }
 
 
@@ -1882,37 +1882,37 @@ fixedCount);
                     {
                         case EFilterSign.Equal:
                             {
-                                where = (dslColumn == (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]));
+                                where = (dslColumn == (Value)MyConvert.ToDouble(column.Filter.ValueList[0]));
                                 break;
                             }
                         case EFilterSign.NotEqual:
                             {
-                                where = (dslColumn != (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]));
+                                where = (dslColumn != (Value)MyConvert.ToDouble(column.Filter.ValueList[0]));
                                 break;
                             }
                         case EFilterSign.NumRange:
                             {
-                                where = dslColumn > (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]) & dslColumn < (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[1]);
+                                where = dslColumn > (Value)MyConvert.ToDouble(column.Filter.ValueList[0]) & dslColumn < (Value)MyConvert.ToDouble(column.Filter.ValueList[1]);
                                 break;
                             }
                         case EFilterSign.GreaterThan:
                             {
-                                where = dslColumn > (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]) | dslColumn == (Value)0;
+                                where = dslColumn > (Value)MyConvert.ToDouble(column.Filter.ValueList[0]) | dslColumn == (Value)0;
                                 break;
                             }
                         case EFilterSign.GreaterThanEqual:
                             {
-                                where = dslColumn >= (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]) | dslColumn == (Value)0;
+                                where = dslColumn >= (Value)MyConvert.ToDouble(column.Filter.ValueList[0]) | dslColumn == (Value)0;
                                 break;
                             }
                         case EFilterSign.LessThan:
                             {
-                                where = dslColumn < (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]) & dslColumn != (Value)0;
+                                where = dslColumn < (Value)MyConvert.ToDouble(column.Filter.ValueList[0]) & dslColumn != (Value)0;
                                 break;
                             }
                         case EFilterSign.LessThanEqual:
                             {
-                                where = dslColumn <= (Value)MyConvert.ToDouble(((List<object>)column.Filter.ValueList)[0]) & dslColumn != (Value)0;
+                                where = dslColumn <= (Value)MyConvert.ToDouble(column.Filter.ValueList[0]) & dslColumn != (Value)0;
                                 break;
                             }
                         default:

@@ -132,52 +132,52 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 展示
         /// </summary>
-        public string display { get { return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).Display]); } }
+        public string display { get { return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.Display]); } }
 
         /// <summary>
         /// 点击
         /// </summary>
-        public string click { get { return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).Click]); } }
+        public string click { get { return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.Click]); } }
 
         /// <summary>
         /// 花费
         /// </summary>
-        public string cost { get { return DisplayHelper.Double((double?)this[((TableReport)Sem.AccountReportProvRegion).Cost]); } }
+        public string cost { get { return DisplayHelper.Double((double?)this[Sem.AccountReportProvRegion.Cost]); } }
 
         /// <summary>
         /// 点击率
         /// </summary>
-        public string ctr { get { return DisplayHelper.DoublePercent((double?)this[((TableReport)Sem.AccountReportProvRegion).CTR]); } }
+        public string ctr { get { return DisplayHelper.DoublePercent((double?)this[Sem.AccountReportProvRegion.CTR]); } }
 
         /// <summary>
         /// 平均点击价格
         /// </summary>
-        public string cpc { get { return DisplayHelper.Double((double?)this[((TableReport)Sem.AccountReportProvRegion).CPC]); } }
+        public string cpc { get { return DisplayHelper.Double((double?)this[Sem.AccountReportProvRegion.CPC]); } }
 
         /// <summary>
         /// 平均千次展示价格
         /// </summary>
-        public string cpm { get { return DisplayHelper.Double((double?)this[((TableReport)Sem.AccountReportProvRegion).CPM]); } }
+        public string cpm { get { return DisplayHelper.Double((double?)this[Sem.AccountReportProvRegion.CPM]); } }
 
         /// <summary>
         /// 网站转化率
         /// </summary>
-        public string itr { get { return DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ITR]); } }
+        public string itr { get { return DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.ITR]); } }
 
         /// <summary>
         /// 网站平均转化成本
         /// </summary>
-        public string car { get { return DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).CAR]); } }
+        public string car { get { return DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.CAR]); } }
 
         /// <summary>
         /// 总转=网转
         /// </summary>
-        public string wsr { get { return DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).WSR]); } }
+        public string wsr { get { return DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.WSR]); } }
 
         /// <summary>
         /// 总转化量
         /// </summary>
-        public string conv { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Conv]); } }
+        public string conv { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Conv]); } }
 
         /// <summary>
         /// 总转化成本
@@ -189,7 +189,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // The fallback tests the formatted text, not the raw value. It depends on
                 // DisplayHelper returning exactly "--" for an empty figure; if that placeholder
                 // changes, the fallback never fires.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ConvCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.ConvCost]);
                 // An empty conversion cost shows total spend instead. For example, with ConvCost
                 // null and Cost 1234.5, this column shows the same text as the cost column. If
                 // spend is also empty, both show "--".
@@ -204,7 +204,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 咨询量
         /// </summary>
-        public string dialogue { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Dialogue]); } }
+        public string dialogue { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Dialogue]); } }
 
         /// <summary>
         /// 咨询成本
@@ -214,7 +214,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same rule as convcost: an empty dialogue cost falls back to total spend.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).DialogueCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.DialogueCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -226,7 +226,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 访客数
         /// </summary>
-        public string guest { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Guest]); } }
+        public string guest { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Guest]); } }
 
         /// <summary>
         /// 访客成本
@@ -236,7 +236,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback to total spend when the guest cost is empty.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).GuestCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.GuestCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -248,7 +248,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 跳出数
         /// </summary>
-        public string fleave { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Fleave]); } }
+        public string fleave { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Fleave]); } }
 
         /// <summary>
         /// 跳出成本
@@ -258,7 +258,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback to total spend when the bounce cost is empty.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).FleaveCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.FleaveCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -270,7 +270,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 深度访问数
         /// </summary>
-        public string deepconv { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).DeepConv]); } }
+        public string deepconv { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.DeepConv]); } }
 
         /// <summary>
         /// 深度访问成本
@@ -280,7 +280,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback to total spend when the deep-visit cost is empty.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).DeepConvCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.DeepConvCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -292,12 +292,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 无效转化量=跳出+访问小于5秒
         /// </summary>
-        public string invalidconv { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).InvalidConv]); } }
+        public string invalidconv { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.InvalidConv]); } }
 
         /// <summary>
         /// 关键页1触发次数
         /// </summary>
-        public string kfconv1 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv1]); } }
+        public string kfconv1 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.KfConv1]); } }
 
         /// <summary>
         /// 关键页1触发成本
@@ -308,7 +308,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // All the key-page cost columns (1 to 6) follow the same rule: an empty figure
                 // shows total spend.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv1Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.KfConv1Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 关键页2触发次数
         /// </summary>
-        public string kfconv2 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv2]); } }
+        public string kfconv2 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.KfConv2]); } }
 
         /// <summary>
         /// 关键页2触发成本
@@ -329,7 +329,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv2Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.KfConv2Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -341,7 +341,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 关键页3触发次数
         /// </summary>
-        public string kfconv3 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv3]); } }
+        public string kfconv3 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.KfConv3]); } }
 
         /// <summary>
         /// 关键页3触发成本
@@ -350,7 +350,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv3Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.KfConv3Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -362,7 +362,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 关键页4触发次数
         /// </summary>
-        public string kfconv4 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv4]); } }
+        public string kfconv4 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.KfConv4]); } }
 
         /// <summary>
         /// 关键页4触发成本
@@ -371,7 +371,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv4Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.KfConv4Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -383,7 +383,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 关键页5触发次数
         /// </summary>
-        public string kfconv5 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv5]); } }
+        public string kfconv5 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.KfConv5]); } }
 
         /// <summary>
         /// 关键页5触发成本
@@ -392,7 +392,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv5Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.KfConv5Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -404,7 +404,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 关键页6触发次数
         /// </summary>
-        public string kfconv6 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv6]); } }
+        public string kfconv6 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.KfConv6]); } }
 
         /// <summary>
         /// 关键页6触发成本
@@ -413,7 +413,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).KfConv6Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.KfConv6Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -425,7 +425,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 点击微信二维码
         /// </summary>
-        public string clickwx { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ClickWx]); } }
+        public string clickwx { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.ClickWx]); } }
 
         /// <summary>
         /// 点击微信二维码成本
@@ -436,7 +436,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The WeChat cost columns (QR click, button click, copy, open, scan) each fall
                 // back to total spend when empty.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ClickWxCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.ClickWxCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -448,7 +448,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 点击微信二维码
         /// </summary>
-        public string clickbtnwx { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ClickBtnWx]); } }
+        public string clickbtnwx { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.ClickBtnWx]); } }
 
         /// <summary>
         /// 点击微信二维码成本
@@ -457,7 +457,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ClickBtnWxCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.ClickBtnWxCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -469,7 +469,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 复制微信号
         /// </summary>
-        public string copywx { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).CopyWx]); } }
+        public string copywx { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.CopyWx]); } }
 
         /// <summary>
         /// 复制微信号成本
@@ -478,7 +478,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).CopyWxCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.CopyWxCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -490,7 +490,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 打开微信
         /// </summary>
-        public string openwx { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).OpenWx]); } }
+        public string openwx { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.OpenWx]); } }
 
         /// <summary>
         /// 打开微信成本
@@ -499,7 +499,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).OpenWxCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.OpenWxCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -511,7 +511,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 扫描微信
         /// </summary>
-        public string scanwx { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ScanWx]); } }
+        public string scanwx { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.ScanWx]); } }
 
         /// <summary>
         /// 扫描微信成本
@@ -520,7 +520,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ScanWxCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.ScanWxCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -532,7 +532,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 留资按钮点击
         /// </summary>
-        public string submit { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Submit]); } }
+        public string submit { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Submit]); } }
 
         /// <summary>
         /// 留资按钮点击成本
@@ -543,7 +543,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The lead-form, phone, download, register and login cost columns use the same
                 // spend fallback.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).SubmitCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.SubmitCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -555,7 +555,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 拨打电话
         /// </summary>
-        public string phone { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Phone]); } }
+        public string phone { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Phone]); } }
 
         /// <summary>
         /// 拨打电话成本
@@ -564,7 +564,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).PhoneCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.PhoneCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -576,7 +576,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 下载量
         /// </summary>
-        public string download { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Download]); } }
+        public string download { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Download]); } }
 
         /// <summary>
         /// 下载成本
@@ -585,7 +585,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).DownloadCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.DownloadCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -597,7 +597,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 注册
         /// </summary>
-        public string register { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Register]); } }
+        public string register { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Register]); } }
 
         /// <summary>
         /// 注册成本
@@ -606,7 +606,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).RegisterCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.RegisterCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -618,7 +618,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 登录
         /// </summary>
-        public string login { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Login]); } }
+        public string login { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Login]); } }
 
         /// <summary>
         /// 登录成本
@@ -627,7 +627,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).LoginCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.LoginCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -639,7 +639,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 有效咨询
         /// </summary>
-        public string dialoguezx { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).DialogueZx]); } }
+        public string dialoguezx { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.DialogueZx]); } }
 
         /// <summary>
         /// 有效咨询成本
@@ -650,7 +650,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The valid-dialogue, cart, order, payment, signup and activity cost columns use
                 // the same spend fallback.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).DialogueZxCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.DialogueZxCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -662,7 +662,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 加购商品
         /// </summary>
-        public string cart { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Cart]); } }
+        public string cart { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Cart]); } }
 
         /// <summary>
         /// 加购商品
@@ -671,7 +671,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).CartCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.CartCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -683,7 +683,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 购物订单
         /// </summary>
-        public string order { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Order]); } }
+        public string order { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Order]); } }
 
         /// <summary>
         /// 购物成本
@@ -692,7 +692,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).OrderCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.OrderCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -704,7 +704,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 购物成交
         /// </summary>
-        public string payment { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Payment]); } }
+        public string payment { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Payment]); } }
 
         /// <summary>
         /// 购物成交成本
@@ -713,7 +713,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).PaymentCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.PaymentCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -725,7 +725,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 报名
         /// </summary>
-        public string signup { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Signup]); } }
+        public string signup { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Signup]); } }
 
         /// <summary>
         /// 报名成本
@@ -734,7 +734,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).SignupCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.SignupCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -746,7 +746,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 活跃用户
         /// </summary>
-        public string activity { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).Activity]); } }
+        public string activity { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.Activity]); } }
 
         /// <summary>
         /// 活跃用户
@@ -755,7 +755,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).ActivityCost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.ActivityCost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -767,7 +767,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 自定义转化量1
         /// </summary>
-        public string tconv1 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).TConv1]); } }
+        public string tconv1 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.TConv1]); } }
 
         /// <summary>
         /// 自定义转化成本1
@@ -778,7 +778,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The custom conversion costs 1 to 3 also show total spend when their own figure
                 // is empty.
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).TConv1Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.TConv1Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -790,7 +790,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 自定义转化量2
         /// </summary>
-        public string tconv2 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).TConv2]); } }
+        public string tconv2 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.TConv2]); } }
 
         /// <summary>
         /// 自定义转化成本2
@@ -799,7 +799,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).TConv2Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.TConv2Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -811,7 +811,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 自定义转化量3
         /// </summary>
-        public string tconv3 { get { return DisplayHelper.Long((long?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).TConv3]); } }
+        public string tconv3 { get { return DisplayHelper.Long((long?)this[Sem.AccountReportConvertProvRegion.TConv3]); } }
 
         /// <summary>
         /// 自定义转化成本3
@@ -820,7 +820,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var val = DisplayHelper.Double((double?)this[((TableReportConvert)Sem.AccountReportConvertProvRegion).TConv3Cost]);
+                var val = DisplayHelper.Double((double?)this[Sem.AccountReportConvertProvRegion.TConv3Cost]);
                 if (val.Equals("--"))
                 {
                     return this.cost;
@@ -843,7 +843,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The platform test comes before the read, so on other platforms the field is
                 // never read and its cast is never tried.
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail1]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail1]);
                 return "--";
             }
         }
@@ -854,7 +854,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The ocpc cost columns format as double and have no fallback to spend, unlike the
                 // conversion cost columns above. An empty value stays "--".
-                if (platid == 0) return DisplayHelper.Double((double?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail19Cost]);
+                if (platid == 0) return DisplayHelper.Double((double?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail19Cost]);
                 return "--";
             }
         }
@@ -863,7 +863,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Double((double?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail17Cost]);
+                if (platid == 0) return DisplayHelper.Double((double?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail17Cost]);
                 return "--";
             }
         }
@@ -872,7 +872,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Double((double?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail3Cost]);
+                if (platid == 0) return DisplayHelper.Double((double?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail3Cost]);
                 return "--";
             }
         }
@@ -881,7 +881,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail19]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail19]);
                 return "--";
             }
         }
@@ -890,7 +890,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail17]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail17]);
                 return "--";
             }
         }
@@ -899,7 +899,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail18]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail18]);
                 return "--";
             }
         }
@@ -908,7 +908,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail43]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail43]);
                 return "--";
             }
         }
@@ -917,7 +917,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail51]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail51]);
                 return "--";
             }
         }
@@ -926,7 +926,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail5]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail5]);
                 return "--";
             }
         }
@@ -935,7 +935,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail16]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail16]);
                 return "--";
             }
         }
@@ -944,7 +944,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail3]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail3]);
                 return "--";
             }
         }
@@ -953,7 +953,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail2]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail2]);
                 return "--";
             }
         }
@@ -962,7 +962,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail30]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail30]);
                 return "--";
             }
         }
@@ -971,7 +971,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail35]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail35]);
                 return "--";
             }
         }
@@ -980,7 +980,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail32]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail32]);
                 return "--";
             }
         }
@@ -989,7 +989,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail7]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail7]);
                 return "--";
             }
         }
@@ -998,7 +998,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail10]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail10]);
                 return "--";
             }
         }
@@ -1007,7 +1007,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail20]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail20]);
                 return "--";
             }
         }
@@ -1016,7 +1016,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail6]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail6]);
                 return "--";
             }
         }
@@ -1025,7 +1025,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail50]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail50]);
                 return "--";
             }
         }
@@ -1034,7 +1034,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail41]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail41]);
                 return "--";
             }
         }
@@ -1043,7 +1043,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail42]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail42]);
                 return "--";
             }
         }
@@ -1052,7 +1052,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail8]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail8]);
                 return "--";
             }
         }
@@ -1061,7 +1061,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail31]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail31]);
                 return "--";
             }
         }
@@ -1070,7 +1070,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail33]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail33]);
                 return "--";
             }
         }
@@ -1079,7 +1079,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail12]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail12]);
                 return "--";
             }
         }
@@ -1088,7 +1088,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail34]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail34]);
                 return "--";
             }
         }
@@ -1097,7 +1097,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail36]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail36]);
                 return "--";
             }
         }
@@ -1106,7 +1106,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail40]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail40]);
                 return "--";
             }
         }
@@ -1115,7 +1115,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail15]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail15]);
                 return "--";
             }
         }
@@ -1124,7 +1124,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail9]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail9]);
                 return "--";
             }
         }
@@ -1133,7 +1133,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail14]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail14]);
                 return "--";
             }
         }
@@ -1142,7 +1142,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail27]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail27]);
                 return "--";
             }
         }
@@ -1153,7 +1153,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The landing-page and app columns with suffix 99 follow the same platform rule as
                 // the numbered detail columns.
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcLandingPageConversionsDetail99]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcLandingPageConversionsDetail99]);
                 return "--";
             }
         }
@@ -1162,7 +1162,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail4]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail4]);
                 return "--";
             }
         }
@@ -1171,7 +1171,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail25]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail25]);
                 return "--";
             }
         }
@@ -1180,7 +1180,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail26]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail26]);
                 return "--";
             }
         }
@@ -1189,7 +1189,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail52]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail52]);
                 return "--";
             }
         }
@@ -1198,7 +1198,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail28]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail28]);
                 return "--";
             }
         }
@@ -1207,7 +1207,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail49]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail49]);
                 return "--";
             }
         }
@@ -1216,7 +1216,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcAppConversionsDetail99]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcAppConversionsDetail99]);
                 return "--";
             }
         }
@@ -1225,7 +1225,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail57]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail57]);
                 return "--";
             }
         }
@@ -1234,7 +1234,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail61]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail61]);
                 return "--";
             }
         }
@@ -1243,7 +1243,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail67]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail67]);
                 return "--";
             }
         }
@@ -1252,7 +1252,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail68]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail68]);
                 return "--";
             }
         }
@@ -1261,7 +1261,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail78]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail78]);
                 return "--";
             }
         }
@@ -1270,7 +1270,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                if (platid == 0) return DisplayHelper.Long((long?)this[((TableReport)Sem.AccountReportProvRegion).OcpcConversionsDetail46]);
+                if (platid == 0) return DisplayHelper.Long((long?)this[Sem.AccountReportProvRegion.OcpcConversionsDetail46]);
                 return "--";
             }
         }

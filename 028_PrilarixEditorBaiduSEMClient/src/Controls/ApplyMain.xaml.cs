@@ -35,7 +35,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception value)
 			{
-				K51w97jcflVhllat8D.Ic16V1Bxx.Error((object)j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(49768), value);
+				K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(49768), value);
 			}
 		}
 
@@ -48,7 +48,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception value)
 			{
-				K51w97jcflVhllat8D.Ic16V1Bxx.Error((object)j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(49954), value);
+				K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(49954), value);
 			}
 		}
 	}

@@ -469,7 +469,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     return;
                 }
-                var list = (a_state.TaskParam as Object[])[0] as List<String>;
+                var list = a_state.TaskParam[0] as List<String>;
                 if (a_state.TaskCancel)
                 {
                     return;

@@ -79,43 +79,43 @@ public class BaseReportGroupDayItem : ExGridDataItem
 	/// is cast to a nullable type, so a record without this field passes null to the formatter
 	/// instead of failing the cast.
 	/// </summary>
-	public string display => DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).Display]);
+	public string display => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.Display]);
 
-	public string click => DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).Click]);
+	public string click => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.Click]);
 
-	public string cost => DisplayHelper.Double((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).Cost]);
+	public string cost => DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReport.Cost]);
 
 	/// <summary>
 	/// The click-through rate uses the percent formatter. The other ratio columns use the plain
 	/// double formatter.
 	/// </summary>
-	public string ctr => DisplayHelper.DoublePercent((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).CTR]);
+	public string ctr => DisplayHelper.DoublePercent((double?)base[Data.V3.Sem.GroupReport.CTR]);
 
-	public string cpc => DisplayHelper.Double((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).CPC]);
+	public string cpc => DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReport.CPC]);
 
-	public string cpm => DisplayHelper.Double((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).CPM]);
+	public string cpm => DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReport.CPM]);
 
 	/// <summary>
 	/// The columns from here on read the conversion table, while the traffic columns read the
 	/// report table. Both are indexed on the same record.
 	/// </summary>
-	public string itr => DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ITR]);
+	public string itr => DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.ITR]);
 
-	public string car => DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).CAR]);
+	public string car => DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.CAR]);
 
-	public string wsr => DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).WSR]);
+	public string wsr => DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.WSR]);
 
 	/// <summary>
 	/// The conversion counts are shown for every platform. Only their cost columns get the
 	/// total-cost fallback.
 	/// </summary>
-	public string conv => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Conv]);
+	public string conv => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Conv]);
 
 	public string convcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ConvCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.ConvCost]);
 			// A formatted per-conversion cost that comes out empty falls back to the total cost
 			// text, so the cell never stays blank while the group had spend. The test is an exact
 			// match on the empty string. Any other text the formatter returns is shown as it is.
@@ -130,13 +130,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string dialogue => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Dialogue]);
+	public string dialogue => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Dialogue]);
 
 	public string dialoguecost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).DialogueCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.DialogueCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -145,13 +145,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string guest => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Guest]);
+	public string guest => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Guest]);
 
 	public string guestcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).GuestCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.GuestCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -160,13 +160,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string fleave => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Fleave]);
+	public string fleave => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Fleave]);
 
 	public string fleavecost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).FleaveCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.FleaveCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -175,13 +175,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string deepconv => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).DeepConv]);
+	public string deepconv => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.DeepConv]);
 
 	public string deepconvcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).DeepConvCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.DeepConvCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -190,15 +190,15 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string invalidconv => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).InvalidConv]);
+	public string invalidconv => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.InvalidConv]);
 
-	public string clickwx => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ClickWx]);
+	public string clickwx => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.ClickWx]);
 
 	public string clickwxcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ClickWxCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.ClickWxCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -207,13 +207,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string clickbtnwx => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ClickBtnWx]);
+	public string clickbtnwx => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.ClickBtnWx]);
 
 	public string clickbtnwxcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ClickBtnWxCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.ClickBtnWxCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -222,13 +222,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string kfconv1 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv1]);
+	public string kfconv1 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.KfConv1]);
 
 	public string kfconv1cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv1Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.KfConv1Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -237,13 +237,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string kfconv2 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv2]);
+	public string kfconv2 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.KfConv2]);
 
 	public string kfconv2cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv2Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.KfConv2Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -252,13 +252,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string kfconv3 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv3]);
+	public string kfconv3 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.KfConv3]);
 
 	public string kfconv3cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv3Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.KfConv3Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -267,13 +267,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string kfconv4 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv4]);
+	public string kfconv4 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.KfConv4]);
 
 	public string kfconv4cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv4Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.KfConv4Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -282,13 +282,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string kfconv5 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv5]);
+	public string kfconv5 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.KfConv5]);
 
 	public string kfconv5cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv5Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.KfConv5Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -297,13 +297,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string kfconv6 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv6]);
+	public string kfconv6 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.KfConv6]);
 
 	public string kfconv6cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).KfConv6Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.KfConv6Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -312,13 +312,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string copywx => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).CopyWx]);
+	public string copywx => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.CopyWx]);
 
 	public string copywxcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).CopyWxCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.CopyWxCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -327,13 +327,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string openwx => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).OpenWx]);
+	public string openwx => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.OpenWx]);
 
 	public string openwxcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).OpenWxCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.OpenWxCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -342,13 +342,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string scanwx => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ScanWx]);
+	public string scanwx => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.ScanWx]);
 
 	public string scanwxcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ScanWxCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.ScanWxCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -357,13 +357,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string submit => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Submit]);
+	public string submit => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Submit]);
 
 	public string submitcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).SubmitCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.SubmitCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -372,13 +372,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string phone => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Phone]);
+	public string phone => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Phone]);
 
 	public string phonecost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).PhoneCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.PhoneCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -387,13 +387,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string download => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Download]);
+	public string download => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Download]);
 
 	public string downloadcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).DownloadCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.DownloadCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -402,13 +402,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string register => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Register]);
+	public string register => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Register]);
 
 	public string registercost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).RegisterCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.RegisterCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -417,13 +417,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string login => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Login]);
+	public string login => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Login]);
 
 	public string logincost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).LoginCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.LoginCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -432,13 +432,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string dialoguezx => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).DialogueZx]);
+	public string dialoguezx => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.DialogueZx]);
 
 	public string dialoguezxcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).DialogueZxCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.DialogueZxCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -447,13 +447,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string cart => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Cart]);
+	public string cart => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Cart]);
 
 	public string cartcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).CartCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.CartCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -462,13 +462,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string order => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Order]);
+	public string order => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Order]);
 
 	public string ordercost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).OrderCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.OrderCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -477,13 +477,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string payment => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Payment]);
+	public string payment => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Payment]);
 
 	public string paymentcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).PaymentCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.PaymentCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -492,13 +492,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string signup => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Signup]);
+	public string signup => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Signup]);
 
 	public string signupcost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).SignupCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.SignupCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -507,13 +507,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string activity => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).Activity]);
+	public string activity => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.Activity]);
 
 	public string activitycost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).ActivityCost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.ActivityCost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -522,13 +522,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string tconv1 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).TConv1]);
+	public string tconv1 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.TConv1]);
 
 	public string tconv1cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).TConv1Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.TConv1Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -537,13 +537,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string tconv2 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).TConv2]);
+	public string tconv2 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.TConv2]);
 
 	public string tconv2cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).TConv2Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.TConv2Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -552,13 +552,13 @@ public class BaseReportGroupDayItem : ExGridDataItem
 		}
 	}
 
-	public string tconv3 => DisplayHelper.Long((long?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).TConv3]);
+	public string tconv3 => DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReportConvert.TConv3]);
 
 	public string tconv3cost
 	{
 		get
 		{
-			string text = DisplayHelper.Double((double?)base[((TableReportConvert)Prilarix.Data.V3.Sem.GroupReportConvert).TConv3Cost]);
+			string text = DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReportConvert.TConv3Cost]);
 			if (text.Equals(""))
 			{
 				return cost;
@@ -573,111 +573,111 @@ public class BaseReportGroupDayItem : ExGridDataItem
 	/// All the columns from here down follow the same rule. A new column of this family needs the
 	/// same platform check.
 	/// </summary>
-	public string ocpcconversionsdetail1 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail1]) : "";
+	public string ocpcconversionsdetail1 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail1]) : "";
 
 	/// <summary>
 	/// This cost column has no fallback to the total cost. Off the main platform it is blank, and
 	/// on it, it shows exactly what the formatter returns.
 	/// </summary>
-	public string ocpcconversionsdetail19cost => (platid == 0) ? DisplayHelper.Double((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail19Cost]) : "";
+	public string ocpcconversionsdetail19cost => (platid == 0) ? DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail19Cost]) : "";
 
-	public string ocpcconversionsdetail17cost => (platid == 0) ? DisplayHelper.Double((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail17Cost]) : "";
+	public string ocpcconversionsdetail17cost => (platid == 0) ? DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail17Cost]) : "";
 
-	public string ocpcconversionsdetail3cost => (platid == 0) ? DisplayHelper.Double((double?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail3Cost]) : "";
+	public string ocpcconversionsdetail3cost => (platid == 0) ? DisplayHelper.Double((double?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail3Cost]) : "";
 
-	public string ocpcconversionsdetail19 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail19]) : "";
+	public string ocpcconversionsdetail19 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail19]) : "";
 
-	public string ocpcconversionsdetail17 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail17]) : "";
+	public string ocpcconversionsdetail17 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail17]) : "";
 
-	public string ocpcconversionsdetail18 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail18]) : "";
+	public string ocpcconversionsdetail18 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail18]) : "";
 
-	public string ocpcconversionsdetail43 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail43]) : "";
+	public string ocpcconversionsdetail43 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail43]) : "";
 
-	public string ocpcconversionsdetail51 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail51]) : "";
+	public string ocpcconversionsdetail51 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail51]) : "";
 
-	public string ocpcconversionsdetail5 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail5]) : "";
+	public string ocpcconversionsdetail5 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail5]) : "";
 
-	public string ocpcconversionsdetail16 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail16]) : "";
+	public string ocpcconversionsdetail16 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail16]) : "";
 
-	public string ocpcconversionsdetail3 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail3]) : "";
+	public string ocpcconversionsdetail3 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail3]) : "";
 
-	public string ocpcconversionsdetail2 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail2]) : "";
+	public string ocpcconversionsdetail2 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail2]) : "";
 
-	public string ocpcconversionsdetail30 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail30]) : "";
+	public string ocpcconversionsdetail30 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail30]) : "";
 
-	public string ocpcconversionsdetail35 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail35]) : "";
+	public string ocpcconversionsdetail35 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail35]) : "";
 
-	public string ocpcconversionsdetail32 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail32]) : "";
+	public string ocpcconversionsdetail32 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail32]) : "";
 
-	public string ocpcconversionsdetail7 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail7]) : "";
+	public string ocpcconversionsdetail7 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail7]) : "";
 
-	public string ocpcconversionsdetail10 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail10]) : "";
+	public string ocpcconversionsdetail10 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail10]) : "";
 
-	public string ocpcconversionsdetail20 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail20]) : "";
+	public string ocpcconversionsdetail20 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail20]) : "";
 
-	public string ocpcconversionsdetail6 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail6]) : "";
+	public string ocpcconversionsdetail6 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail6]) : "";
 
-	public string ocpcconversionsdetail50 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail50]) : "";
+	public string ocpcconversionsdetail50 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail50]) : "";
 
-	public string ocpcconversionsdetail41 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail41]) : "";
+	public string ocpcconversionsdetail41 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail41]) : "";
 
-	public string ocpcconversionsdetail42 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail42]) : "";
+	public string ocpcconversionsdetail42 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail42]) : "";
 
-	public string ocpcconversionsdetail8 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail8]) : "";
+	public string ocpcconversionsdetail8 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail8]) : "";
 
-	public string ocpcconversionsdetail31 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail31]) : "";
+	public string ocpcconversionsdetail31 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail31]) : "";
 
-	public string ocpcconversionsdetail33 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail33]) : "";
+	public string ocpcconversionsdetail33 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail33]) : "";
 
-	public string ocpcconversionsdetail12 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail12]) : "";
+	public string ocpcconversionsdetail12 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail12]) : "";
 
-	public string ocpcconversionsdetail34 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail34]) : "";
+	public string ocpcconversionsdetail34 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail34]) : "";
 
-	public string ocpcconversionsdetail36 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail36]) : "";
+	public string ocpcconversionsdetail36 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail36]) : "";
 
-	public string ocpcconversionsdetail40 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail40]) : "";
+	public string ocpcconversionsdetail40 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail40]) : "";
 
-	public string ocpcconversionsdetail15 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail15]) : "";
+	public string ocpcconversionsdetail15 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail15]) : "";
 
-	public string ocpcconversionsdetail9 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail9]) : "";
+	public string ocpcconversionsdetail9 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail9]) : "";
 
-	public string ocpcconversionsdetail14 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail14]) : "";
+	public string ocpcconversionsdetail14 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail14]) : "";
 
-	public string ocpcconversionsdetail27 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail27]) : "";
+	public string ocpcconversionsdetail27 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail27]) : "";
 
 	/// <summary>
 	/// This reads the landing-page conversion field, not the plain conversions detail family, but
 	/// it follows the same platform rule.
 	/// </summary>
-	public string ocpclandingpageconversionsdetail99 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcLandingPageConversionsDetail99]) : "";
+	public string ocpclandingpageconversionsdetail99 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcLandingPageConversionsDetail99]) : "";
 
-	public string ocpcconversionsdetail4 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail4]) : "";
+	public string ocpcconversionsdetail4 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail4]) : "";
 
-	public string ocpcconversionsdetail25 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail25]) : "";
+	public string ocpcconversionsdetail25 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail25]) : "";
 
-	public string ocpcconversionsdetail26 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail26]) : "";
+	public string ocpcconversionsdetail26 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail26]) : "";
 
-	public string ocpcconversionsdetail52 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail52]) : "";
+	public string ocpcconversionsdetail52 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail52]) : "";
 
-	public string ocpcconversionsdetail28 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail28]) : "";
+	public string ocpcconversionsdetail28 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail28]) : "";
 
-	public string ocpcconversionsdetail49 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail49]) : "";
+	public string ocpcconversionsdetail49 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail49]) : "";
 
 	/// <summary>
 	/// This reads the app conversion field and follows the same platform rule as the detail
 	/// columns.
 	/// </summary>
-	public string ocpcappconversionsdetail99 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcAppConversionsDetail99]) : "";
+	public string ocpcappconversionsdetail99 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcAppConversionsDetail99]) : "";
 
-	public string ocpcconversionsdetail57 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail57]) : "";
+	public string ocpcconversionsdetail57 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail57]) : "";
 
-	public string ocpcconversionsdetail61 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail61]) : "";
+	public string ocpcconversionsdetail61 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail61]) : "";
 
-	public string ocpcconversionsdetail67 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail67]) : "";
+	public string ocpcconversionsdetail67 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail67]) : "";
 
-	public string ocpcconversionsdetail68 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail68]) : "";
+	public string ocpcconversionsdetail68 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail68]) : "";
 
-	public string ocpcconversionsdetail78 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail78]) : "";
+	public string ocpcconversionsdetail78 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail78]) : "";
 
-	public string ocpcconversionsdetail46 => (platid == 0) ? DisplayHelper.Long((long?)base[((TableReport)Prilarix.Data.V3.Sem.GroupReport).OcpcConversionsDetail46]) : "";
+	public string ocpcconversionsdetail46 => (platid == 0) ? DisplayHelper.Long((long?)base[Data.V3.Sem.GroupReport.OcpcConversionsDetail46]) : "";
 }

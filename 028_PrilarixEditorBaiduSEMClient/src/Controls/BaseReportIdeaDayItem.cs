@@ -157,7 +157,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       {
         // The column is read as a nullable long, so a missing value passes through as null and the
         // helper decides what an absent count looks like.
-        return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).Display]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReport.Display]);
       }
     }
 
@@ -165,7 +165,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).Click]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReport.Click]);
       }
     }
 
@@ -173,7 +173,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Double((double?) this[((TableReport) Sem.IdeaReport).Cost]);
+        return DisplayHelper.Double((double?) this[Sem.IdeaReport.Cost]);
       }
     }
 
@@ -181,7 +181,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.DoublePercent((double?) this[((TableReport) Sem.IdeaReport).CTR]);
+        return DisplayHelper.DoublePercent((double?) this[Sem.IdeaReport.CTR]);
       }
     }
 
@@ -189,7 +189,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Double((double?) this[((TableReport) Sem.IdeaReport).CPC]);
+        return DisplayHelper.Double((double?) this[Sem.IdeaReport.CPC]);
       }
     }
 
@@ -197,7 +197,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Double((double?) this[((TableReport) Sem.IdeaReport).CPM]);
+        return DisplayHelper.Double((double?) this[Sem.IdeaReport.CPM]);
       }
     }
 
@@ -205,7 +205,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).ITR]);
+        return DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.ITR]);
       }
     }
 
@@ -213,7 +213,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).CAR]);
+        return DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.CAR]);
       }
     }
 
@@ -221,7 +221,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).WSR]);
+        return DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.WSR]);
       }
     }
 
@@ -229,7 +229,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Conv]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Conv]);
       }
     }
 
@@ -237,7 +237,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).ConvCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.ConvCost]);
         // If the formatted conversion cost is empty, the cell shows the row's total cost instead.
         // Every "...cost" column in this group follows the same fallback. Equals is called on the
         // helper's result, so that result must not be null.
@@ -249,7 +249,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Dialogue]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Dialogue]);
       }
     }
 
@@ -257,7 +257,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).DialogueCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.DialogueCost]);
         // This uses the same empty-to-total-cost fallback as convcost.
         return !str.Equals("") ? str : this.cost;
       }
@@ -267,7 +267,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Guest]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Guest]);
       }
     }
 
@@ -275,7 +275,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).GuestCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.GuestCost]);
         // This uses the same empty-to-total-cost fallback as convcost.
         return !str.Equals("") ? str : this.cost;
       }
@@ -285,7 +285,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Fleave]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Fleave]);
       }
     }
 
@@ -293,7 +293,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).FleaveCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.FleaveCost]);
         // This uses the same empty-to-total-cost fallback as convcost.
         return !str.Equals("") ? str : this.cost;
       }
@@ -303,7 +303,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).DeepConv]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.DeepConv]);
       }
     }
 
@@ -311,7 +311,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).DeepConvCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.DeepConvCost]);
         // This uses the same empty-to-total-cost fallback as convcost.
         return !str.Equals("") ? str : this.cost;
       }
@@ -321,7 +321,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).InvalidConv]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.InvalidConv]);
       }
     }
 
@@ -329,7 +329,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv1]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.KfConv1]);
       }
     }
 
@@ -337,7 +337,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv1Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.KfConv1Cost]);
         // This uses the same empty-to-total-cost fallback, repeated for kfconv1cost through
         // kfconv6cost.
         return !str.Equals("") ? str : this.cost;
@@ -348,7 +348,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv2]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.KfConv2]);
       }
     }
 
@@ -356,7 +356,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv2Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.KfConv2Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -365,7 +365,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv3]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.KfConv3]);
       }
     }
 
@@ -373,7 +373,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv3Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.KfConv3Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -382,7 +382,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv4]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.KfConv4]);
       }
     }
 
@@ -390,7 +390,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv4Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.KfConv4Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -399,7 +399,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv5]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.KfConv5]);
       }
     }
 
@@ -407,7 +407,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv5Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.KfConv5Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -416,7 +416,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv6]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.KfConv6]);
       }
     }
 
@@ -424,7 +424,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).KfConv6Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.KfConv6Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -433,7 +433,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).ClickWx]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.ClickWx]);
       }
     }
 
@@ -441,7 +441,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).ClickWxCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.ClickWxCost]);
         // This uses the same empty-to-total-cost fallback, repeated for each Wx cost column.
         return !str.Equals("") ? str : this.cost;
       }
@@ -451,7 +451,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).ClickBtnWx]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.ClickBtnWx]);
       }
     }
 
@@ -459,7 +459,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).ClickBtnWxCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.ClickBtnWxCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -468,7 +468,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).CopyWx]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.CopyWx]);
       }
     }
 
@@ -476,7 +476,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).CopyWxCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.CopyWxCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -485,7 +485,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).OpenWx]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.OpenWx]);
       }
     }
 
@@ -493,7 +493,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).OpenWxCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.OpenWxCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -502,7 +502,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).ScanWx]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.ScanWx]);
       }
     }
 
@@ -510,7 +510,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).ScanWxCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.ScanWxCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -519,7 +519,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Submit]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Submit]);
       }
     }
 
@@ -527,7 +527,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).SubmitCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.SubmitCost]);
         // This uses the same empty-to-total-cost fallback, repeated for the submit, phone,
         // download, register and login costs.
         return !str.Equals("") ? str : this.cost;
@@ -538,7 +538,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Phone]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Phone]);
       }
     }
 
@@ -546,7 +546,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).PhoneCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.PhoneCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -555,7 +555,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Download]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Download]);
       }
     }
 
@@ -563,7 +563,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).DownloadCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.DownloadCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -572,7 +572,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Register]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Register]);
       }
     }
 
@@ -580,7 +580,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).RegisterCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.RegisterCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -589,7 +589,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Login]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Login]);
       }
     }
 
@@ -597,7 +597,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).LoginCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.LoginCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -606,7 +606,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).DialogueZx]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.DialogueZx]);
       }
     }
 
@@ -614,7 +614,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).DialogueZxCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.DialogueZxCost]);
         // This uses the same empty-to-total-cost fallback, repeated for the dialoguezx, cart,
         // order, payment, signup and activity costs.
         return !str.Equals("") ? str : this.cost;
@@ -625,7 +625,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Cart]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Cart]);
       }
     }
 
@@ -633,7 +633,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).CartCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.CartCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -642,7 +642,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Order]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Order]);
       }
     }
 
@@ -650,7 +650,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).OrderCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.OrderCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -659,7 +659,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Payment]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Payment]);
       }
     }
 
@@ -667,7 +667,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).PaymentCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.PaymentCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -676,7 +676,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Signup]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Signup]);
       }
     }
 
@@ -684,7 +684,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).SignupCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.SignupCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -693,7 +693,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).Activity]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.Activity]);
       }
     }
 
@@ -701,7 +701,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).ActivityCost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.ActivityCost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -710,7 +710,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).TConv1]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.TConv1]);
       }
     }
 
@@ -718,7 +718,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).TConv1Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.TConv1Cost]);
         // This uses the same empty-to-total-cost fallback, repeated for tconv1cost through
         // tconv3cost.
         return !str.Equals("") ? str : this.cost;
@@ -729,7 +729,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).TConv2]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.TConv2]);
       }
     }
 
@@ -737,7 +737,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).TConv2Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.TConv2Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -746,7 +746,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        return DisplayHelper.Long((long?) this[((TableReportConvert) Sem.IdeaReportConvert).TConv3]);
+        return DisplayHelper.Long((long?) this[Sem.IdeaReportConvert.TConv3]);
       }
     }
 
@@ -754,7 +754,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
-        string str = DisplayHelper.Double((double?) this[((TableReportConvert) Sem.IdeaReportConvert).TConv3Cost]);
+        string str = DisplayHelper.Double((double?) this[Sem.IdeaReportConvert.TConv3Cost]);
         return !str.Equals("") ? str : this.cost;
       }
     }
@@ -767,7 +767,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         // empty cell, and the column is then never read. Unlike the conversion cost columns, these
         // detail costs have no fallback to total cost.
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail1]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail1]);
         return "";
       }
     }
@@ -778,7 +778,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       {
         // The detail cost columns show a blank, not the total cost, when the plat id is not 0.
         if (this.platid == 0)
-          return DisplayHelper.Double((double?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail19Cost]);
+          return DisplayHelper.Double((double?) this[Sem.IdeaReport.OcpcConversionsDetail19Cost]);
         return "";
       }
     }
@@ -788,7 +788,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Double((double?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail17Cost]);
+          return DisplayHelper.Double((double?) this[Sem.IdeaReport.OcpcConversionsDetail17Cost]);
         return "";
       }
     }
@@ -798,7 +798,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Double((double?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail3Cost]);
+          return DisplayHelper.Double((double?) this[Sem.IdeaReport.OcpcConversionsDetail3Cost]);
         return "";
       }
     }
@@ -808,7 +808,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail19]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail19]);
         return "";
       }
     }
@@ -818,7 +818,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail17]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail17]);
         return "";
       }
     }
@@ -828,7 +828,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail18]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail18]);
         return "";
       }
     }
@@ -838,7 +838,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail43]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail43]);
         return "";
       }
     }
@@ -848,7 +848,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail51]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail51]);
         return "";
       }
     }
@@ -858,7 +858,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail5]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail5]);
         return "";
       }
     }
@@ -868,7 +868,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail16]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail16]);
         return "";
       }
     }
@@ -878,7 +878,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail3]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail3]);
         return "";
       }
     }
@@ -888,7 +888,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail2]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail2]);
         return "";
       }
     }
@@ -898,7 +898,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail30]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail30]);
         return "";
       }
     }
@@ -908,7 +908,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail35]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail35]);
         return "";
       }
     }
@@ -918,7 +918,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail32]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail32]);
         return "";
       }
     }
@@ -928,7 +928,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail7]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail7]);
         return "";
       }
     }
@@ -938,7 +938,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail10]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail10]);
         return "";
       }
     }
@@ -948,7 +948,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail20]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail20]);
         return "";
       }
     }
@@ -958,7 +958,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail6]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail6]);
         return "";
       }
     }
@@ -968,7 +968,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail50]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail50]);
         return "";
       }
     }
@@ -978,7 +978,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail41]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail41]);
         return "";
       }
     }
@@ -988,7 +988,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail42]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail42]);
         return "";
       }
     }
@@ -998,7 +998,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail8]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail8]);
         return "";
       }
     }
@@ -1008,7 +1008,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail31]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail31]);
         return "";
       }
     }
@@ -1018,7 +1018,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail33]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail33]);
         return "";
       }
     }
@@ -1028,7 +1028,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail12]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail12]);
         return "";
       }
     }
@@ -1038,7 +1038,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail34]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail34]);
         return "";
       }
     }
@@ -1048,7 +1048,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail36]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail36]);
         return "";
       }
     }
@@ -1058,7 +1058,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail40]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail40]);
         return "";
       }
     }
@@ -1068,7 +1068,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail15]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail15]);
         return "";
       }
     }
@@ -1078,7 +1078,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail9]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail9]);
         return "";
       }
     }
@@ -1088,7 +1088,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail14]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail14]);
         return "";
       }
     }
@@ -1098,7 +1098,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail27]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail27]);
         return "";
       }
     }
@@ -1108,7 +1108,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcLandingPageConversionsDetail99]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcLandingPageConversionsDetail99]);
         return "";
       }
     }
@@ -1118,7 +1118,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail4]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail4]);
         return "";
       }
     }
@@ -1128,7 +1128,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail25]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail25]);
         return "";
       }
     }
@@ -1138,7 +1138,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail26]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail26]);
         return "";
       }
     }
@@ -1148,7 +1148,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail52]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail52]);
         return "";
       }
     }
@@ -1158,7 +1158,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail28]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail28]);
         return "";
       }
     }
@@ -1168,7 +1168,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail49]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail49]);
         return "";
       }
     }
@@ -1178,7 +1178,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcAppConversionsDetail99]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcAppConversionsDetail99]);
         return "";
       }
     }
@@ -1188,7 +1188,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail57]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail57]);
         return "";
       }
     }
@@ -1198,7 +1198,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail61]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail61]);
         return "";
       }
     }
@@ -1208,7 +1208,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail67]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail67]);
         return "";
       }
     }
@@ -1218,7 +1218,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail68]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail68]);
         return "";
       }
     }
@@ -1228,7 +1228,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail78]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail78]);
         return "";
       }
     }
@@ -1238,7 +1238,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)] get
       {
         if (this.platid == 0)
-          return DisplayHelper.Long((long?) this[((TableReport) Sem.IdeaReport).OcpcConversionsDetail46]);
+          return DisplayHelper.Long((long?) this[Sem.IdeaReport.OcpcConversionsDetail46]);
         return "";
       }
     }

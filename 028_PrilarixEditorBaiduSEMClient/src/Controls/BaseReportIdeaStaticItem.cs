@@ -187,14 +187,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The cast to long? accepts null or a boxed long. A boxed int or double in the
                 // cell would throw here. The same applies to every Long-formatted metric below.
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Display]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Display]);
             }
         }
         public string click
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Click]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Click]);
             }
         }
         public string cost
@@ -202,7 +202,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Cost columns are cast to double?, so the cell must hold a boxed double or null.
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Cost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.Cost]);
             }
         }
         public string ctr
@@ -211,42 +211,42 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // Formatted as a percentage, unlike the other ratio columns, which use plain
                 // Double formatting.
-                return DisplayHelper.DoublePercent((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CTR]);
+                return DisplayHelper.DoublePercent((double?)this[IdeaReportAllConvertStatis.CTR]);
             }
         }
         public string cpc
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CPC]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.CPC]);
             }
         }
         public string cpm
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CPM]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.CPM]);
             }
         }
         public string conv
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Conv]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Conv]);
             }
         }
         public string dialogue
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Dialogue]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Dialogue]);
             }
         }
         public string guest
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Guest]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Guest]);
             }
         }
 
@@ -254,56 +254,56 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Fleave]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Fleave]);
             }
         }
         public string convcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ConvCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.ConvCost]);
             }
         }
         public string dialoguecost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).DialogueCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.DialogueCost]);
             }
         }
         public string guestcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).GuestCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.GuestCost]);
             }
         }
         public string fleavecost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).FleaveCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.FleaveCost]);
             }
         }
         public string itr
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ITR]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.ITR]);
             }
         }
         public string car
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CAR]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.CAR]);
             }
         }
         public string wsr
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).WSR]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.WSR]);
             }
         }
 
@@ -311,35 +311,35 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).DeepConv]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.DeepConv]);
             }
         }
         public string deepconvcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).DeepConvCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.DeepConvCost]);
             }
         }
         public string invalidconv
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).InvalidConv]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.InvalidConv]);
             }
         }
         public string kfconv1
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv1]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.KfConv1]);
             }
         }
         public string kfconv1cost
         {
             get
             {
-                string num = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv1Cost]);
+                string num = DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.KfConv1Cost]);
                 // The comparison is on the formatted text, so it relies on DisplayHelper.Double
                 // returning "-" for a missing value. When that happens, the column shows the row's
                 // total cost string instead. If cost is missing too, this also ends up as "-".
@@ -354,14 +354,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv2]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.KfConv2]);
             }
         }
         public string kfconv2cost
         {
             get
             {
-                string num = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv2Cost]);
+                string num = DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.KfConv2Cost]);
                 // Same fallback to total cost as kfconv1cost when the value formats to "-".
                 if (num.Equals("-"))
                 {
@@ -374,14 +374,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv3]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.KfConv3]);
             }
         }
         public string kfconv3cost
         {
             get
             {
-                string num = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv3Cost]);
+                string num = DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.KfConv3Cost]);
                 // Same fallback to total cost as kfconv1cost when the value formats to "-".
                 if (num.Equals("-"))
                 {
@@ -394,14 +394,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv4]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.KfConv4]);
             }
         }
         public string kfconv4cost
         {
             get
             {
-                string num = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv4Cost]);
+                string num = DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.KfConv4Cost]);
                 // Same fallback to total cost as kfconv1cost when the value formats to "-".
                 if (num.Equals("-"))
                 {
@@ -414,14 +414,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv5]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.KfConv5]);
             }
         }
         public string kfconv5cost
         {
             get
             {
-                string num = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv5Cost]);
+                string num = DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.KfConv5Cost]);
                 // Same fallback to total cost as kfconv1cost when the value formats to "-".
                 if (num.Equals("-"))
                 {
@@ -434,14 +434,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv6]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.KfConv6]);
             }
         }
         public string kfconv6cost
         {
             get
             {
-                string num = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).KfConv6Cost]);
+                string num = DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.KfConv6Cost]);
                 // Same fallback to total cost as kfconv1cost when the value formats to "-".
                 if (num.Equals("-"))
                 {
@@ -454,7 +454,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ClickWx]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.ClickWx]);
             }
         }
         public string clickwxcost
@@ -463,161 +463,161 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // Unlike the kfconv cost columns, this one and the other cost columns have no
                 // fallback; a missing value stays "-".
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ClickWxCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.ClickWxCost]);
             }
         }
         public string clickbtnwx
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ClickBtnWx]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.ClickBtnWx]);
             }
         }
         public string clickbtnwxcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ClickBtnWxCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.ClickBtnWxCost]);
             }
         }
         public string copywx
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CopyWx]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.CopyWx]);
             }
         }
         public string copywxcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CopyWxCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.CopyWxCost]);
             }
         }
         public string openwx
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OpenWx]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OpenWx]);
             }
         }
         public string openwxcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OpenWxCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.OpenWxCost]);
             }
         }
         public string scanwx
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ScanWx]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.ScanWx]);
             }
         }
         public string scanwxcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ScanWxCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.ScanWxCost]);
             }
         }
         public string submit
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Submit]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Submit]);
             }
         }
         public string submitcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).SubmitCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.SubmitCost]);
             }
         }
         public string phone
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Phone]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Phone]);
             }
         }
         public string phonecost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).PhoneCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.PhoneCost]);
             }
         }
         public string download
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Download]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Download]);
             }
         }
         public string downloadcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).DownloadCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.DownloadCost]);
             }
         }
         public string register
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Register]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Register]);
             }
         }
         public string registercost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).RegisterCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.RegisterCost]);
             }
         }
         public string login
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Login]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Login]);
             }
         }
         public string logincost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).LoginCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.LoginCost]);
             }
         }
         public string dialoguezx
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).DialogueZx]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.DialogueZx]);
             }
         }
         public string dialoguezxcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).DialogueZxCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.DialogueZxCost]);
             }
         }
         public string cart
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Cart]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Cart]);
             }
         }
         public string cartcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).CartCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.CartCost]);
             }
         }
         public string forder
@@ -625,42 +625,42 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // The property is named forder but reads the Order column.
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Order]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Order]);
             }
         }
         public string ordercost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OrderCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.OrderCost]);
             }
         }
         public string payment
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Payment]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Payment]);
             }
         }
         public string paymentcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).PaymentCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.PaymentCost]);
             }
         }
         public string signup
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Signup]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Signup]);
             }
         }
         public string signupcost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).SignupCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.SignupCost]);
             }
         }
 
@@ -668,56 +668,56 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).Activity]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.Activity]);
             }
         }
         public string activitycost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).ActivityCost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.ActivityCost]);
             }
         }
         public string tconv1
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).TConv1]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.TConv1]);
             }
         }
         public string tconv1cost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).TConv1Cost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.TConv1Cost]);
             }
         }
         public string tconv2
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).TConv2]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.TConv2]);
             }
         }
         public string tconv2cost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).TConv2Cost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.TConv2Cost]);
             }
         }
         public string tconv3
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).TConv3]);
+                return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.TConv3]);
             }
         }
         public string tconv3cost
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).TConv3Cost]);
+                return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.TConv3Cost]);
             }
         }
 
@@ -729,7 +729,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // is never read and the column shows "-", even if the row holds a value.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail1]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail1]);
                 }
                 return "-";
             }
@@ -742,7 +742,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Platform-0-only, like ocpcconversionsdetail1. Cost values use Double formatting.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail19Cost]);
+                    return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail19Cost]);
                 }
                 return "-";
             }
@@ -755,7 +755,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Platform-0-only cost column.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail17Cost]);
+                    return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail17Cost]);
                 }
                 return "-";
             }
@@ -768,7 +768,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Platform-0-only cost column.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail3Cost]);
+                    return DisplayHelper.Double((double?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail3Cost]);
                 }
                 return "-";
             }
@@ -780,7 +780,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail19]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail19]);
                 }
                 return "-";
             }
@@ -792,7 +792,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail17]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail17]);
                 }
                 return "-";
             }
@@ -804,7 +804,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail18]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail18]);
                 }
                 return "-";
             }
@@ -816,7 +816,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail43]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail43]);
                 }
                 return "-";
             }
@@ -828,7 +828,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail51]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail51]);
                 }
                 return "-";
             }
@@ -840,7 +840,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail5]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail5]);
                 }
                 return "-";
             }
@@ -852,7 +852,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail16]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail16]);
                 }
                 return "-";
             }
@@ -864,7 +864,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail3]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail3]);
                 }
                 return "-";
             }
@@ -876,7 +876,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail2]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail2]);
                 }
                 return "-";
             }
@@ -888,7 +888,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail30]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail30]);
                 }
                 return "-";
             }
@@ -900,7 +900,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail35]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail35]);
                 }
                 return "-";
             }
@@ -912,7 +912,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail32]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail32]);
                 }
                 return "-";
             }
@@ -924,7 +924,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail7]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail7]);
                 }
                 return "-";
             }
@@ -936,7 +936,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail10]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail10]);
                 }
                 return "-";
             }
@@ -948,7 +948,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail20]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail20]);
                 }
                 return "-";
             }
@@ -960,7 +960,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail6]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail6]);
                 }
                 return "-";
             }
@@ -972,7 +972,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail50]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail50]);
                 }
                 return "-";
             }
@@ -984,7 +984,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail41]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail41]);
                 }
                 return "-";
             }
@@ -996,7 +996,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail42]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail42]);
                 }
                 return "-";
             }
@@ -1008,7 +1008,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail8]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail8]);
                 }
                 return "-";
             }
@@ -1020,7 +1020,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail31]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail31]);
                 }
                 return "-";
             }
@@ -1032,7 +1032,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail33]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail33]);
                 }
                 return "-";
             }
@@ -1044,7 +1044,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail12]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail12]);
                 }
                 return "-";
             }
@@ -1056,7 +1056,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail34]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail34]);
                 }
                 return "-";
             }
@@ -1068,7 +1068,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail36]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail36]);
                 }
                 return "-";
             }
@@ -1080,7 +1080,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail40]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail40]);
                 }
                 return "-";
             }
@@ -1092,7 +1092,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail15]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail15]);
                 }
                 return "-";
             }
@@ -1104,7 +1104,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail9]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail9]);
                 }
                 return "-";
             }
@@ -1116,7 +1116,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail14]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail14]);
                 }
                 return "-";
             }
@@ -1128,7 +1128,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail27]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail27]);
                 }
                 return "-";
             }
@@ -1142,7 +1142,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     // Landing-page variant, read from its own column. It follows the same
                     // platform-0 rule.
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcLandingPageConversionsDetail99]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcLandingPageConversionsDetail99]);
                 }
                 return "-";
             }
@@ -1154,7 +1154,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail4]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail4]);
                 }
                 return "-";
             }
@@ -1166,7 +1166,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail25]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail25]);
                 }
                 return "-";
             }
@@ -1178,7 +1178,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail26]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail26]);
                 }
                 return "-";
             }
@@ -1190,7 +1190,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail52]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail52]);
                 }
                 return "-";
             }
@@ -1202,7 +1202,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail28]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail28]);
                 }
                 return "-";
             }
@@ -1214,7 +1214,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail49]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail49]);
                 }
                 return "-";
             }
@@ -1227,7 +1227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // App variant, read from its own column. It follows the same platform-0 rule.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcAppConversionsDetail99]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcAppConversionsDetail99]);
                 }
                 return "-";
             }
@@ -1239,7 +1239,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail57]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail57]);
                 }
                 return "-";
             }
@@ -1251,7 +1251,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail61]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail61]);
                 }
                 return "-";
             }
@@ -1263,7 +1263,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail67]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail67]);
                 }
                 return "-";
             }
@@ -1275,7 +1275,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail68]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail68]);
                 }
                 return "-";
             }
@@ -1287,7 +1287,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail78]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail78]);
                 }
                 return "-";
             }
@@ -1299,7 +1299,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)IdeaReportAllConvertStatis).OcpcConversionsDetail46]);
+                    return DisplayHelper.Long((long?)this[IdeaReportAllConvertStatis.OcpcConversionsDetail46]);
                 }
                 return "-";
             }

@@ -94,102 +94,102 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // Each metric getter unboxes the stored value as long? or double?. A null cell goes to
             // DisplayHelper as null. A cell boxed as a different numeric type, such as an int in a
             // Long column, throws on the cast.
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Display]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Display]); }
         }
         public string click
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Click]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Click]); }
         }
         public string cost
         {
             // Money-like and ratio columns go through DisplayHelper.Double, and count columns
             // through DisplayHelper.Long. Switching a column between the two also changes the cast
             // its stored type must satisfy.
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Cost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.Cost]); }
         }
         public string ctr
         {
             // CTR is the only column formatted with DoublePercent. ITR, CAR and WSR below use the
             // plain Double format.
-            get { return Prilarix.Control.DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CTR]); }
+            get { return Prilarix.Control.DisplayHelper.DoublePercent((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.CTR]); }
         }
 
         public string cpc
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CPC]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.CPC]); }
         }
         public string cpm
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CPM]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.CPM]); }
         }
 
         public string conv
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Conv]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Conv]); }
         }
         public string dialogue
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Dialogue]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Dialogue]); }
         }
         public string guest
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Guest]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Guest]); }
         }
 
         public string fleave
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Fleave]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Fleave]); }
         }
         public string convcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ConvCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.ConvCost]); }
         }
         public string dialoguecost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).DialogueCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.DialogueCost]); }
         }
         public string guestcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).GuestCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.GuestCost]); }
         }
         public string fleavecost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).FleaveCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.FleaveCost]); }
         }
         public string itr
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ITR]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.ITR]); }
         }
         public string car
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CAR]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.CAR]); }
         }
         public string wsr
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).WSR]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.WSR]); }
         }
         public string deepconv
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).DeepConv]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.DeepConv]); }
         }
         public string deepconvcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).DeepConvCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.DeepConvCost]); }
         }
         public string invalidconv
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).InvalidConv]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.InvalidConv]); }
         }
         public string kfconv1
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv1]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv1]); }
         }
         public string kfconv1cost
         {
             get {
                 // The fallback test compares formatted text, not the raw value. It fires only when
                 // DisplayHelper.Double produces exactly that string, whatever raw value led to it.
-                string s= Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv1Cost]);
+                string s= Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv1Cost]);
                 // When the formatted value equals the string the name getters return for a missing
                 // name, this column shows the row's cost text in its place. The other kfconvNcost
                 // getters follow the same rule.
@@ -200,7 +200,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
         public string kfconv2
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv2]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv2]); }
         }
         public string kfconv2cost
         {
@@ -208,7 +208,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // Same fallback as kfconv1cost: the comparison string must match the result
                 // DisplayHelper gives here, or the cost substitution never happens.
-                string s = Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv2Cost]);
+                string s = Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv2Cost]);
                 if (s.Equals(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220)))
                     return cost;
                 else return s;
@@ -216,13 +216,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
         public string kfconv3
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv3]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv3]); }
         }
         public string kfconv3cost
         {
             get
             {
-                string s = Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv3Cost]);
+                string s = Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv3Cost]);
                 if (s.Equals(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220)))
                     return cost;
                 else return s;
@@ -230,13 +230,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
         public string kfconv4
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv4]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv4]); }
         }
         public string kfconv4cost
         {
             get
             {
-                string s = Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv4Cost]);
+                string s = Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv4Cost]);
                 if (s.Equals(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220)))
                     return cost;
                 else return s;
@@ -244,13 +244,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
         public string kfconv5
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv5]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv5]); }
         }
         public string kfconv5cost
         {
             get
             {
-                string s = Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv5Cost]);
+                string s = Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv5Cost]);
                 if (s.Equals(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220)))
                     return cost;
                 else return s;
@@ -258,13 +258,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
         public string kfconv6
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv6]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv6]); }
         }
         public string kfconv6cost
         {
             get
             {
-                string s = Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).KfConv6Cost]);
+                string s = Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.KfConv6Cost]);
                 if (s.Equals(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220)))
                     return cost;
                 else return s;
@@ -272,157 +272,157 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
         public string clickwx
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ClickWx]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.ClickWx]); }
         }
         public string clickwxcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ClickWxCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.ClickWxCost]); }
         }
         public string clickbtnwx
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ClickBtnWx]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.ClickBtnWx]); }
         }
         public string clickbtnwxcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ClickBtnWxCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.ClickBtnWxCost]); }
         }
         public string copywx
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CopyWx]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.CopyWx]); }
         }
         public string copywxcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CopyWxCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.CopyWxCost]); }
         }
         public string openwx
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OpenWx]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OpenWx]); }
         }
         public string openwxcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OpenWxCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.OpenWxCost]); }
         }
         public string scanwx
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ScanWx]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.ScanWx]); }
         }
         public string scanwxcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ScanWxCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.ScanWxCost]); }
         }
         public string submit
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Submit]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Submit]); }
         }
         public string submitcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).SubmitCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.SubmitCost]); }
         }
         public string phone
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Phone]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Phone]); }
         }
         public string phonecost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).PhoneCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.PhoneCost]); }
         }
         public string download
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Download]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Download]); }
         }
         public string downloadcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).DownloadCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.DownloadCost]); }
         }
         public string register
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Register]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Register]); }
         }
         public string registercost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).RegisterCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.RegisterCost]); }
         }
         public string login
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Login]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Login]); }
         }
         public string logincost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).LoginCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.LoginCost]); }
         }
         public string dialoguezx
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).DialogueZx]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.DialogueZx]); }
         }
         public string dialoguezxcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).DialogueZxCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.DialogueZxCost]); }
         }
         public string cart
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Cart]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Cart]); }
         }
         public string cartcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).CartCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.CartCost]); }
         }
         public string forder
         {
             // The property is named forder, but it reads the Order field. Bindings must use
             // forder.
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Order]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Order]); }
         }
         public string ordercost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OrderCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.OrderCost]); }
         }
         public string payment
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Payment]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Payment]); }
         }
         public string paymentcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).PaymentCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.PaymentCost]); }
         }
         public string signup
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Signup]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Signup]); }
         }
         public string signupcost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).SignupCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.SignupCost]); }
         }
         public string activity
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).Activity]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.Activity]); }
         }
         public string activitycost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).ActivityCost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.ActivityCost]); }
         }
         public string tconv1
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).TConv1]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.TConv1]); }
         }
         public string tconv1cost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).TConv1Cost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.TConv1Cost]); }
         }
         public string tconv2
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).TConv2]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.TConv2]); }
         }
         public string tconv2cost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).TConv2Cost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.TConv2Cost]); }
         }
         public string tconv3
         {
-            get { return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).TConv3]); }
+            get { return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.TConv3]); }
         }
         public string tconv3cost
         {
-            get { return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).TConv3Cost]); }
+            get { return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.TConv3Cost]); }
         }
         public string ocpcconversionsdetail1
         {
@@ -431,7 +431,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // they return the same fixed string the name getters use for a missing value, and
                 // the stored field is not read at all.
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail1]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail1]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -442,7 +442,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // reads OcpcConversionsDetail19Cost, and every other platform gets the fixed
                 // string.
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail19Cost]);
+                    return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail19Cost]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -450,7 +450,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail17Cost]);
+                    return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail17Cost]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -458,7 +458,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Double((double?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail3Cost]);
+                    return Prilarix.Control.DisplayHelper.Double((double?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail3Cost]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -466,7 +466,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail19]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail19]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -474,7 +474,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail17]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail17]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -482,7 +482,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail18]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail18]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -490,7 +490,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail43]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail43]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -498,7 +498,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail51]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail51]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -506,7 +506,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail5]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail5]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -514,7 +514,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail16]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail16]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -522,7 +522,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail3]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail3]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -530,7 +530,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail2]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail2]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -538,7 +538,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail30]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail30]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -546,7 +546,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail35]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail35]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -554,7 +554,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail32]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail32]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -562,7 +562,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail7]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail7]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -570,7 +570,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail10]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail10]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -578,7 +578,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail20]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail20]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -586,7 +586,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail6]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail6]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -594,7 +594,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail50]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail50]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -602,7 +602,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail41]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail41]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -610,7 +610,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail42]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail42]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -618,7 +618,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail8]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail8]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -626,7 +626,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail31]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail31]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -634,7 +634,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail33]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail33]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -642,7 +642,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail12]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail12]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -650,7 +650,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail34]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail34]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -658,7 +658,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail36]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail36]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -666,7 +666,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail40]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail40]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -674,7 +674,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail15]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail15]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -682,7 +682,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail9]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail9]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -690,7 +690,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail14]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail14]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -698,7 +698,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail27]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail27]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -710,7 +710,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcLandingPageConversionsDetail99]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcLandingPageConversionsDetail99]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -718,7 +718,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail4]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail4]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -726,7 +726,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail25]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail25]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -734,7 +734,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail26]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail26]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -742,7 +742,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail52]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail52]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -750,7 +750,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail28]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail28]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -758,7 +758,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail49]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail49]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -766,7 +766,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcAppConversionsDetail99]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcAppConversionsDetail99]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -774,7 +774,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail57]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail57]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -782,7 +782,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail61]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail61]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -790,7 +790,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail67]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail67]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -798,7 +798,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail68]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail68]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -806,7 +806,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail78]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail78]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }
@@ -814,7 +814,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get {
                 if (platid == 0)
-                    return Prilarix.Control.DisplayHelper.Long((long?)base[((Prilarix.Data.V3.SEM.TableReportAllConvertStatis)Prilarix.Data.V3.Sem.PlanReportAllConvertStatis).OcpcConversionsDetail46]);
+                    return Prilarix.Control.DisplayHelper.Long((long?)base[Data.V3.Sem.PlanReportAllConvertStatis.OcpcConversionsDetail46]);
                 else return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
             }
         }

@@ -141,12 +141,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <returns></returns>
         private Command SummaryCommand()
         {
-            Command command = Sem.AccountReport.Select(((IEnumerable<SqlColumn>)BAccountReport.BaseDaySummaryColumn.Values).ToArray<SqlColumn>());
-            command.InnerJoin((Table)Sem.Account, new ColumnPair(Sem.AccountReport.AccountId, Sem.Account.AccountId));
+            Command command = Sem.AccountReport.Select(BAccountReport.BaseDaySummaryColumn.Values.ToArray<SqlColumn>());
+            command.InnerJoin(Sem.Account, new ColumnPair(Sem.AccountReport.AccountId, Sem.Account.AccountId));
             // Conversions are left-joined on account, day and device together, so a report row
             // without a matching conversion row is still kept, and one conversion row can only
             // attach to the report row of the same day and device.
-            command.LeftJoin((Table)Sem.AccountReportConvert, new ColumnPair(Sem.AccountReport.AccountId, Sem.AccountReportConvert.AccountId), new ColumnPair(Sem.AccountReport.Day, (SqlColumn)Sem.AccountReportConvert.Day), new ColumnPair(Sem.AccountReport.Device, (SqlColumn)Sem.AccountReportConvert.Device));
+            command.LeftJoin(Sem.AccountReportConvert, new ColumnPair(Sem.AccountReport.AccountId, Sem.AccountReportConvert.AccountId), new ColumnPair(Sem.AccountReport.Day, (SqlColumn)Sem.AccountReportConvert.Day), new ColumnPair(Sem.AccountReport.Device, (SqlColumn)Sem.AccountReportConvert.Device));
             return command;
         }
 
@@ -212,11 +212,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <returns></returns>
         private Command GetSearchCommand()
         {
-            Command command = Sem.AccountReport.Select(((IEnumerable<SqlColumn>)BAccountReport.DisplayBaseDayColumn.Values).ToArray<SqlColumn>());
-            command.InnerJoin((Table)Sem.Account, new ColumnPair(Sem.AccountReport.AccountId, Sem.Account.AccountId));
+            Command command = Sem.AccountReport.Select(BAccountReport.DisplayBaseDayColumn.Values.ToArray<SqlColumn>());
+            command.InnerJoin(Sem.Account, new ColumnPair(Sem.AccountReport.AccountId, Sem.Account.AccountId));
             // This join must stay the same as in SummaryCommand, or the summary row and the grid
             // rows would be built from different row sets.
-            command.LeftJoin((Table)Sem.AccountReportConvert, new ColumnPair(Sem.AccountReport.AccountId, Sem.AccountReportConvert.AccountId), new ColumnPair(Sem.AccountReport.Day, (SqlColumn)Sem.AccountReportConvert.Day), new ColumnPair(Sem.AccountReport.Device, (SqlColumn)Sem.AccountReportConvert.Device));
+            command.LeftJoin(Sem.AccountReportConvert, new ColumnPair(Sem.AccountReport.AccountId, Sem.AccountReportConvert.AccountId), new ColumnPair(Sem.AccountReport.Day, (SqlColumn)Sem.AccountReportConvert.Day), new ColumnPair(Sem.AccountReport.Device, (SqlColumn)Sem.AccountReportConvert.Device));
             return command;
         }
 
@@ -454,7 +454,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             try
             {
                 ModuleAdvSearch _module = new ModuleAdvSearch();
-                _module.IniAdvSearch(this.moduleAndType, listSearchType, new Action<MAdvSearchTemplateItem>(modules_Sender), (MAdvSearchTemplateItem?)null);
+                _module.IniAdvSearch(this.moduleAndType, listSearchType, new Action<MAdvSearchTemplateItem>(modules_Sender), null);
                 ShellWindow.PopupShowDialog("高级搜索", _module, Window.GetWindow(this));
             }
             catch (Exception ex)
@@ -494,11 +494,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Templates are read on a pool thread and only the ItemsSource assignment is
             // marshalled back to the UI thread, since the combo box may only be touched there.
-            ThreadHelper.Pool((Action)(() =>
+            ThreadHelper.Pool(() =>
             {
                 MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(this.moduleAndType, User.UserId, Sem.DataBase);
                 InvokeHelper.BeginInvoke((() => JwComboBoxSearch_AdvSearch.ItemsSource = templates), null);
-            }), "");
+            }, "");
         }
 
         /// <summary>
@@ -511,7 +511,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 List<ExGridDataColumn> objectList = GetDataGridColumn(out int fix);
                 this.JwDataGrid_Report.InitDataGrid(this.searchcache, objectList, null, fix, 120.0, 50.0, 800.0);
                 //查询字段
-                ThreadHelper.Pool((Action)(() =>
+                ThreadHelper.Pool(() =>
                 {
                     try
                     {
@@ -534,7 +534,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     {
                         LogManager.GetLogger("RollbackUi").Error("BindGrid_搜索方案列", ex);
                     }
-                }), (this.moduleAndType + "_BindGrid_搜索方案列_K154"));
+                }, (this.moduleAndType + "_BindGrid_搜索方案列_K154"));
             }
             catch (Exception ex)
             {
@@ -705,7 +705,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // The date filter needs a start and an end value; with one value or none, no condition
             // is added.
-            if (((List<object>)_filter.FilterItem.ValueList).Count <= 1)
+            if (_filter.FilterItem.ValueList.Count <= 1)
             {
                 return null;
             }
@@ -728,7 +728,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // search-type list is rebuilt in the background and may finish after the grid has
                 // refreshed.
                 List<ExGridDataColumn> objectList = this.GetDataGridColumn(out int fix);
-                ThreadHelper.Pool((Action)(() =>
+                ThreadHelper.Pool(() =>
                 {
                     try
                     {
@@ -746,7 +746,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     {
                         LogManager.GetLogger("RollbackUi").Error("BindGrid_搜索方案列", ex);
                     }
-                }), (this.moduleAndType + "_BindGrid_搜索方案列_K154"));
+                }, (this.moduleAndType + "_BindGrid_搜索方案列_K154"));
 
                 this.JwDataGrid_Report.ResetColumn(this.searchcache, objectList, null, new int?(fix));
                 this.JwDataGrid_Report.ToRefreshData();

@@ -365,10 +365,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Filters only when both a start and an end value are present. Otherwise it returns
             // null, which adds no date condition.
-            if (((List<Object>)filter.FilterItem.ValueList).Count > 1)
+            if (filter.FilterItem.ValueList.Count > 1)
             {
-                var stime = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<Object>)filter.FilterItem.ValueList)[0]));
-                var etime = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<Object>)filter.FilterItem.ValueList)[1]));
+                var stime = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[0]));
+                var etime = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[1]));
                 return c.Column >= stime & c.Column <= etime;
             }
             return null;

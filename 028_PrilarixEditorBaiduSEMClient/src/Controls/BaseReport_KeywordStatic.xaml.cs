@@ -547,8 +547,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // no date filter.
             if (b.FilterItem.ValueList.Count > 1)
             {
-                var d1 = DateTimeHelper.GetDay(((List<object>)b.FilterItem.ValueList)[0].ToDateTime());
-                var d2 = DateTimeHelper.GetDay(((List<object>)b.FilterItem.ValueList)[1].ToDateTime());
+                var d1 = DateTimeHelper.GetDay(b.FilterItem.ValueList[0].ToDateTime());
+                var d2 = DateTimeHelper.GetDay(b.FilterItem.ValueList[1].ToDateTime());
                 // Both ends are converted to day numbers and included, e.g. 1 to 3 keeps days 1, 2
                 // and 3.
                 return a.Column >= d1 & a.Column <= d2;

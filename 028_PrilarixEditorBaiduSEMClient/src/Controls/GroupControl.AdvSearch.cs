@@ -104,7 +104,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     // Each value is wrapped in chr(13)||chr(10) on both sides. A
                                     // match therefore depends on the column storing its entries
                                     // separated by CR LF line breaks.
-                                    foreach (var concat in (List<object>)condition.Filter.ValueList)
+                                    foreach (var concat in condition.Filter.ValueList)
                                     {
                                         concats.Add(
                                             new Value(
@@ -123,7 +123,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     // The Contain case wraps values differently from In. The quote
                                     // placement here pairs with quotes the Value or operator adds,
                                     // so the two cases must not be unified.
-                                    foreach (var concat in (List<object>)condition.Filter.ValueList)
+                                    foreach (var concat in condition.Filter.ValueList)
                                     {
                                         concats2.Add(
                                             new Value(
@@ -152,9 +152,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     // makes the [0] access throw, which the outer catch turns into
                                     // a null result.
                                     string inValuesFormat = string.Empty;
-                                    if (((List<object>)condition.Filter.ValueList).Count > 1)
+                                    if (condition.Filter.ValueList.Count > 1)
                                     {
-                                        foreach (var inValue in (List<object>)condition.Filter.ValueList)
+                                        foreach (var inValue in condition.Filter.ValueList)
                                         {
                                             inValuesFormat = inValuesFormat +
                                                              MyJson.SerializeObject(inValue) + ",";
@@ -166,7 +166,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     else
                                     {
                                         inValuesFormat =
-                                            MyJson.SerializeObject(((List<object>)condition.Filter.ValueList)[0]);
+                                            MyJson.SerializeObject(condition.Filter.ValueList[0]);
                                     }
 
                                     inValuesFormat = "[" + inValuesFormat + "]";
@@ -177,9 +177,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     // This builds the same array text as NoEquals, but tests for
                                     // equality.
                                     string inValuesFormat1 = string.Empty;
-                                    if (((List<object>)condition.Filter.ValueList).Count > 1)
+                                    if (condition.Filter.ValueList.Count > 1)
                                     {
-                                        foreach (var inValue in (List<object>)condition.Filter.ValueList)
+                                        foreach (var inValue in condition.Filter.ValueList)
                                         {
                                             inValuesFormat1 = inValuesFormat1 +
                                                              MyJson.SerializeObject(inValue) + ",";
@@ -190,7 +190,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     else
                                     {
                                         inValuesFormat1 =
-                                            MyJson.SerializeObject(((List<object>)condition.Filter.ValueList)[0]);
+                                            MyJson.SerializeObject(condition.Filter.ValueList[0]);
                                     }
 
                                     inValuesFormat1 = "[" + inValuesFormat1 + "]";
@@ -218,7 +218,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             {
                                 case Prilarix.Control.EFilterSign.Equals:
                                     List<Value> pcValues = new List<Value>();
-                                    pcValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    pcValues.Add(new Value(condition.Filter.ValueList[0]));
 
                                     // In C#, & binds tighter than |. The plan ratio is therefore
                                     // tested only when the group's own ratio is null or -1, which
@@ -230,7 +230,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     break;
                                 case Prilarix.Control.EFilterSign.NoEquals:
                                     List<Value> pcNoValues = new List<Value>();
-                                    pcNoValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    pcNoValues.Add(new Value(condition.Filter.ValueList[0]));
 
                                     // A group passes if its own ratio is unset (null or -1) or
                                     // differs, and its plan ratio must also differ or be null.
@@ -241,38 +241,38 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     break;
                                 case Prilarix.Control.EFilterSign.More:
                                     List<Value> pcMoreValues = new List<Value>();
-                                    pcMoreValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    pcMoreValues.Add(new Value(condition.Filter.ValueList[0]));
 
                                     // The same precedence rule applies: the plan ratio counts only
                                     // when the group column is null or -1. For a value of 1.5 this
                                     // means group > 1.5, or (plan > 1.5 and the group ratio
                                     // unset).
-                                    whereBuilder.And((column > (double)((List<object>)condition.Filter.ValueList)[0])
-                                        | (Sem.PlanEditor.PcPriceRatio > (double)((List<object>)condition.Filter.ValueList)[0])
+                                    whereBuilder.And((column > (double)condition.Filter.ValueList[0])
+                                        | (Sem.PlanEditor.PcPriceRatio > (double)condition.Filter.ValueList[0])
                                         & (column == new Value(null) | column == -1));
                                     break;
                                 case Prilarix.Control.EFilterSign.MoreEquals:
                                     List<Value> pcMoreEqualsValues = new List<Value>();
-                                    pcMoreEqualsValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    pcMoreEqualsValues.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column >= (double)((List<object>)condition.Filter.ValueList)[0])
-                                        | (Sem.PlanEditor.PcPriceRatio >= (double)((List<object>)condition.Filter.ValueList)[0])
+                                    whereBuilder.And((column >= (double)condition.Filter.ValueList[0])
+                                        | (Sem.PlanEditor.PcPriceRatio >= (double)condition.Filter.ValueList[0])
                                         & (column == new Value(null) | column == -1));
                                     break;
                                 case Prilarix.Control.EFilterSign.Less:
                                     List<Value> pcLessValues = new List<Value>();
-                                    pcLessValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    pcLessValues.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column < (double)((List<object>)condition.Filter.ValueList)[0])
-                                        | (Sem.PlanEditor.PcPriceRatio < (double)((List<object>)condition.Filter.ValueList)[0])
+                                    whereBuilder.And((column < (double)condition.Filter.ValueList[0])
+                                        | (Sem.PlanEditor.PcPriceRatio < (double)condition.Filter.ValueList[0])
                                         & (column == new Value(null) | column == -1));
                                     break;
                                 case Prilarix.Control.EFilterSign.LessEquals:
                                     List<Value> pcLessEqualsValues = new List<Value>();
-                                    pcLessEqualsValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    pcLessEqualsValues.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column <= (double)((List<object>)condition.Filter.ValueList)[0])
-                                        | (Sem.PlanEditor.PcPriceRatio <= (double)((List<object>)condition.Filter.ValueList)[0])
+                                    whereBuilder.And((column <= (double)condition.Filter.ValueList[0])
+                                        | (Sem.PlanEditor.PcPriceRatio <= (double)condition.Filter.ValueList[0])
                                         & (column == new Value(null) | column == -1));
                                     break;
                                 case Prilarix.Control.EFilterSign.IsEmpty:
@@ -302,7 +302,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 case Prilarix.Control.EFilterSign.Equals:
 
                                     List<Value> timeValues = new List<Value>();
-                                    timeValues.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    timeValues.Add(new Value(condition.Filter.ValueList[0]));
 
                                     // The group value matches directly, or falls back to the
                                     // plan's PriceRatio when the group's own value is null or -1,
@@ -319,7 +319,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 case Prilarix.Control.EFilterSign.NoEquals:
 
                                     List<Value> timeValues11 = new List<Value>();
-                                    timeValues11.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    timeValues11.Add(new Value(condition.Filter.ValueList[0]));
 
                                     whereBuilder.And(
                                             column == new Value(null) | column == -1
@@ -337,10 +337,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                                     List<Value> timeValues2 = new List<Value>();
 
-                                    timeValues2.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    timeValues2.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column > (double)(((List<object>)condition.Filter.ValueList)[0]))
-                                        | (Sem.PlanEditor.PriceRatio > (double)(((List<object>)condition.Filter.ValueList)[0]))
+                                    whereBuilder.And((column > (double)(condition.Filter.ValueList[0]))
+                                        | (Sem.PlanEditor.PriceRatio > (double)(condition.Filter.ValueList[0]))
 
                                         & (column == new Value(null) | column == -1));
 
@@ -350,10 +350,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                                     List<Value> timeValues3 = new List<Value>();
 
-                                    timeValues3.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    timeValues3.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column >= (double)(((List<object>)condition.Filter.ValueList)[0]))
-                                        | (Sem.PlanEditor.PriceRatio >= (double)(((List<object>)condition.Filter.ValueList)[0]))
+                                    whereBuilder.And((column >= (double)(condition.Filter.ValueList[0]))
+                                        | (Sem.PlanEditor.PriceRatio >= (double)(condition.Filter.ValueList[0]))
                                         & (column == new Value(null) | column == -1));
 
                                     break;
@@ -362,10 +362,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                                     List<Value> timeValues4 = new List<Value>();
 
-                                    timeValues4.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    timeValues4.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column < (double)(((List<object>)condition.Filter.ValueList)[0]))
-                                        | (Sem.PlanEditor.PriceRatio < (double)(((List<object>)condition.Filter.ValueList)[0]))
+                                    whereBuilder.And((column < (double)(condition.Filter.ValueList[0]))
+                                        | (Sem.PlanEditor.PriceRatio < (double)(condition.Filter.ValueList[0]))
                                         & (column == new Value(null) | column == -1));
 
                                     break;
@@ -374,10 +374,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                                     List<Value> timeValues5 = new List<Value>();
 
-                                    timeValues5.Add(new Value(((List<object>)condition.Filter.ValueList)[0]));
+                                    timeValues5.Add(new Value(condition.Filter.ValueList[0]));
 
-                                    whereBuilder.And((column <= (double)(((List<object>)condition.Filter.ValueList)[0]))
-                                        | (Sem.PlanEditor.PriceRatio <= (double)(((List<object>)condition.Filter.ValueList)[0]))
+                                    whereBuilder.And((column <= (double)(condition.Filter.ValueList[0]))
+                                        | (Sem.PlanEditor.PriceRatio <= (double)(condition.Filter.ValueList[0]))
                                         & (column == new Value(null) | column == -1));
 
                                     break;

@@ -67,7 +67,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         // The grid filter is copied because the And below would otherwise change
                         // the grid's own condition, and every later tree item would pile its
                         // restriction onto the same builder.
-                        searchIndex.Where = (Prilarix.Data.V3.WhereBuilder)_SearchGridDataCondition.Where.Copy();
+                        searchIndex.Where = _SearchGridDataCondition.Where.Copy();
                     }
                     Prilarix.Data.V3.WhereBuilder whereBuilder = null;   
                     // Group ids and plan ids are ORed: a group matches if its own id is listed or

@@ -123,7 +123,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // value is unboxed to long? or double?. Unboxing only works when the stored object
                 // is null or a boxed value of exactly that type; a boxed int under a long? cast
                 // throws InvalidCastException. Keep the storage types in step with these casts.
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Display]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Display]);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Click]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Click]);
             }
         }
 
@@ -141,7 +141,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // Total spend. Every *cost column below uses it as its fallback, so a change in
                 // its formatting shows up in those columns too.
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Cost]);
+                return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.Cost]);
             }
         }
 
@@ -152,7 +152,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // CTR is formatted as a percentage. The other rates here (cpc, cpm, itr, car, wsr)
                 // use plain double formatting, so moving a rate between the two helpers changes
                 // how it reads.
-                return DisplayHelper.DoublePercent((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CTR]);
+                return DisplayHelper.DoublePercent((double?)this[AccountReportConvertHourStatis.CTR]);
             }
         }
 
@@ -160,7 +160,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CPC]);
+                return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.CPC]);
             }
         }
 
@@ -168,7 +168,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CPM]);
+                return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.CPM]);
             }
         }
 
@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ITR]);
+                return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.ITR]);
             }
         }
 
@@ -184,7 +184,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CAR]);
+                return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.CAR]);
             }
         }
 
@@ -192,7 +192,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).WSR]);
+                return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.WSR]);
             }
         }
 
@@ -200,7 +200,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Conv]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Conv]);
             }
         }
 
@@ -212,7 +212,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // total cost for the row is shown instead. For example, with cost 120.50 and no
                 // stored ConvCost, this column reads 120.50. All the other *cost properties down
                 // to tconv3cost follow the same rule.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ConvCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.ConvCost]);
                 // The check is on the formatted text, not on the stored value. Whatever makes
                 // DisplayHelper.Double return empty text triggers the fallback.
                 if (value.Equals(""))
@@ -225,7 +225,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Dialogue]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Dialogue]);
             }
         }
 
@@ -234,7 +234,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback as convcost: empty text shows total cost.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).DialogueCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.DialogueCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -245,7 +245,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Guest]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Guest]);
             }
         }
 
@@ -254,7 +254,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback as convcost: empty text shows total cost.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).GuestCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.GuestCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -265,7 +265,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Fleave]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Fleave]);
             }
         }
 
@@ -274,7 +274,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback as convcost: empty text shows total cost.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).FleaveCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.FleaveCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -285,7 +285,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).DeepConv]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.DeepConv]);
             }
         }
 
@@ -294,7 +294,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same fallback as convcost: empty text shows total cost.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).DeepConvCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.DeepConvCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -307,7 +307,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // There is no matching cost column for invalid conversions, so no fallback applies
                 // here.
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).InvalidConv]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.InvalidConv]);
             }
         }
 
@@ -315,7 +315,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv1]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.KfConv1]);
             }
         }
 
@@ -324,7 +324,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // The kfconv1 to kfconv6 costs share the total-cost fallback used by convcost.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv1Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.KfConv1Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -335,7 +335,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv2]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.KfConv2]);
             }
         }
 
@@ -343,7 +343,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv2Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.KfConv2Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -354,7 +354,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv3]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.KfConv3]);
             }
         }
 
@@ -362,7 +362,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv3Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.KfConv3Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -373,7 +373,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv4]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.KfConv4]);
             }
         }
 
@@ -381,7 +381,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv4Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.KfConv4Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -392,7 +392,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv5]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.KfConv5]);
             }
         }
 
@@ -400,7 +400,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv5Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.KfConv5Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -411,7 +411,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv6]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.KfConv6]);
             }
         }
 
@@ -419,7 +419,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).KfConv6Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.KfConv6Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -430,7 +430,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ClickWx]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.ClickWx]);
             }
         }
 
@@ -440,7 +440,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The wx-related costs (clickwx, clickbtnwx, copywx, openwx, scanwx) share the
                 // total-cost fallback.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ClickWxCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.ClickWxCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -451,7 +451,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ClickBtnWx]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.ClickBtnWx]);
             }
         }
 
@@ -459,7 +459,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ClickBtnWxCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.ClickBtnWxCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -470,7 +470,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CopyWx]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.CopyWx]);
             }
         }
 
@@ -478,7 +478,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CopyWxCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.CopyWxCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -489,7 +489,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OpenWx]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OpenWx]);
             }
         }
 
@@ -497,7 +497,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OpenWxCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.OpenWxCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -508,7 +508,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ScanWx]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.ScanWx]);
             }
         }
 
@@ -516,7 +516,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ScanWxCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.ScanWxCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -527,7 +527,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Submit]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Submit]);
             }
         }
 
@@ -536,7 +536,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // The costs from submit through activity share the total-cost fallback.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).SubmitCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.SubmitCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -547,7 +547,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Phone]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Phone]);
             }
         }
 
@@ -555,7 +555,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).PhoneCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.PhoneCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -566,7 +566,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Download]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Download]);
             }
         }
 
@@ -574,7 +574,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).DownloadCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.DownloadCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -585,7 +585,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Register]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Register]);
             }
         }
 
@@ -593,7 +593,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).RegisterCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.RegisterCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -604,7 +604,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Login]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Login]);
             }
         }
 
@@ -612,7 +612,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).LoginCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.LoginCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -623,7 +623,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).DialogueZx]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.DialogueZx]);
             }
         }
 
@@ -631,7 +631,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).DialogueZxCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.DialogueZxCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -642,7 +642,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Cart]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Cart]);
             }
         }
 
@@ -650,7 +650,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).CartCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.CartCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -661,7 +661,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Order]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Order]);
             }
         }
 
@@ -669,7 +669,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OrderCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.OrderCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -680,7 +680,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Payment]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Payment]);
             }
         }
 
@@ -688,7 +688,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).PaymentCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.PaymentCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -699,7 +699,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Signup]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Signup]);
             }
         }
 
@@ -707,7 +707,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).SignupCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.SignupCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -718,7 +718,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).Activity]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.Activity]);
             }
         }
 
@@ -726,7 +726,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).ActivityCost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.ActivityCost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -737,7 +737,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).TConv1]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.TConv1]);
             }
         }
 
@@ -747,7 +747,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The tconv1 to tconv3 costs share the total-cost fallback. They are the last
                 // columns that use it.
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).TConv1Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.TConv1Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -758,7 +758,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).TConv2]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.TConv2]);
             }
         }
 
@@ -766,7 +766,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).TConv2Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.TConv2Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -777,7 +777,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).TConv3]);
+                return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.TConv3]);
             }
         }
 
@@ -785,7 +785,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                string value = DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).TConv3Cost]);
+                string value = DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.TConv3Cost]);
                 if (value.Equals(""))
                     return cost;
                 return value;
@@ -802,7 +802,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail1]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail1]);
                 else
                     return "";
             }
@@ -817,7 +817,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail19Cost]);
+                    return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.OcpcConversionsDetail19Cost]);
                 else
                     return "";
             }
@@ -831,7 +831,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail17Cost]);
+                    return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.OcpcConversionsDetail17Cost]);
                 else
                     return "";
             }
@@ -845,7 +845,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Double((double?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail3Cost]);
+                    return DisplayHelper.Double((double?)this[AccountReportConvertHourStatis.OcpcConversionsDetail3Cost]);
                 else
                     return "";
             }
@@ -860,7 +860,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail19]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail19]);
                 else
                     return "";
             }
@@ -871,7 +871,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail17]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail17]);
                 else
                     return "";
             }
@@ -882,7 +882,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail18]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail18]);
                 else
                     return "";
             }
@@ -893,7 +893,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail43]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail43]);
                 else
                     return "";
             }
@@ -904,7 +904,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail51]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail51]);
                 else
                     return "";
             }
@@ -915,7 +915,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail5]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail5]);
                 else
                     return "";
             }
@@ -926,7 +926,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail16]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail16]);
                 else
                     return "";
             }
@@ -937,7 +937,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail3]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail3]);
                 else
                     return "";
             }
@@ -948,7 +948,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail2]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail2]);
                 else
                     return "";
             }
@@ -959,7 +959,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail30]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail30]);
                 else
                     return "";
             }
@@ -970,7 +970,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail35]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail35]);
                 else
                     return "";
             }
@@ -981,7 +981,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail32]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail32]);
                 else
                     return "";
             }
@@ -992,7 +992,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail7]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail7]);
                 else
                     return "";
             }
@@ -1003,7 +1003,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail10]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail10]);
                 else
                     return "";
             }
@@ -1014,7 +1014,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail20]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail20]);
                 else
                     return "";
             }
@@ -1025,7 +1025,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail6]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail6]);
                 else
                     return "";
             }
@@ -1036,7 +1036,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail50]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail50]);
                 else
                     return "";
             }
@@ -1047,7 +1047,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail41]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail41]);
                 else
                     return "";
             }
@@ -1058,7 +1058,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail42]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail42]);
                 else
                     return "";
             }
@@ -1069,7 +1069,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail8]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail8]);
                 else
                     return "";
             }
@@ -1080,7 +1080,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail31]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail31]);
                 else
                     return "";
             }
@@ -1091,7 +1091,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail33]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail33]);
                 else
                     return "";
             }
@@ -1102,7 +1102,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail12]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail12]);
                 else
                     return "";
             }
@@ -1113,7 +1113,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail34]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail34]);
                 else
                     return "";
             }
@@ -1124,7 +1124,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail36]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail36]);
                 else
                     return "";
             }
@@ -1135,7 +1135,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail40]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail40]);
                 else
                     return "";
             }
@@ -1146,7 +1146,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail15]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail15]);
                 else
                     return "";
             }
@@ -1157,7 +1157,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail9]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail9]);
                 else
                     return "";
             }
@@ -1168,7 +1168,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail14]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail14]);
                 else
                     return "";
             }
@@ -1179,7 +1179,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail27]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail27]);
                 else
                     return "";
             }
@@ -1193,7 +1193,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcLandingPageConversionsDetail99]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcLandingPageConversionsDetail99]);
                 else
                     return "";
             }
@@ -1204,7 +1204,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail4]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail4]);
                 else
                     return "";
             }
@@ -1215,7 +1215,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail25]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail25]);
                 else
                     return "";
             }
@@ -1226,7 +1226,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail26]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail26]);
                 else
                     return "";
             }
@@ -1237,7 +1237,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail52]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail52]);
                 else
                     return "";
             }
@@ -1248,7 +1248,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail28]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail28]);
                 else
                     return "";
             }
@@ -1259,7 +1259,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail49]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail49]);
                 else
                     return "";
             }
@@ -1273,7 +1273,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcAppConversionsDetail99]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcAppConversionsDetail99]);
                 else
                     return "";
             }
@@ -1284,7 +1284,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail57]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail57]);
                 else
                     return "";
             }
@@ -1295,7 +1295,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail61]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail61]);
                 else
                     return "";
             }
@@ -1306,7 +1306,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail67]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail67]);
                 else
                     return "";
             }
@@ -1317,7 +1317,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail68]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail68]);
                 else
                     return "";
             }
@@ -1328,7 +1328,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail78]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail78]);
                 else
                     return "";
             }
@@ -1339,7 +1339,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 if (platid == 0)
-                    return DisplayHelper.Long((long?)this[((TableReportAllConvertStatis)AccountReportConvertHourStatis).OcpcConversionsDetail46]);
+                    return DisplayHelper.Long((long?)this[AccountReportConvertHourStatis.OcpcConversionsDetail46]);
                 else
                     return "";
             }

@@ -637,8 +637,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 return null;
             }
-            int d1 = DateTimeHelper.GetDay(((List<object>)filter.FilterItem.ValueList)[0].ToDateTime());
-            int d2 = DateTimeHelper.GetDay(((List<object>)filter.FilterItem.ValueList)[1].ToDateTime());
+            int d1 = DateTimeHelper.GetDay(filter.FilterItem.ValueList[0].ToDateTime());
+            int d2 = DateTimeHelper.GetDay(filter.FilterItem.ValueList[1].ToDateTime());
             // Both picked dates are converted to day numbers and the range includes both ends, so
             // picking the same date twice selects that single day.
             return column.Column >= d1 & column.Column <= d2;

@@ -166,7 +166,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Descriptions are joined with single spaces, e.g. tabs "A" and "B" give "A B".
                 // Null or empty tabs give string.Empty. tabs is read twice here, and each read
                 // repeats its lookup.
-                return this.tabs != null && this.tabs.Count > 0 ? string.Join(" ", (IEnumerable<string>)this.tabs.Select<MTabs, string>((Func<MTabs, string>)(x => x.TabDesc))) : string.Empty;
+                return this.tabs != null && this.tabs.Count > 0 ? string.Join(" ", this.tabs.Select<MTabs, string>(x => x.TabDesc)) : string.Empty;
             }
         }
 

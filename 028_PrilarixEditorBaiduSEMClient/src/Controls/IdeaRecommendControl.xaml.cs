@@ -231,14 +231,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             try
             {
                 Column column = sqlColumn.Column;
-                List<object> values = (List<object>)filter.FilterItem.ValueList;
+                List<object> values = filter.FilterItem.ValueList;
                 switch (filter.FilterItem.FilterSign)
                 {
                     case EFilterSign.Equal:
-                        where.And(column == new Value[] { new Value((object)(MyConvert.ToDouble(values[0], 0.0) / 100.0)) });
+                        where.And(column == new Value[] { new Value(MyConvert.ToDouble(values[0], 0.0) / 100.0) });
                         break;
                     case EFilterSign.NotEqual:
-                        where.And(column != new Value[] { new Value((object)(MyConvert.ToDouble(values[0], 0.0) / 100.0)) });
+                        where.And(column != new Value[] { new Value(MyConvert.ToDouble(values[0], 0.0) / 100.0) });
                         break;
                     case EFilterSign.Between:
                         // Between uses the two values as exclusive bounds. Entering 10 and 20
@@ -382,7 +382,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 }
                 string title = "创意推荐明细数据";
-                ProgressHelper.ShowProgress(title, "正在导出中...", (Action<Editor.BaiduSEM.Client.Controls.Progress.CustomProgress>)(progress =>
+                ProgressHelper.ShowProgress(title, "正在导出中...", progress =>
                 {
                     int _MaxCount = _Keys.Count;
                     int _ExportCount = 0;
@@ -437,7 +437,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                     progress.ReportComplete(_Error, _MaxCount - _Error, _FileName, title, "文件导出完成ITC");
                     TrackingManager.ClickAsync(ETrackCode.按钮点击, 1012001, "导出 IdeaRecommendControl 成功", MenuNames.SemCreativeIdea);
-                }), null);
+                }, null);
 
 
 
@@ -655,7 +655,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         // The percentage counts whole accounts, not pages. For example, 3 of 7
                         // accounts gives Math.Round(42.857..., 2) = 42.86, shown as
                         // "[刷新数据：42.86%]".
-                        double _CurrentDouble = Math.Round(_Current * 100.0 / (double)_MaxCount, 2);
+                        double _CurrentDouble = Math.Round(_Current * 100.0 / _MaxCount, 2);
                         InvokeHelper.Invoke(delegate
                         {
                             Button_Refresh.Content = string.Format(_Format, _CurrentDouble);
@@ -737,7 +737,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             foreach (var item in keys)
             {
                 var into = MyConvert.ToInt(item.DBIndex.Plat, 0);
-                var accId = (long)item.DBIndex.ID;
+                var accId = item.DBIndex.ID;
                 // Key[1] is the second cache key column, CreativeMd5.
                 var adviceKey = (string)item.Key[1];
                 if (!indexPath.ContainsKey(into))
@@ -761,8 +761,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             ThreadPoolHelper.Work(delegate
             {
                 string title = "批量添加创意推荐";
-                Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(title, (ProgressRunEventHandler)null);
-                ProgressHelper.ShowCancelableProgress(_Progress, title, "正在批量添加中...", (Action<Editor.BaiduSEM.Client.Controls.Progress.CustomProgress>)(customProgress =>
+                Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(title, null);
+                ProgressHelper.ShowCancelableProgress(_Progress, title, "正在批量添加中...", customProgress =>
                 {
                     int _MaxCount = _SelectedKeys.Count;
                     Dictionary<long, List<string>> _Dic = new Dictionary<long, List<string>>();
@@ -797,7 +797,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         return;
                     }
                     customProgress.Complete();
-                }), null, 0);
+                }, null, 0);
             }, "");
         }
         #endregion

@@ -320,7 +320,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // Step size for the progress label is one hundredth of the image count,
                     // rounded up. For example, 250 images give a step of 3, so the label goes up
                     // by one after every third file starts.
-                    this._ExecutableFileCount = Math.Ceiling((double)images.Count * 1.0 / 100.0);
+                    this._ExecutableFileCount = Math.Ceiling(images.Count * 1.0 / 100.0);
 
                     // Only the final folder is created here. The temp folder is created per file
                     // further down, if it is missing.
@@ -353,7 +353,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                         this._runCount = this._runCount + 1;
                                         InvokeHelper.Invoke(delegate
                                         {
-                                            ((ContentControl)JwButton_Download).Content = string.Format(format, _runCount);
+                                            JwButton_Download.Content = string.Format(format, _runCount);
                                         }, null, true, System.Windows.Threading.DispatcherPriority.Normal);
                                         Thread.Sleep(100);
                                     }
@@ -498,7 +498,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     this._runCount = this._runCount + 1;
                     InvokeHelper.Invoke(delegate
                     {
-                        ((ContentControl)JwButton_Download).Content = string.Format(format, _runCount);
+                        JwButton_Download.Content = string.Format(format, _runCount);
                     }, null, true, System.Windows.Threading.DispatcherPriority.Normal);
                     Thread.Sleep(1000);
                 }

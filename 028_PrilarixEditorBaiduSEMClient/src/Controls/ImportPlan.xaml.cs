@@ -527,7 +527,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 // TaskParam is the object[] built in ToDisplayCenter, and its first element is the
                 // account ID.
-                long accountId = MyConvert.ToLong(((object[])state.TaskParam)[0]);
+                long accountId = MyConvert.ToLong(state.TaskParam[0]);
 
                 LoadPlans(accountId); //重设置数据
             }

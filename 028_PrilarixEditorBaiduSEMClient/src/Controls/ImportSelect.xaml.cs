@@ -220,8 +220,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // grid and the plan view's own account selection are cleared, so nothing chosen
                 // under the old platform carries over.
                 this.MyImportPlan.LoadData(plat, accs);
-                this.MyImportPlan.ImportGrid.SetDataSource((IEnumerable<IJwDataGridItem>)null, JwDataGridConditionType.Clear);
-                this.MyImportPlan.JwComboBox_Account.SetSelectedByKey((string[])null);
+                this.MyImportPlan.ImportGrid.SetDataSource(null, JwDataGridConditionType.Clear);
+                this.MyImportPlan.JwComboBox_Account.SetSelectedByKey(null);
                 this.MyImportCsv.UpdateColumnSource();
                 var isCSV = this.JwGroupBox_SourceType.GetSelectedKey<int>() == 0;//是否csv导入
                 this.MyImportSetting.UpdateDesc(plat, isCSV);

@@ -255,17 +255,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             statusItems.Add(new MEnumFilterItem
                             {
                                 Text = CommonFilterHelper.EnumStatus[0],
-                                Value = (long)0,
+                                Value = 0,
                             });
                             statusItems.Add(new MEnumFilterItem
                             {
                                 Text = CommonFilterHelper.EnumStatus[1],
-                                Value = (long)1,
+                                Value = 1,
                             });
                             statusItems.Add(new MEnumFilterItem
                             {
                                 Text = CommonFilterHelper.EnumStatus[4],
-                                Value = (long)4,
+                                Value = 4,
                             });
                             gridColumn = new ExGridDataColumn((SqlColumn)column, false, true, new ExGridDataFilter(Control.JwDataGridFilterType.Selection, statusItems));
                             searchColumn = new MSearchColumnType(column, FilterEnum.Enum, statusItems, "", "", true);
@@ -280,12 +280,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             pauseItems.Add(new MEnumFilterItem
                             {
                                 Text = "暂停",
-                                Value = (long)0,
+                                Value = 0,
                             });
                             pauseItems.Add(new MEnumFilterItem
                             {
                                 Text = "推广",
-                                Value = (long)1,
+                                Value = 1,
                             });
                             gridColumn = new ExGridDataColumn((SqlColumn)column, false, true, new ExGridDataFilter(Prilarix.Control.JwDataGridFilterType.Selection, pauseItems));
                             searchColumn = new MSearchColumnType(column, FilterEnum.Enum, pauseItems, "", "", true);
@@ -430,13 +430,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // taken.
                 if (value == 0)
                 {
-                    where = ((IndustryUrlEditor.LocalStatus != "") & (IndustryUrlEditor.LocalStatus != "[]") & (IndustryUrlEditor.LocalStatus != new Value((object)null)));
-                    where.Or(IndustryUrlEditor.RepeatTag != 0 & IndustryUrlEditor.RepeatTag != new Value((object)null));
+                    where = ((IndustryUrlEditor.LocalStatus != "") & (IndustryUrlEditor.LocalStatus != "[]") & (IndustryUrlEditor.LocalStatus != new Value(null)));
+                    where.Or(IndustryUrlEditor.RepeatTag != 0 & IndustryUrlEditor.RepeatTag != new Value(null));
                 }
                 else
                 {
-                    where = ((IndustryUrlEditor.LocalStatus == "") | (IndustryUrlEditor.LocalStatus == "[]") | (IndustryUrlEditor.LocalStatus == new Value((object)null)));
-                    where.And(IndustryUrlEditor.RepeatTag == 0 | IndustryUrlEditor.RepeatTag == new Value((object)null));
+                    where = ((IndustryUrlEditor.LocalStatus == "") | (IndustryUrlEditor.LocalStatus == "[]") | (IndustryUrlEditor.LocalStatus == new Value(null)));
+                    where.And(IndustryUrlEditor.RepeatTag == 0 | IndustryUrlEditor.RepeatTag == new Value(null));
                 }
                 return where;
             }
@@ -876,11 +876,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             foreach (SearchKey key in back)
             {
                 IndustryUrlControl.IndustryUrlItem keywordItem = key as IndustryUrlControl.IndustryUrlItem;
-                if (!dic.ContainsKey((long)keywordItem.accountid))
+                if (!dic.ContainsKey(keywordItem.accountid))
                 {
                     dic[keywordItem.accountid] = new List<long>();
                 }
-                dic[keywordItem.accountid].Add((long)keywordItem.urlinfoid);
+                dic[keywordItem.accountid].Add(keywordItem.urlinfoid);
             }
             return dic;
         }
@@ -910,11 +910,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             foreach (SearchKey key in keys)
             {
                 IndustryUrlControl.IndustryUrlItem keywordItem = key as IndustryUrlControl.IndustryUrlItem;
-                if (!dic.ContainsKey((long)keywordItem.accountid))
+                if (!dic.ContainsKey(keywordItem.accountid))
                 {
                     dic[keywordItem.accountid] = new List<long>();
                 }
-                dic[keywordItem.accountid].Add((long)keywordItem.urlinfoid);
+                dic[keywordItem.accountid].Add(keywordItem.urlinfoid);
             }
             return dic;
         }
@@ -1166,7 +1166,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     // Report metrics come from the left-joined statistics table, so they are null
                     // for URLs without report data. DisplayHelper receives nullable values.
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Display]);
+                    return DisplayHelper.Long((long?)this[KeywordReportConvertStatis.Display]);
                 }
             }
             public string click
@@ -1174,7 +1174,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Click]);
+                    return DisplayHelper.Long((long?)this[KeywordReportConvertStatis.Click]);
                 }
             }
             public string cost
@@ -1182,7 +1182,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Cost]);
+                    return DisplayHelper.Double((double?)this[KeywordReportConvertStatis.Cost]);
                 }
             }
             public string ctr
@@ -1190,7 +1190,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).CTR]);
+                    return DisplayHelper.DoublePercent((double?)this[KeywordReportConvertStatis.CTR]);
                 }
             }
             public string cpc
@@ -1198,7 +1198,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).CPC]);
+                    return DisplayHelper.Double((double?)this[KeywordReportConvertStatis.CPC]);
                 }
             }
             public string conv
@@ -1206,7 +1206,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Conv]);
+                    return DisplayHelper.Long((long?)this[KeywordReportConvertStatis.Conv]);
                 }
             }
             public string convcost
@@ -1214,7 +1214,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).ConvCost]);
+                    return DisplayHelper.Double((double?)this[KeywordReportConvertStatis.ConvCost]);
                 }
             }
             public string dialogue
@@ -1222,7 +1222,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Dialogue]);
+                    return DisplayHelper.Long((long?)this[KeywordReportConvertStatis.Dialogue]);
                 }
             }
             public string dialoguecost
@@ -1230,7 +1230,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).DialogueCost]);
+                    return DisplayHelper.Double((double?)this[KeywordReportConvertStatis.DialogueCost]);
                 }
             }
             public string guest
@@ -1238,7 +1238,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Guest]);
+                    return DisplayHelper.Long((long?)this[KeywordReportConvertStatis.Guest]);
                 }
             }
             public string guestcost
@@ -1246,7 +1246,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).GuestCost]);
+                    return DisplayHelper.Double((double?)this[KeywordReportConvertStatis.GuestCost]);
                 }
             }
             public string fleave
@@ -1254,7 +1254,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)KeywordReportConvertStatis).Fleave]);
+                    return DisplayHelper.Long((long?)this[KeywordReportConvertStatis.Fleave]);
                 }
             }
             public string fleavecost
@@ -1262,7 +1262,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.Double((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).FleaveCost]);
+                    return DisplayHelper.Double((double?)this[KeywordReportConvertStatis.FleaveCost]);
                 }
             }
             public string itr
@@ -1270,7 +1270,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).ITR]);
+                    return DisplayHelper.DoublePercent((double?)this[KeywordReportConvertStatis.ITR]);
                 }
             }
             public string wsr
@@ -1278,7 +1278,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).WSR]);
+                    return DisplayHelper.DoublePercent((double?)this[KeywordReportConvertStatis.WSR]);
                 }
             }
             public string car
@@ -1286,7 +1286,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)KeywordReportConvertStatis).CAR]);
+                    return DisplayHelper.DoublePercent((double?)this[KeywordReportConvertStatis.CAR]);
                 }
             }
 
@@ -1389,7 +1389,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     indexes.Add(searchIndex);
                     // Registers the statistics table for this index so the left join has report
                     // data for that account.
-                    DBKeyHelper.ReportStatis((TableReportConvertStatis)KeywordReportConvertStatis, searchIndex.Index);
+                    DBKeyHelper.ReportStatis(KeywordReportConvertStatis, searchIndex.Index);
                 }
                 // Sorting is held on the shared cache, so it applies to the next GetIndexs call.
                 _Cache.Sort = condition.Sort;
@@ -1943,7 +1943,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 successCount++;
                                 foreach (ExGridDataColumn column in this._ColumnsList)
                                 {
-                                    object value = (object)dataItem[column.Column];
+                                    object value = dataItem[column.Column];
                                     if (value == null)
                                         cSVHelper_mini.WriteField(string.Empty);
                                     else

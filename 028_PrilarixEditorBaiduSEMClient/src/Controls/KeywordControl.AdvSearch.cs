@@ -38,8 +38,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         case "localstatus":
                             // Rows with a non-empty local status or a non-zero repeat tag match;
                             // the two tests are ORed inside one And clause.
-                            result.And((KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != new Value(DBNull.Value) & KeywordEditor.LocalStatus != new Value((object)null)) |
-                                       (KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value((object)null)));
+                            result.And((KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != new Value(DBNull.Value) & KeywordEditor.LocalStatus != new Value(null)) |
+                                       (KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value(null)));
                             break;
                         case "重复关键词":
                             // Counts keywords per Repeat value; any Repeat that occurs more than
@@ -57,7 +57,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // Tag 3 marks keywords that failed the first review; they are left out
                             // so they are never reported as duplicates.
                             result.And(KeywordEditor.Tag != 3);//忽略一审未通过的数据
-                            result.And(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value((object)null));
+                            result.And(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value(null));
                             break;
                         case "重复关键词[旧]":
                             var dbrepeaKeyword1 = KeywordEditor.Select(KeywordEditor.Keyword, KeywordEditor.KeywordId, KeywordEditor.Repeat, KeywordEditor.Tag,

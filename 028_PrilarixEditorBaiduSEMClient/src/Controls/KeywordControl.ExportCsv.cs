@@ -306,7 +306,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 				}
 				foreach (ExGridDataColumn column in columnsList)
 				{
-					string header = ((JwDataGridTemplateColumn)column).ColumnTitle;
+					string header = column.ColumnTitle;
 					ELocalMateriayType materialType;
 					// When the column's table maps to a material type, the export title replaces
 					// the on-screen title.

@@ -333,7 +333,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 object value = reader[col.Column.Column];
                 // The CustomColumn template column has no field of its own in the data, so its
                 // value is read by name.
-                if (((JwDataGridTemplateColumn)col).ColumnName == "CustomColumn")
+                if (col.ColumnName == "CustomColumn")
                 {
                     value = reader["CustomColumn"];
                 }

@@ -42,34 +42,34 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private void InitEvents()
         {
-            ((ButtonBase)JwButtonBoxItem_Upload).Click += Button_Upload_Click;
-            ((ButtonBase)Button_Add).Click += Button_Add_Click;
-            ((ButtonBase)Button_Export).Click += Button_Export_Click;
+            JwButtonBoxItem_Upload.Click += Button_Upload_Click;
+            Button_Add.Click += Button_Add_Click;
+            Button_Export.Click += Button_Export_Click;
             JwButtonBoxItem_Delete.Click += Button_Delete_Click;
             JwButtonBoxItem_DeleteReAdd.Click += Button_DeleteReAdd_Click;
-            ((ButtonBase)Button_Restore).Click += Button_Restore_Click;
-            ((ButtonBase)Button_Copy).Click += Button_Copy_Click;
-            ((ButtonBase)Button_Paste).Click += Button_Paste_Click;
-            ((ButtonBase)Button_Cut).Click += Button_Cut_Click;
+            Button_Restore.Click += Button_Restore_Click;
+            Button_Copy.Click += Button_Copy_Click;
+            Button_Paste.Click += Button_Paste_Click;
+            Button_Cut.Click += Button_Cut_Click;
             JwButtonBoxItem_Import.Click += Button_Import_Click;
-            ((ButtonBase)Button_AddBatch).Click += Button_AddBatch_Click;
+            Button_AddBatch.Click += Button_AddBatch_Click;
             MenuItem_Option1.Click += MenuItem_Option1_Click;
             MenuItem_Option2.Click += MenuItem_Option2_Click;
             MenuItem_Option3.Click += MenuItem_Option3_Click;
             MenuItem_Option4.Click += MenuItem_Option4_Click;
             MenuItem_Option5.Click += MenuItem_Option5_Click;
             MenuItem_Option6.Click += MenuItem_Option6_Click;
-            ((ButtonBase)Button_SetTrackUrl).Click += Button_SetTrackUrl_Click;
+            Button_SetTrackUrl.Click += Button_SetTrackUrl_Click;
             JwButtonBoxItem_QueryOutput.Click += QueryOutput_Click;
             JwButtonBoxItem_TrafficReport.Click += TrafficReport_Click;
-            ((Selector)JwDataGrid_Keyword).SelectionChanged += JwDataGrid_Keyword_SelectionChanged;
-            ((JwDataGrid)JwDataGrid_Keyword).SelectedCountChanged += JwDataGrid_Keyword_SelectedCountChanged;
-            ((JwDataGrid)JwDataGrid_Keyword).ColumnHeaderChanged += JwDataGrid_Keyword_ColumnHeaderChanged;
+            JwDataGrid_Keyword.SelectionChanged += JwDataGrid_Keyword_SelectionChanged;
+            JwDataGrid_Keyword.SelectedCountChanged += JwDataGrid_Keyword_SelectedCountChanged;
+            JwDataGrid_Keyword.ColumnHeaderChanged += JwDataGrid_Keyword_ColumnHeaderChanged;
             JwDataGrid_Keyword.LoadData += JwDataGrid_Keyword_LoadData;
             // The grid calls this delegate for its search index, rather than raising an event.
             JwDataGrid_Keyword.GetSearchIndex = JwDataGrid_Keyword_GetSearchIndex;
-            ((JwDataGrid)JwDataGrid_Keyword).SearchWatermark = "Keyword";
-            ((JwDataGrid)JwDataGrid_Keyword).SearchUnique = "Keyword_" + 154.ToString();
+            JwDataGrid_Keyword.SearchWatermark = "Keyword";
+            JwDataGrid_Keyword.SearchUnique = "Keyword_" + 154.ToString();
             //批量需求菜单
             syplWIlj8c.Click += BatchMenu_Click;
             SCvlG99F5j.Click += BatchMenu_Click;
@@ -82,10 +82,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             VvNlFsSWd6.Click += BatchMenu_Click;
             sxlleXqu7k.Click += BatchMenu_Click;
             RwPllgxn3l.Click += BatchMenu_Click;
-            ((System.Windows.Controls.Control)JwDataGrid_Keyword).MouseDoubleClick += JwDataGrid_Keyword_MouseDoubleClick;
-            ((JwDataGrid)JwDataGrid_Keyword).TrackingFilterEvent += JwDataGrid_Keyword_TrackingFilter;
-            ((JwDataGrid)JwDataGrid_Keyword).TrackingSortChangedEvent += JwDataGrid_Keyword_TrackingSortChanged;
-            ((JwDataGrid)JwDataGrid_Keyword).TrackingTextSearchEvent += JwDataGrid_Keyword_TrackingTextSearch;
+            JwDataGrid_Keyword.MouseDoubleClick += JwDataGrid_Keyword_MouseDoubleClick;
+            JwDataGrid_Keyword.TrackingFilterEvent += JwDataGrid_Keyword_TrackingFilter;
+            JwDataGrid_Keyword.TrackingSortChangedEvent += JwDataGrid_Keyword_TrackingSortChanged;
+            JwDataGrid_Keyword.TrackingTextSearchEvent += JwDataGrid_Keyword_TrackingTextSearch;
             // Editing stays disabled here; the selection handlers control it from then on.
             KeywordEdit.IsEnabled = false;
             KeywordEdit.GetSelectedKey += KeywordEdit_GetSelectedKey;
@@ -93,8 +93,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             KeywordEdit.GetSelectedCount += KeywordEdit_GetSelectedCount;
             KeywordEdit.RefreshGrid += RefreshAfterEdit;
             KeywordEdit.getSelectAccount += KeywordEdit_GetSelectAccount;
-            ((Selector)JwComboBoxSearch_AdvSearch).SelectedValuePath = "Value";
-            ((ItemsControl)JwComboBoxSearch_AdvSearch).DisplayMemberPath = "Text";
+            JwComboBoxSearch_AdvSearch.SelectedValuePath = "Value";
+            JwComboBoxSearch_AdvSearch.DisplayMemberPath = "Text";
             JwComboBoxSearch_AdvSearch.ItemBorderMouseDown += JwComboBoxSearch_AdvSearch_ItemBorderMouseDown;
             JwComboBoxSearch_AdvSearch.ButtonAddClick += JwComboBoxSearch_AdvSearch_ButtonAddClick;
             JwComboBoxSearch_AdvSearch.ButtonDeleteClick += JwComboBoxSearch_AdvSearch_ButtonDeleteClick;
@@ -427,14 +427,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 if (status == 0)
                 {
                     //有效
-                    where = Sem.KeywordEditor.LocalStatus != "" & Sem.KeywordEditor.LocalStatus != "DELETE" & Sem.KeywordEditor.LocalStatus != new Value((object)null);//LocalStatus 本地状态
-                    where.Or(Sem.KeywordEditor.RepeatTag != 0 & Sem.KeywordEditor.RepeatTag != new Value((object)null));
+                    where = Sem.KeywordEditor.LocalStatus != "" & Sem.KeywordEditor.LocalStatus != "DELETE" & Sem.KeywordEditor.LocalStatus != new Value(null);//LocalStatus 本地状态
+                    where.Or(Sem.KeywordEditor.RepeatTag != 0 & Sem.KeywordEditor.RepeatTag != new Value(null));
                 }
                 else
                 {
                     //无效
-                    where.And(Sem.KeywordEditor.LocalStatus == "" | Sem.KeywordEditor.LocalStatus == "DELETE" | Sem.KeywordEditor.LocalStatus == new Value((object)null));
-                    where.And(Sem.KeywordEditor.RepeatTag == 0 | Sem.KeywordEditor.RepeatTag == new Value((object)null));
+                    where.And(Sem.KeywordEditor.LocalStatus == "" | Sem.KeywordEditor.LocalStatus == "DELETE" | Sem.KeywordEditor.LocalStatus == new Value(null));
+                    where.And(Sem.KeywordEditor.RepeatTag == 0 | Sem.KeywordEditor.RepeatTag == new Value(null));
                 }
             }
             catch (Exception ex)
@@ -451,7 +451,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         #region ... JwDataGrid
         private void JwDataGrid_Keyword_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            KeywordItem item = ((JwDataGrid)JwDataGrid_Keyword).GetSelectedData() as KeywordItem;
+            KeywordItem item = JwDataGrid_Keyword.GetSelectedData() as KeywordItem;
             if (item == null)
             {
                 return;

@@ -173,7 +173,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                 // TotalCount of the filtered grid is passed as the batch size, so the duplicate
                 // filter should already be applied before this runs.
-                var size = ((JwDataGrid)JwDataGrid_Keyword).TotalCount;
+                var size = JwDataGrid_Keyword.TotalCount;
                 var getModel = this.GetExeSelectedModel();
 
                 // IsSaveAllInGroup and the full setting travel together with the same where clause

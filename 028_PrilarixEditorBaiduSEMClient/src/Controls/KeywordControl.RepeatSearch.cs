@@ -209,7 +209,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             whereBuilder.And(Sem.KeywordEditor.Tag != (int)ECacheCmdTagType.Repeat);
                             // Also needs RepeatTag set and not Normal. Both tests are needed,
                             // since a null RepeatTag is kept out only by the explicit null check.
-                            whereBuilder.And(Sem.KeywordEditor.RepeatTag != (int)ECacheCmdTagType.Normal & Sem.KeywordEditor.RepeatTag != new Value((object)null));
+                            whereBuilder.And(Sem.KeywordEditor.RepeatTag != (int)ECacheCmdTagType.Normal & Sem.KeywordEditor.RepeatTag != new Value(null));
                         }
                         else
                         {
@@ -227,7 +227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             whereBuilder.And(Sem.KeywordEditor.Tag != (int)ECacheCmdTagType.Repeat);
                             // Same RepeatTag rule as the same-mode branch: not Normal and not
                             // null.
-                            whereBuilder.And(Sem.KeywordEditor.RepeatTag != (int)ECacheCmdTagType.Normal & Sem.KeywordEditor.RepeatTag != new Value((object)null));
+                            whereBuilder.And(Sem.KeywordEditor.RepeatTag != (int)ECacheCmdTagType.Normal & Sem.KeywordEditor.RepeatTag != new Value(null));
                         }
                         break;
                     default:

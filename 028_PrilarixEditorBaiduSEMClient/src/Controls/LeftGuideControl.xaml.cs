@@ -674,7 +674,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 item.TextFontStyle = FontStyles.Normal;
                 item.TextFontWeight = FontWeights.Normal;
                 item.MaterialId = MyConvert.ToLong(PlanItem[Prilarix.Data.V3.Sem.PlanEditor.PlanId], 0);
-                item.Name = ((object)PlanItem[Prilarix.Data.V3.Sem.PlanEditor.PlanName].Value)?.ToString();
+                item.Name = PlanItem[PlanEditor.PlanName].Value?.ToString();
                 item.Pause = MyConvert.ToInt(PlanItem[Prilarix.Data.V3.Sem.PlanEditor.Pause], 0) == 1;
                 item.Tag = null;
                 item.Level = 1;
@@ -889,7 +889,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 Task.Run(() =>
                 {
                     string key = null;
-                    foreach (var item in ((JwTreeViewV2)MyTreeMaterial).GetDataList(0))
+                    foreach (var item in MyTreeMaterial.GetDataList(0))
                     {
                         ExTreeMaterialItem _db = item.Tag as ExTreeMaterialItem;
                         if (_db != null && _db.Platform == aPlat && _db.MaterialId == aAccId)
@@ -914,7 +914,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                     if (!string.IsNullOrEmpty(key))
                     {
-                        ((JwTreeViewV2)MyTreeMaterial).SetExpand(key);
+                        MyTreeMaterial.SetExpand(key);
                     }
                 });
             }

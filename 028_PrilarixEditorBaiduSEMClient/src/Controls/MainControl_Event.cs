@@ -107,7 +107,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                     return ELocalMateriayType.Account;
                 }
 
-                switch ((titem as JwTabControlItem).Header as string) {
+                switch (titem.Header as string) {
                     case "账户": {
                             types = ELocalMateriayType.Account;
                             break;

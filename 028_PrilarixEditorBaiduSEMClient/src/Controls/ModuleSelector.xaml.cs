@@ -52,7 +52,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             JwDataGrid_List.GetSearchIndex = GetSearchIndex;
             JwDataGrid_List.LoadData = LoadData;
 
-            ((JwDataGrid)JwDataGrid_List).ToRefreshData();
+            JwDataGrid_List.ToRefreshData();
         }
 
 

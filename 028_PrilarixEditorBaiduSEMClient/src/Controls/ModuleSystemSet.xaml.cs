@@ -101,7 +101,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			{
 				// Failures in the dialog, the zipping or the launch are only logged and are never
 				// shown to the user.
-				K51w97jcflVhllat8D.Ic16V1Bxx.Error((object)j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50516), value);
+				K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50516), value);
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception value)
 			{
-				K51w97jcflVhllat8D.Ic16V1Bxx.Error((object)j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50602), value);
+				K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50602), value);
 			}
 		}
 
@@ -141,7 +141,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception value)
 			{
-				K51w97jcflVhllat8D.Ic16V1Bxx.Error((object)j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50602), value);
+				K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50602), value);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (Exception value)
 			{
-				K51w97jcflVhllat8D.Ic16V1Bxx.Error((object)j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50694), value);
+				K51w97jcflVhllat8D.Ic16V1Bxx.Error(j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(50694), value);
 			}
 		}
 

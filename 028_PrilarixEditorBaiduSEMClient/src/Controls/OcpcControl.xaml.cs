@@ -1030,7 +1030,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     return;
                 }
-                _ = ((object[])param.TaskParam)[0];
+                _ = param.TaskParam[0];
                 // Cancel is checked again because a task can be cancelled while it is waiting in
                 // the timer.
                 if (param.TaskCancel)
@@ -1719,17 +1719,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Value 0 selects rows that have a local status text or a non-zero repeat tag.
                 if (hasError == 0)
                 {
-                    filterWhere = Sem.OcpcEditor.LocalStatus != "" & Sem.OcpcEditor.LocalStatus != "NULL" & Sem.OcpcEditor.LocalStatus != new Value((object)null);
+                    filterWhere = Sem.OcpcEditor.LocalStatus != "" & Sem.OcpcEditor.LocalStatus != "NULL" & Sem.OcpcEditor.LocalStatus != new Value(null);
                     // A row qualifies through either check, because the repeat tag test is
                     // combined with Or.
-                    filterWhere.Or(Sem.OcpcEditor.RepeatTag != (Value)0 & Sem.OcpcEditor.RepeatTag != new Value((object)null));
+                    filterWhere.Or(Sem.OcpcEditor.RepeatTag != (Value)0 & Sem.OcpcEditor.RepeatTag != new Value(null));
                 }
                 else
                 {
                     // Any other value selects rows whose local status is empty, "NULL" or null,
                     // and whose repeat tag is 0 or null.
-                    filterWhere = Sem.OcpcEditor.LocalStatus == "" | Sem.OcpcEditor.LocalStatus == "NULL" | Sem.OcpcEditor.LocalStatus == new Value((object)null);
-                    filterWhere.And(Sem.OcpcEditor.RepeatTag == (Value)0 | Sem.OcpcEditor.RepeatTag == new Value((object)null));
+                    filterWhere = Sem.OcpcEditor.LocalStatus == "" | Sem.OcpcEditor.LocalStatus == "NULL" | Sem.OcpcEditor.LocalStatus == new Value(null);
+                    filterWhere.And(Sem.OcpcEditor.RepeatTag == (Value)0 | Sem.OcpcEditor.RepeatTag == new Value(null));
                 }
                 return filterWhere;
 

@@ -163,7 +163,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 							{
 								// Region values are mapped to their platform code. Null entries
 								// are skipped.
-								list.Add((long)RegionManager.ToCode(EPlatform.BAIDU_SEM, MyConvert.ToInt(obj, 0)));
+								list.Add(RegionManager.ToCode(EPlatform.BAIDU_SEM, MyConvert.ToInt(obj, 0)));
 							}
 						}
 					}

@@ -746,7 +746,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                     foreach (var itemp in regions.Where(itemp => itemp.Name.IndexOf(item.ToString()) >= 0))
                     {
-                        listPauses.Add((long)itemp.Code);
+                        listPauses.Add(itemp.Code);
                     }
                 }
                 else
@@ -756,7 +756,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     foreach (var itemp in regions.Where(itemp => itemp.Name == item.ToString()))
                     {
 
-                        listPauses.Add((long)itemp.Code);
+                        listPauses.Add(itemp.Code);
                     }
                 }
 
@@ -802,7 +802,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                     foreach (var itemp in regions.Where(itemp => itemp.Name.IndexOf(item.ToString()) >= 0))
                     {
-                        listPauses.Add((long)itemp.Code);
+                        listPauses.Add(itemp.Code);
                     }
                 }
                 else
@@ -812,7 +812,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     foreach (var itemp in regions.Where(itemp => itemp.Name == item.ToString()))
                     {
 
-                        listPauses.Add((long)itemp.Code);
+                        listPauses.Add(itemp.Code);
                     }
                 }
 

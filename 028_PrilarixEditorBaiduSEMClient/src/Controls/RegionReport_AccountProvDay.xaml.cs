@@ -250,7 +250,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					where itemp.Name.IndexOf(value.ToString()) >= 0
 					select itemp)
 					{
-						include.Add((long)regionItem.Code);
+						include.Add(regionItem.Code);
 					}
 					continue;
 				}
@@ -258,7 +258,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 				where itemp.Name == value.ToString()
 				select itemp)
 				{
-					include.Add((long)regionItem2.Code);
+					include.Add(regionItem2.Code);
 				}
 			}
 			// These signs are the negated forms, so the collected codes are excluded rather than

@@ -215,7 +215,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					case string n when n == Columns.Sem.PlanReportCityRegion.Day.Name.ToLower()://日期
 					//日期控件
 					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.DateYMD, aCustomFilterFun: DateFilter));
-					(gridColumn as JwDataGridTemplateColumn).ColumnTitle = "日期";
+					gridColumn.ColumnTitle = "日期";
 					advSearchType = null;
 					return;
 					// The labels are the column names lower-cased, as the switch value is. City is
@@ -230,12 +230,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					break;
 					case string n when n == Columns.Sem.PlanReportCityRegion.Region.Name.ToLower():
 					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.TextPopup, aCustomFilterFun: RegionFilter));
-					(gridColumn as JwDataGridTemplateColumn).ColumnTitle = "地域";
+					gridColumn.ColumnTitle = "地域";
 					advSearchType = null;
 					break;
 					case string n when n == Columns.Sem.Account.AccountName.Name.ToLower()://账户
 					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.TextPopup, aCustomFilterFun: AccountRegionFilter));
-					(gridColumn as JwDataGridTemplateColumn).ColumnTitle = "账户";
+					gridColumn.ColumnTitle = "账户";
 					advSearchType = null;
 					break;
 					case string n when n == Columns.Sem.PlanReportCityRegion.Device.Name.ToLower()://设备

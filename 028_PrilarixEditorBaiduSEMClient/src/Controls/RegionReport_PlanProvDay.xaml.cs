@@ -283,10 +283,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // Two values are needed, a start and an end, each turned into a day number. The range
             // includes both ends. With fewer values null is returned and no date condition is
             // added.
-            if (((List<object>)filter.FilterItem.ValueList).Count > 1)
+            if (filter.FilterItem.ValueList.Count > 1)
             {
-                int sDate = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<object>)filter.FilterItem.ValueList)[0]));
-                int eDate = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<object>)filter.FilterItem.ValueList)[1]));
+                int sDate = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[0]));
+                int eDate = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[1]));
                 return kv.Column >= sDate & kv.Column <= eDate;
             }
             return null;
@@ -294,11 +294,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private WhereBuilder Prov_Custom(SqlColumn kv, MSearchFilter filter)
         {
             // A null or empty value list returns null, so no region condition is added.
-            if (((List<object>)filter.FilterItem.ValueList) != null && ((List<object>)filter.FilterItem.ValueList).Count > 0)
+            if (filter.FilterItem.ValueList != null && filter.FilterItem.ValueList.Count > 0)
             {
                 List<RegionItem> allRegion = RegionManager.GetAllRegion(EPlatform.Ellanix);
                 List<long> strItems = new List<long>();
-                foreach (var item in (List<object>)filter.FilterItem.ValueList)
+                foreach (var item in filter.FilterItem.ValueList)
                 {
                     //模糊查询
                     if (filter.FilterItem.FilterSign == EFilterSign.Like

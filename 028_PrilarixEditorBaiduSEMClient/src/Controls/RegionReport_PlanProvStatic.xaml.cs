@@ -600,7 +600,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case "day":
                         {
                             headColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.DateSelect, null, FilterPromotionDay));
-                            ((JwDataGridTemplateColumn)headColumn).ColumnTitle = "优化状态";
+                            headColumn.ColumnTitle = "优化状态";
                             searchColumn = null;
                             break;
                         }

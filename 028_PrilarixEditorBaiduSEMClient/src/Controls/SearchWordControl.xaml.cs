@@ -207,7 +207,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // Indexes are reset for every selected account and for all report
                             // types related to SearchTerm. This must finish before
                             // StatisReportWithDownload builds its progress objects.
-                            Methods.ResetReportIndexEvent(Auth.GetAuth((EPlatform)(pair.Key), (long)accountId), build.startTime, build.endTime, ReportManager.GetAllRelationRType((EPlatform)(pair.Key), build.rType).ToArray());
+                            Methods.ResetReportIndexEvent(Auth.GetAuth((EPlatform)(pair.Key), accountId), build.startTime, build.endTime, ReportManager.GetAllRelationRType((EPlatform)(pair.Key), build.rType).ToArray());
                         }
                     }
                 }

@@ -315,7 +315,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             List<long> result = new List<long>();
             foreach (var item in Enum.GetValues(typeof(ELocalMateriayType)))
             {
-                result.Add((long)(int)item);
+                result.Add((int)item);
             }
             return result;
         }

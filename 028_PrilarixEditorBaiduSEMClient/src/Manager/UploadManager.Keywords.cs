@@ -404,7 +404,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             // otherwise the placeholder name is kept.
                             if (keyword.Length > item3.Postion)
                             {
-                                nameLog = keyword[(int)item3.Postion].Keyword;
+                                nameLog = keyword[item3.Postion].Keyword;
                             }
                             this._logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), nameLog, item3.Code.ToString(), item3.Message);
                         }
@@ -503,7 +503,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                             string nameLog = MySchedulesConfig.NOTNAME;
                             if (keyword.Length > item3.Postion)
                             {
-                                nameLog = keyword[(int)item3.Postion].Keyword;
+                                nameLog = keyword[item3.Postion].Keyword;
                             }
                             this._logProgress.WriteLog(EMaterialType.关键词.GetAttachBinderData(), item3.Id.ToString(), nameLog, item3.Code.ToString(), item3.Message);
                             // Additions count errors one by one: each platform failure and each
@@ -609,7 +609,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     // still removed locally.
                     if (arrRsyncData != null)
                     {
-                        rsyncNameData = arrRsyncData.Select(p => (long)p.Id).ToList();
+                        rsyncNameData = arrRsyncData.Select(p => p.Id).ToList();
                     }
                     if (reLocalSyncDeleteIds.Count > 0)
                     {

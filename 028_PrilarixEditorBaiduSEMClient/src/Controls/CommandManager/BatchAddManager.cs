@@ -110,10 +110,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
             }
             // Refresh is raised on the UI thread because it updates views of the affected
             // accounts.
-            InvokeHelper.Invoke((Action)(() =>
+            InvokeHelper.Invoke(() =>
             {
                 DeleteManager.Refresh?.Invoke(mType, _Accs);
-            }));
+            });
         }
         #endregion
         #region 批量操作Bll

@@ -627,7 +627,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
                 }
                 else
                 {
-                    IEnumerable<DownloadViewModelEx> datasource = (this.DataGrid_Plan as Prilarix.ExControl.ExGridMem).GetSelectedDataFlow<DownloadViewModelEx>();
+                    IEnumerable<DownloadViewModelEx> datasource = DataGrid_Plan.GetSelectedDataFlow<DownloadViewModelEx>();
                     // A plan selection that is not null but empty yields no sources.
                     if (datasource != null && !datasource.Any())
                     {

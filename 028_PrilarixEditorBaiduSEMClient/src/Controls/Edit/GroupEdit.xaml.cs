@@ -776,7 +776,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     return;
                 }
 
-                var par1 = (taskState.TaskParam as object[])[0] as List<string>;
+                var par1 = taskState.TaskParam[0] as List<string>;
 
                 if (taskState.TaskCancel)
                 {
@@ -863,7 +863,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             {
                 this.SetInfo((DataReaderItem?)item);
 
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     this.TextBox_Name.Watermark = "";
                     this.TextBox_Price.Watermark = "";
@@ -916,7 +916,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     this.TextBox_MobileLastVisitUrl.Text = (string)item[GroupEditor.MobileFinalUrl];
                     this.TextBox_MobileParam.Text = (string)item[GroupEditor.MobileTrackParam];
                     this.TextBox_PcParam.Text = (string)item[GroupEditor.PcTrackParam];
-                }));
+                });
             }
             catch (Exception ex)
             {
@@ -933,7 +933,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             {
                 this.SetInfo(null);
 
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     this.TextBox_Name.Text = "";
 
@@ -957,7 +957,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
                     this.ComboBox_Pause.SelectedItem = null;
                     this.Label_Status.Content = "";
-                }));
+                });
             }
             catch (Exception ex)
             {
@@ -975,10 +975,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             {
                 if (!item.HasValue)
                 {
-                    this.Record_Error.Dispatcher.Invoke((Action)(() =>
+                    this.Record_Error.Dispatcher.Invoke(() =>
                     {
                         this.Record_Error.ErrorSource = new List<string>();
-                    }), System.Windows.Threading.DispatcherPriority.Normal);
+                    }, System.Windows.Threading.DispatcherPriority.Normal);
                     return;
                 }
 
@@ -998,10 +998,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                         errors.Add(ErrorManager.GetErrorMessage(Prilarix.Common.EPlatform.Xiaolu, condition.ErrorCode));
                     }
                 }
-                this.Record_Error.Dispatcher.Invoke((Action)(() =>
+                this.Record_Error.Dispatcher.Invoke(() =>
                 {
                     this.Record_Error.ErrorSource = errors;
-                }), System.Windows.Threading.DispatcherPriority.Normal);
+                }, System.Windows.Threading.DispatcherPriority.Normal);
             }
             catch (Exception ex)
             {
@@ -1054,7 +1054,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     }
                 }
 
-                this.Dispatcher.Invoke((Action)(() =>
+                this.Dispatcher.Invoke(() =>
                 {
                     this.TextBox_Name.Text = "";
 
@@ -1088,7 +1088,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     this.ComboBox_Pause.SelectedItem = null;
 
                     this.Label_Status.Content = this.noselected;
-                }));
+                });
             }
             catch (Exception ex)
             {

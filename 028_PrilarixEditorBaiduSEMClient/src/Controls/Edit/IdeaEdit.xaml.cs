@@ -444,7 +444,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
                 // TaskParam is always the object[] built in LoadData, with the key list at index
                 // 0.
-                var obj = ((object[])task.TaskParam)[0] as List<string>;
+                var obj = task.TaskParam[0] as List<string>;
 
                 // Cancellation is checked again after unpacking. A newer selection may have
                 // cancelled this task in the meantime.

@@ -242,7 +242,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 int _Count = 0;
                 int? _MaxCount = GetSelectedCount?.Invoke();
                 string _Title = "正在批量更新";
-                Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(_Title, (ProgressRunEventHandler)null);
+                Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(_Title, null);
                 List<SelectedIndex<long>> _Indexs = null;
                 // The selection is read inside the progress run, not before it, so the update uses
                 // the entries selected at the moment the edit is applied.
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 // in between still stops before Keys is cleared.
                 if (aState == null || aState.TaskCancel || aState.TaskParam == null)
                     return;
-                List<string> obj = ((object[])aState.TaskParam)[0] as List<string>;
+                List<string> obj = aState.TaskParam[0] as List<string>;
                 if (aState.TaskCancel)
                     return;
                 // Keys is cleared before the empty check, so an empty or null selection leaves
@@ -407,10 +407,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 // timer's thread rather than the UI thread.
                 InvokeHelper.Invoke(delegate
                 {
-                    ((TextBox)TextBox_Url).Text = "";
-                    ((TextBox)TextBox_VisitUrl).Text = "";
-                    ((TextBox)TextBox_UrlPrice).Text = "";
-                    ((TextBox)TextBox_MobileVisitUrl).Text = "";
+                    TextBox_Url.Text = "";
+                    TextBox_VisitUrl.Text = "";
+                    TextBox_UrlPrice.Text = "";
+                    TextBox_MobileVisitUrl.Text = "";
 
                     TextBox_Url.Watermark = "";
                     TextBox_UrlPrice.Watermark = "";
@@ -450,24 +450,24 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     // When Tag is 1 the Url box is editable and the pause combo is disabled. For
                     // any other Tag it is the reverse.
                     if (((int)_EditOperationModel[IndustryUrlEditor.Tag] != 1))
-                        ((UIElement)TextBox_Url).IsEnabled = false;
+                        TextBox_Url.IsEnabled = false;
                     else
-                        ((UIElement)TextBox_Url).IsEnabled = true;
+                        TextBox_Url.IsEnabled = true;
 
-                    ((TextBox)TextBox_Url).Text = (string)_EditOperationModel[IndustryUrlEditor.Url];
-                    ((TextBox)TextBox_VisitUrl).Text = (string)_EditOperationModel[IndustryUrlEditor.IndustryTarGetUrl];
-                    ((TextBox)TextBox_MobileVisitUrl).Text = (string)_EditOperationModel[IndustryUrlEditor.MobileTarGetUrl];
+                    TextBox_Url.Text = (string)_EditOperationModel[IndustryUrlEditor.Url];
+                    TextBox_VisitUrl.Text = (string)_EditOperationModel[IndustryUrlEditor.IndustryTarGetUrl];
+                    TextBox_MobileVisitUrl.Text = (string)_EditOperationModel[IndustryUrlEditor.MobileTarGetUrl];
                     // Two-decimal formatting, so a price of 1.5 shows as "1.50".
                     double Price = (double)_EditOperationModel[IndustryUrlEditor.UrlPrice];
-                    ((TextBox)TextBox_UrlPrice).Text = Price.ToString("f2");
+                    TextBox_UrlPrice.Text = Price.ToString("f2");
 
 
                     int iPauseType = (int)_EditOperationModel[IndustryUrlEditor.Pause];
 
                     if ((int)_EditOperationModel[IndustryUrlEditor.Tag] == 1)
-                        ((UIElement)ComboBox_Pause).IsEnabled = false;
+                        ComboBox_Pause.IsEnabled = false;
                     else
-                        ((UIElement)ComboBox_Pause).IsEnabled = true;
+                        ComboBox_Pause.IsEnabled = true;
 
                     // Pause is selected by the string form of its integer value, matching the keys
                     // of the pause data source.
@@ -541,10 +541,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 RefreshDetails(null);
                 InvokeHelper.Invoke(delegate
                 {
-                    ((TextBox)TextBox_Url).Text = "";
-                    ((TextBox)TextBox_VisitUrl).Text = "";
-                    ((TextBox)TextBox_UrlPrice).Text = "";
-                    ((TextBox)TextBox_MobileVisitUrl).Text = "";
+                    TextBox_Url.Text = "";
+                    TextBox_VisitUrl.Text = "";
+                    TextBox_UrlPrice.Text = "";
+                    TextBox_MobileVisitUrl.Text = "";
 
                     // With several entries the boxes stay empty and show this hint instead of any
                     // single entry's values.

@@ -208,18 +208,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
             //获取集团勾选框事件
             this.CheckBox_IsGroupPrice.IsChecked = false;
-            ((ToggleButton)(this.CheckBox_IsGroupPrice)).Checked += JwCheckBox_IsGroupPrice_Checked;
-            ((ToggleButton)(this.CheckBox_IsGroupPrice)).Unchecked += JwCheckBox_IsGroupPrice_Unchecked;
+            this.CheckBox_IsGroupPrice.Checked += JwCheckBox_IsGroupPrice_Checked;
+            this.CheckBox_IsGroupPrice.Unchecked += JwCheckBox_IsGroupPrice_Unchecked;
 
             //获取PC勾选框事件
             this.CheckBox_IsPCGuidePrice.IsChecked = false;
-            ((ToggleButton)(this.CheckBox_IsPCGuidePrice)).Checked += JwCheckBox_IsPCGuidePrice_Checked;
-            ((ToggleButton)(this.CheckBox_IsPCGuidePrice)).Unchecked += JwCheckBox_GuidePrice_Unchecked;
+            this.CheckBox_IsPCGuidePrice.Checked += JwCheckBox_IsPCGuidePrice_Checked;
+            this.CheckBox_IsPCGuidePrice.Unchecked += JwCheckBox_GuidePrice_Unchecked;
 
             //获取移动勾选框事件
             this.CheckBox_IsMobileGuidePrice.IsChecked = false;
-            ((ToggleButton)(this.CheckBox_IsMobileGuidePrice)).Checked += JwCheckBox_IsMobileGuidePrice_Checked;
-            ((ToggleButton)(this.CheckBox_IsMobileGuidePrice)).Unchecked += JwCheckBox_GuidePrice_Unchecked;
+            this.CheckBox_IsMobileGuidePrice.Checked += JwCheckBox_IsMobileGuidePrice_Checked;
+            this.CheckBox_IsMobileGuidePrice.Unchecked += JwCheckBox_GuidePrice_Unchecked;
 
             //失去焦点事件-new
             this.TextBox_Price.LostFocus += TextBox_Price_MyLostFocus;
@@ -529,7 +529,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 if (!EditCheck()) return;
                 // Price -2 is the value sent when the mobile guide price is chosen, and -1 when
                 // the PC guide price is chosen. Both are passed straight to the update call.
-                decimal checkBoxPrice = (decimal)-2;
+                decimal checkBoxPrice = -2;
                 this.CheckBox_IsGroupPrice.IsChecked = false;
                 this.TextBox_Price.IsEnabled = false;
                 EditorMethod(KeywordEditor.Price, checkBoxPrice);
@@ -948,7 +948,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 // The cancel flag is checked both before and after the clear, so a load that has
                 // been replaced stops before it rebinds the fields.
                 if (task == null || task.TaskCancel || task.TaskParam == null) { return; }
-                List<string> obj = ((object[])task.TaskParam)[0] as List<string>;
+                List<string> obj = task.TaskParam[0] as List<string>;
                 //清空缓存行数据
                 this.SetBusinessCHeck();
                 //任务取消

@@ -780,7 +780,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 }
 
                 // TaskParam is the one-element object array built in LoadData.
-                List<string> obj = (state.TaskParam as object[])[0] as List<string>;
+                List<string> obj = state.TaskParam[0] as List<string>;
                 if (state.TaskCancel)
                 {
                     return;

@@ -683,7 +683,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             {
                 if (taskstat == null || taskstat.TaskCancel) return;
                 if (taskstat.TaskParam == null) return;
-                List<string> lstIDs = ((object[])taskstat.TaskParam)[0] as List<string>;
+                List<string> lstIDs = taskstat.TaskParam[0] as List<string>;
 
                 if (taskstat.TaskCancel) return;
                 // Cleared outside _Lock, so while the reload runs EditCheck sees zero plans and

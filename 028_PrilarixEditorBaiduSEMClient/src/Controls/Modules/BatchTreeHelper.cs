@@ -52,7 +52,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
                 {
                     if (ReferenceEquals(exBatchTreeShowTypeAndKeyWhere, null))
                     {
-                        command.WhereBuilder = Sem.PlanEditor.AdType == (Value)0 | Sem.PlanEditor.AdType == new Value((object)null);
+                        command.WhereBuilder = Sem.PlanEditor.AdType == (Value)0 | Sem.PlanEditor.AdType == new Value(null);
                     }
                 }
 

@@ -14,7 +14,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
         private void RegisterEvent()
         {
             this.Button_OpenWeb.Click += this.OnButtonOpenWebClick;
-            ((System.Windows.Controls.Primitives.ButtonBase)this.Button_More).Click += this.OnButtonMoreClick;
+            Button_More.Click += this.OnButtonMoreClick;
         }
 
         private void OnButtonMoreClick(object sender, System.Windows.RoutedEventArgs e)

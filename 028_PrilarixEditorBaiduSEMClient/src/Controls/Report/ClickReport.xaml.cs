@@ -69,7 +69,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                 this.MyCartesianChart.Series.Add(this.ctrSeries);
                 this.MyCartesianChart.LegendLocation = LegendLocation.Bottom;
                 this.MyCartesianChart.AnimationsSpeed = new TimeSpan(0, 0, 0, 0, AppConfig.ReportAnimationsSpeed);
-                this.MyCartesianChart.ZoomingSpeed = (double)AppConfig.ReportZoomingSpeed;
+                this.MyCartesianChart.ZoomingSpeed = AppConfig.ReportZoomingSpeed;
                 // The chart starts empty and shows the placeholder tooltip until data arrives.
                 this.ClearDataSource();
             }
@@ -182,7 +182,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                             // The ratio is guarded against zero impressions so that days with no
                             // impressions plot as 0 rather than NaN. For example, 30 clicks over
                             // 1500 impressions gives 0.02.
-                            clickReportModel3.Ctr = clickReportModel3.Impression == 0 ? 0.0 : (double)clickReportModel3.Click * 1.0 / (double)clickReportModel3.Impression;
+                            clickReportModel3.Ctr = clickReportModel3.Impression == 0 ? 0.0 : clickReportModel3.Click * 1.0 / clickReportModel3.Impression;
                         }
                         // CTR is filled in only after every account has been added, so it uses the
                         // summed counts and not any one account's figures.

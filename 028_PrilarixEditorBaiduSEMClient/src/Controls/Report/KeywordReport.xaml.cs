@@ -87,7 +87,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                         // Each account id is turned into a DBIndex, and the keyword statistics
                         // table is registered on it before it is queried.
                         DBIndex vDB = DBKeyHelper.GetTableIndex(0, tem);
-                        DBKeyHelper.ReportStatis((TableReportConvertStatis)Sem.KeywordReportConvertStatis, vDB);
+                        DBKeyHelper.ReportStatis(Sem.KeywordReportConvertStatis, vDB);
                         vList.Add(vDB);
                     }
 
@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
             try
             {
                 List<KeywordReportModel> vData = new List<KeywordReportModel>();
-                vData = this.GetEntitys(aReportKey, new Sort(((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Click, false));
+                vData = this.GetEntitys(aReportKey, new Sort(Sem.KeywordReportConvertStatis.Click, false));
                 // Re-sorting is needed because the list concatenates separately sorted per-account
                 // results; without it, the first account's rows would fill the top 50 regardless
                 // of the other accounts' clicks.
@@ -254,7 +254,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
             try
             {
                 List<KeywordReportModel> vData = new List<KeywordReportModel>();
-                vData = this.GetEntitys(a, new Sort(((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Display, false));
+                vData = this.GetEntitys(a, new Sort(Sem.KeywordReportConvertStatis.Display, false));
                 // Same merge rule as the click tab: rows from every account are ranked together by
                 // impressions, then cut to 50.
                 vData = vData.OrderByDescending(x => x.Impression).Take(50).ToList();
@@ -331,7 +331,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
             try
             {
                 List<KeywordReportModel> vData = new List<KeywordReportModel>();
-                vData = this.GetEntitys(a, new Sort(((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Cost, false));
+                vData = this.GetEntitys(a, new Sort(Sem.KeywordReportConvertStatis.Cost, false));
                 // Same merge rule as the click tab: rows from every account are ranked together by
                 // cost, then cut to 50.
                 vData = vData.OrderByDescending(x => x.Cost).Take(50).ToList();
@@ -354,11 +354,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
         /// </summary>
         private static SqlColumn[] sArrColumns = new SqlColumn[]
         { 
-            ((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Click,
-            ((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Cost,
-            ((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Display,
-            ((TableReportConvertStatis)Sem.KeywordReportConvertStatis).CTR,
-            ((TableReportConvertStatis)Sem.KeywordReportConvertStatis).CPC,
+            Sem.KeywordReportConvertStatis.Click,
+            Sem.KeywordReportConvertStatis.Cost,
+            Sem.KeywordReportConvertStatis.Display,
+            Sem.KeywordReportConvertStatis.CTR,
+            Sem.KeywordReportConvertStatis.CPC,
             Sem.KeywordList.Keyword,
             Sem.GroupList.GroupName,
             Sem.PlanList.PlanName,
@@ -390,13 +390,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                     // The direct casts assume cost, impressions, clicks and the name columns
                     // always hold values of exactly these types; a null or other numeric type
                     // throws, and the catch in the caller leaves that tab unchanged.
-                    vModel.Cost = (double)temItem[((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Cost];
-                    vModel.Impression = (long)temItem[((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Display];
-                    vModel.Click = (long)temItem[((TableReportConvertStatis)Sem.KeywordReportConvertStatis).Click];
+                    vModel.Cost = (double)temItem[Sem.KeywordReportConvertStatis.Cost];
+                    vModel.Impression = (long)temItem[Sem.KeywordReportConvertStatis.Display];
+                    vModel.Click = (long)temItem[Sem.KeywordReportConvertStatis.Click];
                     // CPC and CTR are read as nullable and formatted to text here, so the model
                     // keeps display strings for them and numbers only for the three sort columns.
-                    vModel.Cpc = DisplayHelper.Double((double?)temItem[((TableReportConvertStatis)Sem.KeywordReportConvertStatis).CPC]);
-                    vModel.Ctr = DisplayHelper.DoublePercent((double?)temItem[((TableReportConvertStatis)Sem.KeywordReportConvertStatis).CTR]);
+                    vModel.Cpc = DisplayHelper.Double((double?)temItem[Sem.KeywordReportConvertStatis.CPC]);
+                    vModel.Ctr = DisplayHelper.DoublePercent((double?)temItem[Sem.KeywordReportConvertStatis.CTR]);
                     vList.Add(vModel);
                 }
             }
