@@ -796,7 +796,7 @@ namespace Prilarix.Editor.SogouSEM
 
             param.Add(KeywordEditor.Pause, (short)model.Pause);
 
-            param.Add(KeywordEditor.MatchType, (int)model.MatchType);
+            param.Add(KeywordEditor.MatchType, model.MatchType);
 
             param.Add(KeywordEditor.Price, model.Price);
 
@@ -826,7 +826,7 @@ namespace Prilarix.Editor.SogouSEM
             param.Add(KeywordEditor.KeywordId, addKeywordID);
             param.Add(KeywordEditor.Keyword, model.Keyword);
             param.Add(KeywordEditor.Pause, (short)model.Pause);
-            param.Add(KeywordEditor.MatchType, (int)model.MatchType);
+            param.Add(KeywordEditor.MatchType, model.MatchType);
             param.Add(KeywordEditor.Price, model.Price);
             param.Add(KeywordEditor.PcDestinationUrl, model.PcDestinationUrl);
             param.Add(KeywordEditor.MobileDestinationUrl, model.MobileDestinationUrl);

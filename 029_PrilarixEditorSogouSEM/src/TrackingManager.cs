@@ -62,14 +62,14 @@ namespace Prilarix.Editor.SogouSEM
                         // Dispatcher.Invoke blocks this worker thread until the popup is closed.
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
-                            string message = string.Format("Add event {0}--{1}", (object)e.en.ToString(), (object)e.pnum);
+                            string message = string.Format("Add event {0}--{1}", e.en.ToString(), e.pnum);
                             if (!string.IsNullOrEmpty(e.et))
                             {
-                                message += string.Format("--{0}", (object)e.et);
+                                message += string.Format("--{0}", e.et);
                             }
                             if (!string.IsNullOrEmpty(e.ed))
                             {
-                                message += string.Format("--{0}", (object)e.ed);
+                                message += string.Format("--{0}", e.ed);
                             }
                             MessageBox.Show(message);
                         }));
@@ -78,7 +78,7 @@ namespace Prilarix.Editor.SogouSEM
             }
             catch (Exception ex)
             {
-                SogouLog.Log.Error((object)"", ex);
+                SogouLog.Log.Error("", ex);
             }
         }
 
@@ -104,13 +104,13 @@ namespace Prilarix.Editor.SogouSEM
                 // The event code is the product id, then the module id padded to 3 digits, then
                 // the event id padded to 6 digits. For example, module 5 and event 12 give the
                 // product id followed by "005000012".
-                aEvent.pnum = string.Format("{0}{1}{2}", (object)platId, ((int)aModuleID).ToString("D3"), aEventID.ToString("D6"));
+                aEvent.pnum = string.Format("{0}{1}{2}", platId, ((int)aModuleID).ToString("D3"), aEventID.ToString("D6"));
                 TrackingManager.Add(aEvent);
 				QuaveNor.Ellanix.V4.Track.EventSyn(aEvent);
             }
             catch (Exception ex)
             {
-                SogouLog.Log.Error((object)"", ex);
+                SogouLog.Log.Error("", ex);
             }
         }
 
@@ -119,7 +119,7 @@ namespace Prilarix.Editor.SogouSEM
         /// </summary>
         public static void ClickAsync(ETrackCode aModuleID, long aEventID, string aEventTag = "", string aData = "")
         {
-            ThreadPool.QueueUserWorkItem((WaitCallback)(o => TrackingManager.Click(aModuleID, aEventID, aEventTag, aData)));
+            ThreadPool.QueueUserWorkItem(o => TrackingManager.Click(aModuleID, aEventID, aEventTag, aData));
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Prilarix.Editor.SogouSEM
         internal static void Show(ETrackCode aModuleID, long aEventID, string aEventTag = "", string aData = "")
         {
             // Show already queues its work onto a pool thread, so ShowAsync queues twice.
-            ThreadPool.QueueUserWorkItem((WaitCallback)(o =>
+            ThreadPool.QueueUserWorkItem(o =>
             {
                 try
                 {
@@ -147,20 +147,20 @@ namespace Prilarix.Editor.SogouSEM
                         ed = aData,
                         pid = str1
                     };
-                    aEvent.pnum = string.Format("{0}{1}{2}", (object)str1, (object)str2, (object)str3);
+                    aEvent.pnum = string.Format("{0}{1}{2}", str1, str2, str3);
                     TrackingManager.Add(aEvent);
 				    QuaveNor.Ellanix.V4.Track.EventSyn(aEvent);
                 }
                 catch (Exception ex)
                 {
-                    SogouLog.Log.Error((object)"", ex);
+                    SogouLog.Log.Error("", ex);
                 }
-            }));
+            });
         }
 
         public static void ShowAsync(ETrackCode aModuleID, long aEventID, string aEventTag = "", string aData = "")
         {
-            ThreadPool.QueueUserWorkItem((WaitCallback)(o => TrackingManager.Show(aModuleID, aEventID, aEventTag, aData)));
+            ThreadPool.QueueUserWorkItem(o => TrackingManager.Show(aModuleID, aEventID, aEventTag, aData));
         }
     }
 }

@@ -466,7 +466,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             var reader = Sem.Account.Select(aColumn).ExecuteDataReader(key);
             // Read() is called twice, and the row comes from the second call. An empty result
             // makes ToList()[0] throw.
-            return reader?.Read() == null ? (DataReaderItem?)null : reader.Read().ToList()[0];
+            return reader?.Read() == null ? null : reader.Read().ToList()[0];
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
                 sqlColumns.AddRange(extraColumns);
             }
-            Command command = ((Table)Sem.AdvancedStylesList).Select(sqlColumns.ToArray());
+            Command command = Sem.AdvancedStylesList.Select(sqlColumns.ToArray());
             command.InnerJoin(Sem.CrownCommonKeyEditor, new ColumnPair(Sem.AdvancedStylesList.Id, Sem.CrownCommonKeyEditor.Id));
             // The lookup is keyed on both the repeat value and the ad group, so a style for one
             // group never matches another group with the same repeat value.
@@ -75,7 +75,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     long num2 = list[i];
                     DBIndex tableIndex = DBKeyHelper.GetTableIndex(num2);
                     List<long> ids = aDic[num2];
-                    Command command = ((Table)Sem.AdvancedStylesList).Select(sqlColumns.ToArray());
+                    Command command = Sem.AdvancedStylesList.Select(sqlColumns.ToArray());
                     command.WhereBuilder = (WhereBuilder)(Sem.AdvancedStylesList.Id == ids.ToArray());
                     foreach (DataReaderItem dataReaderItem in command.ExecuteDataReader(tableIndex).Read())
                     {
@@ -94,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             Interlocked.Increment(ref num);
                             // The count runs across all keys, not per key. For example, 2 keys
                             // returning 3 and 4 rows end at 7.
-                            aProgress.SetValue((double)num);
+                            aProgress.SetValue(num);
                         }
                         foreach (SqlColumn sqlColumn in sqlColumns)
                         {
@@ -124,13 +124,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // report data is still listed.
             return new JoinTable[]
             {
-                new JoinTable((Table)Sem.AdvancedStylesList, TableJoin.Inner, (Table)Sem.CrownCommonKeyEditor),
-                new JoinTable((Table)Sem.AdvancedStylesList, TableJoin.Inner, (Table)Sem.GroupList),
-                new JoinTable((Table)Sem.GroupList, TableJoin.Inner, (Table)Sem.PlanList),
-                new JoinTable((Table)Sem.GroupList, TableJoin.Inner, (Table)Sem.GroupEditor),
-                new JoinTable((Table)Sem.PlanList, TableJoin.Inner, (Table)Sem.PlanEditor),
-                new JoinTable((Table)Sem.PlanList, TableJoin.Inner, (Table)Sem.Account),
-                new JoinTable((Table)Sem.AdvancedStylesList, TableJoin.Left, (Table)Sem.IdeaReportConvertStatis)
+                new JoinTable(Sem.AdvancedStylesList, TableJoin.Inner, Sem.CrownCommonKeyEditor),
+                new JoinTable(Sem.AdvancedStylesList, TableJoin.Inner, Sem.GroupList),
+                new JoinTable(Sem.GroupList, TableJoin.Inner, Sem.PlanList),
+                new JoinTable(Sem.GroupList, TableJoin.Inner, Sem.GroupEditor),
+                new JoinTable(Sem.PlanList, TableJoin.Inner, Sem.PlanEditor),
+                new JoinTable(Sem.PlanList, TableJoin.Inner, Sem.Account),
+                new JoinTable(Sem.AdvancedStylesList, TableJoin.Left, Sem.IdeaReportConvertStatis)
             };
         }
 

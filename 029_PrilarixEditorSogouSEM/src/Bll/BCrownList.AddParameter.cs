@@ -128,7 +128,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					{
 						int num = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
 						num += _count;
-						aProgress.SetValue((double)num);
+						aProgress.SetValue(num);
 					}
 				}
 				else
@@ -159,14 +159,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					List<long> nums = new List<long>();
 					List<long> nums1 = new List<long>();
 					command1.ExecuteDataReader(tableIndex, (DataReaderItem dri) => {
-						long id = Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.Id], (long)0);
+						long id = Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.Id], 0);
 						Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
 						if (!BCrownList.AddParameter(dri, columns, str, str1, pcPara, moPara, urlParam, id, ref parameter))
 						{
 							return true;
 						}
-						nums.Add(Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.AdgroupId], (long)0));
-						nums1.Add(Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.PlanId], (long)0));
+						nums.Add(Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.AdgroupId], 0));
+						nums1.Add(Prilarix.Common.MyConvert.ToLong(dri[Sem.CrownListEditor.PlanId], 0));
 						Command command2 = Sem.CrownListEditor.Update(parameter.ToArray());
 						command2.SetWhere(new XColumn(Sem.CrownListEditor.Id), dri[Sem.CrownListEditor.Id]);
 						commands.Add(command2);

@@ -45,14 +45,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
 				int num = 0;
 				command.ExecuteDataReader(index, (DataReaderItem rs) => {
-					long id = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					long id = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], 0);
 					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
 					if (!BCrownList.UrlEdit(id, rs, aModel, ref parameter))
 					{
 						return true;
 					}
-					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
-					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], 0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], 0));
 					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
 					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), id);
 					commands.Add(command1);

@@ -313,14 +313,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				// Rows are read in batches of 10000. Returning true keeps the reader going, so a
 				// row that is skipped or fails does not stop the scan.
 				command.ExecuteDataReader(index, (DataReaderItem rs) => {
-					long item = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					long item = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], 0);
 					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
 					if (!BCrownList.WordEditDelete(item, rs, wordDeleteEditModel, ref parameter))
 					{
 						return true;
 					}
-					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
-					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], 0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], 0));
 					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
 					// Each update is keyed by the entry ID alone, so it touches exactly the row it
 					// was built from.
@@ -418,14 +418,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
 				int num = 0;
 				command.ExecuteDataReader(index, (DataReaderItem rs) => {
-					long id = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					long id = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], 0);
 					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
 					if (!BCrownList.WordEditReplace(id, rs, wordReplaceEditModel, regex, ref parameter))
 					{
 						return true;
 					}
-					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
-					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], 0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], 0));
 					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
 					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), id);
 					commands.Add(command1);
@@ -504,14 +504,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
 				int num = 0;
 				command.ExecuteDataReader(index, (DataReaderItem rs) => {
-					long item = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], (long)0);
+					long item = Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.Id], 0);
 					Prilarix.Data.V3.ParameterArray parameter = new Prilarix.Data.V3.ParameterArray();
 					if (!BCrownList.WordEditInsert(item, rs, wordInsertEditModel, ref parameter))
 					{
 						return true;
 					}
-					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], (long)0));
-					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], (long)0));
+					groupIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.AdgroupId], 0));
+					planIds.Add(Prilarix.Common.MyConvert.ToLong(rs[Sem.CrownListEditor.PlanId], 0));
 					Command command1 = Sem.CrownListEditor.Update(parameter.ToArray());
 					command1.SetWhere(new XColumn(Sem.CrownListEditor.Id), item);
 					commands.Add(command1);

@@ -144,7 +144,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                     _Parameters
                     .Add(CrownStyleEditor.LocalStatus, json, false);
-                    Command _UpdateCommand = (Command)CrownStyleEditor.Update()
+                    Command _UpdateCommand = CrownStyleEditor.Update()
                                  .SetParameter(_Parameters)
                                  .WhereBuilder
                                  (

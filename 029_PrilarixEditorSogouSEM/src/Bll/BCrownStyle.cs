@@ -343,7 +343,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     // This is a direct delete of the editor row, not a local-delete marker, and
                     // the Display text labels it as a physical deletion.
-                    Command command = (Command)CrownStyleEditor.Delete()
+                    Command command = CrownStyleEditor.Delete()
                                 .WhereBuilder
                                 (
                                 CrownStyleEditor.Id == (long)dataReaderItem[CrownStyleEditor.Id]
@@ -483,7 +483,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     // the update. OprType, WordType and DataStatus are the values this class uses
                     // for moves.
                     var rightLockInsertCommand = RightLock.Insert.Parameter(RightLock.SourceId, dataReaderItem[CrownStyleEditor.Id]).Parameter(RightLock.OprType, 3).Parameter(RightLock.WordType, 5).Parameter(RightLock.DataStatus, 1);
-                    Command command = (Command)CrownStyleEditor.Update()
+                    Command command = CrownStyleEditor.Update()
                         .Parameter(CrownStyleEditor.AccountId, acc)
                         .Parameter(CrownStyleEditor.CampaignId, aNewPlanId)
                         .Parameter(CrownStyleEditor.GroupId, aNewGroupId)
@@ -575,7 +575,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     // A pause value that converts to 0, or fails to convert, gives status 53. Any
                     // other value gives 54. _Status is computed here but not used afterwards.
-                    if (MyConvert.ToShort(aValue, (short)0) == 0)
+                    if (MyConvert.ToShort(aValue, 0) == 0)
                     {
                         _Status = 53;
                     }
@@ -589,7 +589,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     // The same aValue is written to every selected row, and each update carries a
                     // RightLock insert with DataStatus 5, unlike the move, which uses DataStatus
                     // 1.
-                    commands.Add((Command)CrownStyleEditor.Update()
+                    commands.Add(CrownStyleEditor.Update()
                     .Parameter(aColumn, aValue)
                     .WhereBuilder(CrownStyleEditor.Id == dataReaderItem[CrownStyleEditor.Id]).SetParameter(
                         RightLock.Insert

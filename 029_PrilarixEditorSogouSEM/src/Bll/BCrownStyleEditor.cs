@@ -474,7 +474,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         public static Command InsertTagCommand(long aId, long aPlanId, long aGroupId, ETagType aType, String aLocalStatus = null, int aRepeatStatus = 0)
         {
-            return Tag.Insert(BCrownStyleEditor.GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, (long)aRepeatStatus));
+            return Tag.Insert(BCrownStyleEditor.GetEditorTagParameter(aId, aPlanId, aGroupId, aType, aLocalStatus, aRepeatStatus));
         }
     }
 }

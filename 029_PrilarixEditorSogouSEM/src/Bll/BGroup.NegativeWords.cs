@@ -57,7 +57,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94754)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94754), ex);
+				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94754)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94754), ex);
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94786)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94786), ex);
+				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94786)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94786), ex);
 				// A row that fails here is logged and skipped, so one bad row does not stop the
 				// whole batch.
 				return false;
@@ -145,7 +145,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					 }
 					catch (Exception ex)
 					{
-						LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94570)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94570), ex);
+						LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94570)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94570), ex);
 						return false;
 					}
 				}, 10000, true);
@@ -163,7 +163,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814), ex);
+				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814), ex);
 				return num;
 			}
 		}
@@ -194,7 +194,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852), ex);
+				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852), ex);
 				return null;
 			}
 		}
@@ -358,7 +358,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814), ex);
+				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94814), ex);
 				return num;
 			}
 		}
@@ -496,7 +496,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			}
 			catch (Exception ex)
 			{
-				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852)).Error((object)BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852), ex);
+				LogManager.GetLogger(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852)).Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(94852), ex);
 				oExactNegativeWordsCount = 0;
 				oNegativeWordsCount = 0;
 				return null;

@@ -856,7 +856,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // means not paused, and anything else means paused.
                 if (aColumn.Name.Equals(GroupEditor.Pause.Name))
                 {
-                    if (MyConvert.ToShort(aValue, (short)0) == (short)0)
+                    if (MyConvert.ToShort(aValue, 0) == 0)
                     {
                         _Status = (short)AdgroupPauseStatus.Not_Pause;
                     }

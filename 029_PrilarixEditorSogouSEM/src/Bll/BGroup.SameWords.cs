@@ -246,7 +246,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             var aList = cmd.ExecuteDataReader(dbIndex).Read();
             // First() throws when the reader returns a non-null but empty sequence; only a null
             // result turns into null here.
-            return aList != null ? (DataReaderItem?)aList.ToList().First() : null;
+            return aList != null ? aList.ToList().First() : null;
         }
 
         internal static DataReaderItem? GetRepeatGroup(DBIndex aDBIndex, long planId, long groupId, List<SqlColumn> sqlColumns = null)

@@ -40,7 +40,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             var _Command = Sem.GroupEditor.Select(aColumns);
             _Command.InnerJoin(
-                (Table)Sem.GroupList,
+                GroupList,
                 new ColumnPair(Sem.GroupEditor.GroupId, Sem.GroupList.GroupId));
             return _Command;
         }

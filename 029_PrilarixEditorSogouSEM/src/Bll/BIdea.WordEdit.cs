@@ -156,7 +156,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         continue;
                     }
                     parameterArray.Add(item, wordCommonEditModel.CommonString, false);
-                    _LocalStatus = ValidCommon.GetLocalStatusModel(IdeaValid.ValidColumn(item, wordCommonEditModel.CommonString, isUrl ? kid : (long?)null), _LocalStatus, item.Name);
+                    _LocalStatus = ValidCommon.GetLocalStatusModel(IdeaValid.ValidColumn(item, wordCommonEditModel.CommonString, isUrl ? kid : null), _LocalStatus, item.Name);
                     val = val || bStaus;
                 }
                 // Local status is rewritten only when a column changed, so rows with no change

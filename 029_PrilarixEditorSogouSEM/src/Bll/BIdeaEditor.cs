@@ -81,9 +81,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // Whatever the source row held, the copy is always marked as an insert with the new
             // id, the given local status and the effect status for creatives.
             list.Add(IdeaEditor.Tag, (int)ETagType.Insert, false);
-            list.Add(IdeaEditor.IdeaId, (long)aId, false);
+            list.Add(IdeaEditor.IdeaId, aId, false);
             list.Add(IdeaEditor.LocalStatus, aLocal, false);
-            list.Add(IdeaEditor.Status, (int)BTag.GetEffectStatus(EMaterialType.IdeaWord), false);
+            list.Add(IdeaEditor.Status, BTag.GetEffectStatus(EMaterialType.IdeaWord), false);
             return list;
         }
 
@@ -297,9 +297,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 BTag.AddPara(item.Column, aItem[item].Value, ref list);
             }
             list.Add(IdeaEditor.Tag, (int)ETagType.Insert, false);
-            list.Add(IdeaEditor.IdeaId, (long)aId, false);
+            list.Add(IdeaEditor.IdeaId, aId, false);
             list.Add(IdeaEditor.LocalStatus, aLocal, false);
-            list.Add(IdeaEditor.Status, (int)BTag.GetEffectStatus(EMaterialType.IdeaWord), false);
+            list.Add(IdeaEditor.Status, BTag.GetEffectStatus(EMaterialType.IdeaWord), false);
             return list;
         }
         /// <summary>
@@ -624,7 +624,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <param name="aParentId"></param>
         public static void UpdateTagRepeat(DBIndex aIndex, long aParentId)
         {
-            SetRepeat(aIndex, (long)aParentId);
+            SetRepeat(aIndex, aParentId);
         }
         /// <summary>
         /// 更新（仅针对linq）
@@ -637,7 +637,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             aParentIds = aParentIds.Distinct().ToList();
             foreach (var item in aParentIds)
             {
-                UpdateTagRepeat(aIndex, (long)item);
+                UpdateTagRepeat(aIndex, item);
             }
         }
         /// <summary>

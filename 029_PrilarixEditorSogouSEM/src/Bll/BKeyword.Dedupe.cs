@@ -133,8 +133,8 @@ namespace Prilarix.Editor.SogouSEM.Bll {
         long tag = MyConvert.ToLong(item[Sem.KeywordEditor.Tag], 0);
         long repeat = MyConvert.ToLong(item[Sem.KeywordEditor.Repeat], 0);
         long keywordId = MyConvert.ToLong(item[Sem.KeywordEditor.KeywordId], 0);
-        short LocalStatus = MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus], (short)0);
-        short RepeatTag = MyConvert.ToShort(item[Sem.KeywordEditor.RepeatTag], (short)0);
+        short LocalStatus = MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus], 0);
+        short RepeatTag = MyConvert.ToShort(item[Sem.KeywordEditor.RepeatTag], 0);
         MSimpleKeyword simpleKeyword = new MSimpleKeyword {
           keywordId = keywordId,
           PlanId = planid,
@@ -397,14 +397,14 @@ namespace Prilarix.Editor.SogouSEM.Bll {
           long groupId = MyConvert.ToLong(item[Sem.KeywordEditor.GroupId], 0);
           string keyword = MyConvert.ToString(item[Sem.KeywordEditor.Keyword]);
           double price = MyConvert.ToDouble(item[Sem.KeywordEditor.Price], 0);
-          short pcQuality = MyConvert.ToShort(item[Sem.KeywordEditor.PcQuality], (short)0);
-          short pausefromurl = MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromUrl], (short)0);
-          short mobileQuality = MyConvert.ToShort(item[Sem.KeywordEditor.MobileQuality], (short)0);
-          short pausefrommaterial = MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromMaterial], (short)0);
-          short pause = MyConvert.ToShort(item[Sem.KeywordEditor.Pause], (short)0);
+          short pcQuality = MyConvert.ToShort(item[Sem.KeywordEditor.PcQuality], 0);
+          short pausefromurl = MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromUrl], 0);
+          short mobileQuality = MyConvert.ToShort(item[Sem.KeywordEditor.MobileQuality], 0);
+          short pausefrommaterial = MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromMaterial], 0);
+          short pause = MyConvert.ToShort(item[Sem.KeywordEditor.Pause], 0);
           long tag = MyConvert.ToLong(item[Sem.KeywordEditor.Tag], 0);
           long keywordId = MyConvert.ToLong(item[Sem.KeywordEditor.KeywordId], 0);
-          short localstatus = MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus], (short)0);
+          short localstatus = MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus], 0);
           // Plan ids are collected for every row read, including rows that are not re-added.
           _plan.Add(planId);
           // The account is looked up again for each row. Only accounts with HaveWord == 0 get
@@ -490,11 +490,11 @@ Sem.KeywordEditor.Delete(Sem.KeywordEditor.KeywordId == keywordId));
             Sem.KeywordEditor.Keyword.Set(MyConvert.ToString(item[Sem.KeywordEditor.Keyword])),
             Sem.KeywordEditor.Repeat.Set(MyConvert.ToInt(item[Sem.KeywordEditor.Repeat], 0)),
             Sem.KeywordEditor.Price.Set(MyConvert.ToDouble(item[Sem.KeywordEditor.Price], 101.01d)),
-            Sem.KeywordEditor.PauseFromUrl.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromUrl], (short)0)),
-            Sem.KeywordEditor.MobileQuality.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQuality], (short)0)),
-            Sem.KeywordEditor.MobileQualityNumber.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQualityNumber], (short)0)),
-            Sem.KeywordEditor.PauseFromMaterial.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromMaterial], (short)0)),
-            Sem.KeywordEditor.Pause.Set(MyConvert.ToShort(item[Sem.KeywordEditor.Pause], (short)0)),
+            Sem.KeywordEditor.PauseFromUrl.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromUrl], 0)),
+            Sem.KeywordEditor.MobileQuality.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQuality], 0)),
+            Sem.KeywordEditor.MobileQualityNumber.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQualityNumber], 0)),
+            Sem.KeywordEditor.PauseFromMaterial.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromMaterial], 0)),
+            Sem.KeywordEditor.Pause.Set(MyConvert.ToShort(item[Sem.KeywordEditor.Pause], 0)),
             Sem.KeywordEditor.Tag.Set(BTag.TagUpdateAdd(MyConvert.ToLong(item[Sem.KeywordEditor.Tag], 0))),
             Sem.KeywordEditor.LocalStatus.Set(ELocalStatus.Add),
             Sem.KeywordEditor.OfflineId.Set(MyConvert.ToInt(item[Sem.KeywordEditor.OfflineId], 0)),
@@ -528,11 +528,11 @@ Sem.KeywordEditor.Delete(Sem.KeywordEditor.KeywordId == keywordId));
               Sem.KeywordEditor.Keyword.Set(MyConvert.ToString(item[Sem.KeywordEditor.Keyword])),
               Sem.KeywordEditor.Repeat.Set(MyConvert.ToInt(item[Sem.KeywordEditor.Repeat], 0)),
               Sem.KeywordEditor.Price.Set(MyConvert.ToDouble(item[Sem.KeywordEditor.Price], 101.01d)),
-              Sem.KeywordEditor.PauseFromUrl.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromUrl], (short)0)),
-              Sem.KeywordEditor.MobileQuality.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQuality], (short)0)),
-              Sem.KeywordEditor.MobileQualityNumber.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQualityNumber], (short)0)),
-              Sem.KeywordEditor.PauseFromMaterial.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromMaterial], (short)0)),
-              Sem.KeywordEditor.Pause.Set(MyConvert.ToShort(item[Sem.KeywordEditor.Pause], (short)0)),
+              Sem.KeywordEditor.PauseFromUrl.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromUrl], 0)),
+              Sem.KeywordEditor.MobileQuality.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQuality], 0)),
+              Sem.KeywordEditor.MobileQualityNumber.Set(MyConvert.ToShort(item[Sem.KeywordEditor.MobileQualityNumber], 0)),
+              Sem.KeywordEditor.PauseFromMaterial.Set(MyConvert.ToShort(item[Sem.KeywordEditor.PauseFromMaterial], 0)),
+              Sem.KeywordEditor.Pause.Set(MyConvert.ToShort(item[Sem.KeywordEditor.Pause], 0)),
               Sem.KeywordEditor.Tag.Set(BTag.TagUpdateAdd(MyConvert.ToLong(item[Sem.KeywordEditor.Tag], 0))),
               Sem.KeywordEditor.LocalStatus.Set(ELocalStatus.Add),
               Sem.KeywordEditor.OfflineId.Set(MyConvert.ToInt(item[Sem.KeywordEditor.OfflineId], 0)),
@@ -616,7 +616,7 @@ Sem.KeywordEditor.Delete(Sem.KeywordEditor.KeywordId == keywordId));
           List<Command> listCommand = new List<Command>();
           // Each row gets the new value, a modification time and an updated tag in one update
           // statement.
-          listCommand.Add(Sem.KeywordEditor.Update(Sem.KeywordEditor.LocalStatus.Set(status, MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus], (short)0)), aColumn.Set(aValue), Sem.KeywordEditor.LastModifyDate.Set(MyConvert.ToString(DateTime.Now)),
+          listCommand.Add(Sem.KeywordEditor.Update(Sem.KeywordEditor.LocalStatus.Set(status, MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus], 0)), aColumn.Set(aValue), Sem.KeywordEditor.LastModifyDate.Set(MyConvert.ToString(DateTime.Now)),
               Sem.KeywordEditor.Tag.Set(BTag.TagUpdate(MyConvert.ToLong(item[Sem.KeywordEditor.Tag], 0)))).Where(Sem.KeywordEditor.KeywordId == keywordId));
           _Command.AddRange(listCommand);
           i++;

@@ -13,9 +13,9 @@ namespace Prilarix.Editor.SogouSEM
     /// </summary>
     public enum ELocalTag
     {
-        Add = (int)ETagType.Add,
+        Add = ETagType.Add,
         Newkeyword = Add,
-        Del = (int)ETagType.Delete
+        Del = ETagType.Delete
     }
 }
 
@@ -24,8 +24,8 @@ namespace Prilarix.Editor.SogouSEM.Model
     /// <summary> The level a keyword list row hangs under, numbered as ELocalMateriayType's Plan and Group. </summary>
     public enum EKeywordListType
     {
-        Plan = (int)ELocalMateriayType.Plan,
-        Group = (int)ELocalMateriayType.Group
+        Plan = ELocalMateriayType.Plan,
+        Group = ELocalMateriayType.Group
     }
 
     /// <summary> A keyword's state as its Pause and Tag columns store it; Normal is no change (0, as ETagType.Default). </summary>

@@ -236,7 +236,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                     // oLocalStatus is filled by the helper but not read here; the status that is
                     // written travels inside _Array.
-                    bool isNeeded = WordEditPrice((Prilarix.Data.V3.DataReaderItem)e, itemPrice, (string)e[KeywordEditor.LocalStatus], ref _Array, ref oLocalStatus);
+                    bool isNeeded = WordEditPrice(e, itemPrice, (string)e[KeywordEditor.LocalStatus], ref _Array, ref oLocalStatus);
                     if (isNeeded)
                     {
                         // Apply appends the update to commands by reference, so
@@ -549,7 +549,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     ParameterArray _Array = new ParameterArray();
 
-                    bool isNeed = WordEditTrack((Prilarix.Data.V3.DataReaderItem)e, _NewTemplate, ref _Array);
+                    bool isNeed = WordEditTrack(e, _NewTemplate, ref _Array);
 
 
                     if (isNeed)

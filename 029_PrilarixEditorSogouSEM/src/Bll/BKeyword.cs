@@ -405,7 +405,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                             // Keywords that were not created locally get a delete task so the
                             // removal reaches the platform.
-                            if (aLocalgStatus != (short)ELocal.Create)
+                            if (aLocalgStatus != ELocal.Create)
                             {
                                     Sem.TaskDeleteEditor.AddCommand(command,
                                                                      MyConvert.ToInt64(item[Sem.KeywordList.PlanId]),
@@ -493,7 +493,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 // Keywords that exist on the platform are queued for deletion
                                 // there. Keywords only ever created locally are deleted from the
                                 // database directly, since the platform has nothing to remove.
-                                if (aLocalgStatus != (short)ELocal.Create)
+                                if (aLocalgStatus != ELocal.Create)
                                 {
                                     commands.Add(
                                     Sem.TaskDeleteEditor.AddCommand(command,

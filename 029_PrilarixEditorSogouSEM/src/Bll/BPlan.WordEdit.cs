@@ -227,7 +227,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 //暂停启用 修改本地状态
                 if (aColumn.Name.Equals(PlanEditor.Pause.Name))
                 {
-                    if (MyConvert.ToShort(aValue, (short)0) == (short)SEMPauseStatus.Run)
+                    if (MyConvert.ToShort(aValue, 0) == (short)SEMPauseStatus.Run)
                     {
                         _Status = (int)EStatus.StartAdd;
                     }

@@ -151,7 +151,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     aRegionTarget = (string)item[PlanEditor.RegionTarget];
                 }
             } return new Parameter[]{
-            PlanEditor.PlanId == (long)aId,
+            PlanEditor.PlanId == aId,
             PlanEditor.PlanName == (string)item[PlanEditor.PlanName],
             PlanEditor.Budget == (string)item[PlanEditor.Budget],
             PlanEditor.RegionType == (string)item[PlanEditor.RegionType],

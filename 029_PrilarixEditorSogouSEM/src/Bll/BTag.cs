@@ -485,7 +485,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     {
                         int aValue = MyConvert.ToInt(aProgress.Value, 0);
                         aValue += aCount;
-                        aProgress.SetValue((double)aValue);
+                        aProgress.SetValue(aValue);
                         // The count is reset only once it has been added, so counts below aMax
                         // carry over to the next call.
                         aCount = 0;

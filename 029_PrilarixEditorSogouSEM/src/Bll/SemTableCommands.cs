@@ -10,7 +10,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     public enum EAdLocalStatus
     {
         // BGroup.cs: a group added locally and not uploaded yet.
-        add = (int)ETagType.Add,
+        add = ETagType.Add,
     }
 
     /// <summary>

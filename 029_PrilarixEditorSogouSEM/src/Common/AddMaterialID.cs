@@ -145,18 +145,18 @@ namespace Prilarix.Editor.SogouSEM.Common
                 if (lRet == null)
                 {
                     lResult = UUID.Insert(
-                    UUID.PlanUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Plan],
-                    UUID.GroupUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Group],
-                    UUID.KeywordUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Keyword],
-                    UUID.IdeaUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Idea]).ExecuteNonQuery(dBIndex);
+                    UUID.PlanUUID == mAccDic[aAcc][ELocalMateriayType.Plan],
+                    UUID.GroupUUID == mAccDic[aAcc][ELocalMateriayType.Group],
+                    UUID.KeywordUUID == mAccDic[aAcc][ELocalMateriayType.Keyword],
+                    UUID.IdeaUUID == mAccDic[aAcc][ELocalMateriayType.Idea]).ExecuteNonQuery(dBIndex);
                 }
                 else 
                 {
                     lResult = UUID.Update(
-                    UUID.PlanUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Plan],
-                    UUID.GroupUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Group],
-                    UUID.KeywordUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Keyword],
-                    UUID.IdeaUUID == (Int64)mAccDic[aAcc][ELocalMateriayType.Idea]).ExecuteNonQuery(dBIndex);
+                    UUID.PlanUUID == mAccDic[aAcc][ELocalMateriayType.Plan],
+                    UUID.GroupUUID == mAccDic[aAcc][ELocalMateriayType.Group],
+                    UUID.KeywordUUID == mAccDic[aAcc][ELocalMateriayType.Keyword],
+                    UUID.IdeaUUID == mAccDic[aAcc][ELocalMateriayType.Idea]).ExecuteNonQuery(dBIndex);
                 }
                
                 if (lResult <= 0)

@@ -135,7 +135,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.GetNewUrl 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.GetNewUrl 抛出异常！", ex);
                 return new URLEditResult() { Result = false };
             }
         }
@@ -229,7 +229,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.GetDelNewUrl 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.GetDelNewUrl 抛出异常！", ex);
                 return new URLEditResult() { Result = false };
             }
         }
@@ -324,7 +324,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.GetNewUrl 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.GetNewUrl 抛出异常！", ex);
                 return new URLEditResult() { Result = false };
             }
         }
@@ -343,7 +343,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.IsDomain 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.IsDomain 抛出异常！", ex);
                 return false;
             }
         }
@@ -373,7 +373,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.TargetUrlSplicing 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.TargetUrlSplicing 抛出异常！", ex);
             }
         }
 
@@ -517,7 +517,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.TargetURLReplace 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.TargetURLReplace 抛出异常！", ex);
             }
         }
 
@@ -652,7 +652,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.TargetURLAppend 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.TargetURLAppend 抛出异常！", ex);
             }
         }
         #endregion
@@ -733,7 +733,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             // negative int so it can be compared with the sorted pyValue table. For example, bytes
             // B0 A1 give 0xB0*256 + 0xA1 - 65536 = 45217 - 65536 = -20319, the lowest code the
             // table covers.
-            int area = (short)arrCN[0] * 256 + ((short)arrCN[1]) - 65536;
+            int area = arrCN[0] * 256 + arrCN[1] - 65536;
             // A positive area below 160 is not a two-byte GB2312 code. The character is returned
             // as it is, before it can be marked as Chinese.
             if (area > 0 && area < 160)
@@ -815,7 +815,7 @@ namespace Prilarix.Editor.SogouSEM.Helper
             }
             catch (Exception ex)
             {
-                (ApplicationInclude.log as log4net.ILog).Error("TrackURLSplit.GetFirst 抛出异常！", ex);
+                ApplicationInclude.log.Error("TrackURLSplit.GetFirst 抛出异常！", ex);
                 return string.Empty;
             }
         }

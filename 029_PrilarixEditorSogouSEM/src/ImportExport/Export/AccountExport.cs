@@ -69,11 +69,11 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
     {
       try
       {
-        using (FileStream fileStream = new FileStream((string) this._selectModel.FilePath, FileMode.Create))
+        using (FileStream fileStream = new FileStream(_selectModel.FilePath, FileMode.Create))
         {
-          using (StreamWriter streamWriter = new StreamWriter((Stream) fileStream, Encoding.Default))
+          using (StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Default))
           {
-            using (CsvWriter csvWriter = new CsvWriter((TextWriter) streamWriter, CsvConfig.GetConfig()))
+            using (CsvWriter csvWriter = new CsvWriter(streamWriter, CsvConfig.GetConfig()))
             {
               while (true)
               {
@@ -98,7 +98,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       {
         // Cancelling the progress stops Export's wait loop. Without it, a failed write would leave
         // Export waiting on a flag that never gets set.
-        LogEx.Error((object) ex);
+        LogEx.Error(ex);
         this._progress.Cancel();
       }
     }
@@ -108,7 +108,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
     {
       this._parentRows = new ConcurrentDictionary<ELocalMateriayType, List<string>>();
       this._typeNames = new ConcurrentDictionary<ELocalMateriayType, string>();
-      this._progressLock = (object) "";
+      this._progressLock = "";
       this._selectModel = aData;
       this._progress = aProgress;
       // The writer starts before any row exists and blocks in Take until rows arrive.
@@ -149,7 +149,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         flag = this.ExportRows();
         // Sent only after every row is queued, so the writer drains the whole queue before it
         // stops.
-        this._rowQueue.Add((List<string>) null);
+        this._rowQueue.Add(null);
         // Polls instead of joining the thread so the UI keeps pumping messages and the user can
         // still cancel.
         while (!this._writeFinished)
@@ -164,7 +164,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       }
       catch (Exception ex)
       {
-        LogEx.Error((object) ex);
+        LogEx.Error(ex);
         return false;
       }
       return flag;
@@ -220,7 +220,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
           // Example: 3 leading cells plus 4 plan columns plus 5 group columns gives 12. A plan row
           // built with 7 cells then gets 5 empty cells.
           this._baseColumnCount = stringList1.Count;
-          sqlColumnList1.AddRange((IEnumerable<SqlColumn>) ExportColumnConfig.Report_Basic);
+          sqlColumnList1.AddRange(ExportColumnConfig.Report_Basic);
           stringList1.Add("报告数据");
           foreach (SqlColumn current in sqlColumnList1)
             stringList1.Add(current.Title);
@@ -234,7 +234,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
             return false;
           // An account id that is not in AppConfig.AccountList is skipped, but it still counts as
           // one progress step.
-          AccItem accItem = AppConfig.AccountList.Find((Predicate<AccItem>) (_ => MyConvert.ToLong(_.Aid, 0L) == account.Key));
+          AccItem accItem = AppConfig.AccountList.Find(_ => MyConvert.ToLong(_.Aid, 0L) == account.Key);
           this.StepProgress(this._progress);
           if (accItem != null)
           {
@@ -247,8 +247,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
                   return false;
                 // A copy, so that adding RegionType for this query does not change the shared
                 // static column list.
-                List<SqlColumn> sqlColumnList2 = new List<SqlColumn>((IEnumerable<SqlColumn>) dictionary[ELocalMateriayType.Plan]);
-                if (sqlColumnList2.Find((Predicate<SqlColumn>) (_ => _.Column.Name.ToLower().Equals("regiontarget"))) != null)
+                List<SqlColumn> sqlColumnList2 = new List<SqlColumn>(dictionary[ELocalMateriayType.Plan]);
+                if (sqlColumnList2.Find(_ => _.Column.Name.ToLower().Equals("regiontarget")) != null)
                   sqlColumnList2.Add((SqlColumn) PlanEditor.RegionType);
                 DataReaderItem? nullable1 = BPlan.SelectSingePlan(account.Key, keyValuePair.Key, sqlColumnList2, EPlatform.SouGouSEM);
                 this.StepProgress(this._progress);
@@ -276,7 +276,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
                         this.OutItemGroup(new DataReaderItem?(nullable2.Value), dictionary[ELocalMateriayType.Group], sqlColumnList1);
                       }
                       else
-                        this._parentRows[ELocalMateriayType.Group] = new List<string>((IEnumerable<string>) this._parentRows[ELocalMateriayType.Plan]);
+                        this._parentRows[ELocalMateriayType.Group] = new List<string>(this._parentRows[ELocalMateriayType.Plan]);
                       if (this._selectModel.DataTypes.Contains(ELocalMateriayType.Keyword))
                       {
                         DataReader dataReader = BKeyword.SelectByGroup(account.Key, current, dictionary[ELocalMateriayType.Keyword], EPlatform.SouGouSEM);
@@ -312,7 +312,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
     private void OutItemAccount(long aAccountId, string aAccountName)
     {
       List<string> stringList = new List<string>();
-      stringList.Add(((Enum) ELocalMateriayType.Account).GetAttachBinderData());
+      stringList.Add(ELocalMateriayType.Account.GetAttachBinderData());
       if (this._selectModel.NeedID)
         stringList.Add(aAccountId.ToString());
       stringList.Add(aAccountName);
@@ -330,9 +330,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       try
       {
         List<string> stringList = new List<string>();
-        stringList.AddRange((IEnumerable<string>) this._parentRows[ELocalMateriayType.Account]);
+        stringList.AddRange(this._parentRows[ELocalMateriayType.Account]);
         if (!this._typeNames.ContainsKey(ELocalMateriayType.Plan))
-          this._typeNames[ELocalMateriayType.Plan] = ((Enum) ELocalMateriayType.Plan).GetAttachBinderData();
+          this._typeNames[ELocalMateriayType.Plan] = ELocalMateriayType.Plan.GetAttachBinderData();
         // Cells 0 and 1 came from the parent and are replaced with this level's type and ID. The
         // parent's name cells are kept.
         stringList[0] = this._typeNames[ELocalMateriayType.Plan];
@@ -353,7 +353,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         // Stored before padding, so child rows extend the plan cells and not the filler cells.
         this._parentRows[ELocalMateriayType.Plan] = stringList;
         List<string> collection = new List<string>();
-        collection.AddRange((IEnumerable<string>) stringList);
+        collection.AddRange(stringList);
         // This pads to the base width so the report date range always starts in the same column.
         for (int count = collection.Count; count < this._baseColumnCount; ++count)
           collection.Add("");
@@ -386,9 +386,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         if (!aItem.HasValue)
           return;
         List<string> stringList = new List<string>();
-        stringList.AddRange((IEnumerable<string>) this._parentRows[ELocalMateriayType.Plan]);
+        stringList.AddRange(this._parentRows[ELocalMateriayType.Plan]);
         if (!this._typeNames.ContainsKey(ELocalMateriayType.Group))
-          this._typeNames[ELocalMateriayType.Group] = ((Enum) ELocalMateriayType.Group).GetAttachBinderData();
+          this._typeNames[ELocalMateriayType.Group] = ELocalMateriayType.Group.GetAttachBinderData();
         stringList[0] = this._typeNames[ELocalMateriayType.Group];
         if (this._selectModel.NeedID)
           stringList[1] = aItem.Value[(SqlColumn) GroupEditor.GroupId].ToString();
@@ -396,7 +396,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
           stringList.Add(ExportHelper.GetGroupContent(current, aItem.Value[current]));
         // Keyword and idea rows extend this stored row, and PadGroupRow changes it in place.
         this._parentRows[ELocalMateriayType.Group] = stringList;
-        List<string> collection = new List<string>((IEnumerable<string>) stringList);
+        List<string> collection = new List<string>(stringList);
         for (int count = collection.Count; count < this._baseColumnCount; ++count)
           collection.Add("");
         if (this._selectModel.ReportConfig != null)
@@ -415,7 +415,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       }
       catch (Exception ex)
       {
-        LogEx.Error((object) ex);
+        LogEx.Error(ex);
       }
     }
 
@@ -431,15 +431,15 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         if (!aItem.HasValue)
           return;
         List<string> stringList = new List<string>();
-        stringList.AddRange((IEnumerable<string>) this._parentRows[ELocalMateriayType.Group]);
+        stringList.AddRange(this._parentRows[ELocalMateriayType.Group]);
         if (!this._typeNames.ContainsKey(ELocalMateriayType.Idea))
-          this._typeNames[ELocalMateriayType.Idea] = ((Enum) ELocalMateriayType.Idea).GetAttachBinderData();
+          this._typeNames[ELocalMateriayType.Idea] = ELocalMateriayType.Idea.GetAttachBinderData();
         stringList[0] = this._typeNames[ELocalMateriayType.Idea];
         if (this._selectModel.NeedID)
           stringList[1] = aItem.Value[(SqlColumn) IdeaEditor.IdeaId].ToString();
         foreach (SqlColumn current in aDataColumns)
           stringList.Add(ExportHelper.GetIdeaContent(current, aItem.Value[current]));
-        List<string> collection = new List<string>((IEnumerable<string>) stringList);
+        List<string> collection = new List<string>(stringList);
         for (int count = collection.Count; count < this._baseColumnCount; ++count)
           collection.Add("");
         if (this._selectModel.ReportConfig != null)
@@ -458,7 +458,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       }
       catch (Exception ex)
       {
-        LogEx.Error((object) ex);
+        LogEx.Error(ex);
       }
     }
 
@@ -474,15 +474,15 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
         if (!aItem.HasValue)
           return;
         List<string> stringList = new List<string>();
-        stringList.AddRange((IEnumerable<string>) this._parentRows[ELocalMateriayType.Group]);
+        stringList.AddRange(this._parentRows[ELocalMateriayType.Group]);
         if (!this._typeNames.ContainsKey(ELocalMateriayType.Keyword))
-          this._typeNames[ELocalMateriayType.Keyword] = ((Enum) ELocalMateriayType.Keyword).GetAttachBinderData();
+          this._typeNames[ELocalMateriayType.Keyword] = ELocalMateriayType.Keyword.GetAttachBinderData();
         stringList[0] = this._typeNames[ELocalMateriayType.Keyword];
         if (this._selectModel.NeedID)
           stringList[1] = aItem.Value[(SqlColumn) KeywordEditor.KeywordId].ToString();
         foreach (SqlColumn current in aDataColumns)
           stringList.Add(ExportHelper.GetKeywordContent(current, aItem.Value[current]));
-        List<string> collection = new List<string>((IEnumerable<string>) stringList);
+        List<string> collection = new List<string>(stringList);
         for (int count = collection.Count; count < this._baseColumnCount; ++count)
           collection.Add("");
         if (this._selectModel.ReportConfig != null)
@@ -501,7 +501,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       }
       catch (Exception ex)
       {
-        LogEx.Error((object) ex);
+        LogEx.Error(ex);
       }
     }
 
@@ -542,7 +542,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
       {
         int num = MyConvert.ToInt(aProgress.Value, 0);
         Interlocked.Increment(ref num);
-        aProgress.SetValue((double) num);
+        aProgress.SetValue(num);
       }
     }
 

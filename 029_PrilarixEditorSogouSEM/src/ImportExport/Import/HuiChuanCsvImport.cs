@@ -1044,7 +1044,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         if (CsvImportHelper.CheckParameter(d.Column, m.ExactNegativeWords, db[d.Column]) != null)
                         {
                             insert.Add(d.Column.Column, m.ExactNegativeWords, false);
-                            insert.Add(PlanEditor.ExactNegativeWordsCount, (int)m.ExactNegatieCount, false);
+                            insert.Add(PlanEditor.ExactNegativeWordsCount, m.ExactNegatieCount, false);
                         }
                         break;
                     case "是否开启分时折扣":

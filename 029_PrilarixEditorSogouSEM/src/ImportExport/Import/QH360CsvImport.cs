@@ -727,9 +727,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         PlanEditor.Repeat == repeatId,
                         PlanEditor.LocalStatus == plan.LocalStatus,
                         PlanEditor.NegativeWords == plan.NegativeWords,
-                        PlanEditor.NegativeWordsCount == (int)plan.NegativeCount,
+                        PlanEditor.NegativeWordsCount == plan.NegativeCount,
                         PlanEditor.ExactNegativeWords == plan.ExactNegativeWords,
-                        PlanEditor.ExactNegativeWordsCount == (int)plan.ExactNegatieCount,
+                        PlanEditor.ExactNegativeWordsCount == plan.ExactNegatieCount,
                         PlanEditor.PriceRatio == plan.PriceRatio
 
                     );
@@ -1358,9 +1358,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         GroupEditor.LocalStatus == group.LocalStatus,
                         GroupEditor.Status == BTag.GetEffectStatus(EMaterialType.Group),
                         GroupEditor.NegativeWords == group.NegativeWords,
-                        GroupEditor.NegativeWordsCount == (int)group.NegativeCount,
+                        GroupEditor.NegativeWordsCount == group.NegativeCount,
                         GroupEditor.ExactNegativeWords == group.ExactNegativeWords,
-                        GroupEditor.ExactNegativeWordsCount == (int)group.ExactNegatieCount
+                        GroupEditor.ExactNegativeWordsCount == group.ExactNegatieCount
 
                     );
                 commnads.Add(khf);
@@ -1712,7 +1712,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         KeywordEditor.Pause == (short)(int)keyword.Pause,
                         KeywordEditor.Price == keyword.Price,
                         KeywordEditor.PriceType == (int)keyword.PriceType,
-                        KeywordEditor.MatchType == (keyword.MatchType == null ? (int)1 : keyword.MatchType.Value),
+                        KeywordEditor.MatchType == (keyword.MatchType == null ? 1 : keyword.MatchType.Value),
                         KeywordEditor.PcDestinationUrl == keyword.VisitUrl,
                         KeywordEditor.MobileDestinationUrl == keyword.MobileVisitUrl,
                         KeywordEditor.PcQuality == 5,

@@ -1053,7 +1053,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     return result;
                 }
                 //获取组名哈希值 组名
-                long rowTag = (long)BTag.GetTag(modelGroup.GroupName);
+                long rowTag = BTag.GetTag(modelGroup.GroupName);
                 //针对查询的列，添加导入时被编辑的列
                 List<SqlColumn> columnSource = new List<SqlColumn>();
                 columnSource.AddRange(columns);

@@ -1877,7 +1877,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 int num = MyConvert.ToInt(this._progress.Value, 0);
                 Interlocked.Increment(ref num);
-                this._progress.SetValue((double)num);
+                this._progress.SetValue(num);
             }
         }
 
