@@ -479,10 +479,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     #endregion 自定义列
                     #region 字符串搜索
                     case "optimizationtarget":
-                        b = new ExGridDataColumn((SqlColumn)a, false, true, (ExGridDataFilter)null, (IValueConverter)new PlatformConverter());
+                        b = new ExGridDataColumn((SqlColumn)a, false, true, null, new PlatformConverter());
                         break;
                     case "frequency":
-                        b = new ExGridDataColumn((SqlColumn)a, false, true, new ExGridDataFilter(JwDataGridFilterType.TextFilter), (IValueConverter)null);
+                        b = new ExGridDataColumn((SqlColumn)a, false, true, new ExGridDataFilter(JwDataGridFilterType.TextFilter), null);
                         d = new MSearchColumnType(a, FilterEnum.STRING, null, "", "", false);
                         break;
                     case "planname":
@@ -562,13 +562,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // the opposite set, where both are empty or null.
                 if (value == 0)
                 {
-                    where = CrownCommonKeyEditor.LocalStatus != "" & CrownCommonKeyEditor.LocalStatus != "[]" & CrownCommonKeyEditor.LocalStatus != new Value((object)null);
-                    where.Or(CrownCommonKeyEditor.RepeatStatus != (Value)0 & CrownCommonKeyEditor.RepeatStatus != new Value((object)null));
+                    where = CrownCommonKeyEditor.LocalStatus != "" & CrownCommonKeyEditor.LocalStatus != "[]" & CrownCommonKeyEditor.LocalStatus != new Value(null);
+                    where.Or(CrownCommonKeyEditor.RepeatStatus != (Value)0 & CrownCommonKeyEditor.RepeatStatus != new Value(null));
                 }
                 else
                 {
-                    where = CrownCommonKeyEditor.LocalStatus == "" | CrownCommonKeyEditor.LocalStatus == "[]" | CrownCommonKeyEditor.LocalStatus == new Value((object)null);
-                    where.And(CrownCommonKeyEditor.RepeatStatus == (Value)0 | CrownCommonKeyEditor.RepeatStatus == new Value((object)null));
+                    where = CrownCommonKeyEditor.LocalStatus == "" | CrownCommonKeyEditor.LocalStatus == "[]" | CrownCommonKeyEditor.LocalStatus == new Value(null);
+                    where.And(CrownCommonKeyEditor.RepeatStatus == (Value)0 | CrownCommonKeyEditor.RepeatStatus == new Value(null));
                 }
                 return where;
             }
@@ -613,7 +613,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case EFilterSign.BeginWith:
                         var inValues = new List<Value>();
                         foreach (var code in codes)
-                            inValues.Add(new Value((object)code));
+                            inValues.Add(new Value(code));
                         where.And(column == inValues.ToArray());
                         break;
                     case EFilterSign.NotContain:
@@ -621,7 +621,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case EFilterSign.NotEqual:
                         var notInValues = new List<Value>();
                         foreach (var code in codes)
-                            notInValues.Add(new Value((object)code));
+                            notInValues.Add(new Value(code));
                         where.And(column != notInValues.ToArray());
                         break;
                     default:
@@ -682,7 +682,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     var index = new SearchIndex();
                     index.Index = DBKeyHelper.GetTableIndex(item.accId);
                     if (mOSearchCondition != null && mOSearchCondition.Where != null)
-                        index.Where = (WhereBuilder)mOSearchCondition.Where.Copy();
+                        index.Where = mOSearchCondition.Where.Copy();
                     
                     WhereBuilder w = null;
                     // Rows are limited to the chosen groups OR the chosen plans of this account.
@@ -790,7 +790,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         && !item.Column.Name.ToLower().Equals(CrownCommonKeyEditor.Tag.Name.ToLower())
                         && !item.Column.Name.ToLower().Equals(CrownCommonKeyEditor.LocalStatus.Name.ToLower()))
                     {
-                        _ColumnsList.Add((ExGridDataColumn)item);
+                        _ColumnsList.Add(item);
                     }
                 }
                 var _title = "短语管理";

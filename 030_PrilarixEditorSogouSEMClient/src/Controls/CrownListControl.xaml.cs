@@ -394,11 +394,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             // Cell templates are read from resources on the UI thread, because
                             // this can run during a reload. With no Application, the template
                             // stays null.
-                            System.Windows.Application.Current?.Dispatcher.Invoke((Action)(() =>
+                            System.Windows.Application.Current?.Dispatcher.Invoke(() =>
                             {
                                 _tempalte = (this.Resources["ops"] as DataGridTemplateColumn).CellTemplate;
 
-                            }),
+                            },
                             DispatcherPriority.Normal, null);
 
                             
@@ -411,11 +411,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case "tag":
                         {
                             DataTemplate _tempalte = default;
-                            System.Windows.Application.Current?.Dispatcher.Invoke((Action)(() =>
+                            System.Windows.Application.Current?.Dispatcher.Invoke(() =>
                             {
                                 _tempalte = (this.Resources["key"] as DataGridTemplateColumn).CellTemplate;
 
-                            }),
+                            },
                             DispatcherPriority.Normal, null);
                          
                             Column _column = column;      
@@ -427,7 +427,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
                     case "platform":
                         {
-                            expageitem = new ExGridDataColumn((SqlColumn)column, false, true, (ExGridDataFilter)null, new PlatformConverter());
+                            expageitem = new ExGridDataColumn((SqlColumn)column, false, true, null, new PlatformConverter());
 
                             break;
                         }
@@ -467,10 +467,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.CreativeStatus):
                         {
                             DataTemplate _tempalte = default;
-                            System.Windows.Application.Current?.Dispatcher.Invoke((Action)(() =>
+                            System.Windows.Application.Current?.Dispatcher.Invoke(() =>
                             {
                                 _tempalte = (this.Resources["putype"] as DataGridTemplateColumn).CellTemplate;
-                            }),
+                            },
                             DispatcherPriority.Normal, null);
 
                           
@@ -1464,10 +1464,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                      });
                     // The refresh is sent back to the UI thread, because this code runs on a pool
                     // thread and the refresh handlers touch controls.
-                    Application.Current?.Dispatcher.Invoke((Action)(() =>
+                    Application.Current?.Dispatcher.Invoke(() =>
                     {
                        CommandManager.DeleteManager.Refresh?.Invoke(ELocalMateriayType.CrownList, _TargetParent.Keys.ToList());
-                    }),
+                    },
                 DispatcherPriority.Normal, null);
                 }
                 catch (Exception ex)
@@ -1769,10 +1769,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             // This is reached from the upload window, possibly off the UI thread, so the grid is
             // read through the dispatcher. Invoke blocks until the keys are read. If there is no
             // Application, the list stays empty and an empty dictionary is returned.
-            Application.Current?.Dispatcher.Invoke((Action)(() =>
+            Application.Current?.Dispatcher.Invoke(() =>
             {
                 _Keys = JwDataGrid_Content.GetSelectedKeys();
-            }),
+            },
                 DispatcherPriority.Normal, null);
 
             return KeysToDictionary(_Keys);

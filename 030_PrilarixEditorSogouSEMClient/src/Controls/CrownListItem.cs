@@ -33,7 +33,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       get
       {
         // A missing or non-numeric Plat value becomes 0, so the key then begins with "0-".
-        return MyConvert.ToInt((object) this.DBIndex.Plat, 0);
+        return MyConvert.ToInt(DBIndex.Plat, 0);
       }
     }
 
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       {
         // A repeat status of 0 means no duplicate and gives null, which localstatus then skips.
         // Any other value is looked up as a platform error code.
-        return (int) this[Prilarix.Data.V3.Sem.CrownListEditor.RepeatStatus] != 0 ? ErrorManager.GetErrorMessage(EPlatform.Sougou, (long) this[Prilarix.Data.V3.Sem.CrownListEditor.RepeatStatus], "") : (string) null;
+        return (int) this[Prilarix.Data.V3.Sem.CrownListEditor.RepeatStatus] != 0 ? ErrorManager.GetErrorMessage(EPlatform.Sougou, (long) this[Prilarix.Data.V3.Sem.CrownListEditor.RepeatStatus], "") : null;
       }
     }
 

@@ -1338,7 +1338,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				}
 
 				ModuleWordEdit mdb = new ModuleWordEdit(ELocalMateriayType.CrownStyle, GetExSelectedKey, RefreshGrid, GetSelectedCount, _WordModel);
-				ShellWindow.PopupShowDialog(Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData((Enum)ELocalMateriayType.CrownStyle) + "-批量修改", mdb, Window.GetWindow(this));
+				ShellWindow.PopupShowDialog(Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(ELocalMateriayType.CrownStyle) + "-批量修改", mdb, Window.GetWindow(this));
 				if (mdb.GetValue().Data != null)
 				{
 					// The last batch-edit model is kept so the next dialog opens with it. A null

@@ -94,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         }
         public long planid
         {
-            get => Prilarix.Common.MyConvert.ToLong((object)this[PlanList.PlanId], 0L);
+            get => Prilarix.Common.MyConvert.ToLong(this[PlanList.PlanId], 0L);
         }
         public string planname
         {
@@ -116,7 +116,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         }
         public long groupid
         {
-            get => Prilarix.Common.MyConvert.ToLong((object)this[GroupEditor.GroupId], 0L);
+            get => Prilarix.Common.MyConvert.ToLong(this[GroupEditor.GroupId], 0L);
         }
         public string groupname
         {
@@ -134,7 +134,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             // The ad id comes from the second element of the row key rather than from a column; an
             // unconvertible value gives 0.
-            get => Prilarix.Common.MyConvert.ToLong((object)this.Key[1], 0L);
+            get => Prilarix.Common.MyConvert.ToLong(this.Key[1], 0L);
         }
         public int subchainstatuscolor
         {
@@ -211,7 +211,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                return CommonTypeManager.GetPauseDesc((object)this[CrownStyleEditor.Pause]);
+                return CommonTypeManager.GetPauseDesc(this[CrownStyleEditor.Pause]);
             }
         }
 
@@ -245,7 +245,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         table.WhereBuilder = ImageInfoList.OnLineUrl == url;
                         // The account id picks the table index, so the lookup only sees images
                         // stored for this row's account.
-                        string obj = ((object)table.ExecuteScalar(DBKeyHelper.GetTableIndex(this.accountid)))?.ToString();
+                        string obj = table.ExecuteScalar(DBKeyHelper.GetTableIndex(this.accountid))?.ToString();
                         return obj;
                     }
                     return value.ToString();

@@ -50,7 +50,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         /// <summary>
         /// Columns in this list get the "Black" style in their advanced-search filter entry.
         /// </summary>
-        private static List<string> ctrBold = new List<string> { ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).CTR.Name.ToLower(), ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).ITR.Name.ToLower(), ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).CAR.Name.ToLower(), ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).WSR.Name.ToLower() };
+        private static List<string> ctrBold = new List<string> { Sem.IdeaReportConvertStatis.CTR.Name.ToLower(), Sem.IdeaReportConvertStatis.ITR.Name.ToLower(), Sem.IdeaReportConvertStatis.CAR.Name.ToLower(), Sem.IdeaReportConvertStatis.WSR.Name.ToLower() };
         /// <summary>
         /// Static and shared by all instances. Every column build, including Refresh, clears it
         /// and adds its filters again.
@@ -826,7 +826,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     }
 
                     result.Add(index);
-                    DBKeyHelper.ReportStatis((TableReportConvertStatis)Sem.IdeaReportConvertStatis, index.Index);
+                    DBKeyHelper.ReportStatis(Sem.IdeaReportConvertStatis, index.Index);
                 }
 
                 // The sort is stored on the shared cache, not per index, so all accounts are

@@ -71,7 +71,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(10302), ec);
+                EditorLog.Error(GVAXKhmUFR(10302), ec);
             }
         }
 

@@ -43,7 +43,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(11102), ec);
+                EditorLog.Error(GVAXKhmUFR(11102), ec);
             }
         }
         #endregion
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(11034), ec);
+                EditorLog.Error(GVAXKhmUFR(11034), ec);
             }
         }
         #endregion
@@ -93,7 +93,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(11138), ec);
+                EditorLog.Error(GVAXKhmUFR(11138), ec);
             }
         }
         #endregion
@@ -114,7 +114,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(10242), ec);
+                EditorLog.Error(GVAXKhmUFR(10242), ec);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -215,7 +215,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(17970), ec);
+                EditorLog.Error(GVAXKhmUFR(17970), ec);
             }
         }
 
@@ -256,7 +256,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(10088), ec);
+                EditorLog.Error(GVAXKhmUFR(10088), ec);
             }
         }
 
@@ -296,7 +296,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(10642), ec);
+                EditorLog.Error(GVAXKhmUFR(10642), ec);
             }
 
 
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(18068), ec);
+                EditorLog.Error(GVAXKhmUFR(18068), ec);
             }
         }
 
@@ -352,7 +352,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ec)
             {
-                EditorLog.Error((object)GVAXKhmUFR(11034), ec);
+                EditorLog.Error(GVAXKhmUFR(11034), ec);
             }
         }
         #endregion

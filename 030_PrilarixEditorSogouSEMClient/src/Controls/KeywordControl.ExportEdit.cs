@@ -143,7 +143,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             #endregion
             #region --设置进度条
             string _title = "批量修改";
-            Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(_title, (ProgressRunEventHandler)null);
+            Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(_title, null);
             CustomProgress.Show(_Progress, _title, "批量修改", p =>
             {
                 var _Dic = GetSelectedModel();
@@ -196,7 +196,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             //按计划将记录分组 原计划->原单元->ID
             var _SourceDic = GetDataByparent(data.Indexs);
             string _title = "复制";
-            Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(_title, (ProgressRunEventHandler)null);
+            Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(_title, null);
             CustomProgress.Show(_Progress, _title, "复制", p =>
             {
                 // Every source keyword is pasted into every target group, so the progress total is

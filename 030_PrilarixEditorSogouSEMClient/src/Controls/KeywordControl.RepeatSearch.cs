@@ -306,7 +306,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             where = Prilarix.Data.V3.Sem.KeywordEditor.Repeat == newWhere;
                             where.And(Prilarix.Data.V3.Sem.KeywordEditor.Tag != 3);
                             where.And(Prilarix.Data.V3.Sem.KeywordEditor.RepeatTag != 0 &
-                                      Prilarix.Data.V3.Sem.KeywordEditor.RepeatTag != new Value((object)null));
+                                      Prilarix.Data.V3.Sem.KeywordEditor.RepeatTag != new Value(null));
                         }
                         else
                         {
@@ -400,7 +400,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                                 where = Prilarix.Data.V3.Sem.KeywordEditor.KeywordId == repeatWhere;
                                 where.And(Prilarix.Data.V3.Sem.KeywordEditor.Tag != 3);
                                 where.And(Prilarix.Data.V3.Sem.KeywordEditor.RepeatTag != 0 &
-                                          Prilarix.Data.V3.Sem.KeywordEditor.RepeatTag != new Value((object)null));
+                                          Prilarix.Data.V3.Sem.KeywordEditor.RepeatTag != new Value(null));
                             }
                         }
 

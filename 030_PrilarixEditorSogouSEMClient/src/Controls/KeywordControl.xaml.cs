@@ -365,15 +365,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				{
 					// Value 0 matches rows that carry a local status, or a repeat tag that is
 					// neither 0 nor null.
-					whereBuilder = KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != StringTable.Get(3010) & KeywordEditor.LocalStatus != new Prilarix.Data.V3.Value((object)null);
-					whereBuilder.Or(KeywordEditor.RepeatTag != (Prilarix.Data.V3.Value)0 & KeywordEditor.RepeatTag != new Prilarix.Data.V3.Value((object)null));
+					whereBuilder = KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != StringTable.Get(3010) & KeywordEditor.LocalStatus != new Prilarix.Data.V3.Value(null);
+					whereBuilder.Or(KeywordEditor.RepeatTag != (Prilarix.Data.V3.Value)0 & KeywordEditor.RepeatTag != new Prilarix.Data.V3.Value(null));
 				}
 				else
 				{
 					// Any other value takes the complement: the status is empty, null or the
 					// StringTable 3010 text, and the repeat tag is 0 or null.
-					whereBuilder = KeywordEditor.LocalStatus == "" | KeywordEditor.LocalStatus == StringTable.Get(3010) | KeywordEditor.LocalStatus == new Prilarix.Data.V3.Value((object)null);
-					whereBuilder.And(KeywordEditor.RepeatTag == (Prilarix.Data.V3.Value)0 | KeywordEditor.RepeatTag == new Prilarix.Data.V3.Value((object)null));
+					whereBuilder = KeywordEditor.LocalStatus == "" | KeywordEditor.LocalStatus == StringTable.Get(3010) | KeywordEditor.LocalStatus == new Prilarix.Data.V3.Value(null);
+					whereBuilder.And(KeywordEditor.RepeatTag == (Prilarix.Data.V3.Value)0 | KeywordEditor.RepeatTag == new Prilarix.Data.V3.Value(null));
 				}
 				return whereBuilder;
 			}

@@ -174,7 +174,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 {
                     try
                     {
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             try
                             {
@@ -186,7 +186,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             {
                                 "筛选间转化类型异常".LogError(ex);
                             }
-                        }));
+                        });
                     }
                     catch (Exception ex)
                     {

@@ -94,8 +94,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     maxCount = _maxCount;
                     InvokeHelper.Invoke(() =>
                     {
-                        JwLabelCount_Negative.Total = (int)_maxCount;
-                        JwLabelCount_ExNegative.Total = (int)_maxCount;
+                        JwLabelCount_Negative.Total = _maxCount;
+                        JwLabelCount_ExNegative.Total = _maxCount;
                     });
                 });
 

@@ -289,7 +289,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 {
                     return "--";
                 }
-                return RegionManager.ToRegionText((List<int>)list);
+                return RegionManager.ToRegionText(list);
             }
         }
 

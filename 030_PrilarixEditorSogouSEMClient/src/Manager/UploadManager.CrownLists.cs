@@ -124,7 +124,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 						// sent, 47 saved gives 3 more failures.
 						num2 += num3.Count - num4;
 						pro.Tag = num2;
-						pro.SetValue((double)num);
+						pro.SetValue(num);
 						pro.SetText(string.Format("成功变更{0}条,失败{1}条", num, num2));
 					}
 				}
@@ -261,7 +261,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 						}
 						BCommandHelper.IdeaAddUpload(list3, list4, ELocalMateriayType.CrownList, this._uploadDb);
 						pro.Tag = num2;
-						pro.SetValue((double)num);
+						pro.SetValue(num);
 						pro.SetText(string.Format("成功变更{0}条,失败{1}条", num, num2));
 					}
 				}
@@ -333,7 +333,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					num += num4;
 					num2 += num3.Count - num4;
 					pro.Tag = num2;
-					pro.SetValue((double)num);
+					pro.SetValue(num);
 					pro.SetText(string.Format("成功变更{0}条,失败{1}条", num, num2));
 					remaining -= num3.Count;
 				}
@@ -510,7 +510,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 							// only because each operation continues from the running value.
 							num += ((keyValuePair.Value != null) ? keyValuePair.Value.Count : 0);
 						}
-						job.SetTotalValue((double)num);
+						job.SetTotalValue(num);
 						List<long> items;
 						// Adds run before updates and updates before deletes; each shares the same
 						// progress and failure count.

@@ -1197,7 +1197,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                     return;
                 }
 
-                var tParam = (object[])aTaskQueueState.TaskParam;
+                var tParam = aTaskQueueState.TaskParam;
                 if (tParam is null)
                 {
                     return;

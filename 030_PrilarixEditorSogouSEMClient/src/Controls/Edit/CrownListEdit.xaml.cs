@@ -920,7 +920,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 if (obj == null || obj.TaskCancel || obj.TaskParam == null)
                     return;
 
-                List<string> SelectedData = (obj.TaskParam as object[])[0] as List<string>;
+                List<string> SelectedData = obj.TaskParam[0] as List<string>;
 
                 if (obj.TaskCancel)
                 {

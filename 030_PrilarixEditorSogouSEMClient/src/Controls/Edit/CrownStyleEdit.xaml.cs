@@ -668,7 +668,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 // A task cancelled by a newer load stops before it touches shared state.
                 if (state == null || state.TaskCancel || state.TaskParam == null)
                     return;
-                var adcrBcurls = (state.TaskParam as object[])[0] as List<string>;
+                var adcrBcurls = state.TaskParam[0] as List<string>;
                 if (state.TaskCancel)
                     return;
                 requestDatas.Clear();

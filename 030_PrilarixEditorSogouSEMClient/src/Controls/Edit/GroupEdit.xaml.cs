@@ -416,7 +416,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 				{
 					return;
 				}
-				List<string> objs = (((object[])a.TaskParam)[0]) as List<string>;
+				List<string> objs = (a.TaskParam[0]) as List<string>;
 
 				if (a.TaskCancel == true)
 				{

@@ -611,7 +611,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 // superseded in the meantime stops before it touches the selection.
                 if (state == null || state.TaskCancel) return;
                 if (state.TaskParam == null) return;
-                var obj = ((object[])state.TaskParam)[0] as List<string>;
+                var obj = state.TaskParam[0] as List<string>;
                 if (state.TaskCancel) return;
                 // The selected keys are cleared before the lock is taken, so EditCheck can see an
                 // empty list while a load is still running.

@@ -114,7 +114,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 if (!EditCheck()) { return; }
                 TextBox_Price.IsEnabled = false;
                 TextBox_Price.Text = _空;
-                Edit(KeywordEditor.Price, (int)0, IsAuto: false);
+                Edit(KeywordEditor.Price, 0, IsAuto: false);
             }
             catch (Exception ex) { log.Error("[KeywordEdit.CheckBox_IsGroupPrice_Checked]: ", ex); }
         }
@@ -523,7 +523,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
             try
             {
                 if (a == null || a.TaskCancel || a.TaskParam == null) { return; }
-                var aModel = ((object[])a.TaskParam)[0] as List<string>;
+                var aModel = a.TaskParam[0] as List<string>;
                 if (a.TaskCancel) { return; }
                 _EditKeys.Clear();
                 // A null multi flag with no keys means nothing is selected. The panel is cleared

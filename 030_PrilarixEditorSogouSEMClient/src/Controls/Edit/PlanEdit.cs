@@ -88,7 +88,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                     {
                         return;
                     }
-                    var obj = ((object[])x.TaskParam)[0] as List<string>;
+                    var obj = x.TaskParam[0] as List<string>;
                     if (x.TaskCancel)
                     {
                         return;
