@@ -142,13 +142,13 @@ namespace Prilarix.ExControl
                     // Null and the empty string both count as empty here, matching the "(包含空字符)"
                     // label that GetWhereSignFlag puts on IsNull.
                     case EFilterSign.IsNull:
-                        wb.And(column == new Prilarix.Data.V3.Value((object)null));
+                        wb.And(column == new Prilarix.Data.V3.Value(null));
                         wb.Or(column == "");
                         break;
                     // IsNotNull requires both conditions: the column is neither null nor an empty
                     // string.
                     case EFilterSign.IsNotNull:
-                        wb.And(column != new Prilarix.Data.V3.Value((object)null));
+                        wb.And(column != new Prilarix.Data.V3.Value(null));
                         wb.And(column != "");
                         break;
                 }
@@ -172,7 +172,7 @@ namespace Prilarix.ExControl
             MSearchTemplates loResult = new MSearchTemplates();
             try
             {
-                var loTemplates = AdvSearchTemplateConfigStore.Load(flagtype, (long)uid, null);
+                var loTemplates = AdvSearchTemplateConfigStore.Load(flagtype, uid, null);
                 if (loTemplates != null)
                 {
                     foreach (var item in loTemplates)

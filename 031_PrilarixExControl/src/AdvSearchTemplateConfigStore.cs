@@ -36,7 +36,7 @@ namespace Prilarix.ExControl
 					return dv;
 				}
 				MyIniFile myIniFile = new MyIniFile(path);
-				if ((object)myIniFile == null)
+				if (myIniFile == null)
 				{
 					return dv;
 				}
@@ -52,7 +52,7 @@ namespace Prilarix.ExControl
 			}
 			catch (Exception ex)
 			{
-				ApAZNWaLHRhsjivkdv.dFYZYb6sMpyC6CZCkH.AaaQ5LlIkc.Error((object)lIJvZlOcXmxgXTeKFo.psuwlliliSSAGlytKe.YqsJL1TmoN(7958), ex);
+				ApAZNWaLHRhsjivkdv.dFYZYb6sMpyC6CZCkH.AaaQ5LlIkc.Error(lIJvZlOcXmxgXTeKFo.psuwlliliSSAGlytKe.YqsJL1TmoN(7958), ex);
 				return dv;
 			}
 		}
@@ -69,7 +69,7 @@ namespace Prilarix.ExControl
 					return false;
 				}
 				MyIniFile myIniFile = new MyIniFile(path);
-				if ((object)myIniFile == null)
+				if (myIniFile == null)
 				{
 					return false;
 				}
@@ -82,7 +82,7 @@ namespace Prilarix.ExControl
 			}
 			catch (Exception ex)
 			{
-				ApAZNWaLHRhsjivkdv.dFYZYb6sMpyC6CZCkH.AaaQ5LlIkc.Error((object)lIJvZlOcXmxgXTeKFo.psuwlliliSSAGlytKe.YqsJL1TmoN(7988), ex);
+				ApAZNWaLHRhsjivkdv.dFYZYb6sMpyC6CZCkH.AaaQ5LlIkc.Error(lIJvZlOcXmxgXTeKFo.psuwlliliSSAGlytKe.YqsJL1TmoN(7988), ex);
 				return result;
 			}
 		}

@@ -138,9 +138,9 @@ namespace Prilarix.ExControl
 				if (item == null)
 					continue;
 
-				if (((MSearchColumnType)((JwComboBoxItem)item).Tag).Column == _Condition.Column)
+				if (((MSearchColumnType)item.Tag).Column == _Condition.Column)
 				{
-					selectedItem = (JwComboBoxItem)item;
+					selectedItem = item;
 					break;
 				}
 			}

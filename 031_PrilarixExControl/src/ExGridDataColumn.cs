@@ -459,7 +459,7 @@ namespace Prilarix.ExControl
 			}
 
 			// 创建模板（使用默认模板）
-			if ((Object)CustomTemplate == null)
+			if (CustomTemplate == null)
 			{
 				// Only builds the default template when none was supplied, and stores it in
 				// CustomTemplate, so a later call reuses that same template instead of building a

@@ -213,7 +213,7 @@ namespace Prilarix.ExControl
 
             // Callbacks can arrive off the UI thread, so the state and error-link visibility are
             // applied through InvokeHelper on the expander's dispatcher.
-            InvokeHelper.Invoke(JwHistoryTaskExpander_Default, (Action)(() =>
+            InvokeHelper.Invoke(JwHistoryTaskExpander_Default, () =>
             {
                 // The error-log link is shown only when the current progress writes a log, and
                 // stays hidden when no progress has been set.
@@ -223,15 +223,15 @@ namespace Prilarix.ExControl
                 }
 
                 JwHistoryTaskExpander_Default.State = progress.State;
-            }), "", 0);
+            }, "", 0);
         }
 
         private void Progress_ProgressCallback(ProgressNotice progress)
         {
-            InvokeHelper.Invoke(JwHistoryTaskExpander_Default, (Action)(() =>
+            InvokeHelper.Invoke(JwHistoryTaskExpander_Default, () =>
             {
                 JwHistoryTaskExpander_Default.State = progress.State;
-            }), "", 0);
+            }, "", 0);
 
             JwHistoryTaskExpander_Default.SetProgress(progress.ProgressValue, progress.ProgressTotal);
         }

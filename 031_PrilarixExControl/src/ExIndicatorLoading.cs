@@ -314,7 +314,7 @@ namespace Prilarix.ExControl
                 }
                 else
                 {
-                    num = ((double) aCurrentCount) / ((double) aMaxCount);
+                    num = aCurrentCount / ((double) aMaxCount);
                     num *= 100.0;
                     // Three decimals: 1 of 3 gives "33.333%", 3 of 3 gives "100.000%". A current
                     // above max gives over 100%.

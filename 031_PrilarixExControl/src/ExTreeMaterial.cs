@@ -99,13 +99,13 @@ namespace Prilarix.ExControl
             {
                 // A cancelled task, a missing parameter or an empty array does nothing, so a
                 // superseded request never clears the tree.
-                if (c == null || c.TaskParam == null || c.TaskCancel || ((Object[])c.TaskParam).Length == 0)
+                if (c == null || c.TaskParam == null || c.TaskCancel || c.TaskParam.Length == 0)
                 {
                     return;
                 }
                 // A token that cannot be converted becomes 0, which only matches if asyncToken is
                 // still 0, so such a request normally stops at its first check.
-                int currentToken = MyConvert.ToInt(((Object[])c.TaskParam)[0], 0);
+                int currentToken = MyConvert.ToInt(c.TaskParam[0], 0);
 
                 // 执行异步数据加载逻辑
                 this._AsyncSetDataSource(currentToken);

@@ -26,7 +26,7 @@ namespace Prilarix.ExControl
 		{
 			// Compares brush string forms, so any brush matching EnableBrush's string maps back to
 			// 1.
-			if (((object)(System.Windows.Media.Brush)value).ToString().Equals(ExSchedule.EnableBrush.ToString()))
+			if (((System.Windows.Media.Brush)value).ToString().Equals(ExSchedule.EnableBrush.ToString()))
 			{
 				return 1;
 			}

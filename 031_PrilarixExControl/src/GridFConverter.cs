@@ -26,7 +26,7 @@ namespace Prilarix.ExControl
 		{
 			// This maps ForegroundBrush, the colour Convert uses for values other than 1, back to
 			// 1.
-			if (((object)(System.Windows.Media.Brush)value).ToString().Equals(ExSchedule.ForegroundBrush.ToString()))
+			if (((System.Windows.Media.Brush)value).ToString().Equals(ExSchedule.ForegroundBrush.ToString()))
 			{
 				return 1;
 			}

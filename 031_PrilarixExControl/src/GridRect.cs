@@ -186,7 +186,7 @@ namespace Prilarix.ExControl
                         {
                             if (temp != bordercon && temp != gridcon1)
                             {
-                                Point startpoint = temp.TransformToVisual((Visual)this).Transform(new Point(0, 0));
+                                Point startpoint = temp.TransformToVisual(this).Transform(new Point(0, 0));
                                 Point endpoint = new Point(startpoint.X + temp.ActualWidth, startpoint.Y + temp.ActualHeight);
                                 Rect r1 = new Rect(startpoint, endpoint);
                                 Rect r2 = new Rect(dragStart, dragEnd);

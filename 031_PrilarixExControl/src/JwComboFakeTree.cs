@@ -276,7 +276,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.HeadControlProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.HeadControlProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -298,7 +298,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.ShowSelectAllProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.ShowSelectAllProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -320,7 +320,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.SelectAllRightControlProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.SelectAllRightControlProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -347,7 +347,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.SelectAllTextProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.SelectAllTextProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -373,7 +373,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.ShowSearchProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.ShowSearchProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -398,7 +398,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.SearchUniqueProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.SearchUniqueProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -420,7 +420,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.SearchWatermarkProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.SearchWatermarkProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -442,7 +442,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.SearchRecordProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.SearchRecordProperty, e.NewValue);
             }
             catch (Exception ex)
             {
@@ -464,7 +464,7 @@ namespace Prilarix.ExControl
             try
             {
                 JwComboFakeTree 测试键对选择 = c as JwComboFakeTree;
-                (测试键对选择.ReturnFakeTree() as DependencyObject).SetValue(JwTreeViewV2.SearchLevelProperty, e.NewValue);
+                测试键对选择.ReturnFakeTree().SetValue(JwTreeViewV2.SearchLevelProperty, e.NewValue);
             }
             catch (Exception ex)
             {

@@ -41,7 +41,7 @@ namespace Prilarix.ExControl
                         {
                             ColumnTableName = cond.Column.ToTableString(),
                             FilterSign = (int)cond.Filter.FilterSign,
-                            ValueList = (List<object>)cond.Filter.ValueList,
+                            ValueList = cond.Filter.ValueList,
                         };
                         this.Filters.Add(item);
                     }

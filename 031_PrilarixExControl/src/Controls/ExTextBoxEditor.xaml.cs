@@ -193,7 +193,7 @@ namespace Prilarix.ExControl.Controls
             // This reads and writes the inner text box directly rather than through
             // GetValue/SetValue on TextProperty, so this accessor and the registered property are
             // separate paths.
-            get { return (String)MyTextBox.Text; }
+            get { return MyTextBox.Text; }
             set { MyTextBox.Text = value; }
         }
         
