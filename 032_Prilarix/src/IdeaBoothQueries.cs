@@ -29,15 +29,15 @@ internal class IdeaBoothQueries
 		return new Prilarix.Data.V3.Parameter[7]
 		{
 
-			Tag.Id == (string)item[((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId],
+			Tag.Id == (string)item[SEMSeniorPopularBoothEditor.IdeaId],
 
 			Tag.DataTypes == 35,
 
 			Tag.Tags == (int)tagType,
 
-			Tag.LocalStatus == (string)item[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus],
+			Tag.LocalStatus == (string)item[SEMSeniorPopularBoothEditor.LocalStatus],
 
-			Tag.RepeatStatus == (string)item[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).Repeat],
+			Tag.RepeatStatus == (string)item[SEMSeniorPopularBoothEditor.Repeat],
 
 			Tag.GroupID == (string)item[IdeaList.GroupId],
 
@@ -54,7 +54,7 @@ internal class IdeaBoothQueries
 		command.InnerJoin(IdeaList, new ColumnPair[1]
 		{
 
-			new ColumnPair(((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId, IdeaList.IdeaId)
+			new ColumnPair(SEMSeniorPopularBoothEditor.IdeaId, IdeaList.IdeaId)
 		});
 		return command;
 	}
@@ -70,13 +70,13 @@ internal class IdeaBoothQueries
 			((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).EditorTag == 3
 		});
 		// A list as the right-hand operand builds a set match on IdeaId.
-		command.WhereBuilder = ((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == ideaIds.ToArray();
+		command.WhereBuilder = SEMSeniorPopularBoothEditor.IdeaId == ideaIds.ToArray();
 		return command.ExecuteNonQuery(dbIndex);
 	}
 
 	public static int DeleteBoothsByIds(DBIndex dbIndex, List<long> ideaIds)
 	{
-		return SEMSeniorPopularBoothEditor.Delete(((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == ideaIds.ToArray()).ExecuteNonQuery(dbIndex);
+		return SEMSeniorPopularBoothEditor.Delete(SEMSeniorPopularBoothEditor.IdeaId == ideaIds.ToArray()).ExecuteNonQuery(dbIndex);
 	}
 
 	/// <summary>
@@ -108,7 +108,7 @@ internal class IdeaBoothQueries
 			// other key in the dictionary is ignored.
 			overrideFields = aOverrideFields.ToDictionary((KeyValuePair<SqlColumn, object> pair) => pair.Key.Column, (KeyValuePair<SqlColumn, object> pair) => pair.Value);
 		}
-		string localStatus = (string)aDataReaderItem[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus];
+		string localStatus = (string)aDataReaderItem[SEMSeniorPopularBoothEditor.LocalStatus];
 		// A non-null argument wins, including an empty string. Null keeps the row's own
 		// LocalStatus.
 		if (aLocalStatus != null)
@@ -185,8 +185,8 @@ internal class IdeaBoothQueries
 	{
 		// Pause and State fall back to 0 when the text does not parse. The ToString calls throw on
 		// a null cell, but a database null object does not.
-		Command command = SEMSeniorPopularBoothEditor.Update(SEMSeniorPopularBoothEditor.Title == item[SEMSeniorPopularBooth.Title].ToString(), SEMSeniorPopularBoothEditor.Showurl == item[SEMSeniorPopularBooth.Showurl].ToString(), SEMSeniorPopularBoothEditor.Targeturl == item[SEMSeniorPopularBooth.Targeturl].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_1 == item[SEMSeniorPopularBooth.Subpathh1_1].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_1 == item[SEMSeniorPopularBooth.Subpathtext_1].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_1 == item[SEMSeniorPopularBooth.Subpathurl_1].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_2 == item[SEMSeniorPopularBooth.Subpathh1_2].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_2 == item[SEMSeniorPopularBooth.Subpathtext_2].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_2 == item[SEMSeniorPopularBooth.Subpathurl_2].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_3 == item[SEMSeniorPopularBooth.Subpathh1_3].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_3 == item[SEMSeniorPopularBooth.Subpathtext_3].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_3 == item[SEMSeniorPopularBooth.Subpathurl_3].ToString(), SEMSeniorPopularBoothEditor.Pic1img == item[SEMSeniorPopularBooth.Pic1img].ToString(), SEMSeniorPopularBoothEditor.Pic2img == item[SEMSeniorPopularBooth.Pic2img].ToString(), SEMSeniorPopularBoothEditor.Pic3img == item[SEMSeniorPopularBooth.Pic3img].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).ImageLibRelations == item[((SEMSeniorTable)SEMSeniorPopularBooth).ImageLibRelations].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).AppLibRelations == item[((SEMSeniorTable)SEMSeniorPopularBooth).AppLibRelations].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).PhoneLibRelation == item[((SEMSeniorTable)SEMSeniorPopularBooth).PhoneLibRelation].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).NegativeReason == item[((SEMSeniorTable)SEMSeniorPopularBooth).NegativeReason].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).Pause == MyConvert.ToShort((string)item[((SEMSeniorTable)SEMSeniorPopularBooth).Pause], (short)0), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).UpdateTime == MyConvert.ToDateTime((string)item[((SEMSeniorTable)SEMSeniorPopularBooth).UpdateTime]), ((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).EditorTag == 0, ((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus == "", ((SEMSeniorTable)SEMSeniorPopularBoothEditor).State == MyConvert.ToShort((string)item[((SEMSeniorTable)SEMSeniorPopularBooth).State], (short)0));
-		command.WhereBuilder = ((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == ideaId;
+		Command command = SEMSeniorPopularBoothEditor.Update(SEMSeniorPopularBoothEditor.Title == item[SEMSeniorPopularBooth.Title].ToString(), SEMSeniorPopularBoothEditor.Showurl == item[SEMSeniorPopularBooth.Showurl].ToString(), SEMSeniorPopularBoothEditor.Targeturl == item[SEMSeniorPopularBooth.Targeturl].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_1 == item[SEMSeniorPopularBooth.Subpathh1_1].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_1 == item[SEMSeniorPopularBooth.Subpathtext_1].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_1 == item[SEMSeniorPopularBooth.Subpathurl_1].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_2 == item[SEMSeniorPopularBooth.Subpathh1_2].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_2 == item[SEMSeniorPopularBooth.Subpathtext_2].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_2 == item[SEMSeniorPopularBooth.Subpathurl_2].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_3 == item[SEMSeniorPopularBooth.Subpathh1_3].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_3 == item[SEMSeniorPopularBooth.Subpathtext_3].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_3 == item[SEMSeniorPopularBooth.Subpathurl_3].ToString(), SEMSeniorPopularBoothEditor.Pic1img == item[SEMSeniorPopularBooth.Pic1img].ToString(), SEMSeniorPopularBoothEditor.Pic2img == item[SEMSeniorPopularBooth.Pic2img].ToString(), SEMSeniorPopularBoothEditor.Pic3img == item[SEMSeniorPopularBooth.Pic3img].ToString(), SEMSeniorPopularBoothEditor.ImageLibRelations == item[SEMSeniorPopularBooth.ImageLibRelations].ToString(), SEMSeniorPopularBoothEditor.AppLibRelations == item[SEMSeniorPopularBooth.AppLibRelations].ToString(), SEMSeniorPopularBoothEditor.PhoneLibRelation == item[SEMSeniorPopularBooth.PhoneLibRelation].ToString(), SEMSeniorPopularBoothEditor.NegativeReason == item[SEMSeniorPopularBooth.NegativeReason].ToString(), SEMSeniorPopularBoothEditor.Pause == MyConvert.ToShort((string)item[SEMSeniorPopularBooth.Pause], 0), SEMSeniorPopularBoothEditor.UpdateTime == MyConvert.ToDateTime((string)item[SEMSeniorPopularBooth.UpdateTime]), SEMSeniorPopularBoothEditor.EditorTag == 0, SEMSeniorPopularBoothEditor.LocalStatus == "", SEMSeniorPopularBoothEditor.State == MyConvert.ToShort((string)item[SEMSeniorPopularBooth.State], 0));
+		command.WhereBuilder = SEMSeniorPopularBoothEditor.IdeaId == ideaId;
 		return command;
 	}
 
@@ -196,8 +196,8 @@ internal class IdeaBoothQueries
 	/// </summary>
 	public static int UpdateBoothFromReader(DBIndex dbIndex, DataReaderItem item, long ideaId)
 	{
-		Command command = SEMSeniorPopularBoothEditor.Update(SEMSeniorPopularBoothEditor.Title == item[SEMSeniorPopularBooth.Title].ToString(), SEMSeniorPopularBoothEditor.Showurl == item[SEMSeniorPopularBooth.Showurl].ToString(), SEMSeniorPopularBoothEditor.Targeturl == item[SEMSeniorPopularBooth.Targeturl].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_1 == item[SEMSeniorPopularBooth.Subpathh1_1].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_1 == item[SEMSeniorPopularBooth.Subpathtext_1].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_1 == item[SEMSeniorPopularBooth.Subpathurl_1].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_2 == item[SEMSeniorPopularBooth.Subpathh1_2].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_2 == item[SEMSeniorPopularBooth.Subpathtext_2].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_2 == item[SEMSeniorPopularBooth.Subpathurl_2].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_3 == item[SEMSeniorPopularBooth.Subpathh1_3].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_3 == item[SEMSeniorPopularBooth.Subpathtext_3].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_3 == item[SEMSeniorPopularBooth.Subpathurl_3].ToString(), SEMSeniorPopularBoothEditor.Pic1img == item[SEMSeniorPopularBooth.Pic1img].ToString(), SEMSeniorPopularBoothEditor.Pic2img == item[SEMSeniorPopularBooth.Pic2img].ToString(), SEMSeniorPopularBoothEditor.Pic3img == item[SEMSeniorPopularBooth.Pic3img].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).ImageLibRelations == item[((SEMSeniorTable)SEMSeniorPopularBooth).ImageLibRelations].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).AppLibRelations == item[((SEMSeniorTable)SEMSeniorPopularBooth).AppLibRelations].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).PhoneLibRelation == item[((SEMSeniorTable)SEMSeniorPopularBooth).PhoneLibRelation].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).NegativeReason == item[((SEMSeniorTable)SEMSeniorPopularBooth).NegativeReason].ToString(), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).Pause == MyConvert.ToShort((string)item[((SEMSeniorTable)SEMSeniorPopularBooth).Pause], (short)0), ((SEMSeniorTable)SEMSeniorPopularBoothEditor).UpdateTime == MyConvert.ToDateTime((string)item[((SEMSeniorTable)SEMSeniorPopularBooth).UpdateTime]), ((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).EditorTag == 0, ((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus == "", ((SEMSeniorTable)SEMSeniorPopularBoothEditor).State == MyConvert.ToShort((string)item[((SEMSeniorTable)SEMSeniorPopularBooth).State], (short)0));
-		command.WhereBuilder = ((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == ideaId;
+		Command command = SEMSeniorPopularBoothEditor.Update(SEMSeniorPopularBoothEditor.Title == item[SEMSeniorPopularBooth.Title].ToString(), SEMSeniorPopularBoothEditor.Showurl == item[SEMSeniorPopularBooth.Showurl].ToString(), SEMSeniorPopularBoothEditor.Targeturl == item[SEMSeniorPopularBooth.Targeturl].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_1 == item[SEMSeniorPopularBooth.Subpathh1_1].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_1 == item[SEMSeniorPopularBooth.Subpathtext_1].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_1 == item[SEMSeniorPopularBooth.Subpathurl_1].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_2 == item[SEMSeniorPopularBooth.Subpathh1_2].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_2 == item[SEMSeniorPopularBooth.Subpathtext_2].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_2 == item[SEMSeniorPopularBooth.Subpathurl_2].ToString(), SEMSeniorPopularBoothEditor.Subpathh1_3 == item[SEMSeniorPopularBooth.Subpathh1_3].ToString(), SEMSeniorPopularBoothEditor.Subpathtext_3 == item[SEMSeniorPopularBooth.Subpathtext_3].ToString(), SEMSeniorPopularBoothEditor.Subpathurl_3 == item[SEMSeniorPopularBooth.Subpathurl_3].ToString(), SEMSeniorPopularBoothEditor.Pic1img == item[SEMSeniorPopularBooth.Pic1img].ToString(), SEMSeniorPopularBoothEditor.Pic2img == item[SEMSeniorPopularBooth.Pic2img].ToString(), SEMSeniorPopularBoothEditor.Pic3img == item[SEMSeniorPopularBooth.Pic3img].ToString(), SEMSeniorPopularBoothEditor.ImageLibRelations == item[SEMSeniorPopularBooth.ImageLibRelations].ToString(), SEMSeniorPopularBoothEditor.AppLibRelations == item[SEMSeniorPopularBooth.AppLibRelations].ToString(), SEMSeniorPopularBoothEditor.PhoneLibRelation == item[SEMSeniorPopularBooth.PhoneLibRelation].ToString(), SEMSeniorPopularBoothEditor.NegativeReason == item[SEMSeniorPopularBooth.NegativeReason].ToString(), SEMSeniorPopularBoothEditor.Pause == MyConvert.ToShort((string)item[SEMSeniorPopularBooth.Pause], 0), SEMSeniorPopularBoothEditor.UpdateTime == MyConvert.ToDateTime((string)item[SEMSeniorPopularBooth.UpdateTime]), SEMSeniorPopularBoothEditor.EditorTag == 0, SEMSeniorPopularBoothEditor.LocalStatus == "", SEMSeniorPopularBoothEditor.State == MyConvert.ToShort((string)item[SEMSeniorPopularBooth.State], 0));
+		command.WhereBuilder = SEMSeniorPopularBoothEditor.IdeaId == ideaId;
 		return command.ExecuteNonQuery(dbIndex);
 	}
 
@@ -239,7 +239,7 @@ internal class IdeaBoothQueries
 	/// </summary>
 	public static Prilarix.Data.V3.Parameter[] BuildBoothParametersById(DBIndex dbIndex, long sourceIdeaId, long targetIdeaId)
 	{
-		return BuildBoothParameters(SelectReader(dbIndex, null, ((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == sourceIdeaId).Read().ToArray().First(), targetIdeaId, null, null);
+		return BuildBoothParameters(SelectReader(dbIndex, null, SEMSeniorPopularBoothEditor.IdeaId == sourceIdeaId).Read().ToArray().First(), targetIdeaId, null, null);
 	}
 
 	/// <summary>
@@ -284,7 +284,7 @@ internal class IdeaBoothQueries
 	public static Command CreateUpdateById(long ideaId, ParameterArray parameters)
 	{
 		Command command = SEMSeniorPopularBoothEditor.Update(parameters.ToArray());
-		command.WhereBuilder = ((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == ideaId;
+		command.WhereBuilder = SEMSeniorPopularBoothEditor.IdeaId == ideaId;
 		return command;
 	}
 
@@ -306,11 +306,11 @@ internal class IdeaBoothQueries
 		// The selected columns are matched to the insert columns by position only.
 		// Column.ToValue(0) fills EditorTag, and IdeaList.TemplateId fills StyleType. Adding or
 		// moving a column in one list means changing the other list the same way.
-		Command command = IdeaList.Select(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorPopularBooth).Pause, ((SEMSeniorTable)SEMSeniorPopularBooth).State, ((SEMSeniorTable)SEMSeniorPopularBooth).UpdateTime, ((SEMSeniorTable)SEMSeniorPopularBooth).ImageLibRelations, ((SEMSeniorTable)SEMSeniorPopularBooth).AppLibRelations, ((SEMSeniorTable)SEMSeniorPopularBooth).PhoneLibRelation, ((SEMSeniorTable)SEMSeniorPopularBooth).NegativeReason, Column.ToValue(0), SEMSeniorPopularBooth.Title, SEMSeniorPopularBooth.Pic1img, SEMSeniorPopularBooth.Subpathh1_1, SEMSeniorPopularBooth.Subpathtext_1, SEMSeniorPopularBooth.Subpathurl_1, SEMSeniorPopularBooth.Pic2img, SEMSeniorPopularBooth.Subpathh1_2, SEMSeniorPopularBooth.Subpathtext_2, SEMSeniorPopularBooth.Subpathurl_2, SEMSeniorPopularBooth.Pic3img, SEMSeniorPopularBooth.Subpathh1_3, SEMSeniorPopularBooth.Subpathtext_3, SEMSeniorPopularBooth.Subpathurl_3, SEMSeniorPopularBooth.Showurl, SEMSeniorPopularBooth.Targeturl, ((SEMSeniorTable)SEMSeniorPopularBooth).ShowMode, IdeaList.TemplateId);
+		Command command = IdeaList.Select(IdeaList.IdeaId, SEMSeniorPopularBooth.Pause, SEMSeniorPopularBooth.State, SEMSeniorPopularBooth.UpdateTime, SEMSeniorPopularBooth.ImageLibRelations, SEMSeniorPopularBooth.AppLibRelations, SEMSeniorPopularBooth.PhoneLibRelation, SEMSeniorPopularBooth.NegativeReason, Column.ToValue(0), SEMSeniorPopularBooth.Title, SEMSeniorPopularBooth.Pic1img, SEMSeniorPopularBooth.Subpathh1_1, SEMSeniorPopularBooth.Subpathtext_1, SEMSeniorPopularBooth.Subpathurl_1, SEMSeniorPopularBooth.Pic2img, SEMSeniorPopularBooth.Subpathh1_2, SEMSeniorPopularBooth.Subpathtext_2, SEMSeniorPopularBooth.Subpathurl_2, SEMSeniorPopularBooth.Pic3img, SEMSeniorPopularBooth.Subpathh1_3, SEMSeniorPopularBooth.Subpathtext_3, SEMSeniorPopularBooth.Subpathurl_3, SEMSeniorPopularBooth.Showurl, SEMSeniorPopularBooth.Targeturl, SEMSeniorPopularBooth.ShowMode, IdeaList.TemplateId);
 		command.InnerJoin(IdeaList, SEMSeniorPopularBooth, new ColumnPair[1]
 		{
 
-			new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorPopularBooth).IdeaId)
+			new ColumnPair(IdeaList.IdeaId, SEMSeniorPopularBooth.IdeaId)
 		});
 		// An empty array leaves the select unfiltered, so every joined creative is copied.
 		if (ideaIds.Length != 0)

@@ -191,7 +191,7 @@ namespace AppDetailData
             // The cast to object forces a plain reference null check. WhereBuilder's overloaded ==
             // would otherwise be used, and it builds conditions. When where is null, no condition
             // is set, so every row in the table is updated.
-            if ((object)where != null)
+            if (where != null)
             {
                 commandUpdate.WhereBuilder = where;
             }
@@ -203,7 +203,7 @@ namespace AppDetailData
             Command command = ComponentAndroidAppDetailEditor.Select(columns);
             // The cast to object is a plain reference check, as in UpdateWhere. With a null where,
             // the reader covers the whole table.
-            if ((object)where != null)
+            if (where != null)
             {
                 command.WhereBuilder = where;
             }

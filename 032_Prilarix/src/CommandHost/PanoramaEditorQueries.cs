@@ -167,7 +167,7 @@ namespace CommandHost
                        SEMSeniorPanoramaEditor.UpdateTime == MyConvert.ToDateTime((string)item[SEMSeniorPanorama.UpdateTime]),
                        SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Default,
                        SEMSeniorPanoramaEditor.LocalStatus == "",
-                       SEMSeniorPanoramaEditor.State == MyConvert.ToShort((string)item[SEMSeniorPanorama.State], (short)0));
+                       SEMSeniorPanoramaEditor.State == MyConvert.ToShort((string)item[SEMSeniorPanorama.State], 0));
 
             t.WhereBuilder = SEMSeniorPanoramaEditor.IdeaId == aNode;
             return t;
@@ -192,7 +192,7 @@ namespace CommandHost
                        SEMSeniorPanoramaEditor.UpdateTime == MyConvert.ToDateTime((string)item[SEMSeniorPanorama.UpdateTime]),
                        SEMSeniorPanoramaEditor.EditorTag == (long)Prilarix.HuiChuan.ETagType.Default,
                        SEMSeniorPanoramaEditor.LocalStatus == "",
-                       SEMSeniorPanoramaEditor.State == MyConvert.ToShort((string)item[SEMSeniorPanorama.State], (short)0)
+                       SEMSeniorPanoramaEditor.State == MyConvert.ToShort((string)item[SEMSeniorPanorama.State], 0)
 
             );
 
@@ -335,7 +335,7 @@ namespace CommandHost
             {
                 // Each id is wrapped as a Value so the array becomes an IN-style list; an id
                 // missing from either joined table yields no row because of the inner join.
-                selectQuery.WhereBuilder = IdeaList.IdeaId == aIdeaIds.Select(id => new Value((object)id)).ToArray();
+                selectQuery.WhereBuilder = IdeaList.IdeaId == aIdeaIds.Select(id => new Value(id)).ToArray();
             }
 
             // Target columns pair with the select list by position: the constant 0 selects into

@@ -148,8 +148,8 @@ namespace ComponentData
 				ComponentIosAppEditor.Appdownloadurl == (string)dataReaderItem[ComponentIosApp.Appdownloadurl],
 				ComponentIosAppEditor.MaterialLibRelations == (string)dataReaderItem[ComponentIosApp.MaterialLibRelations],
 				ComponentIosAppEditor.NegativeReason == (string)dataReaderItem[ComponentIosApp.NegativeReason],
-				ComponentIosAppEditor.Pause == MyConvert.ToShort((string)dataReaderItem[ComponentIosApp.Pause], (short)0),
-				ComponentIosAppEditor.Status == MyConvert.ToShort((string)dataReaderItem[ComponentIosApp.Status], (short)0),
+				ComponentIosAppEditor.Pause == MyConvert.ToShort((string)dataReaderItem[ComponentIosApp.Pause], 0),
+				ComponentIosAppEditor.Status == MyConvert.ToShort((string)dataReaderItem[ComponentIosApp.Status], 0),
 				ComponentIosAppEditor.EditorTag == 0,
 				ComponentIosAppEditor.LocalStatus == ""
 			});
@@ -169,7 +169,7 @@ namespace ComponentData
 			{
 				command.Parameters = aParameters;
 			}
-			if ((object)where != null)
+			if (where != null)
 			{
 				command.WhereBuilder = where;
 			}
@@ -183,7 +183,7 @@ namespace ComponentData
 		public static DataReader SelectComponents(DBIndex connection, SqlColumn[] columns, WhereBuilder where = null)
 		{
 			Command command = ComponentIosAppEditor.Select(columns);
-			if ((object)where != null)
+			if (where != null)
 			{
 				command.WhereBuilder = where;
 			}

@@ -163,7 +163,7 @@ namespace ComponentData2
 			{
 				command.Parameters = parameters;
 			}
-			if ((object)where != null)
+			if (where != null)
 			{
 				command.WhereBuilder = where;
 			}
@@ -173,7 +173,7 @@ namespace ComponentData2
 		public static DataReader SelectComponents(DBIndex db, SqlColumn[] columns, WhereBuilder where = null)
 		{
 			Command command = ComponentAndroidAppEditor.Select(columns);
-			if ((object)where != null)
+			if (where != null)
 			{
 				command.WhereBuilder = where;
 			}

@@ -169,8 +169,8 @@ ComponentIosAppDetailEditor.Apppic == (string)aCompRDI[ComponentIosAppDetail.App
 ComponentIosAppDetailEditor.Appdownloadurl == (string)aCompRDI[ComponentIosAppDetail.Appdownloadurl],
 ComponentIosAppDetailEditor.MaterialLibRelations == (string)aCompRDI[ComponentIosAppDetail.MaterialLibRelations],
 ComponentIosAppDetailEditor.NegativeReason == (string)aCompRDI[ComponentIosAppDetail.NegativeReason],
-              ComponentIosAppDetailEditor.Pause == MyConvert.ToShort((string)aCompRDI[ComponentIosAppDetail.Pause], (short)0),
-            ComponentIosAppDetailEditor.Status == MyConvert.ToShort((string)aCompRDI[ComponentIosAppDetail.Status], (short)0),
+              ComponentIosAppDetailEditor.Pause == MyConvert.ToShort((string)aCompRDI[ComponentIosAppDetail.Pause], 0),
+            ComponentIosAppDetailEditor.Status == MyConvert.ToShort((string)aCompRDI[ComponentIosAppDetail.Status], 0),
   ComponentIosAppDetailEditor.EditorTag == 0,
   ComponentIosAppDetailEditor.LocalStatus == "",
             });
@@ -194,7 +194,7 @@ ComponentIosAppDetailEditor.NegativeReason == (string)aCompRDI[ComponentIosAppDe
                 cmd.Parameters = aParameters;
             }
 
-            if ((object)aWhere != null)
+            if (aWhere != null)
             {
                 cmd.WhereBuilder = aWhere;
             }
@@ -210,7 +210,7 @@ ComponentIosAppDetailEditor.NegativeReason == (string)aCompRDI[ComponentIosAppDe
         {
 
             Command cmd = ComponentIosAppDetailEditor.Select(aCols);
-            if ((object)aWhere != null)
+            if (aWhere != null)
                 cmd.WhereBuilder = aWhere;
 
             return cmd.ExecuteDataReader(aDBIndex);

@@ -209,7 +209,7 @@ namespace ComponentEditor
                 ComponentSinglePicEditor.Repeat == (string)dr[ComponentSinglePicEditor.Repeat],
                 ComponentSinglePicEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Add,
                 ComponentSinglePicEditor.Status == (int)Prilarix.HuiChuan.Common.EComponentStatus.Enable,
-                ComponentSinglePicEditor.LocalStatus == (string)localStatus
+                ComponentSinglePicEditor.LocalStatus == localStatus
             };
 
             return parameters;

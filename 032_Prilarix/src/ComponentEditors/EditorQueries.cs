@@ -94,8 +94,8 @@ namespace ComponentEditors {
                         Tables.ComponentGoodsCardEditor.Image_id_picture_1 == (string)aDataReaderItem[Tables.ComponentGoodsCard.Image_id_picture_1], //图片id
 
                         Tables.ComponentGoodsCardEditor.NegativeReason == (string)aDataReaderItem[Tables.ComponentGoodsCard.NegativeReason], //负面理由
-                        Tables.ComponentGoodsCardEditor.Pause == MyConvert.ToShort((string)aDataReaderItem[Tables.ComponentGoodsCard.Pause], (short)0), //暂停下载
-                        Tables.ComponentGoodsCardEditor.Status == MyConvert.ToShort((string)aDataReaderItem[Tables.ComponentGoodsCard.Status], (short)0), //状态
+                        Tables.ComponentGoodsCardEditor.Pause == MyConvert.ToShort((string)aDataReaderItem[Tables.ComponentGoodsCard.Pause], 0), //暂停下载
+                        Tables.ComponentGoodsCardEditor.Status == MyConvert.ToShort((string)aDataReaderItem[Tables.ComponentGoodsCard.Status], 0), //状态
                         Tables.ComponentGoodsCardEditor.EditorTag == 0, //编辑器标记
                         Tables.ComponentGoodsCardEditor.LocalStatus == string.Empty
             });

@@ -129,8 +129,8 @@ namespace ComponentFormData
                 HuiChuan.ComponentFormEditor.FormContent3 == ((string)item[HuiChuan.ComponentForm.FormContent3]),
                 HuiChuan.ComponentFormEditor.ButtonText == ((string)item[HuiChuan.ComponentForm.ButtonText]),
                 HuiChuan.ComponentFormEditor.NegativeReason == ((string)item[HuiChuan.ComponentForm.NegativeReason]),
-                HuiChuan.ComponentFormEditor.Pause == MyConvert.ToShort((string)item[HuiChuan.ComponentForm.Pause], (short)0),
-                HuiChuan.ComponentFormEditor.Status == MyConvert.ToShort((string)item[HuiChuan.ComponentForm.Status], (short)0),
+                HuiChuan.ComponentFormEditor.Pause == MyConvert.ToShort((string)item[HuiChuan.ComponentForm.Pause], 0),
+                HuiChuan.ComponentFormEditor.Status == MyConvert.ToShort((string)item[HuiChuan.ComponentForm.Status], 0),
                 HuiChuan.ComponentFormEditor.EditorTag == 0,
                 HuiChuan.ComponentFormEditor.LocalStatus == ""
             });

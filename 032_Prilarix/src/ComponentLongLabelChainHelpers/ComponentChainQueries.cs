@@ -133,8 +133,8 @@ namespace ComponentLongLabelChainHelpers
                , ComponentLongLabelChainEditor.Text_text_2 == (string)Reader[ComponentLongLabelChain.Text_text_2]
                , ComponentLongLabelChainEditor.Url_link_1 == (string)Reader[ComponentLongLabelChain.Url_link_1]
                , ComponentLongLabelChainEditor.NegativeReason == (string)Reader[ComponentLongLabelChain.NegativeReason]
-               , ComponentLongLabelChainEditor.Pause == Prilarix.Common.MyConvert.ToShort((string)Reader[ComponentLongLabelChain.Pause], (short)0)
-               , ComponentLongLabelChainEditor.Status == Prilarix.Common.MyConvert.ToShort((string)Reader[ComponentLongLabelChain.Status], (short)0)
+               , ComponentLongLabelChainEditor.Pause == Prilarix.Common.MyConvert.ToShort((string)Reader[ComponentLongLabelChain.Pause], 0)
+               , ComponentLongLabelChainEditor.Status == Prilarix.Common.MyConvert.ToShort((string)Reader[ComponentLongLabelChain.Status], 0)
                , ComponentLongLabelChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default
                , ComponentLongLabelChainEditor.LocalStatus == ""
                );

@@ -108,7 +108,7 @@ namespace ComponentSearchData
             // New rows always start with EditorTag set to 版本状态 and Status set to 已投放, whatever the
             // source row holds. Only LocalStatus can be overridden by the caller.
             return new Parameter[] {
-                ComponentSearchBigPicEditor.ComponentID == (long)componentId,
+                ComponentSearchBigPicEditor.ComponentID == componentId,
                 ComponentSearchBigPicEditor.ImageUrl == (string)data[ComponentSearchBigPicEditor.ImageUrl],
                 ComponentSearchBigPicEditor.ComponentBindings == (string)data[ComponentSearchBigPicEditor.ComponentBindings],
                 ComponentSearchBigPicEditor.ComponentLevel == (string)data[ComponentSearchBigPicEditor.ComponentLevel],
@@ -139,7 +139,7 @@ namespace ComponentSearchData
                 ComponentSearchBigPicEditor.Status == (int)MyConvert.ToShort((string)data[ComponentSearchBigPic.Status], 0)
             );
             // Without this condition the update would apply to every row in the editor table.
-            aCommand.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == (long)componentId;
+            aCommand.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == componentId;
             return aCommand.ExecuteNonQuery(aDB);
         }
 
@@ -164,7 +164,7 @@ namespace ComponentSearchData
             );
             // The command is only built here. The caller runs it, which allows it to be grouped
             // with other commands.
-            aCommand.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == (long)componentID;
+            aCommand.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == componentID;
             return aCommand;
         }
 

@@ -296,7 +296,7 @@ namespace DataAccess
 			// joined idea, not none.
 			if (aFilterIdeaIds.Length != 0)
 			{
-				obj.WhereBuilder = (global::Prilarix.Data.V3.WhereBuilder)(global::Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId == aFilterIdeaIds.Select(ideaId => new global::Prilarix.Data.V3.Value((object)ideaId))
+				obj.WhereBuilder = (global::Prilarix.Data.V3.WhereBuilder)(global::Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId == aFilterIdeaIds.Select(ideaId => new global::Prilarix.Data.V3.Value(ideaId))
 					.ToArray());
 			}
 			// The insert takes its rows from the select built above. Nothing runs here; the caller

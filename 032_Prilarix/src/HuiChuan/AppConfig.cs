@@ -319,7 +319,7 @@ namespace Prilarix.HuiChuan
                 });
             // A failed request returns false without caching, so the next call queries the
             // platform again.
-            if (result.header.status != (ResultStatus)0)
+            if (result.header.status != 0)
             {
                 AppLogger.Logger.Error("白名单" + MyJson.SerializeObject(result, ""));
                 return false;

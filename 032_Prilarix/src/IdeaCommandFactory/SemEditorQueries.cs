@@ -248,7 +248,7 @@ namespace IdeaCommandFactory
             // When whereBuilder is null no filter is set, so the update reaches every row of the
             // editor table. The object cast compares references and avoids any overloaded == on
             // WhereBuilder.
-            if ((object)whereBuilder != null)
+            if (whereBuilder != null)
                 tempCmd.WhereBuilder = whereBuilder;
             tempCmd.ExecuteNonQuery(dbIndex);
         }
@@ -262,7 +262,7 @@ namespace IdeaCommandFactory
         {
             var tempCmd = HuiChuan.SEMSeniorPTMixedEditor.Select(lstColumn);
             // With a null filter every editor row is returned.
-            if ((object)where != null)
+            if (where != null)
             {
                 tempCmd.WhereBuilder = where;
             }

@@ -63,7 +63,7 @@ namespace SemArticleSync
 
             // With a null where the update has no filter and applies to every row in the editor
             // table.
-            if ((object)where != null)
+            if (where != null)
             {
                 command.WhereBuilder = where;
             }
@@ -75,7 +75,7 @@ namespace SemArticleSync
         {
             Command command = SEMSeniorArticleDetailsEditor.Select(columns);
             // With a null where every editor row is read.
-            if ((object)where != null)
+            if (where != null)
             {
                 command.WhereBuilder = where;
             }

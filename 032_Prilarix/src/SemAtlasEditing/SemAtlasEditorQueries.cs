@@ -148,11 +148,11 @@ namespace SemAtlasEditing
                     SEMSeniorAtlasEditor.AppLibRelations == drItem[SEMSeniorAtlas.AppLibRelations].ToString(),
                     SEMSeniorAtlasEditor.PhoneLibRelation == drItem[SEMSeniorAtlas.PhoneLibRelation].ToString(),
                     SEMSeniorAtlasEditor.NegativeReason == drItem[SEMSeniorAtlas.NegativeReason].ToString(),
-                    SEMSeniorAtlasEditor.Pause == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.Pause], (short)0),
+                    SEMSeniorAtlasEditor.Pause == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.Pause], 0),
                     SEMSeniorAtlasEditor.UpdateTime == MyConvert.ToDateTime((string)drItem[SEMSeniorAtlas.UpdateTime]),
                     SEMSeniorAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                     SEMSeniorAtlasEditor.LocalStatus == "",
-                    SEMSeniorAtlasEditor.State == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.State], (short)0)
+                    SEMSeniorAtlasEditor.State == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.State], 0)
                 );
             cmd.WhereBuilder = SEMSeniorAtlasEditor.IdeaId == id;
             return cmd;
@@ -176,11 +176,11 @@ namespace SemAtlasEditing
                     SEMSeniorAtlasEditor.AppLibRelations == drItem[SEMSeniorAtlas.AppLibRelations].ToString(),
                     SEMSeniorAtlasEditor.PhoneLibRelation == drItem[SEMSeniorAtlas.PhoneLibRelation].ToString(),
                     SEMSeniorAtlasEditor.NegativeReason == drItem[SEMSeniorAtlas.NegativeReason].ToString(),
-                    SEMSeniorAtlasEditor.Pause == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.Pause], (short)0),
+                    SEMSeniorAtlasEditor.Pause == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.Pause], 0),
                     SEMSeniorAtlasEditor.UpdateTime == MyConvert.ToDateTime((string)drItem[SEMSeniorAtlas.UpdateTime]),
                     SEMSeniorAtlasEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                     SEMSeniorAtlasEditor.LocalStatus == "",
-                    SEMSeniorAtlasEditor.State == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.State], (short)0)
+                    SEMSeniorAtlasEditor.State == MyConvert.ToShort((string)drItem[SEMSeniorAtlas.State], 0)
                 );
             cmd.WhereBuilder = SEMSeniorAtlasEditor.IdeaId == id;
             return cmd.ExecuteNonQuery(dBIndex);

@@ -220,7 +220,7 @@ namespace SemBannerData
             {
                 command.Parameters = aParameters;
             }
-            if ((object)whereBuilder != null)
+            if (whereBuilder != null)
             {
                 command.WhereBuilder = whereBuilder;
             }
@@ -232,7 +232,7 @@ namespace SemBannerData
         {
             Command command = SEMSeniorNebulaBannerEditor.Select(columns);
             // If whereBuilder is null, no filter is set and every editor row is selected.
-            if ((object)whereBuilder != null)
+            if (whereBuilder != null)
             {
                 command.WhereBuilder = whereBuilder;
             }
@@ -339,7 +339,7 @@ namespace SemBannerData
             if (ideaIDs.Length != 0)
             {
                 command.WhereBuilder = (IdeaList.IdeaId == (from id in ideaIDs
-                                                            select new Value((object)id)).ToArray<Value>());
+                                                            select new Value(id)).ToArray<Value>());
             }
             // The target column list pairs with the source select list above by position, so both
             // lists must keep the same length and order. Column.ToValue(0) fills EditorTag, and

@@ -151,7 +151,7 @@ namespace SemCardSync
 				HuiChuan.SEMSeniorCardSubChainEditor.RepeatTag                  == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.RepeatTag],
 				HuiChuan.SEMSeniorCardSubChainEditor.Repeat                     == (string)a[HuiChuan.SEMSeniorCardSubChainEditor.Repeat],
 				HuiChuan.SEMSeniorCardSubChainEditor.EditorTag                  == (int)Prilarix.HuiChuan.ETagType.Add,
-				HuiChuan.SEMSeniorCardSubChainEditor.State                      == (int)BTag.GetEffectStatus(ELocalMateriayType.Idea),
+				HuiChuan.SEMSeniorCardSubChainEditor.State                      == BTag.GetEffectStatus(ELocalMateriayType.Idea),
 				HuiChuan.SEMSeniorCardSubChainEditor.LocalStatus                == me_1
             };
         }
@@ -407,7 +407,7 @@ namespace SemCardSync
             {
                 // Each id is wrapped as a Value so the array is matched as a list of ids, any of
                 // which qualifies.
-                fcr_1.WhereBuilder = HuiChuan.IdeaList.IdeaId == a.Select(res_1 => new Value((object)res_1)).ToArray();
+                fcr_1.WhereBuilder = HuiChuan.IdeaList.IdeaId == a.Select(res_1 => new Value(res_1)).ToArray();
             }
 
             // InsertSelect pairs target columns with the select list by position, not by name. Any

@@ -349,7 +349,7 @@ namespace SemGoldenzoneSync {
             // With an empty id array no filter is set, so every live ad joined to its list row is
             // copied into the editor table, not none.
             if (aIds.Length != 0)
-                xCommand.WhereBuilder = HuiChuan.IdeaList.IdeaId == aIds.Select(x => new Value((object)x)).ToArray();
+                xCommand.WhereBuilder = HuiChuan.IdeaList.IdeaId == aIds.Select(x => new Value(x)).ToArray();
             //插入队列
             return HuiChuan.SEMSeniorGoldenzoneEditor.InsertSelect(
                 new SqlColumn[] {

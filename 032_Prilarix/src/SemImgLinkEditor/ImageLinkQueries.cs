@@ -134,11 +134,11 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
                     Huichuan.SEMSeniorImgLinkEditor.SubChain2 == item[Huichuan.SEMSeniorImgLinkEditor.SubChain2].ToString(),
                     Huichuan.SEMSeniorImgLinkEditor.Targeturl2 == item[Huichuan.SEMSeniorImgLinkEditor.Targeturl2].ToString(),
                 Huichuan.SEMSeniorImgLinkEditor.NegativeReason == item[Huichuan.SEMSeniorImgLink.NegativeReason].ToString(),
-                Huichuan.SEMSeniorImgLinkEditor.Pause == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.Pause], (Int16)0),
+                Huichuan.SEMSeniorImgLinkEditor.Pause == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.Pause], 0),
                 Huichuan.SEMSeniorImgLinkEditor.UpdateTime == MyConvert.ToDateTime((String)item[Huichuan.SEMSeniorImgLink.UpdateTime]),
                 Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 Huichuan.SEMSeniorImgLinkEditor.LocalStatus == "",
-                Huichuan.SEMSeniorImgLinkEditor.State == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.State], (Int16)0));
+                Huichuan.SEMSeniorImgLinkEditor.State == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.State], 0));
             // The filter matches the editor row by idea id, so it touches every row with that id.
             _command_18.WhereBuilder = (Huichuan.SEMSeniorImgLinkEditor.IdeaId == ideaId);
             return _command_18.ExecuteNonQuery(dbIndex);
@@ -160,11 +160,11 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
                     Huichuan.SEMSeniorImgLinkEditor.SubChain2 == item[Huichuan.SEMSeniorImgLinkEditor.SubChain2].ToString(),
                     Huichuan.SEMSeniorImgLinkEditor.Targeturl2 == item[Huichuan.SEMSeniorImgLinkEditor.Targeturl2].ToString(),
                 Huichuan.SEMSeniorImgLinkEditor.NegativeReason == item[Huichuan.SEMSeniorImgLink.NegativeReason].ToString(),
-                Huichuan.SEMSeniorImgLinkEditor.Pause == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.Pause], (Int16)0),
+                Huichuan.SEMSeniorImgLinkEditor.Pause == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.Pause], 0),
                 Huichuan.SEMSeniorImgLinkEditor.UpdateTime == MyConvert.ToDateTime((String)item[Huichuan.SEMSeniorImgLink.UpdateTime]),
                 Huichuan.SEMSeniorImgLinkEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 Huichuan.SEMSeniorImgLinkEditor.LocalStatus == "",
-                Huichuan.SEMSeniorImgLinkEditor.State == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.State], (Int16)0));
+                Huichuan.SEMSeniorImgLinkEditor.State == MyConvert.ToShort((String)item[Huichuan.SEMSeniorImgLink.State], 0));
             _command_19.WhereBuilder = (Huichuan.SEMSeniorImgLinkEditor.IdeaId == ideaId);
             return _command_19;
         }
@@ -179,7 +179,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
             {
                 _command_20.Parameters = aParameters;
             }
-            if ((Object)builder != null)
+            if (builder != null)
             {
                 _command_20.WhereBuilder = builder;
             }
@@ -192,7 +192,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
         public static DataReader SelectReader(DBIndex dbIndex, SqlColumn[] columns, WhereBuilder builder = null)
         {
             Command _command_6 = Huichuan.SEMSeniorImgLinkEditor.Select(columns);
-            if ((Object)builder != null)
+            if (builder != null)
             {
                 _command_6.WhereBuilder = builder;
             }
@@ -205,7 +205,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
         public static Parameter[] BuildValuesByIdea(DBIndex dbIndex, Int64 ideaId, Int64 localStatus)
         {
             return BuildImgLinkValues(new DataReader[] {
-                 SelectReader(dbIndex, null, Huichuan.SEMSeniorImgLinkEditor.IdeaId == (Int64)ideaId) }.First().Read().ToArray().First(), localStatus);
+                 SelectReader(dbIndex, null, Huichuan.SEMSeniorImgLinkEditor.IdeaId == ideaId) }.First().Read().ToArray().First(), localStatus);
         }
         /// <summary>
         /// By default the tag has an empty local status and repeat status 0. DataTypes is fixed to
@@ -244,7 +244,7 @@ Huichuan.SEMSeniorImgLinkEditor.Title == item[Huichuan.SEMSeniorImgLink.Title].T
             // Sets only the given pairs on the editor row with this idea id. An empty array gives
             // an update with nothing to set.
             Command _OzgCr1dkbk_0 = Huichuan.SEMSeniorImgLinkEditor.Update(keyvalue.ToArray());
-            _OzgCr1dkbk_0.WhereBuilder = (Huichuan.SEMSeniorImgLinkEditor.IdeaId == (Int64)p_id);
+            _OzgCr1dkbk_0.WhereBuilder = (Huichuan.SEMSeniorImgLinkEditor.IdeaId == p_id);
             return _OzgCr1dkbk_0;
         }
         public static Command InsertTag(Int64 createid, Int64 groupid, Int64 planid, ETagType type, String status = null)

@@ -284,7 +284,7 @@ namespace SemSeniorCards
                 SEMSeniorCard.AppLibRelations,
                 SEMSeniorCard.PhoneLibRelation,
                 SEMSeniorCard.NegativeReason,
-                Column.ToValue((int)0),
+                Column.ToValue(0),
                 SEMSeniorCard.Title,
                 SEMSeniorCard.Desctext,
                 SEMSeniorCard.Subtitleh1_1,

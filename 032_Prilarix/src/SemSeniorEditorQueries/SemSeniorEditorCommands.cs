@@ -268,7 +268,7 @@ internal class SemSeniorEditorCommands
         command.InnerJoin(IdeaList, SEMSeniorSubChain, [new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChain.IdeaId)]);
         // An empty id array still gets an empty set match, so no creative is copied into the
         // editing table.
-        command.WhereBuilder = IdeaList.IdeaId == lIdeaId.Select((long x) => new Value((object)x)).ToArray();
+        command.WhereBuilder = IdeaList.IdeaId == lIdeaId.Select((long x) => new Value(x)).ToArray();
         // The target column list must stay in the same order and count as the select list above:
         // values are matched by position, so the literal 0 lands in EditorTag and
         // IdeaList.TemplateId lands in StyleType. Adding or moving a column on only one side

@@ -175,11 +175,11 @@ namespace SemSeniorIosDetails
                 editor.AppLibRelations == item[detail.AppLibRelations].ToString(),
                 editor.PhoneLibRelation == item[detail.PhoneLibRelation].ToString(),
                 editor.NegativeReason == item[detail.NegativeReason].ToString(),
-                editor.Pause == (Value)MyConvert.ToShort((string)item[detail.Pause], (short)0),
+                editor.Pause == (Value)MyConvert.ToShort((string)item[detail.Pause], 0),
                 editor.UpdateTime == (Value)MyConvert.ToDateTime((string)item[detail.UpdateTime]),
                 editor.EditorTag == (Value)0,
                 editor.LocalStatus == "",
-                editor.State == (Value)MyConvert.ToShort((string)item[detail.State], (short)0)
+                editor.State == (Value)MyConvert.ToShort((string)item[detail.State], 0)
             });
             command.WhereBuilder = editor.IdeaId == (Value)ideaId;
             return command;
@@ -328,7 +328,7 @@ namespace SemSeniorIosDetails
             // expecting nothing to be copied.
             if (ideaIds.Length != 0)
             {
-                select.WhereBuilder = HuiChuan.IdeaList.IdeaId == ideaIds.Select(id => new Value((object)id)).ToArray();
+                select.WhereBuilder = HuiChuan.IdeaList.IdeaId == ideaIds.Select(id => new Value(id)).ToArray();
             }
             // The target columns pair with the select list by position. The literal 0 lands in
             // EditorTag and IdeaList.TemplateId lands in StyleType, so adding or moving a column

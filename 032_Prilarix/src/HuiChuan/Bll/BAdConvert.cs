@@ -42,7 +42,7 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             // Only the first returned row is mapped.
-            var item = ((IEnumerable<DataReaderItem>)dataReader.Read()).FirstOrDefault();
+            var item = dataReader.Read().FirstOrDefault();
             AdConvertInfo adConvert = new AdConvertInfo()
             {
                 Id = MyConvert.ToNullableLong(item[MaterialAdConvert.Id]),
@@ -266,7 +266,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 return null;
             }
-            var item = ((IEnumerable<DataReaderItem>)dataReader.Read()).FirstOrDefault();
+            var item = dataReader.Read().FirstOrDefault();
             AdConvertEdit adConvert = new AdConvertEdit()
             {
                 Id = MyConvert.ToNullableLong(item[MaterialAdConvert.Id]),

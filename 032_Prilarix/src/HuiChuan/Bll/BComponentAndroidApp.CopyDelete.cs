@@ -52,8 +52,8 @@ namespace Prilarix.HuiChuan.Bll
                     long appid = (long)item[ComponentAndroidAppEditor.Appid];
                     long channelid = (long)item[ComponentAndroidAppEditor.Channelid];
                     var materialLibRelations = (string)item[ComponentAndroidAppEditor.MaterialLibRelations];
-                    int level = (int)item[((ComponentTable)ComponentAndroidAppEditor).ComponentLevel];
-                    string bindings = (string)item[((ComponentTable)ComponentAndroidAppEditor).ComponentBindings];
+                    int level = (int)item[ComponentAndroidAppEditor.ComponentLevel];
+                    string bindings = (string)item[ComponentAndroidAppEditor.ComponentBindings];
                     // 换号导入
                     if (aTargetAccount != aSourceAccount)
                     {
@@ -69,14 +69,14 @@ namespace Prilarix.HuiChuan.Bll
                     dicValue.Add(ComponentAndroidAppEditor.Appid, appid);
                     dicValue.Add(ComponentAndroidAppEditor.Channelid, channelid);
                     dicValue.Add(ComponentAndroidAppEditor.MaterialLibRelations, materialLibRelations);
-                    dicValue.Add(((ComponentTable)ComponentAndroidAppEditor).ComponentLevel, level);
-                    dicValue.Add(((ComponentTable)ComponentAndroidAppEditor).ComponentBindings, bindings);
+                    dicValue.Add(ComponentAndroidAppEditor.ComponentLevel, level);
+                    dicValue.Add(ComponentAndroidAppEditor.ComponentBindings, bindings);
                     // Every copied row gets a fresh component ID from the target account. The list
                     // and tag rows below reuse the same ID so the three inserts stay linked.
                     long _NewComponentID = AddMaterialID.GetAddID(aTargetAccount, ELocalMateriayType.ComponentIdea);
                     list.Add(BCommandHelper.GetInsertCommand(ComponentAndroidAppEditor, () => ComponentQueries.BuildComponentValues(item, _NewComponentID, null, dicValue)));
                     list.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 105050, aTargetAccount)));
-                    list.Add(BCommandHelper.GetInsertCommand(Tag, () => ComponentQueries.BuildTagValues(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus])));
+                    list.Add(BCommandHelper.GetInsertCommand(Tag, () => ComponentQueries.BuildTagValues(_NewComponentID, ETagType.Add, (string)item[ComponentAndroidAppEditor.LocalStatus])));
                     if (list.Count >= 10000)//10000条一批
                     {
                         // Each source row queues three commands (component, list entry, tag), so
@@ -125,22 +125,22 @@ namespace Prilarix.HuiChuan.Bll
                     // Source rows whose editor tag is 1 are queued for removal from the source.
                     // All other rows are queued to be marked with a Delete tag and a changed
                     // editor tag.
-                    if ((int)item[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag] == 1)
+                    if ((int)item[ComponentAndroidAppEditor.EditorTag] == 1)
                     {
                         list3.Add((long)item[ComponentAndroidAppEditor.ComponentID]);
                     }
                     else
                     {
                         list2.Add((long)item[ComponentAndroidAppEditor.ComponentID]);
-                        list1.Add((Parameters)ComponentQueries.BuildTagValues((long)item[ComponentAndroidAppEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus]));
+                        list1.Add((Parameters)ComponentQueries.BuildTagValues((long)item[ComponentAndroidAppEditor.ComponentID], ETagType.Delete, (string)item[ComponentAndroidAppEditor.LocalStatus]));
                     }
                     {
                         string apppic = (string)item[ComponentAndroidAppEditor.Apppic];
                         long appid = (long)item[ComponentAndroidAppEditor.Appid];
                         long channelid = (long)item[ComponentAndroidAppEditor.Channelid];
                         var materialLibRelations = (string)item[ComponentAndroidAppEditor.MaterialLibRelations];
-                        int level = (int)item[((ComponentTable)ComponentAndroidAppEditor).ComponentLevel];
-                        string bindings = (string)item[((ComponentTable)ComponentAndroidAppEditor).ComponentBindings];
+                        int level = (int)item[ComponentAndroidAppEditor.ComponentLevel];
+                        string bindings = (string)item[ComponentAndroidAppEditor.ComponentBindings];
                         // 换号导入
                         if (aTargetAccount != aSourceAccount)
                         {
@@ -156,13 +156,13 @@ namespace Prilarix.HuiChuan.Bll
                         dicValue.Add(ComponentAndroidAppEditor.Appid, appid);
                         dicValue.Add(ComponentAndroidAppEditor.Channelid, channelid);
                         dicValue.Add(ComponentAndroidAppEditor.MaterialLibRelations, materialLibRelations);
-                        dicValue.Add(((ComponentTable)ComponentAndroidAppEditor).ComponentLevel, level);
-                        dicValue.Add(((ComponentTable)ComponentAndroidAppEditor).ComponentBindings, bindings);
+                        dicValue.Add(ComponentAndroidAppEditor.ComponentLevel, level);
+                        dicValue.Add(ComponentAndroidAppEditor.ComponentBindings, bindings);
                         // This differs from the account copy in one way: it passes an empty string
                         // where LeadToAcc passes null.
                         list.Add(BCommandHelper.GetInsertCommand(ComponentAndroidAppEditor, () => ComponentQueries.BuildComponentValues(item, _NewComponentID, "", dicValue)));
                         list.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 105050, aTargetAccount)));
-                        list.Add(BCommandHelper.GetInsertCommand(Tag, () => ComponentQueries.BuildTagValues(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus])));
+                        list.Add(BCommandHelper.GetInsertCommand(Tag, () => ComponentQueries.BuildTagValues(_NewComponentID, ETagType.Add, (string)item[ComponentAndroidAppEditor.LocalStatus])));
                         if (list.Count >= 10000)
                         {
                             BCommandHelper.ExCommand(_TargetIndex, list, aProgress, materialLabel, list.Count / 3);
@@ -208,7 +208,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                         return;
-                    Command cmd = ((Table)ComponentAndroidAppEditor).Select(new SqlColumn[] { ((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag, ComponentAndroidAppEditor.ComponentID, ((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus });
+                    Command cmd = ComponentAndroidAppEditor.Select(new SqlColumn[] { ComponentAndroidAppEditor.EditorTag, ComponentAndroidAppEditor.ComponentID, ComponentAndroidAppEditor.LocalStatus });
                     cmd.WhereBuilder = ComponentAndroidAppEditor.ComponentID == ids.ToArray();
                     DataReader dr = cmd.ExecuteDataReader(_Index);
                     List<long> adds = new List<long>();
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // A missing or unreadable editor tag converts to 0 before being compared
                         // with the tag types.
-                        ETagType tagType = (ETagType)MyConvert.ToInt(item[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag], 0);
+                        ETagType tagType = (ETagType)MyConvert.ToInt(item[ComponentAndroidAppEditor.EditorTag], 0);
                         // A row already tagged Delete needs no work and is only counted.
                         if (tagType == ETagType.Delete)
                         {
@@ -244,7 +244,7 @@ namespace Prilarix.HuiChuan.Bll
                         else
                         {
                             updates.Add((long)item[ComponentAndroidAppEditor.ComponentID]);
-                            tags.Add((Parameters)ComponentQueries.BuildTagValues((long)item[ComponentAndroidAppEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus]));
+                            tags.Add((Parameters)ComponentQueries.BuildTagValues((long)item[ComponentAndroidAppEditor.ComponentID], ETagType.Delete, (string)item[ComponentAndroidAppEditor.LocalStatus]));
                         }
                     }
                     if (adds != null && adds.Count > 0)
@@ -298,7 +298,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel)
                         return;
                     DBIndex index = DBKeyHelper.GetDBIndex(acc);
-                    Command aCommand = ((Table)ComponentAndroidAppEditor).Select(PasteSelectColumns.ToArray());
+                    Command aCommand = ComponentAndroidAppEditor.Select(PasteSelectColumns.ToArray());
                     List<long> failedIds = new List<long>();
                     // With a null or empty batch, no filter is set and the select reads every row
                     // of the table.
@@ -322,7 +322,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         Interlocked.Increment(ref _SuccessCount);
                         //更新标签
-                        if (BTag.InsertTag(index, addid, 0, 0, ETagType.Add, ELocalMateriayType.ComponentAndroidApp, (string)item[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
+                        if (BTag.InsertTag(index, addid, 0, 0, ETagType.Add, ELocalMateriayType.ComponentAndroidApp, (string)item[ComponentAndroidAppEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format("组件-删除回收站记录的标签失败(ComponentID:{0})", item[ComponentAndroidAppEditor.ComponentID]));
                         }

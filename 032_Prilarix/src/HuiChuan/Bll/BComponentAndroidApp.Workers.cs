@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Bll
 					ComponentAndroidAppEditor.Channelid
 				};
 				DataReader updateData = BuildEditorSelect(ids, returnColumns).ExecuteDataReader(_Index);
-				Command cmd = ((Table)ComponentAndroidAppEditor).Update();
+				Command cmd = ComponentAndroidAppEditor.Update();
 				foreach (DataReaderItem row in updateData.Read())
 				{
 					if (aProgress != null)
@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll
 					}
 					// App-related errors are stripped from the stored local status before it is
 					// written back, because the app data is being replaced.
-					string localStatus = SEMSeniorAndroidValid.RemoveAppError(MyJson.Deserialize<List<LocalStatusModel>>((string)row[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus]));
+					string localStatus = SEMSeniorAndroidValid.RemoveAppError(MyJson.Deserialize<List<LocalStatusModel>>((string)row[ComponentAndroidAppEditor.LocalStatus]));
 					ParameterArray appParamArray = new ParameterArray();
 					appParamArray.Add(ComponentAndroidAppEditor.Appid, AppInfo.appKey);
 					appParamArray.Add(ComponentAndroidAppEditor.Channelid, AppInfo.packageKey);
@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Bll
 					});
 					cmd.Parameters = new Parameters[]
 					{
-						BuildUpdateParameters(appParamArray, (int)row[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag], localStatus, componentAppLink)
+						BuildUpdateParameters(appParamArray, (int)row[ComponentAndroidAppEditor.EditorTag], localStatus, componentAppLink)
 					};
 					cmd.WhereBuilder = (WhereBuilder)(ComponentAndroidAppEditor.ComponentID == (string)row[ComponentAndroidAppEditor.ComponentID]);
 					// A row counts as a success only when the update touched at least one record.
@@ -98,11 +98,11 @@ namespace Prilarix.HuiChuan.Bll
 					// existing tag updated with the new status.
 					if (LacksEditorTag(_Index, row))
 					{
-						BTag.InsertTag(_Index, (long)row[ComponentAndroidAppEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentAndroidApp, localStatus, (string)null);
+						BTag.InsertTag(_Index, (long)row[ComponentAndroidAppEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentAndroidApp, localStatus, null);
 					}
 					else
 					{
-						BTag.UpdateTag(_Index, (long)row[ComponentAndroidAppEditor.ComponentID], ELocalMateriayType.ComponentAndroidApp, (int)row[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag], localStatus);
+						BTag.UpdateTag(_Index, (long)row[ComponentAndroidAppEditor.ComponentID], ELocalMateriayType.ComponentAndroidApp, (int)row[ComponentAndroidAppEditor.EditorTag], localStatus);
 					}
 				}
 			}
@@ -144,32 +144,32 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						return;
 					}
-					object componentLeverObj = row[((ComponentTable)ComponentAndroidAppEditor).ComponentLevel];
+					object componentLeverObj = row[ComponentAndroidAppEditor.ComponentLevel];
 					// Rows that already have the requested level and bindings are skipped. They
 					// get no update and no tag, and they do not add to the success count.
-					if (BTag.CheckValue(((ComponentTable)ComponentAndroidAppEditor).ComponentLevel, componentLeverObj, (int)aBindLevel) && BTag.CheckValue(((ComponentTable)ComponentAndroidAppEditor).ComponentBindings, row[((ComponentTable)ComponentAndroidAppEditor).ComponentBindings], aBindIDs))
+					if (BTag.CheckValue(ComponentAndroidAppEditor.ComponentLevel, componentLeverObj, (int)aBindLevel) && BTag.CheckValue(ComponentAndroidAppEditor.ComponentBindings, row[ComponentAndroidAppEditor.ComponentBindings], aBindIDs))
 					{
 						continue;
 					}
 					ParameterArray pa = new ParameterArray();
-					BTag.GetParameter(((ComponentTable)ComponentAndroidAppEditor).ComponentLevel, (int)aBindLevel, ref pa);
-					BTag.GetParameter(((ComponentTable)ComponentAndroidAppEditor).ComponentBindings, aBindIDs, ref pa);
+					BTag.GetParameter(ComponentAndroidAppEditor.ComponentLevel, (int)aBindLevel, ref pa);
+					BTag.GetParameter(ComponentAndroidAppEditor.ComponentBindings, aBindIDs, ref pa);
 					// Editor tag 0 marks an untouched row, so it is raised to 2 to flag it as
 					// modified. Tags 1 and 2 are left as they are.
-					if ((int)row[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag] == 0)
+					if ((int)row[ComponentAndroidAppEditor.EditorTag] == 0)
 					{
-						pa.Add(((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag, 2);
+						pa.Add(ComponentAndroidAppEditor.EditorTag, 2);
 					}
-					listCmd.Add(((Table)ComponentAndroidAppEditor).Update(pa, (WhereBuilder)(ComponentAndroidAppEditor.ComponentID == (string)row[ComponentAndroidAppEditor.ComponentID])));
+					listCmd.Add(ComponentAndroidAppEditor.Update(pa, (WhereBuilder)(ComponentAndroidAppEditor.ComponentID == (string)row[ComponentAndroidAppEditor.ComponentID])));
 					bool isSerious = LacksEditorTag(_Index, row);
-					string status = (string)row[((ComponentEditorTable)ComponentAndroidAppEditor).LocalStatus];
+					string status = (string)row[ComponentAndroidAppEditor.LocalStatus];
 					if (isSerious)
 					{
 						listCmdTag.Add(BTag.InsertTagCommand((long)row[ComponentAndroidAppEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentAndroidApp, status));
 					}
 					else
 					{
-						listCmdTag.Add(BTag.UpdateTagCommand((long)row[ComponentAndroidAppEditor.ComponentID], ELocalMateriayType.ComponentAndroidApp, (int)row[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag], status));
+						listCmdTag.Add(BTag.UpdateTagCommand((long)row[ComponentAndroidAppEditor.ComponentID], ELocalMateriayType.ComponentAndroidApp, (int)row[ComponentAndroidAppEditor.EditorTag], status));
 					}
 				}
 				if (listCmd.Count > 0)
@@ -235,7 +235,7 @@ namespace Prilarix.HuiChuan.Bll
 				{
 					return;
 				}
-				Command cmd = ((Table)ComponentAndroidAppEditor).Select(new SqlColumn[2]
+				Command cmd = ComponentAndroidAppEditor.Select(new SqlColumn[2]
 				{
 					ComponentAndroidAppEditor.ComponentID,
 					((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag
@@ -247,8 +247,8 @@ namespace Prilarix.HuiChuan.Bll
 					cmd.WhereBuilder = (WhereBuilder)(ComponentAndroidAppEditor.ComponentID == ids.ToArray());
 				}
 				DataReader data = cmd.ExecuteDataReader(_Index);
-				Command cmdSelect = ((Table)ComponentList).Select(SecondaryColumns.ToArray());
-				cmdSelect.LeftJoin((Table)ComponentAndroidApp, new ColumnPair[1]
+				Command cmdSelect = ComponentList.Select(SecondaryColumns.ToArray());
+				cmdSelect.LeftJoin(ComponentAndroidApp, new ColumnPair[1]
 				{
 					new ColumnPair(ComponentList.ComponentId, ComponentAndroidApp.ComponentID)
 				});
@@ -260,7 +260,7 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						return;
 					}
-					int resultValue = (int)row[((ComponentEditorTable)ComponentAndroidAppEditor).EditorTag];
+					int resultValue = (int)row[ComponentAndroidAppEditor.EditorTag];
 					switch (resultValue)
 					{
 					case 0:

@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Writes the list record under the new ID for the target account. It uses the
                     // fixed type value 105010, the same one the move variant uses.
                     _FuzhiCommands.Add(BCommandHelper.GetInsertCommand(ComponentList, () => BComponentList.GetParameter(_NewComponentID, 105010, aTargetAccount)));
-                    _FuzhiCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => AppDetailQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus])));
+                    _FuzhiCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => AppDetailQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentAndroidAppDetailEditor.LocalStatus])));
 
                     //xeik_hzb_component_list insert 数量 一比一
                     //xeik_hzb_tag insert 数量 一比一
@@ -192,7 +192,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Sorts the originals by editor tag. Tag 1 goes to hard deletion, anything
                     // else goes to soft deletion. Every row still gets its three copy commands
                     // either way.
-                    if ((int)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).EditorTag] == 1)
+                    if ((int)item[ComponentAndroidAppDetailEditor.EditorTag] == 1)
                     {
                         _TagIDS.Add((long)item[ComponentAndroidAppDetailEditor.ComponentID]);
                     }
@@ -202,10 +202,10 @@ namespace Prilarix.HuiChuan.Bll
                         // The Delete tag record uses the original ID and the original local
                         // status. These records are cached and written to the source store only
                         // after all copies have been flushed.
-                        _Insert_Cache_Paramss.Add(AppDetailQueries.BuildNewTagParameters((long)item[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus]));
+                        _Insert_Cache_Paramss.Add(AppDetailQueries.BuildNewTagParameters((long)item[ComponentAndroidAppDetailEditor.ComponentID], ETagType.Delete, (string)item[ComponentAndroidAppDetailEditor.LocalStatus]));
                     }
 
-                    _UpdateCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => AppDetailQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)ComponentAndroidAppDetailEditor).LocalStatus])));
+                    _UpdateCommands.Add(BCommandHelper.GetInsertCommand(Tag, () => AppDetailQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentAndroidAppDetailEditor.LocalStatus])));
 
                     //xeik_hzb_component_list insert 数量 一比一
                     //xeik_hzb_tag insert 数量 一比一

@@ -67,7 +67,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The status is serialized only after every column has been merged, so one
                 // parameter carries all columns' results.
                 valueJson = MyJson.SerializeObject(localStatusModel, "");
-                parameters.Add((HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).LocalStatus, valueJson, false);
+                parameters.Add(HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus, valueJson, false);
                 return flag2;
             }
             catch (Exception ex)
@@ -114,7 +114,7 @@ namespace Prilarix.HuiChuan.Bll
                         foreach (DataReaderItem _Item in dataReader.Read())
                         {
                             long _Id = (long)_Item[HuiChuan.ComponentAndroidAppDetailEditor.ComponentID];
-                            string localStatus = (string)_Item[(HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).LocalStatus];
+                            string localStatus = (string)_Item[HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus];
                             // Progress moves only for rows that actually changed. Cancel is
                             // checked there and ends only the current batch's loop.
                             if (ApplyWordInsertRow(_Id, localStatus, _Item, wordInsertEditModel, ref _ParaArray) && aProgress != null)
@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Bll
                     return flag;
                 }
                 valueJson = MyJson.SerializeObject(localStatusModel, "");
-                parameters.Add((HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).LocalStatus, valueJson, false);
+                parameters.Add(HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus, valueJson, false);
                 return flag;
             }
             catch (Exception ex)
@@ -228,7 +228,7 @@ namespace Prilarix.HuiChuan.Bll
                         foreach (DataReaderItem _Item in dataReader.Read())
                         {
                             long _Id = (long)_Item[HuiChuan.ComponentAndroidAppDetailEditor.ComponentID];
-                            string localStatus = (string)_Item[(HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).LocalStatus];
+                            string localStatus = (string)_Item[HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus];
                             if (ApplyUrlEditRow(_Id, localStatus, _Item, aModel, ref _ParaArray) && aProgress != null)
                             {
                                 if (aProgress.IsCancel)
@@ -299,7 +299,7 @@ namespace Prilarix.HuiChuan.Bll
                     return flag2;
                 }
                 string valueJson = MyJson.SerializeObject(localStatusModel, "");
-                parameters.Add((HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).LocalStatus, valueJson, false);
+                parameters.Add(HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus, valueJson, false);
                 return flag2;
             }
             catch (Exception ex)
@@ -318,7 +318,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string ResolveParameterValue(string value, ParameterArray parameters)
         {
             string result = value;
-            Parameter @object = ((IEnumerable<Parameter>)parameters.ToArray()).Find((Parameter parameter) => parameter.Column == (Column)HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus);
+            Parameter @object = parameters.ToArray().Find((Parameter parameter) => parameter.Column == HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus);
             if (@object != null)
             {
                 // Only the first value of the matching parameter is used.
@@ -363,7 +363,7 @@ namespace Prilarix.HuiChuan.Bll
         private static string GetParameterValueForColumn(string value, ParameterArray parameters, Column aColumn)
         {
             string result = value;
-            Parameter @object = ((IEnumerable<Parameter>)parameters.ToArray()).Find((Parameter parameter) => parameter.Column == aColumn);
+            Parameter @object = parameters.ToArray().Find((Parameter parameter) => parameter.Column == aColumn);
             if (@object != null)
             {
                 result = @object.Values[0].ToString();
@@ -382,7 +382,7 @@ namespace Prilarix.HuiChuan.Bll
             // cannot collide with server ids.
             long addID = AddMaterialID.GetAddID(index.ID, ELocalMateriayType.ComponentIdea);
             Parameter[] array = AppDetailData.AppDetailQueries.BuildParametersById(index, sourceId, addID);
-            List<Parameter> list = ((IEnumerable<Parameter>)parameters.ToArray()).ToList();
+            List<Parameter> list = parameters.ToArray().ToList();
             Parameter[] array2 = array;
             for (int i = 0; i < array2.Length; i++)
             {
@@ -411,7 +411,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                List<long> list = ((IEnumerable<long>)aDic.Keys).ToList();
+                List<long> list = aDic.Keys.ToList();
                 int num = 0;
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -578,8 +578,8 @@ namespace Prilarix.HuiChuan.Bll
                 list.Add(item);
             }
             list.Add(HuiChuan.ComponentAndroidAppDetailEditor.ComponentID);
-            list.Add((HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).LocalStatus);
-            list.Add((HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).EditorTag);
+            list.Add(HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus);
+            list.Add(HuiChuan.ComponentAndroidAppDetailEditor.EditorTag);
             command = HuiChuan.ComponentAndroidAppDetailEditor.Select(list.ToArray());
             if (ids != null && ids.Count > 0)
             {
@@ -608,10 +608,10 @@ namespace Prilarix.HuiChuan.Bll
                     command.WhereBuilder = (HuiChuan.ComponentAndroidAppDetailEditor.ComponentID == _ids[key].ToArray());
                     DataReader dataReader = command.ExecuteDataReader(dBIndex);
                     // First throws on an empty result. The catch below turns that into false.
-                    int num = (int)Enumerable.First(dataReader.Read())[(HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).EditorTag];
+                    int num = (int)Enumerable.First(dataReader.Read())[HuiChuan.ComponentAndroidAppDetailEditor.EditorTag];
                     foreach (DataReaderItem item in dataReader.Read())
                     {
-                        int num2 = (int)item[(HuiChuan.ComponentAndroidAppDetailEditor as ComponentEditorTable).EditorTag];
+                        int num2 = (int)item[HuiChuan.ComponentAndroidAppDetailEditor.EditorTag];
                         if (1 != num2)
                         {
                             return false;
@@ -652,7 +652,7 @@ namespace Prilarix.HuiChuan.Bll
                     ParameterArray parameters = new ParameterArray();
                     parameters.Add(HuiChuan.ComponentAndroidAppDetailEditor.LocalStatus, valid);
                     BTag.GetParameter(aColumn, aValue, ref parameters, true);
-                    Command command = ((Table)HuiChuan.ComponentAndroidAppDetailEditor).Update(parameters.ToArray());
+                    Command command = HuiChuan.ComponentAndroidAppDetailEditor.Update(parameters.ToArray());
                     command.WhereBuilder = (HuiChuan.ComponentAndroidAppDetailEditor.ComponentID == ids.ToArray());
                     int num = command.ExecuteNonQuery(_Index);
                     if (aProgress != null)

@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Bll
             deleter._SuccessCount = 0;
             try
             {
-                if ((object)deleter.aProgress != null && deleter.aProgress.IsCancel)
+                if (deleter.aProgress != null && deleter.aProgress.IsCancel)
                 {
                     return deleter._SuccessCount;
                 }
@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
                         MaterialLibRelationVo[] relations = new MaterialLibRelationVo[] { relation };
                         // The relation array is cast through Array to Value, so the whole array
                         // travels as one parameter value.
-                        parameters.Add(HuiChuanData.ComponentAndroidAppDetailEditor.MaterialLibRelations == (Value)(Array)relations);
+                        parameters.Add(HuiChuanData.ComponentAndroidAppDetailEditor.MaterialLibRelations == (Value)relations);
                     }
                 }
                 // These fixed fields are appended after the caller's columns, so they override
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Only a positive tag insert counts as success. With a single component, success
                 // == total is true exactly when the tag was written.
-                if (BTag.InsertTag(index, componentId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentAndroidAppDetail, localStatus, (string)null) > 0)
+                if (BTag.InsertTag(index, componentId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentAndroidAppDetail, localStatus, null) > 0)
                 {
                     Interlocked.Increment(ref success);
                 }
@@ -157,7 +157,7 @@ namespace Prilarix.HuiChuan.Bll
             StringBuilder builder = new StringBuilder();
             try
             {
-                if ((object)aProgress != null && aProgress.IsCancel)
+                if (aProgress != null && aProgress.IsCancel)
                 {
                     return builder;
                 }
@@ -174,7 +174,7 @@ namespace Prilarix.HuiChuan.Bll
                 int count = 0;
                 foreach (DataReaderItem row in reader.Read())
                 {
-                    if ((object)aProgress != null)
+                    if (aProgress != null)
                     {
                         if (aProgress.IsCancel)
                         {
@@ -190,9 +190,9 @@ namespace Prilarix.HuiChuan.Bll
                             // copy that shares it is serialized on the progress update.
                             lock (CopyLock)
                             {
-                                int value = MyConvert.ToInt((object)aProgress.Value, 0);
+                                int value = MyConvert.ToInt(aProgress.Value, 0);
                                 value += count;
-                                aProgress.SetValue((double)value);
+                                aProgress.SetValue(value);
                                 count = 0;
                             }
                         }
@@ -334,7 +334,7 @@ namespace Prilarix.HuiChuan.Bll
                     syncer._SourceAccount = sourceAccount;
                     // Cancel is checked before each source account, so accounts already pasted
                     // stay pasted when the user cancels part way through.
-                    if ((object)syncer.TargetContext.aProgress != null && syncer.TargetContext.aProgress.IsCancel)
+                    if (syncer.TargetContext.aProgress != null && syncer.TargetContext.aProgress.IsCancel)
                     {
                         return;
                     }
@@ -360,7 +360,7 @@ namespace Prilarix.HuiChuan.Bll
             state._Count = 0;
             try
             {
-                if ((object)state.aProgress != null && state.aProgress.IsCancel)
+                if (state.aProgress != null && state.aProgress.IsCancel)
                 {
                     return 0;
                 }
@@ -371,7 +371,7 @@ namespace Prilarix.HuiChuan.Bll
                 // monitor.
                 state._Lock = StringResources.StringLookup.GetMessage(125456);
                 Parallel.ForEach(chunks, state.RunDelete);
-                if ((object)state.aProgress != null && state.aProgress.IsCancel)
+                if (state.aProgress != null && state.aProgress.IsCancel)
                 {
                     return 0;
                 }
@@ -396,12 +396,12 @@ namespace Prilarix.HuiChuan.Bll
             job._SuccessCount = 0;
             try
             {
-                if ((object)job.aProgress != null && job.aProgress.IsCancel)
+                if (job.aProgress != null && job.aProgress.IsCancel)
                 {
                     return 0;
                 }
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), job.RunAdd);
-                if ((object)job.aProgress != null && job.aProgress.IsCancel)
+                if (job.aProgress != null && job.aProgress.IsCancel)
                 {
                     return 0;
                 }
@@ -429,7 +429,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 job.wordCommonEditModel = aEditMode as WordCommonEditModel;
-                if ((object)job.aProgress != null && job.aProgress.IsCancel)
+                if (job.aProgress != null && job.aProgress.IsCancel)
                 {
                     return;
                 }
@@ -512,7 +512,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 job.wordDeleteEditModel = aEditMode as WordDeleteEditModel;
-                if ((object)job.aProgress != null && job.aProgress.IsCancel)
+                if (job.aProgress != null && job.aProgress.IsCancel)
                 {
                     return;
                 }
@@ -576,7 +576,7 @@ namespace Prilarix.HuiChuan.Bll
                 // As with the other edits, a model of the wrong type leads to a logged
                 // NullReferenceException and no changes.
                 context.wordReplaceEditModel = aEditMode as WordReplaceEditModel;
-                if ((object)context.aProgress != null && context.aProgress.IsCancel)
+                if (context.aProgress != null && context.aProgress.IsCancel)
                 {
                     return;
                 }

@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
               int progressValue = MyConvert.ToInt(aProgress.Value, 0);
               // This adds the whole running count, tag 0 rows included, to the current value.
               progressValue += _SuccessCount;
-              aProgress.SetValue((double) progressValue);
+              aProgress.SetValue(progressValue);
             }
           }
         }

@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.Bll
                         // ComponentFormEditor has no UpDateBindInfo in 021: the bindings and level are
                         // written with the table's Update.
                         ParameterArray _BindParameters = new ParameterArray();
-                        _BindParameters.Add(ComponentFormEditor.ComponentBindings, (string)aBindIDs, false);
+                        _BindParameters.Add(ComponentFormEditor.ComponentBindings, aBindIDs, false);
                         _BindParameters.Add(ComponentFormEditor.ComponentLevel, (int)aBindLevel, false);
                         if (ComponentFormEditor.Update(_BindParameters.ToArray()).Where(ComponentFormEditor.ComponentID == item).ExecuteNonQuery(_Index) == 1)
                         {

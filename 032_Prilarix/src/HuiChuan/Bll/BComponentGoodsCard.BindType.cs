@@ -170,7 +170,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<DataReaderItem> list = items.ToList();
                 if (list.Count > 0)
                 {
-                    return (DataReaderItem)list.First();
+                    return list.First();
                 }
             }
 

@@ -364,8 +364,8 @@ namespace Prilarix.HuiChuan.Bll
             // ComponentID, LocalStatus and EditorTag are always appended after the requested
             // columns, so callers can rely on them being present.
             _Columns.Add(HuiChuan.ComponentGoodsContentDetailsEditor.ComponentID);
-            _Columns.Add(((ComponentEditorTable)HuiChuan.ComponentGoodsContentDetailsEditor).LocalStatus);
-            _Columns.Add(((ComponentEditorTable)HuiChuan.ComponentGoodsContentDetailsEditor).EditorTag);
+            _Columns.Add(ComponentGoodsContentDetailsEditor.LocalStatus);
+            _Columns.Add(ComponentGoodsContentDetailsEditor.EditorTag);
             var command = HuiChuan.ComponentGoodsContentDetailsEditor.Select(_Columns.ToArray());
             // With a null or empty id list no filter is set, and every row in the table is
             // selected.

@@ -71,7 +71,7 @@ namespace Prilarix.HuiChuan.Bll
                     return IsEdit;
                 }
                 aValue = MyJson.SerializeObject(list);
-                _ParameterArray.Add(((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus, aValue);
+                _ParameterArray.Add(HuiChuan.ComponentHotGuideEditor.LocalStatus, aValue);
 
                 return IsEdit;
             }
@@ -111,7 +111,7 @@ namespace Prilarix.HuiChuan.Bll
                     // The row's current LocalStatus is read from the same row handed to the edit,
                     // so the selected columns must include it; MergeColumns adds BaseColumns for
                     // that.
-                    ExecuteSql(_Index, Id, _Columns, (DataReaderItem eItem, ref ParameterArray _ParameterArray) => ApplyWordInsert(acc, eItem[((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus].ToString(), eItem, aModel, ref _ParameterArray), aProgress);
+                    ExecuteSql(_Index, Id, _Columns, (DataReaderItem eItem, ref ParameterArray _ParameterArray) => ApplyWordInsert(acc, eItem[HuiChuan.ComponentHotGuideEditor.LocalStatus].ToString(), eItem, aModel, ref _ParameterArray), aProgress);
                 });
             }
             catch (Exception exception)
@@ -168,7 +168,7 @@ namespace Prilarix.HuiChuan.Bll
                     return IsEdit;
                 }
                 aValue = MyJson.SerializeObject(list);
-                _ParameterArray.Add(((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus, aValue);
+                _ParameterArray.Add(HuiChuan.ComponentHotGuideEditor.LocalStatus, aValue);
 
                 return IsEdit;
             }
@@ -202,7 +202,7 @@ namespace Prilarix.HuiChuan.Bll
                 ConcurrentBag<long> reality = new ConcurrentBag<long>();
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, Id =>
                 {
-                    ExecuteSql(_Index, Id, _Columns, (DataReaderItem eItem, ref ParameterArray _ParameterArray) => ApplyUrlEdit(acc, eItem[((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus].ToString(), eItem, aModel, ref _ParameterArray), aProgress);
+                    ExecuteSql(_Index, Id, _Columns, (DataReaderItem eItem, ref ParameterArray _ParameterArray) => ApplyUrlEdit(acc, eItem[HuiChuan.ComponentHotGuideEditor.LocalStatus].ToString(), eItem, aModel, ref _ParameterArray), aProgress);
                 });
             }
             catch (Exception exception)
@@ -264,7 +264,7 @@ namespace Prilarix.HuiChuan.Bll
                     return IsEdit;
                 }
                 aValue = MyJson.SerializeObject(list);
-                _ParameterArray.Add(((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus, aValue);
+                _ParameterArray.Add(HuiChuan.ComponentHotGuideEditor.LocalStatus, aValue);
                 return IsEdit;
             }
             catch (Exception exception)
@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
             string one = value;
             // A LocalStatus value already queued in this update (the edits write it) takes
             // precedence over the stored value passed in.
-            Parameter _Parameter = _ParameterArray.ToArray().Find(f => f.Column.Name == ((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus.Name);
+            Parameter _Parameter = _ParameterArray.ToArray().Find(f => f.Column.Name == HuiChuan.ComponentHotGuideEditor.LocalStatus.Name);
             if (_Parameter != null)
             {
                 one = _Parameter.Values[0].ToString();
@@ -368,7 +368,7 @@ namespace Prilarix.HuiChuan.Bll
                     list.Add(item);
                 }
             }
-            ((Table)HuiChuan.ComponentHotGuideEditor).Insert(list.ToArray()).ExecuteNonQuery(_Index);
+            HuiChuan.ComponentHotGuideEditor.Insert(list.ToArray()).ExecuteNonQuery(_Index);
 
             //添加 标记
             BTag.InsertTag(_Index, aAddedId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentHotGuide, aRemark, StringResources.StringLookup.GetMessage(25322));
@@ -397,7 +397,7 @@ namespace Prilarix.HuiChuan.Bll
                     long aAccID = accList[i];
                     DBIndex _Index = DBKeyHelper.GetDBIndex(aAccID);
                     List<long> idList = aDic[aAccID];
-                    Command _Command = ((Table)HuiChuan.ComponentHotGuideEditor).Select(sqlColumns.ToArray());
+                    Command _Command = HuiChuan.ComponentHotGuideEditor.Select(sqlColumns.ToArray());
                     _Command.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentHotGuideEditor.ComponentID, HuiChuan.ComponentList.ComponentId));
                     _Command.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.ComponentList.AccountId, HuiChuan.Account.AccountId));
                     // Rows are limited to the IDs listed for this account; accounts are read one
@@ -455,7 +455,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
 
-            Command hotGuide = ((Table)HuiChuan.ComponentHotGuideEditor).Select(column);
+            Command hotGuide = HuiChuan.ComponentHotGuideEditor.Select(column);
             hotGuide.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == groupId);
 
             var aValue = hotGuide.ExecuteScalar(dbIndex);
@@ -476,12 +476,12 @@ namespace Prilarix.HuiChuan.Bll
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader Select(long accId, params SqlColumn[] groupColumns)
         {
-            return ((Table)HuiChuan.ComponentHotGuideEditor).Select(groupColumns).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
+            return HuiChuan.ComponentHotGuideEditor.Select(groupColumns).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectRows(long accId, params SqlColumn[] groupColumns)
         {
-            return ((Table)HuiChuan.ComponentHotGuideEditor).Select(groupColumns).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
+            return HuiChuan.ComponentHotGuideEditor.Select(groupColumns).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
         /// <summary>
         /// 查询组件 数据
@@ -493,7 +493,7 @@ namespace Prilarix.HuiChuan.Bll
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
-            Command query = ((Table)HuiChuan.ComponentHotGuideEditor).Select(columns);
+            Command query = HuiChuan.ComponentHotGuideEditor.Select(columns);
             query.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == groupId);
             DataReader dr = query.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (dr != null && dr.Count > 0)
@@ -508,7 +508,7 @@ namespace Prilarix.HuiChuan.Bll
         public static IEnumerable<DataReaderItem> Select(long accId, long groupid)
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
-            Command _Command = ((Table)HuiChuan.ComponentHotGuideEditor).Select(ExportColumn.Values.ToArray());
+            Command _Command = HuiChuan.ComponentHotGuideEditor.Select(ExportColumn.Values.ToArray());
             _Command.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == groupid);
             // The SQL text is built here, but its result is not used.
             _Command.GetSqlText(_Index);
@@ -518,7 +518,7 @@ namespace Prilarix.HuiChuan.Bll
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReaderItem? SelectSingle(long accId, long groupid, params SqlColumn[] aColumn)
         {
-            Command _Command = ((Table)HuiChuan.ComponentHotGuideEditor).Select(aColumn);
+            Command _Command = HuiChuan.ComponentHotGuideEditor.Select(aColumn);
             _Command.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == groupid);
             DataReader _DataReader = _Command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             // Returns the first row only; further matches are ignored and no rows gives null.
@@ -553,9 +553,9 @@ namespace Prilarix.HuiChuan.Bll
             {
                 idArray.Add(itemValue);
             }
-            Command _Command = ((Table)HuiChuan.ComponentList).Select(columns);
+            Command _Command = HuiChuan.ComponentList.Select(columns);
 
-            _Command.WhereBuilder = HuiChuan.ComponentList.ComponentId == idArray.ToArray() & ((TableReport)HuiChuan.ComponentReport).Day >= _BeginDate & ((TableReport)HuiChuan.ComponentReport).Day <= _EndDate;
+            _Command.WhereBuilder = HuiChuan.ComponentList.ComponentId == idArray.ToArray() & HuiChuan.ComponentReport.Day >= _BeginDate & HuiChuan.ComponentReport.Day <= _EndDate;
             return _Command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId));
         }
         #endregion 组件报告
@@ -575,9 +575,9 @@ namespace Prilarix.HuiChuan.Bll
             // The ID, LocalStatus and EditorTag columns are always added so the edit steps can
             // find the row and update its review state.
             sqlColumns1.Add(HuiChuan.ComponentHotGuideEditor.ComponentID);
-            sqlColumns1.Add(((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).LocalStatus);
-            sqlColumns1.Add(((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).EditorTag);
-            Command result = ((Table)HuiChuan.ComponentHotGuideEditor).Select(sqlColumns1.ToArray());
+            sqlColumns1.Add(HuiChuan.ComponentHotGuideEditor.LocalStatus);
+            sqlColumns1.Add(HuiChuan.ComponentHotGuideEditor.EditorTag);
+            Command result = HuiChuan.ComponentHotGuideEditor.Select(sqlColumns1.ToArray());
             // A null or empty ID list sets no filter, so the command selects every row in the
             // table.
             if (IdList != null && IdList.Count > 0)
@@ -606,18 +606,18 @@ namespace Prilarix.HuiChuan.Bll
                 foreach (long aAccId in _ids.Keys)
                 {
                     DBIndex _Index = DBKeyHelper.GetDBIndex(aAccId);
-                    Command _Command = ((Table)HuiChuan.ComponentHotGuideEditor).Select();
+                    Command _Command = HuiChuan.ComponentHotGuideEditor.Select();
                     _Command.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == _ids[aAccId].ToArray());
                     DataReader _DataReader = _Command.ExecuteDataReader(_Index);
                     // Reads the first row's EditorTag before the check loop, so an empty result
                     // for any account throws and is caught, making the whole call return false.
-                    _ = (int)_DataReader.Read().First()[((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).EditorTag];
+                    _ = (int)_DataReader.Read().First()[HuiChuan.ComponentHotGuideEditor.EditorTag];
                     foreach (DataReaderItem item in _DataReader.Read())
                     {
                         // Every selected component must have EditorTag equal to 1; the first row
                         // that differs ends the check with false, even if other accounts have not
                         // been read yet.
-                        if (1 != (int)item[((ComponentEditorTable)HuiChuan.ComponentHotGuideEditor).EditorTag])
+                        if (1 != (int)item[HuiChuan.ComponentHotGuideEditor.EditorTag])
                         {
                             return false;
                         }

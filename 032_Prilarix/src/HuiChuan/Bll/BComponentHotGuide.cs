@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan.Bll
 				worker._Index = DBKeyHelper.GetDBIndex(acc);
 				// Each chunk of at most AppConfig.TaskCount ids runs on its own worker; all chunks
 				// share one worker, so _SuccessCount totals every chunk.
-				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (Action<List<long>>)worker.RemoveGuides);
+				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), worker.RemoveGuides);
 				return worker._SuccessCount;
 			}
 			catch (Exception ex)
@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Bll
 							{
 								int progressValue = MyConvert.ToInt(aProgress.Value);
 								progressValue += pending;
-								aProgress.SetValue((double)progressValue);
+								aProgress.SetValue(progressValue);
 								pending = 0;
 							}
 						}
@@ -310,7 +310,7 @@ namespace Prilarix.HuiChuan.Bll
 						copyBatch.keyValuePairs[(SqlColumn)ComponentHotGuideEditor.ComponentLevel] =
 							EComponentBindLevel.Account;
 					}
-					Parallel.ForEach(list, (Action<List<long>>)copyBatch.RunCopy);
+					Parallel.ForEach(list, copyBatch.RunCopy);
 				}
 			}
 			catch (Exception ex)
@@ -347,7 +347,7 @@ namespace Prilarix.HuiChuan.Bll
 						dictionary[(SqlColumn)ComponentHotGuideEditor.ComponentLevel] =
 							EComponentBindLevel.Account;
 					}
-					Parallel.ForEach(list, (Action<List<long>>)cutSource.RunMove);
+					Parallel.ForEach(list, cutSource.RunMove);
 				}
 			}
 			catch (Exception ex)
@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
 				deleteState._Index = DBKeyHelper.GetDBIndex(acc);
 				List<List<long>> list2 = ListSplitHelper<long>.SplitByCount(deleteState.list, AppConfig.TaskCount);
 				deleteState._Lock = StringResources.StringLookup.GetMessage(125456);
-				Parallel.ForEach(list2, (Action<List<long>>)deleteState.RunSync);
+				Parallel.ForEach(list2, deleteState.RunSync);
 				// A cancel that arrives during the run gives 0, even when some rows have already
 				// been deleted.
 				if (deleteState.aProgress != null && deleteState.aProgress.IsCancel)
@@ -401,7 +401,7 @@ namespace Prilarix.HuiChuan.Bll
 				{
 					return 0;
 				}
-				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (Action<List<long>>)reAddState.RunReinsert);
+				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), reAddState.RunReinsert);
 				if (reAddState.aProgress != null && reAddState.aProgress.IsCancel)
 				{
 					return 0;
@@ -436,7 +436,7 @@ namespace Prilarix.HuiChuan.Bll
 				ParallelOptions parallelOptions = new ParallelOptions();
 				// At most four chunks run at once for each word edit.
 				parallelOptions.MaxDegreeOfParallelism = 4;
-				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), parallelOptions, (Action<List<long>>)updateContext.RunUpdate);
+				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), parallelOptions, updateContext.RunUpdate);
 			}
 			catch (Exception ex)
 			{
@@ -525,7 +525,7 @@ namespace Prilarix.HuiChuan.Bll
 				deleteContext._Index = DBKeyHelper.GetDBIndex(acc);
 				ParallelOptions parallelOptions = new ParallelOptions();
 				parallelOptions.MaxDegreeOfParallelism = 4;
-				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(deleteContext.Ids, AppConfig.TaskCount), parallelOptions, (Action<List<long>>)deleteContext.ApplyWordDelete);
+				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(deleteContext.Ids, AppConfig.TaskCount), parallelOptions, deleteContext.ApplyWordDelete);
 			}
 			catch (Exception ex)
 			{
@@ -554,7 +554,7 @@ namespace Prilarix.HuiChuan.Bll
 				replaceContext._Index = DBKeyHelper.GetDBIndex(replaceContext.Accumulator);
 				ParallelOptions parallelOptions = new ParallelOptions();
 				parallelOptions.MaxDegreeOfParallelism = 4;
-				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(replaceContext.Ids, AppConfig.TaskCount), parallelOptions, (Action<List<long>>)replaceContext.ApplyWordReplace);
+				Parallel.ForEach(ListSplitHelper<long>.SplitByCount(replaceContext.Ids, AppConfig.TaskCount), parallelOptions, replaceContext.ApplyWordReplace);
 			}
 			catch (Exception ex)
 			{

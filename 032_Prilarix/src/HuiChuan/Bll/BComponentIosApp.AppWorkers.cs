@@ -158,7 +158,7 @@ namespace Prilarix.HuiChuan.Bll
                     object level = item[componentTable.ComponentLevel];
                     // A row is skipped only when both the level and the bindings already equal the
                     // requested values.
-                    if (BTag.CheckValue(componentTable.ComponentLevel, level, (object)(int)aBindLevel))
+                    if (BTag.CheckValue(componentTable.ComponentLevel, level, (int)aBindLevel))
                     {
                         object bindings = item[componentTable.ComponentBindings];
                         if (BTag.CheckValue(componentTable.ComponentBindings, bindings, aBindIDs))
@@ -167,8 +167,8 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
                     ParameterArray parameters = new ParameterArray();
-                    BTag.GetParameter(componentTable.ComponentLevel, (object)(int)aBindLevel, ref parameters, true);
-                    BTag.GetParameter(componentTable.ComponentBindings, (object)aBindIDs, ref parameters, true);
+                    BTag.GetParameter(componentTable.ComponentLevel, (int)aBindLevel, ref parameters, true);
+                    BTag.GetParameter(componentTable.ComponentBindings, aBindIDs, ref parameters, true);
                     // An unedited row (tag 0) is marked with tag 2 in the same update. Tag 1 rows
                     // keep their tag.
                     if ((int)item[editorTable.EditorTag] == 0)

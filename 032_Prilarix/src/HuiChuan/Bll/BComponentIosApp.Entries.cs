@@ -77,15 +77,15 @@ namespace Prilarix.HuiChuan.Bll
                 //ID
                 aParameterList.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == aComponentID);
                 //主表为0，附属表为1
-                aParameterList.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag == (short)1);
+                aParameterList.Add(Data.V3.HuiChuan.ComponentIosAppEditor.EditorTag == (short)1);
                 //创意素材状态：定义为5(修改)
-                aParameterList.Add(((ComponentTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Status == 5);
+                aParameterList.Add(Data.V3.HuiChuan.ComponentIosAppEditor.Status == 5);
                 //本地状态
-                aParameterList.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus == aLocalStatus);
+                aParameterList.Add(Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus == aLocalStatus);
 
                 // The steps must run in this order: editor row, then ID list entry, then add tag.
                 // A failure at any step returns false, and the earlier writes stay in place.
-                if ((((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Insert(aParameterList.ToArray()).ExecuteNonQuery(_Index)) < 0)
+                if ((Data.V3.HuiChuan.ComponentIosAppEditor.Insert(aParameterList.ToArray()).ExecuteNonQuery(_Index)) < 0)
                 {
                     return false;
                 }
@@ -141,9 +141,9 @@ namespace Prilarix.HuiChuan.Bll
                 _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Appname);
                 _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Apppic);
                 _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Appdownloadurl);
-                _SelectedColumn.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag);
+                _SelectedColumn.Add(Data.V3.HuiChuan.ComponentIosAppEditor.EditorTag);
                 _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.MaterialLibRelations);
-                var _Command = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(_SelectedColumn.ToArray());
+                var _Command = Data.V3.HuiChuan.ComponentIosAppEditor.Select(_SelectedColumn.ToArray());
                 _Command.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == aIdeaID;
                 var _Items = _Command.ExecuteDataReader(DBKeyHelper.GetDBIndex(aAccID));
                 if (_Items == null || _Items.Count == 0)

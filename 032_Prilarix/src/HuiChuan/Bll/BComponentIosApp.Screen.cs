@@ -153,9 +153,9 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     //素材状态，删除
                     ParameterArray _ParameterArray = new ParameterArray();
-                    _ParameterArray.Add(((ComponentTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Status, ((int)EMateriayStatus.Deleted));
+                    _ParameterArray.Add(ComponentIosAppEditor.Status, ((int)EMateriayStatus.Deleted));
                     //更新SQL语句
-                    Prilarix.Data.V3.Command cmdUpdate = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Update(_ParameterArray.ToArray());
+                    Prilarix.Data.V3.Command cmdUpdate = ComponentIosAppEditor.Update(_ParameterArray.ToArray());
                     cmdUpdate.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == items.ToArray();
                     //执行SQL语句
                     lock (strLock)
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Bll
         // Moved word for word from BComponentIosApp.AppBind.cs (out).
         private static bool HasZeroEditorTag(DBIndex aIndex, DataReaderItem aItem)
         {
-            if ((int)aItem[((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag] == 0)
+            if ((int)aItem[ComponentIosAppEditor.EditorTag] == 0)
             {
                 return true;
             }
@@ -331,21 +331,21 @@ namespace Prilarix.HuiChuan.Bll
             // Only state 0 sets EditorTag to 2; any other state leaves the tag unchanged.
             if (aState == 0)
             {
-                _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag, 2, false);
+                _ParameterArray.Add(ComponentIosAppEditor.EditorTag, 2, false);
             }
             // LocalStatus is always written here, even when null, which overwrites any stored
             // status. AddEditorParameters, by contrast, skips it when null.
-            _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, aLocalStatus, false);
+            _ParameterArray.Add(ComponentIosAppEditor.LocalStatus, aLocalStatus, false);
             return _ParameterArray;
         }
 
         private static Parameters AddEditorParameters(ParameterArray aParameters, int aState, string aLocalStatus = null, string aMaterialLibRelations = null)
         {
             // Same EditorTag rule as BuildUpdateParameters: set to 2 only when the state is 0.
-            if (aState == 0) aParameters.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag, 2, false);
+            if (aState == 0) aParameters.Add(ComponentIosAppEditor.EditorTag, 2, false);
             // Null means leave the column untouched; an empty string is still written.
             if (aMaterialLibRelations != null) aParameters.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.MaterialLibRelations, aMaterialLibRelations, false);
-            if (aLocalStatus != null) aParameters.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, aLocalStatus, false);
+            if (aLocalStatus != null) aParameters.Add(ComponentIosAppEditor.LocalStatus, aLocalStatus, false);
             return aParameters;
         }
 
@@ -685,7 +685,7 @@ namespace Prilarix.HuiChuan.Bll
                     return strbCopy;
                 }
                 DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
-                Prilarix.Data.V3.Command cmdSelect = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(mCopyColumn.ToArray());
+                Prilarix.Data.V3.Command cmdSelect = ComponentIosAppEditor.Select(mCopyColumn.ToArray());
                 cmdSelect.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == list.ToArray();
                 DataReader dataReader = cmdSelect.ExecuteDataReader(_Index);
                 // If the account is not in AccountList, the name is null and the first cell is
@@ -800,7 +800,7 @@ namespace Prilarix.HuiChuan.Bll
                     return boolResult;
                 }
                 _LocalStatus = MyJson.SerializeObject(_LocalStatuslList);
-                _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, _LocalStatus, false);
+                _ParameterArray.Add(ComponentIosAppEditor.LocalStatus, _LocalStatus, false);
                 return boolResult;
             }
             catch (Exception e)
@@ -843,7 +843,7 @@ namespace Prilarix.HuiChuan.Bll
                     return boolResult;
                 }
                 _LocalStatus = MyJson.SerializeObject(_LocalStatuslList);
-                _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, _LocalStatus, false);
+                _ParameterArray.Add(ComponentIosAppEditor.LocalStatus, _LocalStatus, false);
                 return boolResult;
             }
             catch (Exception e)

@@ -100,7 +100,7 @@ namespace Prilarix.HuiChuan.Bll
 							// ids is dereferenced here even though the where clause above allowed
 							// null. A null list throws, and the catch only logs it.
 							num += ids.Count;
-							aProgress.SetValue((double)num);
+							aProgress.SetValue(num);
 						}
 					}
 				}
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
 						// point, so a cancelled batch never counts.
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
-						aProgress.SetValue((double)num);
+						aProgress.SetValue(num);
 					}
 				}
 			}
@@ -251,7 +251,7 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
-						aProgress.SetValue((double)num);
+						aProgress.SetValue(num);
 					}
 				}
 			}
@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
-						aProgress.SetValue((double)num);
+						aProgress.SetValue(num);
 					}
 				}
 			}
@@ -393,7 +393,7 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
-						aProgress.SetValue((double)num);
+						aProgress.SetValue(num);
 					}
 				}
 			}
@@ -456,7 +456,7 @@ namespace Prilarix.HuiChuan.Bll
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
-						aProgress.SetValue((double)num);
+						aProgress.SetValue(num);
 					}
 				}
 			}

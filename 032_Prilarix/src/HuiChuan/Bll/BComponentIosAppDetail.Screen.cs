@@ -71,8 +71,8 @@ namespace Prilarix.HuiChuan.Bll
                     if (items == null || items.Count == 0)
                     { return; }
                     ParameterArray _ParameterArray = new ParameterArray();
-                    _ParameterArray.Add(((ComponentTable)ComponentIosAppDetailEditor).Status, (int)EMateriayStatus.Deleted);
-                    Command cmdUpdate = ((Table)ComponentIosAppDetailEditor).Update(_ParameterArray.ToArray());
+                    _ParameterArray.Add(ComponentIosAppDetailEditor.Status, (int)EMateriayStatus.Deleted);
+                    Command cmdUpdate = ComponentIosAppDetailEditor.Update(_ParameterArray.ToArray());
                     cmdUpdate.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == items.ToArray();
                     Interlocked.Add(ref _Count, cmdUpdate.ExecuteNonQuery(_Index));
                 });
@@ -430,14 +430,14 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     { return; }
-                    if (BTag.CheckValue(ComponentIosAppDetailEditor.ComponentLevel, item[ComponentIosAppDetailEditor.ComponentLevel], (object)(int)aBindLevel)
+                    if (BTag.CheckValue(ComponentIosAppDetailEditor.ComponentLevel, item[ComponentIosAppDetailEditor.ComponentLevel], (int)aBindLevel)
                         && BTag.CheckValue(ComponentIosAppDetailEditor.ComponentBindings, item[ComponentIosAppDetailEditor.ComponentBindings], aBindIDs))
                     {
                         continue;
                     }
                     ParameterArray parameters = new ParameterArray();
-                    BTag.GetParameter(ComponentIosAppDetailEditor.ComponentLevel, (object)(int)aBindLevel, ref parameters, true);
-                    BTag.GetParameter(ComponentIosAppDetailEditor.ComponentBindings, (object)aBindIDs, ref parameters, true);
+                    BTag.GetParameter(ComponentIosAppDetailEditor.ComponentLevel, (int)aBindLevel, ref parameters, true);
+                    BTag.GetParameter(ComponentIosAppDetailEditor.ComponentBindings, aBindIDs, ref parameters, true);
                     if (UpdateRow(_Index, item, parameters))
                     {
                         Interlocked.Increment(ref _SuccessCount);
@@ -907,7 +907,7 @@ namespace Prilarix.HuiChuan.Bll
                     parameters.Add(para);
                 }
             }
-            ((Table)ComponentIosAppDetailEditor).Insert(parameters.ToArray()).ExecuteNonQuery(aIndex);
+            ComponentIosAppDetailEditor.Insert(parameters.ToArray()).ExecuteNonQuery(aIndex);
             BTag.InsertTag(aIndex, addId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentIosAppDetail, aTagName, StringResources.StringLookup.GetMessage(25322));
             BComponentList.Insert(aIndex, addId, 105033);
         }

@@ -977,12 +977,12 @@ namespace Prilarix.HuiChuan.Bll
                             Interlocked.Increment(ref _SuccessCount);
                             addedIds.Add((long)item[ComponentLongLabelEditor.ComponentID]);
 
-                            if (BTag.InsertTag(_Index, (long)newMaterialId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, (string)item[ComponentLongLabelEditor.LocalStatus], StringLookup.GetMessage(25322)) <= 0)
+                            if (BTag.InsertTag(_Index, newMaterialId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, (string)item[ComponentLongLabelEditor.LocalStatus], StringLookup.GetMessage(25322)) <= 0)
                             {
                                 AppLogger.Logger.Error(String.Format("插入Tag表失败,名字:{0}", item[ComponentLongLabelEditor.Label1]));
                             }
 
-                            if (BComponentList.Insert(_Index, (long)newMaterialId, (int)ETemplateType.ComponentLableLongText) <= 0)
+                            if (BComponentList.Insert(_Index, newMaterialId, (int)ETemplateType.ComponentLableLongText) <= 0)
                             {
                                 AppLogger.Logger.Error(String.Format("插入组件列表失败,名字:{0}", item[ComponentLongLabelEditor.Label1]));
                             }
@@ -1770,7 +1770,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
             }
             ComponentLongLabelEditor.Insert(aParameterList.ToArray()).ExecuteNonQuery(accId);
-            BTag.InsertTag(accId, materiaId, (long)0, (long)0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, es, StringLookup.GetMessage(25322));
+            BTag.InsertTag(accId, materiaId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, es, StringLookup.GetMessage(25322));
             BComponentList.Insert(accId, materiaId, (int)ETemplateType.ComponentLableLongText);
         }
 

@@ -438,7 +438,7 @@ namespace Prilarix.HuiChuan.Bll
                             // are handled.
                             count += ids.Count;
 
-                            aProgress.SetValue((double)count);
+                            aProgress.SetValue(count);
                         }
                     }
                 }
@@ -518,7 +518,7 @@ namespace Prilarix.HuiChuan.Bll
                         // change.
                         count += list.Count;
 
-                        aProgress.SetValue((double)count);
+                        aProgress.SetValue(count);
                     }
                 }
             }

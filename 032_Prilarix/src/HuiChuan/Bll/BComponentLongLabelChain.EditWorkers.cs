@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
-                    int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
+                    int aSuccess = MyConvert.ToInt(aProgress.Value, 0);
                     aSuccess += Ids.Count;
                     aProgress.SetValue(aSuccess);
                 }
@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
-                    int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
+                    int aSuccess = MyConvert.ToInt(aProgress.Value, 0);
                     aSuccess += Ids.Count;
                     aProgress.SetValue(aSuccess);
                 }
@@ -182,7 +182,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
-                    int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
+                    int aSuccess = MyConvert.ToInt(aProgress.Value, 0);
                     aSuccess += Ids.Count;
                     aProgress.SetValue(aSuccess);
                 }
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
-                    int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
+                    int aSuccess = MyConvert.ToInt(aProgress.Value, 0);
                     aSuccess += Ids.Count;
                     aProgress.SetValue(aSuccess);
                 }
@@ -315,7 +315,7 @@ namespace Prilarix.HuiChuan.Bll
                         // so concurrent batches do not overwrite each other's increments.
                         lock (WordReplaceLockName)
                         {
-                            int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
+                            int aSuccess = MyConvert.ToInt(aProgress.Value, 0);
                             aSuccess++;
                             aProgress.SetValue(aSuccess);
                         }
@@ -343,7 +343,7 @@ namespace Prilarix.HuiChuan.Bll
                     // The sync tag is written whatever the update returned. A row with no editor
                     // tag gets a new tag; otherwise the existing tag is updated.
                     if (HasNoEditorTag(_Index, item))
-                        BTag.InsertTag(_Index, (long)item[Tables.ComponentLongLabelChainEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentLongLabelChain, aLocalStatus, (string)null);
+                        BTag.InsertTag(_Index, (long)item[Tables.ComponentLongLabelChainEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentLongLabelChain, aLocalStatus, null);
                     else
                         BTag.UpdateTag(_Index, (long)item[Tables.ComponentLongLabelChainEditor.ComponentID], ELocalMateriayType.ComponentLongLabelChain, (int)item[Tables.ComponentLongLabelChainEditor.EditorTag], aLocalStatus, 0L);
                 }
@@ -388,8 +388,8 @@ namespace Prilarix.HuiChuan.Bll
                     ParameterArray _pars = new ParameterArray();
                     // Both columns are always written together, so the level and the bindings stay
                     // consistent.
-                    BTag.GetParameter(Tables.ComponentLongLabelChainEditor.ComponentLevel, (object)(int)aBindLevel, ref _pars, true);
-                    BTag.GetParameter(Tables.ComponentLongLabelChainEditor.ComponentBindings, (object)aBindIDs, ref _pars, true);
+                    BTag.GetParameter(Tables.ComponentLongLabelChainEditor.ComponentLevel, (int)aBindLevel, ref _pars, true);
+                    BTag.GetParameter(Tables.ComponentLongLabelChainEditor.ComponentBindings, aBindIDs, ref _pars, true);
                     // An editor tag of 0 is raised to 2 so the row is marked as edited. Any
                     // non-zero tag is left as it is.
                     if ((int)item[Tables.ComponentLongLabelChainEditor.EditorTag] == 0)
@@ -400,7 +400,7 @@ namespace Prilarix.HuiChuan.Bll
                     bool isNew = HasNoEditorTag(_Index, item);
                     string aLocalStatus = (string)item[Tables.ComponentLongLabelChainEditor.LocalStatus];
                     if (isNew)
-                        tagCommands.Add(BTag.InsertTagCommand((long)item[Tables.ComponentLongLabelChainEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentLongLabelChain, aLocalStatus, (string)null));
+                        tagCommands.Add(BTag.InsertTagCommand((long)item[Tables.ComponentLongLabelChainEditor.ComponentID], 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentLongLabelChain, aLocalStatus, null));
                     else
                         tagCommands.Add(BTag.UpdateTagCommand((long)item[Tables.ComponentLongLabelChainEditor.ComponentID], ELocalMateriayType.ComponentLongLabelChain, (int)item[Tables.ComponentLongLabelChainEditor.EditorTag], aLocalStatus, 0L));
                 }
@@ -420,7 +420,7 @@ namespace Prilarix.HuiChuan.Bll
                 // After a completed batch, progress advances by the size of this id list.
                 lock (WordReplaceLockName)
                 {
-                    int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
+                    int aSuccess = MyConvert.ToInt(aProgress.Value, 0);
                     aSuccess += ids.Count;
                     aProgress.SetValue(aSuccess);
                 }

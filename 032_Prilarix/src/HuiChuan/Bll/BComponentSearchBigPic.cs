@@ -501,7 +501,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 paraList.Add(ComponentSearchBigPicEditor.ComponentID == newId);
                 paraList.Add(ComponentSearchBigPicEditor.EditorTag == (short)1);
-                paraList.Add(ComponentSearchBigPicEditor.Status == (int)5);
+                paraList.Add(ComponentSearchBigPicEditor.Status == 5);
                 paraList.Add(ComponentSearchBigPicEditor.LocalStatus == validResult);
                 if (ComponentSearchBigPicEditor.Insert(paraList.ToArray()).ExecuteNonQuery(dbIndex) < 0)
                 {

@@ -243,14 +243,14 @@ namespace Prilarix.HuiChuan.Bll
         private static bool HasEditorTag(DBIndex aDBIndex, DataReaderItem e)
         {
             // Any nonzero tag counts as tagged; the index argument is not used.
-            return ((int)e[((ComponentEditorTable)HuiChuan.ComponentSeacherThreePicEditor).EditorTag] != 0) ? true : false;
+            return ((int)e[ComponentSeacherThreePicEditor.EditorTag] != 0) ? true : false;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool HasNoEditorTag(DBIndex aDBIndex, DataReaderItem e)
         {
             // Exactly the opposite of HasEditorTag: only tag zero counts as untagged.
-            return ((int)e[((ComponentEditorTable)HuiChuan.ComponentSeacherThreePicEditor).EditorTag] == 0) ? true : false;
+            return ((int)e[ComponentSeacherThreePicEditor.EditorTag] == 0) ? true : false;
         }
     }
 }

@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The status JSON is added last, after all column values, and only when at least
                 // one column changed.
                 newJson = MyJson.SerializeObject(localStatus);
-                aParameterArray.Add(((ComponentEditorTable)HuiChuan.ComponentSeacherThreePicEditor).LocalStatus, newJson);
+                aParameterArray.Add(ComponentSeacherThreePicEditor.LocalStatus, newJson);
                 return hasChange;
             }
             catch (Exception ex)

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static bool HasZeroEditorTag(DBIndex index, DataReaderItem item)
         {
-            return (int)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag] == 0;
+            return (int)item[HuiChuanTables.ComponentServiceBookingEditor.EditorTag] == 0;
         }
 
         [Serializable]
@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
             internal bool MatchesLocalStatus(Parameter parameter)
             {
                 // Matches only parameters whose column is the editor table's LocalStatus column.
-                return parameter.Column.Name.Equals(((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus.Name);
+                return parameter.Column.Name.Equals(HuiChuanTables.ComponentServiceBookingEditor.LocalStatus.Name);
             }
         }
 
@@ -88,9 +88,9 @@ namespace Prilarix.HuiChuan.Bll
                     // Each copied component gets a new id in the target account; the source id is
                     // not reused.
                     row._NewComponentID = AddMaterialID.GetAddID(Context.aTargetAccount, ELocalMateriayType.ComponentIdea);
-                    commands.Add(BCommandHelper.GetInsertCommand((Table)HuiChuanTables.ComponentServiceBookingEditor, row.BuildComponentParameters));
-                    commands.Add(BCommandHelper.GetInsertCommand((Table)HuiChuanTables.ComponentList, row.BuildListParameters));
-                    commands.Add(BCommandHelper.GetInsertCommand((Table)HuiChuanTables.Tag, row.BuildTagParameters));
+                    commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.ComponentServiceBookingEditor, row.BuildComponentParameters));
+                    commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.ComponentList, row.BuildListParameters));
+                    commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.Tag, row.BuildTagParameters));
                     // Commands are flushed once 10000 or more are queued, which bounds memory on
                     // large selections; because rows add three at a time, a flush happens at 10002
                     // commands, not exactly 10000.
@@ -129,7 +129,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal Parameter[] BuildTagParameters()
             {
-                return BookingCommands.BuildTagFilterParameters(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus]);
+                return BookingCommands.BuildTagFilterParameters(_NewComponentID, ETagType.Add, (string)item[HuiChuanTables.ComponentServiceBookingEditor.LocalStatus]);
             }
         }
 
@@ -171,18 +171,18 @@ namespace Prilarix.HuiChuan.Bll
                     // An editor tag of 1 marks a component added locally; those are dropped from
                     // the source after copying, while every other component is marked pending and
                     // gets a delete tag in the source.
-                    if ((int)row.item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag] == 1)
+                    if ((int)row.item[HuiChuanTables.ComponentServiceBookingEditor.EditorTag] == 1)
                     {
                         addedIds.Add((long)row.item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]);
                     }
                     else
                     {
                         pendingIds.Add((long)row.item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]);
-                        deleteTags.Add((Parameters)BookingCommands.BuildTagFilterParameters((long)row.item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID], ETagType.Delete, (string)row.item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus]));
+                        deleteTags.Add((Parameters)BookingCommands.BuildTagFilterParameters((long)row.item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID], ETagType.Delete, (string)row.item[HuiChuanTables.ComponentServiceBookingEditor.LocalStatus]));
                     }
-                    commands.Add(BCommandHelper.GetInsertCommand((Table)HuiChuanTables.ComponentServiceBookingEditor, row.BuildComponentParameters));
-                    commands.Add(BCommandHelper.GetInsertCommand((Table)HuiChuanTables.ComponentList, row.BuildListParameters));
-                    commands.Add(BCommandHelper.GetInsertCommand((Table)HuiChuanTables.Tag, row.BuildTagParameters));
+                    commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.ComponentServiceBookingEditor, row.BuildComponentParameters));
+                    commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.ComponentList, row.BuildListParameters));
+                    commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.Tag, row.BuildTagParameters));
                     if (commands.Count >= 10000)
                     {
                         BCommandHelper.ExCommand(Context._TargetIndex, commands, Context.aProgress, wordEditLockKey, commands.Count / 3);
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal Parameter[] BuildTagParameters()
             {
-                return BookingCommands.BuildTagFilterParameters(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus]);
+                return BookingCommands.BuildTagFilterParameters(_NewComponentID, ETagType.Add, (string)item[HuiChuanTables.ComponentServiceBookingEditor.LocalStatus]);
             }
         }
 
@@ -255,11 +255,11 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    Command command = ((Table)HuiChuanTables.ComponentServiceBookingEditor).Select(new SqlColumn[]
+                    Command command = HuiChuanTables.ComponentServiceBookingEditor.Select(new SqlColumn[]
                     {
-                        ((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag,
+                        HuiChuanTables.ComponentServiceBookingEditor.EditorTag,
                         HuiChuanTables.ComponentServiceBookingEditor.ComponentID,
-                        ((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus
+                        HuiChuanTables.ComponentServiceBookingEditor.LocalStatus
                     });
                     // The filter is built from the ids argument passed to this method.
                     command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentServiceBookingEditor.ComponentID == ids.ToArray());
@@ -280,14 +280,14 @@ namespace Prilarix.HuiChuan.Bll
                             // read-modify-write would lose increments.
                             lock (replaceLockKey)
                             {
-                                int value = MyConvert.ToInt((object)aProgress.Value, 0);
+                                int value = MyConvert.ToInt(aProgress.Value, 0);
                                 value++;
                                 aProgress.SetValue(value);
                             }
                         }
                         // The editor tag is read here as a string and converted with a default of
                         // 0, so a value that fails to convert is treated as tag type 0.
-                        ETagType tagType = (ETagType)MyConvert.ToInt((string)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag], 0);
+                        ETagType tagType = (ETagType)MyConvert.ToInt((string)item[HuiChuanTables.ComponentServiceBookingEditor.EditorTag], 0);
                         if (tagType == ETagType.Delete)
                         {
                             // Components already tagged for deletion are only counted; no database
@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Bll
                         else
                         {
                             changedIds.Add((long)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]);
-                            deleteTags.Add((Parameters)BookingCommands.BuildTagFilterParameters((long)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus]));
+                            deleteTags.Add((Parameters)BookingCommands.BuildTagFilterParameters((long)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID], ETagType.Delete, (string)item[HuiChuanTables.ComponentServiceBookingEditor.LocalStatus]));
                         }
                     }
                     if (addedIds != null && addedIds.Count > 0)
@@ -358,7 +358,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     DBIndex index = DBKeyHelper.GetDBIndex(AccountId);
-                    Command command = ((Table)HuiChuanTables.ComponentServiceBookingEditor).Select(selectColumns.ToArray());
+                    Command command = HuiChuanTables.ComponentServiceBookingEditor.Select(selectColumns.ToArray());
                     // When ids is null or empty, no filter is applied and the select reads every
                     // booking row of the account.
                     if (ids != null && ids.Count > 0)
@@ -386,7 +386,7 @@ namespace Prilarix.HuiChuan.Bll
                         // The success count is incremented even when the insert above reported no
                         // rows, so it counts attempted rows, not confirmed inserts.
                         Interlocked.Increment(ref _SuccessCount);
-                        if (BTag.InsertTag(index, newId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentServiceBooking, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
+                        if (BTag.InsertTag(index, newId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentServiceBooking, (string)item[HuiChuanTables.ComponentServiceBookingEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184256), item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]));
                         }
@@ -409,7 +409,7 @@ namespace Prilarix.HuiChuan.Bll
                     // concurrent batches, instead of row by row.
                     lock (reAddLockKey)
                     {
-                        int value = MyConvert.ToInt((object)aProgress.Value, 0);
+                        int value = MyConvert.ToInt(aProgress.Value, 0);
                         value += ids.Count;
                         aProgress.SetValue(value);
                     }
@@ -446,7 +446,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray parameters = new ParameterArray();
-                    string localStatus = (string)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus];
+                    string localStatus = (string)item[HuiChuanTables.ComponentServiceBookingEditor.LocalStatus];
                     if (ApplyCommonEdit(acc, localStatus, item, wordCommonEditModel, ref parameters))
                     {
                         string value = GetParameterValue(localStatus, parameters);
@@ -460,9 +460,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // An editor tag of 0 is switched to 2 when an edit is applied, so the
                             // record counts as locally changed from now on.
-                            if ((int)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag] == 0)
+                            if ((int)item[HuiChuanTables.ComponentServiceBookingEditor.EditorTag] == 0)
                             {
-                                parameters.Add(((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag, (int?)2, false);
+                                parameters.Add(HuiChuanTables.ComponentServiceBookingEditor.EditorTag, (int?)2, false);
                             }
                             BookingCommands.UpdateBookingRecords(_Index, (WhereBuilder)(HuiChuanTables.ComponentServiceBookingEditor.ComponentID == (string)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]), new Parameters[] { (Parameters)parameters });
                             // When HasZeroEditorTag holds, a new update tag is inserted; otherwise
@@ -474,7 +474,7 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             else
                             {
-                                BTag.UpdateTag(_Index, (long)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID], ELocalMateriayType.ComponentServiceBooking, (int)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).EditorTag], value, (long)item[((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).Repeat]);
+                                BTag.UpdateTag(_Index, (long)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID], ELocalMateriayType.ComponentServiceBooking, (int)item[HuiChuanTables.ComponentServiceBookingEditor.EditorTag], value, (long)item[HuiChuanTables.ComponentServiceBookingEditor.Repeat]);
                             }
                         }
                     }

@@ -249,7 +249,7 @@ namespace Prilarix.HuiChuan.Bll
                         if (aProgress != null && aProgress.IsCancel)
                         { break; }
                         ParameterArray _BindParameters = new ParameterArray();
-                        _BindParameters.Add(HuiChuan.ComponentServiceBookingEditor.ComponentBindings, (string)aBindIDs, false);
+                        _BindParameters.Add(HuiChuan.ComponentServiceBookingEditor.ComponentBindings, aBindIDs, false);
                         _BindParameters.Add(HuiChuan.ComponentServiceBookingEditor.ComponentLevel, (int)aBindLevel, false);
                         if (HuiChuan.ComponentServiceBookingEditor.Update(_BindParameters.ToArray()).Where(HuiChuan.ComponentServiceBookingEditor.ComponentID == item).ExecuteNonQuery(_Index) == 1)
                         {
@@ -431,7 +431,7 @@ namespace Prilarix.HuiChuan.Bll
         private static List<SqlColumn> EditColumns(List<SqlColumn> columns)
         {
             List<SqlColumn> _Columns = MergeColumns(columns);
-            _Columns.Add(((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).Repeat);
+            _Columns.Add(HuiChuan.ComponentServiceBookingEditor.Repeat);
             return _Columns;
         }
 
@@ -449,13 +449,13 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                 { return _Count; }
                 ParameterArray parameters = new ParameterArray();
-                string localStatus = (string)item[((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).LocalStatus];
+                string localStatus = (string)item[HuiChuan.ComponentServiceBookingEditor.LocalStatus];
                 if (!aApply(localStatus, item, ref parameters))
                 { continue; }
                 string value = GetParameterValue(localStatus, parameters);
-                if ((int)item[((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).EditorTag] == 0)
+                if ((int)item[HuiChuan.ComponentServiceBookingEditor.EditorTag] == 0)
                 {
-                    parameters.Add(((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).EditorTag, (int?)2, false);
+                    parameters.Add(HuiChuan.ComponentServiceBookingEditor.EditorTag, (int?)2, false);
                 }
                 BookingCommands.UpdateBookingRecords(_Index, (WhereBuilder)(HuiChuan.ComponentServiceBookingEditor.ComponentID == (long)item[HuiChuan.ComponentServiceBookingEditor.ComponentID]), new Parameters[] { (Parameters)parameters });
                 if (HasZeroEditorTag(_Index, item))
@@ -464,7 +464,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 else
                 {
-                    BTag.UpdateTag(_Index, (long)item[HuiChuan.ComponentServiceBookingEditor.ComponentID], ELocalMateriayType.ComponentServiceBooking, (int)item[((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).EditorTag], value, (long)item[((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).Repeat]);
+                    BTag.UpdateTag(_Index, (long)item[HuiChuan.ComponentServiceBookingEditor.ComponentID], ELocalMateriayType.ComponentServiceBooking, (int)item[HuiChuan.ComponentServiceBookingEditor.EditorTag], value, (long)item[HuiChuan.ComponentServiceBookingEditor.Repeat]);
                 }
                 _Count++;
             }
@@ -549,7 +549,7 @@ namespace Prilarix.HuiChuan.Bll
                 int _Count = WriteEdits(aProgress, _Index, EditColumns(new List<SqlColumn>()), list, (string aLocalStatus, DataReaderItem aItem, ref ParameterArray aModify) =>
                 {
                     aModify.Add(aColumn, aValue, false);
-                    aModify.Add(((ComponentEditorTable)HuiChuan.ComponentServiceBookingEditor).LocalStatus, MyJson.SerializeObject(ValidCommon.GetLocalStatusModel(_Valid, MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus), aColumn.Name)), false);
+                    aModify.Add(HuiChuan.ComponentServiceBookingEditor.LocalStatus, MyJson.SerializeObject(ValidCommon.GetLocalStatusModel(_Valid, MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus), aColumn.Name)), false);
                     return true;
                 });
                 Interlocked.Add(ref _SuccessCount, _Count);

@@ -71,7 +71,7 @@ namespace Prilarix.HuiChuan.Bll
                 // and not yet sent.
                 parameters.Add(ComponentShortChainEditor.EditorTag == (short)Prilarix.HuiChuan.ETagType.Add);
                 parameters.Add(ComponentShortChainEditor.Status == (int)RbrilaviaObjectStatus.PENDING_SUBMIT);
-                parameters.Add(ComponentShortChainEditor.LocalStatus == (string)_Str);
+                parameters.Add(ComponentShortChainEditor.LocalStatus == _Str);
 
                 // The row insert, the list insert and the tag insert are not wrapped in a
                 // transaction, so a failure later on leaves the earlier rows in place.

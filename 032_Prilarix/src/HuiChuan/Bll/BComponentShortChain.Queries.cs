@@ -343,8 +343,8 @@ namespace ComponentShortChainData
                         HuiChuan.ComponentShortChainEditor.Text == (string)aNewReader[HuiChuan.ComponentShortChain.Text],
                         HuiChuan.ComponentShortChainEditor.Click_url == (string)aNewReader[HuiChuan.ComponentShortChain.Click_url],
                         HuiChuan.ComponentShortChainEditor.NegativeReason == (string)aNewReader[HuiChuan.ComponentShortChain.NegativeReason],
-                        HuiChuan.ComponentShortChainEditor.Pause == MyConvert.ToShort((string)aNewReader[HuiChuan.ComponentShortChain.Pause], (short)0),
-                        HuiChuan.ComponentShortChainEditor.Status == MyConvert.ToShort((string)aNewReader[HuiChuan.ComponentShortChain.Status], (short)0),
+                        HuiChuan.ComponentShortChainEditor.Pause == MyConvert.ToShort((string)aNewReader[HuiChuan.ComponentShortChain.Pause], 0),
+                        HuiChuan.ComponentShortChainEditor.Status == MyConvert.ToShort((string)aNewReader[HuiChuan.ComponentShortChain.Status], 0),
                         HuiChuan.ComponentShortChainEditor.EditorTag == (int)Prilarix.HuiChuan.ETagType.Default,
                         HuiChuan.ComponentShortChainEditor.LocalStatus == "");
             // The row is matched by aNewID, while the ComponentID set above comes from the reader

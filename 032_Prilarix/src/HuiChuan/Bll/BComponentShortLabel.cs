@@ -1682,7 +1682,7 @@ namespace Prilarix.HuiChuan.Bll
             ComponentShortLabelEditor.Insert(listPara.ToArray()).ExecuteNonQuery(aIndex);
             // The copy is tagged Add and gets a component list entry, so it is uploaded as a new
             // row.
-            BTag.InsertTag(aIndex, _NewComponentID, (long)0, 0,
+            BTag.InsertTag(aIndex, _NewComponentID, 0, 0,
                 ETagType.Add, ELocalMateriayType.ComponentShortLabel, sLocalStatus, StringResources.StringLookup.GetMessage(25322));
             BComponentList.Insert(aIndex, _NewComponentID, ComponentTypeShortLabel);
         }
@@ -1976,7 +1976,7 @@ namespace Prilarix.HuiChuan.Bll
                             // gets a new Update tag even though its own tag is now 2.
                             if (CheckLocalEditorTag(_Index, item))
                             {
-                                BTag.InsertTag(_Index, (long)item[ComponentShortLabelEditor.ComponentID], (long)0, 0,
+                                BTag.InsertTag(_Index, (long)item[ComponentShortLabelEditor.ComponentID], 0, 0,
                                     ETagType.Update, ELocalMateriayType.ComponentShortLabel, sLocalStatus, null);
                             }
                             else
@@ -2055,7 +2055,7 @@ namespace Prilarix.HuiChuan.Bll
                             var sLocalStatus = (string)item[ComponentShortLabelEditor.LocalStatus];
                             if (CheckLocalEditorTag(_Index, item))
                             {
-                                tagCommands.Add(BTag.InsertTagCommand((long)item[ComponentShortLabelEditor.ComponentID], (long)0, 0,
+                                tagCommands.Add(BTag.InsertTagCommand((long)item[ComponentShortLabelEditor.ComponentID], 0, 0,
                                 ETagType.Update, ELocalMateriayType.ComponentShortLabel, sLocalStatus, null));
                             }
                             else

@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Empty batches are skipped so no update is issued with an empty IN list.
                     if (items.Count > 0)
                     {
-                        Command commandUpdateByFilter = ((Table)ComponentShortlabelchainEditor)
+                        Command commandUpdateByFilter = ComponentShortlabelchainEditor
                             .Update(BTag.CreateParameter(ComponentShortlabelchainEditor.ComponentLevel, aBindLevel),
                                     BTag.CreateParameter(ComponentShortlabelchainEditor.ComponentBindings, aBindIDs))
                             .Where(ComponentShortlabelchainEditor.ComponentID.In(items.ToArray()));
@@ -95,7 +95,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? GetSelectedItem(long aAccId, long aComponentID)
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var command = ((Table)ComponentShortlabelchainEditor).Select();
+            var command = ComponentShortlabelchainEditor.Select();
             command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == aComponentID);
             var ret = command.ExecuteDataReader(dbIndex).Read();
             // Only the first row is returned; when the reader yields null, the result is null.

@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Matches a parameter by column name against the editor table's LocalStatus
                 // column.
-                return a.Column.Name.Equals(((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus.Name);
+                return a.Column.Name.Equals(HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus.Name);
             }
         }
 
@@ -118,7 +118,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // The tag carries over the source row's LocalStatus, marked as an Add in the
                 // target.
-                return ComponentQueries.BuildTagParametersById(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus]);
+                return ComponentQueries.BuildTagParametersById(_NewComponentID, ETagType.Add, (string)item[HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus]);
             }
         }
 
@@ -162,14 +162,14 @@ namespace Prilarix.HuiChuan.Bll
                     row._NewComponentID = AddMaterialID.GetAddID(Context.aTargetAccount, ELocalMateriayType.ComponentIdea);
                     // An EditorTag of 1 marks a row that was added locally. Those rows are removed
                     // from the source after the copy. Every other row stays and gets a Delete tag.
-                    if ((int)row.item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).EditorTag] == 1)
+                    if ((int)row.item[HuiChuanTables.ComponentShortlabelchainEditor.EditorTag] == 1)
                     {
                         addedIds.Add((long)row.item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]);
                     }
                     else
                     {
                         editedIds.Add((long)row.item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]);
-                        tagParameters.Add((Parameters)ComponentQueries.BuildTagParametersById((long)row.item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID], ETagType.Delete, (string)row.item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus]));
+                        tagParameters.Add((Parameters)ComponentQueries.BuildTagParametersById((long)row.item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID], ETagType.Delete, (string)row.item[HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus]));
                     }
                     commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.ComponentShortlabelchainEditor, new Func<Parameter[]>(row.GetEditorParameters)));
                     commands.Add(BCommandHelper.GetInsertCommand(HuiChuanTables.ComponentList, new Func<Parameter[]>(row.GetListParameters)));
@@ -217,7 +217,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal Parameter[] GetTagParameters()
             {
-                return ComponentQueries.BuildTagParametersById(_NewComponentID, ETagType.Add, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus]);
+                return ComponentQueries.BuildTagParametersById(_NewComponentID, ETagType.Add, (string)item[HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus]);
             }
         }
 
@@ -244,9 +244,9 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     Command command = HuiChuanTables.ComponentShortlabelchainEditor.Select(new SqlColumn[]
                     {
-                        ((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).EditorTag,
+                        HuiChuanTables.ComponentShortlabelchainEditor.EditorTag,
                         HuiChuanTables.ComponentShortlabelchainEditor.ComponentID,
-                        ((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus
+                        HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus
                     });
                     // Filters on the ids argument, so each call selects only its own batch.
                     command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentShortlabelchainEditor.ComponentID == ids.ToArray());
@@ -274,7 +274,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // EditorTag is parsed from a string. A value that does not parse becomes 0
                         // and is handled by the final else branch.
-                        ETagType tagType = (ETagType)MyConvert.ToInt((string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).EditorTag], 0);
+                        ETagType tagType = (ETagType)MyConvert.ToInt((string)item[HuiChuanTables.ComponentShortlabelchainEditor.EditorTag], 0);
                         // Rows already tagged Delete need no change; they are only counted.
                         if (tagType == ETagType.Delete)
                         {
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Bll
                         else
                         {
                             updatedIds.Add((long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]);
-                            tagParameters.Add((Parameters)ComponentQueries.BuildTagParametersById((long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID], ETagType.Delete, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus]));
+                            tagParameters.Add((Parameters)ComponentQueries.BuildTagParametersById((long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID], ETagType.Delete, (string)item[HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus]));
                         }
                     }
                     if (addedIds != null && addedIds.Count > 0)
@@ -368,7 +368,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         Interlocked.Increment(ref _SuccessCount);
                         addedIds.Add((long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]);
-                        if (BTag.InsertTag(index, newComponentId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentShortlabelchain, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
+                        if (BTag.InsertTag(index, newComponentId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentShortlabelchain, (string)item[HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184256), item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]));
                         }
@@ -423,7 +423,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray parameters = new ParameterArray();
-                    string localStatus = (string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus];
+                    string localStatus = (string)item[HuiChuanTables.ComponentShortlabelchainEditor.LocalStatus];
                     if (ApplyCommonWordEdit(AccountId, localStatus, item, wordCommonEditModel, ref parameters))
                     {
                         // The tag status is taken from the edited parameters, falling back to the
@@ -439,9 +439,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // A row with EditorTag 0 had no pending edit, so it is marked 2
                             // (edited). Rows already marked keep their tag.
-                            if ((int)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).EditorTag] == 0)
+                            if ((int)item[HuiChuanTables.ComponentShortlabelchainEditor.EditorTag] == 0)
                             {
-                                parameters.Add(((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).EditorTag, new int?(2), false);
+                                parameters.Add(HuiChuanTables.ComponentShortlabelchainEditor.EditorTag, new int?(2), false);
                             }
                             ComponentQueries.UpdateWhere(_Index, (WhereBuilder)(HuiChuanTables.ComponentShortlabelchainEditor.ComponentID == (string)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]), new Parameters[] { (Parameters)parameters });
                             // If the row's editor tag is clear, a new Update tag is inserted.
@@ -453,7 +453,7 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             else
                             {
-                                BTag.UpdateTag(_Index, (long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID], ELocalMateriayType.ComponentShortlabelchain, (int)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).EditorTag], newStatus, (long)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).Repeat]);
+                                BTag.UpdateTag(_Index, (long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID], ELocalMateriayType.ComponentShortlabelchain, (int)item[HuiChuanTables.ComponentShortlabelchainEditor.EditorTag], newStatus, (long)item[HuiChuanTables.ComponentShortlabelchainEditor.Repeat]);
                             }
                         }
                     }

@@ -170,8 +170,8 @@ namespace ComponentData3
                                Prilarix.Data.V3.HuiChuan.Tag.Tags==(int)TagsType,
                                Prilarix.Data.V3.HuiChuan.Tag.LocalStatus==item[HuiChuan.ComponentShortlabelchainEditor.LocalStatus],
                                Prilarix.Data.V3.HuiChuan.Tag.RepeatStatus==item[HuiChuan.ComponentShortlabelchainEditor.Repeat] ,
-                               Prilarix.Data.V3.HuiChuan.Tag.GroupID==(int)0,
-                               Prilarix.Data.V3.HuiChuan.Tag.PlanID==(int)0,
+                               Prilarix.Data.V3.HuiChuan.Tag.GroupID==0,
+                               Prilarix.Data.V3.HuiChuan.Tag.PlanID==0,
                                };
         }
         public static Command SelectComponentsJoined(List<SqlColumn> cmdColumns)
@@ -314,8 +314,8 @@ namespace ComponentData3
             return new Parameter[] 
                                { 
                                Prilarix.Data.V3.HuiChuan.Tag.Id==TemplateID ,
-                               Prilarix.Data.V3.HuiChuan.Tag.PlanID==(int)0,
-                               Prilarix.Data.V3.HuiChuan.Tag.GroupID==(int)0,
+                               Prilarix.Data.V3.HuiChuan.Tag.PlanID==0,
+                               Prilarix.Data.V3.HuiChuan.Tag.GroupID==0,
                                Prilarix.Data.V3.HuiChuan.Tag.DataTypes==(int)ELocalMateriayType.ComponentShortlabelchain,
                                Prilarix.Data.V3.HuiChuan.Tag.Tags==(int)TagType,
                                Prilarix.Data.V3.HuiChuan.Tag.LocalStatus==LocalStatus,

@@ -137,7 +137,7 @@ namespace Prilarix.HuiChuan.Bll
         // report part of DisplayColumn, which therefore mixes editor, account, list and statistics
         // columns from different tables in one map. Any query built from it has to join all of
         // them.
-        TableReportConvertStatis statis = (TableReportConvertStatis) Tables.GroupReportConvertStatis;
+        TableReportConvertStatis statis = Tables.GroupReportConvertStatis;
         // Each entry goes through Dictionary.Add, so two message ids that resolve to the same
         // display text throw ArgumentException and break type initialization. Keys are the
         // localized header texts, not column names, so a lookup must use the exact text
@@ -334,7 +334,7 @@ namespace Prilarix.HuiChuan.Bll
         // so each row is one group on one day, followed by account and group identity, then the
         // raw counts and the derived cvr and cpa columns. It holds PaidRate and PaidReason, which
         // DisplayColumn does not map.
-        TableReport report = (TableReport) Tables.GroupReport;
+        TableReport report = Tables.GroupReport;
         ColumnsReportDetails = new List<SqlColumn>()
         {
           (SqlColumn) report.Day,

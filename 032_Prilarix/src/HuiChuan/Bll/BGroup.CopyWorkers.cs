@@ -100,9 +100,9 @@ namespace Prilarix.HuiChuan.Bll
                     // adds nothing beyond that lock.
                     lock (ProgressLock)
                     {
-                        int value = MyConvert.ToInt((object)State.aProgress.Value, 0);
+                        int value = MyConvert.ToInt(State.aProgress.Value, 0);
                         Interlocked.Increment(ref value);
-                        State.aProgress.SetValue((double)value);
+                        State.aProgress.SetValue(value);
                     }
                 }
                 // Each row starts on a new line: account name, separator, then every copied column
@@ -150,7 +150,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal void CopyBatch(List<long> ids)
             {
-                Command command = ((Table)HcData.GroupEditor).Select(mAllSource.ToArray());
+                Command command = HcData.GroupEditor.Select(mAllSource.ToArray());
                 command.WhereBuilder = (WhereBuilder)(HcData.GroupEditor.GroupId == ids.ToArray());
                 DataReader reader = command.ExecuteDataReader(_SourceIndex);
                 List<Command> commands = new List<Command>();
@@ -166,15 +166,15 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         lock (HeaderText)
                         {
-                            int value = MyConvert.ToInt((object)State.aProgress.Value, 0);
+                            int value = MyConvert.ToInt(State.aProgress.Value, 0);
                             Interlocked.Increment(ref value);
-                            State.aProgress.SetValue((double)value);
+                            State.aProgress.SetValue(value);
                         }
                     }
                     long newId = AddMaterialID.GetAddID(State.aTargetAccount, ELocalMateriayType.Group);
-                    commands.Add(((Table)HcData.GroupEditor).Insert(BGroupEditor.GetInsertParameter(item, newId)));
+                    commands.Add(HcData.GroupEditor.Insert(BGroupEditor.GetInsertParameter(item, newId)));
                     commands.Add(BGroupList.InsertCommand(State._TargetIndex.ID, newId, (string)item[HcData.GroupEditor.GroupName]));
-                    commands.Add(((Table)HcData.Tag).Insert(BGroupEditor.GetEditorTagParameter(item, ETagType.Add, newId)));
+                    commands.Add(HcData.Tag.Insert(BGroupEditor.GetEditorTagParameter(item, ETagType.Add, newId)));
                     // The commands go out per group rather than per batch, because the plans
                     // copied next refer to the new group id.
                     Operation.ExecuteNonQuery(State._TargetIndex, commands.ToArray());
@@ -236,9 +236,9 @@ namespace Prilarix.HuiChuan.Bll
                         updateIds.Add((long)item[HcData.GroupEditor.GroupId]);
                         tagParameters.Add((Parameters)BGroupEditor.GetEditorTagParameter(item, ETagType.Delete, (long)item[HcData.GroupEditor.GroupId]));
                     }
-                    commands.Add(((Table)HcData.GroupEditor).Insert(BGroupEditor.GetInsertParameter(item, newId)));
+                    commands.Add(HcData.GroupEditor.Insert(BGroupEditor.GetInsertParameter(item, newId)));
                     commands.Add(BGroupList.InsertCommand(State.aTargetAccount, newId, (string)item[HcData.GroupEditor.GroupName]));
-                    commands.Add(BTag.InsertTagCommand(newId, 0L, newId, ETagType.Add, ELocalMateriayType.Group, (string)null, (string)null));
+                    commands.Add(BTag.InsertTagCommand(newId, 0L, newId, ETagType.Add, ELocalMateriayType.Group, null, null));
                     Operation.ExecuteNonQuery(State._TargetIndex, commands.ToArray());
                     commands.Clear();
                     BPlan.MovePlansToGroup(_SourceAccount, (long)item[HcData.GroupEditor.GroupId], State.aTargetAccount, newId, State.aProgress);
@@ -247,24 +247,24 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // Retired source rows get editor tag 3 and the Delete tags in one batch, after
                     // all target inserts are done.
-                    commands.Add(((Table)HcData.GroupEditor).Update((Parameters)new Parameter[] { HcData.GroupEditor.EditorTag == (Value)3 }, (WhereBuilder)(HcData.GroupEditor.GroupId == updateIds.ToArray())));
-                    commands.Add(((Table)HcData.Tag).Insert(tagParameters.ToArray()));
+                    commands.Add(HcData.GroupEditor.Update((Parameters)new Parameter[] { HcData.GroupEditor.EditorTag == (Value)3 }, (WhereBuilder)(HcData.GroupEditor.GroupId == updateIds.ToArray())));
+                    commands.Add(HcData.Tag.Insert(tagParameters.ToArray()));
                 }
                 if (deleteIds.Count > 0)
                 {
-                    commands.Add(((Table)HcData.GroupEditor).Delete((WhereBuilder)(HcData.GroupEditor.GroupId == deleteIds.ToArray())));
+                    commands.Add(HcData.GroupEditor.Delete((WhereBuilder)(HcData.GroupEditor.GroupId == deleteIds.ToArray())));
                     // Tags are removed only for data type 4 that match the deleted ids, which
                     // leaves tags of other types with the same id alone.
-                    commands.Add(((Table)HcData.Tag).Delete(HcData.Tag.Id == deleteIds.ToArray() & HcData.Tag.DataTypes == (Value)4));
+                    commands.Add(HcData.Tag.Delete(HcData.Tag.Id == deleteIds.ToArray() & HcData.Tag.DataTypes == (Value)4));
                 }
                 Operation.ExecuteNonQuery(_SourceIndex, commands.ToArray());
                 // Progress moves by the batch size, not by rows read. This line assumes aProgress
                 // is not null, unlike the null checks above.
                 lock (SeparatorText)
                 {
-                    int value = MyConvert.ToInt((object)State.aProgress.Value, 0);
+                    int value = MyConvert.ToInt(State.aProgress.Value, 0);
                     value += ids.Count;
-                    State.aProgress.SetValue((double)value);
+                    State.aProgress.SetValue(value);
                 }
             }
         }
@@ -381,7 +381,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    Command command = ((Table)HcData.GroupEditor).Select(new SqlColumn[] { (SqlColumn)HcData.GroupEditor.EditorTag, (SqlColumn)HcData.GroupEditor.GroupId, (SqlColumn)HcData.GroupEditor.LocalStatus, (SqlColumn)HcData.GroupEditor.RepeatTag });
+                    Command command = HcData.GroupEditor.Select(new SqlColumn[] { (SqlColumn)HcData.GroupEditor.EditorTag, (SqlColumn)HcData.GroupEditor.GroupId, (SqlColumn)HcData.GroupEditor.LocalStatus, (SqlColumn)HcData.GroupEditor.RepeatTag });
                     command.WhereBuilder = (WhereBuilder)(HcData.GroupEditor.GroupId == ids.ToArray());
                     DataReader reader = command.ExecuteDataReader(_Index);
                     List<long> deleteIds = new List<long>();
@@ -397,9 +397,9 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             lock (FooterText)
                             {
-                                int value = MyConvert.ToInt((object)aProgress.Value, 0);
+                                int value = MyConvert.ToInt(aProgress.Value, 0);
                                 Interlocked.Increment(ref value);
-                                aProgress.SetValue((double)value);
+                                aProgress.SetValue(value);
                             }
                         }
                         // The tag is read as a string and parsed, with a default of 0 when it
@@ -479,9 +479,9 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     lock (FooterText)
                     {
-                        int value = MyConvert.ToInt((object)aProgress.Value, 0);
+                        int value = MyConvert.ToInt(aProgress.Value, 0);
                         Interlocked.Increment(ref value);
-                        aProgress.SetValue((double)value);
+                        aProgress.SetValue(value);
                     }
                 }
                 ETagType tagType = (ETagType)MyConvert.ToInt((string)item[HcData.GroupEditor.EditorTag], 0);
@@ -527,8 +527,8 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // The delete runs at once, while the matching inserts are only queued. Until the
                 // queue is flushed, the group is missing from the database.
-                DeleteGroup(AccountId, new List<long>() { (long)item[HcData.GroupEditor.GroupId] }, (Progress)null);
-                _Command.Add(((Table)HcData.GroupEditor).Insert(BGroupEditor.GetInsertParameter(item, newId)));
+                DeleteGroup(AccountId, new List<long>() { (long)item[HcData.GroupEditor.GroupId] }, null);
+                _Command.Add(HcData.GroupEditor.Insert(BGroupEditor.GetInsertParameter(item, newId)));
                 _Command.Add(BGroupList.InsertCommand(_Index.ID, newId, (string)item[HcData.GroupEditor.GroupName]));
                 _Command.Add(BTag.InsertTagCommand(BGroupEditor.GetEditorTagParameter(item, ETagType.Add, newId)));
                 // The queue is flushed once it reaches 10000 commands. ProcessedCount is reset so

@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Bll
                 // Both columns are validated in turn: the words result is folded into the status
                 // list first, then the queries result is applied on top, so the stored status
                 // reflects both checks.
-                models = MyJson.Deserialize<List<LocalStatusModel>>(UpdateLocalStatus(Valid.GroupValid.ValidColumn(Schema.HuiChuan.GroupEditor.NegativeWords, (object)result[0]), models, Schema.HuiChuan.GroupEditor.NegativeWords.Name));
+                models = MyJson.Deserialize<List<LocalStatusModel>>(UpdateLocalStatus(Valid.GroupValid.ValidColumn(Schema.HuiChuan.GroupEditor.NegativeWords, result[0]), models, Schema.HuiChuan.GroupEditor.NegativeWords.Name));
                 string localstatus = UpdateLocalStatus(Valid.PlanValid.ValidColumn(Schema.HuiChuan.GroupEditor.NegativeQuerys, result[1], null, null), models, Schema.HuiChuan.GroupEditor.NegativeQuerys.Name);
                 groupIds.Add((long)item[Schema.HuiChuan.GroupEditor.GroupId]);
                 ParameterArray parameterArray = new ParameterArray();

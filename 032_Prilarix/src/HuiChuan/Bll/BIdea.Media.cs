@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.Bll
 			}
 			Command command = IdeaList.Select(columns);
 			command.InnerJoin(IdeaReport, new ColumnPair(IdeaList.IdeaId, IdeaReport.IdeaId));
-			command.WhereBuilder = (IdeaList.IdeaId == list.ToArray() & ((Prilarix.Data.V3.Huichuan.TableReport)IdeaReport).Day >= day & ((Prilarix.Data.V3.Huichuan.TableReport)IdeaReport).Day <= day2);
+			command.WhereBuilder = (IdeaList.IdeaId == list.ToArray() & IdeaReport.Day >= day & IdeaReport.Day <= day2);
 			return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId));
 		}
 

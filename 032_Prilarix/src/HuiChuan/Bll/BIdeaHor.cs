@@ -588,7 +588,7 @@ namespace Prilarix.HuiChuan.Bll
                             // Each copied row gets a fresh single ID rather than one from the
                             // batch allocator. SetUUID is called once the chunk finishes.
                             var new_ideaid = Common.AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
-                            var r1 = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Insert(
+                            var r1 = TableHuiChuan.IdeaHorVideoEditor.Insert(
                             BIdeaHorVideoEditor.GetEditorInsertParameter(item,
                             new_ideaid, (string)item[TableHuiChuan.IdeaHorVideoEditor.LocalStatus])
                             ).ExecuteNonQuery(_Index);
@@ -658,7 +658,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         var reader = GetJoinSelectCommand(aColumn, ids).ExecuteDataReader(_Index);
 
-                        var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Update();
+                        var command = TableHuiChuan.IdeaHorVideoEditor.Update();
                         foreach (var item in reader.Read())
                         {
                             if (aProgress != null)
@@ -694,7 +694,7 @@ namespace Prilarix.HuiChuan.Bll
                                             var package = BIdea.GetWordPackageDataSource(accId).Find(e => e.Tag.ToString() == packageName);
                                             if (package != null)
                                             {
-                                                var wildcardsCommand = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Update(
+                                                var wildcardsCommand = TableHuiChuan.IdeaHorVideoEditor.Update(
                                                     TableHuiChuan.IdeaHorVideoEditor.Wildcards == MyConvert.ToLong(package.Key, 0));
                                                 wildcardsCommand.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == (string)item[TableHuiChuan.IdeaHorVideoEditor.IdeaId];
                                                 wildcardsCommand.ExecuteNonQuery(_Index);
@@ -815,7 +815,7 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
                         var reader = GetJoinSelectCommand(aColumn, ids).ExecuteDataReader(_Index);
-                        var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Update();
+                        var command = TableHuiChuan.IdeaHorVideoEditor.Update();
                         foreach (var item in reader.Read())
                         {
                             if (aProgress != null)
@@ -1017,7 +1017,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(
+                        var command = TableHuiChuan.IdeaHorVideoEditor.Select(
                             TableHuiChuan.IdeaList.PlanId,
                             TableHuiChuan.IdeaHorVideoEditor.IdeaId,
                             TableHuiChuan.IdeaHorVideoEditor.EditorTag,
@@ -1029,7 +1029,7 @@ namespace Prilarix.HuiChuan.Bll
                             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == ids.ToArray();
                         }
                         var reader = command.ExecuteDataReader(_Index);
-                        var command2 = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(mainColumn.ToArray());
+                        var command2 = TableHuiChuan.IdeaList.Select(mainColumn.ToArray());
                         command2.LeftJoin(TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
                         command2.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPub, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPub.PlanId));
                         foreach (var item in reader.Read())
@@ -1140,7 +1140,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(
+                        var command = TableHuiChuan.IdeaHorVideoEditor.Select(
                             TableHuiChuan.IdeaList.PlanId,
                             TableHuiChuan.IdeaHorVideoEditor.IdeaId,
                             TableHuiChuan.IdeaHorVideoEditor.EditorTag,
@@ -1152,7 +1152,7 @@ namespace Prilarix.HuiChuan.Bll
                             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == ids.ToArray();
                         }
                         var reader = command.ExecuteDataReader(_Index);
-                        var command2 = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(mainColumn.ToArray());
+                        var command2 = TableHuiChuan.IdeaList.Select(mainColumn.ToArray());
                         command2.LeftJoin(TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
                         command2.LeftJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPub, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPub.PlanId));
                         var _DelTagIdeaIds = new List<long>();
@@ -1294,7 +1294,7 @@ namespace Prilarix.HuiChuan.Bll
                     return biuld;
                 }
                 var _Index = DBKeyHelper.GetDBIndex(acc);
-                var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(mCopyColumn.ToArray());
+                var command = TableHuiChuan.IdeaHorVideoEditor.Select(mCopyColumn.ToArray());
                 command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
                 command.InnerJoin(TableHuiChuan.PlanList, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.PlanList.PlanId));
                 command.InnerJoin(TableHuiChuan.PlanEditor, new ColumnPair(TableHuiChuan.PlanList.PlanId, TableHuiChuan.PlanEditor.PlanId));
@@ -1414,7 +1414,7 @@ namespace Prilarix.HuiChuan.Bll
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[_SourceAccId], AppConfig.TaskCount),
                         (ids) =>
                         {
-                            var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(editorColumn.ToArray());
+                            var command = TableHuiChuan.IdeaHorVideoEditor.Select(editorColumn.ToArray());
                             command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
                             command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.GroupList, new ColumnPair(TableHuiChuan.IdeaList.GroupId, TableHuiChuan.GroupList.GroupId));
                             command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.PlanList, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.PlanList.PlanId));
@@ -1505,12 +1505,12 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     if (_UpdateIds.Count > 0)
                     {
-                        var command2 = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Update(
+                        var command2 = TableHuiChuan.IdeaHorVideoEditor.Update(
                              TableHuiChuan.IdeaHorVideoEditor.EditorTag == 3);
                         command2.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == _UpdateIds.ToArray();
                         command2.ExecuteNonQuery(_SourceIndex);
                         //修改删除标签
-                        ((Data.V3.Table)TableHuiChuan.Tag).Insert(_TagList.ToArray()).ExecuteNonQuery(_SourceIndex);
+                        TableHuiChuan.Tag.Insert(_TagList.ToArray()).ExecuteNonQuery(_SourceIndex);
                     }
                     if (_DelIdeaIds.Count > 0)
                     {
@@ -1747,7 +1747,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static bool HasCommonEditorTag(Prilarix.Data.V3.DBIndex aIndex, DataReaderItem item)
         {
-            var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(TableHuiChuan.IdeaHorVideoEditor.CommonEditorTag);
+            var command = TableHuiChuan.IdeaHorVideoEditor.Select(TableHuiChuan.IdeaHorVideoEditor.CommonEditorTag);
             command.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == (string)item[TableHuiChuan.IdeaHorVideoEditor.IdeaId];
             var value = command.ExecuteScalar(aIndex);
             // A missing row, or a nonzero CommonEditorTag, counts as already marked.
@@ -1804,7 +1804,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             // The selected column is taken from whichever table it belongs to. Both joins are
             // present, so editor columns and publish columns both work with this query.
-            var command = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(
+            var command = TableHuiChuan.IdeaList.Select(
                           (Data.V3.SqlColumn)aColumn,
                           TableHuiChuan.IdeaList.GroupId,
                           TableHuiChuan.IdeaList.IdeaId,
@@ -1941,7 +1941,7 @@ namespace Prilarix.HuiChuan.Bll
                 return;
             }
             var _Index = DBKeyHelper.GetDBIndex(aAccId);
-            var command = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(TableHuiChuan.IdeaList.IdeaId);
+            var command = TableHuiChuan.IdeaList.Select(TableHuiChuan.IdeaList.IdeaId);
             command.WhereBuilder = TableHuiChuan.IdeaList.PlanId == aPlanId;
             var reader = command.ExecuteDataReader(_Index);
             var _IdeaIds = new List<long>();
@@ -1953,7 +1953,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 return;
             }
-            var command2 = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(
+            var command2 = TableHuiChuan.IdeaHorVideoEditor.Select(
                 TableHuiChuan.IdeaHorVideoEditor.IdeaId,
                 TableHuiChuan.IdeaHorVideoEditor.EditorTag);
             command2.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == _IdeaIds.ToArray();
@@ -1981,7 +1981,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // The inner join on IdeaPub drops creatives whose plan has no published
                     // publish info. Those are skipped and get no restore command.
-                    var command3 = ((Data.V3.Table)TableHuiChuan.IdeaList).Select(mainColumn.ToArray());
+                    var command3 = TableHuiChuan.IdeaList.Select(mainColumn.ToArray());
                     command3.LeftJoin(TableHuiChuan.Idea, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.Idea.IdeaId));
                     command3.InnerJoin(TableHuiChuan.IdeaPub, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPub.PlanId));
                     command3.WhereBuilder = TableHuiChuan.IdeaList.IdeaId == (string)item[TableHuiChuan.IdeaHorVideoEditor.IdeaId];
@@ -2046,7 +2046,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccId);
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccId);
-                var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(editorColumn.ToArray());
+                var command = TableHuiChuan.IdeaHorVideoEditor.Select(editorColumn.ToArray());
                 command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
                 command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
                 command.WhereBuilder = TableHuiChuan.IdeaList.PlanId == aSourcePlanId;
@@ -2059,9 +2059,9 @@ namespace Prilarix.HuiChuan.Bll
                     // start without errors.
                     var localStatus = "";
                     var newId = Common.AddMaterialID.GetAddID(aTargetAccId, ELocalMateriayType.Idea);
-                    _CommandList.Add(((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Insert(BIdeaHorVideoEditor.GetEditorInsertParameter(item, newId, localStatus)));
-                    _CommandList.Add(((Data.V3.Table)TableHuiChuan.IdeaPubEdit).Insert(BIdeaBigPicEditor.GetPubEditorInsertParameter(item, aTargetPlanId)));
-                    _CommandList.Add(BSEMIdeaList.InsertCommand(newId, aTargetGroupId, aTargetPlanId, (string)item[TableHuiChuan.IdeaHorVideoEditor.Title], (string)null, 0));
+                    _CommandList.Add(TableHuiChuan.IdeaHorVideoEditor.Insert(BIdeaHorVideoEditor.GetEditorInsertParameter(item, newId, localStatus)));
+                    _CommandList.Add(TableHuiChuan.IdeaPubEdit.Insert(BIdeaBigPicEditor.GetPubEditorInsertParameter(item, aTargetPlanId)));
+                    _CommandList.Add(BSEMIdeaList.InsertCommand(newId, aTargetGroupId, aTargetPlanId, (string)item[TableHuiChuan.IdeaHorVideoEditor.Title], null, 0));
                     _CommandList.Add(BTag.InsertTagCommand(newId, aTargetPlanId, aTargetGroupId, ETagType.Add, ELocalMateriayType.IdeaHorVideo, localStatus, (string)item[TableHuiChuan.IdeaHorVideoEditor.RepeatTag]));
                     if (_CommandList.Count > AppConfig.LargeTaskCount)
                     {
@@ -2098,7 +2098,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccId);
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccId);
-                var command = ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Select(editorColumn.ToArray());
+                var command = TableHuiChuan.IdeaHorVideoEditor.Select(editorColumn.ToArray());
                 command.InnerJoin(TableHuiChuan.IdeaList, new ColumnPair(TableHuiChuan.IdeaHorVideoEditor.IdeaId, TableHuiChuan.IdeaList.IdeaId));
                 command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaPubEdit, new ColumnPair(TableHuiChuan.IdeaList.PlanId, TableHuiChuan.IdeaPubEdit.PlanId));
                 command.WhereBuilder = TableHuiChuan.IdeaList.PlanId == aSourcePlanId;
@@ -2143,14 +2143,14 @@ namespace Prilarix.HuiChuan.Bll
                     _TagAddList.Add((Data.V3.Parameters)BTag.GetParameter(newId, aTargetGroupId, aTargetPlanId, ETagType.Add, ELocalMateriayType.IdeaHorVideo,
                         (string)item[TableHuiChuan.IdeaHorVideoEditor.LocalStatus], (string)item[TableHuiChuan.IdeaHorVideoEditor.RepeatTag]));
                 }
-                ((Data.V3.Table)TableHuiChuan.IdeaHorVideoEditor).Insert(_EditorList.ToArray()).ExecuteNonQuery(_TargetIndex);
-                ((Data.V3.Table)TableHuiChuan.IdeaPubEdit).Insert(_PublishList.ToArray()).ExecuteNonQuery(_TargetIndex);
-                ((Data.V3.Table)TableHuiChuan.IdeaList).Insert(_IdeaList.ToArray()).ExecuteNonQuery(_TargetIndex);
-                ((Data.V3.Table)TableHuiChuan.Tag).Insert(_TagAddList.ToArray()).ExecuteNonQuery(_TargetIndex);
+                TableHuiChuan.IdeaHorVideoEditor.Insert(_EditorList.ToArray()).ExecuteNonQuery(_TargetIndex);
+                TableHuiChuan.IdeaPubEdit.Insert(_PublishList.ToArray()).ExecuteNonQuery(_TargetIndex);
+                TableHuiChuan.IdeaList.Insert(_IdeaList.ToArray()).ExecuteNonQuery(_TargetIndex);
+                TableHuiChuan.Tag.Insert(_TagAddList.ToArray()).ExecuteNonQuery(_TargetIndex);
                 if (_UpdateIds.Count > 0)
                 {
                     BIdeaHorVideoEditor.UpdateToDelete(_SourceIndex, _UpdateIds);
-                    ((Data.V3.Table)TableHuiChuan.Tag).Insert(_TagDeleteList.ToArray()).ExecuteNonQuery(_SourceIndex);
+                    TableHuiChuan.Tag.Insert(_TagDeleteList.ToArray()).ExecuteNonQuery(_SourceIndex);
                 }
                 if (_DelIdeaIds.Count > 0)
                 {
@@ -2181,7 +2181,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 }
                 var _Index = DBKeyHelper.GetDBIndex(aAccId);
-                var command = ((Data.V3.Table)TableHuiChuan.IdeaList).Select();
+                var command = TableHuiChuan.IdeaList.Select();
                 command.WhereBuilder = TableHuiChuan.IdeaList.PlanId == aSourcePlanId;
                 var reader = command.ExecuteDataReader(_Index);
                 var _IdeaIds = new List<long>();

@@ -39,11 +39,11 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaSmallPicEditor.Pic1Img == (string)_Row[Idea.Pic1Img],
                 IdeaPubEdit.Label == (string)_Row[IdeaPub.Label],
                 IdeaPubEdit.Industry == (string)_Row[IdeaPub.Industry],
-                IdeaPubEdit.ShowMode == (Value)MyConvert.ToInt((string)_Row[IdeaPub.ShowMode], (int)0),
+                IdeaPubEdit.ShowMode == (Value)MyConvert.ToInt((string)_Row[IdeaPub.ShowMode], 0),
                 IdeaPubEdit.ClickMonitorUrl == (string)_Row[IdeaPub.ClickMonitorUrl],
 
-                IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], (short)0),
-                IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], (short)0),
+                IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], 0),
+                IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], 0),
                 IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Default),
 
                 IdeaSmallPicEditor.LocalStatus == (Value)string.Empty,
@@ -107,8 +107,8 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaSmallPicEditor.Source == (string)_Row[Idea.Source],
                 IdeaSmallPicEditor.Pic1Img == (string)_Row[Idea.Pic1Img],
 
-                IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], (short)0),
-                IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], (short)0),
+                IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], 0),
+                IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], 0),
                 IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Default),
 
                 IdeaSmallPicEditor.LocalStatus == (Value)string.Empty,
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaPubEdit.LogoId == (Value)MyConvert.ToLong((string)_Row[IdeaPub.LogoId], 0L),
                 IdeaPubEdit.Industry == (string)_Row[IdeaPub.Industry],
                 IdeaPubEdit.Label == (string)_Row[IdeaPub.Label],
-                IdeaPubEdit.ShowMode == (Value)MyConvert.ToInt((string)_Row[IdeaPub.ShowMode], (int)0),  
+                IdeaPubEdit.ShowMode == (Value)MyConvert.ToInt((string)_Row[IdeaPub.ShowMode], 0),  
 
                 IdeaPubEdit.ClickMonitorUrl == (string)_Row[IdeaPub.ClickMonitorUrl],
                  IdeaPubEdit.ExposureMonitorUrl == (string)_Row[IdeaPub.ExposureMonitorUrl],
@@ -153,8 +153,8 @@ namespace Prilarix.HuiChuan.Bll
 
                  IdeaSmallPicEditor.Pic1Img == (string)_Row[Idea.Pic1Img],
 
-                 IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], (short)0),
-                 IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], (short)0),
+                 IdeaSmallPicEditor.State == (Value)MyConvert.ToShort((string)_Row[Idea.State], 0),
+                 IdeaSmallPicEditor.Pause == (Value)MyConvert.ToShort((string)_Row[Idea.Pause], 0),
                  IdeaSmallPicEditor.EditorTag == (Value)((int)Prilarix.HuiChuan.ETagType.Default),
 
                  IdeaSmallPicEditor.LocalStatus == (Value)string.Empty,
@@ -167,7 +167,7 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaPubEdit.LogoId == (Value)MyConvert.ToLong((string)_Row[IdeaPub.LogoId], 0L),
                 IdeaPubEdit.Industry == (string)_Row[IdeaPub.Industry],
                 IdeaPubEdit.Label == (string)_Row[IdeaPub.Label],
-                IdeaPubEdit.ShowMode == (Value)MyConvert.ToInt((string)_Row[IdeaPub.ShowMode], (int)0),
+                IdeaPubEdit.ShowMode == (Value)MyConvert.ToInt((string)_Row[IdeaPub.ShowMode], 0),
                 IdeaPubEdit.ClickMonitorUrl == (string)_Row[IdeaPub.ClickMonitorUrl],
                 IdeaPubEdit.ExposureMonitorUrl == (string)_Row[IdeaPub.ExposureMonitorUrl],
                 IdeaPubEdit.CommonSource == (string)_Row[IdeaPub.CommonSource]

@@ -666,8 +666,8 @@ namespace Prilarix.HuiChuan.Bll
                                     }
                                     break;
                                 case CommonString.Pause:
-                                    short tPause = MyConvert.ToShort(tVal, (short)0);
-                                    var tPause1 = MyConvert.ToShort(aValue, (short)0);
+                                    short tPause = MyConvert.ToShort(tVal, 0);
+                                    var tPause1 = MyConvert.ToShort(aValue, 0);
                                     if (tPause == tPause1)
                                     {
                                         Interlocked.Increment(ref _SuccessCount);
@@ -838,8 +838,8 @@ namespace Prilarix.HuiChuan.Bll
                                     break;
 
                                 case CommonString.ShowMode:
-                                    short tShowMode = MyConvert.ToShort(tVal, (short)0);
-                                    var tShowMode1 = MyConvert.ToShort(aValue, (short)0);
+                                    short tShowMode = MyConvert.ToShort(tVal, 0);
+                                    var tShowMode1 = MyConvert.ToShort(aValue, 0);
                                     if (tShowMode == tShowMode1)
                                     {
                                         Interlocked.Increment(ref _SuccessCount);
@@ -1749,7 +1749,7 @@ namespace Prilarix.HuiChuan.Bll
                     aParameters.Add(aColumn, (int?)tPause, true);
                     break;
                 case CommonString.Wildcards:
-                    long tWildcards = MyConvert.ToLong(aValue, (long)0);
+                    long tWildcards = MyConvert.ToLong(aValue, 0);
                     aParameters.Add(aColumn, (long?)tWildcards, true);
                     break;
 

@@ -104,60 +104,60 @@ namespace Prilarix.HuiChuan.Bll
         { "视频90%进度播放量", IdeaReportConvertStatis.Video_p90PlayNum},
         { "视频100%进度播放量", IdeaReportConvertStatis.Video_p100PlayNum},
         { "视频有效观看率", IdeaReportConvertStatis.Video_viewTimeCvr},
-        { "转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).BindingCvr},
-        { "转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).BindingCpa},
-        { "深度转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).DeepBindingCvr},
-        { "深度转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).DeepBindingCpa},
-        { "[创建下载按钮]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).DownloadCreate_cvr},
-        { "[创建下载按钮]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).DownloadCreate_cpa},
-        { "[应用下载开始]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Downloaded_cvr},
-        { "[应用下载开始]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Downloaded_cpa},
-        { "[应用程序安装完成]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Activate_cvr},
-        { "[应用程序安装完成]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Activate_cpa},
-        { "[完成注册API]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).CompleteRegistrationApi_cvr},
-        { "[完成注册API]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).CompleteRegistrationApi_cpa},
-        { "[加入购物车API]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).AddToCartApi_cvr},
-        { "[加入购物车API]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).AddToCartApi_cpa},
-        { "[完单API]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).PurchaseApi_cvr},
-        { "[完单API]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).PurchaseApi_cpa},
-        { "[次留]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Retained_cvr},
-        { "[次留]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Retained_cpa},
-        { "[查看商品]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).ViewContent_cvr},
-        { "[查看商品]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).ViewContent_cpa},
-        { "[站内搜索行为]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Search_cvr},
-        { "[站内搜索行为]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Search_cpa},
-        { "[表单提交]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).FormSubmit_cvr},
-        { "[表单提交]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).FormSubmit_cpa},
-        { "[拨打电话]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Phone_cvr},
-        { "[拨打电话]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Phone_cpa},
-        { "[应用下载完成]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Download_cvr},
-        { "[应用下载完成]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Download_cpa},
-        { "[加入购物车]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).AddToCart_cvr},
-        { "[加入购物车]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).AddToCart_cpa},
-        { "[加入心愿单]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).AddToWishlist_cvr},
-        { "[加入心愿单]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).AddToWishlist_cpa},
-        { "[提交订单]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).InitiateCheckout_cvr},
-        { "[提交订单]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).InitiateCheckout_cpa},
-        { "[购买]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Purchase_cvr},
-        { "[购买]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Purchase_cpa},
-        { "[完成注册]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).CompleteRegistration_cvr},
-        { "[完成注册]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).CompleteRegistration_cpa},
-        { "[在线客服]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Consult_cvr},
-        { "[在线客服]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Consult_cpa},
-        { "[其他]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Other_cvr},
-        { "[其他]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Other_cpa},
-        { "[查看方案详情]转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).Scheme_cvr},
-        { "[查看方案详情]转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Scheme_cpa},
-        { "7日转化率",((TableReportConvertStatis)IdeaReportConvertStatis).SevenDayCvr },
-        { "7日转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).SevenDayCpa},
-        { "7日深度转化率", ((TableReportConvertStatis)IdeaReportConvertStatis).SevenDayDeepCvr},
-        { "7日深度转化成本", ((TableReportConvertStatis)IdeaReportConvertStatis).SevenDayDeepCpa},
-        { "视频有效播放率", ((TableReportConvertStatis)IdeaReportConvertStatis).Video_effectPlayCvr},
-        { "视频有效播放成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Video_effectPlayCpa},
-        { "视频完播率", ((TableReportConvertStatis)IdeaReportConvertStatis).Video_finishPlayCvr},
-        { "视频完播成本", ((TableReportConvertStatis)IdeaReportConvertStatis).Video_finishPlayCpa},
-        { "[拨打电话]微详情点击率", ((TableReportConvertStatis)IdeaReportConvertStatis).AttachCreative_phoneCtr},
-        { "[表单提交]微详情点击率", ((TableReportConvertStatis)IdeaReportConvertStatis).AttachCreative_formCtr}
+        { "转化率", IdeaReportConvertStatis.BindingCvr},
+        { "转化成本", IdeaReportConvertStatis.BindingCpa},
+        { "深度转化率", IdeaReportConvertStatis.DeepBindingCvr},
+        { "深度转化成本", IdeaReportConvertStatis.DeepBindingCpa},
+        { "[创建下载按钮]转化率", IdeaReportConvertStatis.DownloadCreate_cvr},
+        { "[创建下载按钮]转化成本", IdeaReportConvertStatis.DownloadCreate_cpa},
+        { "[应用下载开始]转化率", IdeaReportConvertStatis.Downloaded_cvr},
+        { "[应用下载开始]转化成本", IdeaReportConvertStatis.Downloaded_cpa},
+        { "[应用程序安装完成]转化率", IdeaReportConvertStatis.Activate_cvr},
+        { "[应用程序安装完成]转化成本", IdeaReportConvertStatis.Activate_cpa},
+        { "[完成注册API]转化率", IdeaReportConvertStatis.CompleteRegistrationApi_cvr},
+        { "[完成注册API]转化成本", IdeaReportConvertStatis.CompleteRegistrationApi_cpa},
+        { "[加入购物车API]转化率", IdeaReportConvertStatis.AddToCartApi_cvr},
+        { "[加入购物车API]转化成本", IdeaReportConvertStatis.AddToCartApi_cpa},
+        { "[完单API]转化率", IdeaReportConvertStatis.PurchaseApi_cvr},
+        { "[完单API]转化成本", IdeaReportConvertStatis.PurchaseApi_cpa},
+        { "[次留]转化率", IdeaReportConvertStatis.Retained_cvr},
+        { "[次留]转化成本", IdeaReportConvertStatis.Retained_cpa},
+        { "[查看商品]转化率", IdeaReportConvertStatis.ViewContent_cvr},
+        { "[查看商品]转化成本", IdeaReportConvertStatis.ViewContent_cpa},
+        { "[站内搜索行为]转化率", IdeaReportConvertStatis.Search_cvr},
+        { "[站内搜索行为]转化成本", IdeaReportConvertStatis.Search_cpa},
+        { "[表单提交]转化率", IdeaReportConvertStatis.FormSubmit_cvr},
+        { "[表单提交]转化成本", IdeaReportConvertStatis.FormSubmit_cpa},
+        { "[拨打电话]转化率", IdeaReportConvertStatis.Phone_cvr},
+        { "[拨打电话]转化成本", IdeaReportConvertStatis.Phone_cpa},
+        { "[应用下载完成]转化率", IdeaReportConvertStatis.Download_cvr},
+        { "[应用下载完成]转化成本", IdeaReportConvertStatis.Download_cpa},
+        { "[加入购物车]转化率", IdeaReportConvertStatis.AddToCart_cvr},
+        { "[加入购物车]转化成本", IdeaReportConvertStatis.AddToCart_cpa},
+        { "[加入心愿单]转化率", IdeaReportConvertStatis.AddToWishlist_cvr},
+        { "[加入心愿单]转化成本", IdeaReportConvertStatis.AddToWishlist_cpa},
+        { "[提交订单]转化率", IdeaReportConvertStatis.InitiateCheckout_cvr},
+        { "[提交订单]转化成本", IdeaReportConvertStatis.InitiateCheckout_cpa},
+        { "[购买]转化率", IdeaReportConvertStatis.Purchase_cvr},
+        { "[购买]转化成本", IdeaReportConvertStatis.Purchase_cpa},
+        { "[完成注册]转化率", IdeaReportConvertStatis.CompleteRegistration_cvr},
+        { "[完成注册]转化成本", IdeaReportConvertStatis.CompleteRegistration_cpa},
+        { "[在线客服]转化率", IdeaReportConvertStatis.Consult_cvr},
+        { "[在线客服]转化成本", IdeaReportConvertStatis.Consult_cpa},
+        { "[其他]转化率", IdeaReportConvertStatis.Other_cvr},
+        { "[其他]转化成本", IdeaReportConvertStatis.Other_cpa},
+        { "[查看方案详情]转化率", IdeaReportConvertStatis.Scheme_cvr},
+        { "[查看方案详情]转化成本", IdeaReportConvertStatis.Scheme_cpa},
+        { "7日转化率",IdeaReportConvertStatis.SevenDayCvr },
+        { "7日转化成本", IdeaReportConvertStatis.SevenDayCpa},
+        { "7日深度转化率", IdeaReportConvertStatis.SevenDayDeepCvr},
+        { "7日深度转化成本", IdeaReportConvertStatis.SevenDayDeepCpa},
+        { "视频有效播放率", IdeaReportConvertStatis.Video_effectPlayCvr},
+        { "视频有效播放成本", IdeaReportConvertStatis.Video_effectPlayCpa},
+        { "视频完播率", IdeaReportConvertStatis.Video_finishPlayCvr},
+        { "视频完播成本", IdeaReportConvertStatis.Video_finishPlayCpa},
+        { "[拨打电话]微详情点击率", IdeaReportConvertStatis.AttachCreative_phoneCtr},
+        { "[表单提交]微详情点击率", IdeaReportConvertStatis.AttachCreative_formCtr}
 
         };
 
@@ -702,7 +702,7 @@ namespace Prilarix.HuiChuan.Bll
                                 var list = new List<KeyValueItem>();
                                 var getWordItems = BIdea.GetWordPackageDataSource(accId);
                                 string text3 = BIdea.getPackageName(text2);
-                                KeyValueItem keyValueItem = getWordItems.Find((KeyValueItem a) => ((object)a.Tag).ToString() == text3);
+                                KeyValueItem keyValueItem = getWordItems.Find((KeyValueItem a) => a.Tag.ToString() == text3);
 
                                 // When the new title's package name matches a word package,
                                 // Wildcards is written right away. This happens even if the title
@@ -740,7 +740,7 @@ namespace Prilarix.HuiChuan.Bll
                             else if (columnName == @"Pause")
                             {
                                 //相同则直接返回，无需更新
-                                if (MyConvert.ToShort(orgValue, (short)0) == MyConvert.ToShort(aValue, (short)0))
+                                if (MyConvert.ToShort(orgValue, 0) == MyConvert.ToShort(aValue, 0))
                                 {
                                     Interlocked.Increment(ref _SuccessCount);
                                     continue;
@@ -881,7 +881,7 @@ namespace Prilarix.HuiChuan.Bll
                             else if (columnName == @"ShowMode")
                             {
                                 //相同则直接返回，无需更新
-                                if (MyConvert.ToShort(orgValue, (short)0) == MyConvert.ToShort(aValue, (short)0))
+                                if (MyConvert.ToShort(orgValue, 0) == MyConvert.ToShort(aValue, 0))
                                 {
                                     Interlocked.Increment(ref _SuccessCount);
                                     continue;

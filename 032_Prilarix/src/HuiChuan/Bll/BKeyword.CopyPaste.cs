@@ -720,7 +720,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        vTargetPlanId = (long)planId;
+                        vTargetPlanId = planId;
                         var vtagType = ETagType.Add;
                         var planType = ELocalMateriayType.Keyword;
                         // Each copy into a target plan gets its own new id, so one source row can

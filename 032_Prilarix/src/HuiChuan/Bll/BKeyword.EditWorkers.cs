@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
                 deleteids.Add((long)item[KeywordEditor.KeywordId]);
                 // Three commands are queued per row, for the editor row, the Add tag and the list
                 // row, so one row adds three to _Commands.
-                _Commands.Add(KeywordEditor.Insert(BKeywordEditor.GetInsertParameter(item, addId, (string)null)));
+                _Commands.Add(KeywordEditor.Insert(BKeywordEditor.GetInsertParameter(item, addId, null)));
                 _Commands.Add(BKeywordEditor.InsertTagCommand(addId, item, ETagType.Add, (string)item[KeywordEditor.LocalStatus]));
                 _Commands.Add(BKeywordList.InsertCommand(item, addId));
                 progressCount++;

@@ -369,12 +369,12 @@ namespace Prilarix.HuiChuan.Bll
                     b.VisitUrl = AllowDomainFactory.GetMobileAllowDomain(a)[0];
                 }
                 var localTags = new List<LocalStatusModel>();
-                var validKeyword = KeywordValid.ValidColumn(HuiChuan.KeywordEditor.Keyword, b.Keyword, (long)a);
+                var validKeyword = KeywordValid.ValidColumn(HuiChuan.KeywordEditor.Keyword, b.Keyword, a);
                 if (validKeyword != null)
                 {
                     localTags = UpdateValidationStatus(validKeyword, localTags, HuiChuan.KeywordEditor.Keyword.Name);
                 }
-                var validPrice = KeywordValid.ValidColumn(HuiChuan.KeywordEditor.Price, b.Price, (long)a);
+                var validPrice = KeywordValid.ValidColumn(HuiChuan.KeywordEditor.Price, b.Price, a);
                 if (validPrice != null)
                 {
                     localTags = UpdateValidationStatus(validPrice, localTags, HuiChuan.KeywordEditor.Price.Name);

@@ -194,8 +194,8 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuan.KeywordEditor.Keyword == _Row[HuiChuan.KeywordList.Keyword].ToString(),
                 HuiChuan.KeywordEditor.Price == Common.MyConvert.ToDouble((string)_Row[Data.V3.HuiChuan.Keyword.Price], 0),
                 HuiChuan.KeywordEditor.DestinationUrl == _Row[HuiChuan.Keyword.DestinationUrl].ToString(),
-                HuiChuan.KeywordEditor.MatchType == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.MatchType], (short)0),
-                HuiChuan.KeywordEditor.Pause == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.Pause], (short)0),
+                HuiChuan.KeywordEditor.MatchType == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.MatchType], 0),
+                HuiChuan.KeywordEditor.Pause == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.Pause], 0),
                 HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.KeywordEditor.LocalStatus == "",
                 HuiChuan.KeywordEditor.Repeat == Common.MyConvert.ToLong((string)_Row[Data.V3.HuiChuan.Keyword.Repeat], 0L));
@@ -216,8 +216,8 @@ namespace Prilarix.HuiChuan.Bll
             Command command = HuiChuan.KeywordEditor.Update(
                 HuiChuan.KeywordEditor.Price == Common.MyConvert.ToDouble((string)_Row[Data.V3.HuiChuan.Keyword.Price], 0),
                 HuiChuan.KeywordEditor.DestinationUrl == _Row[HuiChuan.Keyword.DestinationUrl].ToString(),
-                HuiChuan.KeywordEditor.MatchType == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.MatchType], (short)0),
-                HuiChuan.KeywordEditor.Pause == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.Pause], (short)0),
+                HuiChuan.KeywordEditor.MatchType == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.MatchType], 0),
+                HuiChuan.KeywordEditor.Pause == Common.MyConvert.ToShort((string)_Row[Data.V3.HuiChuan.Keyword.Pause], 0),
                 HuiChuan.KeywordEditor.EditorTag == (Int32)Prilarix.HuiChuan.ETagType.Default,
                 HuiChuan.KeywordEditor.LocalStatus == "",
                 HuiChuan.KeywordEditor.Repeat == Common.MyConvert.ToLong((string)_Row[Data.V3.HuiChuan.Keyword.Repeat], 0L));

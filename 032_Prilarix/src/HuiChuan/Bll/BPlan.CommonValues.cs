@@ -27,18 +27,18 @@ namespace Prilarix.HuiChuan.Bll
         (SqlColumn) HuiChuan.GroupEditor.DeliveryMode
       };
       if (extraColumns != null)
-        sqlColumnList.AddRange((IEnumerable<SqlColumn>) extraColumns);
+        sqlColumnList.AddRange(extraColumns);
       Command command = HuiChuan.PlanEditor.Select(sqlColumnList.ToArray());
       command.WhereBuilder = HuiChuan.PlanEditor.PlanName == (Value) planName;
       // Plans in groups whose delivery mode is null, Search or SearchContain can match. Plans in
       // other modes are left out even when the name matches.
-      command.WhereBuilder.And(HuiChuan.GroupEditor.DeliveryMode == new Value((object) null) | HuiChuan.GroupEditor.DeliveryMode == (Value) (int) EDeliveryMode.Search | HuiChuan.GroupEditor.DeliveryMode == (Value) (int) EDeliveryMode.SearchContain);
+      command.WhereBuilder.And(HuiChuan.GroupEditor.DeliveryMode == new Value(null) | HuiChuan.GroupEditor.DeliveryMode == (Value) (int) EDeliveryMode.Search | HuiChuan.GroupEditor.DeliveryMode == (Value) (int) EDeliveryMode.SearchContain);
       command.WhereBuilder.And(HuiChuan.PlanList.GroupId == (Value) groupId);
-      command.InnerJoin((Table) HuiChuan.PlanList, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanList.PlanId));
-      command.InnerJoin((Table) HuiChuan.GroupEditor, new ColumnPair(HuiChuan.PlanList.GroupId, HuiChuan.GroupEditor.GroupId));
+      command.InnerJoin(HuiChuan.PlanList, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanList.PlanId));
+      command.InnerJoin(HuiChuan.GroupEditor, new ColumnPair(HuiChuan.PlanList.GroupId, HuiChuan.GroupEditor.GroupId));
       DataReader dataReader = command.ExecuteDataReader(dbIndex);
       // When several rows match the name, only the first row returned is used.
-      return (object) dataReader == null || dataReader.Count == 0 ? new DataReaderItem?() : new DataReaderItem?(((IEnumerable<DataReaderItem>) dataReader.Read()).First<DataReaderItem>());
+      return dataReader == null || dataReader.Count == 0 ? new DataReaderItem?() : new DataReaderItem?(dataReader.Read().First<DataReaderItem>());
     }
 
     public static void PasteFromGrid(
@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Bll
       {
         // aDic maps a key, which picks the database through DBKeyHelper, to the plan IDs read from
         // that database. Rows are written in key order, then in the order the reader returns them.
-        List<long> list1 = ((IEnumerable<long>) aDic.Keys).ToList<long>();
+        List<long> list1 = aDic.Keys.ToList<long>();
         int num = 0;
         for (int index = 0; index < list1.Count; ++index)
         {
@@ -60,11 +60,11 @@ namespace Prilarix.HuiChuan.Bll
           DBIndex aDBIndex = DBKeyHelper.GetDBIndex(key);
           List<long> list2 = aDic[key];
           Command command = HuiChuan.PlanList.Select(sqlColumns.ToArray());
-          command.InnerJoin((Table) HuiChuan.PlanEditor, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
+          command.InnerJoin(HuiChuan.PlanEditor, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
           // These are inner joins, so a plan with no bid type row or no objective row is left out
           // of the copied text.
-          command.InnerJoin((Table) HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
-          command.InnerJoin((Table) HuiChuan.PlanEditorObjective, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorObjective.PlanId));
+          command.InnerJoin(HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
+          command.InnerJoin(HuiChuan.PlanEditorObjective, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorObjective.PlanId));
           command.WhereBuilder = HuiChuan.PlanEditor.PlanId == list2.ToArray();
           DataReader dataReader = command.ExecuteDataReader(aDBIndex);
           foreach (DataReaderItem dataReaderItem in dataReader.Read())
@@ -76,7 +76,7 @@ namespace Prilarix.HuiChuan.Bll
               // The counter counts rows across all keys, so the progress value is a running total
               // and does not restart for each key.
               Interlocked.Increment(ref num);
-              aProgress.SetValue((double) num);
+              aProgress.SetValue(num);
             }
             foreach (SqlColumn sqlColumn in sqlColumns)
             {
@@ -93,7 +93,7 @@ namespace Prilarix.HuiChuan.Bll
       {
         // Errors are only logged. Whatever has already been written to _Builder stays there, so
         // the caller can get partial text.
-        AppLogger.Logger.Error((object) "PasteFromGrid", ex);
+        AppLogger.Logger.Error("PasteFromGrid", ex);
       }
     }
 
@@ -110,8 +110,8 @@ namespace Prilarix.HuiChuan.Bll
         // batch.
         List<List<long>> listList = ListSplitHelper<long>.SplitByCount(aPlanID, AppConfig.TaskCount);
         Command command = HuiChuan.PlanEditor.Select(BPlan.CommonValueColumns.Select(c => (SqlColumn)c).ToArray());
-        command.LeftJoin((Table) HuiChuan.PlanEditor, (Table) HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
-        command.LeftJoin((Table) HuiChuan.PlanEditor, (Table) HuiChuan.PlanEditorObjective, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorObjective.PlanId));
+        command.LeftJoin(HuiChuan.PlanEditor, HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
+        command.LeftJoin(HuiChuan.PlanEditor, HuiChuan.PlanEditorObjective, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorObjective.PlanId));
         foreach (List<long> valueList in listList)
         {
           command.WhereBuilder = HuiChuan.PlanEditor.PlanId == valueList?.ToArray();
@@ -127,7 +127,7 @@ namespace Prilarix.HuiChuan.Bll
       }
       catch (Exception ex)
       {
-        AppLogger.Logger.Error((object) nameof (GetPlanCommonValue), ex);
+        AppLogger.Logger.Error(nameof(GetPlanCommonValue), ex);
         return false;
       }
     }
@@ -142,42 +142,42 @@ namespace Prilarix.HuiChuan.Bll
           object obj = planRow[key].Value;
           // The targetings column holds a JSON list. Only the first entry's AutoTargeting flag
           // takes part in the comparison; an empty or missing list marks the column as not shared.
-          if (((Column) key).Name.Equals(((Column) HuiChuan.PlanEditor.Targetings).Name))
+          if (key.Name.Equals(HuiChuan.PlanEditor.Targetings.Name))
           {
             List<Targeting> targetingList = MyJson.Deserialize<List<Targeting>>((string) planRow[key], new List<Targeting>());
             if (targetingList == null || targetingList.Count == 0)
             {
-              commonValues[key] = (object) null;
+              commonValues[key] = null;
               continue;
             }
-            obj = (object) targetingList[0].AutoTargeting.GetValueOrDefault();
+            obj = targetingList[0].AutoTargeting.GetValueOrDefault();
           }
           if (!commonValues.ContainsKey(key))
           {
             commonValues[key] = BTag.Convert(key.Type, obj);
             // A deep bid of zero or less counts as unset, so it is stored as null rather than as a
             // shared value.
-            if (((Column) key).Name.Equals(((Column) HuiChuan.PlanEditorBidType.DeepBid).Name) && MyConvert.ToDouble(obj, 0.0) <= 0.0)
-              commonValues[key] = (object) null;
+            if (key.Name.Equals(HuiChuan.PlanEditorBidType.DeepBid.Name) && MyConvert.ToDouble(obj, 0.0) <= 0.0)
+              commonValues[key] = null;
             // The package key is compared only as a flag, true when the key is zero or less, so
             // two plans with different positive keys still count as sharing it.
-            if (((Column) key).Name.Equals(((Column) HuiChuan.PlanEditorObjective.PackageKey).Name))
-              commonValues[key] = (object) (MyConvert.ToInt(obj, 0) <= 0);
+            if (key.Name.Equals(HuiChuan.PlanEditorObjective.PackageKey.Name))
+              commonValues[key] = MyConvert.ToInt(obj, 0) <= 0;
           }
           else if (commonValues[key] == null)
             ++num;
-          else if (((Column) key).Name.Equals(((Column) HuiChuan.PlanEditorObjective.PackageKey).Name))
+          else if (key.Name.Equals(HuiChuan.PlanEditorObjective.PackageKey.Name))
           {
             bool flag = MyConvert.ToInt(obj, 0) <= 0;
             if (MyConvert.ToBool(commonValues[key], false) != flag)
             {
-              commonValues[key] = (object) null;
+              commonValues[key] = null;
               ++num;
             }
           }
           else if (!BTag.CheckPara(key, obj, commonValues[key]))
           {
-            commonValues[key] = (object) null;
+            commonValues[key] = null;
             ++num;
           }
         }
@@ -196,13 +196,13 @@ namespace Prilarix.HuiChuan.Bll
         // type both lists are cleared, so they are never edited together.
         if (obj3 != null && MyConvert.ToInt(obj3, 0) == 1)
         {
-          commonValues = BPlan.IntersectWordLists(commonValues, planRow, (Column) HuiChuan.PlanEditor.NegativeWords);
-          commonValues = BPlan.IntersectWordLists(commonValues, planRow, (Column) HuiChuan.PlanEditor.ExactNegativeWords);
+          commonValues = BPlan.IntersectWordLists(commonValues, planRow, HuiChuan.PlanEditor.NegativeWords);
+          commonValues = BPlan.IntersectWordLists(commonValues, planRow, HuiChuan.PlanEditor.ExactNegativeWords);
         }
         else
         {
-          commonValues[HuiChuan.PlanEditor.NegativeWords] = (object) null;
-          commonValues[HuiChuan.PlanEditor.ExactNegativeWords] = (object) null;
+          commonValues[HuiChuan.PlanEditor.NegativeWords] = null;
+          commonValues[HuiChuan.PlanEditor.ExactNegativeWords] = null;
         }
         // True means every common-value column has diverged to null, which tells the caller no
         // shared value is left, so it stops reading further plans.
@@ -210,7 +210,7 @@ namespace Prilarix.HuiChuan.Bll
       }
       catch (System.Exception ex)
       {
-        AppLogger.Logger.Error((object) "aPlanDr", ex);
+        AppLogger.Logger.Error("aPlanDr", ex);
         return false;
       }
     }
@@ -226,7 +226,7 @@ namespace Prilarix.HuiChuan.Bll
         // intersection, and a null value stays null from then on.
         if (!values.ContainsKey(column))
         {
-          values[column] = (object) MyConvert.ToString(row[column]);
+          values[column] = MyConvert.ToString(row[column]);
           return values;
         }
         object obj;
@@ -235,32 +235,32 @@ namespace Prilarix.HuiChuan.Bll
         List<string> aS = MyJson.Deserialize<List<string>>(values[column], new List<string>());
         if (aS == null || aS.Count == 0)
         {
-          values[column] = (object) null;
+          values[column] = null;
           return values;
         }
         List<string> list = MyJson.Deserialize<List<string>>((string) row[column], new List<string>());
         if (list == null || list.Count == 0)
         {
-          values[column] = (object) null;
+          values[column] = null;
           return values;
         }
-        List<string> aExList = ((IEnumerable<string>) aS).Intersect<string>((IEnumerable<string>) list).ToList<string>();
+        List<string> aExList = aS.Intersect<string>(list).ToList<string>();
         if (aExList == null || aExList.Count == 0)
         {
-          values[column] = (object) null;
+          values[column] = null;
           return values;
         }
         // The surviving words are stored back as JSON so the next row can deserialize them the
         // same way. For example, ["a","b"] and ["b","c"] leave ["b"].
-        values[column] = MyJson.SerializeObject((object) aExList, "");
+        values[column] = MyJson.SerializeObject(aExList, "");
         return values;
       }
       catch (System.Exception ex)
       {
         // On any failure the column is set to null, treated as having no shared words, instead of
         // passing the error up.
-        AppLogger.Logger.Error((object) "GetNewNe0", ex);
-        values[column] = (object) null;
+        AppLogger.Logger.Error("GetNewNe0", ex);
+        values[column] = null;
         return values;
       }
     }
@@ -289,7 +289,7 @@ namespace Prilarix.HuiChuan.Bll
       }
       catch (Exception ex)
       {
-        AppLogger.Logger.Error((object) "GetMuiltyTargeting", ex);
+        AppLogger.Logger.Error("GetMuiltyTargeting", ex);
         // On an error the caller gets a fresh default model instead of a partly merged one.
         return PlanEditCommonModel.CreateDefault();
       }
@@ -333,15 +333,15 @@ namespace Prilarix.HuiChuan.Bll
               return true;
             if (targetingList[0].regionKeyword == null && model.KeywordRegionCode != null)
             {
-              model.KeywordRegionCode = (int[]) null;
+              model.KeywordRegionCode = null;
               return true;
             }
             // When the types match, only region codes present in every plan so far are kept. An
             // empty intersection is stored as null rather than as an empty array.
-            List<int> list = ((IEnumerable<int>) targetingList[0].regionKeyword).Intersect<int>((IEnumerable<int>) model.KeywordRegionCode).ToList<int>();
+            List<int> list = targetingList[0].regionKeyword.Intersect<int>(model.KeywordRegionCode).ToList<int>();
             if (list == null || list.Count == 0)
             {
-              model.KeywordRegionCode = (int[]) null;
+              model.KeywordRegionCode = null;
               return true;
             }
             model.KeywordRegionCode = list.ToArray();
@@ -357,7 +357,7 @@ namespace Prilarix.HuiChuan.Bll
           // Otherwise the types differ. Keyword regions are reset to type 0 with no codes, and
           // false stops the caller from reading more rows.
           model.KeywordRegionType = 0;
-          model.KeywordRegionCode = (int[]) null;
+          model.KeywordRegionCode = null;
           return false;
         }
         int num1 = !targetingList[0].AllRegion.HasValue ? 2 : (int) targetingList[0].AllRegion.Value;
@@ -371,13 +371,13 @@ namespace Prilarix.HuiChuan.Bll
             return true;
           if (targetingList[0].Region == null && model.RegionCode != null)
           {
-            model.RegionCode = (int[]) null;
+            model.RegionCode = null;
             return true;
           }
-          List<int> list = ((IEnumerable<int>) targetingList[0].Region).Intersect<int>((IEnumerable<int>) model.RegionCode).ToList<int>();
+          List<int> list = targetingList[0].Region.Intersect<int>(model.RegionCode).ToList<int>();
           if (list == null || list.Count == 0)
           {
-            model.RegionCode = (int[]) null;
+            model.RegionCode = null;
             return true;
           }
           model.RegionCode = list.ToArray();
@@ -392,12 +392,12 @@ namespace Prilarix.HuiChuan.Bll
         // The types differ here, so regions are reset to type 2 with no codes, and false stops the
         // scan.
         model.RegionType = 2;
-        model.RegionCode = (int[]) null;
+        model.RegionCode = null;
         return false;
       }
       catch (Exception ex)
       {
-        AppLogger.Logger.Error((object) "GetNewTarget", ex);
+        AppLogger.Logger.Error("GetNewTarget", ex);
         model = PlanEditCommonModel.CreateDefault();
         return false;
       }
@@ -416,40 +416,40 @@ namespace Prilarix.HuiChuan.Bll
       try
       {
         Command command = HuiChuan.PlanEditor.Select((SqlColumn) HuiChuan.PlanEditor.ExactNegativeWords);
-        command.InnerJoin((Table) HuiChuan.PlanList, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
+        command.InnerJoin(HuiChuan.PlanList, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
         command.WhereBuilder = HuiChuan.PlanEditor.PlanId == keys.ToArray();
-        List<string> stringList = (List<string>) null;
+        List<string> stringList = null;
         foreach (DataReaderItem dataReaderItem in command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId)).Read())
         {
           List<string> aS = MyJson.Deserialize<List<string>>((string) dataReaderItem[HuiChuan.PlanEditor.ExactNegativeWords]);
           // A plan whose word list cannot be read ends the search with null, meaning no shared
           // words.
           if (aS == null)
-            return (List<string>) null;
+            return null;
           if (stringList == null)
-            stringList = new List<string>((IEnumerable<string>) aS);
+            stringList = new List<string>(aS);
           else if (!(stringList == null & aS == null))
           {
             if (stringList == null || aS == null)
-              return (List<string>) null;
+              return null;
             // Only words found in every plan read so far are kept. Once the intersection is empty
             // the method returns null and does not read more rows.
-            List<string> list = ((IEnumerable<string>) stringList).Intersect<string>((IEnumerable<string>) aS).ToList<string>();
+            List<string> list = stringList.Intersect<string>(aS).ToList<string>();
             if (list != null && list.Count != 0)
             {
               stringList.Clear();
-              stringList.AddRange((IEnumerable<string>) list);
+              stringList.AddRange(list);
             }
             if (list.Count == 0)
-              return (List<string>) null;
+              return null;
           }
         }
         return stringList;
       }
       catch (Exception ex)
       {
-        AppLogger.Logger.Error((object) nameof (ex), ex);
-        return (List<string>) null;
+        AppLogger.Logger.Error(nameof(ex), ex);
+        return null;
       }
     }
 
@@ -458,36 +458,36 @@ namespace Prilarix.HuiChuan.Bll
       try
       {
         Command command = HuiChuan.PlanEditor.Select((SqlColumn) HuiChuan.PlanEditor.NegativeWords);
-        command.InnerJoin((Table) HuiChuan.PlanList, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
+        command.InnerJoin(HuiChuan.PlanList, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
         command.WhereBuilder = HuiChuan.PlanEditor.PlanId == keys.ToArray();
-        List<string> stringList = (List<string>) null;
+        List<string> stringList = null;
         foreach (DataReaderItem dataReaderItem in command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId)).Read())
         {
           List<string> aS = MyJson.Deserialize<List<string>>((string) dataReaderItem[HuiChuan.PlanEditor.NegativeWords]);
           if (aS == null)
-            return (List<string>) null;
+            return null;
           if (stringList == null)
-            stringList = new List<string>((IEnumerable<string>) aS);
+            stringList = new List<string>(aS);
           else if (!(stringList == null & aS == null))
           {
             if (stringList == null || aS == null)
-              return (List<string>) null;
-            List<string> list = ((IEnumerable<string>) stringList).Intersect<string>((IEnumerable<string>) aS).ToList<string>();
+              return null;
+            List<string> list = stringList.Intersect<string>(aS).ToList<string>();
             if (list != null && list.Count != 0)
             {
               stringList.Clear();
-              stringList.AddRange((IEnumerable<string>) list);
+              stringList.AddRange(list);
             }
             if (list.Count == 0)
-              return (List<string>) null;
+              return null;
           }
         }
         return stringList;
       }
       catch (Exception ex)
       {
-        AppLogger.Logger.Error((object) nameof (ex), ex);
-        return (List<string>) null;
+        AppLogger.Logger.Error(nameof(ex), ex);
+        return null;
       }
     }
 
@@ -499,7 +499,7 @@ namespace Prilarix.HuiChuan.Bll
         Command command = HuiChuan.PlanEditor.Select();
         command.WhereBuilder = HuiChuan.PlanEditor.PlanId == keys.ToArray();
         DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
-        List<int> intList = (List<int>) null;
+        List<int> intList = null;
         int num1 = 0;
         foreach (DataReaderItem dataReaderItem in dataReader.Read())
         {
@@ -511,7 +511,7 @@ namespace Prilarix.HuiChuan.Bll
             // A keyword-region list of just -1 is skipped, so such a plan does not narrow the
             // shared regions.
             if (targetingArray[0].regionKeyword != null)
-              list = new List<int>((IEnumerable<int>) targetingArray[0].regionKeyword);
+              list = new List<int>(targetingArray[0].regionKeyword);
             if (list.Count != 1 || !list.Contains(-1))
             {
               // Parent region codes are expanded with their children from the region tree
@@ -526,7 +526,7 @@ namespace Prilarix.HuiChuan.Bll
               }
               if (intList == null || intList.Count == 0)
               {
-                intList = new List<int>((IEnumerable<int>) list);
+                intList = new List<int>(list);
                 // The region type is taken from the first plan that seeds the list, or from a plan
                 // read after the list became empty. Types of other plans are not compared.
                 num1 = !targetingArray[0].allRegionKeyword.HasValue ? 0 : targetingArray[0].allRegionKeyword.Value;
@@ -534,19 +534,19 @@ namespace Prilarix.HuiChuan.Bll
               if (list != null && list.Count != 0)
               {
                 if (intList == null)
-                  intList = new List<int>((IEnumerable<int>) list);
+                  intList = new List<int>(list);
                 else if (!(intList == null & list == null))
                 {
                   if (intList == null || list == null)
-                    return (RegionEditModel) null;
-                  List<int> list1 = ((IEnumerable<int>) intList).Intersect<int>((IEnumerable<int>) list).ToList<int>();
+                    return null;
+                  List<int> list1 = intList.Intersect<int>(list).ToList<int>();
                   if (list1 != null && list1.Count != 0)
                   {
                     intList.Clear();
-                    intList.AddRange((IEnumerable<int>) list1);
+                    intList.AddRange(list1);
                   }
                   if (list1.Count == 0)
-                    return (RegionEditModel) null;
+                    return null;
                 }
               }
             }
@@ -555,13 +555,13 @@ namespace Prilarix.HuiChuan.Bll
         return new RegionEditModel()
         {
           rtype = num1,
-          same_regions = intList != null ? intList.ToArray() : (int[]) null
+          same_regions = intList != null ? intList.ToArray() : null
         };
       }
       catch (Exception ex)
       {
-        AppLogger.Logger.Error((object) "GetSameRegion", ex);
-        return (RegionEditModel) null;
+        AppLogger.Logger.Error("GetSameRegion", ex);
+        return null;
       }
     }
   }

@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Bll
                             foreach (long item in need)
                             {
                                 List<long> ids = new List<long>();
-                                Command command2 = ((Table)IdeaList).Select((SqlColumn)IdeaList.IdeaId);
+                                Command command2 = IdeaList.Select((SqlColumn)IdeaList.IdeaId);
                                 command2.WhereBuilder = (IdeaList.PlanId == (Value)item);
                                 DataReader dataReader = command2.ExecuteDataReader(_Index);
                                 // Ideas are queried one plan at a time, so large selections cost

@@ -15,11 +15,11 @@ namespace Prilarix.HuiChuan.Bll
         internal static DataReaderItem? FindRepeatPlanRow(DBIndex Index, long ParanetId, long Repeat, List<SqlColumn> columns = null)
         {
             List<SqlColumn> list = columns ?? DefaultColumns;
-            Command command = ((Table)PlanEditor).Select(list.ToArray());
+            Command command = PlanEditor.Select(list.ToArray());
             command.WhereBuilder = (PlanEditor.Repeat == (Value)Repeat);
             command.WhereBuilder.And(PlanList.GroupId == (Value)ParanetId);
-            command.InnerJoin((Table)PlanList, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanList.PlanId) });
-            command.InnerJoin((Table)GroupEditor, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupEditor.GroupId) });
+            command.InnerJoin(PlanList, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanList.PlanId) });
+            command.InnerJoin(GroupEditor, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupEditor.GroupId) });
             DataReader dataReader = command.ExecuteDataReader(Index);
             if (dataReader == null || dataReader.Count == 0)
             {

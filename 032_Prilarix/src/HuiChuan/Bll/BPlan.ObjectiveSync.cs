@@ -148,12 +148,12 @@ namespace Prilarix.HuiChuan.Bll
                                 parameterArray1[1] = HuiChuan.SEMSeniorIosAppEditor.Appdownloadurl == moduleAppItemDic[AccountId]?.downloadUrl;
                                 MaterialLibRelationVo[] materialLibRelationVoArray1 = new MaterialLibRelationVo[1]
                                 {
-                                    new MaterialLibRelationVo { LibId = MyConvert.ToLong((object) moduleAppItemDic[AccountId].appKey, 0L), LibType = 3, IndexInMaterial = 1 }
+                                    new MaterialLibRelationVo { LibId = MyConvert.ToLong( moduleAppItemDic[AccountId].appKey, 0L), LibType = 3, IndexInMaterial = 1 }
                                 };
                                 // The app key becomes a library link of type 3 at index 1.
                                 // MyConvert turns a missing key into 0 and does not throw.
-                                parameterArray1[2] = HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations == MyJson.SerializeObject((object)materialLibRelationVoArray1, "");
-                                WhereBuilder whereBuilder1 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorIosAppEditor).IdeaId.In(command1));
+                                parameterArray1[2] = HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations == MyJson.SerializeObject(materialLibRelationVoArray1, "");
+                                WhereBuilder whereBuilder1 = (WhereBuilder)(HuiChuan.SEMSeniorIosAppEditor.IdeaId.In(command1));
                                 // The iOS creative tables are updated right away through _Index,
                                 // while the plan's own changes are only queued and are sent later
                                 // in batches.
@@ -164,10 +164,10 @@ namespace Prilarix.HuiChuan.Bll
                                 parameterArray2[1] = HuiChuan.SEMSeniorIosDetailEditor.Appdownloadurl == moduleAppItemDic[AccountId]?.downloadUrl;
                                 MaterialLibRelationVo[] materialLibRelationVoArray2 = new MaterialLibRelationVo[1]
                                 {
-                                    new MaterialLibRelationVo { LibId = MyConvert.ToLong((object) moduleAppItemDic[AccountId].appKey, 0L), LibType = 3, IndexInMaterial = 1 }
+                                    new MaterialLibRelationVo { LibId = MyConvert.ToLong( moduleAppItemDic[AccountId].appKey, 0L), LibType = 3, IndexInMaterial = 1 }
                                 };
-                                parameterArray2[2] = HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations == MyJson.SerializeObject((object)materialLibRelationVoArray2, "");
-                                WhereBuilder whereBuilder2 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorIosDetailEditor).IdeaId.In(command1));
+                                parameterArray2[2] = HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations == MyJson.SerializeObject(materialLibRelationVoArray2, "");
+                                WhereBuilder whereBuilder2 = (WhereBuilder)(HuiChuan.SEMSeniorIosDetailEditor.IdeaId.In(command1));
                                 semseniorIosDetailEditor.Update((Parameters)parameterArray2, whereBuilder2).ExecuteNonQuery(_Index);
                                 break;
                             }
@@ -186,30 +186,30 @@ namespace Prilarix.HuiChuan.Bll
                                 objective[0].UpdateTime = moduleAppItemDic[AccountId]?.updateTime;
                                 objective[0].VersionName = moduleAppItemDic[AccountId]?.versionName;
                                 objective[0].AppLogo = moduleAppItemDic[AccountId]?.appLogo;
-                                string str = (string)null;
+                                string str = null;
                                 // Material relations are built only when the package key is
                                 // greater than 0. Otherwise str stays null and the
                                 // MaterialLibRelations column is written as null on both Android
                                 // tables below.
-                                if (MyConvert.ToLong((object)moduleAppItemDic[AccountId]?.packageKey, 0L) > 0L)
+                                if (MyConvert.ToLong(moduleAppItemDic[AccountId]?.packageKey, 0L) > 0L)
                                 {
                                     MaterialLibRelationVo materialLibRelationVo = new MaterialLibRelationVo()
                                     {
-                                        LibId = MyConvert.ToLong((object)moduleAppItemDic[AccountId].packageKey, 0L),
+                                        LibId = MyConvert.ToLong(moduleAppItemDic[AccountId].packageKey, 0L),
                                         LibType = 2,
                                         IndexInMaterial = 1
                                     };
-                                    str = MyJson.SerializeObject((object)new MaterialLibRelationVo[1] { materialLibRelationVo }, "");
+                                    str = MyJson.SerializeObject(new MaterialLibRelationVo[1] { materialLibRelationVo }, "");
                                 }
                                 Command command2 = HuiChuan.IdeaList.Select(HuiChuan.IdeaList.IdeaId);
                                 command2.WhereBuilder = (WhereBuilder)(HuiChuan.IdeaList.PlanId == (string)item[HuiChuan.PlanEditor.PlanId]);
                                 // The ideas and their current local status are read before the
                                 // Android creatives are updated, so each status can be rechecked
                                 // against the new app values in the loop below.
-                                Command command3 = HuiChuan.IdeaList.Select(HuiChuan.IdeaList.IdeaId, (SqlColumn)((SEMSeniorEditorTable)HuiChuan.SEMSeniorAndroidEditor).LocalStatus);
+                                Command command3 = HuiChuan.IdeaList.Select(HuiChuan.IdeaList.IdeaId, (SqlColumn)HuiChuan.SEMSeniorAndroidEditor.LocalStatus);
                                 command3.InnerJoin(HuiChuan.SEMSeniorAndroidEditor, new ColumnPair[1]
                                 {
-                                    new ColumnPair(HuiChuan.IdeaList.IdeaId, ((SEMSeniorTable) HuiChuan.SEMSeniorAndroidEditor).IdeaId)
+                                    new ColumnPair(HuiChuan.IdeaList.IdeaId,  HuiChuan.SEMSeniorAndroidEditor.IdeaId)
                                 });
                                 command3.WhereBuilder = (WhereBuilder)(HuiChuan.IdeaList.PlanId == (string)item[HuiChuan.PlanEditor.PlanId]);
                                 DataReader dataReader = command3.ExecuteDataReader(_Index);
@@ -225,7 +225,7 @@ namespace Prilarix.HuiChuan.Bll
                                 parameterArray3[7] = HuiChuan.SEMSeniorAndroidEditor.Appprivacy == moduleAppItemDic[AccountId]?.privacy;
                                 parameterArray3[8] = HuiChuan.SEMSeniorAndroidEditor.Apppermission == moduleAppItemDic[AccountId]?.permission;
                                 parameterArray3[9] = HuiChuan.SEMSeniorAndroidEditor.MaterialLibRelations == str;
-                                WhereBuilder whereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidEditor).IdeaId.In(command2));
+                                WhereBuilder whereBuilder = (WhereBuilder)(HuiChuan.SEMSeniorAndroidEditor.IdeaId.In(command2));
                                 semseniorAndroidEditor.Update((Parameters)parameterArray3, whereBuilder).ExecuteNonQuery(_Index);
                                 List<Command> commandList = new List<Command>();
                                 // Each creative is revalidated against the same app values that
@@ -234,23 +234,23 @@ namespace Prilarix.HuiChuan.Bll
                                 foreach (DataReaderItem row in dataReader.Read())
                                 {
                                     Dictionary<SqlColumn, object> dictionary = new Dictionary<SqlColumn, object>();
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appid, (object)moduleAppItemDic[AccountId]?.appKey);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Channelid, (object)moduleAppItemDic[AccountId]?.packageKey);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appname, (object)moduleAppItemDic[AccountId]?.appName);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Apppic, (object)moduleAppItemDic[AccountId]?.appLogo);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appdownloadurl, (object)moduleAppItemDic[AccountId]?.downloadUrl);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appversionname, (object)moduleAppItemDic[AccountId]?.versionName);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appdeveloper, (object)moduleAppItemDic[AccountId]?.developer);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appprivacy, (object)moduleAppItemDic[AccountId]?.privacy);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Apppermission, (object)moduleAppItemDic[AccountId]?.permission);
-                                    DataReaderValue dataReaderValue = row[((SEMSeniorEditorTable)HuiChuan.SEMSeniorAndroidEditor).LocalStatus];
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appid, moduleAppItemDic[AccountId]?.appKey);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Channelid, moduleAppItemDic[AccountId]?.packageKey);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appname, moduleAppItemDic[AccountId]?.appName);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Apppic, moduleAppItemDic[AccountId]?.appLogo);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appdownloadurl, moduleAppItemDic[AccountId]?.downloadUrl);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appversionname, moduleAppItemDic[AccountId]?.versionName);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appdeveloper, moduleAppItemDic[AccountId]?.developer);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Appprivacy, moduleAppItemDic[AccountId]?.privacy);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidEditor.Apppermission, moduleAppItemDic[AccountId]?.permission);
+                                    DataReaderValue dataReaderValue = row[HuiChuan.SEMSeniorAndroidEditor.LocalStatus];
                                     string validColumns = SEMSeniorAndroidValid.ValidColumns(dictionary, 0L);
                                     string str1 = SEMSeniorAndroidValid.AppError((string)dataReaderValue, validColumns);
                                     Command command4 = HuiChuan.SEMSeniorAndroidEditor.Update(new Parameter[1]
                                     {
-                                        ((SEMSeniorEditorTable)HuiChuan.SEMSeniorAndroidEditor).LocalStatus == str1
+                                        HuiChuan.SEMSeniorAndroidEditor.LocalStatus == str1
                                     });
-                                    command4.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidEditor).IdeaId == (string)row[HuiChuan.IdeaList.IdeaId]);
+                                    command4.WhereBuilder = (WhereBuilder)(HuiChuan.SEMSeniorAndroidEditor.IdeaId == (string)row[HuiChuan.IdeaList.IdeaId]);
                                     commandList.Add(command4);
                                 }
                                 // The status updates for every creative of the plan are sent as
@@ -259,10 +259,10 @@ namespace Prilarix.HuiChuan.Bll
                                 // The detail table follows the same pattern as the Android editor
                                 // table above: read the status, write the app columns, then
                                 // recheck each creative.
-                                Command command5 = HuiChuan.IdeaList.Select(HuiChuan.IdeaList.IdeaId, (SqlColumn)((SEMSeniorEditorTable)HuiChuan.SEMSeniorAndroidDetailEditor).LocalStatus);
+                                Command command5 = HuiChuan.IdeaList.Select(HuiChuan.IdeaList.IdeaId, (SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.LocalStatus);
                                 command5.InnerJoin(HuiChuan.SEMSeniorAndroidDetailEditor, new ColumnPair[1]
                                 {
-                                    new ColumnPair(HuiChuan.IdeaList.IdeaId, ((SEMSeniorTable) HuiChuan.SEMSeniorAndroidDetailEditor).IdeaId)
+                                    new ColumnPair(HuiChuan.IdeaList.IdeaId,  HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId)
                                 });
                                 command5.WhereBuilder = (WhereBuilder)(HuiChuan.IdeaList.PlanId == (string)item[HuiChuan.PlanEditor.PlanId]);
                                 DataReader dataReader2 = command5.ExecuteDataReader(_Index);
@@ -278,29 +278,29 @@ namespace Prilarix.HuiChuan.Bll
                                 parameterArray4[7] = HuiChuan.SEMSeniorAndroidDetailEditor.Appprivacy == moduleAppItemDic[AccountId]?.privacy;
                                 parameterArray4[8] = HuiChuan.SEMSeniorAndroidDetailEditor.Apppermission == moduleAppItemDic[AccountId]?.permission;
                                 parameterArray4[9] = HuiChuan.SEMSeniorAndroidDetailEditor.MaterialLibRelations == str;
-                                WhereBuilder whereBuilder3 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidDetailEditor).IdeaId.In(command2));
+                                WhereBuilder whereBuilder3 = (WhereBuilder)(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId.In(command2));
                                 detailEditor.Update((Parameters)parameterArray4, whereBuilder3).ExecuteNonQuery(_Index);
                                 List<Command> commandList2 = new List<Command>();
                                 foreach (DataReaderItem row in dataReader2.Read())
                                 {
                                     Dictionary<SqlColumn, object> dictionary = new Dictionary<SqlColumn, object>();
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appid, (object)moduleAppItemDic[AccountId]?.appKey);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Channelid, (object)moduleAppItemDic[AccountId]?.packageKey);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appname, (object)moduleAppItemDic[AccountId]?.appName);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Apppic, (object)moduleAppItemDic[AccountId]?.appLogo);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appdownloadurl, (object)moduleAppItemDic[AccountId]?.downloadUrl);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appversionname, (object)moduleAppItemDic[AccountId]?.versionName);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appdeveloper, (object)moduleAppItemDic[AccountId]?.developer);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appprivacy, (object)moduleAppItemDic[AccountId]?.privacy);
-                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Apppermission, (object)moduleAppItemDic[AccountId]?.permission);
-                                    DataReaderValue dataReaderValue = row[((SEMSeniorEditorTable)HuiChuan.SEMSeniorAndroidDetailEditor).LocalStatus];
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appid, moduleAppItemDic[AccountId]?.appKey);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Channelid, moduleAppItemDic[AccountId]?.packageKey);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appname, moduleAppItemDic[AccountId]?.appName);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Apppic, moduleAppItemDic[AccountId]?.appLogo);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appdownloadurl, moduleAppItemDic[AccountId]?.downloadUrl);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appversionname, moduleAppItemDic[AccountId]?.versionName);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appdeveloper, moduleAppItemDic[AccountId]?.developer);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Appprivacy, moduleAppItemDic[AccountId]?.privacy);
+                                    dictionary.Add((SqlColumn)HuiChuan.SEMSeniorAndroidDetailEditor.Apppermission, moduleAppItemDic[AccountId]?.permission);
+                                    DataReaderValue dataReaderValue = row[HuiChuan.SEMSeniorAndroidDetailEditor.LocalStatus];
                                     string validColumns = SEMSeniorAndroidDetailValid.ValidColumns(dictionary, 0L);
                                     string str2 = SEMSeniorAndroidDetailValid.AppError((string)dataReaderValue, validColumns);
                                     Command command6 = HuiChuan.SEMSeniorAndroidDetailEditor.Update(new Parameter[1]
                                     {
-                                        ((SEMSeniorEditorTable)HuiChuan.SEMSeniorAndroidDetailEditor).LocalStatus == str2
+                                        HuiChuan.SEMSeniorAndroidDetailEditor.LocalStatus == str2
                                     });
-                                    command6.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidDetailEditor).IdeaId == (string)row[HuiChuan.IdeaList.IdeaId]);
+                                    command6.WhereBuilder = (WhereBuilder)(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == (string)row[HuiChuan.IdeaList.IdeaId]);
                                     commandList2.Add(command6);
                                 }
                                 Operation.ExecuteNonQuery(_Index, commandList2.ToArray());
@@ -343,7 +343,7 @@ namespace Prilarix.HuiChuan.Bll
                             return true;
                         }
                         List<UrlType> urlTypeList = dictionary1[AccountId];
-                        if (groupTargetUrl1 != null && groupTargetUrl1.Equals((object)dictionary1))
+                        if (groupTargetUrl1 != null && groupTargetUrl1.Equals(dictionary1))
                         {
                             Interlocked.Increment(ref _SuccessCount);
                             return true;
@@ -361,8 +361,8 @@ namespace Prilarix.HuiChuan.Bll
                             // When the account's entry is null, the group URL, the target URL and
                             // the site id are all cleared together, so no single URL is left
                             // behind from the old group.
-                            objective[0].GroupTargetUrl = (UrlType[])null;
-                            objective[0].TargetUrl = (string)null;
+                            objective[0].GroupTargetUrl = null;
+                            objective[0].TargetUrl = null;
                             objective[0].SiteId = new long?();
                         }
                         else
@@ -374,7 +374,7 @@ namespace Prilarix.HuiChuan.Bll
                             if (urlTypeList.Count > 1 && (int)item[HuiChuan.GroupEditor.DeliveryMode] != 1)
                                 objective[0].GroupTargetUrl = urlTypeList.ToArray();
                             else
-                                objective[0].GroupTargetUrl = (UrlType[])null;
+                                objective[0].GroupTargetUrl = null;
                             // The first entry supplies the plan's single target URL and site id
                             // even when the whole list is also stored as a group, so a list of one
                             // item sets the same values either way.
@@ -417,7 +417,7 @@ namespace Prilarix.HuiChuan.Bll
                     HuiChuan.PlanEditorObjective.ConvertType == (Value) objective[0].ConvertType,
                     HuiChuan.PlanEditorObjective.DeepConvertType == (Value) objective[0].DeepConvertType,
                     HuiChuan.PlanEditorObjective.TargetUrl == BTag.AddHttp(objective[0].TargetUrl),
-                    HuiChuan.PlanEditorObjective.GroupTargetUrl == (Value) (System.Array) objective[0].GroupTargetUrl,
+                    HuiChuan.PlanEditorObjective.GroupTargetUrl == (Value)  objective[0].GroupTargetUrl,
                     HuiChuan.PlanEditorObjective.SiteId == (Value) objective[0].SiteId
                 });
                 command8.WhereBuilder = (WhereBuilder)(HuiChuan.PlanEditorObjective.PlanId == (string)item[HuiChuan.PlanEditor.PlanId]);
@@ -425,7 +425,7 @@ namespace Prilarix.HuiChuan.Bll
                 // A plan that has no editor tag yet gets a new update tag. Otherwise the existing
                 // tag is updated along with its repeat counter, so each plan keeps one tag row.
                 if (!BPlan.HasEditorTag(_Index, item))
-                    _UpdateCommands.Add(BTag.InsertTagCommand((long)item[HuiChuan.PlanList.PlanId], (long)item[HuiChuan.PlanList.PlanId], (long)item[HuiChuan.PlanList.GroupId], ETagType.Update, ELocalMateriayType.Plan, newValidResult, (string)null));
+                    _UpdateCommands.Add(BTag.InsertTagCommand((long)item[HuiChuan.PlanList.PlanId], (long)item[HuiChuan.PlanList.PlanId], (long)item[HuiChuan.PlanList.GroupId], ETagType.Update, ELocalMateriayType.Plan, newValidResult, null));
                 else
                     _UpdateCommands.Add(BTag.UpdateTagCommand((long)item[HuiChuan.PlanList.PlanId], ELocalMateriayType.Plan, (int)item[HuiChuan.PlanEditor.EditorTag], newValidResult, (long)item[HuiChuan.PlanEditor.RepeatTag]));
                 // Progress and plan ids are recorded only for rows whose commands were queued.

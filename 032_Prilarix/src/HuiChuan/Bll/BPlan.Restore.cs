@@ -47,12 +47,12 @@ namespace Prilarix.HuiChuan.Bll
                     PlanEditor.EditorTag,
                     PlanList.GroupId
                 };
-                Command command = ((Table)PlanEditor).Select(GetPlanList.ToArray());
+                Command command = PlanEditor.Select(GetPlanList.ToArray());
                 command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, (SqlColumn)PlanEditor.PlanId, list);
-                Command command2 = ((Table)PlanList).Select(RestoreColumns.ToArray());
-                command2.InnerJoin((Table)Prilarix.Data.V3.HuiChuan.Plan, new ColumnPair[] { new ColumnPair(PlanList.PlanId, Prilarix.Data.V3.HuiChuan.Plan.PlanId) });
-                command2.InnerJoin((Table)PlanBidType, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanBidType.PlanId) });
-                command2.InnerJoin((Table)PlanObjective, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanObjective.PlanId) });
+                Command command2 = PlanList.Select(RestoreColumns.ToArray());
+                command2.InnerJoin(Plan, new ColumnPair[] { new ColumnPair(PlanList.PlanId, Prilarix.Data.V3.HuiChuan.Plan.PlanId) });
+                command2.InnerJoin(PlanBidType, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanBidType.PlanId) });
+                command2.InnerJoin(PlanObjective, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanObjective.PlanId) });
                 List<long> NeedDeleteIds = new List<long>();
                 List<long> NeedRestoreIds = new List<long>();
                 command.ExecuteDataReader(_Index, delegate (DataReaderItem x)

@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
                         updatePlanIds.Add((long)copyActions.item[PlanList.PlanId]);
                         // The Delete tag parameter is built now, from the source row, because the
                         // source row is not read again after the loop.
-                        deleteTagParameters.Add(BPlanEditor.GetEditorTagParameter(copyActions.item, (long)copyActions.item[PlanList.PlanId], copyActions.Context.aSourceGroupId, ETagType.Delete, (string)null));
+                        deleteTagParameters.Add(BPlanEditor.GetEditorTagParameter(copyActions.item, (long)copyActions.item[PlanList.PlanId], copyActions.Context.aSourceGroupId, ETagType.Delete, null));
                     }
                     bool firstCheck, secondCheck;
                     int checkValue;
@@ -294,7 +294,7 @@ namespace Prilarix.HuiChuan.Bll
                     // rather than as one batch.
                     BPlanEditor.Insert(targetDB, copyActions.item, copyActions._newPlanId, ref validResult, firstCheck, secondCheck, checkValue);
                     BPlanList.Insert(targetDB, copyActions._newPlanId, copyActions.Context.newGroupId, (string)copyActions.item[PlanEditor.PlanName]);
-                    BTag.InsertTag(targetDB, BPlanEditor.GetEditorTagParameter(copyActions.item, copyActions._newPlanId, copyActions.Context.newGroupId, ETagType.Add, (string)null));
+                    BTag.InsertTag(targetDB, BPlanEditor.GetEditorTagParameter(copyActions.item, copyActions._newPlanId, copyActions.Context.newGroupId, ETagType.Add, null));
                     // Moving runs every creative copy for every plan, whether or not the plan has
                     // ideas of that kind. This differs from copying, which schedules only the
                     // kinds found in the plan's ideas.

@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
             if (aProgress != null && aProgress.IsCancel)
                 return;
 
-            foreach (var vitem in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray()).Read())
+            foreach (var vitem in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), SEMSeniorHunterEditor.IdeaId == list.ToArray()).Read())
             {
                 if (aProgress != null)
                 {
@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 var vUpdates = new ParameterArray();
 
-                string vLocalStatus = vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus];
+                string vLocalStatus = vitem[SEMSeniorHunterEditor.LocalStatus];
                 if (ApplyUrlEdit(AccountId, vLocalStatus, vitem, aModel, ref vUpdates))
                 {
                     long vPlanId = vitem[IdeaList.PlanId];
@@ -66,26 +66,26 @@ namespace Prilarix.HuiChuan.Bll
 
                     // The edit tag is set to Update only when it is still 0. A tag that is already
                     // set is kept, so a row first marked as another kind of edit keeps that mark.
-                    if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
-                        vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
+                    if (((int)vitem[SEMSeniorHunterEditor.EditorTag]) == 0)
+                        vUpdates.Add(SEMSeniorHunterEditor.EditorTag, ETagType.Update.ToInt(), false);
 
                     // The update is matched by IdeaId compared with the id read back as a string.
                     // It runs immediately, one row at a time, with no command buffering.
-                    SemIdeaQueries.UpdateIdeas(_Index, ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == (string)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                    SemIdeaQueries.UpdateIdeas(_Index, SEMSeniorHunterEditor.IdeaId == (string)vitem[SEMSeniorHunterEditor.IdeaId],
                          new Parameters(vUpdates.ToArray()));
 
                     // A row with no tag record gets a new one built from its ids and the repeat
                     // tag. Otherwise the existing tag is updated with the row's original EditorTag
                     // value, read from vitem, not the value just written.
                     if (IsUntagged(_Index, vitem))
-                        BTag.InsertTag(_Index, SemIdeaQueries.BuildTagValues((long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vPlanId, vGroupId, ETagType.Update, vEditorWordPC, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).RepeatTag]));
+                        BTag.InsertTag(_Index, SemIdeaQueries.BuildTagValues((long)vitem[SEMSeniorHunterEditor.IdeaId], vPlanId, vGroupId, ETagType.Update, vEditorWordPC, (long)vitem[SEMSeniorHunterEditor.RepeatTag]));
                     else
                         BTag.UpdateTag(_Index,
-                                   (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                                   (long)vitem[SEMSeniorHunterEditor.IdeaId],
                                    ELocalMateriayType.SEMHunter,
-                                   (int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag],
+                                   (int)vitem[SEMSeniorHunterEditor.EditorTag],
                                    vEditorWordPC,
-                                   (long)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).Repeat]);
+                                   (long)vitem[SEMSeniorHunterEditor.Repeat]);
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), SEMSeniorHunterEditor.IdeaId == list.ToArray());
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
             {
@@ -113,7 +113,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
 
                 var vUpdates = new ParameterArray();
-                string vLocalStatus = vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus];
+                string vLocalStatus = vitem[SEMSeniorHunterEditor.LocalStatus];
                 if (ApplyWordCommonEdit(AccountId, vLocalStatus, vitem, wordCommonEditModel, ref vUpdates))
                 {
                     long vPlanId = vitem[IdeaList.PlanId];
@@ -141,17 +141,17 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // vEditorTag mirrors the tag that is about to be stored, so the queued tag
                         // command and the row update stay consistent.
-                        ETagType vEditorTag = (ETagType)(int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag];
-                        if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
+                        ETagType vEditorTag = (ETagType)(int)vitem[SEMSeniorHunterEditor.EditorTag];
+                        if (((int)vitem[SEMSeniorHunterEditor.EditorTag]) == 0)
                         {
-                            vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
+                            vUpdates.Add(SEMSeniorHunterEditor.EditorTag, ETagType.Update.ToInt(), false);
                             vEditorTag = ETagType.Update;
                         }
 
                         // The title passed in is the row's pre-edit title, while the edited title
                         // travels in vUpdates.
                         string vTitle = vitem[SEMSeniorHunterEditor.Title];
-                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
+                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[SEMSeniorHunterEditor.IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
                     }
 
                     // Commands are flushed once the buffer passes AppConfig.LargeTaskCount, which
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), SEMSeniorHunterEditor.IdeaId == list.ToArray());
 
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
 
                 var vUpdates = new ParameterArray();
-                string vLocalStatus = vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus];
+                string vLocalStatus = vitem[SEMSeniorHunterEditor.LocalStatus];
                 if (ApplyWordDeleteEdit(vLocalStatus, vitem, wordDeleteEditModel, ref vUpdates))
                 {
                     long vPlanId = vitem[IdeaList.PlanId];
@@ -211,15 +211,15 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        ETagType vEditorTag = (ETagType)(int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag];
-                        if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
+                        ETagType vEditorTag = (ETagType)(int)vitem[SEMSeniorHunterEditor.EditorTag];
+                        if (((int)vitem[SEMSeniorHunterEditor.EditorTag]) == 0)
                         {
-                            vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
+                            vUpdates.Add(SEMSeniorHunterEditor.EditorTag, ETagType.Update.ToInt(), false);
                             vEditorTag = ETagType.Update;
                         }
 
                         string vTitle = vitem[SEMSeniorHunterEditor.Title];
-                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
+                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[SEMSeniorHunterEditor.IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
                     }
 
                     if (vCommands.Count > AppConfig.LargeTaskCount)
@@ -245,7 +245,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), SEMSeniorHunterEditor.IdeaId == list.ToArray());
 
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
@@ -254,7 +254,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
 
                 var vUpdates = new ParameterArray();
-                string vLocalStatus = vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus];
+                string vLocalStatus = vitem[SEMSeniorHunterEditor.LocalStatus];
                 if (ApplyWordReplace(AccountId, vLocalStatus, vitem, wordReplaceEditModel, _Regex, ref vUpdates))
                 {
                     long vPlanId = vitem[IdeaList.PlanId];
@@ -265,7 +265,7 @@ namespace Prilarix.HuiChuan.Bll
                     string vEditorTitle2 = "";
                     // Unlike the sibling methods, this re-reads LocalStatus from the row instead
                     // of using vLocalStatus. The value is the same.
-                    string vEditorWordPC = GetParameterValue(vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus], vUpdates);
+                    string vEditorWordPC = GetParameterValue(vitem[SEMSeniorHunterEditor.LocalStatus], vUpdates);
 
                     if (wordReplaceEditModel.NeedBackup)
                     {
@@ -273,15 +273,15 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        ETagType vEditorTag = (ETagType)(int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag];
-                        if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
+                        ETagType vEditorTag = (ETagType)(int)vitem[SEMSeniorHunterEditor.EditorTag];
+                        if (((int)vitem[SEMSeniorHunterEditor.EditorTag]) == 0)
                         {
-                            vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
+                            vUpdates.Add(SEMSeniorHunterEditor.EditorTag, ETagType.Update.ToInt(), false);
                             vEditorTag = ETagType.Update;
                         }
 
                         string vTitle = vitem[SEMSeniorHunterEditor.Title];
-                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
+                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[SEMSeniorHunterEditor.IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
                     }
 
                     if (vCommands.Count > AppConfig.LargeTaskCount)
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), SEMSeniorHunterEditor.IdeaId == list.ToArray());
 
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
@@ -316,7 +316,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
 
                 var vUpdates = new ParameterArray();
-                string vLocalStatus = vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus];
+                string vLocalStatus = vitem[SEMSeniorHunterEditor.LocalStatus];
                 if (ApplyWordInsert(AccountId, vLocalStatus, vitem, wordInsertEditModel, ref vUpdates))
                 {
                     long vPlanId = vitem[IdeaList.PlanId];
@@ -333,15 +333,15 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        ETagType vEditorTag = (ETagType)(int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag];
-                        if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
+                        ETagType vEditorTag = (ETagType)(int)vitem[SEMSeniorHunterEditor.EditorTag];
+                        if (((int)vitem[SEMSeniorHunterEditor.EditorTag]) == 0)
                         {
-                            vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
+                            vUpdates.Add(SEMSeniorHunterEditor.EditorTag, ETagType.Update.ToInt(), false);
                             vEditorTag = ETagType.Update;
                         }
 
                         string vTitle = vitem[SEMSeniorHunterEditor.Title];
-                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
+                        BCommandHelper.IdeaWordEdit(vCommands, (long)vitem[SEMSeniorHunterEditor.IdeaId], vitem, vUpdates, vEditorTag, vEditorWordPC, SemIdeaQueries.BuildUpdateIdeaValues, SemIdeaQueries.BuildInsertTag, vTitle);
                     }
 
                     if (vCommands.Count > AppConfig.LargeTaskCount)
@@ -365,7 +365,7 @@ namespace Prilarix.HuiChuan.Bll
 
             // This direct path reads the caller's _Columns, which must include DescText, Title,
             // EditorTag, Repeat, RepeatTag, PlanId and GroupId, since all of them are read below.
-            foreach (var vitem in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray()).Read())
+            foreach (var vitem in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), SEMSeniorHunterEditor.IdeaId == list.ToArray()).Read())
             {
                 if (aProgress != null)
                 {
@@ -382,7 +382,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 var vUpdates = new ParameterArray();
 
-                string vLocalStatus = vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus];
+                string vLocalStatus = vitem[SEMSeniorHunterEditor.LocalStatus];
                 if (ApplyWordInsert(AccountId, vLocalStatus, vitem, wordInsertEditModel, ref vUpdates))
                 {
                     long vPlanId = vitem[IdeaList.PlanId];
@@ -396,7 +396,7 @@ namespace Prilarix.HuiChuan.Bll
                     // description, and vEditorTitle2 holds the LocalStatus-derived value that the
                     // tag calls receive.
                     string vEditorWordPC = GetColumnParameterValue((string)vitem[SEMSeniorHunterEditor.DescText], vUpdates, SEMSeniorHunterEditor.DescText);
-                    string vEditorTitle2 = GetParameterValue(vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).LocalStatus], vUpdates);
+                    string vEditorTitle2 = GetParameterValue(vitem[SEMSeniorHunterEditor.LocalStatus], vUpdates);
 
                     if (wordInsertEditModel.NeedBackup)
                     {
@@ -404,7 +404,7 @@ namespace Prilarix.HuiChuan.Bll
                         // row update or tag change is made here.
                         InsertIdeaParameters(_Index,
                             vUpdates,
-                            (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                            (long)vitem[SEMSeniorHunterEditor.IdeaId],
                             vEditorTitle,
                             vEditorWordPC,
                             vEditorTitle2,
@@ -413,21 +413,21 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
-                            vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
+                        if (((int)vitem[SEMSeniorHunterEditor.EditorTag]) == 0)
+                            vUpdates.Add(SEMSeniorHunterEditor.EditorTag, ETagType.Update.ToInt(), false);
 
-                        SemIdeaQueries.UpdateIdeas(_Index, ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == (string)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                        SemIdeaQueries.UpdateIdeas(_Index, SEMSeniorHunterEditor.IdeaId == (string)vitem[SEMSeniorHunterEditor.IdeaId],
                             new Parameters(vUpdates.ToArray()));
 
                         if (IsUntagged(_Index, vitem))
-                            BTag.InsertTag(_Index, SemIdeaQueries.BuildTagValues((long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vPlanId, vGroupId, ETagType.Update, vEditorTitle2, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).RepeatTag]));
+                            BTag.InsertTag(_Index, SemIdeaQueries.BuildTagValues((long)vitem[SEMSeniorHunterEditor.IdeaId], vPlanId, vGroupId, ETagType.Update, vEditorTitle2, (long)vitem[SEMSeniorHunterEditor.RepeatTag]));
                         else
                             BTag.UpdateTag(_Index,
-                                            (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                                            (long)vitem[SEMSeniorHunterEditor.IdeaId],
                                             ELocalMateriayType.SEMHunter,
-                                            (int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag],
+                                            (int)vitem[SEMSeniorHunterEditor.EditorTag],
                                             vEditorTitle2,
-                                            (long)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).Repeat]);
+                                            (long)vitem[SEMSeniorHunterEditor.Repeat]);
                     }
                 }
             }

@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal bool MatchesLocalStatus(Parameter aParameter)
             {
-                SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorEditorTable xEditor = HuiChuanTables.SEMSeniorHunterEditor;
                 return aParameter.Column.Name.Equals(xEditor.LocalStatus.Name);
             }
         }
@@ -84,8 +84,8 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel)
                         return;
 
-                    SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
-                    SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                    SEMSeniorTable xSenior = HuiChuanTables.SEMSeniorHunterEditor;
+                    SEMSeniorEditorTable xEditor = HuiChuanTables.SEMSeniorHunterEditor;
 
                     Command xCommand = SemIdeaQueries.SelectIdeasWithColumns(_NeedColumn);
                     xCommand.WhereBuilder = (WhereBuilder)(xSenior.IdeaId == ids.ToArray());
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
 
-                SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorTable xSenior = HuiChuanTables.SEMSeniorHunterEditor;
                 Command xCommand = SemIdeaQueries.SelectIdeasWithColumns(_NeedColumns);
                 if (ids != null && ids.Count > 0)
                 {
@@ -247,8 +247,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
 
-                SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
-                SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorTable xSenior = HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorEditorTable xEditor = HuiChuanTables.SEMSeniorHunterEditor;
 
                 DataReader reader = BuildIdeaSelect(aColumn, ids).ExecuteDataReader(_Index);
                 List<Command> _ListCommand = new List<Command>();
@@ -269,7 +269,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Validation of the new value is written into the local status alongside the
                     // change. The error message is stored, not thrown.
                     string errorMessage = UpdateValidStatus(_Valid, localStatus, aColumn.Name);
-                    Command updateCommand = ((Table)HuiChuanTables.SEMSeniorHunterEditor).Update(Array.Empty<Parameter>());
+                    Command updateCommand = HuiChuanTables.SEMSeniorHunterEditor.Update(Array.Empty<Parameter>());
                     updateCommand.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, (int)row[xEditor.EditorTag], errorMessage, null) };
                     updateCommand.WhereBuilder = (WhereBuilder)(xSenior.IdeaId == (string)row[HuiChuanTables.IdeaList.IdeaId]);
                     int editTag = (int)row[xEditor.EditorTag];
@@ -316,8 +316,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
 
-                SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
-                SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorTable xSenior = HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorEditorTable xEditor = HuiChuanTables.SEMSeniorHunterEditor;
 
                 foreach (DataReaderItem row in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
                 {
@@ -330,7 +330,7 @@ namespace Prilarix.HuiChuan.Bll
                         // local copy.
                         lock (AddTaskTitle)
                         {
-                            int i1 = MyConvert.ToInt((object)aProgress.Value, 0);
+                            int i1 = MyConvert.ToInt(aProgress.Value, 0);
                             Interlocked.Increment(ref i1);
                             aProgress.SetValue(i1);
                         }
@@ -395,8 +395,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
 
-                SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
-                SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorTable xSenior = HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorEditorTable xEditor = HuiChuanTables.SEMSeniorHunterEditor;
 
                 foreach (DataReaderItem row in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
                 {
@@ -406,7 +406,7 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         lock (AddTaskTitle)
                         {
-                            int i1 = MyConvert.ToInt((object)aProgress.Value, 0);
+                            int i1 = MyConvert.ToInt(aProgress.Value, 0);
                             Interlocked.Increment(ref i1);
                             aProgress.SetValue(i1);
                         }
@@ -467,8 +467,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
 
-                SEMSeniorTable xSenior = (SEMSeniorTable)HuiChuanTables.SEMSeniorHunterEditor;
-                SEMSeniorEditorTable xEditor = (SEMSeniorEditorTable)HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorTable xSenior = HuiChuanTables.SEMSeniorHunterEditor;
+                SEMSeniorEditorTable xEditor = HuiChuanTables.SEMSeniorHunterEditor;
 
                 foreach (DataReaderItem row in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), (WhereBuilder)(xSenior.IdeaId == list.ToArray())).Read())
                 {
@@ -478,7 +478,7 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         lock (AddTaskTitle)
                         {
-                            int i1 = MyConvert.ToInt((object)aProgress.Value, 0);
+                            int i1 = MyConvert.ToInt(aProgress.Value, 0);
                             Interlocked.Increment(ref i1);
                             aProgress.SetValue(i1);
                         }

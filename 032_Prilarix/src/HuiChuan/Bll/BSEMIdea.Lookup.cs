@@ -54,7 +54,7 @@ namespace Prilarix.HuiChuan.Bll
 			{
 				nColumns.AddRange(aColumns);
 			}
-			Command nCommand = ((Table)IdeaList).Select(nColumns.ToArray());
+			Command nCommand = IdeaList.Select(nColumns.ToArray());
 			nCommand.InnerJoin(SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
 			nCommand.WhereBuilder = (SEMIdeaEditor.Repeat == aRepeat);
 			nCommand.WhereBuilder.And(IdeaList.PlanId == aPlanId);

@@ -80,7 +80,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     editorTag = 2;
                 }
-                Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMIdeaEditor).Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl == url, Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag == (Value)editorTag });
+                Command command = Data.V3.HuiChuan.SEMIdeaEditor.Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl == url, Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag == (Value)editorTag });
                 // The WHERE clause compares IdeaId as a string while the id below is read as long;
                 // both reads must stay compatible with how the reader stores the column.
                 command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId]);
@@ -135,7 +135,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     editorTag = 2;
                 }
-                Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMIdeaEditor).Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl == url, Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag == (Value)editorTag });
+                Command command = Data.V3.HuiChuan.SEMIdeaEditor.Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl == url, Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag == (Value)editorTag });
                 command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId]);
                 long ideaId = (long)item[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId];
                 string localStatus = (string)item[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus];
@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.Bll
                         // These columns are compared as shorts with a default of 0, so for example
                         // "1" and 1 match, and two values that cannot be parsed both become 0 and
                         // match as well.
-                        if (MyConvert.ToShort(current, (short)0) == MyConvert.ToShort(aValue, (short)0))
+                        if (MyConvert.ToShort(current, 0) == MyConvert.ToShort(aValue, 0))
                         {
                             Interlocked.Increment(ref _SuccessCount);
                             return true;
@@ -359,7 +359,7 @@ namespace Prilarix.HuiChuan.Bll
                 // message for this column while keeping the messages for the others.
                 List<LocalStatusModel> localStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus]);
                 string errorJson = BSEMIdea.UpdateErrorJson(_Valid, localStatus, aColumn.Name);
-                Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMIdeaEditor).Update(new Parameter[0]);
+                Command command = Data.V3.HuiChuan.SEMIdeaEditor.Update(new Parameter[0]);
                 // Parameters are set after Update rather than passed to it, because
                 // BuildEditorParameters combines the value, the editor tag and the error JSON.
                 command.Parameters = new Parameters[] { BSEMIdea.BuildEditorParameters(aColumn, aValue, (int)item[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag], errorJson) };

@@ -210,7 +210,7 @@ namespace Prilarix.HuiChuan.Bll
 		/// </summary>
 		private static Command BuildIdeaQueryByColumn(Column aColumn, List<long> aIdeaIds)
 		{
-			Command nCommand = ((Table)IdeaList).Select(aColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.EditorTag);
+			Command nCommand = IdeaList.Select(aColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.EditorTag);
 			nCommand.InnerJoin(IdeaList, SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
 			if (aIdeaIds != null && aIdeaIds.Count > 0)
 			{
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Bll
 		{
 			// Builds only the join; the ids are not used to filter, so all joined rows are
 			// selected.
-			Command nCommand = ((Table)SEMIdeaEditor).Select(new SqlColumn[0]);
+			Command nCommand = SEMIdeaEditor.Select(new SqlColumn[0]);
 			nCommand.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
 
 			return nCommand;
@@ -295,7 +295,7 @@ namespace Prilarix.HuiChuan.Bll
 					long key = keys[d];
 					DBIndex nDBIndex = DBKeyHelper.GetDBIndex(key);
 					List<long> keiIds = aDic[key];
-					Command nCommand = ((Table)IdeaList).Select(sqlColumns.ToArray());
+					Command nCommand = IdeaList.Select(sqlColumns.ToArray());
 					nCommand.InnerJoin(SEMIdeaEditor, new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId));
 					nCommand.WhereBuilder = (IdeaList.IdeaId == keiIds.ToArray());
 					DataReader gReader = nCommand.ExecuteDataReader(nDBIndex);

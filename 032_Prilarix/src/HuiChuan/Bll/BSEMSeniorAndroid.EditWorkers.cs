@@ -60,7 +60,7 @@ namespace Prilarix.HuiChuan.Bll
             internal bool IsLocalStatusColumn(Parameter a)
             {
                 // Matches the editor table's local status column by name.
-                return a.Column.Name.Equals(((SEMSeniorEditorTable)SEMSeniorAndroidEditor).LocalStatus.Name);
+                return a.Column.Name.Equals(SEMSeniorAndroidEditor.LocalStatus.Name);
             }
         }
 
@@ -94,7 +94,7 @@ namespace Prilarix.HuiChuan.Bll
                     var sel = IdeaRepository.BuildIdeaSelect(_NeedColumn);
                     // Limit the read to the ids of this batch, so each call handles only its own
                     // slice.
-                    sel.WhereBuilder = ((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId == ids.ToArray();
+                    sel.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == ids.ToArray();
                     var newIds = new List<long>();
                     var updateIds = new List<long>();
                     var _Updates = new List<Parameters>();
@@ -104,7 +104,7 @@ namespace Prilarix.HuiChuan.Bll
                         BCommandHelper.ReportProgress(aProgress, 1, ReportTitle);
                         // A missing or non-numeric editor tag reads as 0, which falls through to
                         // the default branch below.
-                        var tag = (ETagType)MyConvert.ToInt((string)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).EditorTag], 0);
+                        var tag = (ETagType)MyConvert.ToInt((string)dr[SEMSeniorAndroidEditor.EditorTag], 0);
                         switch (tag)
                         {
                             // A row pending delete is only counted here. Clearing its delete mark
@@ -117,12 +117,12 @@ namespace Prilarix.HuiChuan.Bll
                             // means removing the row and its list and tag entries.
                             case ETagType.Add:
                                 //仅删除新增记录
-                                newIds.Add((long)dr[((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId]);
+                                newIds.Add((long)dr[SEMSeniorAndroidEditor.IdeaId]);
                                 break;
                             default:
                                 // Edited or untouched rows get their editor tag reset, and their
                                 // tag rows are rebuilt from the values just read.
-                                updateIds.Add((long)dr[((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId]);
+                                updateIds.Add((long)dr[SEMSeniorAndroidEditor.IdeaId]);
                                 _Updates.Add((Parameters)IdeaRepository.BuildTagParametersFromRow(dr, ETagType.Delete));
                                 break;
                         }
@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // With null or empty ids no filter is set, and every row the select returns is
                     // restored.
-                    cmd.WhereBuilder = ((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId == ids.ToArray();
+                    cmd.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == ids.ToArray();
                 }
 
                 var reader = cmd.ExecuteDataReader(_Index);
@@ -269,7 +269,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     // Count the row's plan with type 4. The check below needs exactly one such
                     // match.
-                    var planCommand = ((Table)PlanEditor).Select(PlanEditor.PlanId);
+                    var planCommand = PlanEditor.Select(PlanEditor.PlanId);
                     planCommand.WhereBuilder = PlanEditor.PlanId == (string)dr[IdeaList.PlanId] & PlanEditor.Type == 4;
                     var planCount = planCommand.ExecuteCount(_Index);
                     // The row is written unless its plan is type 4 and the column starts with the
@@ -283,13 +283,13 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // The validation result for this column is merged into the row's stored
                         // local status.
-                        var oldLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).LocalStatus]);
+                        var oldLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)dr[SEMSeniorAndroidEditor.LocalStatus]);
                         var _NewTag1 = BuildValidStatusJson(_Valid, oldLocalStatus, aColumn.Name);
                         //更新sql
-                        var command = ((Table)SEMSeniorAndroidEditor).Update();
-                        command.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, (int)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).EditorTag], _NewTag1, null) };
-                        command.WhereBuilder = ((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId == (string)dr[IdeaList.IdeaId];
-                        var tag = (ETagType)(int)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).EditorTag];
+                        var command = SEMSeniorAndroidEditor.Update();
+                        command.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, (int)dr[SEMSeniorAndroidEditor.EditorTag], _NewTag1, null) };
+                        command.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == (string)dr[IdeaList.IdeaId];
+                        var tag = (ETagType)(int)dr[SEMSeniorAndroidEditor.EditorTag];
                         // A row without a pending change becomes an update. Add and delete tags
                         // keep their meaning.
                         if (tag == ETagType.None)
@@ -332,7 +332,7 @@ namespace Prilarix.HuiChuan.Bll
                 var reader = BuildIdeaStatusCommand(SEMSeniorAndroidEditor.MaterialLibRelations, ids).ExecuteDataReader(_Index);
                 // One update command is reused: its parameters and filter are replaced for every
                 // row before it runs.
-                var command = ((Table)SEMSeniorAndroidEditor).Update();
+                var command = SEMSeniorAndroidEditor.Update();
                 foreach (DataReaderItem dr in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) return;
@@ -342,7 +342,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         _ = MyJson.Deserialize<MaterialLibRelationVo[]>(materialLibRelation).Find(CachedPredicates.LibTypeFilterAlt ?? (CachedPredicates.LibTypeFilterAlt = CachedPredicates.Instance.IsLibTypeTwoAlt))?.LibId;
                     }
-                    var planCommand = ((Table)PlanEditor).Select(
+                    var planCommand = PlanEditor.Select(
                         PlanEditor.PlanId,
                         PlanEditor.Type,
                         PlanEditorObjective.AppKey,
@@ -372,17 +372,17 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 continue;
                             }
-                            parameterArray.Add(SEMSeniorAndroidEditor.Appid, MyConvert.ToString((object)reader1[PlanEditorObjective.AppKey]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Appid, MyConvert.ToString(reader1[PlanEditorObjective.AppKey]), false);
                             // The package key is parsed as a long, and text that won't parse gives
                             // 0. The same value becomes the lib id below.
                             parameterArray.Add(SEMSeniorAndroidEditor.Channelid, MyConvert.ToLong((string)reader1[PlanEditorObjective.PackageKey], 0L), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Appname, MyConvert.ToString((object)reader1[PlanEditorObjective.AppName]), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Apppic, MyConvert.ToString((object)reader1[PlanEditorObjective.AppLogo]), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Appdownloadurl, MyConvert.ToString((object)reader1[PlanEditorObjective.DownloadUrl]), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Appversionname, MyConvert.ToString((object)reader1[PlanEditorObjective.VersionName]), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Appdeveloper, MyConvert.ToString((object)reader1[PlanEditorObjective.Developer]), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Appprivacy, MyConvert.ToString((object)reader1[PlanEditorObjective.Privacy]), false);
-                            parameterArray.Add(SEMSeniorAndroidEditor.Apppermission, MyConvert.ToString((object)reader1[PlanEditorObjective.Permission]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Appname, MyConvert.ToString(reader1[PlanEditorObjective.AppName]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Apppic, MyConvert.ToString(reader1[PlanEditorObjective.AppLogo]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Appdownloadurl, MyConvert.ToString(reader1[PlanEditorObjective.DownloadUrl]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Appversionname, MyConvert.ToString(reader1[PlanEditorObjective.VersionName]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Appdeveloper, MyConvert.ToString(reader1[PlanEditorObjective.Developer]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Appprivacy, MyConvert.ToString(reader1[PlanEditorObjective.Privacy]), false);
+                            parameterArray.Add(SEMSeniorAndroidEditor.Apppermission, MyConvert.ToString(reader1[PlanEditorObjective.Permission]), false);
                             // The relation list is replaced by a single entry of lib type 2 at
                             // index 1. Any other entries are dropped.
                             materialLibRelation1 = new MaterialLibRelationVo { LibType = 2, IndexInMaterial = 1, LibId = MyConvert.ToLong((string)reader1[PlanEditorObjective.PackageKey], 0L) };
@@ -403,11 +403,11 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // App errors are removed from the local status, because the app fields
                         // were just filled in.
-                        var _NewTag = SEMSeniorAndroidValid.RemoveAppError(MyJson.Deserialize<List<LocalStatusModel>>((string)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).LocalStatus]));
+                        var _NewTag = SEMSeniorAndroidValid.RemoveAppError(MyJson.Deserialize<List<LocalStatusModel>>((string)dr[SEMSeniorAndroidEditor.LocalStatus]));
                         var v1 = MyJson.SerializeObject(new[] { materialLibRelation1 }, "");
                         //更新sql
-                        command.Parameters = new Parameters[] { AppendEditorParameters(parameterArray, (int)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).EditorTag], _NewTag, v1) };
-                        command.WhereBuilder = ((SEMSeniorTable)SEMSeniorAndroidEditor).IdeaId == (string)dr[IdeaList.IdeaId];
+                        command.Parameters = new Parameters[] { AppendEditorParameters(parameterArray, (int)dr[SEMSeniorAndroidEditor.EditorTag], _NewTag, v1) };
+                        command.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == (string)dr[IdeaList.IdeaId];
                         // Only rows the update actually changed add to the success count.
                         if (command.ExecuteNonQuery(_Index) > 0)
                         {
@@ -417,11 +417,11 @@ namespace Prilarix.HuiChuan.Bll
                         // tag keeps its editor tag and repeat tag, with the new status.
                         if (IsUntagged(_Index, dr))
                         {
-                            BTag.InsertTag(_Index, (long)dr[IdeaList.IdeaId], (long)dr[IdeaList.PlanId], (long)dr[IdeaList.GroupId], ETagType.Update, ELocalMateriayType.SEMSeniorAndroid, _NewTag, (string)null);
+                            BTag.InsertTag(_Index, (long)dr[IdeaList.IdeaId], (long)dr[IdeaList.PlanId], (long)dr[IdeaList.GroupId], ETagType.Update, ELocalMateriayType.SEMSeniorAndroid, _NewTag, null);
                         }
                         else
                         {
-                            BTag.UpdateTag(_Index, (long)dr[IdeaList.IdeaId], ELocalMateriayType.SEMSeniorAndroid, (int)dr[((SEMSeniorEditorTable)SEMSeniorAndroidEditor).EditorTag], _NewTag, (long)dr[((SEMSeniorTable)SEMSeniorAndroidEditor).RepeatTag]);
+                            BTag.UpdateTag(_Index, (long)dr[IdeaList.IdeaId], ELocalMateriayType.SEMSeniorAndroid, (int)dr[SEMSeniorAndroidEditor.EditorTag], _NewTag, (long)dr[SEMSeniorAndroidEditor.RepeatTag]);
                         }
                     }
                 }

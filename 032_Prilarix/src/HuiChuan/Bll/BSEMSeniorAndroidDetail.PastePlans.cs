@@ -283,8 +283,8 @@ namespace Prilarix.HuiChuan.Bll
 
                     if (_UpdateId.Count > 0)
                     {
-                        var _UpdateCommand = SEMSeniorAndroidDetailEditor.Update(new Parameter[] { ((SEMSeniorEditorTable)SEMSeniorAndroidDetailEditor).EditorTag == (Value)3 });
-                        _UpdateCommand.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId == _UpdateId.ToArray());
+                        var _UpdateCommand = SEMSeniorAndroidDetailEditor.Update(new Parameter[] { SEMSeniorAndroidDetailEditor.EditorTag == (Value)3 });
+                        _UpdateCommand.WhereBuilder = (WhereBuilder)(SEMSeniorAndroidDetailEditor.IdeaId == _UpdateId.ToArray());
                         _UpdateCommand.ExecuteNonQuery(_SourceIndex);
                         Tag.Insert(_UpdateTags.ToArray()).ExecuteNonQuery(_SourceIndex);
                     }
@@ -334,12 +334,12 @@ namespace Prilarix.HuiChuan.Bll
             }
             var _DeleteIds = new List<long>();
             var _UpdateIds = new List<long>();
-            var _EditorSelect = SEMSeniorAndroidDetailEditor.Select(((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId, ((SEMSeniorEditorTable)SEMSeniorAndroidDetailEditor).EditorTag);
-            _EditorSelect.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId == _IdeaIds.ToArray());
+            var _EditorSelect = SEMSeniorAndroidDetailEditor.Select(SEMSeniorAndroidDetailEditor.IdeaId, SEMSeniorAndroidDetailEditor.EditorTag);
+            _EditorSelect.WhereBuilder = (WhereBuilder)(SEMSeniorAndroidDetailEditor.IdeaId == _IdeaIds.ToArray());
             var _EditorReader = _EditorSelect.ExecuteDataReader(_Index);
             var _DetailSelect = IdeaList.Select(IdeaListColumns.ToArray());
             // The join is built here, but its filter is only set once the update ids are known.
-            _DetailSelect.LeftJoin(SEMSeniorAndroidDetail, new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorAndroidDetail).IdeaId) });
+            _DetailSelect.LeftJoin(SEMSeniorAndroidDetail, new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, SEMSeniorAndroidDetail.IdeaId) });
             foreach (var item in _EditorReader.Read())
             {
                 if (_Progress != null
@@ -349,15 +349,15 @@ namespace Prilarix.HuiChuan.Bll
                     // half applied.
                     return;
                 }
-                if ((int)item[((SEMSeniorEditorTable)SEMSeniorAndroidDetailEditor).EditorTag] != 0)
+                if ((int)item[SEMSeniorAndroidDetailEditor.EditorTag] != 0)
                 {
-                    if ((int)item[((SEMSeniorEditorTable)SEMSeniorAndroidDetailEditor).EditorTag] == 1)
+                    if ((int)item[SEMSeniorAndroidDetailEditor.EditorTag] == 1)
                     {//删除
-                        _DeleteIds.Add((long)item[((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId]);
+                        _DeleteIds.Add((long)item[SEMSeniorAndroidDetailEditor.IdeaId]);
                     }
                     else
                     {//修改
-                        _UpdateIds.Add((long)item[((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId]);
+                        _UpdateIds.Add((long)item[SEMSeniorAndroidDetailEditor.IdeaId]);
                     }
                 }
             }
@@ -373,7 +373,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             if (_UpdateIds.Count > 0)
             {
-                _DetailSelect.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)SEMSeniorAndroidDetail).IdeaId == _UpdateIds.ToArray());
+                _DetailSelect.WhereBuilder = (WhereBuilder)(SEMSeniorAndroidDetail.IdeaId == _UpdateIds.ToArray());
                 var _DetailReader = _DetailSelect.ExecuteDataReader(_Index);
                 var _Commands = new List<Command>();
                 foreach (var item in _DetailReader.Read())
@@ -385,7 +385,7 @@ namespace Prilarix.HuiChuan.Bll
                         // pending update commands.
                         return;
                     }
-                    var _Command = SemAndroidDetailQueries.CreateUpdateDetailCommand(item, (long)item[((SEMSeniorTable)SEMSeniorAndroidDetail).IdeaId]);
+                    var _Command = SemAndroidDetailQueries.CreateUpdateDetailCommand(item, (long)item[SEMSeniorAndroidDetail.IdeaId]);
                     // A null command means there is nothing to write for that row, so it is left
                     // out of the batch.
                     if (_Command != null)

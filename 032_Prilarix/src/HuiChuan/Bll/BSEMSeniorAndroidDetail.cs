@@ -171,7 +171,7 @@ namespace Prilarix.HuiChuan.Bll
 
                             // Each child gets a fresh local id, the ADD editor tag and the WaitAdd
                             // state (8, as the sibling families' AddNew writes), so every parent pair produces a separate pending insert.
-                            aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == (long)AddId);
+                            aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == AddId);
                             aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.EditorTag == (short)ETagType.ADD);
                             aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.State == 8);
                             aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.LocalStatus == validStatus);
@@ -254,7 +254,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             var dbIndex = DBKeyHelper.GetDBIndex(accId);
             Command command = HuiChuan.SEMSeniorAndroidDetail.Select(column);
-            command.WhereBuilder = (HuiChuan.SEMSeniorAndroidDetail.IdeaId == (long)SeniorAndroidDetailId);
+            command.WhereBuilder = (HuiChuan.SEMSeniorAndroidDetail.IdeaId == SeniorAndroidDetailId);
             object userInfo = command.ExecuteScalar(dbIndex);
             // A parent may already be deleted, so a DBNull cell comes back as null. Whatever else
             // ExecuteScalar returns is passed through unchanged.
@@ -275,7 +275,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
             var command = HuiChuan.SEMSeniorAndroidDetailEditor.Select();
-            command.WhereBuilder = (HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == (long)aSeniorAndroidDetailId);
+            command.WhereBuilder = (HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == aSeniorAndroidDetailId);
 
             var tempItem = command.ExecuteDataReader(dbIndex).Read();
             if (tempItem != null)
@@ -449,7 +449,7 @@ namespace Prilarix.HuiChuan.Bll
                 var cmd_select = HuiChuan.IdeaList.Select(_NeedColumns.ToArray());
                 cmd_select.InnerJoin(HuiChuan.SEMSeniorAndroidDetailEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId));
                 // Only ideas that belong to PlanId and also have an editor row are moved.
-                cmd_select.WhereBuilder = HuiChuan.IdeaList.PlanId == (long)PlanId;
+                cmd_select.WhereBuilder = HuiChuan.IdeaList.PlanId == PlanId;
                 List<long> IdeaIds = new List<long>();
                 var dataReader = cmd_select.ExecuteDataReader(aIndex);
                 var cmds = new List<Command>();

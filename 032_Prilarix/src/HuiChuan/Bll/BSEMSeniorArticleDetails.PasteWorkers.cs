@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Bll
                 var columns = new System.Collections.Generic.List<Prilarix.Data.V3.SqlColumn>();
                 columns.AddRange(BSEMSeniorArticleDetails.ArticleColumns);
                 columns.AddRange(BSEMSeniorArticleDetails.ExtraSelectColumns);
-                Prilarix.Data.V3.DataReader reader = SemArticleSync.SemArticleQueries.SelectArticles(_Index, columns.ToArray(), (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId == list.ToArray()));
+                Prilarix.Data.V3.DataReader reader = SemArticleSync.SemArticleQueries.SelectArticles(_Index, columns.ToArray(), (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId == list.ToArray()));
                 var commands = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (Prilarix.Data.V3.DataReaderItem item in reader.Read())
                 {
@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     var parameters = new Prilarix.Data.V3.ParameterArray();
-                    string localStatus = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).LocalStatus];
+                    string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.LocalStatus];
                     // Only rows where ApplyInsertEdit returns true get commands. It fills
                     // parameters by ref, and the title and status below are read from those
                     // parameters, so this call has to come first.
@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.Bll
                         _ParentIds.Add(planId);
                         string title = BSEMSeniorArticleDetails.GetColumnValue((string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.Title], parameters, Prilarix.Data.V3.HuiChuan.IdeaList.Title);
                         string description = "";
-                        string status = BSEMSeniorArticleDetails.GetParameterValue((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).LocalStatus], parameters);
+                        string status = BSEMSeniorArticleDetails.GetParameterValue((string)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.LocalStatus], parameters);
                         // With NeedBackup the insert-style command set is built. Otherwise the row
                         // is updated in place through IdeaWordEdit, which also receives the title
                         // as it was before the edit.
@@ -68,17 +68,17 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType tagType = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag];
+                            ETagType tagType = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag];
                             // A creative whose editor tag is 0 is moved to tag 2 in the same
                             // update and handled as ETagType.Update from then on. Other tags keep
                             // the type read from the row, so a creative tagged 1 stays tagged 1.
-                            if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag] == 0)
+                            if ((int)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag] == 0)
                             {
-                                parameters.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag, new System.Nullable<int>(2), false);
+                                parameters.Add(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag, new System.Nullable<int>(2), false);
                                 tagType = ETagType.Update;
                             }
                             string originalTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.Title];
-                            Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(commands, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId], item, parameters, tagType, status, new System.Func<long, Prilarix.Data.V3.ParameterArray, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.UpdateArticleById), new System.Func<long, Prilarix.Data.V3.DataReaderItem, ETagType, string, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.BuildTagCommand), originalTitle);
+                            Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId], item, parameters, tagType, status, new System.Func<long, Prilarix.Data.V3.ParameterArray, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.UpdateArticleById), new System.Func<long, Prilarix.Data.V3.DataReaderItem, ETagType, string, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.BuildTagCommand), originalTitle);
                         }
                         // Commands go out in batches once the list grows past
                         // AppConfig.LargeTaskCount, so memory stays bounded on large selections.
@@ -118,7 +118,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                Prilarix.Data.V3.DataReader reader = SemArticleSync.SemArticleQueries.SelectArticles(_Index, _Columns.ToArray(), (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId == list.ToArray()));
+                Prilarix.Data.V3.DataReader reader = SemArticleSync.SemArticleQueries.SelectArticles(_Index, _Columns.ToArray(), (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId == list.ToArray()));
                 var commands = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (Prilarix.Data.V3.DataReaderItem item in reader.Read())
                 {
@@ -127,22 +127,22 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     var parameters = new Prilarix.Data.V3.ParameterArray();
-                    string localStatus = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).LocalStatus];
+                    string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.LocalStatus];
                     if (BSEMSeniorArticleDetails.ApplyUrlEdit(AccountId, localStatus, item, aModel, ref parameters))
                     {
                         long planId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
                         _ = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.GroupId];
                         _ParentIds.Add(planId);
                         string status = BSEMSeniorArticleDetails.GetParameterValue(localStatus, parameters);
-                        ETagType tagType = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag];
+                        ETagType tagType = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag];
                         // Same tag promotion as in word edits: tag 0 becomes 2 and is treated as
                         // an update, and other tag values pass through unchanged.
-                        if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag] == 0)
+                        if ((int)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag] == 0)
                         {
-                            parameters.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag, new System.Nullable<int>(2), false);
+                            parameters.Add(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag, new System.Nullable<int>(2), false);
                             tagType = ETagType.Update;
                         }
-                        Prilarix.HuiChuan.Common.BCommandHelper.IdeaUrlEdit(commands, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId], item, parameters, tagType, status, new System.Func<long, Prilarix.Data.V3.ParameterArray, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.UpdateArticleById), new System.Func<long, Prilarix.Data.V3.DataReaderItem, ETagType, string, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.BuildTagCommand));
+                        Prilarix.HuiChuan.Common.BCommandHelper.IdeaUrlEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId], item, parameters, tagType, status, new System.Func<long, Prilarix.Data.V3.ParameterArray, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.UpdateArticleById), new System.Func<long, Prilarix.Data.V3.DataReaderItem, ETagType, string, Prilarix.Data.V3.Command>(SemArticleSync.SemArticleQueries.BuildTagCommand));
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
                             Prilarix.HuiChuan.Common.BCommandHelper.ExCommand(_Index, commands, aProgress, BSEMSeniorArticleDetails.EditTitle, new System.Nullable<int>(commands.Count / 2));
@@ -224,15 +224,15 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                Prilarix.Data.V3.Command selectCommand = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).Select(new Prilarix.Data.V3.SqlColumn[]{(Prilarix.Data.V3.SqlColumn)((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId, (Prilarix.Data.V3.SqlColumn)((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag});
+                Prilarix.Data.V3.Command selectCommand = Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.Select(new Prilarix.Data.V3.SqlColumn[]{(Prilarix.Data.V3.SqlColumn)Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId, (Prilarix.Data.V3.SqlColumn)Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag});
                 // With a null or empty id list no filter is set, so the select, and the tag
                 // deletion at the end, run over the whole editor table.
                 if (ids != null && ids.Count > 0)
                 {
-                    selectCommand.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId == ids.ToArray());
+                    selectCommand.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId == ids.ToArray());
                 }
                 Prilarix.Data.V3.DataReader reader = selectCommand.ExecuteDataReader(_Index);
-                Prilarix.Data.V3.Command detailCommand = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.IdeaList).Select(BSEMSeniorArticleDetails.IdeaSelectColumns.ToArray());
+                Prilarix.Data.V3.Command detailCommand = Data.V3.HuiChuan.IdeaList.Select(BSEMSeniorArticleDetails.IdeaSelectColumns.ToArray());
                 detailCommand.LeftJoin((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetails, new Prilarix.Data.V3.ColumnPair[]{new Prilarix.Data.V3.ColumnPair( Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId,((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetails).IdeaId)});
                 System.Collections.Generic.List<long> addedIds = new System.Collections.Generic.List<long>();
                 System.Collections.Generic.List<long> otherIds = new System.Collections.Generic.List<long>();
@@ -245,17 +245,17 @@ namespace Prilarix.HuiChuan.Bll
                     // The editor tag decides what happens to each row. Tag 0 only counts toward
                     // progress. Tag 1 rows are deleted outright. Any other tag has its details
                     // rebuilt from the joined idea data.
-                    if ((int)row[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag] == 0)
+                    if ((int)row[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag] == 0)
                     {
                         Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, BSEMSeniorArticleDetails.SheetName);
                     }
-                    else if ((int)row[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag] == 1)
+                    else if ((int)row[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag] == 1)
                     {
-                        addedIds.Add((long)row[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId]);
+                        addedIds.Add((long)row[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId]);
                     }
                     else
                     {
-                        otherIds.Add((long)row[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId]);
+                        otherIds.Add((long)row[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId]);
                     }
                 }
                 // Deleted creatives are removed from both the article table and the idea list. A
@@ -277,7 +277,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // Rows with any other tag are rebuilt from the idea list left-joined to the
                     // article details, one update command per joined row.
-                    detailCommand.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetails).IdeaId == otherIds.ToArray());
+                    detailCommand.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorArticleDetails.IdeaId == otherIds.ToArray());
                     Prilarix.Data.V3.DataReader detailReader = detailCommand.ExecuteDataReader(_Index);
                     var commands = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                     foreach (Prilarix.Data.V3.DataReaderItem detail in detailReader.Read())
@@ -286,7 +286,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        Prilarix.Data.V3.Command command = SemArticleSync.SemArticleQueries.BuildUpdateFromReader(detail, (long)detail[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetails).IdeaId]);
+                        Prilarix.Data.V3.Command command = SemArticleSync.SemArticleQueries.BuildUpdateFromReader(detail, (long)detail[Data.V3.HuiChuan.SEMSeniorArticleDetails.IdeaId]);
                         commands.Add(command);
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
@@ -326,8 +326,8 @@ namespace Prilarix.HuiChuan.Bll
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal void CopyIdeas(System.Collections.Generic.List<long> ids)
             {
-                Prilarix.Data.V3.Command command = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).Select(BSEMSeniorArticleDetails.ArticleColumns.ToArray());
-                command.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId == ids.ToArray());
+                Prilarix.Data.V3.Command command = Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.Select(BSEMSeniorArticleDetails.ArticleColumns.ToArray());
+                command.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId == ids.ToArray());
                 Prilarix.Data.V3.DataReader reader = command.ExecuteDataReader(_SourceIndex);
                 var commands = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (Prilarix.Data.V3.DataReaderItem row in reader.Read())
@@ -375,7 +375,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The select command is shared through the context and its filter is replaced on
                 // every call. Running calls in parallel on the same context would race on that
                 // WhereBuilder.
-                CopyContext._SelectCommand.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).IdeaId == ids.ToArray());
+                CopyContext._SelectCommand.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId == ids.ToArray());
                 Prilarix.Data.V3.DataReader reader = CopyContext._SelectCommand.ExecuteDataReader(_SourceIndex);
                 var commands = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (Prilarix.Data.V3.DataReaderItem row in reader.Read())
@@ -387,7 +387,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Source rows tagged 1 are queued for deletion. Every other row is queued for
                     // an update, along with a delete-tag filter. Whichever branch runs, the row is
                     // still copied to the target.
-                    if ((int)row[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).EditorTag] == 1)
+                    if ((int)row[Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag] == 1)
                     {
                         // These shared lists are not thread-safe, so callers have to run SyncTags
                         // one call at a time.

@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     // Every copied row gets a fresh local idea id in the target account. That one
                     // id links the editor row, the idea row and the Add tag built below.
-                    long ideaid = AddMaterialID.GetAddID((long)toAccountId, ELocalMateriayType.Idea);
+                    long ideaid = AddMaterialID.GetAddID(toAccountId, ELocalMateriayType.Idea);
                     // The cast to int throws if EditorTag is null; the catch then logs it and
                     // nothing from this call is inserted.
                     if ((int)item[HuiChuan.SEMSeniorGoodsHologramEditor.EditorTag] == 1)

@@ -484,12 +484,12 @@ namespace Prilarix.HuiChuan.Bll
                         // as the last argument.
                         if (list.Count > AppConfig.LargeTaskCount)
                         {
-                            BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, (int)(list.Count / 2));
+                            BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, list.Count / 2);
                             list.Clear();
                         }
                     }
                     // A final flush runs for each batch, even when the list is empty.
-                    BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, (int)(list.Count / 2));
+                    BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, list.Count / 2);
                 }
                 return successCount;
             }
@@ -554,11 +554,11 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (list.Count > AppConfig.LargeTaskCount)
                         {
-                            BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, (int)(list.Count / 2));
+                            BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, list.Count / 2);
                             list.Clear();
                         }
                     }
-                    BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, (int)(list.Count / 2));
+                    BCommandHelper.ExCommand(dBIndex, list, aProgress, RepeatTagValue, list.Count / 2);
                 }
                 return successCount;
             }

@@ -155,20 +155,20 @@ namespace Prilarix.HuiChuan.Bll
             if (accId == 0L)
                 return null;
             DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
-            Command command = HuiChuan.SEMSeniorGoodsHologram.Select((SqlColumn[])new SqlColumn[1]
+            Command command = HuiChuan.SEMSeniorGoodsHologram.Select(new SqlColumn[1]
             {
         column
             });
             command.WhereBuilder = HuiChuan.SEMSeniorGoodsHologram.IdeaId == (Value)SEMSeniorGoodsHologramId;
             object num = command.ExecuteScalar(dbIndex);
-            return num == DBNull.Value ? (object)null : num;
+            return num == DBNull.Value ? null : num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
         {
             DBIndex dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            Command command = HuiChuan.SEMSeniorGoodsHologramEditor.Select((SqlColumn[])new SqlColumn[0]);
+            Command command = HuiChuan.SEMSeniorGoodsHologramEditor.Select(new SqlColumn[0]);
             command.WhereBuilder = HuiChuan.SEMSeniorGoodsHologramEditor.IdeaId == (Value)aId;
             IEnumerable<DataReaderItem> dataReaderItems = command.ExecuteDataReader(dbIndex).Read();
             List<DataReaderItem> itemList = dataReaderItems?.ToList<DataReaderItem>();
@@ -203,7 +203,7 @@ namespace Prilarix.HuiChuan.Bll
                 foreach (DataReaderItem dataReaderItem in dataReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
-                        return (StringBuilder)null;
+                        return null;
                     BCommandHelper.ReportProgress(aProgress, 1, ProgressText);
                     sb.AppendLine();
                     sb.Append(AccountName);
@@ -263,8 +263,8 @@ namespace Prilarix.HuiChuan.Bll
           (SqlColumn) HuiChuan.SEMSeniorGoodsHologramEditor.LocalStatus,
           (SqlColumn) HuiChuan.SEMSeniorGoodsHologramEditor.RepeatTag
         };
-                context._NeedColumn.AddRange((IEnumerable<SqlColumn>)BSEMSeniorGoodsHologram.mReAddSql);
-                Parallel.ForEach<List<long>>((IEnumerable<List<long>>)ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), new Action<List<long>>(context.SyncTags));
+                context._NeedColumn.AddRange(mReAddSql);
+                Parallel.ForEach<List<long>>(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), new Action<List<long>>(context.SyncTags));
                 return context._Count;
             }
             catch (Exception ex)
@@ -295,9 +295,9 @@ namespace Prilarix.HuiChuan.Bll
                 List<List<long>> listList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 context._Index = DBKeyHelper.GetDBIndex(context.AccountId);
                 context._NeedColumns = new List<SqlColumn>();
-                context._NeedColumns.AddRange((IEnumerable<SqlColumn>)BSEMSeniorGoodsHologram.BaseColumns);
-                context._NeedColumns.AddRange((IEnumerable<SqlColumn>)BSEMSeniorGoodsHologram.mReAddSql);
-                Parallel.ForEach<List<long>>((IEnumerable<List<long>>)listList, new Action<List<long>>(context.AddIdeas));
+                context._NeedColumns.AddRange(BaseColumns);
+                context._NeedColumns.AddRange(mReAddSql);
+                Parallel.ForEach<List<long>>(listList, new Action<List<long>>(context.AddIdeas));
                 return context._SuccessCount;
             }
             catch (Exception ex)
@@ -327,8 +327,8 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 DBIndex dbIndex = DBKeyHelper.GetDBIndex(acc);
                 List<SqlColumn> _NeedColumns = new List<SqlColumn>();
-                _NeedColumns.AddRange((IEnumerable<SqlColumn>)BSEMSeniorGoodsHologram.BaseColumns);
-                _NeedColumns.AddRange((IEnumerable<SqlColumn>)BSEMSeniorGoodsHologram.mReAddSql);
+                _NeedColumns.AddRange(BaseColumns);
+                _NeedColumns.AddRange(mReAddSql);
                 Command command = HuiChuan.IdeaList.Select(_NeedColumns.ToArray());
                 command.InnerJoin(HuiChuan.SEMSeniorGoodsHologramEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorGoodsHologramEditor.IdeaId));
                 command.WhereBuilder = HuiChuan.IdeaList.PlanId == (Value)aOldPlanId;

@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Bll
                 var aGoodCount = 0;
                 // Validation runs once for the whole column set. Its result is stored as
                 // LocalStatus on every creative added in this call.
-                string aValid = SEMSeniorHotspotValid.ValidColumns(aColumnDic, (long)AccId);
+                string aValid = SEMSeniorHotspotValid.ValidColumns(aColumnDic, AccId);
                 var tIndex = DBKeyHelper.GetDBIndex(AccId);
                 int i = 0;
                 var pa = BuildParameters(aColumnDic);

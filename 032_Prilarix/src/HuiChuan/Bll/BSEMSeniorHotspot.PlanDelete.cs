@@ -45,13 +45,13 @@ namespace Prilarix.HuiChuan.Bll
             }
             List<long> deleteAddId = new List<long>();
             List<long> updateIds = new List<long>();
-            var dataReader = HuiChuan.SEMSeniorHotspotEditor.Select(((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspotEditor).IdeaId, ((Huichuan.SEMSeniorEditorTable)HuiChuan.SEMSeniorHotspotEditor).EditorTag).WhereAnd(((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspotEditor).IdeaId == ideaIds.ToArray()).ExecuteDataReader(dbIndex);
+            var dataReader = HuiChuan.SEMSeniorHotspotEditor.Select(HuiChuan.SEMSeniorHotspotEditor.IdeaId, HuiChuan.SEMSeniorHotspotEditor.EditorTag).WhereAnd(HuiChuan.SEMSeniorHotspotEditor.IdeaId == ideaIds.ToArray()).ExecuteDataReader(dbIndex);
             // The join pairs each idea with its stored hotspot by IdeaId. Its filter is assigned
             // only when there are rows to rebuild.
             var hotspotSelect = HuiChuan.IdeaList.Select(EditorColumns.ToArray());
             hotspotSelect.LeftJoin(HuiChuan.SEMSeniorHotspot, new ColumnPair[]
             {
-                new ColumnPair(HuiChuan.IdeaList.IdeaId, ((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspot).IdeaId)
+                new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorHotspot.IdeaId)
             });
             foreach (DataReaderItem item in dataReader.Read())
             {
@@ -61,15 +61,15 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Status 0 rows are untouched. Status 1 rows were never synced, so they are
                 // deleted outright. Any other status is rebuilt from the stored hotspot row.
-                if ((int)item[((Huichuan.SEMSeniorEditorTable)HuiChuan.SEMSeniorHotspotEditor).EditorTag] != 0)
+                if ((int)item[HuiChuan.SEMSeniorHotspotEditor.EditorTag] != 0)
                 {
-                    if ((int)item[((Huichuan.SEMSeniorEditorTable)HuiChuan.SEMSeniorHotspotEditor).EditorTag] == 1)
+                    if ((int)item[HuiChuan.SEMSeniorHotspotEditor.EditorTag] == 1)
                     {
-                        deleteAddId.Add((long)item[((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspotEditor).IdeaId]);
+                        deleteAddId.Add((long)item[HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
                     }
                     else
                     {
-                        updateIds.Add((long)item[((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspotEditor).IdeaId]);
+                        updateIds.Add((long)item[HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             if (updateIds.Count > 0)
             {
-                hotspotSelect.WhereBuilder = ((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspot).IdeaId == updateIds.ToArray();
+                hotspotSelect.WhereBuilder = HuiChuan.SEMSeniorHotspot.IdeaId == updateIds.ToArray();
                 var hotspotReader = hotspotSelect.ExecuteDataReader(dbIndex);
                 List<Command> updateCommands = new List<Command>();
                 foreach (DataReaderItem item in hotspotReader.Read())
@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     // A null result produces no command and is not counted.
-                    var updateCommand = HotspotDataAccess.CreateUpdateFromReader(item, (long)item[((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspot).IdeaId]);
+                    var updateCommand = HotspotDataAccess.CreateUpdateFromReader(item, (long)item[HuiChuan.SEMSeniorHotspot.IdeaId]);
                     if (updateCommand != null)
                     {
                         updateCommands.Add(updateCommand);

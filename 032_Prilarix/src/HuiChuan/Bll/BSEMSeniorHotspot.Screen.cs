@@ -338,7 +338,7 @@ namespace Prilarix.HuiChuan.Bll
                         commands.Add(BSEMIdeaList.InsertCommand(tempId, targetPlan, item, title, desctext, 10137));
                         // The new tag is marked as an addition and carries the source row's
                         // RepeatTag value unchanged.
-                        commands.Add(BTag.InsertTagCommand(tempId, item, targetPlan, ETagType.Add, ELocalMateriayType.SEMSeniorHotspot, tag, (string)dataReader[((Huichuan.SEMSeniorTable)HuiChuan.SEMSeniorHotspotEditor).RepeatTag]));
+                        commands.Add(BTag.InsertTagCommand(tempId, item, targetPlan, ETagType.Add, ELocalMateriayType.SEMSeniorHotspot, tag, (string)dataReader[HuiChuan.SEMSeniorHotspotEditor.RepeatTag]));
 
                         // This flushes the shared list once it grows past LargeTaskCount, so one
                         // large source read does not build an unbounded batch. The list is cleared

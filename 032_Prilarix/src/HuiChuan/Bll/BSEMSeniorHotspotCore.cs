@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Bll
             internal bool IsLocalStatusColumn(Prilarix.Data.V3.Parameter a)
             {
                 // The comparison uses the column name only, with ordinal string equality.
-                return a.Column.Name.Equals(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).LocalStatus.Name);
+                return a.Column.Name.Equals(Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus.Name);
             }
         }
 
@@ -60,7 +60,7 @@ namespace Prilarix.HuiChuan.Bll
                     // changes applied.
                     if (aProgress is not null && aProgress.IsCancel) { return; }
                     var cb = HotspotSync.HotspotDataAccess.BuildSelectWithIdeas(_NeedColumn);
-                    cb.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId == ids.ToArray());
+                    cb.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == ids.ToArray());
                     var insertIds = new System.Collections.Generic.List<long>();
                     var deleteIds = new System.Collections.Generic.List<long>();
                     var deleteTaglist = new System.Collections.Generic.List<Prilarix.Data.V3.Parameters>();
@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
                         Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, BSEMSeniorHotspot.DefaultText);
                         // An unparsable or empty tag converts to 0, so such rows fall through to
                         // the re-tag path below rather than the Add path.
-                        var tag = (Prilarix.HuiChuan.ETagType)Prilarix.Common.MyConvert.ToInt((string)dr[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag], 0);
+                        var tag = (Prilarix.HuiChuan.ETagType)Prilarix.Common.MyConvert.ToInt((string)dr[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag], 0);
                         // Rows already tagged Delete need no further work but still count toward
                         // _Count, so the total reflects every requested id that ends up deleted.
                         if(tag == ETagType.Delete)
@@ -83,13 +83,13 @@ namespace Prilarix.HuiChuan.Bll
                         // with its idea-list entry and tags instead of being re-tagged.
                         if(tag == ETagType.Add)
                         {
-                            insertIds.Add((long)dr[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId]);
+                            insertIds.Add((long)dr[Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
                             continue;
                         }
                         // Any other tag means the row is kept and marked. Its id and a Delete tag
                         // filter are collected so the tags can be re-inserted after the editor tag
                         // is reset.
-                        deleteIds.Add((long)dr[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId]);
+                        deleteIds.Add((long)dr[Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
                         deleteTaglist.Add((Prilarix.Data.V3.Parameters)HotspotSync.HotspotDataAccess.BuildTagFilter(dr, ETagType.Delete));
                     }
                     if (aProgress is not null && aProgress.IsCancel) { return; }
@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Bll
                 // copied.
                 if (ids != null && ids.Count > 0)
                 {
-                    cb.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId == ids.ToArray());
+                    cb.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == ids.ToArray());
                 }
                 var sr = cb.ExecuteDataReader(_Index);
                 var cbList = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
@@ -248,13 +248,13 @@ namespace Prilarix.HuiChuan.Bll
                         Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.CommandTag);
                         continue;
                     }
-                    var localstaus = Prilarix.Common.MyJson.Deserialize<System.Collections.Generic.List<Prilarix.HuiChuan.Common.LocalStatusModel>>((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).LocalStatus]);
+                    var localstaus = Prilarix.Common.MyJson.Deserialize<System.Collections.Generic.List<Prilarix.HuiChuan.Common.LocalStatusModel>>((string)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus]);
 
                     var alertstaus = Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.BuildValidationStatusJson(_Valid, localstaus, aColumn.Name);
-                    var cb = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).Update();
-                    cb.Parameters = new[] { Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.BuildHotspotParameters(aColumn, aValue, (int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag], alertstaus, null) };
-                    cb.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
-                    var tag = (int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag];
+                    var cb = Data.V3.HuiChuan.SEMSeniorHotspotEditor.Update();
+                    cb.Parameters = new[] { Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.BuildHotspotParameters(aColumn, aValue, (int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag], alertstaus, null) };
+                    cb.WhereBuilder = (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
+                    var tag = (int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag];
                     // A tag of 0 marks an unedited row, which becomes Update. Rows already tagged
                     // Add or Delete keep their tag.
                     if (tag == 0)
@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Bll
                 var cl = new System.Collections.Generic.List<Prilarix.Data.V3.SqlColumn>();
                 cl.AddRange(Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.HotspotColumns);
                 cl.AddRange(Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.ExtraColumns);
-                var sr = HotspotSync.HotspotDataAccess.SelectHotspots(_Index, cl.ToArray(), (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId == list.ToArray()));
+                var sr = HotspotSync.HotspotDataAccess.SelectHotspots(_Index, cl.ToArray(), (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == list.ToArray()));
                 var cbList = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (var item in sr.Read())
                 {
@@ -317,7 +317,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     var pa = new Prilarix.Data.V3.ParameterArray();
 
-                    var localstaus = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).LocalStatus];
+                    var localstaus = (string)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus];
                     // When ApplyWordEdit returns false the row is skipped entirely, so its plan id
                     // is not collected and nothing is written.
                     if (!Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.ApplyWordEdit(AccountId, localstaus, item, wordCommonEditModel, ref pa))
@@ -341,17 +341,17 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        var tag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag];
+                        var tag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag];
                         // An untagged row also gets EditorTag written as Update in the parameter
                         // array, so the stored tag matches the tag passed to IdeaWordEdit.
-                        if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag] == 0)
+                        if ((int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag] == 0)
                         {
-                            pa.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                            pa.Add(Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag, (int?)(int)ETagType.Update, false);
                             tag = ETagType.Update;
                         }
                         string title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title];
                         Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(cbList,
-                             (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId],
+                             (long)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId],
                             item,
                             pa,
                             tag,
@@ -398,7 +398,7 @@ namespace Prilarix.HuiChuan.Bll
                 cl.AddRange(Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.HotspotColumns);
                 cl.AddRange(Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.ExtraColumns);
 
-                var sr = HotspotSync.HotspotDataAccess.SelectHotspots(_Index, cl.ToArray(), (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId == list.ToArray()));
+                var sr = HotspotSync.HotspotDataAccess.SelectHotspots(_Index, cl.ToArray(), (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == list.ToArray()));
                 var cbList = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (var item in sr.Read())
                 {
@@ -408,7 +408,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     var pa = new Prilarix.Data.V3.ParameterArray();
-                    var localstaus = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).LocalStatus];
+                    var localstaus = (string)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus];
                     // When ApplyWordDelete returns false the row is left unchanged and its plan id
                     // is not collected.
                     if (!Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.ApplyWordDelete(localstaus, item, wordDeleteEditModel, ref pa))
@@ -428,17 +428,17 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        var tag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag];
+                        var tag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag];
                         // Untagged rows are promoted to Update both in the written parameters and
                         // in the tag passed along. Other tags are kept as read.
-                        if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag] == 0)
+                        if ((int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag] == 0)
                         {
-                            pa.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                            pa.Add(Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag, (int?)(int)ETagType.Update, false);
                             tag = ETagType.Update;
                         }
                         string title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title];
                         Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(cbList,
-                             (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId],
+                             (long)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId],
                             item,
                             pa,
                             tag,
@@ -487,7 +487,7 @@ namespace Prilarix.HuiChuan.Bll
                 var cl = new System.Collections.Generic.List<Prilarix.Data.V3.SqlColumn>();
                 cl.AddRange(Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.HotspotColumns);
                 cl.AddRange(Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.ExtraColumns);
-                var sr = HotspotSync.HotspotDataAccess.SelectHotspots(_Index, cl.ToArray(), (Prilarix.Data.V3.WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId == list.ToArray()));
+                var sr = HotspotSync.HotspotDataAccess.SelectHotspots(_Index, cl.ToArray(), (Prilarix.Data.V3.WhereBuilder)(Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId == list.ToArray()));
                 var cbList = new System.Collections.Generic.List<Prilarix.Data.V3.Command>();
                 foreach (var item in sr.Read())
                 {
@@ -497,7 +497,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     var pa = new Prilarix.Data.V3.ParameterArray();
-                    var ch = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).LocalStatus];
+                    var ch = (string)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus];
                     // _Regex is shared by every batch, so it must be safe for concurrent matching;
                     // Regex instances are.
                     if (!Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.ApplyWordReplace(AccountId, ch, item, wordReplaceEditModel, _Regex, ref pa))
@@ -511,24 +511,24 @@ namespace Prilarix.HuiChuan.Bll
                     //拼接新本地状态
                     var alertstaus = Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.GetColumnParamValue((string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title], pa, Prilarix.Data.V3.HuiChuan.IdeaList.Title);
                     string remark = "";
-                    string oldpaStr = Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.GetParamValue((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).LocalStatus], pa);
+                    string oldpaStr = Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.GetParamValue((string)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.LocalStatus], pa);
                     if (wordReplaceEditModel.NeedBackup)
                     {
                         Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.BuildInsertCommands(AccountId, cbList, pa, item, alertstaus, remark, oldpaStr);
                     }
                     else
                     {
-                        var tag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag];
+                        var tag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag];
                         // As in the other word edits, a 0 tag becomes Update in both the
                         // parameters and the tag argument.
-                        if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag] == 0)
+                        if ((int)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag] == 0)
                         {
-                            pa.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                            pa.Add(Data.V3.HuiChuan.SEMSeniorHotspotEditor.EditorTag, (int?)(int)ETagType.Update, false);
                             tag = ETagType.Update;
                         }
                         string title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title];
                         Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(cbList,
-                             (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).IdeaId],
+                             (long)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId],
                             item,
                             pa,
                             tag,

@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal bool MatchesLocalStatus(Parameter a)
             {
-                return a.Column.Name.Equals(((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).LocalStatus.Name);
+                return a.Column.Name.Equals(HuiChuanData.SEMSeniorImgLinkEditor.LocalStatus.Name);
             }
         }
 
@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     Command command = ImageLinkQueries.SelectWithIdeas(_NeedColumn);
-                    command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId == ids.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(HuiChuanData.SEMSeniorImgLinkEditor.IdeaId == ids.ToArray());
                     List<long> _InsertIds = new List<long>();
                     List<long> _UpdateIds = new List<long>();
                     List<Parameters> _Parameters = new List<Parameters>();
@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
                         BCommandHelper.ReportProgress(aProgress, 1, BSEMSeniorImgLink.PrimaryKeyName);
                         // A missing or non-numeric tag converts to 0, which is neither Delete nor
                         // Add, so the row takes the copy-and-tag path.
-                        ETagType _ETagTypeFromCurrent = (ETagType)MyConvert.ToInt((string)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag], 0);
+                        ETagType _ETagTypeFromCurrent = (ETagType)MyConvert.ToInt((string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag], 0);
                         if (_ETagTypeFromCurrent == ETagType.Delete)
                         {
                             // The row already carries a delete tag, so it needs no further work
@@ -108,11 +108,11 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // Rows tagged Add exist only locally. They are deleted physically
                             // instead of being marked.
-                            _InsertIds.Add((long)dataReaderItem[((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId]);
+                            _InsertIds.Add((long)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.IdeaId]);
                         }
                         else
                         {
-                            _UpdateIds.Add((long)dataReaderItem[((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId]);
+                            _UpdateIds.Add((long)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.IdeaId]);
                             // The delete-tag parameters are collected alongside the ids. InsertTag
                             // then receives one entry per copied row.
                             _Parameters.Add((Parameters)ImageLinkQueries.BuildTagFilter(dataReaderItem, ETagType.Delete));
@@ -190,7 +190,7 @@ namespace Prilarix.HuiChuan.Bll
                 // the table.
                 if (ids != null && ids.Count > 0)
                 {
-                    command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId == ids.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(HuiChuanData.SEMSeniorImgLinkEditor.IdeaId == ids.ToArray());
                 }
                 DataReader _DataReader = command.ExecuteDataReader(_Index);
                 List<Command> _Commands = new List<Command>();
@@ -273,12 +273,12 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // LocalStatus is stored as JSON. The validation result for this column is
                         // merged into it before the update is written.
-                        List<LocalStatusModel> _LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).LocalStatus]);
+                        List<LocalStatusModel> _LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.LocalStatus]);
                         string _LocalStatusJson = BSEMSeniorImgLink.BuildValidStatusJson(_Valid, _LocalStatus, aColumn.Name);
-                        Command _UpdateCommand = ((Table)HuiChuanData.SEMSeniorImgLinkEditor).Update();
-                        _UpdateCommand.Parameters = new Parameters[] { BSEMSeniorImgLink.BuildEditorParameters(aColumn, aValue, (int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag], _LocalStatusJson, null) };
-                        _UpdateCommand.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId == (string)dataReaderItem[HuiChuanData.IdeaList.IdeaId]);
-                        int _EditorTag = (int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag];
+                        Command _UpdateCommand = HuiChuanData.SEMSeniorImgLinkEditor.Update();
+                        _UpdateCommand.Parameters = new Parameters[] { BSEMSeniorImgLink.BuildEditorParameters(aColumn, aValue, (int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag], _LocalStatusJson, null) };
+                        _UpdateCommand.WhereBuilder = (WhereBuilder)(HuiChuanData.SEMSeniorImgLinkEditor.IdeaId == (string)dataReaderItem[HuiChuanData.IdeaList.IdeaId]);
+                        int _EditorTag = (int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag];
                         // A tag of 0 means the row has not been edited yet. It becomes Update so
                         // the change is marked for upload. Rows already tagged Add or Delete keep
                         // their tag.
@@ -329,7 +329,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _NeedColumn = new List<SqlColumn>();
                 _NeedColumn.AddRange(BSEMSeniorImgLink.KeyColumns);
                 _NeedColumn.AddRange(BSEMSeniorImgLink.LinkColumns);
-                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId == list.ToArray()));
+                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(HuiChuanData.SEMSeniorImgLinkEditor.IdeaId == list.ToArray()));
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem dataReaderItem in _DataReader.Read())
                 {
@@ -338,7 +338,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray _Parameters = new ParameterArray();
-                    string _LocalStatus = (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).LocalStatus];
+                    string _LocalStatus = (string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.LocalStatus];
                     // Only rows that the word edit actually changed produce commands. Unchanged
                     // rows are skipped without progress or parent id.
                     if (BSEMSeniorImgLink.ApplyWordEdit(AccountId, _LocalStatus, dataReaderItem, wordCommonEditModel, ref _Parameters))
@@ -358,16 +358,16 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType _Tag = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag];
+                            ETagType _Tag = (ETagType)(int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag];
                             // An untagged row gets an Update tag written into the same parameters.
                             // The stored row then records that it changed.
-                            if ((int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag] == 0)
+                            if ((int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag] == 0)
                             {
-                                _Parameters.Add(((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag, (int)ETagType.Update, false);
+                                _Parameters.Add(HuiChuanData.SEMSeniorImgLinkEditor.EditorTag, (int)ETagType.Update, false);
                                 _Tag = ETagType.Update;
                             }
                             string _OldTitle = (string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.Title];
-                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
+                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
                         }
                         if (_Commands.Count > AppConfig.LargeTaskCount)
                         {
@@ -406,7 +406,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _NeedColumn = new List<SqlColumn>();
                 _NeedColumn.AddRange(BSEMSeniorImgLink.KeyColumns);
                 _NeedColumn.AddRange(BSEMSeniorImgLink.LinkColumns);
-                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId == list.ToArray()));
+                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(HuiChuanData.SEMSeniorImgLinkEditor.IdeaId == list.ToArray()));
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem dataReaderItem in _DataReader.Read())
                 {
@@ -415,7 +415,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray _Parameters = new ParameterArray();
-                    string _LocalStatus = (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).LocalStatus];
+                    string _LocalStatus = (string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.LocalStatus];
                     if (BSEMSeniorImgLink.ApplyWordDelete(_LocalStatus, dataReaderItem, wordDeleteEditModel, ref _Parameters))
                     {
                         long _PlanId = (long)dataReaderItem[HuiChuanData.IdeaList.PlanId];
@@ -429,14 +429,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType _Tag = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag];
-                            if ((int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag] == 0)
+                            ETagType _Tag = (ETagType)(int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag];
+                            if ((int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag] == 0)
                             {
-                                _Parameters.Add(((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag, (int)ETagType.Update, false);
+                                _Parameters.Add(HuiChuanData.SEMSeniorImgLinkEditor.EditorTag, (int)ETagType.Update, false);
                                 _Tag = ETagType.Update;
                             }
                             string _OldTitle = (string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.Title];
-                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
+                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
                         }
                         if (_Commands.Count > AppConfig.LargeTaskCount)
                         {
@@ -475,7 +475,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _NeedColumn = new List<SqlColumn>();
                 _NeedColumn.AddRange(BSEMSeniorImgLink.KeyColumns);
                 _NeedColumn.AddRange(BSEMSeniorImgLink.LinkColumns);
-                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId == list.ToArray()));
+                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(HuiChuanData.SEMSeniorImgLinkEditor.IdeaId == list.ToArray()));
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem dataReaderItem in _DataReader.Read())
                 {
@@ -484,7 +484,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray _Parameters = new ParameterArray();
-                    string _LocalStatus = (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).LocalStatus];
+                    string _LocalStatus = (string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.LocalStatus];
                     if (BSEMSeniorImgLink.ApplyWordReplace(AccountId, _LocalStatus, dataReaderItem, wordReplaceEditModel, _Regex, ref _Parameters))
                     {
                         long _PlanId = (long)dataReaderItem[HuiChuanData.IdeaList.PlanId];
@@ -493,21 +493,21 @@ namespace Prilarix.HuiChuan.Bll
                         string _Empty = "";
                         // LocalStatus is read again from the row here. The result equals the value
                         // read above.
-                        string _NewLocalStatus = BSEMSeniorImgLink.ResolveParamValue((string)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).LocalStatus], _Parameters);
+                        string _NewLocalStatus = BSEMSeniorImgLink.ResolveParamValue((string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.LocalStatus], _Parameters);
                         if (wordReplaceEditModel.NeedBackup)
                         {
                             BSEMSeniorImgLink.BuildInsertCommands(AccountId, _Commands, _Parameters, dataReaderItem, _Title, _Empty, _NewLocalStatus);
                         }
                         else
                         {
-                            ETagType _Tag = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag];
-                            if ((int)dataReaderItem[((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag] == 0)
+                            ETagType _Tag = (ETagType)(int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag];
+                            if ((int)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.EditorTag] == 0)
                             {
-                                _Parameters.Add(((SEMSeniorEditorTable)HuiChuanData.SEMSeniorImgLinkEditor).EditorTag, (int)ETagType.Update, false);
+                                _Parameters.Add(HuiChuanData.SEMSeniorImgLinkEditor.EditorTag, (int)ETagType.Update, false);
                                 _Tag = ETagType.Update;
                             }
                             string _OldTitle = (string)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.Title];
-                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[((SEMSeniorTable)HuiChuanData.SEMSeniorImgLinkEditor).IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
+                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[HuiChuanData.SEMSeniorImgLinkEditor.IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
                         }
                         if (_Commands.Count > AppConfig.LargeTaskCount)
                         {

@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The inner join limits the copy to ideas in the source plan that have an
                 // image-link editor row.
                 SelectCommand.InnerJoin(SEMSeniorImgLinkEditor,
-                    new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId) });
+                    new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, SEMSeniorImgLinkEditor.IdeaId) });
                 SelectCommand.WhereBuilder = IdeaList.PlanId == sourcePlanId;
 
                 var insertCommands = new List<Command>();
@@ -146,7 +146,7 @@ namespace Prilarix.HuiChuan.Bll
                         // Three commands are queued per pasted ad (editor row, idea row, tag row),
                         // so nSkipCount of Count / 3 gives the number of ads in the batch; keep
                         // the three Adds together or that ratio breaks.
-                        allInsertCommands.Add(BTag.InsertTagCommand(addId, tIdea, tPlanid, ETagType.Add, Model.ELocalMateriayType.SEMSeniorImgLink, valDicColum, (string)sItem[((SEMSeniorTable)SEMSeniorImgLinkEditor).RepeatTag]));
+                        allInsertCommands.Add(BTag.InsertTagCommand(addId, tIdea, tPlanid, ETagType.Add, Model.ELocalMateriayType.SEMSeniorImgLink, valDicColum, (string)sItem[SEMSeniorImgLinkEditor.RepeatTag]));
                         // Sends the batch once it passes LargeTaskCount and clears it, so the list
                         // handed in by CopyPlans only ever holds the remainder. With
                         // LargeTaskCount at 300, the flush happens at 303 commands, which is 101

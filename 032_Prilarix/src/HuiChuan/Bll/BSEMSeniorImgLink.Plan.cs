@@ -33,25 +33,25 @@ namespace Prilarix.HuiChuan.Bll
 
             var allSelectSeniorIdeaId = new List<long>();
             var allSelectSeniorIdeaIdChild = new List<long>();
-            var cmdSelectSenior = SEMSeniorImgLinkEditor.Select(new SqlColumn[] { ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId, ((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag });
-            cmdSelectSenior.WhereBuilder = ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId == ideaIds.ToArray();
+            var cmdSelectSenior = SEMSeniorImgLinkEditor.Select(new SqlColumn[] { SEMSeniorImgLinkEditor.IdeaId, SEMSeniorImgLinkEditor.EditorTag });
+            cmdSelectSenior.WhereBuilder = SEMSeniorImgLinkEditor.IdeaId == ideaIds.ToArray();
             var drSelectSenior = cmdSelectSenior.ExecuteDataReader(dBIndex);
             // The left join is built once here, but its filter is set only when there are rows to
             // restore, so it runs only in that case.
             var cmdSelectSeniorChild = IdeaList.Select(ReportColumns.ToArray());
-            cmdSelectSeniorChild.LeftJoin(SEMSeniorImgLink, new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorImgLink).IdeaId) });
+            cmdSelectSeniorChild.LeftJoin(SEMSeniorImgLink, new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, SEMSeniorImgLink.IdeaId) });
             foreach (var item in drSelectSenior.Read())
             {
                 if (aProgress != null && aProgress.IsCancel) return;
                 // EditorTag 0 rows are skipped. Rows tagged 1 are deleted outright, and any other
                 // non-zero tag is rebuilt from the joined image-link data through
                 // CreateUpdateFromReader.
-                if ((int)item[((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag] != 0)
+                if ((int)item[SEMSeniorImgLinkEditor.EditorTag] != 0)
                 {
-                    if ((int)item[((SEMSeniorEditorTable)SEMSeniorImgLinkEditor).EditorTag] == 1)
-                        allSelectSeniorIdeaId.Add((long)item[((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId]);
+                    if ((int)item[SEMSeniorImgLinkEditor.EditorTag] == 1)
+                        allSelectSeniorIdeaId.Add((long)item[SEMSeniorImgLinkEditor.IdeaId]);
                     else
-                        allSelectSeniorIdeaIdChild.Add((long)item[((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId]);
+                        allSelectSeniorIdeaIdChild.Add((long)item[SEMSeniorImgLinkEditor.IdeaId]);
                 }
             }
             if (allSelectSeniorIdeaId.Count > 0)
@@ -63,13 +63,13 @@ namespace Prilarix.HuiChuan.Bll
             }
             if (allSelectSeniorIdeaIdChild.Count > 0)
             {
-                cmdSelectSeniorChild.WhereBuilder = ((SEMSeniorTable)SEMSeniorImgLink).IdeaId == allSelectSeniorIdeaIdChild.ToArray();
+                cmdSelectSeniorChild.WhereBuilder = SEMSeniorImgLink.IdeaId == allSelectSeniorIdeaIdChild.ToArray();
                 var drSelectSeniorChild = cmdSelectSeniorChild.ExecuteDataReader(dBIndex);
                 var updateCmd = new List<Command>();
                 foreach (var item in drSelectSeniorChild.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) return;
-                    var cmd = SemImgLinkEditor.ImageLinkQueries.CreateUpdateFromReader(item, (long)item[((SEMSeniorTable)SEMSeniorImgLink).IdeaId]);
+                    var cmd = SemImgLinkEditor.ImageLinkQueries.CreateUpdateFromReader(item, (long)item[SEMSeniorImgLink.IdeaId]);
                     if (cmd != null)
                     {
                         updateCmd.Add(cmd);

@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         var commands = new List<Command>();
                         Command selectCommand = ImageLinkQueries.SelectWithIdeas(columns);
-                        selectCommand.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorImgLinkEditor).IdeaId == ids.ToArray();
+                        selectCommand.WhereBuilder = HuiChuan.SEMSeniorImgLinkEditor.IdeaId == ids.ToArray();
                         foreach (var row in selectCommand.ExecuteDataReader(SourceIndex).Read())
                         {
                             if (aProgress != null && aProgress.IsCancel)
@@ -190,7 +190,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> _NeedColumn = new List<SqlColumn>();
                 _NeedColumn.AddRange(BSEMSeniorImgLink.KeyColumns);
                 _NeedColumn.AddRange(BSEMSeniorImgLink.LinkColumns);
-                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorImgLinkEditor).IdeaId == list.ToArray()));
+                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _NeedColumn.ToArray(), (WhereBuilder)(HuiChuan.SEMSeniorImgLinkEditor.IdeaId == list.ToArray()));
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem dataReaderItem in _DataReader.Read())
                 {
@@ -199,7 +199,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray _Parameters = new ParameterArray();
-                    string _LocalStatus = (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).LocalStatus];
+                    string _LocalStatus = (string)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.LocalStatus];
                     if (BSEMSeniorImgLink.ApplyWordInsert(Account, _LocalStatus, dataReaderItem, wordInsertEditModel, ref _Parameters))
                     {
                         _ParentIds.Add((long)dataReaderItem[HuiChuan.IdeaList.PlanId]);
@@ -211,14 +211,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType _Tag = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).EditorTag];
-                            if ((int)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).EditorTag] == 0)
+                            ETagType _Tag = (ETagType)(int)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.EditorTag];
+                            if ((int)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.EditorTag] == 0)
                             {
-                                _Parameters.Add(((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).EditorTag, (int)ETagType.Update, false);
+                                _Parameters.Add(HuiChuan.SEMSeniorImgLinkEditor.EditorTag, (int)ETagType.Update, false);
                                 _Tag = ETagType.Update;
                             }
                             string _OldTitle = (string)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.Title];
-                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[((SEMSeniorTable)HuiChuan.SEMSeniorImgLinkEditor).IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
+                            BCommandHelper.IdeaWordEdit(_Commands, (long)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader, _OldTitle);
                         }
                         if (_Commands.Count > AppConfig.LargeTaskCount)
                         {
@@ -247,7 +247,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _Columns.ToArray(), (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorImgLinkEditor).IdeaId == list.ToArray()));
+                DataReader _DataReader = ImageLinkQueries.SelectReader(_Index, _Columns.ToArray(), (WhereBuilder)(HuiChuan.SEMSeniorImgLinkEditor.IdeaId == list.ToArray()));
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem dataReaderItem in _DataReader.Read())
                 {
@@ -256,18 +256,18 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray _Parameters = new ParameterArray();
-                    string _LocalStatus = (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).LocalStatus];
+                    string _LocalStatus = (string)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.LocalStatus];
                     if (BSEMSeniorImgLink.ApplyUrlEdit(AccountId, _LocalStatus, dataReaderItem, aModel, ref _Parameters))
                     {
                         _ParentIds.Add((long)dataReaderItem[HuiChuan.IdeaList.PlanId]);
                         string _NewLocalStatus = BSEMSeniorImgLink.ResolveParamValue(_LocalStatus, _Parameters);
-                        ETagType _Tag = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).EditorTag];
-                        if ((int)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).EditorTag] == 0)
+                        ETagType _Tag = (ETagType)(int)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.EditorTag];
+                        if ((int)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.EditorTag] == 0)
                         {
-                            _Parameters.Add(((SEMSeniorEditorTable)HuiChuan.SEMSeniorImgLinkEditor).EditorTag, (int)ETagType.Update, false);
+                            _Parameters.Add(HuiChuan.SEMSeniorImgLinkEditor.EditorTag, (int)ETagType.Update, false);
                             _Tag = ETagType.Update;
                         }
-                        BCommandHelper.IdeaUrlEdit(_Commands, (long)dataReaderItem[((SEMSeniorTable)HuiChuan.SEMSeniorImgLinkEditor).IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader);
+                        BCommandHelper.IdeaUrlEdit(_Commands, (long)dataReaderItem[HuiChuan.SEMSeniorImgLinkEditor.IdeaId], dataReaderItem, _Parameters, _Tag, _NewLocalStatus, ImageLinkQueries.UpdateByIdeaId, ImageLinkQueries.InsertTagFromReader);
                         if (_Commands.Count > AppConfig.LargeTaskCount)
                         {
                             BCommandHelper.ExCommand(_Index, _Commands, aProgress, BSEMSeniorImgLink.ExecutionTag, _Commands.Count / 2);

@@ -197,7 +197,7 @@ namespace Prilarix.HuiChuan.Bll
                             // EditorTag drives a cut: 0 is copied to the target and then marked 3
                             // at the source, 1 is only marked 3 without being copied, 2 is deleted
                             // from the source outright. Any other value is left untouched.
-                            if (((int)obj2) == 0)
+                            if (obj2 == 0)
                             {
                                 CopyIdeaCommands(aTargetAcc, planId, item2, targetPlans, list2, aProgress);
                                 updateId.Add((long)item2[HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
@@ -205,11 +205,11 @@ namespace Prilarix.HuiChuan.Bll
                                 // Delete tag, built from the row as the delete does.
                                 updateTags.Add(IdeaSyncQueries.BuildTagFilter(item2, ETagType.Delete));
                             }
-                            else if (((int)obj2) == 1)
+                            else if (obj2 == 1)
                             {
                                 updateId.Add((long)item2[HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
                             }
-                            else if (((int)obj2) == 2)
+                            else if (obj2 == 2)
                             {
                                 deleteAddId.Add((long)item2[HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
                             }

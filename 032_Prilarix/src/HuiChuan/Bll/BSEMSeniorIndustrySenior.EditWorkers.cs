@@ -70,7 +70,7 @@ public partial class BSEMSeniorIndustrySenior
             List<SqlColumn> columns = new List<SqlColumn>();
             columns.AddRange(BaseColumns);
             columns.AddRange(ExtraColumns);
-            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == list.ToArray()));
+            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == list.ToArray()));
             List<Command> commands = new List<Command>();
             foreach (DataReaderItem item in dataReader.Read())
             {
@@ -79,7 +79,7 @@ public partial class BSEMSeniorIndustrySenior
                     return;
                 }
                 ParameterArray para = new ParameterArray();
-                string localStatus = (string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus];
+                string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                 if (ApplyWordEdit(AccountId, localStatus, item, wordCommonEditModel, ref para))
                 {
                     AddEditCommands(AccountId, _Index, aProgress, _ParentIds, commands, para, item, wordCommonEditModel.NeedBackup);
@@ -113,7 +113,7 @@ public partial class BSEMSeniorIndustrySenior
             List<SqlColumn> columns = new List<SqlColumn>();
             columns.AddRange(BaseColumns);
             columns.AddRange(ExtraColumns);
-            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == list.ToArray()));
+            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == list.ToArray()));
             List<Command> commands = new List<Command>();
             foreach (DataReaderItem item in dataReader.Read())
             {
@@ -122,7 +122,7 @@ public partial class BSEMSeniorIndustrySenior
                     return;
                 }
                 ParameterArray para = new ParameterArray();
-                string localStatus = (string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus];
+                string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                 if (ApplyWordDelete(localStatus, item, wordDeleteEditModel, ref para))
                 {
                     AddEditCommands(AccountId, _Index, aProgress, _ParentIds, commands, para, item, wordDeleteEditModel.NeedBackup);
@@ -140,7 +140,7 @@ public partial class BSEMSeniorIndustrySenior
     private static Command GenParameter(List<long> ids)
     {
         Command command = IdeaSyncQueries.SelectIdeaEditors(baseColumns);
-        command.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray());
+        command.WhereBuilder = (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ids.ToArray());
         return command;
     }
 
@@ -155,21 +155,21 @@ public partial class BSEMSeniorIndustrySenior
         parentIds.Add(planId);
         string title = GetColumnParameterValue((string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title], para, Prilarix.Data.V3.HuiChuan.IdeaList.Title);
         string description = "";
-        string status = GetParameterValue((string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus], para);
+        string status = GetParameterValue((string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus], para);
         if (needBackup)
         {
             BuildInsertCommands(accountId, commands, para, item, title, description, status);
         }
         else
         {
-            ETagType tagType = (ETagType)(int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag];
-            if ((int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 0)
+            ETagType tagType = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
+            if ((int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 0)
             {
-                para.Add(((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag, 2, false);
+                para.Add(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag, 2, false);
                 tagType = ETagType.Update;
             }
             string ideaTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-            BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
+            BCommandHelper.IdeaWordEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
         }
         if (commands.Count > AppConfig.LargeTaskCount)
         {

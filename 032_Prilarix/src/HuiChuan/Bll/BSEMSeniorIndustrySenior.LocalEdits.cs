@@ -234,7 +234,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // Phone-library edits carry a Dictionary keyed by account id, not a plain
                         // value. The lookup throws if this account has no entry.
-                        if (aColumn.Name == ((Data.V3.Huichuan.SEMSeniorTable)V3.HuiChuan.SEMSeniorIndustrySeniorEditor).PhoneLibRelation.Name)
+                        if (aColumn.Name == V3.HuiChuan.SEMSeniorIndustrySeniorEditor.PhoneLibRelation.Name)
                         {
                             PhoneModel model = (aValue as Dictionary<long, PhoneModel>)[accId];
                             // A PhoneId of 0, or the same phone already linked, counts as no
@@ -266,20 +266,20 @@ namespace Prilarix.HuiChuan.Bll
                     // For the phone column, the generic parameters are replaced wholesale.
                     // Telephone text, phone id, tag and local status are written together so they
                     // stay consistent.
-                    if (aColumn.Name == ((Data.V3.Huichuan.SEMSeniorTable)V3.HuiChuan.SEMSeniorIndustrySeniorEditor).PhoneLibRelation.Name)
+                    if (aColumn.Name == V3.HuiChuan.SEMSeniorIndustrySeniorEditor.PhoneLibRelation.Name)
                     {
                         ParameterArray parameter = new ParameterArray();
                         PhoneModel model = (aValue as Dictionary<long, PhoneModel>)[accId];
                         string telPhone = model.TelPhone;
                         parameter.Add(V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Telphone, telPhone, false);
-                        parameter.Add(((Data.V3.Huichuan.SEMSeniorTable)V3.HuiChuan.SEMSeniorIndustrySeniorEditor).PhoneLibRelation, model.PhoneId, false);
+                        parameter.Add(V3.HuiChuan.SEMSeniorIndustrySeniorEditor.PhoneLibRelation, model.PhoneId, false);
                         // Only Default is promoted to Update. An Add tag is kept so a never-synced
                         // creative is still sent as a new one.
                         if ((int)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == (int)ETagType.Default)
                         {
-                            parameter.Add(((Data.V3.Huichuan.SEMSeniorEditorTable)V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag, (int)ETagType.Update, false);
+                            parameter.Add(V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag, (int)ETagType.Update, false);
                         }
-                        parameter.Add(((Data.V3.Huichuan.SEMSeniorEditorTable)V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus, newStatus, false);
+                        parameter.Add(V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus, newStatus, false);
                         cmd.Parameters = new V3.Parameters[] { parameter };
                     }
                     cmd.WhereBuilder = V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == (string)dri[V3.HuiChuan.IdeaList.IdeaId];

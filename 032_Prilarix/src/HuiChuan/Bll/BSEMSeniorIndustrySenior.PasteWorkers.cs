@@ -26,7 +26,7 @@ public partial class BSEMSeniorIndustrySenior
             List<SqlColumn> columns = new List<SqlColumn>();
             columns.AddRange(BaseColumns);
             columns.AddRange(ExtraColumns);
-            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == list.ToArray()));
+            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == list.ToArray()));
             List<Command> commands = new List<Command>();
             foreach (DataReaderItem item in dataReader.Read())
             {
@@ -35,7 +35,7 @@ public partial class BSEMSeniorIndustrySenior
                     return;
                 }
                 ParameterArray para = new ParameterArray();
-                string localStatus = (string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus];
+                string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                 if (ApplyWordReplace(AccountId, localStatus, item, wordReplaceEditModel, _Regex, ref para))
                 {
                     long planId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -46,7 +46,7 @@ public partial class BSEMSeniorIndustrySenior
                     // The description passed on is always empty here. Only the title goes through
                     // GetColumnParameterValue.
                     string description = "";
-                    string status = GetParameterValue((string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus], para);
+                    string status = GetParameterValue((string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus], para);
                     // With NeedBackup set, the edit is written as insert commands through
                     // BuildInsertCommands, and the row's own tag is not touched.
                     if (wordReplaceEditModel.NeedBackup)
@@ -55,17 +55,17 @@ public partial class BSEMSeniorIndustrySenior
                     }
                     else
                     {
-                        ETagType tagType = (ETagType)(int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag];
+                        ETagType tagType = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
                         // A row whose EditorTag is 0 is stored with tag 2 and passed on as
                         // ETagType.Update. Rows already carrying a nonzero tag keep it, so their
                         // existing pending state is not overwritten.
-                        if ((int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 0)
+                        if ((int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 0)
                         {
-                            para.Add(((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag, 2, false);
+                            para.Add(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag, 2, false);
                             tagType = ETagType.Update;
                         }
                         string ideaTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                        BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
+                        BCommandHelper.IdeaWordEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
                     }
                     // Pending commands are flushed once the list exceeds AppConfig.LargeTaskCount,
                     // which bounds memory for large selections; the list is cleared so nothing is
@@ -115,7 +115,7 @@ public partial class BSEMSeniorIndustrySenior
             List<SqlColumn> columns = new List<SqlColumn>();
             columns.AddRange(BaseColumns);
             columns.AddRange(ExtraColumns);
-            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == list.ToArray()));
+            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == list.ToArray()));
             List<Command> commands = new List<Command>();
             foreach (DataReaderItem item in dataReader.Read())
             {
@@ -124,30 +124,30 @@ public partial class BSEMSeniorIndustrySenior
                     return;
                 }
                 ParameterArray para = new ParameterArray();
-                string localStatus = (string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus];
+                string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                 if (ApplyWordInsert(AccountId, localStatus, item, wordInsertEditModel, ref para))
                 {
                     long planId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
                     _ParentIds.Add(planId);
                     string title = GetColumnParameterValue((string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title], para, Prilarix.Data.V3.HuiChuan.IdeaList.Title);
                     string description = "";
-                    string status = GetParameterValue((string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus], para);
+                    string status = GetParameterValue((string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus], para);
                     if (wordInsertEditModel.NeedBackup)
                     {
                         BuildInsertCommands(AccountId, commands, para, item, title, description, status);
                     }
                     else
                     {
-                        ETagType tagType = (ETagType)(int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag];
+                        ETagType tagType = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
                         // An untagged row (0) is set to tag 2 and treated as an update. Any other
                         // tag is left unchanged.
-                        if ((int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 0)
+                        if ((int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 0)
                         {
-                            para.Add(((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag, 2, false);
+                            para.Add(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag, 2, false);
                             tagType = ETagType.Update;
                         }
                         string ideaTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
-                        BCommandHelper.IdeaWordEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
+                        BCommandHelper.IdeaWordEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, ideaTitle);
                     }
                     // Commands are flushed in chunks above AppConfig.LargeTaskCount, and progress
                     // counts three commands per row.
@@ -186,7 +186,7 @@ public partial class BSEMSeniorIndustrySenior
             {
                 return;
             }
-            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, _Columns.ToArray(), (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == list.ToArray()));
+            DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, _Columns.ToArray(), (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == list.ToArray()));
             List<Command> commands = new List<Command>();
             foreach (DataReaderItem item in dataReader.Read())
             {
@@ -195,21 +195,21 @@ public partial class BSEMSeniorIndustrySenior
                     return;
                 }
                 ParameterArray para = new ParameterArray();
-                string localStatus = (string)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus];
+                string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                 if (ApplyUrlEdit(AccountId, localStatus, item, aModel, ref para))
                 {
                     long planId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
                     _ParentIds.Add(planId);
                     string status = GetParameterValue(localStatus, para);
-                    ETagType tagType = (ETagType)(int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag];
+                    ETagType tagType = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
                     // An untagged row is marked as an update (tag 2) before the link edit is
                     // queued.
-                    if ((int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 0)
+                    if ((int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 0)
                     {
-                        para.Add(((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag, 2, false);
+                        para.Add(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag, 2, false);
                         tagType = ETagType.Update;
                     }
-                    BCommandHelper.IdeaUrlEdit(commands, (long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader);
+                    BCommandHelper.IdeaUrlEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], item, para, tagType, status, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader);
                     if (commands.Count > AppConfig.LargeTaskCount)
                     {
                         // Progress here counts two commands per row, so 200 queued commands report
@@ -286,18 +286,18 @@ public partial class BSEMSeniorIndustrySenior
             {
                 return;
             }
-            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).Select(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId, ((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag);
+            Command command = Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Select(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId, Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag);
             // A null or empty id list leaves the select without a WHERE clause, so every editor
             // row is read.
             if (ids != null && ids.Count > 0)
             {
-                command.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray());
+                command.WhereBuilder = (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ids.ToArray());
             }
             DataReader dataReader = command.ExecuteDataReader(_Index);
             // This builds the select for the revert step. It reads the idea list joined to the
             // saved table by IdeaId and is run only when list2 is not empty.
-            Command command2 = ((Table)Prilarix.Data.V3.HuiChuan.IdeaList).Select(ReturnColumns.ToArray());
-            command2.LeftJoin((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySenior, new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, ((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySenior).IdeaId));
+            Command command2 = Data.V3.HuiChuan.IdeaList.Select(ReturnColumns.ToArray());
+            command2.LeftJoin(Data.V3.HuiChuan.SEMSeniorIndustrySenior, new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, Data.V3.HuiChuan.SEMSeniorIndustrySenior.IdeaId));
             List<long> list = new List<long>();
             List<long> list2 = new List<long>();
             foreach (DataReaderItem item in dataReader.Read())
@@ -308,21 +308,21 @@ public partial class BSEMSeniorIndustrySenior
                 }
                 // Tag 0 rows have no pending change. They are only counted as progress and are
                 // neither deleted nor updated.
-                if ((int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 0)
+                if ((int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 0)
                 {
                     BCommandHelper.ReportProgress(aProgress, 1, exportFileName);
                 }
-                else if ((int)item[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 1)
+                else if ((int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 1)
                 {
                     // Tag 1 rows are removed outright: editor rows first, then the idea list
                     // entries.
-                    list.Add((long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId]);
+                    list.Add((long)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
                 }
                 else
                 {
                     // Every other tag is reverted by rewriting the editor row from the joined
                     // saved data.
-                    list2.Add((long)item[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId]);
+                    list2.Add((long)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId]);
                 }
             }
             if (list.Count > 0)
@@ -340,7 +340,7 @@ public partial class BSEMSeniorIndustrySenior
             }
             if (list2.Count > 0)
             {
-                command2.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySenior).IdeaId == list2.ToArray());
+                command2.WhereBuilder = (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySenior.IdeaId == list2.ToArray());
                 DataReader dataReader2 = command2.ExecuteDataReader(_Index);
                 List<Command> list3 = new List<Command>();
                 foreach (DataReaderItem item2 in dataReader2.Read())
@@ -349,7 +349,7 @@ public partial class BSEMSeniorIndustrySenior
                     {
                         return;
                     }
-                    Command item3 = IdeaSyncQueries.CreateUpdateFromReaderCommand(item2, (long)item2[((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySenior).IdeaId]);
+                    Command item3 = IdeaSyncQueries.CreateUpdateFromReaderCommand(item2, (long)item2[Data.V3.HuiChuan.SEMSeniorIndustrySenior.IdeaId]);
                     list3.Add(item3);
                     if (list3.Count > AppConfig.LargeTaskCount)
                     {
@@ -402,8 +402,8 @@ public partial class BSEMSeniorIndustrySenior
         /// </summary>
         internal void CopyPlanSourceRows(List<long> ids)
         {
-            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).Select(BaseColumns.ToArray());
-            command.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray());
+            Command command = Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Select(BaseColumns.ToArray());
+            command.WhereBuilder = (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ids.ToArray());
             DataReader dataReader = command.ExecuteDataReader(_SourceIndex);
             List<Command> list = new List<Command>();
             foreach (DataReaderItem row in dataReader.Read())
@@ -455,7 +455,7 @@ public partial class BSEMSeniorIndustrySenior
         {
             // _SelectCommand is shared and its WHERE clause is replaced on every call, so calls
             // must not overlap on the same context.
-            UpdateContext._SelectCommand.WhereBuilder = (WhereBuilder)(((Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray());
+            UpdateContext._SelectCommand.WhereBuilder = (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ids.ToArray());
             DataReader dataReader = UpdateContext._SelectCommand.ExecuteDataReader(_SourceIndex);
             List<Command> list = new List<Command>();
             foreach (DataReaderItem row in dataReader.Read())
@@ -466,7 +466,7 @@ public partial class BSEMSeniorIndustrySenior
                 }
                 // Tag 1 rows go to _DeleteAddId. All other rows go to _UpdateId, together with a
                 // delete-tag filter kept at the same index in _UpdateTags.
-                if ((int)row[((Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag] == 1)
+                if ((int)row[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag] == 1)
                 {
                     _DeleteAddId.Add((long)row[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
                 }

@@ -379,7 +379,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, _NeedColumns.ToArray(), (WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ids.ToArray()));
+                DataReader dataReader = IdeaSyncQueries.SelectReader(_Index, _NeedColumns.ToArray(), (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ids.ToArray()));
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
@@ -448,13 +448,13 @@ namespace Prilarix.HuiChuan.Bll
                         BCommandHelper.ReportProgress(aProgress, 1, exCommandTag);
                         continue;
                     }
-                    List<LocalStatusModel> localStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).LocalStatus]);
+                    List<LocalStatusModel> localStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus]);
                     string status = UpdateLocalStatus(_Valid, localStatus, aColumn.Name);
-                    int editorTag = (int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).EditorTag];
-                    Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).Update();
+                    int editorTag = (int)item[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.EditorTag];
+                    Command command = Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Update();
                     command.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, editorTag, status, null) };
                     long ideaId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId];
-                    command.WhereBuilder = (WhereBuilder)(((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor).IdeaId == ideaId);
+                    command.WhereBuilder = (WhereBuilder)(Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == ideaId);
                     // An untouched row (tag 0) is sent as an update; Add and Delete tags stay.
                     if (editorTag == (int)ETagType.Default)
                     {

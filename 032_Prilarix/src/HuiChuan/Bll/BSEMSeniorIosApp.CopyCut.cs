@@ -56,7 +56,7 @@ namespace Prilarix.HuiChuan.Bll
                         // it is marked as an edit. Existing add, move or other tags are kept, so a
                         // new creative is still uploaded as an add.
                         if (tag == 0) tag = (int)ETagType.Edit;
-                        var cmd = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Update(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Targeturl == targetUrl, Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.EditorTag == (int)tag);
+                        var cmd = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Update(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Targeturl == targetUrl, Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.EditorTag == tag);
                         cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId];
                         long id = (long)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId];
                         string _LocalStatus = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.LocalStatus];
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
                         // A zero tag is promoted to an edit. Any other pending tag is kept so the
                         // upload still sees the row's original kind of change.
                         if (tag == 0) tag = (int)ETagType.Edit;
-                        var cmd = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Update(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Targeturl == targetUrl, Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.EditorTag == (int)tag);
+                        var cmd = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Update(Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.Targeturl == targetUrl, Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.EditorTag == tag);
                         cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId];
                         long id = (long)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId];
                         string _LocalStatus = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.LocalStatus];
@@ -308,7 +308,7 @@ namespace Prilarix.HuiChuan.Bll
                 cmddd.InnerJoin(Prilarix.Data.V3.HuiChuan.MaterialIosApp, new ColumnPair(Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey, Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppId));
                 // Only type 2 entries with a non-null app key are loaded, so any other target gets
                 // the source row's app fields unchanged below.
-                cmddd.WhereBuilder = Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId == list.ToArray() & Prilarix.Data.V3.HuiChuan.PlanEditor.Type == 2 & Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey != new Value((object)null);
+                cmddd.WhereBuilder = Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId == list.ToArray() & Prilarix.Data.V3.HuiChuan.PlanEditor.Type == 2 & Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey != new Value(null);
                 var selectDic = new Dictionary<long, ModuleAppItem>();
                 foreach (var item2 in cmddd.ExecuteDataReader(dBIndex).Read())
                 {

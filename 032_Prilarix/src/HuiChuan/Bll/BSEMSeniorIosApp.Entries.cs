@@ -49,13 +49,13 @@ namespace Prilarix.HuiChuan.Bll
 
                 // All app ids already in the local iOS app material table are loaded up front, so
                 // the else branch can check membership without a query for each plan.
-                foreach (var reader in ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.MaterialIosApp).Select().ExecuteDataReader(dbIndex).Read())
+                foreach (var reader in Data.V3.HuiChuan.MaterialIosApp.Select().ExecuteDataReader(dbIndex).Read())
                     listAppID.Add((long)reader[Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppId]);
 
                 List<long> planIdList = new List<long>();
 
                 Dictionary<long, ModuleAppItem> dicAccAppItem = new Dictionary<long, ModuleAppItem>();
-                var cmdPlanQuery = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.PlanEditor).Select(Prilarix.Data.V3.HuiChuan.PlanEditor.Type, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppLogo, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.DownloadUrl, Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId, Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppIcon);
+                var cmdPlanQuery = Data.V3.HuiChuan.PlanEditor.Select(Prilarix.Data.V3.HuiChuan.PlanEditor.Type, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppLogo, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.DownloadUrl, Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId, Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppIcon);
                 cmdPlanQuery.InnerJoin(Prilarix.Data.V3.HuiChuan.PlanEditorObjective, new ColumnPair(Prilarix.Data.V3.HuiChuan.PlanEditor.PlanId, Prilarix.Data.V3.HuiChuan.PlanEditorObjective.PlanId));
                 cmdPlanQuery.InnerJoin(Prilarix.Data.V3.HuiChuan.MaterialIosApp, new ColumnPair(Prilarix.Data.V3.HuiChuan.PlanEditorObjective.AppKey, Prilarix.Data.V3.HuiChuan.MaterialIosApp.AppId));
                 // The plan ids are gathered from every group so that a single query covers the
@@ -261,8 +261,8 @@ namespace Prilarix.HuiChuan.Bll
 
                 DBIndex dbIndex = DBKeyHelper.GetDBIndex(acc);
 
-                Command cmd = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).Select(mCopyColumn.ToArray());
-                cmd.WhereBuilder = (((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId == list.ToArray());
+                Command cmd = Data.V3.HuiChuan.SEMSeniorIosAppEditor.Select(mCopyColumn.ToArray());
+                cmd.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId == list.ToArray());
                 DataReader reader = cmd.ExecuteDataReader(dbIndex);
                 // The account name becomes the first field of every copied line; it is null when
                 // the account is missing from the list, and Append then adds nothing.

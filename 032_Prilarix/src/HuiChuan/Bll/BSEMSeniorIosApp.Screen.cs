@@ -197,7 +197,7 @@ namespace Prilarix.HuiChuan.Bll
                 Command _TaskCommand = IdeaList.Select(IdeaList.IdeaId);
                 _TaskCommand.InnerJoin(PlanEditor, new ColumnPair[] { new ColumnPair(IdeaList.PlanId, PlanEditor.PlanId) });
                 _TaskCommand.InnerJoin(PlanEditorObjective, new ColumnPair[] { new ColumnPair(PlanEditor.PlanId, PlanEditorObjective.PlanId) });
-                _TaskCommand.WhereBuilder = PlanEditor.Type == PlanType.AppDownload & PlanEditorObjective.AppKey != new Value((object)null);
+                _TaskCommand.WhereBuilder = PlanEditor.Type == PlanType.AppDownload & PlanEditorObjective.AppKey != new Value(null);
                 foreach (DataReaderItem tem in _TaskCommand.ExecuteDataReader(state._Index).Read())
                 {
                     state._usePlanAppIdea.Add((long)tem[IdeaList.IdeaId]);

@@ -53,7 +53,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal bool IsLocalStatusColumn(Parameter parameter)
             {
-                return parameter.Column.Name.Equals(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).LocalStatus.Name);
+                return parameter.Column.Name.Equals(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus.Name);
             }
 
             internal bool HasLibTypeThree(MaterialLibRelationVo relation)
@@ -118,7 +118,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     Command selectCommand = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectWithIdeas(_NeedColumn);
-                    selectCommand.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == ids.ToArray();
+                    selectCommand.WhereBuilder = Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId == ids.ToArray();
                     List<long> addedIds = new List<long>();
                     List<long> existingIds = new List<long>();
                     List<Parameters> tagParameters = new List<Parameters>();
@@ -131,7 +131,7 @@ namespace Prilarix.HuiChuan.Bll
                         Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, BSEMSeniorIosDetail.DeleteLabel);
                         // A missing or non-numeric tag converts to 0 and falls through to the
                         // mark-deleted branch.
-                        ETagType tagType = (ETagType)Prilarix.Common.MyConvert.ToInt((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag], 0);
+                        ETagType tagType = (ETagType)Prilarix.Common.MyConvert.ToInt((string)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag], 0);
                         // Rows already tagged Delete need no write. They are still counted, so
                         // _Count reflects every row that ends up deleted.
                         if (tagType == ETagType.Delete)
@@ -140,11 +140,11 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else if (tagType == ETagType.Add)
                         {
-                            addedIds.Add((long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId]);
+                            addedIds.Add((long)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId]);
                         }
                         else
                         {
-                            existingIds.Add((long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId]);
+                            existingIds.Add((long)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId]);
                             tagParameters.Add((Parameters)SemSeniorIosDetails.SemIosDetailQueries.BuildTagFilter(item, ETagType.Delete));
                         }
                     }
@@ -246,7 +246,7 @@ namespace Prilarix.HuiChuan.Bll
                 Command selectCommand = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectWithIdeas(_NeedColumns);
                 if (ids != null && ids.Count > 0)
                 {
-                    selectCommand.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == ids.ToArray();
+                    selectCommand.WhereBuilder = Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId == ids.ToArray();
                 }
                 DataReader reader = selectCommand.ExecuteDataReader(_Index);
                 List<Command> commands = new List<Command>();
@@ -338,12 +338,12 @@ namespace Prilarix.HuiChuan.Bll
                             continue;
                         }
                     }
-                    List<LocalStatusModel> localStatuses = MyJson.Deserialize<List<LocalStatusModel>>((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).LocalStatus]);
+                    List<LocalStatusModel> localStatuses = MyJson.Deserialize<List<LocalStatusModel>>((string)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus]);
                     string statusJson = BuildValidStatusJson(_Valid, localStatuses, aColumn.Name);
-                    Command updateCommand = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).Update();
-                    updateCommand.Parameters = new Parameters[1] { BuildEditorParameters(aColumn, aValue, (int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag], statusJson, null) };
-                    updateCommand.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId];
-                    int tagValue = (int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag];
+                    Command updateCommand = Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Update();
+                    updateCommand.Parameters = new Parameters[1] { BuildEditorParameters(aColumn, aValue, (int)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag], statusJson, null) };
+                    updateCommand.WhereBuilder = Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId];
+                    int tagValue = (int)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag];
                     // Tag 0 is rewritten to 2 (Update, by the same mapping the word-edit workers
                     // use), so an untouched row becomes an edited one. Rows tagged Add keep their
                     // tag and stay new.
@@ -394,7 +394,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BSEMSeniorIosDetail.BaseColumns);
                 columns.AddRange(BSEMSeniorIosDetail.DetailColumns);
-                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(_Index, columns.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
+                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(_Index, columns.ToArray(), Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())
                 {
@@ -403,7 +403,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray parameters = new ParameterArray();
-                    string localStatus = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).LocalStatus];
+                    string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus];
                     if (BSEMSeniorIosDetail.ApplyCommonEdit(AccountId, localStatus, item, wordCommonEditModel, ref parameters))
                     {
                         long planId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -420,17 +420,17 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType etagTy = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag];
+                            ETagType etagTy = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag];
                             // Same tag 0 to 2 promotion as the single-column update. The stored
                             // tag is changed alongside the etag passed on, so the row and its tag
                             // record stay consistent.
-                            if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag] == 0)
+                            if ((int)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag] == 0)
                             {
-                                parameters.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag, 2);
+                                parameters.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag, 2);
                                 etagTy = ETagType.Update;
                             }
                             string originalTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Title];
-                            Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(commands, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId], item, parameters, etagTy, newLocalStatus, SemSeniorIosDetails.SemIosDetailQueries.CreateUpdateById, SemSeniorIosDetails.SemIosDetailQueries.CreateTagInsertFromReader, originalTitle);
+                            Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId], item, parameters, etagTy, newLocalStatus, SemSeniorIosDetails.SemIosDetailQueries.CreateUpdateById, SemSeniorIosDetails.SemIosDetailQueries.CreateTagInsertFromReader, originalTitle);
                         }
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
@@ -470,7 +470,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BSEMSeniorIosDetail.BaseColumns);
                 columns.AddRange(BSEMSeniorIosDetail.DetailColumns);
-                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(_Index, columns.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
+                DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(_Index, columns.ToArray(), Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in reader.Read())
                 {
@@ -479,7 +479,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray parameters = new ParameterArray();
-                    string localStatus = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).LocalStatus];
+                    string localStatus = (string)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus];
                     if (BSEMSeniorIosDetail.ApplyDeleteEdit(localStatus, item, wordDeleteEditModel, ref parameters))
                     {
                         long planId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -494,14 +494,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType etagTy = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag];
-                            if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag] == 0)
+                            ETagType etagTy = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag];
+                            if ((int)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag] == 0)
                             {
-                                parameters.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).EditorTag, 2);
+                                parameters.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.EditorTag, 2);
                                 etagTy = ETagType.Update;
                             }
                             string originalTitle = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Title];
-                            Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(commands, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosDetailEditor).IdeaId], item, parameters, etagTy, newLocalStatus, SemSeniorIosDetails.SemIosDetailQueries.CreateUpdateById, SemSeniorIosDetails.SemIosDetailQueries.CreateTagInsertFromReader, originalTitle);
+                            Prilarix.HuiChuan.Common.BCommandHelper.IdeaWordEdit(commands, (long)item[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.IdeaId], item, parameters, etagTy, newLocalStatus, SemSeniorIosDetails.SemIosDetailQueries.CreateUpdateById, SemSeniorIosDetails.SemIosDetailQueries.CreateTagInsertFromReader, originalTitle);
                         }
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {

@@ -31,11 +31,11 @@ namespace Prilarix.HuiChuan.Bll
             {
                 return;
             }
-            HcTableBase.SEMSeniorEditorTable editor = (HcTableBase.SEMSeniorEditorTable)HcTables.SEMSeniorIosDetailEditor;
+            HcTableBase.SEMSeniorEditorTable editor = HcTables.SEMSeniorIosDetailEditor;
             List<SqlColumn> columns = new List<SqlColumn>();
             columns.AddRange(BaseColumns);
             columns.AddRange(DetailColumns);
-            DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(aIndex, columns.ToArray(), ((HcTableBase.SEMSeniorTable)HcTables.SEMSeniorIosDetailEditor).IdeaId == list.ToArray());
+            DataReader reader = SemSeniorIosDetails.SemIosDetailQueries.SelectDetails(aIndex, columns.ToArray(), HcTables.SEMSeniorIosDetailEditor.IdeaId == list.ToArray());
             List<Command> commands = new List<Command>();
             foreach (DataReaderItem item in reader.Read())
             {
@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Bll
                         parameters.Add(editor.EditorTag, 2);
                         etagTy = ETagType.Update;
                     }
-                    long ideaId = (long)item[((HcTableBase.SEMSeniorTable)HcTables.SEMSeniorIosDetailEditor).IdeaId];
+                    long ideaId = (long)item[HcTables.SEMSeniorIosDetailEditor.IdeaId];
                     if (aUrl)
                     {
                         BCommandHelper.IdeaUrlEdit(commands, ideaId, item, parameters, etagTy, newLocalStatus, SemSeniorIosDetails.SemIosDetailQueries.CreateUpdateById, SemSeniorIosDetails.SemIosDetailQueries.CreateTagInsertFromReader);

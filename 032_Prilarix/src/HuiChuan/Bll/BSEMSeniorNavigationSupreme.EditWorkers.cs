@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Bll
 
 			internal bool MatchesLocalStatus(Parameter a)
 			{
-				return a.Column.Name.Equals(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).LocalStatus.Name);
+				return a.Column.Name.Equals(Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus.Name);
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace Prilarix.HuiChuan.Bll
 						return;
 					}
 					Command command = HuiChuanSql.IdeaSqlQueries.SelectIdeasJoined(this._NeedColumn);
-					command.WhereBuilder = (((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId == ids.ToArray());
+					command.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == ids.ToArray());
 					List<long> addedIds = new List<long>();
 					List<long> restoreIds = new List<long>();
 					List<Parameters> tagParameters = new List<Parameters>();
@@ -83,7 +83,7 @@ namespace Prilarix.HuiChuan.Bll
 							break;
 						}
 						BCommandHelper.ReportProgress(this.aProgress, 1, BSEMSeniorNavigationSupreme.StatusText);
-						ETagType eTagType = (ETagType)MyConvert.ToInt((string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag], 0);
+						ETagType eTagType = (ETagType)MyConvert.ToInt((string)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag], 0);
 						// A row already tagged Delete needs no change but still counts toward the
 						// processed total.
 						if (eTagType == ETagType.Delete)
@@ -92,14 +92,14 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						else if (eTagType == ETagType.Add)
 						{
-							addedIds.Add((long)dataReaderItem[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId]);
+							addedIds.Add((long)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId]);
 						}
 						else
 						{
 							// Any tag other than Delete or Add marks an uploaded creative; it is
 							// kept and retagged as Delete so the removal is sent on the next
 							// upload.
-							restoreIds.Add((long)dataReaderItem[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId]);
+							restoreIds.Add((long)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId]);
 							tagParameters.Add((Parameters)HuiChuanSql.IdeaSqlQueries.BuildTagFilter(dataReaderItem, ETagType.Delete));
 						}
 					}
@@ -176,7 +176,7 @@ namespace Prilarix.HuiChuan.Bll
 				// row rather than none.
 				if (ids != null && ids.Count > 0)
 				{
-					command.WhereBuilder = (((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId == ids.ToArray());
+					command.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == ids.ToArray());
 				}
 				DataReader dataReader = command.ExecuteDataReader(this._Index);
 				List<Command> commands = new List<Command>();
@@ -255,17 +255,17 @@ namespace Prilarix.HuiChuan.Bll
 					}
 					else
 					{
-						List<LocalStatusModel> localStatusList = MyJson.Deserialize<List<LocalStatusModel>>((string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).LocalStatus]);
+						List<LocalStatusModel> localStatusList = MyJson.Deserialize<List<LocalStatusModel>>((string)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus]);
 						// The stored local status is rebuilt for the edited column from the
 						// validation result.
 						string antiSearchFalse = BSEMSeniorNavigationSupreme.BuildLocalStatusJson(this._Valid, localStatusList, this.aColumn.Name);
-						Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).Update(new Parameter[0]);
+						Command command = Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.Update(new Parameter[0]);
 						command.Parameters = new Parameters[]
 						{
-							BSEMSeniorNavigationSupreme.BuildEditorParameter(this.aColumn, this.aValue, (int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag], antiSearchFalse, null)
+							BSEMSeniorNavigationSupreme.BuildEditorParameter(this.aColumn, this.aValue, (int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag], antiSearchFalse, null)
 						};
-						command.WhereBuilder = (((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId == (string)dataReaderItem[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
-						int editorTag = (int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag];
+						command.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == (string)dataReaderItem[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
+						int editorTag = (int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag];
 						// Tag 0 marks an unchanged row; it becomes 2 so the edit is picked up as
 						// an update on upload.
 						if (editorTag == 0)
@@ -314,7 +314,7 @@ namespace Prilarix.HuiChuan.Bll
 				List<SqlColumn> columns = new List<SqlColumn>();
 				columns.AddRange(BSEMSeniorNavigationSupreme.BaseColumns);
 				columns.AddRange(BSEMSeniorNavigationSupreme.EditorColumns);
-				DataReader dataReader = HuiChuanSql.IdeaSqlQueries.SelectReader(this._Index, columns.ToArray(), ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId == list.ToArray());
+				DataReader dataReader = HuiChuanSql.IdeaSqlQueries.SelectReader(this._Index, columns.ToArray(), Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == list.ToArray());
 				List<Command> commands = new List<Command>();
 				foreach (DataReaderItem dataReaderItem in dataReader.Read())
 				{
@@ -323,7 +323,7 @@ namespace Prilarix.HuiChuan.Bll
 						return;
 					}
 					ParameterArray parameterArray = new ParameterArray();
-					string statusJSON = (string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).LocalStatus];
+					string statusJSON = (string)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus];
 					// Only rows the edit actually changes are written; others are skipped without
 					// reporting progress.
 					if (BSEMSeniorNavigationSupreme.ApplyWordCommonEdit(this.AccountId, statusJSON, dataReaderItem, this.wordCommonEditModel, ref parameterArray))
@@ -344,16 +344,16 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						else
 						{
-							ETagType eTagType = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag];
+							ETagType eTagType = (ETagType)(int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag];
 							// An untagged row is set to tag 2 in the same update so it is uploaded
 							// as a change.
-							if ((int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag] == 0)
+							if ((int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag] == 0)
 							{
-								parameterArray.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag, 2, false);
+								parameterArray.Add(Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag, 2, false);
 								eTagType = ETagType.Update;
 							}
 							string localTitle = (string)dataReaderItem[Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.Title];
-							BCommandHelper.IdeaWordEdit(commands, (long)dataReaderItem[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId], dataReaderItem, parameterArray, eTagType, validCloudStatus, new Func<long, ParameterArray, Command>(HuiChuanSql.IdeaSqlQueries.UpdateIdeaParameters), new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag), localTitle);
+							BCommandHelper.IdeaWordEdit(commands, (long)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId], dataReaderItem, parameterArray, eTagType, validCloudStatus, new Func<long, ParameterArray, Command>(HuiChuanSql.IdeaSqlQueries.UpdateIdeaParameters), new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag), localTitle);
 						}
 						if (commands.Count > AppConfig.LargeTaskCount)
 						{
@@ -396,7 +396,7 @@ namespace Prilarix.HuiChuan.Bll
 				List<SqlColumn> columns = new List<SqlColumn>();
 				columns.AddRange(BSEMSeniorNavigationSupreme.BaseColumns);
 				columns.AddRange(BSEMSeniorNavigationSupreme.EditorColumns);
-				DataReader dataReader = HuiChuanSql.IdeaSqlQueries.SelectReader(this._Index, columns.ToArray(), ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId == list.ToArray());
+				DataReader dataReader = HuiChuanSql.IdeaSqlQueries.SelectReader(this._Index, columns.ToArray(), Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == list.ToArray());
 				List<Command> commands = new List<Command>();
 				foreach (DataReaderItem dataReaderItem in dataReader.Read())
 				{
@@ -405,7 +405,7 @@ namespace Prilarix.HuiChuan.Bll
 						return;
 					}
 					ParameterArray parameterArray = new ParameterArray();
-					string statusJSON = (string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).LocalStatus];
+					string statusJSON = (string)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus];
 					if (BSEMSeniorNavigationSupreme.ApplyWordDeleteEdit(statusJSON, dataReaderItem, this.wordDeleteEditModel, ref parameterArray))
 					{
 						long planId = (long)dataReaderItem[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -420,14 +420,14 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						else
 						{
-							ETagType eTagType = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag];
-							if ((int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag] == 0)
+							ETagType eTagType = (ETagType)(int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag];
+							if ((int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag] == 0)
 							{
-								parameterArray.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag, 2, false);
+								parameterArray.Add(Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag, 2, false);
 								eTagType = ETagType.Update;
 							}
 							string localTitle = (string)dataReaderItem[Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.Title];
-							BCommandHelper.IdeaWordEdit(commands, (long)dataReaderItem[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId], dataReaderItem, parameterArray, eTagType, validCloudStatus, new Func<long, ParameterArray, Command>(HuiChuanSql.IdeaSqlQueries.UpdateIdeaParameters), new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag), localTitle);
+							BCommandHelper.IdeaWordEdit(commands, (long)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId], dataReaderItem, parameterArray, eTagType, validCloudStatus, new Func<long, ParameterArray, Command>(HuiChuanSql.IdeaSqlQueries.UpdateIdeaParameters), new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag), localTitle);
 						}
 						if (commands.Count > AppConfig.LargeTaskCount)
 						{
@@ -470,7 +470,7 @@ namespace Prilarix.HuiChuan.Bll
 				List<SqlColumn> columns = new List<SqlColumn>();
 				columns.AddRange(BSEMSeniorNavigationSupreme.BaseColumns);
 				columns.AddRange(BSEMSeniorNavigationSupreme.EditorColumns);
-				DataReader dataReader = HuiChuanSql.IdeaSqlQueries.SelectReader(this._Index, columns.ToArray(), ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId == list.ToArray());
+				DataReader dataReader = HuiChuanSql.IdeaSqlQueries.SelectReader(this._Index, columns.ToArray(), Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == list.ToArray());
 				List<Command> commands = new List<Command>();
 				foreach (DataReaderItem dataReaderItem in dataReader.Read())
 				{
@@ -479,7 +479,7 @@ namespace Prilarix.HuiChuan.Bll
 						return;
 					}
 					ParameterArray parameterArray = new ParameterArray();
-					string statusJSON = (string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).LocalStatus];
+					string statusJSON = (string)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus];
 					if (BSEMSeniorNavigationSupreme.ApplyWordReplaceEdit(this.AccountId, statusJSON, dataReaderItem, this.wordReplaceEditModel, this._Regex, ref parameterArray))
 					{
 						long planId = (long)dataReaderItem[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -489,21 +489,21 @@ namespace Prilarix.HuiChuan.Bll
 						string aMark = "";
 						// The local status is read again from the row here; it equals statusJSON
 						// read above.
-						string validCloudStatus = BSEMSeniorNavigationSupreme.GetParameterValue((string)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).LocalStatus], parameterArray);
+						string validCloudStatus = BSEMSeniorNavigationSupreme.GetParameterValue((string)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus], parameterArray);
 						if (this.wordReplaceEditModel.NeedBackup)
 						{
 							BSEMSeniorNavigationSupreme.BuildInsertCommands(this.AccountId, commands, parameterArray, dataReaderItem, aTitle, aMark, validCloudStatus);
 						}
 						else
 						{
-							ETagType eTagType = (ETagType)(int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag];
-							if ((int)dataReaderItem[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag] == 0)
+							ETagType eTagType = (ETagType)(int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag];
+							if ((int)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag] == 0)
 							{
-								parameterArray.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).EditorTag, 2, false);
+								parameterArray.Add(Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.EditorTag, 2, false);
 								eTagType = ETagType.Update;
 							}
 							string localTitle = (string)dataReaderItem[Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.Title];
-							BCommandHelper.IdeaWordEdit(commands, (long)dataReaderItem[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor).IdeaId], dataReaderItem, parameterArray, eTagType, validCloudStatus, new Func<long, ParameterArray, Command>(HuiChuanSql.IdeaSqlQueries.UpdateIdeaParameters), new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag), localTitle);
+							BCommandHelper.IdeaWordEdit(commands, (long)dataReaderItem[Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId], dataReaderItem, parameterArray, eTagType, validCloudStatus, new Func<long, ParameterArray, Command>(HuiChuanSql.IdeaSqlQueries.UpdateIdeaParameters), new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag), localTitle);
 						}
 						if (commands.Count > AppConfig.LargeTaskCount)
 						{

@@ -32,10 +32,10 @@ namespace Prilarix.HuiChuan.Bll
                 columns.AddRange(BaseColumns);
                 columns.AddRange(EditorColumns);
 
-                Command selectCommand = ((Table)HuiChuan.IdeaList).Select(columns.ToArray());
+                Command selectCommand = HuiChuan.IdeaList.Select(columns.ToArray());
                 // The inner join means only ideas that have an editor row are copied. Ideas
                 // without one are silently left out.
-                selectCommand.InnerJoin((Table)HuiChuan.SEMSeniorNebulaBannerEditor, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, ((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId) });
+                selectCommand.InnerJoin(HuiChuan.SEMSeniorNebulaBannerEditor, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId) });
                 selectCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == aSourcePlanId;
                 DataReader idealistDataReader = selectCommand.ExecuteDataReader(SourceIndex);
 

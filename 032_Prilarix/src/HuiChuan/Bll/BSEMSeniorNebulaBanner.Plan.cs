@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Bll
 
             DBIndex index = DBKeyHelper.GetDBIndex(aAccount);
 
-            Command planIdCommand = ((Table)HuiChuan.IdeaList).Select(new SqlColumn[] { HuiChuan.IdeaList.IdeaId });
+            Command planIdCommand = HuiChuan.IdeaList.Select(new SqlColumn[] { HuiChuan.IdeaList.IdeaId });
             planIdCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == aPlanId;
             DataReader planIdReader = planIdCommand.ExecuteDataReader(index);
 
@@ -49,14 +49,14 @@ namespace Prilarix.HuiChuan.Bll
 
             List<long> addIds = new List<long>();
             List<long> updateIds = new List<long>();
-            Command editorCommand = ((Table)HuiChuan.SEMSeniorNebulaBannerEditor).Select(new SqlColumn[] { ((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId, ((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag });
-            editorCommand.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == planIdList.ToArray();
+            Command editorCommand = HuiChuan.SEMSeniorNebulaBannerEditor.Select(new SqlColumn[] { HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId, HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag });
+            editorCommand.WhereBuilder = HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == planIdList.ToArray();
             DataReader editorReader = editorCommand.ExecuteDataReader(index);
 
-            Command ideaCommand = ((Table)HuiChuan.IdeaList).Select(IdeaSelectColumns.ToArray());
+            Command ideaCommand = HuiChuan.IdeaList.Select(IdeaSelectColumns.ToArray());
             // The restore query pairs each idea-list row with its banner row by IdeaId. The filter
             // at line 327 then limits it to the updated ids.
-            ideaCommand.LeftJoin((Table)HuiChuan.SEMSeniorNebulaBanner, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, ((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBanner).IdeaId) });
+            ideaCommand.LeftJoin(HuiChuan.SEMSeniorNebulaBanner, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorNebulaBanner.IdeaId) });
 
             foreach (var editorItem in editorReader.Read())
             {
@@ -68,15 +68,15 @@ namespace Prilarix.HuiChuan.Bll
                 // An EditorTag of 0 means the creative is unchanged and is left alone. A value of
                 // 1 marks a locally added creative, which is deleted. Any other non-zero value is
                 // restored from the banner table below.
-                if ((int)editorItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag] != 0)
+                if ((int)editorItem[HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag] != 0)
                 {
-                    if ((int)editorItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag] == 1)
+                    if ((int)editorItem[HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag] == 1)
                     {
-                        addIds.Add((long)editorItem[((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId]);
+                        addIds.Add((long)editorItem[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
                     }
                     else
                     {
-                        updateIds.Add((long)editorItem[((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId]);
+                        updateIds.Add((long)editorItem[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace Prilarix.HuiChuan.Bll
 
             if (updateIds.Count > 0)
             {
-                ideaCommand.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBanner).IdeaId == updateIds.ToArray();
+                ideaCommand.WhereBuilder = HuiChuan.SEMSeniorNebulaBanner.IdeaId == updateIds.ToArray();
                 DataReader ideaReader = ideaCommand.ExecuteDataReader(index);
                 List<Command> commands = new List<Command>();
                 foreach (var idealistDataReaderItem in ideaReader.Read())
@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     var command = SemBannerRepository.CreateBannerUpdate(idealistDataReaderItem,
-                        (long)idealistDataReaderItem[((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBanner).IdeaId]);
+                        (long)idealistDataReaderItem[HuiChuan.SEMSeniorNebulaBanner.IdeaId]);
                     // CreateBannerUpdate may return null. Such rows are skipped rather than sent
                     // as empty commands.
                     if (command != null)

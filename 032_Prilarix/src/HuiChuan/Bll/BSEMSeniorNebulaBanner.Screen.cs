@@ -209,7 +209,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columnlist = new List<SqlColumn>();
                 columnlist.AddRange(BaseColumns);
                 columnlist.AddRange(EditorColumns);
-                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), ((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == list.ToArray());
+                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == list.ToArray());
                 List<Command> commads = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
@@ -218,7 +218,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray aParameterArray = new ParameterArray();
-                    string modeljson = (string)item[((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus];
+                    string modeljson = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
                     if (ApplyInsertWordEdit(AccountId, modeljson, item, wordInsertEditModel, ref aParameterArray))
                     {
                         _ParentIds.Add((long)item[HuiChuan.IdeaList.PlanId]);
@@ -230,14 +230,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType aTag = (ETagType)(int)item[((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag];
-                            if ((int)item[((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag] == (int)ETagType.Finish)
+                            ETagType aTag = (ETagType)(int)item[HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag];
+                            if ((int)item[HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag] == (int)ETagType.Finish)
                             {
-                                aParameterArray.Add(((SEMSeniorEditorTable)HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag, (int)ETagType.Update, false);
+                                aParameterArray.Add(HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag, (int)ETagType.Update, false);
                                 aTag = ETagType.Update;
                             }
                             string Title = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commads, (long)item[((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
+                            BCommandHelper.IdeaWordEdit(commads, (long)item[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
                         }
                         if (commads.Count > AppConfig.LargeTaskCount)
                         {
@@ -432,7 +432,7 @@ namespace Prilarix.HuiChuan.Bll
                             long AddId = AddMaterialID.GetAddID(TargetAcc, ELocalMateriayType.Idea);
                             commands.Add(SemBannerRepository.CreateBannerInsert(idealistDataReaderItem, AddId, AddString, dic));
                             commands.Add(BSEMIdeaList.InsertCommand(AddId, key, planId, title, desctext, 10117));
-                            commands.Add(BTag.InsertTagCommand(AddId, planId, key, ETagType.Add, ELocalMateriayType.SEMSeniorNebulaBanner, AddString, (string)idealistDataReaderItem[((SEMSeniorTable)HuiChuan.SEMSeniorNebulaBannerEditor).RepeatTag]));
+                            commands.Add(BTag.InsertTagCommand(AddId, planId, key, ETagType.Add, ELocalMateriayType.SEMSeniorNebulaBanner, AddString, (string)idealistDataReaderItem[HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag]));
 
                             if (commands.Count > AppConfig.LargeTaskCount)
                             {

@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Bll
                 wArr = MyJson.SerializeObject(lsMList);
                 // LocalStatus is added last, after every content column, so the single UPDATE
                 // carries both the new text and its validation result.
-                pt2Parameters.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus, wArr, false);
+                pt2Parameters.Add(Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus, wArr, false);
 
 
                 return isUpdate;
@@ -137,7 +137,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // The per-ID conditions are combined with Union, so the query returns
                         // every creative whose IdeaId is in this chunk.
-                        aDataReaderSelectBuilder.WhereBuilder.Or(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == item);
+                        aDataReaderSelectBuilder.WhereBuilder.Or(Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId == item);
                     }
                     Data.V3.DataReader dr = aDataReaderSelectBuilder.ExecuteDataReader(aIndex);
                     ParameterArray pt2Parameters = new ParameterArray();
@@ -148,14 +148,14 @@ namespace Prilarix.HuiChuan.Bll
                         if (aProgress != null && aProgress.IsCancel)
                             return;
 
-                        string LocalStatusStr = (item)[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus].ToString();
-                        long id = (long)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId];
+                        string LocalStatusStr = (item)[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus].ToString();
+                        long id = (long)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId];
                         if (ApplyWordInsert(id, LocalStatusStr, item, wordInsertEditModel, ref pt2Parameters))
                         {
                             // The UPDATE is built from whatever ApplyWordInsert staged and is
                             // scoped to this single IdeaId.
-                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters.ToArray());
-                            command.WhereBuilder = ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == id;
+                            Command command = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Update(pt2Parameters.ToArray());
+                            command.WhereBuilder = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId == id;
                             command.ExecuteNonQuery(aIndex);
                             _ParentIds.Add(id);
                         }
@@ -229,7 +229,7 @@ namespace Prilarix.HuiChuan.Bll
                     return isUpdate;
                 }
                 wArr = MyJson.SerializeObject(lsMList);
-                pt2Parameters.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus, wArr, false);
+                pt2Parameters.Add(Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus, wArr, false);
                 return isUpdate;
             }
             catch (Exception e)
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Bll
                     aDataReaderSelectBuilder.WhereBuilder = new WhereBuilder();
                     foreach (var item in xID)
                     {
-                        aDataReaderSelectBuilder.WhereBuilder.Or(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == item);
+                        aDataReaderSelectBuilder.WhereBuilder.Or(Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId == item);
                     }
                     Data.V3.DataReader dr = aDataReaderSelectBuilder.ExecuteDataReader(aIndex);
 
@@ -281,12 +281,12 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         if (aProgress != null && aProgress.IsCancel)
                             return;
-                        string LocalStatusStr = item[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus].ToString();
-                        long id = (long)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId];
+                        string LocalStatusStr = item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus].ToString();
+                        long id = (long)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId];
 
                         if (ApplyUrlEdit(id, LocalStatusStr, item, aModel, ref pt2Parameters))
                         {
-                            Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(pt2Parameters.ToArray());
+                            Command command = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Update(pt2Parameters.ToArray());
                             command.WhereBuilder =((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId== id;
                             command.ExecuteNonQuery(aIndex);
                             _ParentIds.Add(id);
@@ -364,7 +364,7 @@ namespace Prilarix.HuiChuan.Bll
                     return isUpdate;
                 }
                 wArr = MyJson.SerializeObject(lsMList);
-                parameters.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus, wArr, false);
+                parameters.Add(Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus, wArr, false);
                 return isUpdate;
             }
             catch (Exception e)
@@ -383,7 +383,7 @@ namespace Prilarix.HuiChuan.Bll
             string str = Field;
             // The lookup targets the LocalStatus column (its callers read the result as the new local
             // status); Field is returned only when that column has not been staged.
-            Parameter par = pt2Parameters.ToArray().Find(s => s.Column.Name == ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus.Name);
+            Parameter par = pt2Parameters.ToArray().Find(s => s.Column.Name == Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus.Name);
             if (par != null)
             {
                 str = par.Values[0].ToString();
@@ -465,7 +465,7 @@ namespace Prilarix.HuiChuan.Bll
 
             // The new row is inserted first, and the tag and idea-list entries are written after
             // it under the same new AddID.
-            var cmd = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Insert(pts.ToArray());
+            var cmd = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Insert(pts.ToArray());
             cmd.ExecuteNonQuery(aIndex);
             BTag.InsertTag(aIndex, AddID, xAccID, xCampaignID, ETagType.Add, ELocalMateriayType.SEMSeniorPTMixed, Localstatus, StringResources.StringLookup.GetMessage(25322));
             BSEMIdeaList.Insert(aIndex, AddID, xCampaignID, xAccID, xSourceUrl, xNewUrl, 10010);
@@ -495,7 +495,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             // These commands are only queued here, in the order insert, tag, list entry. The
             // caller executes them later as a batch.
-            CommandArr.Add(((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Insert(pts.ToArray()));
+            CommandArr.Add(Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Insert(pts.ToArray()));
             CommandArr.Add(IdeaCommandFactory.SemEditorQueries.CreateTagInsertFromIdea(AddID, item, ETagType.Add, Localstatus));
             CommandArr.Add(BSEMIdeaList.InsertCommand(AddID, item, xSourceUrl));
         }
@@ -549,16 +549,16 @@ namespace Prilarix.HuiChuan.Bll
                         }
 
                         //2.添加创意标签
-                        int tag = (int)(item[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).EditorTag]);
+                        int tag = (int)(item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag]);
                         // An untagged creative (tag 0) is tagged as Channel so the change can be
                         // tracked. An existing tag is kept.
                         if (tag == 0)
                             tag = (int)ETagType.Channel;
-                        Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Targeturl == url,
-                        ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).EditorTag == tag});
-                        command.WhereBuilder = ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == (string)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId];
-                        long OldID = (long)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId];
-                        string LocalStatusStr = (string)item[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus];
+                        Command command = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Targeturl == url,
+                        Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag == tag});
+                        command.WhereBuilder = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId == (string)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId];
+                        long OldID = (long)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId];
+                        string LocalStatusStr = (string)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus];
 
                         //3.保存本地修改状态
                         BCommandHelper.IdeaXLPara(CommandArr, command, OldID, item, (ETagType)tag, LocalStatusStr, IdeaCommandFactory.SemEditorQueries.CreateTagInsertFromIdea);
@@ -634,16 +634,16 @@ namespace Prilarix.HuiChuan.Bll
 
 
                         //2.删除创意标签
-                        int tag = (int)(item[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).EditorTag]);
+                        int tag = (int)(item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag]);
                         // A zero tag is replaced with Channel, the same as in AddPara.
                         if (tag == 0)
                             tag = (int)ETagType.Channel;
 
-                        Command command = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Targeturl == url,
-                        ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).EditorTag == tag});
-                        command.WhereBuilder = ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId == (string)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId];
-                        long OldID = (long)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId];
-                        string LocalStatusStr = (string)item[((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus];
+                        Command command = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Update(new Parameter[] { Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Targeturl == url,
+                        Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag == tag});
+                        command.WhereBuilder = Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId == (string)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId];
+                        long OldID = (long)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId];
+                        string LocalStatusStr = (string)item[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus];
 
                         //3.保存本地修改状态
                         BCommandHelper.IdeaXLPara(CommandArr, command, OldID, item, (ETagType)tag, LocalStatusStr, IdeaCommandFactory.SemEditorQueries.CreateTagInsertFromIdea);

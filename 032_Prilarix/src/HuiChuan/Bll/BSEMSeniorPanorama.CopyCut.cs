@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Bll
                                 ideaAddId, groupId, planId, ETagType.Add,
                                 ELocalMateriayType.SEMSeniorPanorama,
                                 extension,
-                                (string)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).RepeatTag]));
+                                (string)item[SEMSeniorPanoramaEditor.RepeatTag]));
 
                             // Once the list passes AppConfig.LargeTaskCount it is flushed early to
                             // bound memory. Every copy adds three commands, so Count / 3 is the
@@ -189,8 +189,8 @@ namespace Prilarix.HuiChuan.Bll
                     // written for each, so the change is uploaded later.
                     if (batch._UpdateId.Count > 0)
                     {
-                        Command updateIdea = SEMSeniorPanoramaEditor.Update(((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).EditorTag == 3);
-                        updateIdea.WhereBuilder = ((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId == batch._UpdateId.ToArray();
+                        Command updateIdea = SEMSeniorPanoramaEditor.Update(SEMSeniorPanoramaEditor.EditorTag == 3);
+                        updateIdea.WhereBuilder = SEMSeniorPanoramaEditor.IdeaId == batch._UpdateId.ToArray();
                         updateIdea.ExecuteNonQuery(batch._SourceIndex);
                         Tag.Insert(batch._UpdateTags.ToArray()).ExecuteNonQuery(batch._SourceIndex);
 
@@ -221,7 +221,7 @@ namespace Prilarix.HuiChuan.Bll
         internal static void DeletePlanIdeas(long aTargetAcc, long PlanId, Progress _Progress)
         {
             int count = 0;
-            if ((object)_Progress != null && _Progress.IsCancel)
+            if (_Progress != null && _Progress.IsCancel)
             {
                 return;
             }
@@ -249,32 +249,32 @@ namespace Prilarix.HuiChuan.Bll
             List<long> updateIds = new List<long>();
 
             Command tagCommand = SEMSeniorPanoramaEditor.Select((SqlColumn)((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId, (SqlColumn)((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).EditorTag);
-            tagCommand.WhereBuilder = ((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId == ideaIds.ToArray();
+            tagCommand.WhereBuilder = SEMSeniorPanoramaEditor.IdeaId == ideaIds.ToArray();
             DataReader dataReader2 = tagCommand.ExecuteDataReader(_TargetIndex);
             // command2 reads the stored panorama values joined to the idea list; it is used only
             // when there are edited rows to restore.
             Command command2 = IdeaList.Select(ExtraColumns.ToArray());
             command2.LeftJoin(SEMSeniorPanorama,
                 new ColumnPair(IdeaList.IdeaId,
-                ((SEMSeniorTable)SEMSeniorPanorama).IdeaId));
+                SEMSeniorPanorama.IdeaId));
             foreach (DataReaderItem item in dataReader2.Read())
             {
-                if ((object)_Progress != null && _Progress.IsCancel)
+                if (_Progress != null && _Progress.IsCancel)
                 {
                     return;
                 }
 
-                if ((int)item[((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).EditorTag] == 0)
+                if ((int)item[SEMSeniorPanoramaEditor.EditorTag] == 0)
                 {
                     continue;
                 }
 
-                if ((int)item[((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).EditorTag] == 1)
+                if ((int)item[SEMSeniorPanoramaEditor.EditorTag] == 1)
                 {
-                    deleteIds.Add((long)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId]);
+                    deleteIds.Add((long)item[SEMSeniorPanoramaEditor.IdeaId]);
                     continue;
                 }
-                updateIds.Add((long)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId]);
+                updateIds.Add((long)item[SEMSeniorPanoramaEditor.IdeaId]);
             }
 
             if (deleteIds.Count > 0)
@@ -292,17 +292,17 @@ namespace Prilarix.HuiChuan.Bll
 
             if (updateIds.Count > 0)
             {
-                command2.WhereBuilder = ((SEMSeniorTable)SEMSeniorPanorama).IdeaId == updateIds.ToArray();
+                command2.WhereBuilder = SEMSeniorPanorama.IdeaId == updateIds.ToArray();
                 DataReader dataReader3 = command2.ExecuteDataReader(_TargetIndex);
                 List<Command> list = new List<Command>();
                 foreach (DataReaderItem item in dataReader3.Read())
                 {
-                    if ((object)_Progress != null && _Progress.IsCancel)
+                    if (_Progress != null && _Progress.IsCancel)
                     {
                         return;
                     }
 
-                    Command updateCommand = CommandHost.PanoramaEditorQueries.BuildUpdateFromItem(item, (long)item[((SEMSeniorTable)SEMSeniorPanorama).IdeaId]);
+                    Command updateCommand = CommandHost.PanoramaEditorQueries.BuildUpdateFromItem(item, (long)item[SEMSeniorPanorama.IdeaId]);
                     if (updateCommand != null)
                     {
                         list.Add(updateCommand);
@@ -341,7 +341,7 @@ namespace Prilarix.HuiChuan.Bll
                 sqlColumns.AddRange(BaseColumns2);
                 sqlColumns.AddRange(EditorColumns);
                 Command command = IdeaList.Select(sqlColumns.ToArray());
-                command.InnerJoin(SEMSeniorPanoramaEditor, new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId));
+                command.InnerJoin(SEMSeniorPanoramaEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorPanoramaEditor.IdeaId));
                 command.WhereBuilder = IdeaList.PlanId == sourcePlanId;
                 DataReader dataReader = command.ExecuteDataReader(_SourceIndex);
                 List<Parameters> listEditor = new List<Parameters>();
@@ -374,21 +374,21 @@ namespace Prilarix.HuiChuan.Bll
                     // A row with EditorTag 1 exists only locally in the source, so it is removed
                     // outright; any other row exists remotely and gets a Delete tag so the removal
                     // is uploaded.
-                    if ((int)item[((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).EditorTag] == 1)
+                    if ((int)item[SEMSeniorPanoramaEditor.EditorTag] == 1)
                     {
-                        listDeleteAddId.Add((long)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId]);
+                        listDeleteAddId.Add((long)item[SEMSeniorPanoramaEditor.IdeaId]);
                     }
                     else
                     {
-                        listUpdateIdeaId.Add((long)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId]);
-                        listDeleteTag.Add(BTag.GetParameter((long)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId], sourceGroupId, sourcePlanId, ETagType.Delete, ELocalMateriayType.SEMSeniorPanorama, (string)item[((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).LocalStatus],
-                           (string)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).RepeatTag]));
+                        listUpdateIdeaId.Add((long)item[SEMSeniorPanoramaEditor.IdeaId]);
+                        listDeleteTag.Add(BTag.GetParameter((long)item[SEMSeniorPanoramaEditor.IdeaId], sourceGroupId, sourcePlanId, ETagType.Delete, ELocalMateriayType.SEMSeniorPanorama, (string)item[SEMSeniorPanoramaEditor.LocalStatus],
+                           (string)item[SEMSeniorPanoramaEditor.RepeatTag]));
                     }
 
                     listEditor.Add(CommandHost.PanoramaEditorQueries.BuildEditorParameters(item, num, r, @params));
                     listIdeaList.Add(BSEMIdeaList.GetParameter(num, targetGroupId, targetPlanId, title, desctext, 10134));
                     listIdeaListTag.Add(BTag.GetParameter(num, targetGroupId, targetPlanId, ETagType.Add, ELocalMateriayType.SEMSeniorPanorama, r,
-                       (string)item[((SEMSeniorTable)SEMSeniorPanoramaEditor).RepeatTag]));
+                       (string)item[SEMSeniorPanoramaEditor.RepeatTag]));
                 }
                 // Target inserts run before any source delete, so a failure here leaves the source
                 // intact. The three inserts run even when the source plan has no rows.
@@ -422,7 +422,7 @@ namespace Prilarix.HuiChuan.Bll
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsEditorTagNone(DBIndex index, DataReaderItem item)
         {
-            return (int)item[((SEMSeniorEditorTable)SEMSeniorPanoramaEditor).EditorTag] == 0;
+            return (int)item[SEMSeniorPanoramaEditor.EditorTag] == 0;
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
                 sqlColumns.AddRange(BaseColumns2);
                 sqlColumns.AddRange(EditorColumns);
                 Command command = IdeaList.Select(sqlColumns.ToArray());
-                command.InnerJoin(SEMSeniorPanoramaEditor, new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorPanoramaEditor).IdeaId));
+                command.InnerJoin(SEMSeniorPanoramaEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorPanoramaEditor.IdeaId));
                 command.WhereBuilder = IdeaList.PlanId == sourcePlanId;
 
                 DataReader dataReader = command.ExecuteDataReader(_SourceIndex);
@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // The parameter text is built from DefaultValueConfig.DefaultXLPara with
                         // the target account id.
-                        string text = string.Format(DefaultValueConfig.DefaultXLPara, (object)targetAcc);
+                        string text = string.Format(DefaultValueConfig.DefaultXLPara, targetAcc);
                         targeturl = BTag.GetAddXlParamNewUrl(targeturl, text);
                     }
                     else if (parameterOperat == ParameterOperat.No)

@@ -29,13 +29,13 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BoothColumns);
                 columns.AddRange(CommonColumns);
-                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == list.ToArray()));
+                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == list.ToArray()));
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
                     ParameterArray editor = new ParameterArray();
-                    string localStatus = (string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus];
+                    string localStatus = (string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus];
                     if (ApplyWordInsertEdit(AccountId, localStatus, item, wordInsertEditModel, ref editor))
                     {
                         _ParentIds.Add((long)item[DataTables.IdeaList.PlanId]);
@@ -47,14 +47,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType tag = (ETagType)(int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
-                            if ((int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                            ETagType tag = (ETagType)(int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
+                            if ((int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag] == 0)
                             {
-                                editor.Add(((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                                editor.Add(DataTables.SEMSeniorPopularBoothEditor.EditorTag, (int?)(int)ETagType.Update, false);
                                 tag = ETagType.Update;
                             }
                             string oldTitle = (string)item[DataTables.SEMSeniorPopularBoothEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commands, (long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId], item, editor, tag, status,
+                            BCommandHelper.IdeaWordEdit(commands, (long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId], item, editor, tag, status,
                                 new Func<long, ParameterArray, Command>(IdeaBoothQueries.CreateUpdateById),
                                 new Func<long, DataReaderItem, ETagType, string, Command>(IdeaBoothQueries.CreateTagInsert),
                                 oldTitle);
@@ -85,24 +85,24 @@ namespace Prilarix.HuiChuan.Bll
             internal void ApplyIdeaUrlEdits(List<long> list)
             {
                 if (aProgress != null && aProgress.IsCancel) { return; }
-                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, _Columns.ToArray(), (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == list.ToArray()));
+                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, _Columns.ToArray(), (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == list.ToArray()));
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
                     ParameterArray editor = new ParameterArray();
-                    string localStatus = (string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus];
+                    string localStatus = (string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus];
                     if (ApplyUrlEdit(AccountId, localStatus, item, aModel, ref editor))
                     {
                         _ParentIds.Add((long)item[DataTables.IdeaList.PlanId]);
                         string status = FindParameterValue(localStatus, editor);
-                        ETagType tag = (ETagType)(int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
-                        if ((int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                        ETagType tag = (ETagType)(int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
+                        if ((int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag] == 0)
                         {
-                            editor.Add(((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                            editor.Add(DataTables.SEMSeniorPopularBoothEditor.EditorTag, (int?)(int)ETagType.Update, false);
                             tag = ETagType.Update;
                         }
-                        BCommandHelper.IdeaUrlEdit(commands, (long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId], item, editor, tag, status,
+                        BCommandHelper.IdeaUrlEdit(commands, (long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId], item, editor, tag, status,
                             new Func<long, ParameterArray, Command>(IdeaBoothQueries.CreateUpdateById),
                             new Func<long, DataReaderItem, ETagType, string, Command>(IdeaBoothQueries.CreateTagInsert));
                         if (commands.Count > AppConfig.LargeTaskCount)
@@ -129,28 +129,28 @@ namespace Prilarix.HuiChuan.Bll
             internal void DeleteIdeas(List<long> ids)
             {
                 if (aProgress != null && aProgress.IsCancel) { return; }
-                Command command = DataTables.SEMSeniorPopularBoothEditor.Select(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId, ((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag);
+                Command command = DataTables.SEMSeniorPopularBoothEditor.Select(DataTables.SEMSeniorPopularBoothEditor.IdeaId, DataTables.SEMSeniorPopularBoothEditor.EditorTag);
                 if (ids != null && ids.Count > 0)
                 {
-                    command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == ids.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == ids.ToArray());
                 }
                 List<long> deleteIds = new List<long>();
                 List<long> updateIds = new List<long>();
                 foreach (DataReaderItem item in command.ExecuteDataReader(_Index).Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
-                    int tag = (int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
+                    int tag = (int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
                     if (tag == 0)
                     {
                         BCommandHelper.ReportProgress(aProgress, 1, DefaultTitle);
                     }
                     else if (tag == (int)ETagType.Add)
                     {
-                        deleteIds.Add((long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId]);
+                        deleteIds.Add((long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId]);
                     }
                     else
                     {
-                        updateIds.Add((long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId]);
+                        updateIds.Add((long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId]);
                     }
                 }
                 if (deleteIds.Count > 0)
@@ -167,13 +167,13 @@ namespace Prilarix.HuiChuan.Bll
                 if (updateIds.Count > 0)
                 {
                     Command joinCommand = DataTables.IdeaList.Select(IdeaListColumns.ToArray());
-                    joinCommand.LeftJoin(DataTables.SEMSeniorPopularBooth, new ColumnPair(DataTables.IdeaList.IdeaId, ((SEMSeniorTable)DataTables.SEMSeniorPopularBooth).IdeaId));
-                    joinCommand.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBooth).IdeaId == updateIds.ToArray());
+                    joinCommand.LeftJoin(DataTables.SEMSeniorPopularBooth, new ColumnPair(DataTables.IdeaList.IdeaId, DataTables.SEMSeniorPopularBooth.IdeaId));
+                    joinCommand.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBooth.IdeaId == updateIds.ToArray());
                     List<Command> commands = new List<Command>();
                     foreach (DataReaderItem item in joinCommand.ExecuteDataReader(_Index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel) { return; }
-                        commands.Add(IdeaBoothQueries.CreateUpdateFromReader(item, (long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBooth).IdeaId]));
+                        commands.Add(IdeaBoothQueries.CreateUpdateFromReader(item, (long)item[DataTables.SEMSeniorPopularBooth.IdeaId]));
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
                             BCommandHelper.ExCommand(_Index, commands, aProgress, DefaultTitle, null);
@@ -209,7 +209,7 @@ namespace Prilarix.HuiChuan.Bll
             internal void CopyIdeasToTarget(List<long> ids)
             {
                 Command command = IdeaBoothQueries.SelectBoothsJoinIdeas(BoothColumns);
-                command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == ids.ToArray());
+                command.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == ids.ToArray());
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem row in command.ExecuteDataReader(_SourceIndex).Read())
                 {
@@ -244,14 +244,14 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void SyncTags(List<long> ids)
             {
-                SelectContext._SelectCommand.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == ids.ToArray());
+                SelectContext._SelectCommand.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == ids.ToArray());
                 List<Command> commands = new List<Command>();
                 List<long> deleteAddId = new List<long>(), updateId = new List<long>();
                 List<Parameters> updateTags = new List<Parameters>();
                 foreach (DataReaderItem row in SelectContext._SelectCommand.ExecuteDataReader(_SourceIndex).Read())
                 {
                     if (SelectContext._Progress != null && SelectContext._Progress.IsCancel) { return; }
-                    if ((int)row[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == (int)ETagType.Add)
+                    if ((int)row[DataTables.SEMSeniorPopularBoothEditor.EditorTag] == (int)ETagType.Add)
                     {
                         deleteAddId.Add((long)row[DataTables.IdeaList.IdeaId]);
                     }

@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal bool MatchesLocalStatus(Parameter parameter)
             {
-                return parameter.Column.Name.Equals(((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus.Name);
+                return parameter.Column.Name.Equals(DataTables.SEMSeniorPopularBoothEditor.LocalStatus.Name);
             }
         }
 
@@ -67,7 +67,7 @@ namespace Prilarix.HuiChuan.Bll
                     Command command = IdeaBoothQueries.SelectBoothsJoinIdeas(_NeedColumn);
                     // Only records whose IdeaId is in this batch are read; each batch is processed
                     // on its own.
-                    command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == ids.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == ids.ToArray());
                     List<long> addedIds = new List<long>();
                     List<long> editedIds = new List<long>();
                     List<Parameters> tags = new List<Parameters>();
@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Bll
                         BCommandHelper.ReportProgress(aProgress, 1, DefaultTitle);
                         // A missing or unparsable EditorTag reads as 0, so the record goes down
                         // the "marked deleted" path below.
-                        ETagType tag = (ETagType)MyConvert.ToInt((string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag], 0);
+                        ETagType tag = (ETagType)MyConvert.ToInt((string)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag], 0);
                         // A record already tagged Delete needs no database change; it is only
                         // counted, so the total still covers every selected record.
                         if (tag == ETagType.Delete)
@@ -86,11 +86,11 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else if (tag == ETagType.Add)
                         {
-                            addedIds.Add((long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId]);
+                            addedIds.Add((long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId]);
                         }
                         else
                         {
-                            editedIds.Add((long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId]);
+                            editedIds.Add((long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId]);
                             tags.Add((Parameters)IdeaBoothQueries.BuildTagFilters(item, ETagType.Delete));
                         }
                     }
@@ -155,7 +155,7 @@ namespace Prilarix.HuiChuan.Bll
                 // With null or empty ids no filter is set, so every record in the table is copied.
                 if (ids != null && ids.Count > 0)
                 {
-                    command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == ids.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == ids.ToArray());
                 }
                 DataReader dataReader = command.ExecuteDataReader(_Index);
                 List<Command> commands = new List<Command>();
@@ -221,12 +221,12 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // LocalStatus is stored as JSON; it is rebuilt so the validation result
                         // for this column is recorded on the record.
-                        List<LocalStatusModel> statusList = MyJson.Deserialize<List<LocalStatusModel>>((string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus]);
+                        List<LocalStatusModel> statusList = MyJson.Deserialize<List<LocalStatusModel>>((string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus]);
                         string localStatus = UpdateValidStatus(_Valid, statusList, aColumn.Name);
-                        Command command = ((Table)DataTables.SEMSeniorPopularBoothEditor).Update();
-                        command.Parameters = new Parameters[] { BuildTagParameters(aColumn, aValue, (int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag], localStatus, null) };
-                        command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == (string)item[DataTables.IdeaList.IdeaId]);
-                        int tag = (int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
+                        Command command = DataTables.SEMSeniorPopularBoothEditor.Update();
+                        command.Parameters = new Parameters[] { BuildTagParameters(aColumn, aValue, (int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag], localStatus, null) };
+                        command.WhereBuilder = (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == (string)item[DataTables.IdeaList.IdeaId]);
+                        int tag = (int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
                         // An untagged record (0) becomes Update so it is sent as an edit; Add and
                         // Delete tags are kept as they are.
                         if (tag == 0)
@@ -274,13 +274,13 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BoothColumns);
                 columns.AddRange(CommonColumns);
-                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == list.ToArray()));
+                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == list.ToArray()));
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
                     ParameterArray editor = new ParameterArray();
-                    string localStatus = (string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus];
+                    string localStatus = (string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus];
                     // Records the edit leaves unchanged are skipped and add nothing to _ParentIds.
                     if (ApplyWordCommonEdit(AccountId, localStatus, item, wordCommonEditModel, ref editor))
                     {
@@ -299,18 +299,18 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType tag = (ETagType)(int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
+                            ETagType tag = (ETagType)(int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
                             // Writing Update into the editor as well as the local tag keeps the
                             // stored row and its tag record in agreement.
-                            if ((int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                            if ((int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag] == 0)
                             {
-                                editor.Add(((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                                editor.Add(DataTables.SEMSeniorPopularBoothEditor.EditorTag, (int?)(int)ETagType.Update, false);
                                 tag = ETagType.Update;
                             }
                             // The pre-edit title is passed so the tag record can keep the old
                             // value.
                             string oldTitle = (string)item[DataTables.SEMSeniorPopularBoothEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commands, (long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId], item, editor, tag, status,
+                            BCommandHelper.IdeaWordEdit(commands, (long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId], item, editor, tag, status,
                                 new Func<long, ParameterArray, Command>(IdeaBoothQueries.CreateUpdateById),
                                 new Func<long, DataReaderItem, ETagType, string, Command>(IdeaBoothQueries.CreateTagInsert),
                                 oldTitle);
@@ -344,13 +344,13 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BoothColumns);
                 columns.AddRange(CommonColumns);
-                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == list.ToArray()));
+                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == list.ToArray()));
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
                     ParameterArray editor = new ParameterArray();
-                    string localStatus = (string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus];
+                    string localStatus = (string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus];
                     // Only records changed by the delete continue.
                     if (ApplyWordDeleteEdit(localStatus, item, wordDeleteEditModel, ref editor))
                     {
@@ -367,15 +367,15 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType tag = (ETagType)(int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
+                            ETagType tag = (ETagType)(int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
                             // Untagged records become Update so the change is sent as an edit.
-                            if ((int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                            if ((int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag] == 0)
                             {
-                                editor.Add(((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                                editor.Add(DataTables.SEMSeniorPopularBoothEditor.EditorTag, (int?)(int)ETagType.Update, false);
                                 tag = ETagType.Update;
                             }
                             string oldTitle = (string)item[DataTables.SEMSeniorPopularBoothEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commands, (long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId], item, editor, tag, status,
+                            BCommandHelper.IdeaWordEdit(commands, (long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId], item, editor, tag, status,
                                 new Func<long, ParameterArray, Command>(IdeaBoothQueries.CreateUpdateById),
                                 new Func<long, DataReaderItem, ETagType, string, Command>(IdeaBoothQueries.CreateTagInsert),
                                 oldTitle);
@@ -412,13 +412,13 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BoothColumns);
                 columns.AddRange(CommonColumns);
-                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == list.ToArray()));
+                DataReader dataReader = IdeaBoothQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(DataTables.SEMSeniorPopularBoothEditor.IdeaId == list.ToArray()));
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
                     ParameterArray editor = new ParameterArray();
-                    string localStatus = (string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus];
+                    string localStatus = (string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus];
                     // Only records where a replacement happened continue.
                     if (ApplyWordReplaceEdit(AccountId, localStatus, item, wordReplaceEditModel, _Regex, ref editor))
                     {
@@ -426,7 +426,7 @@ namespace Prilarix.HuiChuan.Bll
                         _ParentIds.Add(planId);
                         string title = GetColumnParameterValue((string)item[DataTables.SEMSeniorPopularBoothEditor.Title], editor, DataTables.IdeaList.Title);
                         string description = "";
-                        string status = FindParameterValue((string)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).LocalStatus], editor);
+                        string status = FindParameterValue((string)item[DataTables.SEMSeniorPopularBoothEditor.LocalStatus], editor);
                         // With backup, edits go to new inserted records instead of updating the
                         // originals.
                         if (wordReplaceEditModel.NeedBackup)
@@ -435,15 +435,15 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType tag = (ETagType)(int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag];
+                            ETagType tag = (ETagType)(int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag];
                             // Untagged records become Update so the change is sent as an edit.
-                            if ((int)item[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                            if ((int)item[DataTables.SEMSeniorPopularBoothEditor.EditorTag] == 0)
                             {
-                                editor.Add(((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag, (int?)(int)ETagType.Update, false);
+                                editor.Add(DataTables.SEMSeniorPopularBoothEditor.EditorTag, (int?)(int)ETagType.Update, false);
                                 tag = ETagType.Update;
                             }
                             string oldTitle = (string)item[DataTables.SEMSeniorPopularBoothEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commands, (long)item[((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId], item, editor, tag, status,
+                            BCommandHelper.IdeaWordEdit(commands, (long)item[DataTables.SEMSeniorPopularBoothEditor.IdeaId], item, editor, tag, status,
                                 new Func<long, ParameterArray, Command>(IdeaBoothQueries.CreateUpdateById),
                                 new Func<long, DataReaderItem, ETagType, string, Command>(IdeaBoothQueries.CreateTagInsert),
                                 oldTitle);

@@ -170,7 +170,7 @@ namespace Prilarix.HuiChuan.Bll
         static bool AddBool(DBIndex fs, DataReaderItem item)
         {
             // True only for EditorTag 0. The fs argument is not read.
-            if ((int)item[((SEMSeniorEditorTable)SEMSeniorServerBookEditor).EditorTag] == 0)
+            if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 0)
             {
                 return true;
             }
@@ -224,7 +224,7 @@ namespace Prilarix.HuiChuan.Bll
         /// <returns></returns>
         static Command SelectIdeasByColumn(Column newValueColumn, List<long> ideaIds)
         {
-            Command c = IdeaList.Select(newValueColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, ((SEMSeniorEditorTable)SEMSeniorServerBookEditor).LocalStatus, ((SEMSeniorEditorTable)SEMSeniorServerBookEditor).EditorTag);
+            Command c = IdeaList.Select(newValueColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, SEMSeniorServerBookEditor.LocalStatus, SEMSeniorServerBookEditor.EditorTag);
             c.InnerJoin(SEMSeniorServerBookEditor,
                 new ColumnPair(IdeaList.IdeaId, SEMSeniorServerBookEditor.IdeaId));
 
@@ -252,14 +252,14 @@ namespace Prilarix.HuiChuan.Bll
             // A row still at EditorTag 0 moves to 2 on edit. Any other tag is left unchanged.
             if (editorTag == 0)
             {
-                ps.Add(((SEMSeniorEditorTable)SEMSeniorServerBookEditor).EditorTag, (int?)2, false);
+                ps.Add(SEMSeniorServerBookEditor.EditorTag, (int?)2, false);
             }
             if (imageLibRelations != null)
             {
-                ps.Add(((SEMSeniorTable)SEMSeniorServerBookEditor).ImageLibRelations, imageLibRelations, false);
+                ps.Add(SEMSeniorServerBookEditor.ImageLibRelations, imageLibRelations, false);
             }
             // LocalStatus is always written, so passing null clears any stored status.
-            ps.Add(((SEMSeniorEditorTable)SEMSeniorServerBookEditor).LocalStatus, localStatus, false);
+            ps.Add(SEMSeniorServerBookEditor.LocalStatus, localStatus, false);
             return ps;
         }
         /// <summary>
@@ -270,10 +270,10 @@ namespace Prilarix.HuiChuan.Bll
         static Command SelectEditorRows(List<long> ideaIds)
         {
             List<SqlColumn> columns = new List<SqlColumn>();
-            columns.Add(((SEMSeniorTable)SEMSeniorServerBookEditor).IdeaId);
-            columns.Add(((SEMSeniorEditorTable)SEMSeniorServerBookEditor).EditorTag);
-            columns.Add(((SEMSeniorEditorTable)SEMSeniorServerBookEditor).LocalStatus);
-            columns.Add(((SEMSeniorTable)SEMSeniorServerBookEditor).RepeatTag);
+            columns.Add(SEMSeniorServerBookEditor.IdeaId);
+            columns.Add(SEMSeniorServerBookEditor.EditorTag);
+            columns.Add(SEMSeniorServerBookEditor.LocalStatus);
+            columns.Add(SEMSeniorServerBookEditor.RepeatTag);
             columns.Add(SEMSeniorServerBookEditor.Targeturl);
             columns.Add(IdeaList.Title);
             columns.Add(IdeaList.GroupId);
@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
             // As above, a null or empty id list leaves the select unfiltered.
             if (ideaIds != null && ideaIds.Count > 0)
             {
-                c.WhereBuilder = ((SEMSeniorTable)SEMSeniorServerBookEditor).IdeaId == ideaIds.ToArray();
+                c.WhereBuilder = SEMSeniorServerBookEditor.IdeaId == ideaIds.ToArray();
             }
             return c;
         }

@@ -256,8 +256,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
                 List<SqlColumn> columns = [];
-                columns.AddRange((IEnumerable<SqlColumn>)ideaColumns);
-                columns.AddRange((IEnumerable<SqlColumn>)EditorColumns);
+                columns.AddRange(ideaColumns);
+                columns.AddRange(EditorColumns);
                 var reader = SemIdeaQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(SEMSeniorSupremeEditor.IdeaId == list.ToArray()));
                 List<Command> commands = [];
                 foreach (var item in reader.Read())
@@ -325,8 +325,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
                 List<SqlColumn> columns = [];
-                columns.AddRange((IEnumerable<SqlColumn>)ideaColumns);
-                columns.AddRange((IEnumerable<SqlColumn>)EditorColumns);
+                columns.AddRange(ideaColumns);
+                columns.AddRange(EditorColumns);
                 var reader = SemIdeaQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(SEMSeniorSupremeEditor.IdeaId == list.ToArray()));
                 List<Command> commands = [];
                 foreach (var item in reader.Read())
@@ -384,8 +384,8 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel)
                     return;
                 List<SqlColumn> columns = [];
-                columns.AddRange((IEnumerable<SqlColumn>)ideaColumns);
-                columns.AddRange((IEnumerable<SqlColumn>)EditorColumns);
+                columns.AddRange(ideaColumns);
+                columns.AddRange(EditorColumns);
                 var reader = SemIdeaQueries.SelectReader(_Index, columns.ToArray(), (WhereBuilder)(SEMSeniorSupremeEditor.IdeaId == list.ToArray()));
                 List<Command> commands = [];
                 foreach (var item in reader.Read())

@@ -35,9 +35,9 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> select = new List<SqlColumn>();
                 select.AddRange(ideaColumns);
                 select.AddRange(EditorColumns);
-                Command noContent = (IdeaList as Table).Select(select.ToArray());
+                Command noContent = IdeaList.Select(select.ToArray());
                 // The inner join means that creatives without an editor row are not pasted.
-                noContent.InnerJoin(SEMSeniorSupremeEditor, new ColumnPair(IdeaList.IdeaId, (SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId));
+                noContent.InnerJoin(SEMSeniorSupremeEditor, new ColumnPair(IdeaList.IdeaId, SEMSeniorSupremeEditor.IdeaId));
                 noContent.WhereBuilder = new Where(IdeaList.PlanId) == aOperatorId;
                 var readerdata = noContent.ExecuteDataReader(_SourceIndex);
                 List<Command> execSql = new List<Command>();

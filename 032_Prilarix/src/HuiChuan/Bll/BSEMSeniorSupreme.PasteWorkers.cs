@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Bll
 
 
                 //搜索数据，变量b是符合条件(WhereBuilder)的数据
-                DataReader b = SemIdeaQueries.SelectReader(_Index, Columns.ToArray(), ((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId == list.ToArray());
+                DataReader b = SemIdeaQueries.SelectReader(_Index, Columns.ToArray(), HuiChuan.SEMSeniorSupremeEditor.IdeaId == list.ToArray());
 
                 //对于符合查询结果的每条记录，生成变化Command实例
                 List<Command> commands = new List<Command>();
@@ -60,7 +60,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     ParameterArray pa = new ParameterArray();
 
-                    string statusString = (string)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).LocalStatus];
+                    string statusString = (string)i[HuiChuan.SEMSeniorSupremeEditor.LocalStatus];
                     // A false result means the insertion does not apply to this record, so it is
                     // left untouched.
                     if (!BSEMSeniorSupreme.ApplyWordInsert(AccountId, statusString, i, wordInsertEditModel, ref pa))
@@ -94,10 +94,10 @@ namespace Prilarix.HuiChuan.Bll
                         // EditorTag 0 means the record has no pending change. It is raised to 2 so
                         // this edit is tracked as a pending update. Tag 1 (an unsent addition) and
                         // tag 2 keep their value, so an unsent addition stays an addition.
-                        ETagType tagType = (ETagType)(int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag];
-                        if ((int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag] == 0)
+                        ETagType tagType = (ETagType)(int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag];
+                        if ((int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag] == 0)
                         {
-                            pa.Add(((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag, (int?)2, false);
+                            pa.Add(HuiChuan.SEMSeniorSupremeEditor.EditorTag, (int?)2, false);
                             tagType = ETagType.Update;
                         }
 
@@ -105,7 +105,7 @@ namespace Prilarix.HuiChuan.Bll
                         // The title as read before the edit is passed along with the new values.
                         string bk = (string)i[HuiChuan.SEMSeniorSupremeEditor.Title];
                         BCommandHelper.IdeaWordEdit(commands,
-                                (long)i[((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId],
+                                (long)i[HuiChuan.SEMSeniorSupremeEditor.IdeaId],
                                 i, pa,
                                 tagType,
                                 newStatus, SemIdeaQueries.BuildEditorUpdate, SemIdeaQueries.BuildTagInsertFromReader, bk
@@ -153,7 +153,7 @@ namespace Prilarix.HuiChuan.Bll
 
 
                 //搜索数据，取出指定Columns的数据，通过筛选条件list，使得取出的数据有指定的IdeaId
-                DataReader b = SemIdeaQueries.SelectReader(_Index, _Columns.ToArray(), ((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId == list.ToArray());
+                DataReader b = SemIdeaQueries.SelectReader(_Index, _Columns.ToArray(), HuiChuan.SEMSeniorSupremeEditor.IdeaId == list.ToArray());
                 List<Command> commands = new List<Command>();
 
                 foreach (DataReaderItem i in b.Read())
@@ -165,7 +165,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     ParameterArray pa = new ParameterArray();
-                    string statusString = (string)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).LocalStatus];
+                    string statusString = (string)i[HuiChuan.SEMSeniorSupremeEditor.LocalStatus];
 
                     // Records the URL change does not apply to are skipped, and their plan is not
                     // recorded.
@@ -187,18 +187,18 @@ namespace Prilarix.HuiChuan.Bll
                     toString = BSEMSeniorSupreme.PurgeLocalStatus(statusString, pa);
 
 
-                    ETagType tagType = (ETagType)(int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag];
+                    ETagType tagType = (ETagType)(int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag];
                     // As with word inserts, an unchanged record (tag 0) becomes a pending update
                     // (tag 2). Tags 1 and 2 are kept.
-                    if ((int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag] == 0)
+                    if ((int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag] == 0)
                     {
-                        pa.Add(((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag, (int?)2, false);
+                        pa.Add(HuiChuan.SEMSeniorSupremeEditor.EditorTag, (int?)2, false);
                         tagType = ETagType.Update;
                     }
 
 
                     BCommandHelper.IdeaUrlEdit(commands
-                        , (long)i[((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId]
+                        , (long)i[HuiChuan.SEMSeniorSupremeEditor.IdeaId]
                         , i
                         , pa
                         , tagType
@@ -283,13 +283,13 @@ namespace Prilarix.HuiChuan.Bll
 
                 //准备全部编辑标签数据
                 Command query = HuiChuan.SEMSeniorSupremeEditor.Select(
-                    ((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId
-                    , ((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag
+                    HuiChuan.SEMSeniorSupremeEditor.IdeaId
+                    , HuiChuan.SEMSeniorSupremeEditor.EditorTag
                 );
                 // With null or empty ids no filter is set, so every editor row is read.
                 if (ids != null && ids.Count > 0)
                 {
-                    query.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId == ids.ToArray();
+                    query.WhereBuilder = HuiChuan.SEMSeniorSupremeEditor.IdeaId == ids.ToArray();
                 }
                 DataReader r = query.ExecuteDataReader(_Index);
 
@@ -300,7 +300,7 @@ namespace Prilarix.HuiChuan.Bll
                 // Its filter is set just before execution.
                 howCan.LeftJoin(
                     HuiChuan.SEMSeniorSupreme,
-                    new ColumnPair(HuiChuan.IdeaList.IdeaId, ((SEMSeniorTable)HuiChuan.SEMSeniorSupreme).IdeaId)
+                    new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorSupreme.IdeaId)
                 );
 
 
@@ -315,18 +315,18 @@ namespace Prilarix.HuiChuan.Bll
 
                     // Each unchanged row counts as one step of progress, so the progress total
                     // still covers every id.
-                    if ((int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag] == 0)
+                    if ((int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag] == 0)
                     {
                         //Tag=0为数据未更改状态，跳过不处理
                         BCommandHelper.ReportProgress(aProgress, 1, BSEMSeniorSupreme.SourceTextThree);
                     }
-                    else if ((int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag] == 1)
+                    else if ((int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag] == 1)
                     {
-                        deleteIdCounts.Add((long)i[((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId]);
+                        deleteIdCounts.Add((long)i[HuiChuan.SEMSeniorSupremeEditor.IdeaId]);
                     }
                     else
                     {
-                        deleteActionCounts.Add((long)i[((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId]);
+                        deleteActionCounts.Add((long)i[HuiChuan.SEMSeniorSupremeEditor.IdeaId]);
                     }
                 }
 
@@ -353,7 +353,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 if (deleteActionCounts.Count > 0)
                 {
-                    howCan.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorSupreme).IdeaId == deleteActionCounts.ToArray();
+                    howCan.WhereBuilder = HuiChuan.SEMSeniorSupreme.IdeaId == deleteActionCounts.ToArray();
                     DataReader ch = howCan.ExecuteDataReader(_Index);
 
                     List<Command> commands = new List<Command>();
@@ -366,7 +366,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
 
                         // Builds the command that marks an already-sent creative as deleted.
-                        Command up = SemIdeaQueries.BuildUpdateCommand(i, (long)i[((SEMSeniorTable)HuiChuan.SEMSeniorSupreme).IdeaId]);
+                        Command up = SemIdeaQueries.BuildUpdateCommand(i, (long)i[HuiChuan.SEMSeniorSupreme.IdeaId]);
 
                         commands.Add(up);
                         if (commands.Count > AppConfig.LargeTaskCount)
@@ -410,7 +410,7 @@ namespace Prilarix.HuiChuan.Bll
             internal void SyncIdeas(List<long> ids)
             {
                 Command query = HuiChuan.SEMSeniorSupremeEditor.Select(BSEMSeniorSupreme.ideaColumns.ToArray());
-                query.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId == ids.ToArray();
+                query.WhereBuilder = HuiChuan.SEMSeniorSupremeEditor.IdeaId == ids.ToArray();
                 DataReader r = query.ExecuteDataReader(_SourceIndex);
 
                 List<Command> commands = new List<Command>();
@@ -457,7 +457,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // The shared select command's filter is overwritten for every batch. Batches must
                 // therefore not run this command at the same time.
-                SelectContext._SelectCommand.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorSupremeEditor).IdeaId == ids.ToArray();
+                SelectContext._SelectCommand.WhereBuilder = HuiChuan.SEMSeniorSupremeEditor.IdeaId == ids.ToArray();
                 DataReader c = SelectContext._SelectCommand.ExecuteDataReader(_SourceIndex);
 
                 List<Command> commands = new List<Command>();
@@ -471,7 +471,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     // An addition that was never sent is only listed for removal. It does not need
                     // a delete tag.
-                    if ((int)i[((SEMSeniorEditorTable)HuiChuan.SEMSeniorSupremeEditor).EditorTag] == 1)
+                    if ((int)i[HuiChuan.SEMSeniorSupremeEditor.EditorTag] == 1)
                     {
                         //已做了新增操作，但系统还没有处理
                         //加入容器：不需要单独处理数据库
@@ -483,7 +483,7 @@ namespace Prilarix.HuiChuan.Bll
                         //Tag=2为已更改状态，做删除Tag标记
                         //加入容器：在数据库中做Tag标记
                         _UpdateId.Add((long)i[HuiChuan.IdeaList.IdeaId]);
-                        _UpdateTags.Add((Parameters)SemIdeaQueries.BuildTagParameters(i, ETagType.Delete));
+                        _UpdateTags.Add(SemIdeaQueries.BuildTagParameters(i, ETagType.Delete));
                     }
 
 

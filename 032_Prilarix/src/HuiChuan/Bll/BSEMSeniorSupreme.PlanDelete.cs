@@ -32,7 +32,7 @@ namespace Prilarix.HuiChuan.Bll
             int removeCount = 0;
             if (aProgress != null && aProgress.IsCancel) return;
             DBIndex source = DBKeyHelper.GetDBIndex(aPlanId);
-            Command ideaCmd = (IdeaList as Table).Select(new SqlColumn[] { IdeaList.IdeaId });
+            Command ideaCmd = IdeaList.Select(new SqlColumn[] { IdeaList.IdeaId });
             ideaCmd.WhereBuilder = new Where(IdeaList.PlanId) == aPlanid;
             DataReader dr0 = ideaCmd.ExecuteDataReader(source);
             List<long> ideaids = new List<long>();
@@ -47,11 +47,11 @@ namespace Prilarix.HuiChuan.Bll
             }
             List<long> editorAdd = new List<long>();
             List<long> editorModify = new List<long>();
-            Command noContent = (SEMSeniorSupremeEditor as Table).Select(new SqlColumn[] { (SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId, (SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag });
-            noContent.WhereBuilder = new Where((SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId) == ideaids.ToArray();
+            Command noContent = SEMSeniorSupremeEditor.Select(new SqlColumn[] { SEMSeniorSupremeEditor.IdeaId, SEMSeniorSupremeEditor.EditorTag });
+            noContent.WhereBuilder = new Where(SEMSeniorSupremeEditor.IdeaId) == ideaids.ToArray();
             DataReader dr = noContent.ExecuteDataReader(source);
-            Command sel = (IdeaList as Table).Select(ExtraColumns.ToArray());
-            sel.LeftJoin(SEMSeniorSupreme, new ColumnPair(IdeaList.IdeaId, (SEMSeniorSupreme as SEMSeniorTable).IdeaId));
+            Command sel = IdeaList.Select(ExtraColumns.ToArray());
+            sel.LeftJoin(SEMSeniorSupreme, new ColumnPair(IdeaList.IdeaId, SEMSeniorSupreme.IdeaId));
             foreach (DataReaderItem dritem in dr.Read())
             {
                 if (null != aProgress && aProgress.IsCancel)
@@ -61,17 +61,17 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Creatives whose editor tag is Normal have no local edits, so they are left
                 // unchanged.
-                if ((int)dritem[(SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag] == (int)EditorTag.Normal)
+                if ((int)dritem[SEMSeniorSupremeEditor.EditorTag] == (int)EditorTag.Normal)
                 {
                     continue;
                 }
-                if ((int)dritem[(SEMSeniorSupremeEditor as SEMSeniorEditorTable).EditorTag] == (int)EditorTag.Added)
+                if ((int)dritem[SEMSeniorSupremeEditor.EditorTag] == (int)EditorTag.Added)
                 {
-                    editorAdd.Add((long)dritem[(SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId]);
+                    editorAdd.Add((long)dritem[SEMSeniorSupremeEditor.IdeaId]);
                 }
                 else
                 {
-                    editorModify.Add((long)dritem[(SEMSeniorSupremeEditor as SEMSeniorTable).IdeaId]);
+                    editorModify.Add((long)dritem[SEMSeniorSupremeEditor.IdeaId]);
                 }
             }
             //删除新增附加账号
@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Bll
             //删除修改附加账号
             if (editorModify.Count > 0)
             {
-                sel.WhereBuilder = new Where((SEMSeniorSupreme as SEMSeniorTable).IdeaId) == editorModify.ToArray();
+                sel.WhereBuilder = new Where(SEMSeniorSupreme.IdeaId) == editorModify.ToArray();
                 DataReader selDr = sel.ExecuteDataReader(source);
                 List<Command> upDelSql = new List<Command>();
                 foreach (DataReaderItem drItem in selDr.Read())
@@ -99,7 +99,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    Command delUp = SemIdeaQueries.BuildUpdateCommand(drItem, (long)drItem[(SEMSeniorSupreme as SEMSeniorTable).IdeaId]);
+                    Command delUp = SemIdeaQueries.BuildUpdateCommand(drItem, (long)drItem[SEMSeniorSupreme.IdeaId]);
                     // A creative for which no revert command can be built is skipped and does not
                     // add to removeCount.
                     if (null == delUp)

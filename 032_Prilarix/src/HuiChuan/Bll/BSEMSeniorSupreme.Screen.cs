@@ -238,7 +238,7 @@ namespace Prilarix.HuiChuan.Bll
                         long newAddId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
                         execSql.Add(SemIdeaQueries.BuildInsertCommand(drItem, newAddId, repeattag, colValues));
                         execSql.Add(BSEMIdeaList.InsertCommand(newAddId, item, planid, titleValue, desctextValue, 10150));
-                        execSql.Add(BTag.InsertTagCommand(newAddId, planid, item, ETagType.Add, ELocalMateriayType.SEMSeniorSupreme, repeattag, (string)drItem[(SEMSeniorSupremeEditor as SEMSeniorTable).RepeatTag]));
+                        execSql.Add(BTag.InsertTagCommand(newAddId, planid, item, ETagType.Add, ELocalMateriayType.SEMSeniorSupreme, repeattag, (string)drItem[SEMSeniorSupremeEditor.RepeatTag]));
                         // Once the list grows past AppConfig.LargeTaskCount it is executed and
                         // cleared. This keeps memory bounded and stops those commands from running
                         // a second time at line 81.

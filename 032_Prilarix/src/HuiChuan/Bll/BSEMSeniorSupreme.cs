@@ -61,7 +61,7 @@ public partial class BSEMSeniorSupreme
 		command.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId == aId;
 		// Returns null when the reader yields nothing or no row matches.
 		var rows = command.ExecuteDataReader(index).Read()?.ToList();
-		return rows != null && rows.Count > 0 ? rows[0] : (DataReaderItem?)null;
+		return rows != null && rows.Count > 0 ? rows[0] : null;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

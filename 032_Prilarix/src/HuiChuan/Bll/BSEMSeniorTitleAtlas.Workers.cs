@@ -513,7 +513,7 @@ namespace Prilarix.HuiChuan.Bll
                     string localStatus = UpdateLocalStatus(_Valid, statusList, aColumn.Name);
                     int tag = (int)item[HuiChuan.SEMSeniorTitleAtlasEditor.EditorTag];
                     long ideaId = (long)item[HuiChuan.IdeaList.IdeaId];
-                    Command command = ((Table)HuiChuan.SEMSeniorTitleAtlasEditor).Update();
+                    Command command = HuiChuan.SEMSeniorTitleAtlasEditor.Update();
                     command.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, tag, localStatus) };
                     command.WhereBuilder = HuiChuan.SEMSeniorTitleAtlasEditor.IdeaId == ideaId;
                     if (tag == (int)ETagType.Normal)

@@ -32,7 +32,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal bool MatchesStatusColumn(Parameter aParameter)
             {
-                return aParameter.Column.Name.Equals(((ESEM)HC.SEMSeniorWindowEditor).LocalStatus.Name);
+                return aParameter.Column.Name.Equals(HC.SEMSeniorWindowEditor.LocalStatus.Name);
             }
         }
 
@@ -172,7 +172,7 @@ namespace Prilarix.HuiChuan.Bll
                 // copied.
                 if (ids != null && ids.Count > 0)
                 {
-                    cmdRead.WhereBuilder = ((SEM)HC.SEMSeniorWindowEditor).IdeaId == ids.ToArray();
+                    cmdRead.WhereBuilder = HC.SEMSeniorWindowEditor.IdeaId == ids.ToArray();
                 }
 
                 var reader = cmdRead.ExecuteDataReader(_Index);
@@ -255,9 +255,9 @@ namespace Prilarix.HuiChuan.Bll
                     var _Local = MyJson.Deserialize<List<LocalStatusModel>>((string)item[editor.LocalStatus]);
                     string localStatus = UpdateLocalStatusJson(_Valid, _Local, aColumn.Name);
 
-                    var cmdThis = ((Table)HC.SEMSeniorWindowEditor).Update();
+                    var cmdThis = HC.SEMSeniorWindowEditor.Update();
                     cmdThis.Parameters = new Parameters[] { BuildEditorParameters(aColumn, aValue, (int)item[editor.EditorTag], localStatus, null) };
-                    cmdThis.WhereBuilder = ((SEM)HC.SEMSeniorWindowEditor).IdeaId == (string)item[HC.IdeaList.IdeaId];
+                    cmdThis.WhereBuilder = HC.SEMSeniorWindowEditor.IdeaId == (string)item[HC.IdeaList.IdeaId];
 
                     // A tag of 0 means untouched online data; it becomes Update so the change is
                     // picked up by the sync. Add and Delete tags are kept as they are.

@@ -358,7 +358,7 @@ public partial class BSEMSeniorWindow
     {
         string valueNew = value;
         // The local-status parameter, when present, overrides the incoming value.
-        Parameter parameter = para.ToArray().Find(p => p.Column == ((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)SEMSeniorWindowEditor).LocalStatus)!;
+        Parameter parameter = para.ToArray().Find(p => p.Column == SEMSeniorWindowEditor.LocalStatus)!;
         if (parameter != null)
         {
             valueNew = parameter.Values[0].ToString()!;

@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Bll
                         long _IdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
                         aCommands.Add(SemSeniorWindowCommands.CreateInsertIdeaCommand(aSource, _IdeaId, _MobileSitelink, _AddNewItem));
                         aCommands.Add(BSEMIdeaList.InsertCommand(_IdeaId, _PlanId, _GroupId, _Title, _Description, 10129));
-                        aCommands.Add(BTag.InsertTagCommand(_IdeaId, _GroupId, _PlanId, ETagType.Add, ELocalMateriayType.SEMSeniorWindow, _MobileSitelink, (string)aSource[((SEMSeniorTable)SEMSeniorWindowEditor).RepeatTag]));
+                        aCommands.Add(BTag.InsertTagCommand(_IdeaId, _GroupId, _PlanId, ETagType.Add, ELocalMateriayType.SEMSeniorWindow, _MobileSitelink, (string)aSource[SEMSeniorWindowEditor.RepeatTag]));
                         // When the shared list grows past AppConfig.LargeTaskCount it is run
                         // against the target database and cleared, which keeps large pastes in
                         // bounded batches; the caller runs whatever remains.

@@ -78,11 +78,11 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             // New rows are marked as locally added: EditorTag 1, State 8, plus the
                             // batch validation result. Later sync reads these markers.
-                            parameter.Add(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).IdeaId == addId);
-                            parameter.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).EditorTag == (short)1);
-                            parameter.Add(((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).State == 8);
-                            parameter.Add(((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).LocalStatus == valid);
-                            Prilarix.Data.V3.Command commondIN = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).Insert(parameter.ToArray());
+                            parameter.Add(Data.V3.HuiChuan.SEMSeniorWindowEditor.IdeaId == addId);
+                            parameter.Add(Data.V3.HuiChuan.SEMSeniorWindowEditor.EditorTag == (short)1);
+                            parameter.Add(Data.V3.HuiChuan.SEMSeniorWindowEditor.State == 8);
+                            parameter.Add(Data.V3.HuiChuan.SEMSeniorWindowEditor.LocalStatus == valid);
+                            Prilarix.Data.V3.Command commondIN = Data.V3.HuiChuan.SEMSeniorWindowEditor.Insert(parameter.ToArray());
                             string Title = "";
                             bool titleFound = false;
                             bool stopSearch = false;
@@ -151,8 +151,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId);
-            Prilarix.Data.V3.Command SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorWindow).Select(column);
-            SelectCommand.WhereBuilder = (((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindow).IdeaId == SEMSeniorWindowId);
+            Prilarix.Data.V3.Command SelectCommand = Data.V3.HuiChuan.SEMSeniorWindow.Select(column);
+            SelectCommand.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorWindow.IdeaId == SEMSeniorWindowId);
             object oo = SelectCommand.ExecuteScalar(dBIndex);
             if (oo == DBNull.Value)
             {
@@ -168,8 +168,8 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
         {
             DBIndex dBIndex = DBKeyHelper.GetDBIndex(aAccId);
-            Prilarix.Data.V3.Command SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).Select();
-            SelectCommand.WhereBuilder = (((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).IdeaId == aId);
+            Prilarix.Data.V3.Command SelectCommand = Data.V3.HuiChuan.SEMSeniorWindowEditor.Select();
+            SelectCommand.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorWindowEditor.IdeaId == aId);
             IEnumerable<DataReaderItem> list = SelectCommand.ExecuteDataReader(dBIndex).Read();
             if (list != null)
             {
@@ -203,8 +203,8 @@ namespace Prilarix.HuiChuan.Bll
                     return mBuilder;
                 }
                 DBIndex dBIndex = DBKeyHelper.GetDBIndex(matcher.AccountId);
-                Prilarix.Data.V3.Command SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).Select(mCopyColumn.ToArray());
-                SelectCommand.WhereBuilder = (((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).IdeaId == list.ToArray());
+                Prilarix.Data.V3.Command SelectCommand = Data.V3.HuiChuan.SEMSeniorWindowEditor.Select(mCopyColumn.ToArray());
+                SelectCommand.WhereBuilder = (Data.V3.HuiChuan.SEMSeniorWindowEditor.IdeaId == list.ToArray());
                 DataReader dReader = SelectCommand.ExecuteDataReader(dBIndex);
                 // This is null when the account is not in AppConfig.AccountList. Appending null
                 // adds nothing, so the row then starts with the separator.
@@ -271,10 +271,10 @@ namespace Prilarix.HuiChuan.Bll
                 // columns, to queue each delete.
                 context._NeedColumn = new List<SqlColumn>
                 {
-                    ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).EditorTag,
-                    ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).IdeaId,
-                    ((SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).LocalStatus,
-                    ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).RepeatTag
+                    Data.V3.HuiChuan.SEMSeniorWindowEditor.EditorTag,
+                    Data.V3.HuiChuan.SEMSeniorWindowEditor.IdeaId,
+                    Data.V3.HuiChuan.SEMSeniorWindowEditor.LocalStatus,
+                    Data.V3.HuiChuan.SEMSeniorWindowEditor.RepeatTag
                 };
                 context._NeedColumn.AddRange(EditorColumns);
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), context.ProcessIdeaChanges);
@@ -337,10 +337,10 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> needColumn = new List<SqlColumn>();
                 needColumn.AddRange(BaseColumns);
                 needColumn.AddRange(EditorColumns);
-                Prilarix.Data.V3.Command SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.IdeaList).Select(needColumn.ToArray());
-                SelectCommand.InnerJoin((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor, new ColumnPair[1]
+                Prilarix.Data.V3.Command SelectCommand = Data.V3.HuiChuan.IdeaList.Select(needColumn.ToArray());
+                SelectCommand.InnerJoin(Data.V3.HuiChuan.SEMSeniorWindowEditor, new ColumnPair[1]
                 {
-                new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, ((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).IdeaId)
+                new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, Data.V3.HuiChuan.SEMSeniorWindowEditor.IdeaId)
                 });
                 SelectCommand.WhereBuilder = (Prilarix.Data.V3.HuiChuan.IdeaList.PlanId == aPlanId);
                 List<long> idList = new List<long>();
@@ -354,7 +354,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    idList.Add((long)item[((SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorWindowEditor).IdeaId]);
+                    idList.Add((long)item[Data.V3.HuiChuan.SEMSeniorWindowEditor.IdeaId]);
                     // Each copy gets a new local id. The old id is kept in idList for the delete
                     // step.
                     long mAddId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);

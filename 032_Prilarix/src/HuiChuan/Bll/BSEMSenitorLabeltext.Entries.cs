@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // 100 steps.
                                 if (CommandList.Count > AppConfig.LargeTaskCount)
                                 {
-                                    BCommandHelper.ExCommand(_Index, CommandList, _Progress, TaskTitle, (int?)(CommandList.Count / 3));
+                                    BCommandHelper.ExCommand(_Index, CommandList, _Progress, TaskTitle, CommandList.Count / 3);
                                     CommandList.Clear();
                                 }
                                 _SuccessCount += _Count1;

@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Bll
                 Command command = IdeaList.Select(BSEMSubChain.ExtraColumns.ToArray());
                 command.InnerJoin(SEMSeniorSubChainEditor, new ColumnPair[]
                 {
-                    new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId)
+                    new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChainEditor.IdeaId)
                 });
                 command.WhereBuilder = IdeaList.PlanId == sourcePlanId;
                 DataReader dataReader = command.ExecuteDataReader(dbindex);

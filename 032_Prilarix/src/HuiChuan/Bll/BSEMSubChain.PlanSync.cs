@@ -57,7 +57,7 @@ namespace Prilarix.HuiChuan.Bll
 				Command command = IdeaList.Select(list.ToArray());
 				command.InnerJoin(SEMSeniorSubChainEditor, new ColumnPair[]
 				{
-					new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId)
+					new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChainEditor.IdeaId)
 				});
 				command.WhereBuilder = IdeaList.PlanId == sourcePlanId;
 				DataReader dataReader = command.ExecuteDataReader(dbindex);
@@ -132,18 +132,18 @@ namespace Prilarix.HuiChuan.Bll
 					// EditorTag 1 rows go to list7 and are deleted from the source after the
 					// inserts. All other rows go to list6 and keep a Delete tag that carries their
 					// old local status and RepeatTag.
-					if ((int)dataReaderItem[((SEMSeniorEditorTable)SEMSeniorSubChainEditor).EditorTag] == 1)
+					if ((int)dataReaderItem[SEMSeniorSubChainEditor.EditorTag] == 1)
 					{
-						list7.Add((long)dataReaderItem[((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId]);
+						list7.Add((long)dataReaderItem[SEMSeniorSubChainEditor.IdeaId]);
 					}
 					else
 					{
-						list6.Add((long)dataReaderItem[((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId]);
-						list3.Add(BTag.GetParameter((long)dataReaderItem[((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId], sourceGroupId, sourcePlanId, ETagType.Delete, ELocalMateriayType.SEMSubChain, (string)dataReaderItem[((SEMSeniorEditorTable)SEMSeniorSubChainEditor).LocalStatus], (string)dataReaderItem[((SEMSeniorTable)SEMSeniorSubChainEditor).RepeatTag]));
+						list6.Add((long)dataReaderItem[SEMSeniorSubChainEditor.IdeaId]);
+						list3.Add(BTag.GetParameter((long)dataReaderItem[SEMSeniorSubChainEditor.IdeaId], sourceGroupId, sourcePlanId, ETagType.Delete, ELocalMateriayType.SEMSubChain, (string)dataReaderItem[SEMSeniorSubChainEditor.LocalStatus], (string)dataReaderItem[SEMSeniorSubChainEditor.RepeatTag]));
 					}
 					list2.Add(SemSeniorEditorCommands.BuildInsertParameters(dataReaderItem, addID, localStatus, null));
 					list4.Add(BSEMIdeaList.GetParameter(addID, targetGroupId, targetPlanId, val, text, 10144));
-					list5.Add(BTag.GetParameter(addID, targetGroupId, targetPlanId, ETagType.Add, ELocalMateriayType.SEMSubChain, localStatus, (string)dataReaderItem[((SEMSeniorTable)SEMSeniorSubChainEditor).RepeatTag]));
+					list5.Add(BTag.GetParameter(addID, targetGroupId, targetPlanId, ETagType.Add, ELocalMateriayType.SEMSubChain, localStatus, (string)dataReaderItem[SEMSeniorSubChainEditor.RepeatTag]));
 				}
 				// The target inserts run before any change to the source. A failed insert gives -1
 				// (the data layer logs it, it does not throw): the rows already written to the
@@ -192,7 +192,7 @@ namespace Prilarix.HuiChuan.Bll
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool IsEditorTagUnset(DBIndex dbIndex, DataReaderItem dr)
 		{
-			return (int)dr[((SEMSeniorEditorTable)SEMSeniorSubChainEditor).EditorTag] == 0;
+			return (int)dr[SEMSeniorSubChainEditor.EditorTag] == 0;
 		}
 
 		/// <summary>
@@ -245,7 +245,7 @@ namespace Prilarix.HuiChuan.Bll
 			});
 			command.InnerJoin(SEMSeniorSubChainEditor, new ColumnPair[]
 			{
-				new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId)
+				new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChainEditor.IdeaId)
 			});
 			// With a null or empty id list no filter is set, so the query covers every joined row,
 			// not none.
@@ -268,13 +268,13 @@ namespace Prilarix.HuiChuan.Bll
 			BTag.GetParameter(column, value, ref parameterArray, false);
 			if (mark == 0)
 			{
-				parameterArray.Add(((SEMSeniorEditorTable)SEMSeniorSubChainEditor).EditorTag, new int?(2), false);
+				parameterArray.Add(SEMSeniorSubChainEditor.EditorTag, new int?(2), false);
 			}
 			if (otherParam != null)
 			{
-				parameterArray.Add(((SEMSeniorTable)SEMSeniorSubChainEditor).ImageLibRelations, otherParam, false);
+				parameterArray.Add(SEMSeniorSubChainEditor.ImageLibRelations, otherParam, false);
 			}
-			parameterArray.Add(((SEMSeniorEditorTable)SEMSeniorSubChainEditor).LocalStatus, localStatus, false);
+			parameterArray.Add(SEMSeniorSubChainEditor.LocalStatus, localStatus, false);
 			return parameterArray;
 		}
 
@@ -286,10 +286,10 @@ namespace Prilarix.HuiChuan.Bll
 		private static Command SelectEditorIdeaColumns(List<long> ideaIds)
 		{
 			List<SqlColumn> list = new List<SqlColumn>();
-			list.Add(((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId);
-			list.Add(((SEMSeniorEditorTable)SEMSeniorSubChainEditor).EditorTag);
-			list.Add(((SEMSeniorEditorTable)SEMSeniorSubChainEditor).LocalStatus);
-			list.Add(((SEMSeniorTable)SEMSeniorSubChainEditor).RepeatTag);
+			list.Add(SEMSeniorSubChainEditor.IdeaId);
+			list.Add(SEMSeniorSubChainEditor.EditorTag);
+			list.Add(SEMSeniorSubChainEditor.LocalStatus);
+			list.Add(SEMSeniorSubChainEditor.RepeatTag);
 			list.Add(SEMSeniorSubChainEditor.TargetUrl);
 			list.Add(SEMSeniorSubChainEditor.Target1);
 			list.Add(SEMSeniorSubChainEditor.Target2);
@@ -300,11 +300,11 @@ namespace Prilarix.HuiChuan.Bll
 			Command command = SEMSeniorSubChainEditor.Select(list.ToArray());
 			command.InnerJoin(IdeaList, new ColumnPair[]
 			{
-				new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId)
+				new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChainEditor.IdeaId)
 			});
 			if (ideaIds != null && ideaIds.Count > 0)
 			{
-				command.WhereBuilder = (((SEMSeniorTable)SEMSeniorSubChainEditor).IdeaId == ideaIds.ToArray());
+				command.WhereBuilder = (SEMSeniorSubChainEditor.IdeaId == ideaIds.ToArray());
 			}
 			return command;
 		}

@@ -12,7 +12,7 @@ namespace Prilarix.HuiChuan.Bll
         public static Parameter CreateParameter(Column aColumn, object aValue)
         {
             ParameterArray array = new ParameterArray();
-            GetParameter(aColumn, aValue is Enum ? (object)System.Convert.ToInt64(aValue) : aValue, ref array);
+            GetParameter(aColumn, aValue is Enum ? System.Convert.ToInt64(aValue) : aValue, ref array);
             return array.ToArray()[0];
         }
     }

@@ -936,7 +936,7 @@ namespace Prilarix.HuiChuan.Bll
                         long newIdeaId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
 
                         //重新添加状态修改  ADD状态
-                        if (((Prilarix.Data.V3.Table)IdeaThreePicEditor.Table).Insert(BIdeaThreePicEditor.GetEditorInsertParameter(item, newIdeaId, (string)item[IdeaThreePicEditor.LocalStatus])).ExecuteNonQuery(_Index) > 0)
+                        if (IdeaThreePicEditor.Table.Insert(BIdeaThreePicEditor.GetEditorInsertParameter(item, newIdeaId, (string)item[IdeaThreePicEditor.LocalStatus])).ExecuteNonQuery(_Index) > 0)
                         {
                             Interlocked.Increment(ref _SuccessCount);
                         }
@@ -1778,7 +1778,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     commands.Add(Prilarix.Data.V3.HuiChuan.IdeaThreePicEditor.Table.Insert(BIdeaThreePicEditor.GetEditorInsertParameter(item, newIdeaId, state)));
                     commands.Add(Prilarix.Data.V3.HuiChuan.IdeaPubEdit.Table.Insert(BIdeaBigPicEditor.GetPubEditorInsertParameter(item, newPlan)));
-                    commands.Add(BSEMIdeaList.InsertCommand(newIdeaId, newGroup, newPlan, (string)item[IdeaThreePicEditor.Title], (string)null, 0));
+                    commands.Add(BSEMIdeaList.InsertCommand(newIdeaId, newGroup, newPlan, (string)item[IdeaThreePicEditor.Title], null, 0));
                     commands.Add(BTag.InsertTagCommand(newIdeaId, newPlan, newGroup, ETagType.Add, ELocalMateriayType.IdeaThreePic, state, (string)item[IdeaThreePicEditor.RepeatTag]));
                     //关联信息执行时间长，分批插入
                     if (commands.Count > AppConfig.LargeTaskCount)

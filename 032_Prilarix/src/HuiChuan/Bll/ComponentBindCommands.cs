@@ -52,8 +52,8 @@ namespace Prilarix.HuiChuan.Bll
                     continue;
                 }
                 ParameterArray pars = new ParameterArray();
-                BTag.GetParameter(aTable.ComponentLevel, (object)(int)aBindLevel, ref pars, true);
-                BTag.GetParameter(aTable.ComponentBindings, (object)aBindIDs, ref pars, true);
+                BTag.GetParameter(aTable.ComponentLevel, (int)aBindLevel, ref pars, true);
+                BTag.GetParameter(aTable.ComponentBindings, aBindIDs, ref pars, true);
                 long id = (long)item[aIdColumn];
                 string localStatus = (string)item[aTable.LocalStatus];
                 int editorTag = (int)item[aTable.EditorTag];

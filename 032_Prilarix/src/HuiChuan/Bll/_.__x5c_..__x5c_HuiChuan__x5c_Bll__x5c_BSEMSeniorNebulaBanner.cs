@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal bool MatchesLocalStatusColumn(Parameter parameter)
             {
-                return parameter.Column.Name.Equals(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus.Name);
+                return parameter.Column.Name.Equals(Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus.Name);
             }
         }
 
@@ -79,7 +79,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     Command command = SemBannerRepository.SelectIdeasWithJoin(_NeedColumn);
-                    command.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == ids.ToArray();
+                    command.WhereBuilder = Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == ids.ToArray();
 
                     List<long> deleteIds = new List<long>();
                     List<long> updateIds = new List<long>();
@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         BCommandHelper.ReportProgress(aProgress, 1, DisplayTitle);
 
-                        ETagType editorTag = (ETagType)MyConvert.ToInt((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag], 0);
+                        ETagType editorTag = (ETagType)MyConvert.ToInt((string)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag], 0);
                         //线上删除为：删除-变为本地-修改
                         if (editorTag == ETagType.Delete)
                         {
@@ -101,11 +101,11 @@ namespace Prilarix.HuiChuan.Bll
                         //本地添加为：添加-删除
                         else if (editorTag == ETagType.Add)
                         {
-                            deleteIds.Add((long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId]);
+                            deleteIds.Add((long)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
                         }
                         else
                         {
-                            updateIds.Add((long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId]);
+                            updateIds.Add((long)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
                             parameters.Add(SemBannerRepository.BuildTagParametersFromReader(item, ETagType.Delete));
                         }
                     }
@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Bll
                 // returns rather than none.
                 if (ids != null && ids.Count > 0)
                 {
-                    command.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == ids.ToArray();
+                    command.WhereBuilder = Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == ids.ToArray();
                 }
                 DataReader reader = command.ExecuteDataReader(_Index);
                 List<Command> commads = new List<Command>();
@@ -267,13 +267,13 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     else
                     {
-                        List<LocalStatusModel> list1 = MyJson.Deserialize<List<LocalStatusModel>>((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus]);
+                        List<LocalStatusModel> list1 = MyJson.Deserialize<List<LocalStatusModel>>((string)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus]);
                         string remarker = BuildLocalStatus(_Valid, list1, aColumn.Name);
-                        Command update = ((Table)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).Update();
-                        update.Parameters = new Parameters[] { BuildParameters(aColumn, aValue, (int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag], remarker, null) };
-                        update.WhereBuilder = ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId];
+                        Command update = Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.Update();
+                        update.Parameters = new Parameters[] { BuildParameters(aColumn, aValue, (int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag], remarker, null) };
+                        update.WhereBuilder = Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == (string)item[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId];
                         // 普通的状态
-                        ETagType aTag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag];
+                        ETagType aTag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag];
                         // A creative that was in sync (Finish) becomes Update once edited; Add,
                         // Delete and Update tags are kept as they are.
                         if (aTag == ETagType.Finish)
@@ -323,7 +323,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columnlist = new List<SqlColumn>();
                 columnlist.AddRange(BaseColumns);
                 columnlist.AddRange(EditorColumns);
-                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == list.ToArray());
+                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == list.ToArray());
 
                 List<Command> commads = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
@@ -333,7 +333,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray aParameterArray = new ParameterArray();
-                    string modeljson = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus];
+                    string modeljson = (string)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
                     if (ApplyCommonWordEdit(AccountId, modeljson, item, wordCommonEditModel, ref aParameterArray))
                     {
                         long PlanId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -353,16 +353,16 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType aTag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag];
+                            ETagType aTag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag];
                             // As with column edits, a Finish row is re-tagged Update both in the
                             // written parameters and in the tag passed on.
-                            if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag] == (int)ETagType.Finish)
+                            if ((int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag] == (int)ETagType.Finish)
                             {
-                                aParameterArray.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag, (int)ETagType.Update, false);
+                                aParameterArray.Add(Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag, (int)ETagType.Update, false);
                                 aTag = ETagType.Update;
                             }
                             string Title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commads, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
+                            BCommandHelper.IdeaWordEdit(commads, (long)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
                         }
 
                         // Word edits flush in chunks and report count/3 per flush, unlike the
@@ -403,7 +403,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columnlist = new List<SqlColumn>();
                 columnlist.AddRange(BaseColumns);
                 columnlist.AddRange(EditorColumns);
-                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == list.ToArray());
+                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == list.ToArray());
 
                 List<Command> commads = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
@@ -413,7 +413,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray aParameterArray = new ParameterArray();
-                    string modeljson = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus];
+                    string modeljson = (string)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
                     if (ApplyDeleteWordEdit(modeljson, item, wordDeleteEditModel, ref aParameterArray))
                     {
                         long PlanId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -431,14 +431,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType aTag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag];
-                            if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag] == (int)ETagType.Finish)
+                            ETagType aTag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag];
+                            if ((int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag] == (int)ETagType.Finish)
                             {
-                                aParameterArray.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag, (int)ETagType.Update, false);
+                                aParameterArray.Add(Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag, (int)ETagType.Update, false);
                                 aTag = ETagType.Update;
                             }
                             string Title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commads, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
+                            BCommandHelper.IdeaWordEdit(commads, (long)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
                         }
 
                         if (commads.Count > AppConfig.LargeTaskCount)
@@ -478,7 +478,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columnlist = new List<SqlColumn>();
                 columnlist.AddRange(BaseColumns);
                 columnlist.AddRange(EditorColumns);
-                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), ((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId == list.ToArray());
+                DataReader dataReader = SemBannerRepository.SelectBanners(_Index, columnlist.ToArray(), Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId == list.ToArray());
 
                 List<Command> commads = new List<Command>();
                 foreach (DataReaderItem item in dataReader.Read())
@@ -488,7 +488,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     ParameterArray aParameterArray = new ParameterArray();
-                    string modeljson = (string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus];
+                    string modeljson = (string)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus];
                     if (ApplyReplaceWordEdit(AccountId, modeljson, item, wordReplaceEditModel, _Regex, ref aParameterArray))
                     {
                         long PlanId = (long)item[Prilarix.Data.V3.HuiChuan.IdeaList.PlanId];
@@ -498,7 +498,7 @@ namespace Prilarix.HuiChuan.Bll
                         // 根据报告生成备注
                         string remakr = ResolveColumnParam((string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.Title], aParameterArray, Prilarix.Data.V3.HuiChuan.IdeaList.Title);
                         // 根据报告生成变化
-                        string changeinfo = FindParamValue((string)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).LocalStatus], aParameterArray);
+                        string changeinfo = FindParamValue((string)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus], aParameterArray);
                         // 备份
                         if (wordReplaceEditModel.NeedBackup)
                         {
@@ -506,14 +506,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            ETagType aTag = (ETagType)(int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag];
-                            if ((int)item[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag] == (int)ETagType.Finish)
+                            ETagType aTag = (ETagType)(int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag];
+                            if ((int)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag] == (int)ETagType.Finish)
                             {
-                                aParameterArray.Add(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).EditorTag, (int)ETagType.Update, false);
+                                aParameterArray.Add(Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.EditorTag, (int)ETagType.Update, false);
                                 aTag = ETagType.Update;
                             }
                             string Title = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.Title];
-                            BCommandHelper.IdeaWordEdit(commads, (long)item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor).IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
+                            BCommandHelper.IdeaWordEdit(commads, (long)item[Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId], item, aParameterArray, aTag, changeinfo, SemBannerRepository.CreateBannerUpdateById, SemBannerRepository.CreateEditorUpdate, Title);
                         }
 
                         if (commads.Count > AppConfig.LargeTaskCount)

@@ -809,7 +809,7 @@ namespace Prilarix.HuiChuan.Helper
             // The two GB2312 bytes are read as one big-endian value shifted down by 65536, so any
             // double-byte code comes out negative. For example, bytes 0xB0 0xA1 give 176*256 + 161
             // - 65536 = -20319, the lowest value the pinyin lookup accepts below.
-            int i1 = (short)(array[0]) * 256 + ((short)(array[1])) - 65536;
+            int i1 = array[0] * 256 + array[1] - 65536;
             //GB2312前半部分为ASCII码字符
             if (i1 > 0 && i1 < 160)
             {

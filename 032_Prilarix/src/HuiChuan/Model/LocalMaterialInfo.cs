@@ -1141,10 +1141,10 @@ namespace Prilarix.HuiChuan.Model
     public enum EProceduralStyle
     {
         [AttachBinderData("标题")]
-        Titles = (int)ETemplateType.ComponentTitle,
+        Titles = ETemplateType.ComponentTitle,
 
         [AttachBinderData("大图")]
-        BigPic = (int)ETemplateType.ComponentBigPic,
+        BigPic = ETemplateType.ComponentBigPic,
 
         /// <summary>
         /// Literal ids sit next to the borrowed ones; keep them distinct from every ETemplateType
@@ -1157,7 +1157,7 @@ namespace Prilarix.HuiChuan.Model
         VerticPic = 101082,
 
         [AttachBinderData("三图")]
-        ThreePic = (int)ETemplateType.ComponentThreePic,
+        ThreePic = ETemplateType.ComponentThreePic,
 
         [AttachBinderData("竖版视频")]
         VerticVideo = 105081,

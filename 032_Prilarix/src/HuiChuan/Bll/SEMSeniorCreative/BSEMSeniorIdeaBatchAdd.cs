@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Bll.SEMSeniorCreative
 								return;
 							}
 							Interlocked.Increment(ref num);
-							aProgress.SetValue((double)num);
+							aProgress.SetValue(num);
 						}
 						// Every column, including the last, is followed by spltChar, so each line
 						// ends with a trailing separator.

@@ -122,7 +122,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     if (lower == StringResources.StringLookup.GetMessage(4434))
                     {
                         importDataModel.Data = CsvImportHelper.HeadIsEmpty(importDataModel.Data);
-                        dataDic[importDataModel.Column.Column] = (object)importDataModel.Data;
+                        dataDic[importDataModel.Column.Column] = importDataModel.Data;
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(25744))
                     {
@@ -136,13 +136,13 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             importResult.Message = importDataModel.Column.Title + StringResources.StringLookup.GetMessage(31942);
                             return importResult;
                         }
-                        dataDic[importDataModel.Column.Column] = (object)(int)pause;
+                        dataDic[importDataModel.Column.Column] = (int)pause;
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(3716))
                     {
                         string html = importDataModel.Data;
                         CsvImportHelper.HttpCheck(ref html);
-                        dataDic[importDataModel.Column.Column] = (object)html;
+                        dataDic[importDataModel.Column.Column] = html;
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(25922))
                     {
@@ -153,7 +153,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             importResult.Message = importDataModel.Column.Title + StringResources.StringLookup.GetMessage(31942);
                             return importResult;
                         }
-                        dataDic[importDataModel.Column.Column] = (object)(int)result;
+                        dataDic[importDataModel.Column.Column] = (int)result;
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(8436)
                         || lower == StringResources.StringLookup.GetMessage(6612)
@@ -170,17 +170,17 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         // prefixes and also contains this account's id. Any other value is treated
                         // as a local file and resolved through ResolveImageFilePath.
                         if ((source.StartsWith(StringResources.StringLookup.GetMessage(4390)) || source.StartsWith(StringResources.StringLookup.GetMessage(4372))) && source.Contains(accountId.ToString().Trim()))
-                            dataDic[importDataModel.Column.Column] = (object)source;
+                            dataDic[importDataModel.Column.Column] = source;
                         else
-                            dataDic[importDataModel.Column.Column] = (object)ResolveImageFilePath(source);
+                            dataDic[importDataModel.Column.Column] = ResolveImageFilePath(source);
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(2148))
                     {
                         string source = importDataModel.Data;
                         if ((source.StartsWith(StringResources.StringLookup.GetMessage(4390)) || source.StartsWith(StringResources.StringLookup.GetMessage(4372))) && source.Contains(accountId.ToString().Trim()))
-                            dataDic[importDataModel.Column.Column] = (object)source;
+                            dataDic[importDataModel.Column.Column] = source;
                         else
-                            dataDic[importDataModel.Column.Column] = (object)(ResolveImageFilePath(source) ?? this.CreateThumbnail(source));
+                            dataDic[importDataModel.Column.Column] = ResolveImageFilePath(source) ?? this.CreateThumbnail(source);
                     }
                     else if (lower == StringResources.StringLookup.GetMessage(32088))
                     {
@@ -190,9 +190,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         long data = MyConvert.ToLong(importDataModel.Data, 0L);
                         if (data == 0L)
                         {
-                            dataDic[SEMSeniorAndroidEditor.Appid] = (object)null;
-                            dataDic[SEMSeniorAndroidEditor.Channelid] = (object)null;
-                            dataDic[SEMSeniorAndroidEditor.MaterialLibRelations] = (object)null;
+                            dataDic[SEMSeniorAndroidEditor.Appid] = null;
+                            dataDic[SEMSeniorAndroidEditor.Channelid] = null;
+                            dataDic[SEMSeniorAndroidEditor.MaterialLibRelations] = null;
                         }
                         else
                         {
@@ -204,8 +204,8 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             // row keeps whatever the later steps put there.
                             if (num > 0L)
                             {
-                                dataDic[SEMSeniorAndroidEditor.Appid] = (object)num;
-                                dataDic[SEMSeniorAndroidEditor.Channelid] = (object)data;
+                                dataDic[SEMSeniorAndroidEditor.Appid] = num;
+                                dataDic[SEMSeniorAndroidEditor.Channelid] = data;
                                 MaterialLibRelationVo materialLibRelationVo = new MaterialLibRelationVo();
                                 materialLibRelationVo.LibType = 2;
                                 materialLibRelationVo.IndexInMaterial = 1;
@@ -217,14 +217,14 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                 // The relation is stored as a JSON array holding one entry. With
                                 // package key 123 it holds LibType 2, IndexInMaterial 1 and LibId
                                 // 123, and the same key is also written to Channelid.
-                                string data_ = MyJson.SerializeObject((object)obj, "");
-                                dataDic[SEMSeniorAndroidEditor.MaterialLibRelations] = (object)data_;
+                                string data_ = MyJson.SerializeObject(obj, "");
+                                dataDic[SEMSeniorAndroidEditor.MaterialLibRelations] = data_;
                             }
                         }
                     }
                     else if (lower != StringResources.StringLookup.GetMessage(32074))
                     {
-                        dataDic[importDataModel.Column.Column] = (object)importDataModel.Data;
+                        dataDic[importDataModel.Column.Column] = importDataModel.Data;
                     }
                 }
                 return importResult;
@@ -270,19 +270,19 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 {
                     string delNewUrl = CsvImportHelper.GetDelNewUrl(MyConvert.ToString(obj));
                     string addPreUrl = CsvImportHelper.GetAddPerUrl(delNewUrl, this.perUrlSuffix);
-                    dataDic[SEMSeniorAndroidDetailEditor.Targeturl] = (object)addPreUrl;
+                    dataDic[SEMSeniorAndroidDetailEditor.Targeturl] = addPreUrl;
                 }
                 // Every known detail column is filled in as null when it is missing, so the
                 // validator and the insert always see the full set of keys.
                 foreach (Column allColumn in ImportColumnSource.SEMSeniorAndroidDetailAllColumns)
                 {
                     if (!dataDic.ContainsKey(allColumn))
-                        dataDic[allColumn] = (object)null;
+                        dataDic[allColumn] = null;
                 }
                 // The validation result is stored as the local status instead of rejecting the
                 // row. Rows that fail validation are still saved, with their errors recorded.
                 string str = SEMSeniorAndroidDetailValid.ValidColumns(dataDic, this.accountId);
-                dataDic[SEMSeniorAndroidDetailEditor.LocalStatus] = (object)str;
+                dataDic[SEMSeniorAndroidDetailEditor.LocalStatus] = str;
                 long num = 0;
                 DataReaderItem? nullable = null;
                 if (!nullable.HasValue)

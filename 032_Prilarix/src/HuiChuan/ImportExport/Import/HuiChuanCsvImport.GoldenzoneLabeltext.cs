@@ -85,7 +85,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // row is still inserted or merged, so problems surface as a local status instead
                 // of an import failure.
                 string msg = SEMSeniorGoldenzoneValid.ValidColumns(dictionary, accountId);
-                dictionary[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).LocalStatus] = msg;
+                dictionary[SEMSeniorGoldenzoneEditor.LocalStatus] = msg;
                 long dataReaderItemId = 0L;
                 DataReaderItem? dataReaderItem = null;
                 // Both branches leave dataReaderItem null, so an existing record is never found
@@ -140,9 +140,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // The stored local status and the new validation message are combined, and the
                 // combined text replaces the column. The tag record written below uses the same
                 // text.
-                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString((object)dataReader[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).LocalStatus]), MyConvert.ToString(columns[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).LocalStatus]));
-                columns[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).LocalStatus] = localError;
-                ParameterArray parameterArray = CsvImportHelper.GetUpdateParameter(columns, ((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).LocalStatus, package, dataReader);
+                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString(dataReader[SEMSeniorGoldenzoneEditor.LocalStatus]), MyConvert.ToString(columns[SEMSeniorGoldenzoneEditor.LocalStatus]));
+                columns[SEMSeniorGoldenzoneEditor.LocalStatus] = localError;
+                ParameterArray parameterArray = CsvImportHelper.GetUpdateParameter(columns, SEMSeniorGoldenzoneEditor.LocalStatus, package, dataReader);
                 // A null or empty parameter set means no column changed. The record and its tags
                 // are then left untouched.
                 if (parameterArray == null || parameterArray.Count == 0)
@@ -152,18 +152,18 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // EditorTag 0 marks a record that is not yet locally edited. It is switched to 2,
                 // and an Update tag is written for later upload. Records already tagged 1 (new) or
                 // 2 keep their tag and get no second tag record.
-                if ((int)dataReader[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).EditorTag] == 0)
+                if ((int)dataReader[SEMSeniorGoldenzoneEditor.EditorTag] == 0)
                 {
-                    parameterArray.Add(((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).EditorTag, 2, false);
+                    parameterArray.Add(SEMSeniorGoldenzoneEditor.EditorTag, 2, false);
                 }
                 long groupId = MyConvert.ToLong(planInfo[GroupEditor.GroupId], 0L);
                 long planId = MyConvert.ToLong(planInfo[PlanEditor.PlanId], 0L);
                 List<Command> list = new List<Command>();
                 // The update is keyed on the existing record's IdeaId.
-                list.Add(((Table)SEMSeniorGoldenzoneEditor).Update((Parameters)parameterArray.ToArray(), (WhereBuilder)(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).IdeaId == (string)dataReader[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).IdeaId])));
-                if ((int)dataReader[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).EditorTag] == 0)
+                list.Add(SEMSeniorGoldenzoneEditor.Update((Parameters)parameterArray.ToArray(), (WhereBuilder)(SEMSeniorGoldenzoneEditor.IdeaId == (string)dataReader[SEMSeniorGoldenzoneEditor.IdeaId])));
+                if ((int)dataReader[SEMSeniorGoldenzoneEditor.EditorTag] == 0)
                 {
-                    list.Add(BTag.InsertTagCommand(GoldenzoneIdeaQueries.BuildTagParameters((long)dataReader[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).IdeaId], planId, groupId, ETagType.Update, localError, 0L)));
+                    list.Add(BTag.InsertTagCommand(GoldenzoneIdeaQueries.BuildTagParameters((long)dataReader[SEMSeniorGoldenzoneEditor.IdeaId], planId, groupId, ETagType.Update, localError, 0L)));
                 }
                 // The update and its tag record are queued together, so they reach the database in
                 // the same batch.
@@ -190,29 +190,29 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             try
             {
                 // Defaults are applied when the key is missing or its value is null.
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode) || columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode] == null)
+                if (!columns.ContainsKey(SEMSeniorGoldenzoneEditor.ShowMode) || columns[SEMSeniorGoldenzoneEditor.ShowMode] == null)
                 {
-                    columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode] = 1;
+                    columns[SEMSeniorGoldenzoneEditor.ShowMode] = 1;
                 }
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause) || columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause] == null)
+                if (!columns.ContainsKey(SEMSeniorGoldenzoneEditor.Pause) || columns[SEMSeniorGoldenzoneEditor.Pause] == null)
                 {
-                    columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause] = 1;
+                    columns[SEMSeniorGoldenzoneEditor.Pause] = 1;
                 }
                 // Each insert takes a new local ID from the account's batch allocator. The
                 // creative row, the idea-list entry and the tag record all use this ID.
                 long addIDBatch = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
-                columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).IdeaId] = addIDBatch;
+                columns[SEMSeniorGoldenzoneEditor.IdeaId] = addIDBatch;
                 // EditorTag 1 marks the creative as newly created locally. The update path tags
                 // only records at 0, so it does not add an Update tag on top of this creative's
                 // Add tag.
-                columns[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).EditorTag] = 1;
+                columns[SEMSeniorGoldenzoneEditor.EditorTag] = 1;
                 // State comes from the effect status for plain ideas, not from the file.
-                columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
+                columns[SEMSeniorGoldenzoneEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> list = new List<Command>();
                 // The parameters are built from the full column dictionary, including the
                 // null-padded columns and the values set just above.
                 ParameterArray parameterArray = CsvImportHelper.GetParameter(columns);
-                list.Add(((Table)SEMSeniorGoldenzoneEditor).Insert(parameterArray.ToArray()));
+                list.Add(SEMSeniorGoldenzoneEditor.Insert(parameterArray.ToArray()));
                 long groupId = MyConvert.ToLong(planInfo[GroupEditor.GroupId], 0L);
                 long planId = MyConvert.ToLong(planInfo[PlanEditor.PlanId], 0L);
                 // Besides the creative table, the idea list needs its own entry, titled with the
@@ -221,7 +221,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 list.Add(BSEMIdeaList.InsertCommand(addIDBatch, groupId, planId, MyConvert.ToString(columns[SEMSeniorGoldenzoneEditor.Title]), "", 10014));
                 // An Add tag carries the validation status, so the new creative is queued for
                 // upload along with its local messages.
-                list.Add(BTag.InsertTagCommand(BTag.GetParameter(addIDBatch, groupId, planId, ETagType.Add, ELocalMateriayType.SEMSeniorGoldenZone, MyConvert.ToString(columns[((SEMSeniorEditorTable)SEMSeniorGoldenzoneEditor).LocalStatus]), "")));
+                list.Add(BTag.InsertTagCommand(BTag.GetParameter(addIDBatch, groupId, planId, ETagType.Add, ELocalMateriayType.SEMSeniorGoldenZone, MyConvert.ToString(columns[SEMSeniorGoldenzoneEditor.LocalStatus]), "")));
                 // All three commands are queued as one list. Dropping one would leave the creative
                 // without its list entry or without its upload tag.
                 EnqueueCommands(list);
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 }
                 // The validation message becomes the local status and does not stop the import.
                 string msg = SEMSenitorLabeltextValid.ValidColumns(dictionary, accountId);
-                dictionary[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).LocalStatus] = msg;
+                dictionary[SEMSenitorLabeltextEditor.LocalStatus] = msg;
                 long dataReaderItemId = 0L;
                 DataReaderItem? dataReaderItem = null;
                 if (planInfo.TryGetValue(PlanEditor.EditorTag, out object value) && 1 == MyConvert.ToInt(value, 0))
@@ -332,27 +332,27 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             importResult.Result = true;
             try
             {
-                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString((object)dataReader[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).LocalStatus]), MyConvert.ToString(columns[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).LocalStatus]));
-                columns[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).LocalStatus] = localError;
-                ParameterArray parameterArray = CsvImportHelper.GetUpdateParameter(columns, ((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).LocalStatus, package, dataReader);
+                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString(dataReader[SEMSenitorLabeltextEditor.LocalStatus]), MyConvert.ToString(columns[SEMSenitorLabeltextEditor.LocalStatus]));
+                columns[SEMSenitorLabeltextEditor.LocalStatus] = localError;
+                ParameterArray parameterArray = CsvImportHelper.GetUpdateParameter(columns, SEMSenitorLabeltextEditor.LocalStatus, package, dataReader);
                 if (parameterArray == null || parameterArray.Count == 0)
                 {
                     return importResult;
                 }
                 // Only untagged records (0) move to 2 and get an Update tag. Records already
                 // tagged keep their state.
-                if ((int)dataReader[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).EditorTag] == 0)
+                if ((int)dataReader[SEMSenitorLabeltextEditor.EditorTag] == 0)
                 {
-                    parameterArray.Add(((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).EditorTag, 2, false);
+                    parameterArray.Add(SEMSenitorLabeltextEditor.EditorTag, 2, false);
                 }
                 long groupId = MyConvert.ToLong(planInfo[GroupEditor.GroupId], 0L);
                 long planId = MyConvert.ToLong(planInfo[PlanEditor.PlanId], 0L);
                 List<Command> list = new List<Command>();
-                list.Add(((Table)SEMSenitorLabeltextEditor).Update((Parameters)parameterArray.ToArray(), (WhereBuilder)(((SEMSeniorTable)SEMSenitorLabeltextEditor).IdeaId == (string)dataReader[((SEMSeniorTable)SEMSenitorLabeltextEditor).IdeaId])));
-                if ((int)dataReader[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).EditorTag] == 0)
+                list.Add(SEMSenitorLabeltextEditor.Update((Parameters)parameterArray.ToArray(), (WhereBuilder)(SEMSenitorLabeltextEditor.IdeaId == (string)dataReader[SEMSenitorLabeltextEditor.IdeaId])));
+                if ((int)dataReader[SEMSenitorLabeltextEditor.EditorTag] == 0)
                 {
                     // The tag parameters here come from the label-text query builder.
-                    list.Add(BTag.InsertTagCommand(IdeaQueryBuilder.BuildTagParameters((long)dataReader[((SEMSeniorTable)SEMSenitorLabeltextEditor).IdeaId], planId, groupId, ETagType.Update, localError, 0L)));
+                    list.Add(BTag.InsertTagCommand(IdeaQueryBuilder.BuildTagParameters((long)dataReader[SEMSenitorLabeltextEditor.IdeaId], planId, groupId, ETagType.Update, localError, 0L)));
                 }
                 EnqueueCommands(list);
                 return importResult;
@@ -377,27 +377,27 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             try
             {
                 // The ShowMode and Pause defaults fill missing keys and null values.
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode) || columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode] == null)
+                if (!columns.ContainsKey(SEMSenitorLabeltextEditor.ShowMode) || columns[SEMSenitorLabeltextEditor.ShowMode] == null)
                 {
-                    columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode] = 1;
+                    columns[SEMSenitorLabeltextEditor.ShowMode] = 1;
                 }
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause) || columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause] == null)
+                if (!columns.ContainsKey(SEMSenitorLabeltextEditor.Pause) || columns[SEMSenitorLabeltextEditor.Pause] == null)
                 {
-                    columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause] = 1;
+                    columns[SEMSenitorLabeltextEditor.Pause] = 1;
                 }
                 // A fresh local ID is shared by the creative, its list entry and its Add tag.
                 long addIDBatch = AddMaterialID.GetAddIDBatch(accountId, ELocalMateriayType.Idea);
-                columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).IdeaId] = addIDBatch;
-                columns[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).EditorTag] = 1;
-                columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
+                columns[SEMSenitorLabeltextEditor.IdeaId] = addIDBatch;
+                columns[SEMSenitorLabeltextEditor.EditorTag] = 1;
+                columns[SEMSenitorLabeltextEditor.State] = BTag.GetEffectStatus(ELocalMateriayType.SEMIdea);
                 List<Command> list = new List<Command>();
                 ParameterArray parameterArray = CsvImportHelper.GetParameter(columns);
-                list.Add(((Table)SEMSenitorLabeltextEditor).Insert(parameterArray.ToArray()));
+                list.Add(SEMSenitorLabeltextEditor.Insert(parameterArray.ToArray()));
                 long groupId = MyConvert.ToLong(planInfo[GroupEditor.GroupId], 0L);
                 long planId = MyConvert.ToLong(planInfo[PlanEditor.PlanId], 0L);
                 // The idea-list type code here is the one for label-text creatives.
                 list.Add(BSEMIdeaList.InsertCommand(addIDBatch, groupId, planId, MyConvert.ToString(columns[SEMSenitorLabeltextEditor.Title]), "", 10138));
-                list.Add(BTag.InsertTagCommand(BTag.GetParameter(addIDBatch, groupId, planId, ETagType.Add, ELocalMateriayType.SEMSeniorLabeltext, MyConvert.ToString(columns[((SEMSeniorEditorTable)SEMSenitorLabeltextEditor).LocalStatus]), "")));
+                list.Add(BTag.InsertTagCommand(BTag.GetParameter(addIDBatch, groupId, planId, ETagType.Add, ELocalMateriayType.SEMSeniorLabeltext, MyConvert.ToString(columns[SEMSenitorLabeltextEditor.LocalStatus]), "")));
                 // The three commands are queued together as one unit.
                 EnqueueCommands(list);
                 return importResult;
@@ -462,7 +462,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     }
                 }
                 string msg = SEMSeniorPopularBoothValid.ValidColumns(dictionary, accountId);
-                dictionary[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus] = msg;
+                dictionary[SEMSeniorPopularBoothEditor.LocalStatus] = msg;
                 long dataReaderItemId = 0L;
                 DataReaderItem? dataReaderItem = null;
                 if (planInfo.TryGetValue(PlanEditor.EditorTag, out object value) && 1 == MyConvert.ToInt(value, 0))
@@ -508,27 +508,27 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             importResult.Result = true;
             try
             {
-                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString((object)dataReader[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus]), MyConvert.ToString(columns[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus]));
-                columns[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus] = localError;
-                ParameterArray parameterArray = CsvImportHelper.GetUpdateParameter(columns, ((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).LocalStatus, package, dataReader);
+                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString(dataReader[SEMSeniorPopularBoothEditor.LocalStatus]), MyConvert.ToString(columns[SEMSeniorPopularBoothEditor.LocalStatus]));
+                columns[SEMSeniorPopularBoothEditor.LocalStatus] = localError;
+                ParameterArray parameterArray = CsvImportHelper.GetUpdateParameter(columns, SEMSeniorPopularBoothEditor.LocalStatus, package, dataReader);
                 if (parameterArray == null || parameterArray.Count == 0)
                 {
                     return importResult;
                 }
                 // Untagged records are marked 2 and queued for upload. Tagged ones are left as
                 // they are.
-                if ((int)dataReader[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                if ((int)dataReader[SEMSeniorPopularBoothEditor.EditorTag] == 0)
                 {
-                    parameterArray.Add(((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).EditorTag, 2, false);
+                    parameterArray.Add(SEMSeniorPopularBoothEditor.EditorTag, 2, false);
                 }
                 long groupId = MyConvert.ToLong(planInfo[GroupEditor.GroupId], 0L);
                 long planId = MyConvert.ToLong(planInfo[PlanEditor.PlanId], 0L);
                 List<Command> list = new List<Command>();
-                list.Add(((Table)SEMSeniorPopularBoothEditor).Update((Parameters)parameterArray.ToArray(), (WhereBuilder)(((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId == (string)dataReader[((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId])));
-                if ((int)dataReader[((SEMSeniorEditorTable)SEMSeniorPopularBoothEditor).EditorTag] == 0)
+                list.Add(SEMSeniorPopularBoothEditor.Update((Parameters)parameterArray.ToArray(), (WhereBuilder)(SEMSeniorPopularBoothEditor.IdeaId == (string)dataReader[SEMSeniorPopularBoothEditor.IdeaId])));
+                if ((int)dataReader[SEMSeniorPopularBoothEditor.EditorTag] == 0)
                 {
                     // The tag parameters come from the popular-booth query builder.
-                    list.Add(BTag.InsertTagCommand(IdeaBoothQueries.BuildTagParameters((long)dataReader[((SEMSeniorTable)SEMSeniorPopularBoothEditor).IdeaId], planId, groupId, ETagType.Update, localError, 0L)));
+                    list.Add(BTag.InsertTagCommand(IdeaBoothQueries.BuildTagParameters((long)dataReader[SEMSeniorPopularBoothEditor.IdeaId], planId, groupId, ETagType.Update, localError, 0L)));
                 }
                 EnqueueCommands(list);
                 return importResult;

@@ -415,7 +415,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 {
                     if (!editorRow.ContainsKey(column))
                     {
-                        editorRow[column] = (string) null;
+                        editorRow[column] = null;
                     }
                 }
 
@@ -485,7 +485,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // original value, so both happen together or not at all.
                 if ((int) un[SEMSeniorIosAppEditor.EditorTag] == 0)
                 {
-                    paramInsert.Add(SEMSeniorIosAppEditor.EditorTag, (int) 2);
+                    paramInsert.Add(SEMSeniorIosAppEditor.EditorTag, 2);
                 }
 
 

@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             try
             {
                 ///值修改
-                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString((object)row[SEMSeniorIndustrySeniorEditor.LocalStatus]), MyConvert.ToString(dataDt[SEMSeniorIndustrySeniorEditor.LocalStatus]));
+                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString(row[SEMSeniorIndustrySeniorEditor.LocalStatus]), MyConvert.ToString(dataDt[SEMSeniorIndustrySeniorEditor.LocalStatus]));
                 dataDt[SEMSeniorIndustrySeniorEditor.LocalStatus] = localError;
                 var parameter = CsvImportHelper.GetUpdateParameter(dataDt, SEMSeniorIndustrySeniorEditor.LocalStatus, item, row);
                 // An empty parameter set means no column differs from the stored row. Nothing is
@@ -244,7 +244,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             try
             {
                 ///值修改
-                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString((object)row[SEMSeniorProductDetailsEditor.LocalStatus]), MyConvert.ToString(dataDt[SEMSeniorProductDetailsEditor.LocalStatus]));
+                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString(row[SEMSeniorProductDetailsEditor.LocalStatus]), MyConvert.ToString(dataDt[SEMSeniorProductDetailsEditor.LocalStatus]));
                 dataDt[SEMSeniorProductDetailsEditor.LocalStatus] = localError;
                 var parameter = CsvImportHelper.GetUpdateParameter(dataDt, SEMSeniorProductDetailsEditor.LocalStatus, item, row);
                 if (parameter == null || parameter.Count == 0)
@@ -415,7 +415,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             try
             {
                 ///值修改
-                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString((object)row[SEMSeniorPanoramaEditor.LocalStatus]), MyConvert.ToString(dataDt[SEMSeniorPanoramaEditor.LocalStatus]));
+                string localError = CsvImportHelper.GetLocalError(MyConvert.ToString(row[SEMSeniorPanoramaEditor.LocalStatus]), MyConvert.ToString(dataDt[SEMSeniorPanoramaEditor.LocalStatus]));
                 dataDt[SEMSeniorPanoramaEditor.LocalStatus] = localError;
                 var parameter = CsvImportHelper.GetUpdateParameter(dataDt, SEMSeniorPanoramaEditor.LocalStatus, item, row);
                 if (parameter == null || parameter.Count == 0)

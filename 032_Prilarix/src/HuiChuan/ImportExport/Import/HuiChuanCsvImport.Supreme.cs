@@ -158,13 +158,13 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // The stored LocalStatus and the freshly validated one are merged through
                 // GetLocalError, and the merged value is written back into the record so the
                 // update parameters and the change tag carry the same status.
-                string localStatus = CsvImportHelper.GetLocalError(MyConvert.ToString((object)existing[Tables.SEMSeniorSupremeEditor.LocalStatus]), MyConvert.ToString(record[Tables.SEMSeniorSupremeEditor.LocalStatus]));
+                string localStatus = CsvImportHelper.GetLocalError(MyConvert.ToString(existing[Tables.SEMSeniorSupremeEditor.LocalStatus]), MyConvert.ToString(record[Tables.SEMSeniorSupremeEditor.LocalStatus]));
                 record[Tables.SEMSeniorSupremeEditor.LocalStatus] = localStatus;
                 ParameterArray parameters = CsvImportHelper.GetUpdateParameter(record, Tables.SEMSeniorSupremeEditor.LocalStatus, package, existing);
                 // When GetUpdateParameter returns null or nothing differs from the stored row, no
                 // command is queued and the result still reports success, so an unchanged row
                 // counts as imported.
-                if ((object)parameters == null || parameters.Count == 0)
+                if (parameters == null || parameters.Count == 0)
                 {
                     return result;
                 }
@@ -325,12 +325,12 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 // The stored LocalStatus and the freshly validated one are merged through
                 // GetLocalError, and the merged value is written back into the record so the
                 // update parameters and the change tag carry the same status.
-                string localStatus = CsvImportHelper.GetLocalError(MyConvert.ToString((object)existing[Tables.SEMSeniorNavigationSupremeEditor.LocalStatus]), MyConvert.ToString(record[Tables.SEMSeniorNavigationSupremeEditor.LocalStatus]));
+                string localStatus = CsvImportHelper.GetLocalError(MyConvert.ToString(existing[Tables.SEMSeniorNavigationSupremeEditor.LocalStatus]), MyConvert.ToString(record[Tables.SEMSeniorNavigationSupremeEditor.LocalStatus]));
                 record[Tables.SEMSeniorNavigationSupremeEditor.LocalStatus] = localStatus;
                 ParameterArray parameters = CsvImportHelper.GetUpdateParameter(record, Tables.SEMSeniorNavigationSupremeEditor.LocalStatus, package, existing);
                 // When GetUpdateParameter returns null or nothing differs from the stored row, no
                 // command is queued and the result still reports success.
-                if ((object)parameters == null || parameters.Count == 0)
+                if (parameters == null || parameters.Count == 0)
                 {
                     return result;
                 }

@@ -201,13 +201,13 @@ namespace SemEditorData
                 SEMSeniorProductDetailsEditor.NegativeReason ==
                 a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.NegativeReason].ToString(),
                 SEMSeniorProductDetailsEditor.Pause ==
-                MyConvert.ToShort((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.Pause], (short) 0),
+                MyConvert.ToShort((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.Pause], 0),
                 SEMSeniorProductDetailsEditor.UpdateTime ==
                 MyConvert.ToDateTime((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.UpdateTime]),
                 SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorProductDetailsEditor.LocalStatus == "",
                 SEMSeniorProductDetailsEditor.State ==
-                MyConvert.ToShort((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.State], (short) 0)
+                MyConvert.ToShort((string) a[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.State], 0)
             );
             // The filter is on IdeaId, despite the parameter name.
             vCommand.WhereBuilder = SEMSeniorProductDetailsEditor.IdeaId == versionId;
@@ -253,13 +253,13 @@ namespace SemEditorData
                 SEMSeniorProductDetailsEditor.NegativeReason ==
                 b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.NegativeReason].ToString(),
                 SEMSeniorProductDetailsEditor.Pause ==
-                MyConvert.ToShort((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.Pause], (short) 0),
+                MyConvert.ToShort((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.Pause], 0),
                 SEMSeniorProductDetailsEditor.UpdateTime ==
                 MyConvert.ToDateTime((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.UpdateTime]),
                 SEMSeniorProductDetailsEditor.EditorTag == (short) Prilarix.HuiChuan.ETagType.Default,
                 SEMSeniorProductDetailsEditor.LocalStatus == "",
                 SEMSeniorProductDetailsEditor.State ==
-                MyConvert.ToShort((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.State], (short) 0)
+                MyConvert.ToShort((string) b[Prilarix.Data.V3.HuiChuan.SEMSeniorProductDetails.State], 0)
             );
             vCommand.WhereBuilder = SEMSeniorProductDetailsEditor.IdeaId == c;
             return vCommand.ExecuteNonQuery(a);
@@ -280,7 +280,7 @@ namespace SemEditorData
 
             // The cast to object makes this a reference null check rather than a call to a
             // WhereBuilder == overload.
-            if ((object) b != null)
+            if (b != null)
             {
                 vCommand.WhereBuilder = b;
             }
@@ -295,7 +295,7 @@ namespace SemEditorData
         public static DataReader SelectEditorReader(DBIndex a, SqlColumn[] b, WhereBuilder c = null)
         {
             var vCommand = SEMSeniorProductDetailsEditor.Select(b);
-            if ((object) c != null) vCommand.WhereBuilder = c;
+            if (c != null) vCommand.WhereBuilder = c;
             return vCommand.ExecuteDataReader(a);
         }
         
@@ -419,7 +419,7 @@ namespace SemEditorData
             if (ideaId.Length > 0)
             {
                 vCommand.WhereBuilder =
-                    IdeaList.IdeaId == ideaId.Select(AN => new Value((object) AN)).ToArray();
+                    IdeaList.IdeaId == ideaId.Select(AN => new Value(AN)).ToArray();
             }
 
             // Positional mapping to the select above: Column.ToValue(0) fills EditorTag, so every

@@ -40,38 +40,38 @@ namespace Prilarix.HuiChuan.Client.ImportExport.Export
         /// </summary>
         public static Dictionary<string, ELocalMateriayType> TableNameTypes = new Dictionary<string, ELocalMateriayType>()
         {
-            { ((Table)HuiChuanData.Account).GetTableName(), ELocalMateriayType.Account},
-            { ((Table)HuiChuanData.PlanEditor).GetTableName(), ELocalMateriayType.Plan },
-            { ((Table)HuiChuanData.GroupEditor).GetTableName(), ELocalMateriayType.Group },
-            { ((Table)HuiChuanData.KeywordEditor).GetTableName(), ELocalMateriayType.Keyword },
-            { ((Table)HuiChuanData.SEMIdea).GetTableName(), ELocalMateriayType.SEMIdea },
-            { ((Table)HuiChuanData.SEMSeniorHunterEditor).GetTableName(), ELocalMateriayType.SEMHunter },
-            { ((Table)HuiChuanData.SEMTagAbstractEditor).GetTableName(), ELocalMateriayType.SEMTagAbstract },
-            { ((Table)HuiChuanData.SEMSeniorSubChainEditor).GetTableName(), ELocalMateriayType.SEMSubChain },
-            { ((Table)HuiChuanData.SEMSeniorAndroidEditor).GetTableName(), ELocalMateriayType.SEMSeniorAndroid },
-            { ((Table)HuiChuanData.SEMSeniorAndroidDetailEditor).GetTableName(), ELocalMateriayType.SEMSeniorAndroidDetail },
-            { ((Table)HuiChuanData.SEMSeniorIosAppEditor).GetTableName(), ELocalMateriayType.SEMSeniorIosApp },
-            { ((Table)HuiChuanData.SEMSeniorIosDetailEditor).GetTableName(), ELocalMateriayType.SEMSeniorIosDetail },
-            { ((Table)HuiChuanData.SEMSeniorImgLinkEditor).GetTableName(), ELocalMateriayType.SEMSeniorImgLink },
-            { ((Table)HuiChuanData.SEMSeniorGoldenzoneEditor).GetTableName(), ELocalMateriayType.SEMSeniorGoldenZone },
-            { ((Table)HuiChuanData.SEMSenitorLabeltextEditor).GetTableName(), ELocalMateriayType.SEMSeniorLabeltext },
-            { ((Table)HuiChuanData.SEMSeniorPopularBoothEditor).GetTableName(), ELocalMateriayType.SEMSeniorPopularBooth },
-            { ((Table)HuiChuanData.SEMSeniorPTMixedEditor).GetTableName(), ELocalMateriayType.SEMSeniorPTMixed },
-            { ((Table)HuiChuanData.SEMSeniorWindowEditor).GetTableName(), ELocalMateriayType.SEMSeniorWindow },
-            { ((Table)HuiChuanData.SEMSeniorIndustrySeniorEditor).GetTableName(), ELocalMateriayType.SEMSeniorIndustrySenior },
-            { ((Table)HuiChuanData.SEMSeniorProductDetailsEditor).GetTableName(), ELocalMateriayType.SEMSeniorProductDetails },
-            { ((Table)HuiChuanData.SEMSeniorPanoramaEditor).GetTableName(), ELocalMateriayType.SEMSeniorPanorama },
-            { ((Table)HuiChuanData.SEMSeniorGoodsHologramEditor).GetTableName(), ELocalMateriayType.SEMSeniorGoodsHologram },
-            { ((Table)HuiChuanData.SEMSeniorAtlasEditor).GetTableName(), ELocalMateriayType.SEMSeniorAtlas },
-            { ((Table)HuiChuanData.SEMSeniorTitleAtlasEditor).GetTableName(), ELocalMateriayType.SEMSeniorTitleAtlas},
-            { ((Table)HuiChuanData.SEMSeniorNavigationSupremeEditor).GetTableName(), ELocalMateriayType.SEMSeniorNavigationSupreme},
-            { ((Table)HuiChuanData.SEMSeniorArticleDetailsEditor).GetTableName(), ELocalMateriayType.SEMSeniorArticleDetails},
-            { ((Table)HuiChuanData.SEMSeniorCardEditor).GetTableName(), ELocalMateriayType.SEMSeniorCard},
-            { ((Table)HuiChuanData.SEMSeniorHotspotEditor).GetTableName(), ELocalMateriayType.SEMSeniorHotspot},
-            { ((Table)HuiChuanData.SEMSeniorServerBookEditor).GetTableName(), ELocalMateriayType.SEMSeniorServerBook},
-            { ((Table)HuiChuanData.SEMSeniorSupremeEditor).GetTableName(), ELocalMateriayType.SEMSeniorSupreme},
-            { ((Table)HuiChuanData.SEMSeniorCardSubChainEditor).GetTableName(), ELocalMateriayType.SEMSeniorCardSubChain},
-            { ((Table)HuiChuanData.SEMSeniorNebulaBannerEditor).GetTableName(), ELocalMateriayType.SEMSeniorNebulaBanner}
+            { HuiChuanData.Account.GetTableName(), ELocalMateriayType.Account},
+            { HuiChuanData.PlanEditor.GetTableName(), ELocalMateriayType.Plan },
+            { HuiChuanData.GroupEditor.GetTableName(), ELocalMateriayType.Group },
+            { HuiChuanData.KeywordEditor.GetTableName(), ELocalMateriayType.Keyword },
+            { HuiChuanData.SEMIdea.GetTableName(), ELocalMateriayType.SEMIdea },
+            { HuiChuanData.SEMSeniorHunterEditor.GetTableName(), ELocalMateriayType.SEMHunter },
+            { HuiChuanData.SEMTagAbstractEditor.GetTableName(), ELocalMateriayType.SEMTagAbstract },
+            { HuiChuanData.SEMSeniorSubChainEditor.GetTableName(), ELocalMateriayType.SEMSubChain },
+            { HuiChuanData.SEMSeniorAndroidEditor.GetTableName(), ELocalMateriayType.SEMSeniorAndroid },
+            { HuiChuanData.SEMSeniorAndroidDetailEditor.GetTableName(), ELocalMateriayType.SEMSeniorAndroidDetail },
+            { HuiChuanData.SEMSeniorIosAppEditor.GetTableName(), ELocalMateriayType.SEMSeniorIosApp },
+            { HuiChuanData.SEMSeniorIosDetailEditor.GetTableName(), ELocalMateriayType.SEMSeniorIosDetail },
+            { HuiChuanData.SEMSeniorImgLinkEditor.GetTableName(), ELocalMateriayType.SEMSeniorImgLink },
+            { HuiChuanData.SEMSeniorGoldenzoneEditor.GetTableName(), ELocalMateriayType.SEMSeniorGoldenZone },
+            { HuiChuanData.SEMSenitorLabeltextEditor.GetTableName(), ELocalMateriayType.SEMSeniorLabeltext },
+            { HuiChuanData.SEMSeniorPopularBoothEditor.GetTableName(), ELocalMateriayType.SEMSeniorPopularBooth },
+            { HuiChuanData.SEMSeniorPTMixedEditor.GetTableName(), ELocalMateriayType.SEMSeniorPTMixed },
+            { HuiChuanData.SEMSeniorWindowEditor.GetTableName(), ELocalMateriayType.SEMSeniorWindow },
+            { HuiChuanData.SEMSeniorIndustrySeniorEditor.GetTableName(), ELocalMateriayType.SEMSeniorIndustrySenior },
+            { HuiChuanData.SEMSeniorProductDetailsEditor.GetTableName(), ELocalMateriayType.SEMSeniorProductDetails },
+            { HuiChuanData.SEMSeniorPanoramaEditor.GetTableName(), ELocalMateriayType.SEMSeniorPanorama },
+            { HuiChuanData.SEMSeniorGoodsHologramEditor.GetTableName(), ELocalMateriayType.SEMSeniorGoodsHologram },
+            { HuiChuanData.SEMSeniorAtlasEditor.GetTableName(), ELocalMateriayType.SEMSeniorAtlas },
+            { HuiChuanData.SEMSeniorTitleAtlasEditor.GetTableName(), ELocalMateriayType.SEMSeniorTitleAtlas},
+            { HuiChuanData.SEMSeniorNavigationSupremeEditor.GetTableName(), ELocalMateriayType.SEMSeniorNavigationSupreme},
+            { HuiChuanData.SEMSeniorArticleDetailsEditor.GetTableName(), ELocalMateriayType.SEMSeniorArticleDetails},
+            { HuiChuanData.SEMSeniorCardEditor.GetTableName(), ELocalMateriayType.SEMSeniorCard},
+            { HuiChuanData.SEMSeniorHotspotEditor.GetTableName(), ELocalMateriayType.SEMSeniorHotspot},
+            { HuiChuanData.SEMSeniorServerBookEditor.GetTableName(), ELocalMateriayType.SEMSeniorServerBook},
+            { HuiChuanData.SEMSeniorSupremeEditor.GetTableName(), ELocalMateriayType.SEMSeniorSupreme},
+            { HuiChuanData.SEMSeniorCardSubChainEditor.GetTableName(), ELocalMateriayType.SEMSeniorCardSubChain},
+            { HuiChuanData.SEMSeniorNebulaBannerEditor.GetTableName(), ELocalMateriayType.SEMSeniorNebulaBanner}
         };
 
         /// <summary>
@@ -1300,7 +1300,7 @@ namespace Prilarix.HuiChuan.Client.ImportExport.Export
             {
                 // This cast needs report columns to be JwDataGridTemplateColumn. Any other column
                 // type throws here.
-                return ((JwDataGridTemplateColumn)column).ColumnTitle;
+                return column.ColumnTitle;
             }
             return GetTitle(item, column.Column);
         }
@@ -1315,7 +1315,7 @@ namespace Prilarix.HuiChuan.Client.ImportExport.Export
         {
             // Looks up the name by platform video id in the account's database. When there is no
             // row, an empty string is returned.
-            Command command = ((Table)HuiChuanData.MaterialMcVideo).Select(HuiChuanData.MaterialMcVideo.VideoName);
+            Command command = HuiChuanData.MaterialMcVideo.Select(HuiChuanData.MaterialMcVideo.VideoName);
             command.WhereBuilder = (HuiChuanData.MaterialMcVideo.HcVideoId == videoId);
             object obj = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accId));
             if (obj != null)
