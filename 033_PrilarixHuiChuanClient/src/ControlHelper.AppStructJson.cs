@@ -124,7 +124,7 @@ namespace Prilarix.HuiChuan.Client
                 // of the editor, so the layout only works while SEMSeniorIosDetailEditor can be
                 // cast to that type; a failed cast lands in the catch below and the method yields
                 // null. The trailing null is passed as the last GetJsonTool4 argument.
-                return GetJsonTool4(jcmodels, ((SEMSeniorTable)SEMSeniorIosDetailEditor).Pause, ((SEMSeniorTable)SEMSeniorIosDetailEditor).ShowMode, ((SEMSeniorTable)SEMSeniorIosDetailEditor).State, null);
+                return GetJsonTool4(jcmodels, SEMSeniorIosDetailEditor.Pause, SEMSeniorIosDetailEditor.ShowMode, SEMSeniorIosDetailEditor.State, null);
             }
             catch (System.Exception ex)
             {
@@ -171,7 +171,7 @@ namespace Prilarix.HuiChuan.Client
                 };
                 // Same cast and argument rule as the iOS layout. The Android editor must also be
                 // viewable as SEMSeniorTable for the pause, show-mode and state columns.
-                return GetJsonTool4(jcmodels, ((SEMSeniorTable)SEMSeniorAndroidEditor).Pause, ((SEMSeniorTable)SEMSeniorAndroidEditor).ShowMode, ((SEMSeniorTable)SEMSeniorAndroidEditor).State, null);
+                return GetJsonTool4(jcmodels, SEMSeniorAndroidEditor.Pause, SEMSeniorAndroidEditor.ShowMode, SEMSeniorAndroidEditor.State, null);
             }
             catch (System.Exception ex)
             {
@@ -224,16 +224,16 @@ namespace Prilarix.HuiChuan.Client
                 // editor must be castable to ComponentTable. The option dictionary holds a single
                 // empty key and value, and an empty string is passed as the extra argument.
                 models2.Add(GetJwCModel(EContentType.ComBoxReportSelect,
-                    ((ComponentTable)ComponentStructDescriptionEditor).ComponentLevel, new Dictionary<string, string>()
+                    ComponentStructDescriptionEditor.ComponentLevel, new Dictionary<string, string>()
                     {
                         { "", "" }
                     }, ""));
                 // Pause follows the level column and comes before status. This keeps the same
                 // column order as the long-label layout.
                 models2.Add(GetPauseJwCModel(
-                            ((ComponentTable)ComponentStructDescriptionEditor).Pause));
+                            ComponentStructDescriptionEditor.Pause));
                 models2.Add(GetStatusJwCModel(
-                            ((ComponentTable)ComponentStructDescriptionEditor).Status));
+                            ComponentStructDescriptionEditor.Status));
                 // The second list is added after the content list, so it always serializes as the
                 // second element of the outer array.
                 jcmodels.Add(models2);
@@ -285,14 +285,14 @@ namespace Prilarix.HuiChuan.Client
                 // This is built the same way as the description component: level, then pause, then
                 // status, all read through ComponentTable.
                 models2.Add(GetJwCModel(EContentType.ComBoxReportSelect,
-                    ((ComponentTable)ComponentLongLabelEditor).ComponentLevel, new Dictionary<string, string>()
+                    ComponentLongLabelEditor.ComponentLevel, new Dictionary<string, string>()
                     {
                         { "", "" }
                     }, ""));
                 models2.Add(GetPauseJwCModel(
-                            ((ComponentTable)ComponentLongLabelEditor).Pause));
+                            ComponentLongLabelEditor.Pause));
                 models2.Add(GetStatusJwCModel(
-                            ((ComponentTable)ComponentLongLabelEditor).Status));
+                            ComponentLongLabelEditor.Status));
                 jcmodels.Add(models2);
                 // The output shape matches GetJsonStructDescription, with two inner arrays.
                 return MyJson.SerializeObject(jcmodels);

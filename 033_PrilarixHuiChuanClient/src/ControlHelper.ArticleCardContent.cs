@@ -38,9 +38,9 @@ namespace Prilarix.HuiChuan.Client
                         CreateModel(EContentType.imgShow, HcTables.SEMSeniorArticleDetailsEditor.Pic1img, new Dictionary<string, string>(){{ StringTable.Get(1228), StringTable.Get(1738) },{ StringTable.Get(1252), StringTable.Get(1738) },{ StringTable.Get(1278), StringTable.Get(1294) },{ StringTable.Get(1312), StringTable.Get(1334) },{ StringTable.Get(1344), StringTable.Get(984) }}, ""),
                         CreateModel(EContentType.imgShow, HcTables.SEMSeniorArticleDetailsEditor.Pic2img, new Dictionary<string, string>(){{ StringTable.Get(1228), StringTable.Get(1738) },{ StringTable.Get(1252), StringTable.Get(1738) },{ StringTable.Get(1278), StringTable.Get(1294) },{ StringTable.Get(1312), StringTable.Get(1334) },{ StringTable.Get(1344), StringTable.Get(984) }}, "")
                     }, 
-                    ((SEMSeniorTable)HcTables.SEMSeniorArticleDetailsEditor).Pause, 
-                    ((SEMSeniorTable)HcTables.SEMSeniorArticleDetailsEditor).ShowMode, 
-                    ((SEMSeniorTable)HcTables.SEMSeniorArticleDetailsEditor).State, 
+                    HcTables.SEMSeniorArticleDetailsEditor.Pause,
+                    HcTables.SEMSeniorArticleDetailsEditor.ShowMode,
+                    HcTables.SEMSeniorArticleDetailsEditor.State, 
                     null
                 );
             }
@@ -86,9 +86,9 @@ namespace Prilarix.HuiChuan.Client
                         CreateModel(EContentType.imgShow, HcTables.SEMSeniorCardEditor.Pic1img, new Dictionary<string, string>(){{ StringTable.Get(1228), StringTable.Get(1382) },{ StringTable.Get(1252), StringTable.Get(1382) },{ StringTable.Get(1278), StringTable.Get(1294) },{ StringTable.Get(1312), StringTable.Get(1334) },{ StringTable.Get(1344), StringTable.Get(984) }}, ""),
                         CreateModel(EContentType.imgShow, HcTables.SEMSeniorCardEditor.Pic2img, new Dictionary<string, string>(){{ StringTable.Get(1228), StringTable.Get(1382) },{ StringTable.Get(1252), StringTable.Get(1382) },{ StringTable.Get(1278), StringTable.Get(1294) },{ StringTable.Get(1312), StringTable.Get(1334) },{ StringTable.Get(1344), StringTable.Get(984) }}, "")
                     }, 
-                    ((SEMSeniorTable)HcTables.SEMSeniorCardEditor).Pause, 
-                    ((SEMSeniorTable)HcTables.SEMSeniorCardEditor).ShowMode, 
-                    ((SEMSeniorTable)HcTables.SEMSeniorCardEditor).State, 
+                    HcTables.SEMSeniorCardEditor.Pause,
+                    HcTables.SEMSeniorCardEditor.ShowMode,
+                    HcTables.SEMSeniorCardEditor.State, 
                     null
                 );
             }

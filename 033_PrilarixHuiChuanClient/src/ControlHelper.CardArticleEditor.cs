@@ -23,11 +23,11 @@ namespace Prilarix.HuiChuan.Client
                 // The pause options are serialized once, before the list is built. The JSON string
                 // is then stored as the value of one field's attribute entry, so the Select
                 // control receives its options as text and not as an object.
-                var csdic = MyJson.SerializeObject((object)Common.CommonDataSource.GetPauseDataSource(), "");
+                var csdic = MyJson.SerializeObject(Common.CommonDataSource.GetPauseDataSource(), "");
 
                 // The display-mode options are serialized the same way. The two strings are kept
                 // separate because each one feeds only its own Select field.
-                var showDatasourceDic = MyJson.SerializeObject((object)Common.CommonDataSource.GetShowModelDataSource(), "");
+                var showDatasourceDic = MyJson.SerializeObject(Common.CommonDataSource.GetShowModelDataSource(), "");
 
                 // The order of the list is the order of the form fields: title, description,
                 // target and display links, two groups of sub-entries, two images, then pause and
@@ -64,12 +64,12 @@ namespace Prilarix.HuiChuan.Client
                             {StringPool.Get(1312),StringPool.Get(1334)},
                             {StringPool.Get(1344),StringPool.Get(984)}
                         }, ""),
-                        ControlHelper.CreateJwCModel(EContentType.Select, ((Data.V3.Huichuan.SEMSeniorTable)Data.V3.HuiChuan.SEMSeniorCardEditor).Pause ,new Dictionary<string,string>
+                        ControlHelper.CreateJwCModel(EContentType.Select, Data.V3.HuiChuan.SEMSeniorCardEditor.Pause ,new Dictionary<string,string>
                         {
                             {StringPool.Get(928), csdic },
                             {StringPool.Get(954),StringPool.Get(984)}
                         }, ""),
-                        ControlHelper.CreateJwCModel(EContentType.Select, ((Data.V3.Huichuan.SEMSeniorTable)Data.V3.HuiChuan.SEMSeniorCardEditor).ShowMode,new Dictionary<string,string>
+                        ControlHelper.CreateJwCModel(EContentType.Select, Data.V3.HuiChuan.SEMSeniorCardEditor.ShowMode,new Dictionary<string,string>
                         {
                             {StringPool.Get(928),showDatasourceDic },
                             {StringPool.Get(954),StringPool.Get(984)}
@@ -100,11 +100,11 @@ namespace Prilarix.HuiChuan.Client
                 // The pause options are serialized here again instead of being shared with the
                 // card template. Each method builds its own copy, so changing one template's data
                 // source has no effect on the other.
-                var csdic = MyJson.SerializeObject((object)Common.CommonDataSource.GetPauseDataSource(), "");
+                var csdic = MyJson.SerializeObject(Common.CommonDataSource.GetPauseDataSource(), "");
 
                 // The display-mode options are serialized here for this template's display-mode
                 // Select field.
-                var showDatasourceDic = MyJson.SerializeObject((object)Common.CommonDataSource.GetShowModelDataSource(), "");
+                var showDatasourceDic = MyJson.SerializeObject(Common.CommonDataSource.GetShowModelDataSource(), "");
 
                 // This field list has the same shape as the card list, with two differences. Each
                 // sub-entry group holds a title, a description and a link, with no price. The two
@@ -141,12 +141,12 @@ namespace Prilarix.HuiChuan.Client
                             {StringPool.Get(1312),StringPool.Get(1334)},
                             {StringPool.Get(1344),StringPool.Get(984)}
                         }, ""),
-                        ControlHelper.CreateJwCModel(EContentType.Select, ((Data.V3.Huichuan.SEMSeniorTable)Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).Pause ,new Dictionary<string,string>
+                        ControlHelper.CreateJwCModel(EContentType.Select, Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.Pause ,new Dictionary<string,string>
                         {
                             {StringPool.Get(928), csdic },
                             {StringPool.Get(954),StringPool.Get(984)}
                         }, ""),
-                        ControlHelper.CreateJwCModel(EContentType.Select, ((Data.V3.Huichuan.SEMSeniorTable)Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor).ShowMode,new Dictionary<string,string>
+                        ControlHelper.CreateJwCModel(EContentType.Select, Data.V3.HuiChuan.SEMSeniorArticleDetailsEditor.ShowMode,new Dictionary<string,string>
                         {
                             {StringPool.Get(928),showDatasourceDic },
                             {StringPool.Get(954),StringPool.Get(984)}

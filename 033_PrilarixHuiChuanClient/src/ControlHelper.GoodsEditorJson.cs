@@ -53,12 +53,12 @@ namespace Prilarix.HuiChuan.Client
                   CreateModel(EContentType.复合网址,SEMSeniorProductDetailsEditor.Subpathurl_1,DefaultTargetUrlDic(),""),
                   CreateModel(EContentType.上传图片,SEMSeniorProductDetailsEditor.Picimg_1, new Dictionary<string, string>(){ { EncodedStrings.Get(1228), EncodedStrings.Get(1372) }, { EncodedStrings.Get(1252), EncodedStrings.Get(1382) }, { EncodedStrings.Get(1278), EncodedStrings.Get(1294) }, { EncodedStrings.Get(1312), EncodedStrings.Get(1334) }, { EncodedStrings.Get(1344), EncodedStrings.Get(984) } },""),
 
-                  CreateModel(EContentType.日期选择器, ((SEMSeniorTable)SEMSeniorProductDetailsEditor).Pause ,new Dictionary<string, string>()
+                  CreateModel(EContentType.日期选择器, SEMSeniorProductDetailsEditor.Pause ,new Dictionary<string, string>()
                   {
                       { EncodedStrings.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") },
                       { EncodedStrings.Get(954), EncodedStrings.Get(984) }
                   },""),
-                  CreateModel(EContentType.日期选择器, ((SEMSeniorTable)SEMSeniorProductDetailsEditor).ShowMode,new Dictionary<string, string>()
+                  CreateModel(EContentType.日期选择器, SEMSeniorProductDetailsEditor.ShowMode,new Dictionary<string, string>()
                   {
                       { EncodedStrings.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") },
                       { EncodedStrings.Get(954), EncodedStrings.Get(984) }
@@ -97,12 +97,12 @@ namespace Prilarix.HuiChuan.Client
                      CreateModel(EContentType.复合网址,SEMSeniorPanoramaEditor.Targeturl,DefaultTargetUrlDic(),""),
                      CreateModel(EContentType.复合网址,SEMSeniorPanoramaEditor.Showurl, DefaultShowUrlDic(),""),
                      CreateModel(EContentType.上传图片,SEMSeniorPanoramaEditor.Picimg, new Dictionary<string, string>(){ { EncodedStrings.Get(1228), EncodedStrings.Get(1946) }, { EncodedStrings.Get(1252), EncodedStrings.Get(1956) }, { EncodedStrings.Get(1278), EncodedStrings.Get(1294) }, { EncodedStrings.Get(1312), EncodedStrings.Get(1334) }, { EncodedStrings.Get(1344), EncodedStrings.Get(984) } },""),
-                     CreateModel(EContentType.日期选择器, ((SEMSeniorTable)SEMSeniorPanoramaEditor).Pause,new Dictionary<string, string>()
+                     CreateModel(EContentType.日期选择器, SEMSeniorPanoramaEditor.Pause,new Dictionary<string, string>()
                   {
                       { EncodedStrings.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") },
                       { EncodedStrings.Get(954), EncodedStrings.Get(984) }
                   },""),
-                  CreateModel(EContentType.日期选择器, ((SEMSeniorTable)SEMSeniorPanoramaEditor).ShowMode,new Dictionary<string, string>()
+                  CreateModel(EContentType.日期选择器, SEMSeniorPanoramaEditor.ShowMode,new Dictionary<string, string>()
                   {
                       { EncodedStrings.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") },
                       { EncodedStrings.Get(954), EncodedStrings.Get(984) }
@@ -143,12 +143,12 @@ namespace Prilarix.HuiChuan.Client
                  CreateModel(EContentType.文本框,SEMSeniorGoodsHologramEditor.Attribute3subpathtext, new Dictionary<string, string>() { { EncodedStrings.Get(728), EncodedStrings.Get(756) }, { EncodedStrings.Get(768), EncodedStrings.Get(908) }, { EncodedStrings.Get(792),EncodedStrings.Get(1054) } },""),
                   CreateModel(EContentType.复合网址,SEMSeniorGoodsHologramEditor.Subpathurl_1,DefaultTargetUrlDic(),""),
                   CreateModel(EContentType.上传图片,SEMSeniorGoodsHologramEditor.Picimg, new Dictionary<string, string>(){ { EncodedStrings.Get(1228), EncodedStrings.Get(1382) }, { EncodedStrings.Get(1252), EncodedStrings.Get(1382) }, { EncodedStrings.Get(1278), EncodedStrings.Get(1294) }, { EncodedStrings.Get(1312), EncodedStrings.Get(1334) }, { EncodedStrings.Get(1344), EncodedStrings.Get(984) } },""),
-                 CreateModel(EContentType.日期选择器, ((SEMSeniorTable)SEMSeniorGoodsHologramEditor).Pause,new Dictionary<string, string>()
+                 CreateModel(EContentType.日期选择器, SEMSeniorGoodsHologramEditor.Pause,new Dictionary<string, string>()
                   {
                       { EncodedStrings.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") },
                       { EncodedStrings.Get(954), EncodedStrings.Get(984) }
                   },""),
-                  CreateModel(EContentType.日期选择器, ((SEMSeniorTable)SEMSeniorGoodsHologramEditor).ShowMode,new Dictionary<string, string>()
+                  CreateModel(EContentType.日期选择器, SEMSeniorGoodsHologramEditor.ShowMode,new Dictionary<string, string>()
                   {
                       { EncodedStrings.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") },
                       { EncodedStrings.Get(954), EncodedStrings.Get(984) }

@@ -25,7 +25,7 @@ namespace Prilarix.HuiChuan.Client
                 var joinMediumJwCModels = new List<JwCModel>()
                 {
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorPTMixedEditor.Title,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "14" }, { "MaxLength", "0" }, { "TitleFont", "Microsoft YaHei" }, { "DescFont", "Microsoft YaHei" } },
                         ""
@@ -49,19 +49,19 @@ namespace Prilarix.HuiChuan.Client
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorPTMixedEditor.Desc1text,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "14" }, { "MaxLength", "21" } },
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorPTMixedEditor.Desc2text,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "14" }, { "MaxLength", "21" } },
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorPTMixedEditor.Desc3text,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "14" }, { "MaxLength", "21" } },
                         ""
@@ -104,7 +104,7 @@ namespace Prilarix.HuiChuan.Client
                 var joinMediumJwCModels = new List<JwCModel>()
                 {
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Title,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "14" }, { "MaxLength", "0" }, { "TitleFont", "Microsoft YaHei" }, { "DescFont", "Microsoft YaHei" } },
                         ""
@@ -146,13 +146,13 @@ namespace Prilarix.HuiChuan.Client
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subtitleh1_1,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "8" } },
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subdesch1_1,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "14" } },
                         ""
@@ -164,13 +164,13 @@ namespace Prilarix.HuiChuan.Client
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subtitleh1_2,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "8" } },
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subdesch1_2,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "14" } },
                         ""
@@ -182,13 +182,13 @@ namespace Prilarix.HuiChuan.Client
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subtitleh1_3,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "8" } },
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subdesch1_3,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "14" } },
                         ""
@@ -200,13 +200,13 @@ namespace Prilarix.HuiChuan.Client
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subtitleh1_4,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "8" } },
                         ""
                     ),
                     CreateJwCModel(
-                        (EContentType)0,
+                        0,
                         SEMSeniorWindowEditor.Subdesch1_4,
                         new Dictionary<string, string>{ { "Font", "Microsoft YaHei" }, { "Size", "12" }, { "MaxLength", "14" } },
                         ""

@@ -259,10 +259,10 @@ public partial class ControlHelper
     {
       // Any exception raised while building the models or the config is logged here and swallowed,
       // so it never reaches the caller.
-      JwLogger.jwLog.Error((object) StringTable.Get(4512), ex);
+      JwLogger.jwLog.Error(StringTable.Get(4512), ex);
       // A null return is the only failure signal, so callers must treat null as "no setup" rather
       // than as an empty configuration.
-      return (string) null;
+      return null;
     }
   }
 }

@@ -40,13 +40,13 @@ namespace Prilarix.HuiChuan.Client
                 // differ only in size, 200px for the first and 150px for the other three.
                 return BuildTemplateContent(new List<JwCModel>
         {
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Title, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Title, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"#fff" },
             { $"max-width", $"350px" }, { $"overflow", $"" },
             { $"text-overflow", $"" }
         },$""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Desctext, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Desctext, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"#fff" },
             { $"max-width", $"200px" }, { $"overflow", $"" },
@@ -54,44 +54,44 @@ namespace Prilarix.HuiChuan.Client
         },""),
             CreateControlModel((EContentType)1, SEMSeniorSupremeEditor.Targeturl, DefaultTargetUrlDic(),""),
             CreateControlModel((EContentType)1, SEMSeniorSupremeEditor.Showurl, DefaultShowUrlDic(),""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Subtitleh1_1, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Subtitleh1_1, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"150px" }
         },$""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Subtitleh1_2, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Subtitleh1_2, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"150px" }
         },""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Subtitleh1_3, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Subtitleh1_3, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"150px" }
         },""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Producttitleh1_1, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Producttitleh1_1, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"150px" }
         },""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Productpriceh1_1, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Productpriceh1_1, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"350px" }
         },""),
             CreateControlModel((EContentType)1, SEMSeniorSupremeEditor.Producturl_1, DefaultTargetUrlDic(),""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Producttitleh1_2, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Producttitleh1_2, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"150px" }
         },""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Productpriceh1_2, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Productpriceh1_2, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"350px" }
         },""),
             CreateControlModel((EContentType)1, SEMSeniorSupremeEditor.Producturl_2, DefaultTargetUrlDic(),""),
-            CreateControlModel((EContentType)0, SEMSeniorSupremeEditor.Subpathh1_3, new Dictionary<String, String>
+            CreateControlModel(0, SEMSeniorSupremeEditor.Subpathh1_3, new Dictionary<String, String>
         {
             { $"white-space", $"" }, { $"color", $"var(--jw-color-dark)" },
             { $"max-width", $"" }

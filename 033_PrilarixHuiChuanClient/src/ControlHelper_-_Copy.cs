@@ -48,8 +48,8 @@ namespace Prilarix.HuiChuan.Client
             CreateColumn(EContentType.label,SEMSeniorIosDetailEditor.Applongdesc,new Dictionary<string, string> { { Strings.Table.Get(728), Strings.Table.Get(756) }, { Strings.Table.Get(768), Strings.Table.Get(784) }, { Strings.Table.Get(792), Strings.Table.Get(1220) }}, ""),
             CreateColumn(EContentType.label,SEMSeniorIosDetailEditor.Appname,new Dictionary<string, string> { { Strings.Table.Get(728), Strings.Table.Get(756) }, { Strings.Table.Get(768), Strings.Table.Get(1206) }, { Strings.Table.Get(792), Strings.Table.Get(920) }},""),
             CreateColumn(EContentType.textBox,SEMSeniorIosDetailEditor.Appid,null,""),
-            CreateColumn(EContentType.select, ((SEMSeniorTable)SEMSeniorIosDetailEditor).Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, ""),
-            CreateColumn(EContentType.select,((SEMSeniorTable)SEMSeniorIosDetailEditor).ShowMode,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) } }, ""),
+            CreateColumn(EContentType.select, SEMSeniorIosDetailEditor.Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, ""),
+            CreateColumn(EContentType.select,SEMSeniorIosDetailEditor.ShowMode,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) } }, ""),
 
         }, null, null, null, null);
             }
@@ -83,8 +83,8 @@ namespace Prilarix.HuiChuan.Client
             CreateColumn(EContentType.url,SEMSeniorAndroidEditor.Targeturl, DefaultTargetUrlDic(),""),
             CreateColumn(EContentType.url,SEMSeniorAndroidEditor.Showurl, DefaultShowUrlDic(),""),
             CreateColumn(EContentType.dropDown,SEMSeniorAndroidEditor.Appid,null,""),
-            CreateColumn(EContentType.select, ((SEMSeniorTable)SEMSeniorAndroidEditor).Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, ""),
-            CreateColumn(EContentType.select,((SEMSeniorTable)SEMSeniorAndroidEditor).ShowMode,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) } }, "")
+            CreateColumn(EContentType.select, SEMSeniorAndroidEditor.Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, ""),
+            CreateColumn(EContentType.select,SEMSeniorAndroidEditor.ShowMode,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) } }, "")
         }, null, null, null, null);
             }
             catch (Exception ex)
@@ -113,7 +113,7 @@ namespace Prilarix.HuiChuan.Client
             CreateColumn(EContentType.label,ComponentAndroidAppEditor.Tag1,new Dictionary<string, string> { { Strings.Table.Get(728), Strings.Table.Get(756) }, { Strings.Table.Get(768), Strings.Table.Get(1206) }, { Strings.Table.Get(792), Strings.Table.Get(1212) }}, ""),
             CreateColumn(EContentType.label,ComponentAndroidAppEditor.Tag2,new Dictionary<string, string> { { Strings.Table.Get(728), Strings.Table.Get(756) }, { Strings.Table.Get(768), Strings.Table.Get(1206) }, { Strings.Table.Get(792), Strings.Table.Get(1212) }}, ""),
             CreateColumn(EContentType.dropDown,ComponentAndroidAppEditor.Appid,null,""),
-            CreateColumn(EContentType.select, ((ComponentTable)ComponentAndroidAppEditor).Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, "")
+            CreateColumn(EContentType.select, ComponentAndroidAppEditor.Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, "")
         }, null, null, null, null);
             }
             catch (Exception ex)
@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Client
         {
             CreateColumn(EContentType.label, ComponentLongChainEditor.Text,new Dictionary<string, string> { { Strings.Table.Get(728), Strings.Table.Get(756) }, { Strings.Table.Get(768), Strings.Table.Get(1212) }, { Strings.Table.Get(792), Strings.Table.Get(1870) }}, ""),
             CreateColumn(EContentType.url,ComponentLongChainEditor.Click_url, DefaultTargetUrlDic(),""),
-            CreateColumn(EContentType.select, ((ComponentTable)ComponentLongChainEditor).Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, "")
+            CreateColumn(EContentType.select, ComponentLongChainEditor.Pause,new Dictionary<string, string> { { Strings.Table.Get(928), MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") }, { Strings.Table.Get(954), Strings.Table.Get(984) }}, "")
         }, null, null, null, null);
             }
             catch (Exception ex)

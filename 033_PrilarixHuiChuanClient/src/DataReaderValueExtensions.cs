@@ -12,6 +12,6 @@ namespace Prilarix.HuiChuan.Client
 
         // The forms BaseReport_AccountHour's export calls on a cell's text (value.GetPauseDesc(), value.ToInt(0).GetBdStatusDesc()).
         internal static string GetPauseDesc(this string value) => QuaveNor.CommonTypeManager.GetPauseDesc(value);
-        internal static string GetBdStatusDesc(this int value) => QuaveNor.CommonTypeManager.GetBdStatusDesc((int?)value);
+        internal static string GetBdStatusDesc(this int value) => QuaveNor.CommonTypeManager.GetBdStatusDesc(value);
     }
 }

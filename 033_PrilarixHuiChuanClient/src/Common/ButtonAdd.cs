@@ -16,8 +16,8 @@ namespace Prilarix.HuiChuan.Client.Common
         /// Each registration builds a throwaway ButtonAdd instance only to supply the validate
         /// callback. That runs the constructor once per property while the type initialises.
         /// </summary>
-        public static readonly DependencyProperty LogoImageProperty = DependencyProperty.Register("LogoImage", typeof(ImageSource), typeof(ButtonAdd), new PropertyMetadata((PropertyChangedCallback)null), new ValidateValueCallback(new ButtonAdd().MyValidateMethod));
-        public static readonly DependencyProperty ImageBrushProperty = DependencyProperty.Register("ImageBrush", typeof(Brush), typeof(ButtonAdd), new PropertyMetadata((PropertyChangedCallback)null), new ValidateValueCallback(new ButtonAdd().MyValidateMethod));
+        public static readonly DependencyProperty LogoImageProperty = DependencyProperty.Register("LogoImage", typeof(ImageSource), typeof(ButtonAdd), new PropertyMetadata(null), new ValidateValueCallback(new ButtonAdd().MyValidateMethod));
+        public static readonly DependencyProperty ImageBrushProperty = DependencyProperty.Register("ImageBrush", typeof(Brush), typeof(ButtonAdd), new PropertyMetadata(null), new ValidateValueCallback(new ButtonAdd().MyValidateMethod));
         /// <summary>
         /// The default is 0, so a template that binds its size directly shows nothing until a value
         /// is set.

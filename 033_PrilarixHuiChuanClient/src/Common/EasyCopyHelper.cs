@@ -103,7 +103,7 @@ public class EasyCopyHelper
 						// Ideas are listed by the source plan id kept in planId, because
 						// item3.PlanId may now refer to the copy.
 						ReturnArray<IdeaInfo> ideas = Idea.List(accId, new long[1] { planId.GetValueOrDefault() }, EIdType.计划);
-						if (((Return)ideas).Status == EStatus.Success && ideas.Datas != null && ideas.Datas.Length != 0)
+						if (ideas.Status == EStatus.Success && ideas.Datas != null && ideas.Datas.Length != 0)
 						{
 							IdeaInfo[] datas = ideas.Datas;
 							foreach (IdeaInfo ideaInfo in datas)
@@ -117,10 +117,10 @@ public class EasyCopyHelper
 									ideaInfo.PlanId = id;
 									ideaInfo.GroupId = value;
 									ReturnArray<IdeaInfo> returnArray3 = Idea.Add(accId, ideaInfo.ToEdit());
-									if (((Return)returnArray3).Status != EStatus.Success)
+									if (returnArray3.Status != EStatus.Success)
 									{
 										flag = true;
-										sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), ideaInfo.IdeaId.ToString(), ideaInfo.Content.Title, ideaInfo.GroupId.ToString(), ideaInfo.PlanId.ToString(), ((Return)returnArray3).Code.ToString(), ((Return)returnArray3).Message);
+										sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), ideaInfo.IdeaId.ToString(), ideaInfo.Content.Title, ideaInfo.GroupId.ToString(), ideaInfo.PlanId.ToString(), returnArray3.Code.ToString(), returnArray3.Message);
 										continue;
 									}
 									paused = ideaInfo.Paused;
@@ -158,10 +158,10 @@ public class EasyCopyHelper
 										item4.PlanId = id;
 										item4.GroupId = value;
 										ReturnArray<IdeaInfo> returnArray4 = Idea.Add(accId, item4);
-										if (((Return)returnArray4).Status != EStatus.Success)
+										if (returnArray4.Status != EStatus.Success)
 										{
 											flag = true;
-											sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), item4.IdeaId.ToString(), item4.Content.Title, item4.GroupId.ToString(), item4.PlanId.ToString(), ((Return)returnArray4).Code.ToString(), ((Return)returnArray4).Message);
+											sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), item4.IdeaId.ToString(), item4.Content.Title, item4.GroupId.ToString(), item4.PlanId.ToString(), returnArray4.Code.ToString(), returnArray4.Message);
 										}
 										else
 										{
@@ -195,10 +195,10 @@ public class EasyCopyHelper
 							item5.PlanId = id;
 							item5.GroupId = value;
 							ReturnArray<KeywordInfo> returnArray5 = Keyword.Add(accId, item5);
-							if (((Return)returnArray5).Status != EStatus.Success)
+							if (returnArray5.Status != EStatus.Success)
 							{
 								flag = true;
-								sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), item5.KeywordId.ToString(), item5.Keyword, item5.GroupId.ToString(), item5.PlanId.ToString(), ((Return)returnArray5).Code.ToString(), ((Return)returnArray5).Message);
+								sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), item5.KeywordId.ToString(), item5.Keyword, item5.GroupId.ToString(), item5.PlanId.ToString(), returnArray5.Code.ToString(), returnArray5.Message);
 							}
 							else
 							{
@@ -246,10 +246,10 @@ public class EasyCopyHelper
 						item2.PlanName = planName + "-#" + DateTime.Now.ToString("MMdd");
 						item2.GroupId = destGroupId;
 						ReturnArray<PlanInfo> returnArray = Plan.Add(accId, item2);
-						if (((Return)returnArray).Status != EStatus.Success)
+						if (returnArray.Status != EStatus.Success)
 						{
 							flag = true;
-							sp.WriteLog(accId.ToString(), null, null, item2.GroupId.ToString(), planName, null, null, ((Return)returnArray).Code.ToString(), ((Return)returnArray).Message);
+							sp.WriteLog(accId.ToString(), null, null, item2.GroupId.ToString(), planName, null, null, returnArray.Code.ToString(), returnArray.Message);
 							continue;
 						}
 						long value = returnArray.Datas[0].PlanId.Value;
@@ -279,7 +279,7 @@ public class EasyCopyHelper
 						if (num2 == 2)
 						{
 							ReturnArray<IdeaInfo> returnArray2 = Idea.List(accId, new long[1] { num }, EIdType.计划);
-							if (((Return)returnArray2).Status == EStatus.Success && returnArray2.Datas != null && returnArray2.Datas.Length != 0)
+							if (returnArray2.Status == EStatus.Success && returnArray2.Datas != null && returnArray2.Datas.Length != 0)
 							{
 								IdeaInfo[] datas = returnArray2.Datas;
 								foreach (IdeaInfo ideaInfo in datas)
@@ -287,10 +287,10 @@ public class EasyCopyHelper
 									ideaInfo.PlanId = value;
 									ideaInfo.GroupId = destGroupId;
 									ReturnArray<IdeaInfo> returnArray3 = Idea.Add(accId, ideaInfo.ToEdit());
-									if (((Return)returnArray3).Status != EStatus.Success)
+									if (returnArray3.Status != EStatus.Success)
 									{
 										flag = true;
-										sp.WriteLog(accId.ToString(), null, null, null, null, ideaInfo.IdeaId.ToString(), planName, ((Return)returnArray3).Code.ToString(), ((Return)returnArray3).Message);
+										sp.WriteLog(accId.ToString(), null, null, null, null, ideaInfo.IdeaId.ToString(), planName, returnArray3.Code.ToString(), returnArray3.Message);
 										continue;
 									}
 									paused = ideaInfo.Paused;
@@ -322,10 +322,10 @@ public class EasyCopyHelper
 										item3.PlanId = value;
 										item3.GroupId = destGroupId;
 										ReturnArray<IdeaInfo> returnArray4 = Idea.Add(accId, item3);
-										if (((Return)returnArray4).Status != EStatus.Success)
+										if (returnArray4.Status != EStatus.Success)
 										{
 											flag = true;
-											sp.WriteLog(accId.ToString(), null, null, null, null, item3.IdeaId.ToString(), planName, ((Return)returnArray4).Code.ToString(), ((Return)returnArray4).Message);
+											sp.WriteLog(accId.ToString(), null, null, null, null, item3.IdeaId.ToString(), planName, returnArray4.Code.ToString(), returnArray4.Message);
 											continue;
 										}
 										paused = item3.Paused;
@@ -358,10 +358,10 @@ public class EasyCopyHelper
 							item4.PlanId = value;
 							item4.GroupId = destGroupId;
 							ReturnArray<KeywordInfo> returnArray5 = Keyword.Add(accId, item4);
-							if (((Return)returnArray5).Status != EStatus.Success)
+							if (returnArray5.Status != EStatus.Success)
 							{
 								flag = true;
-								sp.WriteLog(accId.ToString(), null, null, null, null, item4.KeywordId.ToString(), planName, ((Return)returnArray5).Code.ToString(), ((Return)returnArray5).Message);
+								sp.WriteLog(accId.ToString(), null, null, null, null, item4.KeywordId.ToString(), planName, returnArray5.Code.ToString(), returnArray5.Message);
 							}
 							else
 							{
@@ -389,7 +389,7 @@ public class EasyCopyHelper
 			List<long> list = new List<long> { ideaId };
 			bool flag = false;
 			ReturnArray<IdeaInfo> returnArray = Idea.List(accId, list.ToArray(), EIdType.创意ID);
-			if (((Return)returnArray).Status != EStatus.Success || returnArray.Datas == null || returnArray.Datas.Length == 0)
+			if (returnArray.Status != EStatus.Success || returnArray.Datas == null || returnArray.Datas.Length == 0)
 			{
 				return;
 			}
@@ -436,10 +436,10 @@ public class EasyCopyHelper
 						}
 						ideaInfo.PlanId = item;
 						ReturnArray<IdeaInfo> returnArray2 = Idea.Add(accId, ideaInfo.ToEdit());
-						if (((Return)returnArray2).Status != EStatus.Success)
+						if (returnArray2.Status != EStatus.Success)
 						{
 							flag = true;
-							sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), ideaInfo.IdeaId.ToString(), ((Return)returnArray2).Code.ToString(), ((Return)returnArray2).Message);
+							sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), ideaInfo.IdeaId.ToString(), returnArray2.Code.ToString(), returnArray2.Message);
 						}
 						else
 						{
@@ -515,10 +515,10 @@ public class EasyCopyHelper
 						}
 						item2.PlanId = item3;
 						ReturnArray<IdeaInfo> returnArray = Idea.Add(accId, item2);
-						if (((Return)returnArray).Status != EStatus.Success)
+						if (returnArray.Status != EStatus.Success)
 						{
 							flag = true;
-							sp.WriteLog(accId.ToString(), null, null, null, null, item2.IdeaId.ToString(), null, ((Return)returnArray).Code.ToString(), ((Return)returnArray).Message);
+							sp.WriteLog(accId.ToString(), null, null, null, null, item2.IdeaId.ToString(), null, returnArray.Code.ToString(), returnArray.Message);
 						}
 						else
 						{

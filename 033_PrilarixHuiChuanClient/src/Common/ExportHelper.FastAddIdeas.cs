@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Client.Common
         {
             int type = (int)dataReader3[Idea.Style.Name];
             var showmode = (int)dataReader3[IdeaPubEdit.ShowMode.Name];
-            addmodel.ShowMode = showmodec((int)showmode);
+            addmodel.ShowMode = showmodec(showmode);
             addmodel.ClickMonitorUrl = (string)dataReader3[IdeaPubEdit.ClickMonitorUrl.Name];
             // The title gets a leading "^" through GetNumContent, only for sensitive leading
             // characters.

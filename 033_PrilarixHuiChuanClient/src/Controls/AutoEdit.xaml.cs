@@ -263,7 +263,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // TaskParam is always the one-element object array built by the public LoadData
                 // and Refrsh, and its only item is the list of selected values.
-                List<string> obj = (a.TaskParam as object[])[0] as List<string>;
+                List<string> obj = a.TaskParam[0] as List<string>;
                 // Cancellation is checked again after unpacking because this runs on the task
                 // timer and a newer request can cancel it in between.
                 if (a.TaskCancel)
@@ -369,7 +369,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                InvokeHelper.Invoke((Action)(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     foreach (var item in Grid_Content.Children)
                     {
@@ -377,7 +377,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         if (aControl != null)
                             aControl.SetClear();
                     }
-                }), priority: System.Windows.Threading.DispatcherPriority.Normal);
+                }, priority: System.Windows.Threading.DispatcherPriority.Normal);
 
                 SetError(null, null);
 
@@ -400,7 +400,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (DisplayName != aSrcDisplayName)
                 {
                     aSrcDisplayName = DisplayName;
-                    InvokeHelper.Invoke((Action)(() =>
+                    InvokeHelper.Invoke(() =>
                     {
                         foreach (var item in Grid_Content.Children)
                         {
@@ -408,7 +408,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             if (aControl != null)
                                 aControl.MuiltyValue();
                         }
-                    }), priority: System.Windows.Threading.DispatcherPriority.Normal);
+                    }, priority: System.Windows.Threading.DispatcherPriority.Normal);
                 }
                 SetError(null, null);
             }
@@ -422,7 +422,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                InvokeHelper.Invoke((Action)(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     // Values is matched to Grid_Content.Children by position. Children includes
                     // the separator labels, so Values needs one item for each child, including
@@ -434,7 +434,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             aControl.SetValue(Values[i]);
                     }
 
-                }), priority: System.Windows.Threading.DispatcherPriority.Normal);
+                }, priority: System.Windows.Threading.DispatcherPriority.Normal);
                
 
             }
@@ -452,10 +452,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // message. An empty ErrorSource hides all errors.
                 if (MyConvert.ToInt(aRepeatTag, 0) == 0 && string.IsNullOrEmpty(aErrorMessage))
                 {
-                    InvokeHelper.Invoke((Action)(() =>
+                    InvokeHelper.Invoke(() =>
                     {
                         Record_Error.ErrorSource = new List<string>();
-                    }), priority: System.Windows.Threading.DispatcherPriority.Normal);
+                    }, priority: System.Windows.Threading.DispatcherPriority.Normal);
                     return;
                 }
                 List<string> errors = new List<string>();
@@ -471,10 +471,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                     foreach (LocalStatusModel item in aLocalStatusModels)
                         errors.Add(ErrorManager.GetErrorMessage(Prilarix.Common.EPlatform.Xiaolu_Channel, item.ErrorCode, ""));
                 }
-                InvokeHelper.Invoke((Action)(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     Record_Error.ErrorSource = errors;
-                }), priority: System.Windows.Threading.DispatcherPriority.Normal);
+                }, priority: System.Windows.Threading.DispatcherPriority.Normal);
             }
             catch (Exception aErr)
             {

@@ -101,7 +101,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 			// stores a boxed int, this cast throws InvalidCastException. The same rule applies to
 			// every (long?) and (double?) cast in this class, so a column's stored type must match
 			// the cast used here.
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Display]);
+			return DisplayHelper.Long((long?)base[AccountReport.Display]);
 		}
 	}
 
@@ -110,7 +110,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Click]);
+			return DisplayHelper.Long((long?)base[AccountReport.Click]);
 		}
 	}
 
@@ -122,7 +122,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 			// Money values are stored as double and shown with DisplayHelper.Double, while counts
 			// use DisplayHelper.Long. Swapping the helper also changes the cast, and it must match
 			// the stored type.
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Cost]);
+			return DisplayHelper.Double((double?)base[AccountReport.Cost]);
 		}
 	}
 
@@ -134,7 +134,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 			// Rate columns use DoublePercent, so the stored value is formatted as a percentage
 			// rather than as a plain number. CTR, every _cvr and ctr column, and ITR, WSR and CAR
 			// follow this rule.
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).CTR]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.CTR]);
 		}
 	}
 
@@ -144,7 +144,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		get
 		{
 			// The per-click and per-thousand costs are plain doubles like spend, not percentages.
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).CPC]);
+			return DisplayHelper.Double((double?)base[AccountReport.CPC]);
 		}
 	}
 
@@ -153,7 +153,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).CPM]);
+			return DisplayHelper.Double((double?)base[AccountReport.CPM]);
 		}
 	}
 
@@ -162,7 +162,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).DeepBindingConversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.DeepBindingConversion]);
 		}
 	}
 
@@ -171,7 +171,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).BindingConversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.BindingConversion]);
 		}
 	}
 
@@ -180,7 +180,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).DownloadCreate_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.DownloadCreate_conversion]);
 		}
 	}
 
@@ -189,7 +189,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Downloaded_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Downloaded_conversion]);
 		}
 	}
 
@@ -198,7 +198,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Activate_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Activate_conversion]);
 		}
 	}
 
@@ -207,7 +207,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).CompleteRegistrationApi_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.CompleteRegistrationApi_conversion]);
 		}
 	}
 
@@ -216,7 +216,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).AddToCartApi_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.AddToCartApi_conversion]);
 		}
 	}
 
@@ -225,7 +225,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).PurchaseApi_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.PurchaseApi_conversion]);
 		}
 	}
 
@@ -234,7 +234,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Retained_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Retained_conversion]);
 		}
 	}
 
@@ -243,7 +243,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).ViewContent_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.ViewContent_conversion]);
 		}
 	}
 
@@ -252,7 +252,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Search_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Search_conversion]);
 		}
 	}
 
@@ -261,7 +261,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).FormSubmit_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.FormSubmit_conversion]);
 		}
 	}
 
@@ -270,7 +270,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Phone_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Phone_conversion]);
 		}
 	}
 
@@ -279,7 +279,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Download_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Download_conversion]);
 		}
 	}
 
@@ -288,7 +288,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).AddToCart_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.AddToCart_conversion]);
 		}
 	}
 
@@ -297,7 +297,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).AddToWishlist_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.AddToWishlist_conversion]);
 		}
 	}
 
@@ -306,7 +306,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).InitiateCheckout_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.InitiateCheckout_conversion]);
 		}
 	}
 
@@ -315,7 +315,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Purchase_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Purchase_conversion]);
 		}
 	}
 
@@ -324,7 +324,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).CompleteRegistration_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.CompleteRegistration_conversion]);
 		}
 	}
 
@@ -333,7 +333,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Consult_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Consult_conversion]);
 		}
 	}
 
@@ -342,7 +342,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Other_conversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.Other_conversion]);
 		}
 	}
 
@@ -351,7 +351,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Scheme_schemeNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Scheme_schemeNum]);
 		}
 	}
 
@@ -360,7 +360,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).AttachCreative_phoneClick]);
+			return DisplayHelper.Long((long?)base[AccountReport.AttachCreative_phoneClick]);
 		}
 	}
 
@@ -369,7 +369,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).AttachCreative_formSubmit]);
+			return DisplayHelper.Long((long?)base[AccountReport.AttachCreative_formSubmit]);
 		}
 	}
 
@@ -381,7 +381,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 			// The seven-day values are read as long counts, including the consume figure.
 			// Spend-like figures elsewhere are read as double, so this column must be stored as
 			// long for the cast to succeed.
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).SevenDayConsume]);
+			return DisplayHelper.Long((long?)base[AccountReport.SevenDayConsume]);
 		}
 	}
 
@@ -390,7 +390,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).SevenDayConversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.SevenDayConversion]);
 		}
 	}
 
@@ -399,7 +399,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).SevenDayCostState]);
+			return DisplayHelper.Long((long?)base[AccountReport.SevenDayCostState]);
 		}
 	}
 
@@ -408,7 +408,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).SevenDayDeepConversion]);
+			return DisplayHelper.Long((long?)base[AccountReport.SevenDayDeepConversion]);
 		}
 	}
 
@@ -417,7 +417,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).DayCostState]);
+			return DisplayHelper.Long((long?)base[AccountReport.DayCostState]);
 		}
 	}
 
@@ -428,7 +428,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			// Accepted amount, amount and paid rate are read as double. Paid rate uses the plain
 			// Double formatter, not DoublePercent.
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).AcceptAmount]);
+			return DisplayHelper.Double((double?)base[AccountReport.AcceptAmount]);
 		}
 	}
 
@@ -437,7 +437,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).PaidState]);
+			return DisplayHelper.Long((long?)base[AccountReport.PaidState]);
 		}
 	}
 
@@ -446,7 +446,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Amount]);
+			return DisplayHelper.Double((double?)base[AccountReport.Amount]);
 		}
 	}
 
@@ -455,7 +455,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).PaidRate]);
+			return DisplayHelper.Double((double?)base[AccountReport.PaidRate]);
 		}
 	}
 
@@ -464,7 +464,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_playNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_playNum]);
 		}
 	}
 
@@ -473,7 +473,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_effectPlayNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_effectPlayNum]);
 		}
 	}
 
@@ -482,7 +482,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_p25PlayNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_p25PlayNum]);
 		}
 	}
 
@@ -491,7 +491,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_p50PlayNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_p50PlayNum]);
 		}
 	}
 
@@ -500,7 +500,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_p75PlayNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_p75PlayNum]);
 		}
 	}
 
@@ -509,7 +509,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_p90PlayNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_p90PlayNum]);
 		}
 	}
 
@@ -518,7 +518,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReport)AccountReport).Video_p100PlayNum]);
+			return DisplayHelper.Long((long?)base[AccountReport.Video_p100PlayNum]);
 		}
 	}
 
@@ -529,7 +529,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			// The view-time figure uses the plain Double formatter even though the name ends in
 			// cvr.
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Video_viewTimeCvr]);
+			return DisplayHelper.Double((double?)base[AccountReport.Video_viewTimeCvr]);
 		}
 	}
 
@@ -540,7 +540,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			// From here the report-table columns come in _cvr/_cpa pairs. The rate goes through
 			// DoublePercent and the cost per action through Double.
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).BindingCvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.BindingCvr]);
 		}
 	}
 
@@ -549,7 +549,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).BindingCpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.BindingCpa]);
 		}
 	}
 
@@ -558,7 +558,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).DeepBindingCvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.DeepBindingCvr]);
 		}
 	}
 
@@ -567,7 +567,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).DeepBindingCpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.DeepBindingCpa]);
 		}
 	}
 
@@ -576,7 +576,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).DownloadCreate_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.DownloadCreate_cvr]);
 		}
 	}
 
@@ -585,7 +585,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).DownloadCreate_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.DownloadCreate_cpa]);
 		}
 	}
 
@@ -594,7 +594,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Downloaded_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Downloaded_cvr]);
 		}
 	}
 
@@ -603,7 +603,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Downloaded_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Downloaded_cpa]);
 		}
 	}
 
@@ -612,7 +612,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Activate_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Activate_cvr]);
 		}
 	}
 
@@ -621,7 +621,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Activate_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Activate_cpa]);
 		}
 	}
 
@@ -630,7 +630,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).CompleteRegistrationApi_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.CompleteRegistrationApi_cvr]);
 		}
 	}
 
@@ -639,7 +639,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).CompleteRegistrationApi_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.CompleteRegistrationApi_cpa]);
 		}
 	}
 
@@ -648,7 +648,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).AddToCartApi_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.AddToCartApi_cvr]);
 		}
 	}
 
@@ -657,7 +657,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).AddToCartApi_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.AddToCartApi_cpa]);
 		}
 	}
 
@@ -666,7 +666,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).PurchaseApi_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.PurchaseApi_cvr]);
 		}
 	}
 
@@ -675,7 +675,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).PurchaseApi_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.PurchaseApi_cpa]);
 		}
 	}
 
@@ -684,7 +684,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Retained_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Retained_cvr]);
 		}
 	}
 
@@ -693,7 +693,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Retained_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Retained_cpa]);
 		}
 	}
 
@@ -702,7 +702,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).ViewContent_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.ViewContent_cvr]);
 		}
 	}
 
@@ -711,7 +711,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).ViewContent_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.ViewContent_cpa]);
 		}
 	}
 
@@ -720,7 +720,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Search_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Search_cvr]);
 		}
 	}
 
@@ -729,7 +729,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Search_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Search_cpa]);
 		}
 	}
 
@@ -738,7 +738,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).FormSubmit_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.FormSubmit_cvr]);
 		}
 	}
 
@@ -747,7 +747,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).FormSubmit_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.FormSubmit_cpa]);
 		}
 	}
 
@@ -756,7 +756,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Phone_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Phone_cvr]);
 		}
 	}
 
@@ -765,7 +765,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Phone_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Phone_cpa]);
 		}
 	}
 
@@ -774,7 +774,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Download_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Download_cvr]);
 		}
 	}
 
@@ -783,7 +783,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Download_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Download_cpa]);
 		}
 	}
 
@@ -792,7 +792,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).AddToCart_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.AddToCart_cvr]);
 		}
 	}
 
@@ -801,7 +801,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).AddToCart_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.AddToCart_cpa]);
 		}
 	}
 
@@ -810,7 +810,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).AddToWishlist_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.AddToWishlist_cvr]);
 		}
 	}
 
@@ -819,7 +819,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).AddToWishlist_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.AddToWishlist_cpa]);
 		}
 	}
 
@@ -828,7 +828,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).InitiateCheckout_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.InitiateCheckout_cvr]);
 		}
 	}
 
@@ -837,7 +837,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).InitiateCheckout_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.InitiateCheckout_cpa]);
 		}
 	}
 
@@ -846,7 +846,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Purchase_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Purchase_cvr]);
 		}
 	}
 
@@ -855,7 +855,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Purchase_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Purchase_cpa]);
 		}
 	}
 
@@ -864,7 +864,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).CompleteRegistration_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.CompleteRegistration_cvr]);
 		}
 	}
 
@@ -873,7 +873,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).CompleteRegistration_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.CompleteRegistration_cpa]);
 		}
 	}
 
@@ -882,7 +882,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Consult_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Consult_cvr]);
 		}
 	}
 
@@ -891,7 +891,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Consult_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Consult_cpa]);
 		}
 	}
 
@@ -900,7 +900,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Other_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Other_cvr]);
 		}
 	}
 
@@ -909,7 +909,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Other_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Other_cpa]);
 		}
 	}
 
@@ -918,7 +918,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Scheme_cvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Scheme_cvr]);
 		}
 	}
 
@@ -927,7 +927,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Scheme_cpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Scheme_cpa]);
 		}
 	}
 
@@ -936,7 +936,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).SevenDayCvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.SevenDayCvr]);
 		}
 	}
 
@@ -945,7 +945,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).SevenDayCpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.SevenDayCpa]);
 		}
 	}
 
@@ -954,7 +954,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).SevenDayDeepCvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.SevenDayDeepCvr]);
 		}
 	}
 
@@ -963,7 +963,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).SevenDayDeepCpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.SevenDayDeepCpa]);
 		}
 	}
 
@@ -972,7 +972,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Video_effectPlayCvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Video_effectPlayCvr]);
 		}
 	}
 
@@ -981,7 +981,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Video_effectPlayCpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Video_effectPlayCpa]);
 		}
 	}
 
@@ -990,7 +990,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).Video_finishPlayCvr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.Video_finishPlayCvr]);
 		}
 	}
 
@@ -999,7 +999,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReport)AccountReport).Video_finishPlayCpa]);
+			return DisplayHelper.Double((double?)base[AccountReport.Video_finishPlayCpa]);
 		}
 	}
 
@@ -1008,7 +1008,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).AttachCreative_phoneCtr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.AttachCreative_phoneCtr]);
 		}
 	}
 
@@ -1017,7 +1017,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReport)AccountReport).AttachCreative_formCtr]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReport.AttachCreative_formCtr]);
 		}
 	}
 
@@ -1028,7 +1028,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			// From here the values come from the conversion table through AccountReportConvert,
 			// not from AccountReport.
-			return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Conv]);
+			return DisplayHelper.Long((long?)base[AccountReportConvert.Conv]);
 		}
 	}
 
@@ -1037,7 +1037,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).ConvCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.ConvCost]);
 		}
 	}
 
@@ -1046,7 +1046,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Dialogue]);
+			return DisplayHelper.Long((long?)base[AccountReportConvert.Dialogue]);
 		}
 	}
 
@@ -1055,7 +1055,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).DialogueCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.DialogueCost]);
 		}
 	}
 
@@ -1064,7 +1064,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Guest]);
+			return DisplayHelper.Long((long?)base[AccountReportConvert.Guest]);
 		}
 	}
 
@@ -1073,7 +1073,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).GuestCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.GuestCost]);
 		}
 	}
 
@@ -1082,7 +1082,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Fleave]);
+			return DisplayHelper.Long((long?)base[AccountReportConvert.Fleave]);
 		}
 	}
 
@@ -1091,7 +1091,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).FleaveCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.FleaveCost]);
 		}
 	}
 
@@ -1100,7 +1100,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportConvert)AccountReportConvert).ITR]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReportConvert.ITR]);
 		}
 	}
 
@@ -1109,7 +1109,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportConvert)AccountReportConvert).WSR]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReportConvert.WSR]);
 		}
 	}
 
@@ -1119,7 +1119,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		get
 		{
 			// ITR, WSR and CAR are ratios and use the percent formatter.
-			return DisplayHelper.DoublePercent((double?)base[((TableReportConvert)AccountReportConvert).CAR]);
+			return DisplayHelper.DoublePercent((double?)base[AccountReportConvert.CAR]);
 		}
 	}
 
@@ -1133,7 +1133,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 			// same gate repeats on every count below up to tconv3.
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).DeepConv]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.DeepConv]);
 			}
 			return "";
 		}
@@ -1146,7 +1146,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			// The matching cost column has no platform check, so it shows on every platform while
 			// its count stays blank off platform 0. The same holds for every *cost property below.
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).DeepConvCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.DeepConvCost]);
 		}
 	}
 
@@ -1157,7 +1157,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).InvalidConv]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.InvalidConv]);
 			}
 			return "";
 		}
@@ -1170,7 +1170,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).KfConv1]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.KfConv1]);
 			}
 			return "";
 		}
@@ -1181,7 +1181,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).KfConv1Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.KfConv1Cost]);
 		}
 	}
 
@@ -1192,7 +1192,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).KfConv2]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.KfConv2]);
 			}
 			return "";
 		}
@@ -1203,7 +1203,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).KfConv2Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.KfConv2Cost]);
 		}
 	}
 
@@ -1214,7 +1214,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).KfConv3]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.KfConv3]);
 			}
 			return "";
 		}
@@ -1225,7 +1225,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).KfConv3Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.KfConv3Cost]);
 		}
 	}
 
@@ -1236,7 +1236,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).KfConv4]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.KfConv4]);
 			}
 			return "";
 		}
@@ -1247,7 +1247,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).KfConv4Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.KfConv4Cost]);
 		}
 	}
 
@@ -1258,7 +1258,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).KfConv5]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.KfConv5]);
 			}
 			return "";
 		}
@@ -1269,7 +1269,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).KfConv5Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.KfConv5Cost]);
 		}
 	}
 
@@ -1280,7 +1280,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).KfConv6]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.KfConv6]);
 			}
 			return "";
 		}
@@ -1291,7 +1291,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).KfConv6Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.KfConv6Cost]);
 		}
 	}
 
@@ -1302,7 +1302,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).ClickWx]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.ClickWx]);
 			}
 			return "";
 		}
@@ -1313,7 +1313,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).ClickWxCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.ClickWxCost]);
 		}
 	}
 
@@ -1324,7 +1324,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).ClickBtnWx]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.ClickBtnWx]);
 			}
 			return "";
 		}
@@ -1335,7 +1335,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).ClickBtnWxCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.ClickBtnWxCost]);
 		}
 	}
 
@@ -1346,7 +1346,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).CopyWx]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.CopyWx]);
 			}
 			return "";
 		}
@@ -1357,7 +1357,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).CopyWxCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.CopyWxCost]);
 		}
 	}
 
@@ -1368,7 +1368,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).OpenWx]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.OpenWx]);
 			}
 			return "";
 		}
@@ -1379,7 +1379,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).OpenWxCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.OpenWxCost]);
 		}
 	}
 
@@ -1390,7 +1390,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).ScanWx]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.ScanWx]);
 			}
 			return "";
 		}
@@ -1401,7 +1401,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).ScanWxCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.ScanWxCost]);
 		}
 	}
 
@@ -1412,7 +1412,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Submit]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Submit]);
 			}
 			return "";
 		}
@@ -1423,7 +1423,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).SubmitCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.SubmitCost]);
 		}
 	}
 
@@ -1434,7 +1434,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Phone]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Phone]);
 			}
 			return "";
 		}
@@ -1445,7 +1445,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).PhoneCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.PhoneCost]);
 		}
 	}
 
@@ -1456,7 +1456,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Download]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Download]);
 			}
 			return "";
 		}
@@ -1467,7 +1467,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).DownloadCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.DownloadCost]);
 		}
 	}
 
@@ -1478,7 +1478,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Register]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Register]);
 			}
 			return "";
 		}
@@ -1489,7 +1489,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).RegisterCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.RegisterCost]);
 		}
 	}
 
@@ -1500,7 +1500,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Login]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Login]);
 			}
 			return "";
 		}
@@ -1511,7 +1511,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).LoginCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.LoginCost]);
 		}
 	}
 
@@ -1522,7 +1522,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).DialogueZx]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.DialogueZx]);
 			}
 			return "";
 		}
@@ -1533,7 +1533,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).DialogueZxCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.DialogueZxCost]);
 		}
 	}
 
@@ -1544,7 +1544,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Cart]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Cart]);
 			}
 			return "";
 		}
@@ -1555,7 +1555,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).CartCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.CartCost]);
 		}
 	}
 
@@ -1568,7 +1568,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 			{
 				// The property name is forder but it reads the Order column; the cost counterpart
 				// is ordercost.
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Order]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Order]);
 			}
 			return "";
 		}
@@ -1579,7 +1579,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).OrderCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.OrderCost]);
 		}
 	}
 
@@ -1590,7 +1590,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Payment]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Payment]);
 			}
 			return "";
 		}
@@ -1601,7 +1601,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).PaymentCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.PaymentCost]);
 		}
 	}
 
@@ -1612,7 +1612,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Signup]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Signup]);
 			}
 			return "";
 		}
@@ -1623,7 +1623,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).SignupCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.SignupCost]);
 		}
 	}
 
@@ -1634,7 +1634,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).Activity]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.Activity]);
 			}
 			return "";
 		}
@@ -1645,7 +1645,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).ActivityCost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.ActivityCost]);
 		}
 	}
 
@@ -1656,7 +1656,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).TConv1]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.TConv1]);
 			}
 			return "";
 		}
@@ -1667,7 +1667,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).TConv1Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.TConv1Cost]);
 		}
 	}
 
@@ -1678,7 +1678,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).TConv2]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.TConv2]);
 			}
 			return "";
 		}
@@ -1689,7 +1689,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).TConv2Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.TConv2Cost]);
 		}
 	}
 
@@ -1700,7 +1700,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		{
 			if (platid == 0)
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)AccountReportConvert).TConv3]);
+				return DisplayHelper.Long((long?)base[AccountReportConvert.TConv3]);
 			}
 			return "";
 		}
@@ -1711,7 +1711,7 @@ public class BaseReportAccountDayItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportConvert)AccountReportConvert).TConv3Cost]);
+			return DisplayHelper.Double((double?)base[AccountReportConvert.TConv3Cost]);
 		}
 	}
 

@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // DBIndex.ID is cast straight to long. Whatever type ID has, it must convert to
                 // long without loss or the account part of the key changes.
-                return (long)this.DBIndex.ID;
+                return DBIndex.ID;
             }
         }
         public string accountname

@@ -227,7 +227,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// Report metrics are unboxed as nullable values, so a missing cell reaches
 				// DisplayHelper as null instead of throwing. The cell must still hold a long, not
 				// an int, or the unboxing fails.
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Display]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Display]);
 			}
 		}
 
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Click]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Click]);
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				// Money and ratio columns are unboxed as double?. A cell that holds a boxed long
 				// or decimal makes this throw, so the column type must stay double.
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Cost]);
 			}
 		}
 
@@ -262,7 +262,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// The rate is passed to DoublePercent rather than Double, so the percent
 				// formatting is left to the helper. The stored value is passed as it is, with no
 				// scaling here.
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).CTR]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.CTR]);
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).CPC]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.CPC]);
 			}
 		}
 
@@ -282,7 +282,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).CPM]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.CPM]);
 			}
 		}
 
@@ -292,7 +292,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).DeepBindingConversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.DeepBindingConversion]);
 			}
 		}
 
@@ -302,7 +302,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).BindingConversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.BindingConversion]);
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).DownloadCreate_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.DownloadCreate_conversion]);
 			}
 		}
 
@@ -322,7 +322,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Downloaded_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Downloaded_conversion]);
 			}
 		}
 
@@ -332,7 +332,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Activate_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Activate_conversion]);
 			}
 		}
 
@@ -342,7 +342,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).CompleteRegistrationApi_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.CompleteRegistrationApi_conversion]);
 			}
 		}
 
@@ -352,7 +352,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).AddToCartApi_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.AddToCartApi_conversion]);
 			}
 		}
 
@@ -362,7 +362,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).PurchaseApi_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.PurchaseApi_conversion]);
 			}
 		}
 
@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Retained_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Retained_conversion]);
 			}
 		}
 
@@ -382,7 +382,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).ViewContent_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.ViewContent_conversion]);
 			}
 		}
 
@@ -392,7 +392,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Search_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Search_conversion]);
 			}
 		}
 
@@ -402,7 +402,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).FormSubmit_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.FormSubmit_conversion]);
 			}
 		}
 
@@ -412,7 +412,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Phone_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Phone_conversion]);
 			}
 		}
 
@@ -422,7 +422,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Download_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Download_conversion]);
 			}
 		}
 
@@ -432,7 +432,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).AddToCart_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.AddToCart_conversion]);
 			}
 		}
 
@@ -442,7 +442,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).AddToWishlist_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.AddToWishlist_conversion]);
 			}
 		}
 
@@ -452,7 +452,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).InitiateCheckout_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.InitiateCheckout_conversion]);
 			}
 		}
 
@@ -462,7 +462,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Purchase_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Purchase_conversion]);
 			}
 		}
 
@@ -472,7 +472,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).CompleteRegistration_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.CompleteRegistration_conversion]);
 			}
 		}
 
@@ -482,7 +482,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Consult_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Consult_conversion]);
 			}
 		}
 
@@ -492,7 +492,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Other_conversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Other_conversion]);
 			}
 		}
 
@@ -502,7 +502,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Scheme_schemeNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Scheme_schemeNum]);
 			}
 		}
 
@@ -512,7 +512,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).AttachCreative_phoneClick]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.AttachCreative_phoneClick]);
 			}
 		}
 
@@ -522,7 +522,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).AttachCreative_formSubmit]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.AttachCreative_formSubmit]);
 			}
 		}
 
@@ -532,7 +532,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayConsume]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.SevenDayConsume]);
 			}
 		}
 
@@ -542,7 +542,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayConversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.SevenDayConversion]);
 			}
 		}
 
@@ -552,7 +552,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayCostState]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.SevenDayCostState]);
 			}
 		}
 
@@ -562,7 +562,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayDeepConversion]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.SevenDayDeepConversion]);
 			}
 		}
 
@@ -572,7 +572,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).DayCostState]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.DayCostState]);
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).AcceptAmount]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.AcceptAmount]);
 			}
 		}
 
@@ -592,7 +592,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).PaidState]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.PaidState]);
 			}
 		}
 
@@ -602,7 +602,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Amount]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Amount]);
 			}
 		}
 
@@ -612,7 +612,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).PaidRate]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.PaidRate]);
 			}
 		}
 
@@ -622,7 +622,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_playNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_playNum]);
 			}
 		}
 
@@ -632,7 +632,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_effectPlayNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_effectPlayNum]);
 			}
 		}
 
@@ -642,7 +642,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_p25PlayNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_p25PlayNum]);
 			}
 		}
 
@@ -652,7 +652,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_p50PlayNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_p50PlayNum]);
 			}
 		}
 
@@ -662,7 +662,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_p75PlayNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_p75PlayNum]);
 			}
 		}
 
@@ -672,7 +672,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_p90PlayNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_p90PlayNum]);
 			}
 		}
 
@@ -682,7 +682,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReport)HuiChuanData.IdeaReport).Video_p100PlayNum]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReport.Video_p100PlayNum]);
 			}
 		}
 
@@ -692,7 +692,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Video_viewTimeCvr]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Video_viewTimeCvr]);
 			}
 		}
 
@@ -702,7 +702,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).BindingCvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.BindingCvr]);
 			}
 		}
 
@@ -712,7 +712,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).BindingCpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.BindingCpa]);
 			}
 		}
 
@@ -722,7 +722,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).DeepBindingCvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.DeepBindingCvr]);
 			}
 		}
 
@@ -732,7 +732,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).DeepBindingCpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.DeepBindingCpa]);
 			}
 		}
 
@@ -742,7 +742,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).DownloadCreate_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.DownloadCreate_cvr]);
 			}
 		}
 
@@ -752,7 +752,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).DownloadCreate_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.DownloadCreate_cpa]);
 			}
 		}
 
@@ -762,7 +762,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Downloaded_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Downloaded_cvr]);
 			}
 		}
 
@@ -772,7 +772,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Downloaded_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Downloaded_cpa]);
 			}
 		}
 
@@ -782,7 +782,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Activate_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Activate_cvr]);
 			}
 		}
 
@@ -792,7 +792,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Activate_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Activate_cpa]);
 			}
 		}
 
@@ -802,7 +802,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).CompleteRegistrationApi_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.CompleteRegistrationApi_cvr]);
 			}
 		}
 
@@ -812,7 +812,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).CompleteRegistrationApi_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.CompleteRegistrationApi_cpa]);
 			}
 		}
 
@@ -822,7 +822,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).AddToCartApi_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.AddToCartApi_cvr]);
 			}
 		}
 
@@ -832,7 +832,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).AddToCartApi_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.AddToCartApi_cpa]);
 			}
 		}
 
@@ -842,7 +842,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).PurchaseApi_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.PurchaseApi_cvr]);
 			}
 		}
 
@@ -852,7 +852,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).PurchaseApi_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.PurchaseApi_cpa]);
 			}
 		}
 
@@ -862,7 +862,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Retained_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Retained_cvr]);
 			}
 		}
 
@@ -872,7 +872,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Retained_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Retained_cpa]);
 			}
 		}
 
@@ -882,7 +882,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).ViewContent_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.ViewContent_cvr]);
 			}
 		}
 
@@ -892,7 +892,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).ViewContent_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.ViewContent_cpa]);
 			}
 		}
 
@@ -902,7 +902,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Search_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Search_cvr]);
 			}
 		}
 
@@ -912,7 +912,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Search_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Search_cpa]);
 			}
 		}
 
@@ -922,7 +922,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).FormSubmit_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.FormSubmit_cvr]);
 			}
 		}
 
@@ -932,7 +932,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).FormSubmit_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.FormSubmit_cpa]);
 			}
 		}
 
@@ -942,7 +942,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Phone_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Phone_cvr]);
 			}
 		}
 
@@ -952,7 +952,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Phone_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Phone_cpa]);
 			}
 		}
 
@@ -962,7 +962,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Download_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Download_cvr]);
 			}
 		}
 
@@ -972,7 +972,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Download_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Download_cpa]);
 			}
 		}
 
@@ -982,7 +982,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).AddToCart_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.AddToCart_cvr]);
 			}
 		}
 
@@ -992,7 +992,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).AddToCart_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.AddToCart_cpa]);
 			}
 		}
 
@@ -1002,7 +1002,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).AddToWishlist_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.AddToWishlist_cvr]);
 			}
 		}
 
@@ -1012,7 +1012,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).AddToWishlist_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.AddToWishlist_cpa]);
 			}
 		}
 
@@ -1022,7 +1022,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).InitiateCheckout_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.InitiateCheckout_cvr]);
 			}
 		}
 
@@ -1032,7 +1032,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).InitiateCheckout_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.InitiateCheckout_cpa]);
 			}
 		}
 
@@ -1042,7 +1042,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Purchase_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Purchase_cvr]);
 			}
 		}
 
@@ -1052,7 +1052,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Purchase_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Purchase_cpa]);
 			}
 		}
 
@@ -1062,7 +1062,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).CompleteRegistration_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.CompleteRegistration_cvr]);
 			}
 		}
 
@@ -1072,7 +1072,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).CompleteRegistration_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.CompleteRegistration_cpa]);
 			}
 		}
 
@@ -1082,7 +1082,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Consult_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Consult_cvr]);
 			}
 		}
 
@@ -1092,7 +1092,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Consult_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Consult_cpa]);
 			}
 		}
 
@@ -1102,7 +1102,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Other_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Other_cvr]);
 			}
 		}
 
@@ -1112,7 +1112,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Other_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Other_cpa]);
 			}
 		}
 
@@ -1122,7 +1122,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Scheme_cvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Scheme_cvr]);
 			}
 		}
 
@@ -1132,7 +1132,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Scheme_cpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Scheme_cpa]);
 			}
 		}
 
@@ -1142,7 +1142,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayCvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.SevenDayCvr]);
 			}
 		}
 
@@ -1152,7 +1152,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayCpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.SevenDayCpa]);
 			}
 		}
 
@@ -1162,7 +1162,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayDeepCvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.SevenDayDeepCvr]);
 			}
 		}
 
@@ -1172,7 +1172,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).SevenDayDeepCpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.SevenDayDeepCpa]);
 			}
 		}
 
@@ -1182,7 +1182,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Video_effectPlayCvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Video_effectPlayCvr]);
 			}
 		}
 
@@ -1192,7 +1192,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Video_effectPlayCpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Video_effectPlayCpa]);
 			}
 		}
 
@@ -1202,7 +1202,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).Video_finishPlayCvr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.Video_finishPlayCvr]);
 			}
 		}
 
@@ -1212,7 +1212,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReport)HuiChuanData.IdeaReport).Video_finishPlayCpa]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReport.Video_finishPlayCpa]);
 			}
 		}
 
@@ -1222,7 +1222,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).AttachCreative_phoneCtr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.AttachCreative_phoneCtr]);
 			}
 		}
 
@@ -1232,7 +1232,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReport)HuiChuanData.IdeaReport).AttachCreative_formCtr]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReport.AttachCreative_formCtr]);
 			}
 		}
 
@@ -1245,7 +1245,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// This column and everything below it read from the convert table
 				// (IdeaReportConvert), not from IdeaReport. The two tables are separate column
 				// sources on the same row.
-				return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Conv]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Conv]);
 			}
 		}
 
@@ -1255,7 +1255,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ConvCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.ConvCost]);
 			}
 		}
 
@@ -1265,7 +1265,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Dialogue]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Dialogue]);
 			}
 		}
 
@@ -1275,7 +1275,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).DialogueCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.DialogueCost]);
 			}
 		}
 
@@ -1285,7 +1285,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Guest]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Guest]);
 			}
 		}
 
@@ -1295,7 +1295,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).GuestCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.GuestCost]);
 			}
 		}
 
@@ -1305,7 +1305,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Fleave]);
+				return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Fleave]);
 			}
 		}
 
@@ -1315,7 +1315,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).FleaveCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.FleaveCost]);
 			}
 		}
 
@@ -1327,7 +1327,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				// ITR, WSR and CAR are formatted as percentages. The other convert-table values
 				// are counts or costs.
-				return DisplayHelper.DoublePercent((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ITR]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReportConvert.ITR]);
 			}
 		}
 
@@ -1337,7 +1337,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).WSR]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReportConvert.WSR]);
 			}
 		}
 
@@ -1347,7 +1347,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.DoublePercent((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).CAR]);
+				return DisplayHelper.DoublePercent((double?)base[HuiChuanData.IdeaReportConvert.CAR]);
 			}
 		}
 
@@ -1362,7 +1362,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// cost property has no such check, so it is shown on every platform.
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).DeepConv]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.DeepConv]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1376,7 +1376,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				// The cost has no platform check. On other platforms it may show a value while the
 				// count beside it shows the fallback text.
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).DeepConvCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.DeepConvCost]);
 			}
 		}
 
@@ -1390,7 +1390,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// Its cost column has no such check.
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).InvalidConv]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.InvalidConv]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1407,7 +1407,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// need the same change, or the counts will show on some platforms but not others.
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv1]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.KfConv1]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1419,7 +1419,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv1Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.KfConv1Cost]);
 			}
 		}
 
@@ -1431,7 +1431,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv2]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.KfConv2]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1443,7 +1443,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv2Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.KfConv2Cost]);
 			}
 		}
 
@@ -1455,7 +1455,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv3]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.KfConv3]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1467,7 +1467,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv3Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.KfConv3Cost]);
 			}
 		}
 
@@ -1479,7 +1479,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv4]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.KfConv4]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1491,7 +1491,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv4Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.KfConv4Cost]);
 			}
 		}
 
@@ -1503,7 +1503,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv5]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.KfConv5]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1515,7 +1515,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv5Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.KfConv5Cost]);
 			}
 		}
 
@@ -1527,7 +1527,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv6]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.KfConv6]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1539,7 +1539,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).KfConv6Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.KfConv6Cost]);
 			}
 		}
 
@@ -1551,7 +1551,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ClickWx]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.ClickWx]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1563,7 +1563,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ClickWxCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.ClickWxCost]);
 			}
 		}
 
@@ -1575,7 +1575,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ClickBtnWx]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.ClickBtnWx]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1587,7 +1587,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ClickBtnWxCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.ClickBtnWxCost]);
 			}
 		}
 
@@ -1599,7 +1599,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).CopyWx]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.CopyWx]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1611,7 +1611,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).CopyWxCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.CopyWxCost]);
 			}
 		}
 
@@ -1623,7 +1623,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).OpenWx]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.OpenWx]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1635,7 +1635,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).OpenWxCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.OpenWxCost]);
 			}
 		}
 
@@ -1647,7 +1647,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ScanWx]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.ScanWx]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1659,7 +1659,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ScanWxCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.ScanWxCost]);
 			}
 		}
 
@@ -1671,7 +1671,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Submit]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Submit]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1683,7 +1683,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).SubmitCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.SubmitCost]);
 			}
 		}
 
@@ -1695,7 +1695,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Phone]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Phone]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1707,7 +1707,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).PhoneCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.PhoneCost]);
 			}
 		}
 
@@ -1719,7 +1719,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Download]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Download]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1731,7 +1731,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).DownloadCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.DownloadCost]);
 			}
 		}
 
@@ -1743,7 +1743,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Register]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Register]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1755,7 +1755,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).RegisterCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.RegisterCost]);
 			}
 		}
 
@@ -1767,7 +1767,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Login]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Login]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1779,7 +1779,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).LoginCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.LoginCost]);
 			}
 		}
 
@@ -1791,7 +1791,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).DialogueZx]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.DialogueZx]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1803,7 +1803,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).DialogueZxCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.DialogueZxCost]);
 			}
 		}
 
@@ -1815,7 +1815,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Cart]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Cart]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1827,7 +1827,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).CartCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.CartCost]);
 			}
 		}
 
@@ -1842,7 +1842,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 					// The property is named forder, but it reads the Order column. Its cost
 					// partner is ordercost, not fordercost, so bindings must use these exact
 					// names.
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Order]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Order]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1854,7 +1854,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).OrderCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.OrderCost]);
 			}
 		}
 
@@ -1866,7 +1866,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Payment]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Payment]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1878,7 +1878,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).PaymentCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.PaymentCost]);
 			}
 		}
 
@@ -1890,7 +1890,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Signup]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Signup]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1902,7 +1902,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).SignupCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.SignupCost]);
 			}
 		}
 
@@ -1914,7 +1914,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).Activity]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.Activity]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1926,7 +1926,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).ActivityCost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.ActivityCost]);
 			}
 		}
 
@@ -1938,7 +1938,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).TConv1]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.TConv1]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1950,7 +1950,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).TConv1Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.TConv1Cost]);
 			}
 		}
 
@@ -1962,7 +1962,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).TConv2]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.TConv2]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1974,7 +1974,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).TConv2Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.TConv2Cost]);
 			}
 		}
 
@@ -1986,7 +1986,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			{
 				if (this.platid == 0)
 				{
-					return DisplayHelper.Long((long?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).TConv3]);
+					return DisplayHelper.Long((long?)base[HuiChuanData.IdeaReportConvert.TConv3]);
 				}
 				return Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(0).GJWfY62i2NGkO5yw7ty;
 			}
@@ -1998,7 +1998,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-				return DisplayHelper.Double((double?)base[((TableReportConvert)HuiChuanData.IdeaReportConvert).TConv3Cost]);
+				return DisplayHelper.Double((double?)base[HuiChuanData.IdeaReportConvert.TConv3Cost]);
 			}
 		}
 

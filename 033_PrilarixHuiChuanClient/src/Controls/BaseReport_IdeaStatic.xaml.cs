@@ -606,7 +606,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // The date column has no advanced-search type, so it can be filtered only
                         // through the grid's date-range filter.
                         exGridDataColumn = new ExGridDataColumn(item, false, true, new Prilarix.ExControl.ExGridDataFilter(Prilarix.Control.JwDataGridFilterType.DateRange, null, DateFilter), null);
-                        ((Prilarix.Control.JwDataGridTemplateColumn)exGridDataColumn).ColumnTitle = "发生时间";
+                        exGridDataColumn.ColumnTitle = "发生时间";
                         searchColumnType = null;
                         break;
                     case "vaccid":

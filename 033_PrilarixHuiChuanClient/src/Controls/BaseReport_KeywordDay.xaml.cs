@@ -469,7 +469,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 JwDataGrid_Report.InitDataGrid(Cache, cls, null, leftFrozenIndex, 120, 50, 800);
                 //初始化搜索条件
-                ThreadHelper.Pool((Action)ini_search_columns, SearchUnique + "-IniSearchColumns");
+                ThreadHelper.Pool(ini_search_columns, SearchUnique + "-IniSearchColumns");
             }
             catch (Exception e)
             {
@@ -655,7 +655,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Columns are rebuilt from the current column configuration before the grid is
                 // reset, and the search column list is rebuilt in the background alongside.
                 var cls = GetDataGridColumns(out var leftFrozenIndex);
-                ThreadHelper.Pool((Action)ini_search_columns, SearchUnique + "-IniSearchColumns");
+                ThreadHelper.Pool(ini_search_columns, SearchUnique + "-IniSearchColumns");
                 this.JwDataGrid_Report.ResetColumn(Cache, cls, null, leftFrozenIndex);
                 this.JwDataGrid_Report.ToRefreshData();
             }

@@ -347,8 +347,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // A negative _Device means no device restriction. Zero and above filter for an
                 // exact match.
                 if (_Device >= 0)
-                    where.And(((TableReport)HuiChuanDb.PlanReportHour).Device == _Device);
-                where.And(((TableReport)HuiChuanDb.PlanReportHour).Day >= d1 & ((TableReport)HuiChuanDb.PlanReportHour).Day <= d2);
+                    where.And(HuiChuanDb.PlanReportHour.Device == _Device);
+                where.And(HuiChuanDb.PlanReportHour.Day >= d1 & HuiChuanDb.PlanReportHour.Day <= d2);
                 where.And(exGridCondition.Where);
 
                 SearchIndex searchIndex = new SearchIndex();

@@ -604,7 +604,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // to the enum.
                 if (mf.Count == 1)
                 {
-                    var filter = (int)mf[0].ConvertFilter;
+                    var filter = mf[0].ConvertFilter;
                     value.SetValue((EConvertFilter)filter);
                 }
 

@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 return $"                                视频信息第{videoCount}个上传视频失败。";
                             }
-                            components.Add(new ComponentTypes { StyleType = ((int)idea.Style.ConvertToInt()), OperateType=EOperateType.Add, Content= MyJson.SerializeObject(new QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel.Procedural_Videos { c_image_url_video_1 = imgUrl, c_video_id_video_1 = videoid.ToString(), c_video_video_1 = MyConvert.ToString(v) }, "") });                            
+                            components.Add(new ComponentTypes { StyleType = idea.Style.ConvertToInt(), OperateType=EOperateType.Add, Content= MyJson.SerializeObject(new QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel.Procedural_Videos { c_image_url_video_1 = imgUrl, c_video_id_video_1 = videoid.ToString(), c_video_video_1 = MyConvert.ToString(v) }, "") });                            
                             break;
                         case EIdeaStyle.Pic:
                         case EIdeaStyle.Pic1080:
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 return $"                                图片第{imgCount}个上传图片失败，{path}";
                             }
-                            components.Add(new ComponentTypes { StyleType = (int)idea.Style.ConvertToInt(), OperateType = EOperateType.Add, Content = MyJson.SerializeObject(new QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel.Procedural_Pics{c_image_url=p }, "") });                            
+                            components.Add(new ComponentTypes { StyleType = idea.Style.ConvertToInt(), OperateType = EOperateType.Add, Content = MyJson.SerializeObject(new QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel.Procedural_Pics{c_image_url=p }, "") });                            
                             break;
                     }
                 }

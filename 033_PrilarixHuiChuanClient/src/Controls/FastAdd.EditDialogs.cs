@@ -61,12 +61,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                     if (items.Count == 1) budget = items[0].Group?.Budget;
                     // The dialog uses -1 for an unlimited budget, which is stored as null rather
                     // than as a negative amount.
-                    EditPrice("设置单元预算", budget, items, (s1, s2) => s2.Group.Budget = s1.Value == -1 ? (double?)null : s1.Value);
+                    EditPrice("设置单元预算", budget, items, (s1, s2) => s2.Group.Budget = s1.Value == -1 ? null : s1.Value);
                     break;
                 case "改计划预算":
                     Nullable<double> budget1 = null;
                     if (items.Count == 1) budget1 = items[0].Plan?.Budget;
-                    EditPrice("设置计划预算", budget1, items, (s1, s2) => s2.Plan.Budget = s1.Value == -1 ? (double?)null : s1.Value);
+                    EditPrice("设置计划预算", budget1, items, (s1, s2) => s2.Plan.Budget = s1.Value == -1 ? null : s1.Value);
                     break;
                 case "改单元开关":
                     Nullable<bool> pause = null;

@@ -54,10 +54,10 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 		try
 		{
 			ExGridMemColumn val = null;
-			switch (((string)aModel.ColumnName).ToLower())
+			switch (aModel.ColumnName.ToLower())
 			{
 			case "key1":
-				val = new ExGridMemColumn(aModel.Name, (string)aModel.ColumnName, null, true, null, new ExGridMemFilter(new List<MEnumFilterItem>
+				val = new ExGridMemColumn(aModel.Name, aModel.ColumnName, null, true, null, new ExGridMemFilter(new List<MEnumFilterItem>
 				{
 					new MEnumFilterItem
 					{
@@ -91,29 +91,29 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 					Binding val6 = new Binding();
 					val5.SetBinding(FrameworkElement.TagProperty, (BindingBase)(object)val6);
 					FrameworkElementFactory val7 = new FrameworkElementFactory(typeof(TextBlock));
-					Binding val8 = new Binding((string)aModel.ColumnName);
+					Binding val8 = new Binding(aModel.ColumnName);
 					val8.Mode = BindingMode.OneWay;
-					val7.SetValue(FrameworkElement.MarginProperty, (object)new Thickness(20.0, 0.0, 20.0, 0.0));
-					val7.SetValue(FrameworkElement.NameProperty, (object)aModel.ColumnName);
+					val7.SetValue(FrameworkElement.MarginProperty, new Thickness(20.0, 0.0, 20.0, 0.0));
+					val7.SetValue(FrameworkElement.NameProperty, aModel.ColumnName);
 					val7.SetBinding(TextBlock.TextProperty, (BindingBase)(object)val8);
-					val7.SetValue(TextBlock.TextTrimmingProperty, (object)TextTrimming.CharacterEllipsis);
-					val7.SetValue(FrameworkElement.VerticalAlignmentProperty, (object)VerticalAlignment.Center);
+					val7.SetValue(TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
+					val7.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
 					((FrameworkElementFactory)val5).AppendChild(val7);
 					FrameworkElementFactory val9 = new FrameworkElementFactory(typeof(JwButtonImage));
-					val9.SetValue(FrameworkElement.MarginProperty, (object)new Thickness(0.0, 0.0, 4.0, 0.0));
-					val9.SetValue(FrameworkElement.HorizontalAlignmentProperty, (object)HorizontalAlignment.Right);
-					val9.SetValue(JwButtonImage.ImageProperty, (object)(BitmapImage)((FrameworkElement)this).Resources["JwChanedButtonImage"]);
-					val9.SetValue(FrameworkElement.TagProperty, (object)aModel.ColumnName);
-					val9.AddHandler((RoutedEvent)ButtonBase.ClickEvent, (Delegate)new RoutedEventHandler(MyBTN_Click), false);
+					val9.SetValue(FrameworkElement.MarginProperty, new Thickness(0.0, 0.0, 4.0, 0.0));
+					val9.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Right);
+					val9.SetValue(JwButtonImage.ImageProperty, (BitmapImage)this.Resources["JwChanedButtonImage"]);
+					val9.SetValue(FrameworkElement.TagProperty, aModel.ColumnName);
+					val9.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(MyBTN_Click), false);
 					Binding val10 = new Binding("ChangeProductIdVisibility");
 					val10.Mode = BindingMode.OneWay;
-					val10.Converter = (IValueConverter)new Int2VisibilityConverter();
+					val10.Converter = new Int2VisibilityConverter();
 					val9.SetBinding(UIElement.VisibilityProperty, (BindingBase)(object)val10);
 					((FrameworkElementFactory)val5).AppendChild(val9);
 					val4.VisualTree = val5;
 					val3 = val4;
 				});
-				val = new ExGridMemColumn(aModel.Name, (string)aModel.ColumnName, val3, true, null, new ExGridMemFilter(JwDataGridFilterType.Text, null), null, null, null, null);
+				val = new ExGridMemColumn(aModel.Name, aModel.ColumnName, val3, true, null, new ExGridMemFilter(JwDataGridFilterType.Text, null), null, null, null, null);
 				JwButton val11 = new JwButton();
 				((FrameworkElement)val11).Tag = aModel.ColumnName;
 				val11.SetStyle = JwButtonStyleTag.Link;
@@ -124,7 +124,7 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 			}
 			case "viewpage":
 			case "viewpage2":
-				val = new ExGridMemColumn(aModel.Name, (string)aModel.ColumnName, default(ExTemplateType), true, null, null, null, 150.0, null, null);
+				val = new ExGridMemColumn(aModel.Name, aModel.ColumnName, default(ExTemplateType), true, null, null, null, 150.0, null, null);
 				break;
 			case "key2":
 			case "key3":
@@ -132,17 +132,17 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 			case "key6":
 			{
 				string text = aModel.Name + ":";
-				val = JwColumnNameKeyHelp(aModel.Name, (string)aModel.ColumnName, text);
+				val = JwColumnNameKeyHelp(aModel.Name, aModel.ColumnName, text);
 				break;
 			}
 			case "viewcaption":
 			{
 				string aHelp = "封面";
-				val = JwColumnNameKeyHelp(aModel.Name, (string)aModel.ColumnName, aHelp);
+				val = JwColumnNameKeyHelp(aModel.Name, aModel.ColumnName, aHelp);
 				break;
 			}
 			default:
-				val = JwChanColumn(aModel.Name, (string)aModel.ColumnName);
+				val = JwChanColumn(aModel.Name, aModel.ColumnName);
 				break;
 			}
 			return val;
@@ -178,8 +178,8 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 		((ButtonBase)val2).Click += new RoutedEventHandler(ExGridMemColumnHeader_Click);
 		Image val3 = new Image
 		{
-			Source = ((FrameworkElement)this).Resources["Add"] as BitmapImage,
-			ToolTip = (object)aHelp,
+			Source = this.Resources["Add"] as BitmapImage,
+			ToolTip = aHelp,
 			Stretch = Stretch.None,
 			Margin = new Thickness(0.0, 0.0, 5.0, 0.0)
 		};
@@ -203,21 +203,21 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 		FrameworkElementFactory val4 = new FrameworkElementFactory(typeof(TextBlock));
 		Binding val5 = new Binding(aColumnName);
 		val5.Mode = BindingMode.OneWay;
-		val4.SetValue(FrameworkElement.MarginProperty, (object)new Thickness(20.0, 0.0, 20.0, 0.0));
-		val4.SetValue(FrameworkElement.NameProperty, (object)aColumnName);
+		val4.SetValue(FrameworkElement.MarginProperty, new Thickness(20.0, 0.0, 20.0, 0.0));
+		val4.SetValue(FrameworkElement.NameProperty, aColumnName);
 		val4.SetBinding(TextBlock.TextProperty, (BindingBase)(object)val5);
-		val4.SetValue(TextBlock.TextTrimmingProperty, (object)TextTrimming.CharacterEllipsis);
-		val4.SetValue(FrameworkElement.VerticalAlignmentProperty, (object)VerticalAlignment.Center);
+		val4.SetValue(TextBlock.TextTrimmingProperty, TextTrimming.CharacterEllipsis);
+		val4.SetValue(FrameworkElement.VerticalAlignmentProperty, VerticalAlignment.Center);
 		((FrameworkElementFactory)val2).AppendChild(val4);
 		FrameworkElementFactory val6 = new FrameworkElementFactory(typeof(JwButtonImage));
-		val6.SetValue(FrameworkElement.MarginProperty, (object)new Thickness(0.0, 0.0, 4.0, 0.0));
-		val6.SetValue(FrameworkElement.HorizontalAlignmentProperty, (object)HorizontalAlignment.Right);
-		val6.SetValue(JwButtonImage.ImageProperty, (object)(((FrameworkElement)this).Resources["ClearValue"] as BitmapImage));
-		val6.SetValue(FrameworkElement.TagProperty, (object)aColumnName);
-		val6.AddHandler((RoutedEvent)ButtonBase.ClickEvent, (Delegate)new RoutedEventHandler(Clear), false);
+		val6.SetValue(FrameworkElement.MarginProperty, new Thickness(0.0, 0.0, 4.0, 0.0));
+		val6.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Right);
+		val6.SetValue(JwButtonImage.ImageProperty, this.Resources["ClearValue"] as BitmapImage);
+		val6.SetValue(FrameworkElement.TagProperty, aColumnName);
+		val6.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(Clear), false);
 		Binding val7 = new Binding("IsChange");
 		val7.Mode = BindingMode.OneWay;
-		val7.Converter = (IValueConverter)new Int2VisibilityConverter();
+		val7.Converter = new Int2VisibilityConverter();
 		val6.SetBinding(UIElement.VisibilityProperty, (BindingBase)(object)val7);
 		((FrameworkElementFactory)val2).AppendChild(val6);
 		val.VisualTree = val2;
@@ -233,7 +233,7 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 			{
 				string content = "数据读取中...";
 				Progress aProgress = new Progress(content);
-				JwActivity.DisplayWaitPage(aProgress, content, (ProgressRunEventHandler)null);
+				JwActivity.DisplayWaitPage(aProgress, content, null);
 				aProgress.ProgressRunMain = delegate
 				{
 					List<string> headerList = GetHeaderList(fileName);
@@ -259,7 +259,7 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 		List<string> list = new List<string>();
 		using (StreamReader reader = new StreamReader(filename, FileHelper.GetFileType(filename)))
 		{
-			using (CsvReader csvReader = new CsvReader((TextReader)reader, CSVConfig.GetConfig(out bool _)))
+			using (CsvReader csvReader = new CsvReader(reader, CSVConfig.GetConfig(out bool _)))
 			{
 				csvReader.Read();
 				csvReader.ReadHeader();

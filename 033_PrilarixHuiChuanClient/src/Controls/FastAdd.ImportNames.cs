@@ -94,7 +94,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 Budget = ToBudget(item.PlanBudget),
                 Paused = item.PlanPause == "暂停",
                 EnableAnxt = item.VAnxT == "开启",
-                EnableChengxt = item.VChengxT == "冲突" ? (bool?)null : item.VChengxT == "开启",
+                EnableChengxt = item.VChengxT == "冲突" ? null : item.VChengxT == "开启",
                 TrackArgs = item.TrackArgs
             };
         }

@@ -179,7 +179,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var result = updateControl.Result;
             // The URL is lower-cased and trimmed before being written to every selected row.
             string text = result.Data.ToLower().Trim();
-            List<MFastAdd> aSelected = ((JwDataGrid)DataGrid_Import).GetSelectedDataList<MFastAdd>();
+            List<MFastAdd> aSelected = DataGrid_Import.GetSelectedDataList<MFastAdd>();
 
             foreach (var item in aSelected)
             {

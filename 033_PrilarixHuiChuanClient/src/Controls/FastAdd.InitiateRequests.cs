@@ -325,7 +325,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             }
 
                             procedural.PlanId = (long)item.Plan.PlanId;
-                            procedural.GroupId = (long)item.Plan.GroupId;
+                            procedural.GroupId = item.Plan.GroupId;
 
                             var proceDat = Idea.AddProceduralCreative(accountId, new ProceduralIdeaEdit[] { procedural });
 

@@ -170,10 +170,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                     ThreadHelper.NewThread(() =>
                     {
                         // 첽ִŻؿ
-                        Dispatcher.BeginInvoke((Action)(() =>
+                        Dispatcher.BeginInvoke(() =>
                         {
                             ContentControl_FastAdd.Content = FastAdd;
-                        }), DispatcherPriority.ApplicationIdle);
+                        }, DispatcherPriority.ApplicationIdle);
                     }, string.Empty);
                 }
             }

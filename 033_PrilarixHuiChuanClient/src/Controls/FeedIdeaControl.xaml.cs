@@ -659,8 +659,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // status" and "no local status" conditions are OR'd together, so together they
                     // match every row. flag becomes null so that neither the 0 branch nor the 1
                     // branch below adds more terms.
-                    WhereBuilder lIdeaWhere = IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "NULL" & IdeaBigPicEditor.LocalStatus != new Value((object)null);
-                    lNullWhere = IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "NULL" | IdeaBigPicEditor.LocalStatus == new Value((object)null);
+                    WhereBuilder lIdeaWhere = IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "NULL" & IdeaBigPicEditor.LocalStatus != new Value(null);
+                    lNullWhere = IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "NULL" | IdeaBigPicEditor.LocalStatus == new Value(null);
                     lWhereBuilder = lIdeaWhere | lNullWhere;
                     flag = null;
                 }
@@ -674,16 +674,16 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // "NULL" and not null, or rows whose RepeatTag is set and non-zero.
                 if (flag == 0)
                 {
-                    lWhereBuilder.And(IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "NULL" & IdeaBigPicEditor.LocalStatus != new Value((object)null));
-                    lWhereBuilder.Or(IdeaBigPicEditor.RepeatTag != 0 & IdeaBigPicEditor.RepeatTag != new Value((object)null));
+                    lWhereBuilder.And(IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "NULL" & IdeaBigPicEditor.LocalStatus != new Value(null));
+                    lWhereBuilder.Or(IdeaBigPicEditor.RepeatTag != 0 & IdeaBigPicEditor.RepeatTag != new Value(null));
                 }
                 // flag 1 is the inverse of flag 0. Local status must be empty, the literal "NULL"
                 // or null, and RepeatTag must be 0 or null. Any other parsed value, for example 2,
                 // adds no condition and returns an empty builder.
                 if (flag == 1)
                 {
-                    lWhereBuilder.And(IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "NULL" | IdeaBigPicEditor.LocalStatus == new Value((object)null));
-                    lWhereBuilder.And(IdeaBigPicEditor.RepeatTag == 0 | IdeaBigPicEditor.RepeatTag == new Value((object)null));
+                    lWhereBuilder.And(IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "NULL" | IdeaBigPicEditor.LocalStatus == new Value(null));
+                    lWhereBuilder.And(IdeaBigPicEditor.RepeatTag == 0 | IdeaBigPicEditor.RepeatTag == new Value(null));
                 }
                 return lWhereBuilder;
             }

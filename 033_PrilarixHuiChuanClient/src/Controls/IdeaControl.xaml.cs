@@ -846,7 +846,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // many values as there are selected rows, or the lookup below throws.
             List<string> values = nameBatch.Result.Data;
             var ideaIts = GetSelectedIdeaItems();
-            KeyValueItem[] keyItems = ideaIts.Select(x => new KeyValueItem(x.ideaid, (string)null, x)).ToArray();
+            KeyValueItem[] keyItems = ideaIts.Select(x => new KeyValueItem(x.ideaid, null, x)).ToArray();
             for (int i = 0; i < keyItems.Length; i++)
             {
                 // A row whose ID does not parse to a positive number keeps a null value and is

@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         private static TableReportStatis IdeaStatis
         {
-            get { return (TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis; }
+            get { return Data.V3.HuiChuan.IdeaReportStatis; }
         }
 
         /// <summary>

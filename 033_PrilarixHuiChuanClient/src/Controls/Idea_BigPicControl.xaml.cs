@@ -1560,8 +1560,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // When both values are ticked, the filter matches abnormal OR normal rows,
                     // which is every row. errorValue is set to null so neither branch below adds a
                     // further condition.
-                    WhereBuilder errorWhere = IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "LocalStatusNormal".Get(8914) & IdeaBigPicEditor.LocalStatus != new Value((object)null);
-                    normalWhere = IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "LocalStatusNormal".Get(8914) | IdeaBigPicEditor.LocalStatus == new Value((object)null);
+                    WhereBuilder errorWhere = IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "LocalStatusNormal".Get(8914) & IdeaBigPicEditor.LocalStatus != new Value(null);
+                    normalWhere = IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "LocalStatusNormal".Get(8914) | IdeaBigPicEditor.LocalStatus == new Value(null);
                     whereBuilder = errorWhere | normalWhere;
                     errorValue = null;
                 }
@@ -1574,15 +1574,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // null, or has a RepeatTag that is set and non-zero.
                 if (errorValue == 0)
                 {
-                    whereBuilder.And(IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "LocalStatusNormal".Get(8914) & IdeaBigPicEditor.LocalStatus != new Value((object)null));
-                    whereBuilder.Or(IdeaBigPicEditor.RepeatTag != 0 & IdeaBigPicEditor.RepeatTag != new Value((object)null));
+                    whereBuilder.And(IdeaBigPicEditor.LocalStatus != "" & IdeaBigPicEditor.LocalStatus != "LocalStatusNormal".Get(8914) & IdeaBigPicEditor.LocalStatus != new Value(null));
+                    whereBuilder.Or(IdeaBigPicEditor.RepeatTag != 0 & IdeaBigPicEditor.RepeatTag != new Value(null));
                 }
                 // A normal row must pass both tests: a normal-or-empty LocalStatus and a RepeatTag
                 // that is zero or null. This is the complement of the error case above.
                 if (errorValue == 1)
                 {
-                    whereBuilder.And(IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "LocalStatusNormal".Get(8914) | IdeaBigPicEditor.LocalStatus == new Value((object)null));
-                    whereBuilder.And(IdeaBigPicEditor.RepeatTag == 0 | IdeaBigPicEditor.RepeatTag == new Value((object)null));
+                    whereBuilder.And(IdeaBigPicEditor.LocalStatus == "" | IdeaBigPicEditor.LocalStatus == "LocalStatusNormal".Get(8914) | IdeaBigPicEditor.LocalStatus == new Value(null));
+                    whereBuilder.And(IdeaBigPicEditor.RepeatTag == 0 | IdeaBigPicEditor.RepeatTag == new Value(null));
                 }
                 return whereBuilder;
             }

@@ -818,16 +818,16 @@ namespace Prilarix.HuiChuan.Client.Controls
             WhereBuilder noError = new WhereBuilder();
             try
             {
-                List<object> values = (List<object>)filterItem.ValueList;
+                List<object> values = filterItem.ValueList;
                 int? value = 0;
                 if (values != null && values.Count == 2)
                 {
                     WhereBuilder hasError = DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != ""
                         & DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != "0"
-                        & DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != new DataModel.Value((object)null);
+                        & DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != new DataModel.Value(null);
                     noError = DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == ""
                         | DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == "0"
-                        | DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == new DataModel.Value((object)null);
+                        | DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == new DataModel.Value(null);
                     ret = hasError | noError;
                     value = null;
                 }
@@ -842,17 +842,17 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     ret.And(DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != ""
                         & DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != "0"
-                        & DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != new DataModel.Value((object)null));
+                        & DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus != new DataModel.Value(null));
                     ret.Or(DataModel.HuiChuan.IdeaHorVideoEditor.RepeatTag != 0
-                        & DataModel.HuiChuan.IdeaHorVideoEditor.RepeatTag != new DataModel.Value((object)null));
+                        & DataModel.HuiChuan.IdeaHorVideoEditor.RepeatTag != new DataModel.Value(null));
                 }
                 if (value == 1)
                 {
                     ret.And(DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == ""
                         | DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == "0"
-                        | DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == new DataModel.Value((object)null));
+                        | DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus == new DataModel.Value(null));
                     ret.And(DataModel.HuiChuan.IdeaHorVideoEditor.RepeatTag == 0
-                        | DataModel.HuiChuan.IdeaHorVideoEditor.RepeatTag == new DataModel.Value((object)null));
+                        | DataModel.HuiChuan.IdeaHorVideoEditor.RepeatTag == new DataModel.Value(null));
                 }
                 return ret;
             }
@@ -954,7 +954,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     // Report and convert statistics are requested for every account index being
                     // searched, so the left-joined report columns have data for that database.
-                    DBKeyHelper.ReportStatis((DataModel.Huichuan.TableReportConvertStatis)DataModel.HuiChuan.IdeaReportConvertStatis, si.Index);
+                    DBKeyHelper.ReportStatis(DataModel.HuiChuan.IdeaReportConvertStatis, si.Index);
                 }
                 // The sort is set on the shared cache after the loop. It applies to the next
                 // GetIndexs call over all indexes together.

@@ -1404,8 +1404,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 					// union of the "has a status" and "blank, pending or null status" branches,
 					// which covers every row. The null marks that no single choice applies, so
 					// neither branch below runs.
-					val = HuiChuan.IdeaSmallPicEditor.LocalStatus != "" & HuiChuan.IdeaSmallPicEditor.LocalStatus != "待审核" & HuiChuan.IdeaSmallPicEditor.LocalStatus != new Value((object)null);
-					where = HuiChuan.IdeaSmallPicEditor.LocalStatus == "" | HuiChuan.IdeaSmallPicEditor.LocalStatus == "待审核" | HuiChuan.IdeaSmallPicEditor.LocalStatus == new Value((object)null);
+					val = HuiChuan.IdeaSmallPicEditor.LocalStatus != "" & HuiChuan.IdeaSmallPicEditor.LocalStatus != "待审核" & HuiChuan.IdeaSmallPicEditor.LocalStatus != new Value(null);
+					where = HuiChuan.IdeaSmallPicEditor.LocalStatus == "" | HuiChuan.IdeaSmallPicEditor.LocalStatus == "待审核" | HuiChuan.IdeaSmallPicEditor.LocalStatus == new Value(null);
 					result = val | where;
 					num = null;
 				}
@@ -1419,15 +1419,15 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// with a real local status, and also any row whose RepeatTag is set and non-zero.
 				if (num == 0 && num.HasValue)
 				{
-					result.And(HuiChuan.IdeaSmallPicEditor.LocalStatus != "" & HuiChuan.IdeaSmallPicEditor.LocalStatus != "待审核" & HuiChuan.IdeaSmallPicEditor.LocalStatus != new Value((object)null));
-					result.Or(HuiChuan.IdeaSmallPicEditor.RepeatTag != (Value)0 & HuiChuan.IdeaSmallPicEditor.RepeatTag != new Value((object)null));
+					result.And(HuiChuan.IdeaSmallPicEditor.LocalStatus != "" & HuiChuan.IdeaSmallPicEditor.LocalStatus != "待审核" & HuiChuan.IdeaSmallPicEditor.LocalStatus != new Value(null));
+					result.Or(HuiChuan.IdeaSmallPicEditor.RepeatTag != (Value)0 & HuiChuan.IdeaSmallPicEditor.RepeatTag != new Value(null));
 				}
 				// Choice 1 is the opposite set. It needs a blank, pending or null status, and also
 				// a RepeatTag that is zero or null.
 				if (num == 1 && num.HasValue)
 				{
-					result.And(HuiChuan.IdeaSmallPicEditor.LocalStatus == "" | HuiChuan.IdeaSmallPicEditor.LocalStatus == "待审核" | HuiChuan.IdeaSmallPicEditor.LocalStatus == new Value((object)null));
-					result.And(HuiChuan.IdeaSmallPicEditor.RepeatTag == (Value)0 | HuiChuan.IdeaSmallPicEditor.RepeatTag == new Value((object)null));
+					result.And(HuiChuan.IdeaSmallPicEditor.LocalStatus == "" | HuiChuan.IdeaSmallPicEditor.LocalStatus == "待审核" | HuiChuan.IdeaSmallPicEditor.LocalStatus == new Value(null));
+					result.And(HuiChuan.IdeaSmallPicEditor.RepeatTag == (Value)0 | HuiChuan.IdeaSmallPicEditor.RepeatTag == new Value(null));
 				}
 				return result;
 			}

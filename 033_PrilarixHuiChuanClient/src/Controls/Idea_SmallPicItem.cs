@@ -344,7 +344,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 暂停
         /// </summary>
-        public string pause => QuaveNor.CommonTypeManager.GetPauseDesc((object)this[IdeaSmallPicEditor.Pause]);
+        public string pause => QuaveNor.CommonTypeManager.GetPauseDesc(this[IdeaSmallPicEditor.Pause]);
         /// <summary>
         /// 组暂停
         /// </summary>
@@ -354,7 +354,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Only the value 1 counts as paused. Null, or anything that does not convert,
                 // falls back to 0 and reads as not paused.
-                return MyConvert.ToInt((object)this[Group.Pause], 0) == 1;
+                return MyConvert.ToInt(this[Group.Pause], 0) == 1;
             }
         }
 

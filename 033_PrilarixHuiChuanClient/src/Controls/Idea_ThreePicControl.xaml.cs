@@ -1313,7 +1313,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     indexs.Add(index);
                     // The report statistics table is prepared for this account's database index
                     // before the search.
-                    DBKeyHelper.ReportStatis((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis, index.Index);
+                    DBKeyHelper.ReportStatis(HuiChuan.IdeaReportConvertStatis, index.Index);
                 }
 
                 // The cache takes the grid's current sort.

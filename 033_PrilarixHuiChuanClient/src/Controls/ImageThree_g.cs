@@ -80,7 +80,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
                 // only runs when code assigns the property; the converter binding set up in Reset
                 // covers the bound case.
                 this.SetValue(ImageThree.ImageSource3Property, value);
-                ((ContentControl)this.JwButton_Replace3).Content = ((!string.IsNullOrEmpty(value)) ? "替换" : "添加");
+                JwButton_Replace3.Content = ((!string.IsNullOrEmpty(value)) ? "替换" : "添加");
             }
         }
 
@@ -106,9 +106,9 @@ namespace Prilarix.HuiChuan.Client.Controls {
         public ImageThree() {
             this.accountIds = new System.Collections.Generic.List<long>();
             this.InitializeComponent();
-            ((ButtonBase)this.JwButton_Replace1).Click += new System.Windows.RoutedEventHandler(this.OnReplace);
-            ((ButtonBase)this.JwButton_Replace2).Click += new System.Windows.RoutedEventHandler(this.OnReplace);
-            ((ButtonBase)this.JwButton_Replace3).Click += new System.Windows.RoutedEventHandler(this.OnReplace);
+            JwButton_Replace1.Click += new System.Windows.RoutedEventHandler(this.OnReplace);
+            JwButton_Replace2.Click += new System.Windows.RoutedEventHandler(this.OnReplace);
+            JwButton_Replace3.Click += new System.Windows.RoutedEventHandler(this.OnReplace);
             this.Image_Look1.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Look_MouseDown);
             this.Image_Look2.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Look_MouseDown);
             this.Image_Look3.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Look_MouseDown);
@@ -129,9 +129,9 @@ namespace Prilarix.HuiChuan.Client.Controls {
 
         private void InitEvents() {
             this.Image_Delete.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Delete_MouseDown);
-            ((ButtonBase)this.JwButton_Replace1).Click += new System.Windows.RoutedEventHandler(this.JwButton_Replace_Click);
-            ((ButtonBase)this.JwButton_Replace2).Click += new System.Windows.RoutedEventHandler(this.JwButton_Replace_Click);
-            ((ButtonBase)this.JwButton_Replace3).Click += new System.Windows.RoutedEventHandler(this.JwButton_Replace_Click);
+            JwButton_Replace1.Click += new System.Windows.RoutedEventHandler(this.JwButton_Replace_Click);
+            JwButton_Replace2.Click += new System.Windows.RoutedEventHandler(this.JwButton_Replace_Click);
+            JwButton_Replace3.Click += new System.Windows.RoutedEventHandler(this.JwButton_Replace_Click);
             this.Image_Look1.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Look_MouseDown);
             this.Image_Look2.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Look_MouseDown);
             this.Image_Look3.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Image_Look_MouseDown);
@@ -158,12 +158,12 @@ namespace Prilarix.HuiChuan.Client.Controls {
 
         private void JwButton_Replace_Click(object sender, RoutedEventArgs e) {
             Prilarix.Control.JwButton button = sender as Prilarix.Control.JwButton;
-            if (button == null || ((FrameworkElement)button).Tag == null) {
+            if (button == null || button.Tag == null) {
                 return;
             }
             // The XAML sets the tags to "1", "2" and "3", and the switch below matches those exact
             // strings.
-            string text = ((FrameworkElement)button).Tag.ToString();
+            string text = button.Tag.ToString();
             if (text == null) {
                 return;
             }
@@ -190,7 +190,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
             // Single selection guarantees list[0] is the one chosen image.
             moduleImageSelector.ListView_ImageList.SelectionMode = System.Windows.Controls.SelectionMode.Single;
             // A cancelled dialog leaves the item unchanged.
-            if (!ShellWindow.PopupShowDialog("选择图片", moduleImageSelector, Window.GetWindow((DependencyObject)this))) {
+            if (!ShellWindow.PopupShowDialog("选择图片", moduleImageSelector, Window.GetWindow(this))) {
                 return;
             }
             System.Collections.Generic.List<ImageSelectorItem> list = moduleImageSelector.Result.Data;
@@ -226,7 +226,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
             // null call.
             System.Action<IImageControl> deleteEvent = this.DeleteEvent;
             if (deleteEvent != null) {
-                deleteEvent((IImageControl)this);
+                deleteEvent(this);
             }
         }
 
@@ -251,17 +251,17 @@ namespace Prilarix.HuiChuan.Client.Controls {
                 // labels unbound without any exception.
                 ElementName = "ImageThree_Default",
                 Path = new PropertyPath("ImageSource1"),
-                Converter = (System.Windows.Data.IValueConverter)converter
+                Converter = converter
             });
             ((FrameworkElement)this.JwButton_Replace2).SetBinding(ContentProperty, (BindingBase)new Binding {
                 ElementName = "ImageThree_Default",
                 Path = new PropertyPath("ImageSource2"),
-                Converter = (System.Windows.Data.IValueConverter)converter
+                Converter = converter
             });
             ((FrameworkElement)this.JwButton_Replace3).SetBinding(ContentProperty, (BindingBase)new Binding {
                 ElementName = "ImageThree_Default",
                 Path = new PropertyPath("ImageSource3"),
-                Converter = (System.Windows.Data.IValueConverter)converter
+                Converter = converter
             });
         }
     }

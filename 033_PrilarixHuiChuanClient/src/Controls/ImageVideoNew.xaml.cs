@@ -252,7 +252,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // The cast to MyUri is done on VideoUri; if that cast fails or the launch fails,
                 // the error is logged and nothing else happens.
-                Process.Start(((MyUri)ImageItem.VideoUri).Uri);
+                Process.Start(ImageItem.VideoUri.Uri);
             }
             catch (Exception ex)
             {

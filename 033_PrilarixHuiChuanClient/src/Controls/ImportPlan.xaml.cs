@@ -460,7 +460,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // The task parameter is the boxed account id queued by ToDisplayCenter; a value
                 // that does not convert yields 0, which _GetData ignores.
-                long tSingleUUID = MyConvert.ToLong(((object[])state.TaskParam)[0], 0);
+                long tSingleUUID = MyConvert.ToLong(state.TaskParam[0], 0);
                 _GetData(tSingleUUID);
             }
             catch (Exception ex)

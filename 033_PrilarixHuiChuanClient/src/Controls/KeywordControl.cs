@@ -352,7 +352,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 MSearchFilterItem item = filter.FilterItem;
-                List<object> values = (List<object>)item.ValueList;
+                List<object> values = item.ValueList;
                 int value = 0;
                 // Two chosen values mean both states are ticked, so null is returned and no filter
                 // applies. With no values, value stays 0 and the error-rows branch is used.
@@ -367,13 +367,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 if (value == 0)
                 {
-                    where.And(HuiChuan.KeywordEditor.LocalStatus != "" & HuiChuan.KeywordEditor.LocalStatus != "正常" & HuiChuan.KeywordEditor.LocalStatus != new Value((object)null));
-                    where.Or(HuiChuan.KeywordEditor.RepeatTag != (Value)0 & HuiChuan.KeywordEditor.RepeatTag != new Value((object)null));
+                    where.And(HuiChuan.KeywordEditor.LocalStatus != "" & HuiChuan.KeywordEditor.LocalStatus != "正常" & HuiChuan.KeywordEditor.LocalStatus != new Value(null));
+                    where.Or(HuiChuan.KeywordEditor.RepeatTag != (Value)0 & HuiChuan.KeywordEditor.RepeatTag != new Value(null));
                 }
                 else
                 {
-                    where.And(HuiChuan.KeywordEditor.LocalStatus == "" | HuiChuan.KeywordEditor.LocalStatus == "正常" | HuiChuan.KeywordEditor.LocalStatus == new Value((object)null));
-                    where.And(HuiChuan.KeywordEditor.RepeatTag == (Value)0 | HuiChuan.KeywordEditor.RepeatTag == new Value((object)null));
+                    where.And(HuiChuan.KeywordEditor.LocalStatus == "" | HuiChuan.KeywordEditor.LocalStatus == "正常" | HuiChuan.KeywordEditor.LocalStatus == new Value(null));
+                    where.And(HuiChuan.KeywordEditor.RepeatTag == (Value)0 | HuiChuan.KeywordEditor.RepeatTag == new Value(null));
                 }
                 return where;
             }
@@ -2044,13 +2044,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                             // Example: a filter of 2 matches price 2, or price 0 with a bid of 2.
                             case EFilterSign.等于:
                                 List<Value> valueList3 = new List<Value>();
-                                valueList3.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList3.Add(new Value(item.Filter.ValueList[0]));
                                 where.And((WhereBuilder)(item.Column == valueList3.ToArray())
                                     | PlanEditorBidType.Bid == valueList3.ToArray() & item.Column == (Value)0);
                                 break;
                             case EFilterSign.不等于:
                                 List<Value> valueList = new List<Value>();
-                                valueList.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList.Add(new Value(item.Filter.ValueList[0]));
                                 where.And(item.Column != valueList.ToArray()
                                     & PlanEditorBidType.Bid != valueList.ToArray());
                                 break;
@@ -2059,12 +2059,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                             // when the price is 0. ValueList must hold two entries.
                             case EFilterSign.范围:
                                 List<Value> valueList4 = new List<Value>();
-                                valueList4.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList4.Add(new Value(item.Filter.ValueList[0]));
                                 WhereBuilder rangeWhere = new WhereBuilder();
-                                rangeWhere.Or(item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & item.Column < (Value)((List<object>)item.Filter.ValueList)[1].ToString());
-                                rangeWhere.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[1].ToString()
+                                rangeWhere.Or(item.Column > (Value)item.Filter.ValueList[0].ToString()
+                                    & item.Column < (Value)item.Filter.ValueList[1].ToString());
+                                rangeWhere.Or(PlanEditorBidType.Bid > (Value)item.Filter.ValueList[0].ToString()
+                                    & PlanEditorBidType.Bid < (Value)item.Filter.ValueList[1].ToString()
                                     & item.Column == (Value)0);
                                 where.And(rangeWhere);
                                 break;
@@ -2072,33 +2072,33 @@ namespace Prilarix.HuiChuan.Client.Controls
                             // that test is ORed with the direct price test.
                             case EFilterSign.大于:
                                 List<Value> valueList5 = new List<Value>();
-                                valueList5.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList5.Add(new Value(item.Filter.ValueList[0]));
                                 WhereBuilder greaterWhere = new WhereBuilder();
-                                greaterWhere.Or((item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
-                                greaterWhere.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                greaterWhere.Or((item.Column > (Value)item.Filter.ValueList[0].ToString()));
+                                greaterWhere.Or(PlanEditorBidType.Bid > (Value)item.Filter.ValueList[0].ToString()
                                     & item.Column == (Value)0);
                                 where.And(greaterWhere);
                                 break;
                             case EFilterSign.大于等于:
                                 List<Value> valueList6 = new List<Value>();
-                                valueList6.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList6.Add(new Value(item.Filter.ValueList[0]));
                                 WhereBuilder greaterEqualWhere = new WhereBuilder();
-                                greaterEqualWhere.Or((item.Column >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
-                                greaterEqualWhere.Or(PlanEditorBidType.Bid >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                greaterEqualWhere.Or((item.Column >= (Value)item.Filter.ValueList[0].ToString()));
+                                greaterEqualWhere.Or(PlanEditorBidType.Bid >= (Value)item.Filter.ValueList[0].ToString()
                                     & item.Column == (Value)0);
                                 where.And(greaterEqualWhere);
                                 break;
                             case EFilterSign.小于:
                                 List<Value> valueList7 = new List<Value>();
-                                valueList7.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.And(item.Column < (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[0].ToString());
+                                valueList7.Add(new Value(item.Filter.ValueList[0]));
+                                where.And(item.Column < (Value)item.Filter.ValueList[0].ToString()
+                                    & PlanEditorBidType.Bid < (Value)item.Filter.ValueList[0].ToString());
                                 break;
                             case EFilterSign.小于等于:
                                 List<Value> valueList8 = new List<Value>();
-                                valueList8.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.And(item.Column <= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid <= (Value)((List<object>)item.Filter.ValueList)[0].ToString());
+                                valueList8.Add(new Value(item.Filter.ValueList[0]));
+                                where.And(item.Column <= (Value)item.Filter.ValueList[0].ToString()
+                                    & PlanEditorBidType.Bid <= (Value)item.Filter.ValueList[0].ToString());
                                 break;
                             // Multi-select becomes "equals empty" and filter-unknown becomes "not
                             // equals empty". This rewrites item.Filter in place, so the template
@@ -2136,57 +2136,57 @@ namespace Prilarix.HuiChuan.Client.Controls
                             // and "b" match any keyword containing either.
                             case EFilterSign.模糊匹配:
                                 List<Value> valueList2 = new List<Value>();
-                                foreach (object keywords in (List<object>)item.Filter.ValueList)
+                                foreach (object keywords in item.Filter.ValueList)
                                 {
                                     where.Or(item.Column * string.Format("%{0}%", keywords));
                                 }
                                 break;
                             case EFilterSign.等于:
                                 List<Value> valueList3 = new List<Value>();
-                                valueList3.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList3.Add(new Value(item.Filter.ValueList[0]));
                                 where.And((WhereBuilder)(item.Column == valueList3.ToArray())
                                     | PlanEditorBidType.Bid == valueList3.ToArray() & item.Column == (Value)0);
                                 break;
                             case EFilterSign.不等于:
                                 List<Value> valueList = new List<Value>();
-                                valueList.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
+                                valueList.Add(new Value(item.Filter.ValueList[0]));
                                 where.And(item.Column != valueList.ToArray()
                                     & PlanEditorBidType.Bid != valueList.ToArray());
                                 break;
                             case EFilterSign.范围:
                                 List<Value> valueList4 = new List<Value>();
-                                valueList4.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.Or(item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & item.Column < (Value)((List<object>)item.Filter.ValueList)[1].ToString());
-                                where.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[1].ToString()
+                                valueList4.Add(new Value(item.Filter.ValueList[0]));
+                                where.Or(item.Column > (Value)item.Filter.ValueList[0].ToString()
+                                    & item.Column < (Value)item.Filter.ValueList[1].ToString());
+                                where.Or(PlanEditorBidType.Bid > (Value)item.Filter.ValueList[0].ToString()
+                                    & PlanEditorBidType.Bid < (Value)item.Filter.ValueList[1].ToString()
                                     & item.Column == (Value)0);
                                 break;
                             case EFilterSign.大于:
                                 List<Value> valueList5 = new List<Value>();
-                                valueList5.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.Or((item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
-                                where.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                valueList5.Add(new Value(item.Filter.ValueList[0]));
+                                where.Or((item.Column > (Value)item.Filter.ValueList[0].ToString()));
+                                where.Or(PlanEditorBidType.Bid > (Value)item.Filter.ValueList[0].ToString()
                                     & item.Column == (Value)0);
                                 break;
                             case EFilterSign.大于等于:
                                 List<Value> valueList6 = new List<Value>();
-                                valueList6.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.Or((item.Column >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
-                                where.Or(PlanEditorBidType.Bid >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                valueList6.Add(new Value(item.Filter.ValueList[0]));
+                                where.Or((item.Column >= (Value)item.Filter.ValueList[0].ToString()));
+                                where.Or(PlanEditorBidType.Bid >= (Value)item.Filter.ValueList[0].ToString()
                                     & item.Column == (Value)0);
                                 break;
                             case EFilterSign.小于:
                                 List<Value> valueList7 = new List<Value>();
-                                valueList7.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where = item.Column < (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[0].ToString();
+                                valueList7.Add(new Value(item.Filter.ValueList[0]));
+                                where = item.Column < (Value)item.Filter.ValueList[0].ToString()
+                                    & PlanEditorBidType.Bid < (Value)item.Filter.ValueList[0].ToString();
                                 break;
                             case EFilterSign.小于等于:
                                 List<Value> valueList8 = new List<Value>();
-                                valueList8.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where = item.Column <= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid <= (Value)((List<object>)item.Filter.ValueList)[0].ToString();
+                                valueList8.Add(new Value(item.Filter.ValueList[0]));
+                                where = item.Column <= (Value)item.Filter.ValueList[0].ToString()
+                                    & PlanEditorBidType.Bid <= (Value)item.Filter.ValueList[0].ToString();
                                 break;
                             case EFilterSign.多选:
                             case EFilterSign.过滤未知:

@@ -160,8 +160,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // Three states: none selected gives false, all selected gives true, otherwise
                     // null (indeterminate). For example 3 of 10 shows "3/10" with an indeterminate
                     // box; 0 of 0 shows unchecked.
-                    this.CCheckBox_AllAccount.IsChecked = (selectedCount == 0) ? (bool?)false
-                        : ((selectedCount == allCount) ? true : (bool?)null);
+                    this.CCheckBox_AllAccount.IsChecked = (selectedCount == 0) ? false
+                        : ((selectedCount == allCount) ? true : null);
                     isSettingAllCheckState = false;
                 }
             }, this.CCheckBox_AllAccount);

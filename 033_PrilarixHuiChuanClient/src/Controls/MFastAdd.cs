@@ -690,7 +690,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         if(this.IdeaGridItems[i].IdeaContent.VideoId == null || this.IdeaGridItems[i].IdeaContent.VideoId == 0)
                         {
-                            if(string.IsNullOrEmpty(((QuaveNor.MyUri)this.IdeaGridItems[i].VideoUri).Uri))
+                            if(string.IsNullOrEmpty(IdeaGridItems[i].VideoUri.Uri))
                             {
                                 SetStatus(EBachAddState.LocalErro, $"推广中心-第{i + 1}行-竖版视频必须上传");
                                 return false;
@@ -803,7 +803,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         if (this.ProceduralIdeaItem.IdeaSource[k].IdeaContent.VideoId == null || this.ProceduralIdeaItem.IdeaSource[k].IdeaContent.VideoId == 0)
                         {
-                            if (string.IsNullOrEmpty(((QuaveNor.MyUri)this.ProceduralIdeaItem.IdeaSource[k].VideoUri).Uri))
+                            if (string.IsNullOrEmpty(ProceduralIdeaItem.IdeaSource[k].VideoUri.Uri))
                             {
                                 SetStatus(EBachAddState.LocalErro, $"推广中心-第{k + 1}行-竖版视频必须上传");
                                 return false;

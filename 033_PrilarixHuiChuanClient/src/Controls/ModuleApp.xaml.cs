@@ -149,7 +149,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             if (JwGroupBox_App.GetSelectedKey<int>() == 0)
             {
-                return Result.Success((TargetAppData)null);
+                return Result.Success(null);
             }
 
             TargetAppData _data = new TargetAppData();

@@ -299,7 +299,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // then turns that into the generic failure words.
                     comPhone.PhoneId = SelectItemDic[AccId].Key;
                     comPhone.TelPhone = SelectItemDic[AccId].Content;
-                    comPhone.Pause = ((int)ComboBox_Pause.GetSelectedKey<int>());
+                    comPhone.Pause = ComboBox_Pause.GetSelectedKey<int>();
                     comPhone.ButtonText = TextBox_ButtonText.Text;
 
                     // The button text must be 4 to 10 characters long. For example, 4 passes and

@@ -235,7 +235,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             try
                             {
                                 var returnGroupAdd = SDK.Feed.Lanmenia.Group.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.GroupEdit[] { resultGroup.Data });
-                                if (returnGroupAdd.Status != (EStatus)0)
+                                if (returnGroupAdd.Status != 0)
                                 {
                                     erroMsg1 = "新增单元失败";
                                     if (returnGroupAdd.Fails.Length > 0)
@@ -330,7 +330,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 planEdit.GroupId = groupId1;
                                 //新增计划实体API
                                 var returnInfoPlanAdd = SDK.Feed.Lanmenia.Plan.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.PlanEdit[] { planEdit });
-                                if (returnInfoPlanAdd.Status != (EStatus)0)
+                                if (returnInfoPlanAdd.Status != 0)
                                 {
                                     var erroMsg1 = "新增计划失败";
                                     if (returnInfoPlanAdd.Fails.Length > 0)
@@ -413,7 +413,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 ideaEdit.Label = null;
                             }
                             var returnDataIdeaAdd = SDK.Feed.Lanmenia.Idea.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.IdeaEdit[] { ideaEdit });
-                            if (returnDataIdeaAdd.Status != (EStatus)0)
+                            if (returnDataIdeaAdd.Status != 0)
                             {
                                 var erroMsg = "新增创意失败";
                                 if (returnDataIdeaAdd.Fails.Length > 0)
@@ -518,7 +518,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 ideaEdit.Label = null;
                             }
                             var returnDataIdeaAdd = SDK.Feed.Lanmenia.Idea.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.IdeaEdit[] { ideaEdit });
-                            if (returnDataIdeaAdd.Status != (EStatus)0)
+                            if (returnDataIdeaAdd.Status != 0)
                             {
                                 string erroMsg;
                                 erroMsg = "新增创意失败";
@@ -593,7 +593,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             keyEdit.GroupId = groupId1;
                             keyEdit.PlanId = planId1;
                             var returnDataIdeaAdd = SDK.Feed.Lanmenia.Keyword.Add(this.TarAccountId, new SDK.Feed.Lanmenia.Model.KeywordEdit[] { keyEdit });
-                            if (returnDataIdeaAdd.Status != (EStatus)0)
+                            if (returnDataIdeaAdd.Status != 0)
                             {
                                 string erroMsg;
                                 erroMsg = "新增关键词失败";

@@ -690,7 +690,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // in this case.
             if (this.TarPlanId > 0)
             {
-                return Result.Success((PlanEdit)null);    // null 表示不修改
+                return Result.Success(null);    // null 表示不修改
             }
 
             String planName = this.JwTextBlock_Target_PlanName.Text;

@@ -669,7 +669,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             item.Title = titles[i];
                             // Word-package id 0 means the title came from no package and becomes
                             // null.
-                            item.WordPackageId = WordPackageIds[i] != 0 ? (long?)WordPackageIds[i] : null;
+                            item.WordPackageId = WordPackageIds[i] != 0 ? WordPackageIds[i] : null;
                             item.Style = mValue.Style;
                             item.Source = mValue.Source;
                             item.HalfTitle = mValue.HalfTitle;
@@ -778,7 +778,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         //获取创意长度
                         var titleLength = Encoding.Default.GetByteCount(titles[i]);
                         mValues[i].Title = titles[i];
-                        mValues[i].WordPackageId = WordPackageIds[i] != 0 ? (long?)WordPackageIds[i] : null;
+                        mValues[i].WordPackageId = WordPackageIds[i] != 0 ? WordPackageIds[i] : null;
                         mValues[i].Style = mValue.Style;
                         mValues[i].Source = mValue.Source;
                         mValues[i].HalfTitle = mValue.HalfTitle;

@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // Group key 0 means no interest restriction, and the result is null rather than an
             // empty array.
             if (type == 0)
-                return Result.Success((int[])null);
+                return Result.Success(null);
             // Keys come from the select box, not from mIndustryList; the two are kept in step by
             // the add and delete handlers.
             var selectItems = JwSelectBox_Interest.GetItemsKeys<int>().ToArray();

@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     gridItem.Image = ImageHelper.GetBitmapImage(item.FullFile);
                     // The Id is cast to long here; an Id that is null would throw, and the catch
                     // below would log it.
-                    gridItem.LogoId = (long)item.Id;
+                    gridItem.LogoId = item.Id;
                     gridItem.LogoName = item.Name;
                     gridItemList.Add(gridItem);
 

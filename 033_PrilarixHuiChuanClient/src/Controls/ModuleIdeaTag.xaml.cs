@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             if (!string.IsNullOrEmpty(JwGroupBox_Tag.ItemsText))
                 if (MyConvert.ToInt(JwGroupBox_Tag.GetSelectedKey()) == 0)
                 {
-                    return Result.Success((string[])null);
+                    return Result.Success(null);
                 }
 
             string text = this.JwTextBox_label.Text.Trim();
@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             //没内容
             if (string.IsNullOrEmpty(text))
             {
-                return Result.Success((string[])null);
+                return Result.Success(null);
             }
             //删除回车空格
             text = text.Replace("\r","");

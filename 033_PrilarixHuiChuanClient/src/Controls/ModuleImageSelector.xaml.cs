@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 					QuaveNor.Helpers.InvokeHelper.Invoke(delegate
 					{
 						ListView_ImageList.ItemsSource = null;
-						_SearchImageTitle4 = ((TextBox)this.searchImageSource).Text.Trim();
+						_SearchImageTitle4 = searchImageSource.Text.Trim();
 						StackPanel_SyncRecommendedGenerating.Visibility = Visibility.Visible;
 						StackPanel_Empty.Visibility = Visibility.Collapsed;
 					}, null, true, DispatcherPriority.Normal);
@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 					string _SearchImageTitle = null;
 					QuaveNor.Helpers.InvokeHelper.Invoke(delegate
 					{
-						_SearchImageTitle = ((TextBox)searchImageLoad).Text.Trim();
+						_SearchImageTitle = searchImageLoad.Text.Trim();
 						StackPanel_Generating.Visibility = Visibility.Visible;
 						ListView_ImageItems.ItemsSource = null;
 					}, null, true, DispatcherPriority.Normal);
@@ -373,7 +373,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				{
 					return;
 				}
-				int selectedIndex = ((Selector)JwTabControl_Image).SelectedIndex;
+				int selectedIndex = JwTabControl_Image.SelectedIndex;
 				// Every tab's list is emptied first, and only the newly selected tab is reloaded.
 				ListView_ImageList.ItemsSource = null;
 				ListView_ImageItems.ItemsSource = null;
@@ -791,7 +791,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			try
 			{
 				List<ImageSelectorItem> list = new List<ImageSelectorItem>();
-				if (((Selector)JwTabControl_Image).SelectedIndex == 3)
+				if (JwTabControl_Image.SelectedIndex == 3)
 				{
 					System.Collections.IList selectedItems = ListView_RecentImageList.SelectedItems;
 					if (selectedItems == null || selectedItems.Count == 0)
@@ -803,7 +803,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 						list.Add(item as ImageSelectorItem);
 					}
 				}
-				else if (((Selector)JwTabControl_Image).SelectedIndex == 0)
+				else if (JwTabControl_Image.SelectedIndex == 0)
 				{
 					System.Collections.IList selectedItems2 = ListView_ImageList.SelectedItems;
 					if (selectedItems2 == null || selectedItems2.Count == 0)
@@ -815,7 +815,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 						list.Add(item2 as ImageSelectorItem);
 					}
 				}
-				else if (((Selector)JwTabControl_Image).SelectedIndex == 1)
+				else if (JwTabControl_Image.SelectedIndex == 1)
 				{
 					System.Collections.IList selectedItems3 = ListView_ImageItems.SelectedItems;
 					if (selectedItems3 == null || selectedItems3.Count == 0)
@@ -827,7 +827,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 						list.Add(item3 as ImageSelectorItem);
 					}
 				}
-				else if (((Selector)JwTabControl_Image).SelectedIndex == 2 && MyItemsControl.Items.Count > 0)
+				else if (JwTabControl_Image.SelectedIndex == 2 && MyItemsControl.Items.Count > 0)
 				{
 					bool flag = true;
 					foreach (ImageSelectorItem item4 in MyItemsControl.Items)
@@ -864,7 +864,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 						}
 					}
 				}
-				else if (((Selector)JwTabControl_Image).SelectedIndex == 4)
+				else if (JwTabControl_Image.SelectedIndex == 4)
 				{
 					System.Collections.IList selectedItems4 = ListView_CoverList.SelectedItems;
 					if (selectedItems4 == null || selectedItems4.Count == 0)

@@ -375,8 +375,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     bid.Bid = bidInfo.Bid;
                     // A bid of 0 counts as "not set" and is sent as null instead of zero, for both
                     // the optimisation bid and the deep bid.
-                    bid.OptBid = bidInfo.OptBid == 0 ? null : (double?)bidInfo.OptBid;
-                    bid.DeepBid = bidInfo.DeepBid == 0 ? null : (double?)bidInfo.DeepBid;
+                    bid.OptBid = bidInfo.OptBid == 0 ? null : bidInfo.OptBid;
+                    bid.DeepBid = bidInfo.DeepBid == 0 ? null : bidInfo.DeepBid;
                     // A null deep conversion strategy keeps the value of the freshly created
                     // BidType.
                     bid.DeepConvertStrategy = bidInfo.DeepConvertStrategy == null ? bid.DeepConvertStrategy : bidInfo.DeepConvertStrategy;

@@ -193,7 +193,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             JwButtonImage_PublishStatus_Error.Click += JwButtonImage_PublishStatus_Error_Click;
             // Cancel returns success with a null set, so callers have to tell a cancelled copy
             // apart from an empty result by the null.
-            ClickCancel += (a, c) => { return Result.Success((HashSet<NewCopyDataItem>)null); };
+            ClickCancel += (a, c) => { return Result.Success(null); };
             CloseCancel += () =>
             {
                 return;

@@ -1055,7 +1055,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // A null model still clears the landing-page list for the current delivery
                     // mode.
-                    Url_LandingPageUrl.SetValue((List<string>)null, _DeliveryMode);
+                    Url_LandingPageUrl.SetValue(null, _DeliveryMode);
                     return;
                 }
                 this.JwButtonSwitch_EnableAnxt.IsChecked = data.EnableAnxt == true;
@@ -1213,7 +1213,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Matches the panel's combo box by its XAML Tag against the track method number.
                 // Every child of Convert_White_StackPanel must be a JwComboBox with a non-null
                 // Tag, or the foreach cast or ToString throws.
-                if (((FrameworkElement)uiElement).Tag.ToString() == data.TrackMethod?.ToString())
+                if (uiElement.Tag.ToString() == data.TrackMethod?.ToString())
                 {
                     //绑定转化ID
                     uiElement.SetSelectedByKey(data.ConvertId?.ToString());

@@ -6,6 +6,6 @@ namespace Prilarix.HuiChuan.Model.AddModel
     /// </summary>
     public enum ERoiThresholdSelect
     {
-        Roi = (int)Prilarix.HuiChuan.Common.EDeepConvertStrategy.Roi,
+        Roi = Common.EDeepConvertStrategy.Roi,
     }
 }

@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         internal static DataReader GetAppChannelPackages(long accountId, string appName, out string developers, out string privacyPolicyUrl)
         {
-            Command appCommand = ((Table)HuiChuan.MaterialAndroidApp).Select(new SqlColumn[] { HuiChuan.MaterialAndroidApp.AppId, HuiChuan.MaterialAndroidApp.PackageName, HuiChuan.MaterialAndroidApp.Developers, HuiChuan.MaterialAndroidApp.PrivacyPolicyUrl });
+            Command appCommand = HuiChuan.MaterialAndroidApp.Select(new SqlColumn[] { HuiChuan.MaterialAndroidApp.AppId, HuiChuan.MaterialAndroidApp.PackageName, HuiChuan.MaterialAndroidApp.Developers, HuiChuan.MaterialAndroidApp.PrivacyPolicyUrl });
             appCommand.WhereBuilder = HuiChuan.MaterialAndroidApp.AppName == appName;
             DataReader appReader = appCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId));
             if (appReader.Count < 1)
@@ -51,14 +51,14 @@ namespace Prilarix.HuiChuan.Client.Controls
             // The app id taken from the first matching name row selects the channel packages, so
             // duplicate app names use whichever row comes first.
             long appId = (long)appReader.Read().First()[HuiChuan.MaterialAndroidApp.AppId];
-            Command packageCommand = ((Table)HuiChuan.MaterialAndroidAppChannelPackage).Select(new SqlColumn[] { HuiChuan.MaterialAndroidAppChannelPackage.AppId, HuiChuan.MaterialAndroidAppChannelPackage.PackageKey });
+            Command packageCommand = HuiChuan.MaterialAndroidAppChannelPackage.Select(new SqlColumn[] { HuiChuan.MaterialAndroidAppChannelPackage.AppId, HuiChuan.MaterialAndroidAppChannelPackage.PackageKey });
             packageCommand.WhereBuilder = HuiChuan.MaterialAndroidAppChannelPackage.AppId == (Value)appId;
             return packageCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId));
         }
 
         internal static string GetAppPackageName(long accountId, long appId)
         {
-            Command command = ((Table)HuiChuan.MaterialAndroidApp).Select(new SqlColumn[] { HuiChuan.MaterialAndroidApp.PackageName });
+            Command command = HuiChuan.MaterialAndroidApp.Select(new SqlColumn[] { HuiChuan.MaterialAndroidApp.PackageName });
             command.WhereBuilder = HuiChuan.MaterialAndroidApp.AppId == (Value)appId;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
             if (result != null)
@@ -74,12 +74,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             // conversion monitor name.
             if (adConvertId.GetValueOrDefault() > 0L && adConvertId.HasValue)
             {
-                Command convertCommand = ((Table)HuiChuan.MaterialAdConvert).Select(new SqlColumn[] { HuiChuan.MaterialAdConvert.Name });
+                Command convertCommand = HuiChuan.MaterialAdConvert.Select(new SqlColumn[] { HuiChuan.MaterialAdConvert.Name });
                 convertCommand.WhereBuilder = HuiChuan.MaterialAdConvert.Id == (Value)adConvertId;
                 object convertName = convertCommand.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
                 return convertName?.ToString();
             }
-            Command monitorCommand = ((Table)HuiChuan.MaterialConvertMonitor).Select(new SqlColumn[] { HuiChuan.MaterialConvertMonitor.Name });
+            Command monitorCommand = HuiChuan.MaterialConvertMonitor.Select(new SqlColumn[] { HuiChuan.MaterialConvertMonitor.Name });
             monitorCommand.WhereBuilder = HuiChuan.MaterialConvertMonitor.Id == (Value)convertMonitorId;
             object monitorName = monitorCommand.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
             return monitorName?.ToString();
@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public static string GetIdeaLogoById(long AccId, long Id, out string Url)
         {
-            Command command = ((Table)HuiChuan.MaterialMcLogo).Select(new SqlColumn[] { HuiChuan.MaterialMcLogo.LocalStatus, HuiChuan.MaterialMcLogo.LogoUrl });
+            Command command = HuiChuan.MaterialMcLogo.Select(new SqlColumn[] { HuiChuan.MaterialMcLogo.LocalStatus, HuiChuan.MaterialMcLogo.LogoUrl });
             command.WhereBuilder = HuiChuan.MaterialMcLogo.LogoId == (Value)Id;
             DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(AccId));
             if (dataReader == null || dataReader.Count == 0)
@@ -124,7 +124,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public static string GetOneIdeaLogo(long AccId, out long? LogoId, out string Url)
         {
-            DataReader dataReader = ((Table)HuiChuan.MaterialMcLogo).Select(new SqlColumn[] { HuiChuan.MaterialMcLogo.LogoId, HuiChuan.MaterialMcLogo.LogoUrl }).ExecuteDataReader(DBKeyHelper.GetDBIndex(AccId));
+            DataReader dataReader = HuiChuan.MaterialMcLogo.Select(new SqlColumn[] { HuiChuan.MaterialMcLogo.LogoId, HuiChuan.MaterialMcLogo.LogoUrl }).ExecuteDataReader(DBKeyHelper.GetDBIndex(AccId));
             if (dataReader == null || dataReader.Count < 1)
             {
                 LogoId = new long?(0L);
@@ -153,7 +153,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         internal static string GetSitePageName(long accountId, long pageId)
         {
-            Command command = ((Table)HuiChuan.MaterialSitePage).Select(new SqlColumn[] { HuiChuan.MaterialSitePage.Name });
+            Command command = HuiChuan.MaterialSitePage.Select(new SqlColumn[] { HuiChuan.MaterialSitePage.Name });
             command.WhereBuilder = HuiChuan.MaterialSitePage.Id == (Value)pageId;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
             if (result == null)
@@ -169,8 +169,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         internal static string GetImageUrlByMd5(long accountId, string md5)
         {
-            Command command = ((Table)HuiChuan.ImagesMd5).Select(new SqlColumn[] { HuiChuan.MaterialUploadImage.HcImageUrl });
-            command.InnerJoin((Table)HuiChuan.MaterialUploadImage, new ColumnPair[] { new ColumnPair(HuiChuan.ImagesMd5.Id, HuiChuan.MaterialUploadImage.Id) });
+            Command command = HuiChuan.ImagesMd5.Select(new SqlColumn[] { HuiChuan.MaterialUploadImage.HcImageUrl });
+            command.InnerJoin(HuiChuan.MaterialUploadImage, new ColumnPair[] { new ColumnPair(HuiChuan.ImagesMd5.Id, HuiChuan.MaterialUploadImage.Id) });
             command.WhereBuilder = HuiChuan.ImagesMd5.MD5 == md5;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
             if (result == null)
@@ -186,8 +186,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         internal static long GetVideoIdByMd5(long accountId, string md5)
         {
-            Command command = ((Table)HuiChuan.VideosMd5).Select(new SqlColumn[] { HuiChuan.VideosMd5.HcVideoId });
-            command.InnerJoin((Table)HuiChuan.MaterialMcVideo, new ColumnPair[] { new ColumnPair(HuiChuan.VideosMd5.HcVideoId, HuiChuan.MaterialMcVideo.HcVideoId) });
+            Command command = HuiChuan.VideosMd5.Select(new SqlColumn[] { HuiChuan.VideosMd5.HcVideoId });
+            command.InnerJoin(HuiChuan.MaterialMcVideo, new ColumnPair[] { new ColumnPair(HuiChuan.VideosMd5.HcVideoId, HuiChuan.MaterialMcVideo.HcVideoId) });
             command.WhereBuilder = HuiChuan.VideosMd5.MD5 == md5 & HuiChuan.MaterialMcVideo.AuditState == (Value)0;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
             if (result == null)
@@ -203,7 +203,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public static long GetTargetingPackageIdByPlanId(long aAccId, long aPlanId)
         {
-            Command command = ((Table)HuiChuan.PlanEditorTargeting).Select(new SqlColumn[] { HuiChuan.PlanEditorTargeting.TargetingPackageId });
+            Command command = HuiChuan.PlanEditorTargeting.Select(new SqlColumn[] { HuiChuan.PlanEditorTargeting.TargetingPackageId });
             command.WhereBuilder = HuiChuan.PlanEditorTargeting.PlanId == (Value)aPlanId;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(aAccId));
             if (result != null)
@@ -215,7 +215,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public static string GetTargetingPackageName(long aAccId, long aPackId)
         {
-            Command command = ((Table)HuiChuan.MaterialTargetingPackage).Select(new SqlColumn[] { HuiChuan.MaterialTargetingPackage.Name });
+            Command command = HuiChuan.MaterialTargetingPackage.Select(new SqlColumn[] { HuiChuan.MaterialTargetingPackage.Name });
             command.WhereBuilder = HuiChuan.MaterialTargetingPackage.PackageId == (Value)aPackId;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(aAccId));
             if (result != null)
@@ -230,7 +230,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public static long? GetTargetingPackageIdByName(long aAccId, string aPackName)
         {
-            Command command = ((Table)HuiChuan.MaterialTargetingPackage).Select(new SqlColumn[] { HuiChuan.MaterialTargetingPackage.PackageId });
+            Command command = HuiChuan.MaterialTargetingPackage.Select(new SqlColumn[] { HuiChuan.MaterialTargetingPackage.PackageId });
             command.WhereBuilder = HuiChuan.MaterialTargetingPackage.Name == aPackName;
             object result = command.ExecuteScalar(DBKeyHelper.GetDBIndex(aAccId));
             if (result != null)
@@ -256,7 +256,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 list.Add(num);
             }
             List<string> list2 = new List<string>();
-            Command command = ((Table)HuiChuan.MaterialAudience).Select(new SqlColumn[] { HuiChuan.MaterialAudience.Name });
+            Command command = HuiChuan.MaterialAudience.Select(new SqlColumn[] { HuiChuan.MaterialAudience.Name });
             command.WhereBuilder = HuiChuan.MaterialAudience.Id == list.ToArray();
             DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (dataReader != null)
@@ -284,7 +284,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 list2.Add(str);
             }
-            Command command = ((Table)HuiChuan.MaterialAudience).Select(new SqlColumn[] { HuiChuan.MaterialAudience.Id, HuiChuan.MaterialAudience.Name });
+            Command command = HuiChuan.MaterialAudience.Select(new SqlColumn[] { HuiChuan.MaterialAudience.Id, HuiChuan.MaterialAudience.Name });
             command.WhereBuilder = HuiChuan.MaterialAudience.Name == list2.ToArray();
             DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (dataReader != null)
@@ -324,12 +324,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                     QuaveNor.Ellanix.Cloud.MFileInfo mfileInfo = QuaveNor.Ellanix.Cloud.GetFileInfo(aUrl);
                     if (mfileInfo != null)
                     {
-                        Command command = ((Table)HuiChuan.ImagesMd5).Select(new SqlColumn[] { HuiChuan.ImagesMd5.Id });
+                        Command command = HuiChuan.ImagesMd5.Select(new SqlColumn[] { HuiChuan.ImagesMd5.Id });
                         command.WhereBuilder = HuiChuan.ImagesMd5.MD5 == mfileInfo.MD5;
                         // A missing fingerprint row becomes id 0, and the URL lookup below then
                         // normally finds nothing and moves on to upload.
                         long image_loc_id = Prilarix.Common.MyConvert.ToLong(command.ExecuteScalar(DBKeyHelper.GetDBIndex(aAccountID)), 0L);
-                        Command urlCommand = ((Table)HuiChuan.MaterialUploadImage).Select(new SqlColumn[] { HuiChuan.MaterialUploadImage.HcImageUrl });
+                        Command urlCommand = HuiChuan.MaterialUploadImage.Select(new SqlColumn[] { HuiChuan.MaterialUploadImage.HcImageUrl });
                         urlCommand.WhereBuilder = HuiChuan.MaterialUploadImage.Id == (Value)image_loc_id;
                         object obj = urlCommand.ExecuteScalar(DBKeyHelper.GetDBIndex(aAccountID));
                         if (obj != null)

@@ -157,7 +157,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 					return;
 				}
 				// A missing or unconvertible Tag gives 0, which is treated as no account.
-				long id = MyConvert.ToLong(((FrameworkElement)jwButton).Tag, 0L);
+				long id = MyConvert.ToLong(jwButton.Tag, 0L);
 				if (id == 0L)
 				{
 					return;

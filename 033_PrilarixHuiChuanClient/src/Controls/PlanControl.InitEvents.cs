@@ -50,7 +50,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(19898), ex);
+                LogHelper.Log.Error(StringTable.Get(19898), ex);
             }
         }
 
@@ -244,7 +244,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(20046), ex);
+                LogHelper.Log.Error(StringTable.Get(20046), ex);
             }
         }
 
@@ -276,7 +276,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(121674), ex);
+                LogHelper.Log.Error(StringTable.Get(121674), ex);
             }
         }
 
@@ -316,7 +316,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(121884), ex);
+                LogHelper.Log.Error(StringTable.Get(121884), ex);
             }
         }
 
@@ -342,7 +342,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(66942), ex);
+                LogHelper.Log.Error(StringTable.Get(66942), ex);
             }
         }
 
@@ -361,7 +361,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(66942), ex);
+                LogHelper.Log.Error(StringTable.Get(66942), ex);
             }
         }
 
@@ -383,7 +383,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Log.Error((object)StringTable.Get(66942), ex);
+                LogHelper.Log.Error(StringTable.Get(66942), ex);
             }
         }
     }

@@ -697,7 +697,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Report figures read the conversion statistics columns through the
                 // TableReportConvertStatis view of PlanReportConvertStatis. Counts go through
                 // DisplayHelper.Long, money through Double, and rates through DoublePercent.
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Display]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Display]);
             }
         }
 
@@ -708,7 +708,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Click]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Click]);
             }
         }
 
@@ -719,7 +719,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Cost]);
             }
         }
 
@@ -730,7 +730,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).CTR]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.CTR]);
             }
         }
 
@@ -741,7 +741,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).CPC]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.CPC]);
             }
         }
 
@@ -752,7 +752,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).CPM]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.CPM]);
             }
         }
 
@@ -763,7 +763,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).DeepBindingConversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.DeepBindingConversion]);
             }
         }
 
@@ -774,7 +774,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).BindingConversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.BindingConversion]);
             }
         }
 
@@ -785,7 +785,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).DownloadCreate_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.DownloadCreate_conversion]);
             }
         }
 
@@ -796,7 +796,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Downloaded_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Downloaded_conversion]);
             }
         }
 
@@ -807,7 +807,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Activate_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Activate_conversion]);
             }
         }
 
@@ -818,7 +818,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).CompleteRegistrationApi_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.CompleteRegistrationApi_conversion]);
             }
         }
 
@@ -829,7 +829,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToCartApi_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.AddToCartApi_conversion]);
             }
         }
 
@@ -840,7 +840,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).PurchaseApi_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.PurchaseApi_conversion]);
             }
         }
 
@@ -851,7 +851,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Retained_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Retained_conversion]);
             }
         }
 
@@ -862,7 +862,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).ViewContent_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.ViewContent_conversion]);
             }
         }
 
@@ -873,7 +873,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Search_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Search_conversion]);
             }
         }
 
@@ -884,7 +884,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).FormSubmit_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.FormSubmit_conversion]);
             }
         }
 
@@ -895,7 +895,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Phone_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Phone_conversion]);
             }
         }
 
@@ -906,7 +906,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Download_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Download_conversion]);
             }
         }
 
@@ -917,7 +917,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToCart_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.AddToCart_conversion]);
             }
         }
 
@@ -928,7 +928,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToWishlist_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.AddToWishlist_conversion]);
             }
         }
 
@@ -939,7 +939,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).InitiateCheckout_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.InitiateCheckout_conversion]);
             }
         }
 
@@ -950,7 +950,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Purchase_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Purchase_conversion]);
             }
         }
 
@@ -961,7 +961,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).CompleteRegistration_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.CompleteRegistration_conversion]);
             }
         }
 
@@ -972,7 +972,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Consult_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Consult_conversion]);
             }
         }
 
@@ -983,7 +983,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Other_conversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Other_conversion]);
             }
         }
 
@@ -994,7 +994,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Scheme_schemeNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Scheme_schemeNum]);
             }
         }
 
@@ -1005,7 +1005,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).AttachCreative_phoneClick]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.AttachCreative_phoneClick]);
             }
         }
 
@@ -1016,7 +1016,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).AttachCreative_formSubmit]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.AttachCreative_formSubmit]);
             }
         }
 
@@ -1029,7 +1029,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Seven-day spend is formatted as a whole count, unlike cost, which is formatted
                 // as a double.
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayConsume]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.SevenDayConsume]);
             }
         }
 
@@ -1040,7 +1040,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayConversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.SevenDayConversion]);
             }
         }
 
@@ -1051,7 +1051,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayCostState]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.SevenDayCostState]);
             }
         }
 
@@ -1062,7 +1062,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayDeepConversion]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.SevenDayDeepConversion]);
             }
         }
 
@@ -1073,7 +1073,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).DayCostState]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.DayCostState]);
             }
         }
 
@@ -1084,7 +1084,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).AcceptAmount]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.AcceptAmount]);
             }
         }
 
@@ -1095,7 +1095,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).PaidState]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.PaidState]);
             }
         }
 
@@ -1106,7 +1106,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Amount]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Amount]);
             }
         }
 
@@ -1118,7 +1118,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 // This figure is formatted as a plain double, not as a percentage.
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).PaidRate]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.PaidRate]);
             }
         }
 
@@ -1129,7 +1129,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_playNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_playNum]);
             }
         }
 
@@ -1140,7 +1140,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_effectPlayNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_effectPlayNum]);
             }
         }
 
@@ -1151,7 +1151,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_p25PlayNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_p25PlayNum]);
             }
         }
 
@@ -1162,7 +1162,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_p50PlayNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_p50PlayNum]);
             }
         }
 
@@ -1173,7 +1173,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_p75PlayNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_p75PlayNum]);
             }
         }
 
@@ -1184,7 +1184,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_p90PlayNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_p90PlayNum]);
             }
         }
 
@@ -1195,7 +1195,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_p100PlayNum]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Video_p100PlayNum]);
             }
         }
 
@@ -1206,7 +1206,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_viewTimeCvr]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Video_viewTimeCvr]);
             }
         }
 
@@ -1217,7 +1217,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).BindingCvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.BindingCvr]);
             }
         }
 
@@ -1228,7 +1228,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).BindingCpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.BindingCpa]);
             }
         }
 
@@ -1239,7 +1239,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).DeepBindingCvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.DeepBindingCvr]);
             }
         }
 
@@ -1250,7 +1250,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).DeepBindingCpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.DeepBindingCpa]);
             }
         }
 
@@ -1261,7 +1261,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).DownloadCreate_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.DownloadCreate_cvr]);
             }
         }
 
@@ -1272,7 +1272,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).DownloadCreate_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.DownloadCreate_cpa]);
             }
         }
 
@@ -1283,7 +1283,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Downloaded_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Downloaded_cvr]);
             }
         }
 
@@ -1294,7 +1294,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Downloaded_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Downloaded_cpa]);
             }
         }
 
@@ -1305,7 +1305,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Activate_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Activate_cvr]);
             }
         }
 
@@ -1316,7 +1316,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Activate_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Activate_cpa]);
             }
         }
 
@@ -1327,7 +1327,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).CompleteRegistrationApi_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.CompleteRegistrationApi_cvr]);
             }
         }
 
@@ -1338,7 +1338,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).CompleteRegistrationApi_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.CompleteRegistrationApi_cpa]);
             }
         }
 
@@ -1349,7 +1349,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToCartApi_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.AddToCartApi_cvr]);
             }
         }
 
@@ -1360,7 +1360,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToCartApi_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.AddToCartApi_cpa]);
             }
         }
 
@@ -1371,7 +1371,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).PurchaseApi_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.PurchaseApi_cvr]);
             }
         }
 
@@ -1382,7 +1382,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).PurchaseApi_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.PurchaseApi_cpa]);
             }
         }
 
@@ -1393,7 +1393,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Retained_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Retained_cvr]);
             }
         }
 
@@ -1404,7 +1404,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Retained_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Retained_cpa]);
             }
         }
 
@@ -1415,7 +1415,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).ViewContent_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.ViewContent_cvr]);
             }
         }
 
@@ -1426,7 +1426,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).ViewContent_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.ViewContent_cpa]);
             }
         }
 
@@ -1437,7 +1437,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Search_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Search_cvr]);
             }
         }
 
@@ -1448,7 +1448,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Search_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Search_cpa]);
             }
         }
 
@@ -1459,7 +1459,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).FormSubmit_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.FormSubmit_cvr]);
             }
         }
 
@@ -1470,7 +1470,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).FormSubmit_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.FormSubmit_cpa]);
             }
         }
 
@@ -1481,7 +1481,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Phone_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Phone_cvr]);
             }
         }
 
@@ -1492,7 +1492,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Phone_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Phone_cpa]);
             }
         }
 
@@ -1503,7 +1503,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Download_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Download_cvr]);
             }
         }
 
@@ -1514,7 +1514,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Download_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Download_cpa]);
             }
         }
 
@@ -1525,7 +1525,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToCart_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.AddToCart_cvr]);
             }
         }
 
@@ -1536,7 +1536,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToCart_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.AddToCart_cpa]);
             }
         }
 
@@ -1547,7 +1547,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToWishlist_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.AddToWishlist_cvr]);
             }
         }
 
@@ -1558,7 +1558,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).AddToWishlist_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.AddToWishlist_cpa]);
             }
         }
 
@@ -1569,7 +1569,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).InitiateCheckout_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.InitiateCheckout_cvr]);
             }
         }
 
@@ -1580,7 +1580,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).InitiateCheckout_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.InitiateCheckout_cpa]);
             }
         }
 
@@ -1591,7 +1591,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Purchase_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Purchase_cvr]);
             }
         }
 
@@ -1602,7 +1602,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Purchase_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Purchase_cpa]);
             }
         }
 
@@ -1613,7 +1613,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).CompleteRegistration_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.CompleteRegistration_cvr]);
             }
         }
 
@@ -1624,7 +1624,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).CompleteRegistration_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.CompleteRegistration_cpa]);
             }
         }
 
@@ -1635,7 +1635,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Consult_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Consult_cvr]);
             }
         }
 
@@ -1646,7 +1646,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Consult_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Consult_cpa]);
             }
         }
 
@@ -1657,7 +1657,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Other_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Other_cvr]);
             }
         }
 
@@ -1668,7 +1668,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Other_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Other_cpa]);
             }
         }
 
@@ -1679,7 +1679,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Scheme_cvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Scheme_cvr]);
             }
         }
 
@@ -1690,7 +1690,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Scheme_cpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Scheme_cpa]);
             }
         }
 
@@ -1701,7 +1701,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayCvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.SevenDayCvr]);
             }
         }
 
@@ -1712,7 +1712,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayCpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.SevenDayCpa]);
             }
         }
 
@@ -1723,7 +1723,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayDeepCvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.SevenDayDeepCvr]);
             }
         }
 
@@ -1734,7 +1734,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).SevenDayDeepCpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.SevenDayDeepCpa]);
             }
         }
 
@@ -1745,7 +1745,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_effectPlayCvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Video_effectPlayCvr]);
             }
         }
 
@@ -1756,7 +1756,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_effectPlayCpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Video_effectPlayCpa]);
             }
         }
 
@@ -1767,7 +1767,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_finishPlayCvr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.Video_finishPlayCvr]);
             }
         }
 
@@ -1778,7 +1778,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).Video_finishPlayCpa]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.Video_finishPlayCpa]);
             }
         }
 
@@ -1789,7 +1789,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).AttachCreative_phoneCtr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.AttachCreative_phoneCtr]);
             }
         }
 
@@ -1800,7 +1800,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).AttachCreative_formCtr]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.AttachCreative_formCtr]);
             }
         }
 
@@ -1811,7 +1811,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Conv]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Conv]);
             }
         }
 
@@ -1822,7 +1822,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).ConvCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.ConvCost]);
             }
         }
 
@@ -1833,7 +1833,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Dialogue]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Dialogue]);
             }
         }
 
@@ -1844,7 +1844,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).DialogueCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.DialogueCost]);
             }
         }
 
@@ -1855,7 +1855,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Guest]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Guest]);
             }
         }
 
@@ -1866,7 +1866,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).GuestCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.GuestCost]);
             }
         }
 
@@ -1877,7 +1877,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Fleave]);
+                return DisplayHelper.Long(this[PlanReportConvertStatis.Fleave]);
             }
         }
 
@@ -1888,7 +1888,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).FleaveCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.FleaveCost]);
             }
         }
 
@@ -1899,7 +1899,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).ITR]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.ITR]);
             }
         }
 
@@ -1910,7 +1910,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).WSR]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.WSR]);
             }
         }
 
@@ -1921,7 +1921,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.DoublePercent(this[((TableReportConvertStatis)PlanReportConvertStatis).CAR]);
+                return DisplayHelper.DoublePercent(this[PlanReportConvertStatis.CAR]);
             }
         }
 
@@ -1936,7 +1936,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // platform they show "--", while their matching cost columns are always shown.
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).DeepConv]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.DeepConv]);
                 }
                 return "--";
             }
@@ -1951,7 +1951,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // No platform check, so the cost is shown even where the deep conversion count
                 // shows "--".
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).DeepConvCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.DeepConvCost]);
             }
         }
 
@@ -1964,7 +1964,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).InvalidConv]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.InvalidConv]);
                 }
                 return "--";
             }
@@ -1979,7 +1979,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv1]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.KfConv1]);
                 }
                 return "--";
             }
@@ -1992,7 +1992,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv1Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.KfConv1Cost]);
             }
         }
 
@@ -2005,7 +2005,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv2]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.KfConv2]);
                 }
                 return "--";
             }
@@ -2018,7 +2018,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv2Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.KfConv2Cost]);
             }
         }
 
@@ -2031,7 +2031,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv3]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.KfConv3]);
                 }
                 return "--";
             }
@@ -2044,7 +2044,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv3Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.KfConv3Cost]);
             }
         }
 
@@ -2057,7 +2057,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv4]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.KfConv4]);
                 }
                 return "--";
             }
@@ -2070,7 +2070,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv4Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.KfConv4Cost]);
             }
         }
 
@@ -2083,7 +2083,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv5]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.KfConv5]);
                 }
                 return "--";
             }
@@ -2096,7 +2096,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv5Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.KfConv5Cost]);
             }
         }
 
@@ -2109,7 +2109,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv6]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.KfConv6]);
                 }
                 return "--";
             }
@@ -2122,7 +2122,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).KfConv6Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.KfConv6Cost]);
             }
         }
 
@@ -2135,7 +2135,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).ClickWx]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.ClickWx]);
                 }
                 return "--";
             }
@@ -2148,7 +2148,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).ClickWxCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.ClickWxCost]);
             }
         }
 
@@ -2161,7 +2161,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).ClickBtnWx]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.ClickBtnWx]);
                 }
                 return "--";
             }
@@ -2174,7 +2174,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).ClickBtnWxCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.ClickBtnWxCost]);
             }
         }
 
@@ -2187,7 +2187,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).CopyWx]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.CopyWx]);
                 }
                 return "--";
             }
@@ -2200,7 +2200,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).CopyWxCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.CopyWxCost]);
             }
         }
 
@@ -2213,7 +2213,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).OpenWx]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.OpenWx]);
                 }
                 return "--";
             }
@@ -2226,7 +2226,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).OpenWxCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.OpenWxCost]);
             }
         }
 
@@ -2239,7 +2239,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).ScanWx]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.ScanWx]);
                 }
                 return "--";
             }
@@ -2252,7 +2252,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).ScanWxCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.ScanWxCost]);
             }
         }
 
@@ -2265,7 +2265,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Submit]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Submit]);
                 }
                 return "--";
             }
@@ -2278,7 +2278,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).SubmitCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.SubmitCost]);
             }
         }
 
@@ -2291,7 +2291,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Phone]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Phone]);
                 }
                 return "--";
             }
@@ -2304,7 +2304,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).PhoneCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.PhoneCost]);
             }
         }
 
@@ -2317,7 +2317,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Download]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Download]);
                 }
                 return "--";
             }
@@ -2330,7 +2330,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).DownloadCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.DownloadCost]);
             }
         }
 
@@ -2343,7 +2343,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Register]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Register]);
                 }
                 return "--";
             }
@@ -2356,7 +2356,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).RegisterCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.RegisterCost]);
             }
         }
 
@@ -2369,7 +2369,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Login]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Login]);
                 }
                 return "--";
             }
@@ -2382,7 +2382,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).LoginCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.LoginCost]);
             }
         }
 
@@ -2395,7 +2395,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).DialogueZx]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.DialogueZx]);
                 }
                 return "--";
             }
@@ -2408,7 +2408,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).DialogueZxCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.DialogueZxCost]);
             }
         }
 
@@ -2421,7 +2421,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Cart]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Cart]);
                 }
                 return "--";
             }
@@ -2434,7 +2434,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).CartCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.CartCost]);
             }
         }
 
@@ -2448,7 +2448,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (this.platid == 0)
                 {
                     // The forder column reads the Order statistic.
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Order]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Order]);
                 }
                 return "--";
             }
@@ -2461,7 +2461,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).OrderCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.OrderCost]);
             }
         }
 
@@ -2474,7 +2474,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Payment]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Payment]);
                 }
                 return "--";
             }
@@ -2487,7 +2487,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).PaymentCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.PaymentCost]);
             }
         }
 
@@ -2500,7 +2500,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Signup]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Signup]);
                 }
                 return "--";
             }
@@ -2513,7 +2513,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).SignupCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.SignupCost]);
             }
         }
 
@@ -2526,7 +2526,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).Activity]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.Activity]);
                 }
                 return "--";
             }
@@ -2539,7 +2539,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).ActivityCost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.ActivityCost]);
             }
         }
 
@@ -2552,7 +2552,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).TConv1]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.TConv1]);
                 }
                 return "--";
             }
@@ -2565,7 +2565,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).TConv1Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.TConv1Cost]);
             }
         }
 
@@ -2578,7 +2578,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).TConv2]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.TConv2]);
                 }
                 return "--";
             }
@@ -2591,7 +2591,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).TConv2Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.TConv2Cost]);
             }
         }
 
@@ -2604,7 +2604,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (this.platid == 0)
                 {
-                    return DisplayHelper.Long(this[((TableReportConvertStatis)PlanReportConvertStatis).TConv3]);
+                    return DisplayHelper.Long(this[PlanReportConvertStatis.TConv3]);
                 }
                 return "--";
             }
@@ -2617,7 +2617,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return DisplayHelper.Double(this[((TableReportConvertStatis)PlanReportConvertStatis).TConv3Cost]);
+                return DisplayHelper.Double(this[PlanReportConvertStatis.TConv3Cost]);
             }
         }
         #endregion

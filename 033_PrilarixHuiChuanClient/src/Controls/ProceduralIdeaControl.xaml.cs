@@ -997,8 +997,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                         Int32? value = 0;
                         if (mSearchFilterItem.ValueList != null && mSearchFilterItem.ValueList.Count == 2)
                         {
-                            whereSucess = (DbHuiChuan.ProceduralIdeaEditor.LocalStatus != "" & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != ConstStatusDesc.SucessDesc & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != new Value((object)null));
-                            whereError = (DbHuiChuan.ProceduralIdeaEditor.LocalStatus == "" | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == ConstStatusDesc.SucessDesc | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == new Value((object)null));
+                            whereSucess = (DbHuiChuan.ProceduralIdeaEditor.LocalStatus != "" & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != ConstStatusDesc.SucessDesc & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != new Value(null));
+                            whereError = (DbHuiChuan.ProceduralIdeaEditor.LocalStatus == "" | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == ConstStatusDesc.SucessDesc | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == new Value(null));
                             Where = (whereSucess | whereError);
                             value = null;
                         }
@@ -1009,11 +1009,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                         if (value == 0)
                         {
-                            Where.And(DbHuiChuan.ProceduralIdeaEditor.LocalStatus != "" & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != ConstStatusDesc.SucessDesc & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != new Value((object)null));
+                            Where.And(DbHuiChuan.ProceduralIdeaEditor.LocalStatus != "" & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != ConstStatusDesc.SucessDesc & DbHuiChuan.ProceduralIdeaEditor.LocalStatus != new Value(null));
                         }
                         if (value == 1)
                         {
-                            Where.And(DbHuiChuan.ProceduralIdeaEditor.LocalStatus == "" | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == ConstStatusDesc.SucessDesc | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == new Value((object)null));
+                            Where.And(DbHuiChuan.ProceduralIdeaEditor.LocalStatus == "" | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == ConstStatusDesc.SucessDesc | DbHuiChuan.ProceduralIdeaEditor.LocalStatus == new Value(null));
                         }
                         // There is only a default case, so the column passed in never changes the
                         // result.

@@ -442,7 +442,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 ModuleAdvSearch win = new ModuleAdvSearch();
                 // Passing a null item opens the editor to create a new template.
-                win.IniAdvSearch(_ModuleName, _AdvSearchColumns, AdvSearchButton_Click, (MAdvSearchTemplateItem)null);
+                win.IniAdvSearch(_ModuleName, _AdvSearchColumns, AdvSearchButton_Click, null);
             }
             catch (Exception ex)
             {

@@ -513,7 +513,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     case "day":
                         gridColumn = new ExGridDataColumn(column, canSearch: false, isShow: true, new ExGridDataFilter(JwDataGridFilterType.PlatformType, null, DayRangeFilter));
-                        ((JwDataGridTemplateColumn)gridColumn).ColumnTitle = "状态";
+                        gridColumn.ColumnTitle = "状态";
                         searchColumn = null;
                         return;
                     case "city":
@@ -581,10 +581,10 @@ namespace Prilarix.HuiChuan.Client.Controls
             // A range needs at least two values, and only the first two are used. Both are
             // converted to integer days and compared inclusively. With fewer than two values the
             // method returns null.
-            if (((List<object>)filter.FilterItem.ValueList).Count > 1)
+            if (filter.FilterItem.ValueList.Count > 1)
             {
-                int day = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<object>)filter.FilterItem.ValueList)[0]));
-                int day2 = DateTimeHelper.GetDay(MyConvert.ToDateTime(((List<object>)filter.FilterItem.ValueList)[1]));
+                int day = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[0]));
+                int day2 = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[1]));
                 return column.Column >= day & column.Column <= day2;
             }
 

@@ -565,7 +565,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // Day uses a date-range filter whose clause comes from FilterDataValue,
                         // not from the generic filter handling.
                         columnType = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.DateRange, null, this.FilterDataValue));
-                        (columnType as ExGridDataColumn).ColumnTitle = "日期";
+                        columnType.ColumnTitle = "日期";
                         searchColumn = null;
                         break;
                     case "convertname":
@@ -631,7 +631,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 int begin = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[0]));
                 int end = DateTimeHelper.GetDay(MyConvert.ToDateTime(filter.FilterItem.ValueList[1]));
-                return ((Column)dbColumn.Column) >= begin & ((Column)dbColumn.Column) <= end;
+                return dbColumn.Column >= begin & dbColumn.Column <= end;
             }
             return null;
         }

@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             // The selected columns come from the same dictionary that drives the grid columns and
             // the export, so a column added there is fetched here too.
-            Command c = ((Table)HuiChuan.GroupReportConvertCityRegionStatis).Select(BRegionReport.DisplayGroupCityStatisColumn.Values.ToArray());
+            Command c = HuiChuan.GroupReportConvertCityRegionStatis.Select(BRegionReport.DisplayGroupCityStatisColumn.Values.ToArray());
             c.InnerJoin(HuiChuan.GroupList, new ColumnPair[]
             {
                 new ColumnPair(HuiChuan.GroupReportConvertCityRegionStatis.GroupId, HuiChuan.GroupList.GroupId)
@@ -176,7 +176,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             // This mirrors the base query's joins but selects the summary columns. The joins must
             // match, or totals and rows would be filtered differently.
-            Command c = ((Table)HuiChuan.GroupReportConvertCityRegionStatis).Select(BRegionReport.DisplayGroupCityStatisSummaryColumn.Values.ToArray());
+            Command c = HuiChuan.GroupReportConvertCityRegionStatis.Select(BRegionReport.DisplayGroupCityStatisSummaryColumn.Values.ToArray());
             // 连接群表
             c.InnerJoin(HuiChuan.GroupList, new ColumnPair[]
             {

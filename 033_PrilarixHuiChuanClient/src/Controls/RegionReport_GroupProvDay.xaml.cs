@@ -62,12 +62,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                 IJwDataGridItem[] items = _SearchCache.GetIndexs<GroupProvDayItem>(GetSearchIndexs(condition));
                 return items;
             };
-            ((JwDataGrid)JwDataGrid_Report).SearchWatermark = "Search group name";
-            ((JwDataGrid)JwDataGrid_Report).SearchUnique = $"{MODULE_PAGE_NAME}_307".ToString();
+            JwDataGrid_Report.SearchWatermark = "Search group name";
+            JwDataGrid_Report.SearchUnique = $"{MODULE_PAGE_NAME}_307".ToString();
 
-            ((JwDataGrid)JwDataGrid_Report).TrackingFilterEvent += OnTrackingFilter;//Filter change
-            ((JwDataGrid)JwDataGrid_Report).TrackingSortChangedEvent += OnTrackingSortChanged;
-            ((JwDataGrid)JwDataGrid_Report).TrackingTextSearchEvent += OnTrackingTextSearch;
+            JwDataGrid_Report.TrackingFilterEvent += OnTrackingFilter;//Filter change
+            JwDataGrid_Report.TrackingSortChangedEvent += OnTrackingSortChanged;
+            JwDataGrid_Report.TrackingTextSearchEvent += OnTrackingTextSearch;
             Button_Export.Click += Button_Export_Click;
            
             GlobalRefreshAdvSearchList();
@@ -76,7 +76,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public override void RefreshData()
         {
-            ((JwDataGrid)JwDataGrid_Report).ToRefreshData();
+            JwDataGrid_Report.ToRefreshData();
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 return;
             }
             JwDataGrid_Report.SetFilterCustomWhere("Column_Template_Key", searchTemplateItem.TemplateName, rwhere);
-            ((JwDataGrid)JwDataGrid_Report).ToRefreshData();
+            JwDataGrid_Report.ToRefreshData();
         }
         /// <summary>
         /// Joins the template's column conditions with AND. Conditions that produce no where clause
@@ -420,7 +420,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             WhereBuilder rwhere = GetAdvSearchWhere(thing.Conditions);
             JwDataGrid_Report.SetFilterCustomWhere("Column_Template_Key", thing.TemplateName, rwhere);
-            ((JwDataGrid)JwDataGrid_Report).ToRefreshData();
+            JwDataGrid_Report.ToRefreshData();
         }
 
         /// <summary>
@@ -630,7 +630,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 List<ExGridDataColumn> columns = LoadColumns(out int readOnlyColumn);
                 ThreadHelper.Pool(InitSearchColumns, MODULE_PAGE_NAME + "搜索Key获取");
                 JwDataGrid_Report.ResetColumn(_SearchCache, columns, null, readOnlyColumn);
-                ((JwDataGrid)JwDataGrid_Report).ToRefreshData();
+                JwDataGrid_Report.ToRefreshData();
             }
             catch (Exception ex)
             {

@@ -516,7 +516,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // A config column already added under the same name is skipped so the grid
                         // never shows duplicates; the cast assumes every grid column is a template
                         // column.
-                        if (result.Any(p => ((JwDataGridTemplateColumn)p).ColumnName == item.ColumnName))
+                        if (result.Any(p => p.ColumnName == item.ColumnName))
                             continue;
                         result.Add(gridColumn);
                     }

@@ -1703,7 +1703,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // Templates are reloaded from storage and matched by UUID, because the clicked
                     // item is not the same instance as the loaded one.
-                    MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(AdvSearchCacheKey, DataCache.UserId, (Database)DataBase);
+                    MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(AdvSearchCacheKey, DataCache.UserId, DataBase);
                     MAdvSearchTemplateItem removeItem = null;
 
                     foreach (MAdvSearchTemplateItem temItem in templates)
@@ -1771,7 +1771,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         private void searchInit()
         {
-            MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(AdvSearchCacheKey, DataCache.UserId, (Database)DataBase);
+            MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(AdvSearchCacheKey, DataCache.UserId, DataBase);
 
             InvokeHelper.BeginInvoke(() =>
             {

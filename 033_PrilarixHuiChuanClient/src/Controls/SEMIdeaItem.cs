@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// The creative id is the first part of the row's Key. GetKey depends on it.
         /// </summary>
-        public long ideaid =>MyConvert.ToLong((object)this.Key[0]);
+        public long ideaid =>MyConvert.ToLong(this.Key[0]);
 
         public string title
         {
@@ -251,7 +251,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 EIdeaStatus? e = null;
                 DataReaderValue value = this[HuiChuan.SEMIdeaEditor.State];
-                if ((object)value.Value != null && !((object)value.Value).Equals(DBNull.Value))
+                if (value.Value != null && !value.Value.Equals(DBNull.Value))
                 {
                     e = (EIdeaStatus)MyConvert.ToInt((string)value);
                 }
@@ -267,13 +267,13 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// The pause column goes to CommonTypeManager as a raw object, so null handling is left to
         /// that call.
         /// </summary>
-        public string pause => CommonTypeManager.GetPauseDesc((object)this[HuiChuan.SEMIdeaEditor.Pause]);
+        public string pause => CommonTypeManager.GetPauseDesc(this[HuiChuan.SEMIdeaEditor.Pause]);
 
         /// <summary>
         /// Reads the group's pause flag, not the creative's. It is true only when the value
         /// converts to exactly 1.
         /// </summary>
-        public bool vpause => MyConvert.ToInt((object)this[HuiChuan.GroupEditor.Pause]) == 1;
+        public bool vpause => MyConvert.ToInt(this[HuiChuan.GroupEditor.Pause]) == 1;
 
         public string showurl
         {
@@ -320,122 +320,122 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// the same helper as its neighbours in its group, so a new column should follow that
         /// pattern.
         /// </summary>
-        public string display => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Display]);
-        public string click => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Click]);
-        public string cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Cost]);
+        public string display => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Display]);
+        public string click => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Click]);
+        public string cost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Cost]);
         /// <summary>
         /// The rate columns (ctr and every *_cvr, itr, wsr, car) go through DoublePercent, so they
         /// show as percentages.
         /// </summary>
-        public string ctr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CTR]);
-        public string cpc => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CPC]);
-        public string cpm => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CPM]);
-        public string deepbindingconversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DeepBindingConversion]);
-        public string bindingconversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).BindingConversion]);
-        public string downloadcreate_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DownloadCreate_conversion]);
-        public string downloaded_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Downloaded_conversion]);
-        public string activate_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Activate_conversion]);
-        public string completeregistrationapi_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CompleteRegistrationApi_conversion]);
-        public string addtocartapi_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToCartApi_conversion]);
-        public string purchaseapi_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PurchaseApi_conversion]);
-        public string retained_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Retained_conversion]);
-        public string viewcontent_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ViewContent_conversion]);
-        public string search_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Search_conversion]);
-        public string formsubmit_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).FormSubmit_conversion]);
-        public string phone_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Phone_conversion]);
-        public string download_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Download_conversion]);
-        public string addtocart_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToCart_conversion]);
-        public string addtowishlist_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToWishlist_conversion]);
-        public string initiatecheckout_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).InitiateCheckout_conversion]);
-        public string purchase_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Purchase_conversion]);
-        public string completeregistration_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CompleteRegistration_conversion]);
-        public string consult_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Consult_conversion]);
-        public string other_conversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Other_conversion]);
-        public string scheme_schemenum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Scheme_schemeNum]);
-        public string attachcreative_phoneclick => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AttachCreative_phoneClick]);
-        public string attachcreative_formsubmit => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AttachCreative_formSubmit]);
-        public string sevendayconsume => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayConsume]);
-        public string sevendayconversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayConversion]);
-        public string sevendaycoststate => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayCostState]);
-        public string sevendaydeepconversion => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayDeepConversion]);
-        public string daycoststate => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DayCostState]);
-        public string acceptamount => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AcceptAmount]);
-        public string paidstate => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PaidState]);
-        public string amount => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Amount]);
-        public string paidrate => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PaidRate]);
-        public string video_playnum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_playNum]);
-        public string video_effectplaynum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_effectPlayNum]);
-        public string video_p25playnum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_p25PlayNum]);
-        public string video_p50playnum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_p50PlayNum]);
-        public string video_p75playnum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_p75PlayNum]);
-        public string video_p90playnum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_p90PlayNum]);
-        public string video_p100playnum => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_p100PlayNum]);
-        public string video_viewtimecvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_viewTimeCvr]);
-        public string bindingcvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).BindingCvr]);
-        public string bindingcpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).BindingCpa]);
-        public string deepbindingcvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DeepBindingCvr]);
-        public string deepbindingcpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DeepBindingCpa]);
-        public string downloadcreate_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DownloadCreate_cvr]);
-        public string downloadcreate_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DownloadCreate_cpa]);
-        public string downloaded_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Downloaded_cvr]);
-        public string downloaded_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Downloaded_cpa]);
-        public string activate_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Activate_cvr]);
-        public string activate_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Activate_cpa]);
-        public string completeregistrationapi_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CompleteRegistrationApi_cvr]);
-        public string completeregistrationapi_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CompleteRegistrationApi_cpa]);
-        public string addtocartapi_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToCartApi_cvr]);
-        public string addtocartapi_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToCartApi_cpa]);
-        public string purchaseapi_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PurchaseApi_cvr]);
-        public string purchaseapi_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PurchaseApi_cpa]);
-        public string retained_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Retained_cvr]);
-        public string retained_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Retained_cpa]);
-        public string viewcontent_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ViewContent_cvr]);
-        public string viewcontent_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ViewContent_cpa]);
-        public string search_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Search_cvr]);
-        public string search_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Search_cpa]);
-        public string formsubmit_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).FormSubmit_cvr]);
-        public string formsubmit_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).FormSubmit_cpa]);
-        public string phone_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Phone_cvr]);
-        public string phone_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Phone_cpa]);
-        public string download_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Download_cvr]);
-        public string download_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Download_cpa]);
-        public string addtocart_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToCart_cvr]);
-        public string addtocart_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToCart_cpa]);
-        public string addtowishlist_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToWishlist_cvr]);
-        public string addtowishlist_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AddToWishlist_cpa]);
-        public string initiatecheckout_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).InitiateCheckout_cvr]);
-        public string initiatecheckout_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).InitiateCheckout_cpa]);
-        public string purchase_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Purchase_cvr]);
-        public string purchase_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Purchase_cpa]);
-        public string completeregistration_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CompleteRegistration_cvr]);
-        public string completeregistration_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CompleteRegistration_cpa]);
-        public string consult_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Consult_cvr]);
-        public string consult_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Consult_cpa]);
-        public string other_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Other_cvr]);
-        public string other_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Other_cpa]);
-        public string scheme_cvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Scheme_cvr]);
-        public string scheme_cpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Scheme_cpa]);
-        public string sevendaycvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayCvr]);
-        public string sevendaycpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayCpa]);
-        public string sevendaydeepcvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayDeepCvr]);
-        public string sevendaydeepcpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SevenDayDeepCpa]);
-        public string video_effectplaycvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_effectPlayCvr]);
-        public string video_effectplaycpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_effectPlayCpa]);
-        public string video_finishplaycvr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_finishPlayCvr]);
-        public string video_finishplaycpa => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Video_finishPlayCpa]);
-        public string attachcreative_phonectr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AttachCreative_phoneCtr]);
-        public string attachcreative_formctr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).AttachCreative_formCtr]);
-        public string conv => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Conv]);
-        public string convcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ConvCost]);
-        public string dialogue => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Dialogue]);
-        public string dialoguecost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DialogueCost]);
-        public string guest => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Guest]);
-        public string guestcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).GuestCost]);
-        public string fleave => DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Fleave]);
-        public string fleavecost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).FleaveCost]);
-        public string itr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ITR]);
-        public string wsr => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).WSR]);
-        public string car => DisplayHelper.DoublePercent((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CAR]);
+        public string ctr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.CTR]);
+        public string cpc => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.CPC]);
+        public string cpm => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.CPM]);
+        public string deepbindingconversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.DeepBindingConversion]);
+        public string bindingconversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.BindingConversion]);
+        public string downloadcreate_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.DownloadCreate_conversion]);
+        public string downloaded_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Downloaded_conversion]);
+        public string activate_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Activate_conversion]);
+        public string completeregistrationapi_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.CompleteRegistrationApi_conversion]);
+        public string addtocartapi_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.AddToCartApi_conversion]);
+        public string purchaseapi_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.PurchaseApi_conversion]);
+        public string retained_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Retained_conversion]);
+        public string viewcontent_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.ViewContent_conversion]);
+        public string search_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Search_conversion]);
+        public string formsubmit_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.FormSubmit_conversion]);
+        public string phone_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Phone_conversion]);
+        public string download_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Download_conversion]);
+        public string addtocart_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.AddToCart_conversion]);
+        public string addtowishlist_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.AddToWishlist_conversion]);
+        public string initiatecheckout_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.InitiateCheckout_conversion]);
+        public string purchase_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Purchase_conversion]);
+        public string completeregistration_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.CompleteRegistration_conversion]);
+        public string consult_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Consult_conversion]);
+        public string other_conversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Other_conversion]);
+        public string scheme_schemenum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Scheme_schemeNum]);
+        public string attachcreative_phoneclick => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.AttachCreative_phoneClick]);
+        public string attachcreative_formsubmit => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.AttachCreative_formSubmit]);
+        public string sevendayconsume => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.SevenDayConsume]);
+        public string sevendayconversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.SevenDayConversion]);
+        public string sevendaycoststate => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.SevenDayCostState]);
+        public string sevendaydeepconversion => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.SevenDayDeepConversion]);
+        public string daycoststate => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.DayCostState]);
+        public string acceptamount => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.AcceptAmount]);
+        public string paidstate => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.PaidState]);
+        public string amount => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Amount]);
+        public string paidrate => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.PaidRate]);
+        public string video_playnum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_playNum]);
+        public string video_effectplaynum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_effectPlayNum]);
+        public string video_p25playnum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_p25PlayNum]);
+        public string video_p50playnum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_p50PlayNum]);
+        public string video_p75playnum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_p75PlayNum]);
+        public string video_p90playnum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_p90PlayNum]);
+        public string video_p100playnum => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Video_p100PlayNum]);
+        public string video_viewtimecvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Video_viewTimeCvr]);
+        public string bindingcvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.BindingCvr]);
+        public string bindingcpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.BindingCpa]);
+        public string deepbindingcvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.DeepBindingCvr]);
+        public string deepbindingcpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.DeepBindingCpa]);
+        public string downloadcreate_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.DownloadCreate_cvr]);
+        public string downloadcreate_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.DownloadCreate_cpa]);
+        public string downloaded_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Downloaded_cvr]);
+        public string downloaded_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Downloaded_cpa]);
+        public string activate_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Activate_cvr]);
+        public string activate_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Activate_cpa]);
+        public string completeregistrationapi_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.CompleteRegistrationApi_cvr]);
+        public string completeregistrationapi_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.CompleteRegistrationApi_cpa]);
+        public string addtocartapi_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.AddToCartApi_cvr]);
+        public string addtocartapi_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.AddToCartApi_cpa]);
+        public string purchaseapi_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.PurchaseApi_cvr]);
+        public string purchaseapi_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.PurchaseApi_cpa]);
+        public string retained_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Retained_cvr]);
+        public string retained_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Retained_cpa]);
+        public string viewcontent_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.ViewContent_cvr]);
+        public string viewcontent_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.ViewContent_cpa]);
+        public string search_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Search_cvr]);
+        public string search_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Search_cpa]);
+        public string formsubmit_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.FormSubmit_cvr]);
+        public string formsubmit_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.FormSubmit_cpa]);
+        public string phone_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Phone_cvr]);
+        public string phone_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Phone_cpa]);
+        public string download_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Download_cvr]);
+        public string download_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Download_cpa]);
+        public string addtocart_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.AddToCart_cvr]);
+        public string addtocart_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.AddToCart_cpa]);
+        public string addtowishlist_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.AddToWishlist_cvr]);
+        public string addtowishlist_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.AddToWishlist_cpa]);
+        public string initiatecheckout_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.InitiateCheckout_cvr]);
+        public string initiatecheckout_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.InitiateCheckout_cpa]);
+        public string purchase_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Purchase_cvr]);
+        public string purchase_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Purchase_cpa]);
+        public string completeregistration_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.CompleteRegistration_cvr]);
+        public string completeregistration_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.CompleteRegistration_cpa]);
+        public string consult_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Consult_cvr]);
+        public string consult_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Consult_cpa]);
+        public string other_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Other_cvr]);
+        public string other_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Other_cpa]);
+        public string scheme_cvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Scheme_cvr]);
+        public string scheme_cpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Scheme_cpa]);
+        public string sevendaycvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.SevenDayCvr]);
+        public string sevendaycpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.SevenDayCpa]);
+        public string sevendaydeepcvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.SevenDayDeepCvr]);
+        public string sevendaydeepcpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.SevenDayDeepCpa]);
+        public string video_effectplaycvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Video_effectPlayCvr]);
+        public string video_effectplaycpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Video_effectPlayCpa]);
+        public string video_finishplaycvr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.Video_finishPlayCvr]);
+        public string video_finishplaycpa => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.Video_finishPlayCpa]);
+        public string attachcreative_phonectr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.AttachCreative_phoneCtr]);
+        public string attachcreative_formctr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.AttachCreative_formCtr]);
+        public string conv => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Conv]);
+        public string convcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.ConvCost]);
+        public string dialogue => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Dialogue]);
+        public string dialoguecost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.DialogueCost]);
+        public string guest => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Guest]);
+        public string guestcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.GuestCost]);
+        public string fleave => DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Fleave]);
+        public string fleavecost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.FleaveCost]);
+        public string itr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.ITR]);
+        public string wsr => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.WSR]);
+        public string car => DisplayHelper.DoublePercent((double?)this[HuiChuan.IdeaReportConvertStatis.CAR]);
         /// <summary>
         /// This and the other count columns below are filled only when RealPlat is 0. On any other
         /// platform they give null and the cell stays empty, while the matching cost column is
@@ -447,20 +447,20 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DeepConv]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.DeepConv]);
                 }
                 else
                     return null;
             }
         }
-        public string deepconvcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DeepConvCost]);
+        public string deepconvcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.DeepConvCost]);
         public string invalidconv
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).InvalidConv]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.InvalidConv]);
                 }
                 else
                     return null;
@@ -476,234 +476,234 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv1]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.AccountReportConvertStatis.KfConv1]);
                 }
                 else
                     return null;
             }
         }
-        public string kfconv1cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv1Cost]);
+        public string kfconv1cost => DisplayHelper.Double((double?)this[HuiChuan.AccountReportConvertStatis.KfConv1Cost]);
         public string kfconv2
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv2]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.AccountReportConvertStatis.KfConv2]);
                 }
                 else
                     return null;
             }
         }
-        public string kfconv2cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv2Cost]);
+        public string kfconv2cost => DisplayHelper.Double((double?)this[HuiChuan.AccountReportConvertStatis.KfConv2Cost]);
         public string kfconv3
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv3]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.AccountReportConvertStatis.KfConv3]);
                 }
                 else
                     return null;
             }
         }
-        public string kfconv3cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv3Cost]);
+        public string kfconv3cost => DisplayHelper.Double((double?)this[HuiChuan.AccountReportConvertStatis.KfConv3Cost]);
         public string kfconv4
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv4]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.AccountReportConvertStatis.KfConv4]);
                 }
                 else
                     return null;
             }
         }
-        public string kfconv4cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv4Cost]);
+        public string kfconv4cost => DisplayHelper.Double((double?)this[HuiChuan.AccountReportConvertStatis.KfConv4Cost]);
         public string kfconv5
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv5]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.AccountReportConvertStatis.KfConv5]);
                 }
                 else
                     return null;
             }
         }
-        public string kfconv5cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv5Cost]);
+        public string kfconv5cost => DisplayHelper.Double((double?)this[HuiChuan.AccountReportConvertStatis.KfConv5Cost]);
         public string kfconv6
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv6]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.AccountReportConvertStatis.KfConv6]);
                 }
                 else
                     return null;
             }
         }
-        public string kfconv6cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.AccountReportConvertStatis).KfConv6Cost]);
+        public string kfconv6cost => DisplayHelper.Double((double?)this[HuiChuan.AccountReportConvertStatis.KfConv6Cost]);
         public string clickwx
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ClickWx]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.ClickWx]);
                 }
                 else
                     return null;
             }
         }
-        public string clickwxcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ClickWxCost]);
+        public string clickwxcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.ClickWxCost]);
         public string clickbtnwx
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ClickBtnWx]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.ClickBtnWx]);
                 }
                 else
                     return null;
             }
         }
-        public string clickbtnwxcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ClickBtnWxCost]);
+        public string clickbtnwxcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.ClickBtnWxCost]);
         public string copywx
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CopyWx]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.CopyWx]);
                 }
                 else
                     return null;
             }
         }
-        public string copywxcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CopyWxCost]);
+        public string copywxcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.CopyWxCost]);
         public string openwx
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).OpenWx]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.OpenWx]);
                 }
                 else
                     return null;
             }
         }
-        public string openwxcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).OpenWxCost]);
+        public string openwxcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.OpenWxCost]);
         public string scanwx
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ScanWx]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.ScanWx]);
                 }
                 else
                     return null;
             }
         }
-        public string scanwxcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ScanWxCost]);
+        public string scanwxcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.ScanWxCost]);
         public string submit
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Submit]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Submit]);
                 }
                 else
                     return null;
             }
         }
-        public string submitcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SubmitCost]);
+        public string submitcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.SubmitCost]);
         public string phone
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Phone]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Phone]);
                 }
                 else
                     return null;
             }
         }
-        public string phonecost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PhoneCost]);
+        public string phonecost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.PhoneCost]);
         public string download
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Download]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Download]);
                 }
                 else
                     return null;
             }
         }
-        public string downloadcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DownloadCost]);
+        public string downloadcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.DownloadCost]);
         public string register
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Register]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Register]);
                 }
                 else
                     return null;
             }
         }
-        public string registercost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).RegisterCost]);
+        public string registercost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.RegisterCost]);
         public string login
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Login]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Login]);
                 }
                 else
                     return null;
             }
         }
-        public string logincost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).LoginCost]);
+        public string logincost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.LoginCost]);
         public string dialoguezx
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DialogueZx]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.DialogueZx]);
                 }
                 else
                     return null;
             }
         }
-        public string dialoguezxcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).DialogueZxCost]);
+        public string dialoguezxcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.DialogueZxCost]);
         public string cart
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Cart]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Cart]);
                 }
                 else
                     return null;
             }
         }
-        public string cartcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).CartCost]);
+        public string cartcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.CartCost]);
         /// <summary>
         /// The property is named forder but reads the Order column. The grid binds to this name.
         /// </summary>
@@ -713,90 +713,90 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Order]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Order]);
                 }
                 else
                     return null;
             }
         }
-        public string ordercost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).OrderCost]);
+        public string ordercost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.OrderCost]);
         public string payment
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Payment]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Payment]);
                 }
                 else
                     return null;
             }
         }
-        public string paymentcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).PaymentCost]);
+        public string paymentcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.PaymentCost]);
         public string signup
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Signup]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Signup]);
                 }
                 else
                     return null;
             }
         }
-        public string signupcost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).SignupCost]);
+        public string signupcost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.SignupCost]);
         public string activity
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).Activity]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.Activity]);
                 }
                 else
                     return null;
             }
         }
-        public string activitycost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).ActivityCost]);
+        public string activitycost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.ActivityCost]);
         public string tconv1
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).TConv1]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.TConv1]);
                 }
                 else
                     return null;
             }
         }
-        public string tconv1cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).TConv1Cost]);
+        public string tconv1cost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.TConv1Cost]);
         public string tconv2
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).TConv2]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.TConv2]);
                 }
                 else
                     return null;
             }
         }
-        public string tconv2cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).TConv2Cost]);
+        public string tconv2cost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.TConv2Cost]);
         public string tconv3
         {
             get
             {
                 if (platid == 0)
                 {
-                    return DisplayHelper.Long((long?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).TConv3]);
+                    return DisplayHelper.Long((long?)this[HuiChuan.IdeaReportConvertStatis.TConv3]);
                 }
                 else
                     return null;
             }
         }
-        public string tconv3cost => DisplayHelper.Double((double?)this[((TableReportConvertStatis)HuiChuan.IdeaReportConvertStatis).TConv3Cost]);
+        public string tconv3cost => DisplayHelper.Double((double?)this[HuiChuan.IdeaReportConvertStatis.TConv3Cost]);
     }
 }

@@ -318,15 +318,15 @@ namespace Prilarix.HuiChuan.Client.Controls
 		/// </summary>
 		internal void ClearReportData()
 		{
-			if ((object)_SearchWordReport_Day != null)
+			if (_SearchWordReport_Day != null)
 			{
 				_SearchWordReport_Day.ClearData();
 			}
-			if ((object)_SearchWordReport_Statis != null)
+			if (_SearchWordReport_Statis != null)
 			{
 				_SearchWordReport_Statis.ClearData();
 			}
-			if ((object)_SearchWordReport_Hour != null)
+			if (_SearchWordReport_Hour != null)
 			{
 				_SearchWordReport_Hour.ClearData();
 			}

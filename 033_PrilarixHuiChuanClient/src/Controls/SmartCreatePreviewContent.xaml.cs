@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     failed = true;
                 }
             }
-            SetHeaderRight?.Invoke(failed ? false : (published == Models.Count ? true : (bool?)null));
+            SetHeaderRight?.Invoke(failed ? false : (published == Models.Count ? true : null));
         }
 
         bool Publish(SmartCreatePreviewItemModel item, Dictionary<string, long> groupIds)

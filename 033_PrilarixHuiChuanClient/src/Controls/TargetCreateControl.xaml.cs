@@ -136,7 +136,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			regions.AllRegion = targeting.AllRegion;
 			// Null or empty means no distinction and stays null; only the exact string "0" maps
 			// to Common, and any other value maps to Residence.
-			regions.RegionPeople = string.IsNullOrEmpty(targeting.RegionPeople) ? (ERegionPeople?)null
+			regions.RegionPeople = string.IsNullOrEmpty(targeting.RegionPeople) ? null
 				: targeting.RegionPeople == "0" ? ERegionPeople.Common : ERegionPeople.Residence;
 
 			Regions.SetValue(regions);

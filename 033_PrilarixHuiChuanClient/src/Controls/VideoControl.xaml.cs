@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // grid reload.
             AppConfig.DownMaterialVideoPool.AddCallbackEvent += DownMaterialVideoPool_AddCallbackEvent;
 
-            ((JwDataGrid)this.JwDataGrid_Video).SearchUnique = $"{UmengManager.公域视频库管理界面模块}{307}";
+            JwDataGrid_Video.SearchUnique = $"{UmengManager.公域视频库管理界面模块}{307}";
             // The grid calls this delegate whenever it reloads, including on ToRefreshData.
             this.JwDataGrid_Video.LoadDataSource = this.Video_LoadDataSource;
 
@@ -61,9 +61,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             JwButton_Share.Click += JwButton_Share_Click;
 
             //数据统计埋点
-            ((JwDataGrid)this.JwDataGrid_Video).TrackingFilterEvent += JwDataGrid_TrackingFilterEvent;
-            ((JwDataGrid)this.JwDataGrid_Video).TrackingSortChangedEvent += JwDataGrid_TrackingSortChangedEvent;
-            ((JwDataGrid)this.JwDataGrid_Video).TrackingTextSearchEvent += JwDataGrid_TrackingTextSearchEvent;
+            JwDataGrid_Video.TrackingFilterEvent += JwDataGrid_TrackingFilterEvent;
+            JwDataGrid_Video.TrackingSortChangedEvent += JwDataGrid_TrackingSortChangedEvent;
+            JwDataGrid_Video.TrackingTextSearchEvent += JwDataGrid_TrackingTextSearchEvent;
 
             var list1 = new List<MEnumFilterItem>();
             list1.Add(new MEnumFilterItem()

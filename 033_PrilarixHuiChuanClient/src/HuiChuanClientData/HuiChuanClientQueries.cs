@@ -50,8 +50,8 @@ namespace HuiChuanClientData
 				foreach (DataReaderItem item in dataReader.Read())
 				{
 					ModuleAndroidIOSAppItem appItem = new ModuleAndroidIOSAppItem();
-					string appId = MyConvert.ToString((object)item[HuiChuan.MaterialAndroidApp.AppId]);
-					string name = MyConvert.ToString((object)item[HuiChuan.MaterialAndroidApp.AppName]);
+					string appId = MyConvert.ToString(item[HuiChuan.MaterialAndroidApp.AppId]);
+					string name = MyConvert.ToString(item[HuiChuan.MaterialAndroidApp.AppName]);
 					appItem.appName = name.ToString();
 					appItem.appLogo = item[HuiChuan.MaterialAndroidApp.AppIcon].ToString() ?? string.Empty;
 					appItem.versionName = item[HuiChuan.MaterialAndroidApp.PackageVersion].ToString() ?? string.Empty;
@@ -93,9 +93,9 @@ namespace HuiChuanClientData
 					// A missing or unparsable PackageKey becomes 0, so several such rows would
 					// share the key "0".
 					long packageKey = MyConvert.ToLong((string)item[HuiChuan.MaterialAndroidAppChannelPackage.PackageKey], 0L);
-					string channelName = MyConvert.ToString((object)item[HuiChuan.MaterialAndroidAppChannelPackage.ChannelName]);
-					string targetUrl = MyConvert.ToString((object)item[HuiChuan.MaterialAndroidAppChannelPackage.AndroidTargetUrl]);
-					string downloadUrl = MyConvert.ToString((object)item[HuiChuan.MaterialAndroidAppChannelPackage.AndroidDownloadUrl]);
+					string channelName = MyConvert.ToString(item[HuiChuan.MaterialAndroidAppChannelPackage.ChannelName]);
+					string targetUrl = MyConvert.ToString(item[HuiChuan.MaterialAndroidAppChannelPackage.AndroidTargetUrl]);
+					string downloadUrl = MyConvert.ToString(item[HuiChuan.MaterialAndroidAppChannelPackage.AndroidDownloadUrl]);
 					DataReaderValue onlineTime = item[HuiChuan.MaterialAndroidAppChannelPackage.OnlineTime];
 					string appicon = (string)item[HuiChuan.MaterialAndroidAppChannelPackage.AppIcon];
 					// The Tag order is fixed: target URL, download URL, online time, icon.
@@ -204,11 +204,11 @@ namespace HuiChuanClientData
 				foreach (DataReaderItem item in dataReader.Read())
 				{
 					List<string> details = new List<string>();
-					string appId = MyConvert.ToString((object)item[HuiChuan.MaterialIosApp.AppId]);
-					string appName = MyConvert.ToString((object)item[HuiChuan.MaterialIosApp.AppName]);
-					string appIcon = MyConvert.ToString((object)item[HuiChuan.MaterialIosApp.AppIcon]);
-					string targetUrl = MyConvert.ToString((object)item[HuiChuan.MaterialIosApp.IosTargetUrl]);
-					string downloadUrl = MyConvert.ToString((object)item[HuiChuan.MaterialIosApp.IosDownloadUrl]);
+					string appId = MyConvert.ToString(item[HuiChuan.MaterialIosApp.AppId]);
+					string appName = MyConvert.ToString(item[HuiChuan.MaterialIosApp.AppName]);
+					string appIcon = MyConvert.ToString(item[HuiChuan.MaterialIosApp.AppIcon]);
+					string targetUrl = MyConvert.ToString(item[HuiChuan.MaterialIosApp.IosTargetUrl]);
+					string downloadUrl = MyConvert.ToString(item[HuiChuan.MaterialIosApp.IosDownloadUrl]);
 					details.Add(appIcon.ToString());
 					details.Add(targetUrl.ToString());
 					details.Add(downloadUrl.ToString());
@@ -330,7 +330,7 @@ namespace HuiChuanClientData
 				command.WhereBuilder = whereBuilder;
 				foreach (DataReaderItem item in command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId)).Read())
 				{
-					string appName = MyConvert.ToString((object)item[HuiChuan.MaterialAndroidApp.AppName]);
+					string appName = MyConvert.ToString(item[HuiChuan.MaterialAndroidApp.AppName]);
 					// An unparsable AppId becomes 0, which the check below treats as no app.
 					objective.AppKey = MyConvert.ToLong((string)item[HuiChuan.MaterialAndroidApp.AppId], 0L);
 					objective.AppName = appName.ToString();
@@ -351,9 +351,9 @@ namespace HuiChuanClientData
 				foreach (DataReaderItem item2 in dataReader.Read())
 				{
 					long packageKey = MyConvert.ToLong((string)item2[HuiChuan.MaterialAndroidAppChannelPackage.PackageKey], 0L);
-					string channelName = MyConvert.ToString((object)item2[HuiChuan.MaterialAndroidAppChannelPackage.ChannelName]);
-					string targetUrl = MyConvert.ToString((object)item2[HuiChuan.MaterialAndroidAppChannelPackage.AndroidTargetUrl]);
-					string downloadUrl = MyConvert.ToString((object)item2[HuiChuan.MaterialAndroidAppChannelPackage.AndroidDownloadUrl]);
+					string channelName = MyConvert.ToString(item2[HuiChuan.MaterialAndroidAppChannelPackage.ChannelName]);
+					string targetUrl = MyConvert.ToString(item2[HuiChuan.MaterialAndroidAppChannelPackage.AndroidTargetUrl]);
+					string downloadUrl = MyConvert.ToString(item2[HuiChuan.MaterialAndroidAppChannelPackage.AndroidDownloadUrl]);
 					// The first package row read becomes the default choice. Rows come in
 					// descending PackageKey order, so the default is the highest key. Later rows
 					// replace it only on a case-insensitive channel-name match with

@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                     children = item.children.Select(p => (long)p.value.Value).ToList();
                     // Children are added before their parent, so a county comes ahead of its city
                     // and a city ahead of its province, the reverse of AllRegions.
-                    AddCountyChild(item.children, (int)item.value.Value, level + 1);
+                    AddCountyChild(item.children, item.value.Value, level + 1);
                 }
 
                 AllCountyRegions.Add(new Controls.UnionSelectItem() { Name = item.name, Id = item.value.Value, Level = level, Parent = parent, Children = children });

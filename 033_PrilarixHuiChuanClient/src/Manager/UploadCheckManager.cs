@@ -399,10 +399,10 @@ namespace Prilarix.HuiChuan.Client.Manager
 					case ELocalMateriayType.Keyword:
 						// Keyword and idea names come back as objects; a null result leaves the
 						// name null.
-						name = ((object)BKeyword.GetKeyword(_DB.Plat, _DB.ID, aId, HcData.KeywordEditor.Keyword))?.ToString();
+						name = BKeyword.GetKeyword(_DB.Plat, _DB.ID, aId, HcData.KeywordEditor.Keyword)?.ToString();
 						break;
 					case ELocalMateriayType.SEMIdea:
-						name = ((object)BSEMIdea.GetSEMIdea(_DB.Plat, _DB.ID, aId, HcData.SEMIdeaEditor.Title))?.ToString();
+						name = BSEMIdea.GetSEMIdea(_DB.Plat, _DB.ID, aId, HcData.SEMIdeaEditor.Title)?.ToString();
 						break;
 					default:
 						name = EnumExtensions.GetAttachBinderData(aType);

@@ -941,7 +941,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                     // column, so the column is switched here.
                     if (aType == ELocalMateriayType.SEM_高级行业高级推广)
                     {
-                        aColumn = ((SEMSeniorTable)SEMSeniorIndustrySeniorEditor).PhoneLibRelation;
+                        aColumn = SEMSeniorIndustrySeniorEditor.PhoneLibRelation;
                     }
 
                     EditorMethod(aColumn, values, GetSelectedCount, GetSelectedKey, aRefreshGrid, aAction, null);
@@ -976,7 +976,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                         var componentId = acc.keys[0];
                         if (_PhoneEditType == ELocalMateriayType.推广_组件电话)
                         {
-                            var dr = ((Table)ComponentPhoneEditor).Select(ComponentPhoneEditor.PhoneLibRelations, ComponentPhoneEditor.Telphone);
+                            var dr = ComponentPhoneEditor.Select(ComponentPhoneEditor.PhoneLibRelations, ComponentPhoneEditor.Telphone);
                             dr.WhereBuilder = ComponentPhoneEditor.ComponentID == componentId;
                             var rd = dr.ExecuteDataReader(DBKeyHelper.GetDBIndex(account.Aid));
                             var phoneData = new ModulePhoneEdit.PhoneModel();
@@ -990,11 +990,11 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                         }
                         else if (_PhoneEditType == ELocalMateriayType.SEM_高级行业高级推广)
                         {
-                            var dr = ((Table)SEMSeniorIndustrySeniorEditor).Select(((SEMSeniorTable)SEMSeniorIndustrySeniorEditor).PhoneLibRelation, SEMSeniorIndustrySeniorEditor.Telphone);
-                            dr.WhereBuilder = ((SEMSeniorTable)SEMSeniorIndustrySeniorEditor).IdeaId == componentId;
+                            var dr = SEMSeniorIndustrySeniorEditor.Select(SEMSeniorIndustrySeniorEditor.PhoneLibRelation, SEMSeniorIndustrySeniorEditor.Telphone);
+                            dr.WhereBuilder = SEMSeniorIndustrySeniorEditor.IdeaId == componentId;
                             var rd = dr.ExecuteDataReader(DBKeyHelper.GetDBIndex(account.Aid));
                             var phoneData = new ModulePhoneEdit.PhoneModel();
-                            phoneData.PhoneId = (long)rd.Read().First()[((SEMSeniorTable)SEMSeniorIndustrySeniorEditor).PhoneLibRelation];
+                            phoneData.PhoneId = (long)rd.Read().First()[SEMSeniorIndustrySeniorEditor.PhoneLibRelation];
                             phoneData.TelPhone = (string)rd.Read().First()[SEMSeniorIndustrySeniorEditor.Telphone];
                             _PhoneInfo.Add(account.Aid, phoneData);
                         }
@@ -1061,7 +1061,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                     // guards PlanIdsDic.
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(_SelectedIndexs[i].keys, AppConfig.TaskCount), (ids) =>
                     {
-                        var dr = ((Table)IdeaList).Select(IdeaList.GroupId, IdeaList.PlanId);
+                        var dr = IdeaList.Select(IdeaList.GroupId, IdeaList.PlanId);
                         dr.WhereBuilder = IdeaList.IdeaId == ids.ToArray();
                         var dataReader = dr.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId)).Read();
 

@@ -174,18 +174,18 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         DataTemplate dataTemple = null;
                         // Resources must be read on the UI thread because this can run from a
                         // background load.
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemple = (Resources["dataTemplateColumnDel"] as DataGridTemplateColumn).CellTemplate;
-                        }));
+                        });
                         datag = new ExGridDataColumn(col.Name, col, dataTemple, false, true, new ExGridDataFilter(JwDataGridFilterType.Button, CommonFilterHelper.ErrorFilter, AdvFilter), null, 30);
                         break;
                     case "editortag":
                         DataTemplate dataTemple1 = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemple1 = (Resources["dataTemplateColumnEdit"] as DataGridTemplateColumn).CellTemplate;
-                        }));
+                        });
                         datag = new ExGridDataColumn(col.Name, col, dataTemple1, false, true, new ExGridDataFilter(JwDataGridFilterType.Button, CommonFilterHelper.TagFilter, null), null, 30);
                         break;
                     case "componentid":
@@ -194,64 +194,64 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         break;
                     case "componentname"://拓名
                         DataTemplate dataTemplate = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplate = (Resources["dataTemplateTextBlockCom"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplate, false, true, null, null);
                         advColumn = null;
                         break;
                     case "adcount"://组件拓名
                         DataTemplate dataTemplate1 = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplate1 = (Resources["dataTemplateColumnTextBlockCreative"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplate1, false, true, null, null);
                         advColumn = null;
                         break;
                     case "candidatenames":
                         DataTemplate dataTemplate2 = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplate2 = (Resources["dataTemplateCandidate"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplate2, false, true, null, null);
                         advColumn = null;
                         break;
                     case "planid"://计划ID
                         DataTemplate dataTemplateplanid = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplateplanid = (Resources["dataTemplateplanid"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplateplanid, false, true, null, null);
                         advColumn = null;
                         break;
                     case "planname":
                         DataTemplate dataTemplate3 = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplate3 = (Resources["dataTemplateplan"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplate3, false, true, null, null);
                         advColumn = null;
                         break;
                     case "accountid":
                         DataTemplate dataTemplate4 = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplate4 = (Resources["dataTemplateAccountid"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplate4, false, true, null, null);
                         advColumn = null;
                         break;
                     case "account_name":
                         DataTemplate dataTemplate5 = null;
-                        InvokeHelper.Invoke((Action)(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             dataTemplate5 = (Resources["dataTemplateAccount"] as DataGridTemplateColumn).CellTemplate;
-                        }), this);
+                        }, this);
                         datag = new ExGridDataColumn(col, dataTemplate5, false, true, null, null);
                         advColumn = null;
                         break;
@@ -1022,11 +1022,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                 //写数据
                                 List<SearchKey> keys = null;
                                 System.Collections.IEnumerable rows = null;
-                                InvokeHelper.Invoke((Action)(() =>
+                                InvokeHelper.Invoke(() =>
                                 {
                                     keys = JwDataGrid_Content.GetSelectedKeys();
                                     rows = JwDataGrid_Content.GetDataRow(keys.ToArray());
-                                }));
+                                });
                                 foreach (DataReaderItem dataRow in rows)
                                 {
                                     number++;
@@ -1190,10 +1190,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             var _Keys = new List<SearchKey>();
             // Selected keys are read on the UI thread because this is also called from background
             // progress work.
-            InvokeHelper.Invoke((Action)(() =>
+            InvokeHelper.Invoke(() =>
             {
                 _Keys = JwDataGrid_Content.GetSelectedKeys();
-            }));
+            });
             return Convert(_Keys);
         }
         private Dictionary<long, List<long>> Convert(List<SearchKey> aKeys)
@@ -1437,10 +1437,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             ThreadPoolHelper.Work(() =>
             {
                 var templates = AdvSearchManager.GetSearchTemplates(templateModuleName, Data.V3.Ellanix.DataCache.UserId, DataBase);
-                InvokeHelper.BeginInvoke((Action)(() =>
+                InvokeHelper.BeginInvoke(() =>
                 {
                     JwComboBoxSearch_AdvSearch.ItemsSource = templates;
-                }), this);
+                }, this);
             });
         }
 

@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // The component id is the first element of the row key. A value that cannot be
                 // converted becomes 0 instead of throwing, so a malformed key shows component 0.
-                return MyConvert.ToLong((object)this.Key[0], 0L);
+                return MyConvert.ToLong(this.Key[0], 0L);
             }
         }
         public string desc { [MethodImpl(MethodImplOptions.NoInlining)]
@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
         }
         public string pause { [MethodImpl(MethodImplOptions.NoInlining)]
-        get { return CommonTypeManager.GetPauseDesc((object)this[ComponentAndroidAppEditor.Pause]); } }
+        get { return CommonTypeManager.GetPauseDesc(this[ComponentAndroidAppEditor.Pause]); } }
         public string display { [MethodImpl(MethodImplOptions.NoInlining)]
         get { return DisplayHelper.Long((long?)this[ComponentReportStatis.Display]); } }
         public string click { [MethodImpl(MethodImplOptions.NoInlining)]

@@ -376,7 +376,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         private bool V3BusinessAdd(long accountId, Dictionary<long, List<long>> bindings, Dictionary<string, Object> values, int targetType)
         {
             Dictionary<SqlColumn, object> AddValue = new Dictionary<SqlColumn, object>();
-            List<Column> allColumn = ((Prilarix.Data.V3.Table)Prilarix.Data.V3.HuiChuan.ComponentGoodsCardEditor).GetColumns().ToList();
+            List<Column> allColumn = HuiChuan.ComponentGoodsCardEditor.GetColumns().ToList();
             foreach (string item in values.Keys)
             {
                 //获取字段信息

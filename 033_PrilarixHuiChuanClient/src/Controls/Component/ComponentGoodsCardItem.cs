@@ -221,7 +221,7 @@ public class ComponentGoodsCardItem : ExGridDataItem
             DataReaderValue value = base[HuiChuanTables.ComponentGoodsCardEditor.Status];
             // Both a null value and DBNull mean "no status" and give an empty cell instead of a
             // described status.
-            if((Object)value.Value != null && !((Object)value.Value).Equals(DBNull.Value))
+            if(value.Value != null && !value.Value.Equals(DBNull.Value))
                 statusValue = MyConvert.ToInt((String)value, 0);
             if(statusValue.HasValue)
                 return CommonEnumExtensions.ToDesc((EComponentStatus)statusValue.Value);

@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         {
                             planNameTemplate = (this.Resources["PlanNameColumn"] as DataGridTemplateColumn).CellTemplate;
                         }, this, true, DispatcherPriority.Normal);
-                        b = new ExGridDataColumn(a, planNameTemplate, false, true, (ExGridDataFilter)null, null, null, null, null);
+                        b = new ExGridDataColumn(a, planNameTemplate, false, true, null, null, null, null, null);
                         // The plan name column has no filter and no advanced-search entry.
                         c = null;
                         break;

@@ -39,8 +39,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // every row, and type turns null so no further clause is added.
                 if (b.ValueList != null && b.ValueList.Count == 2)
                 {
-                    where_0_x = Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != System.DBNull.Value & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != new Prilarix.Data.V3.Value((object)null);
-                    where_0_0 = Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == System.DBNull.Value | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == new Prilarix.Data.V3.Value((object)null);
+                    where_0_x = Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != System.DBNull.Value & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != new Prilarix.Data.V3.Value(null);
+                    where_0_0 = Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == System.DBNull.Value | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == new Prilarix.Data.V3.Value(null);
                     where = where_0_x | where_0_0;
                     type = null;
                 }
@@ -57,11 +57,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // through to "has status".
                 if (type == 0 && type != null)
                 {
-                    where.And(Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != System.DBNull.Value & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != new Prilarix.Data.V3.Value((object)null));
+                    where.And(Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != System.DBNull.Value & Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus != new Prilarix.Data.V3.Value(null));
                 }
                 if (type == 1 && type != null)
                 {
-                    where.And(Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == System.DBNull.Value | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == new Prilarix.Data.V3.Value((object)null));
+                    where.And(Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == System.DBNull.Value | Prilarix.Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus == new Prilarix.Data.V3.Value(null));
                 }
                 return where;
             }

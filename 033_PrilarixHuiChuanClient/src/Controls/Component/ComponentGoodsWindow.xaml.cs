@@ -323,7 +323,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }, title, "");
             // State 0 is success; then the dialog's own result is returned so the dialog closes as
             // submitted, otherwise the run's failing result is returned instead.
-            if ((int)result.State == 0)
+            if (result.State == 0)
             {
                 return batchCopy.Result;
             }

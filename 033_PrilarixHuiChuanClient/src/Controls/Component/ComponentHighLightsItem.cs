@@ -175,7 +175,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             // The idea id is the first element of the row key. Any change to how keys are built
             // must keep the idea id at index 0.
-            get { return MyConvert.ToLong((object)this.Key[0], 0); }
+            get { return MyConvert.ToLong(this.Key[0], 0); }
         }
         public string imageurl
         {
@@ -274,7 +274,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             // This reads the group's pause flag, not the component's. Only the exact value 1
             // counts as paused, and missing or unparsable values count as not paused.
-            get { return MyConvert.ToInt((object)this[GroupEditor.Pause], 0) == 1; }
+            get { return MyConvert.ToInt(this[GroupEditor.Pause], 0) == 1; }
         }
         /// <summary>
         /// The report columns below only format values. Integer counts go through

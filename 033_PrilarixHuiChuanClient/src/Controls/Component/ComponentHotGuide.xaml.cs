@@ -307,10 +307,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
 
                     customOr = (Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != string.Empty
-    & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != new Data.V3.Value((object)null));
+    & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != new Data.V3.Value(null));
 
                     customAnd = (Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == string.Empty |
-Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == new Data.V3.Value((object)null));
+Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == new Data.V3.Value(null));
                     //同时选择无错误和错误，相当于没设置
 
                     searchFilterCustom = customOr | customAnd;
@@ -335,7 +335,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
 
                     //选择没有错误
                     searchFilterCustom.And(Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != string.Empty
-                        & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != new Data.V3.Value((object)null));
+                        & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus != new Data.V3.Value(null));
 
                 }
 
@@ -344,7 +344,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
                 if (select == 1)
                 {
                     searchFilterCustom.And(Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == string.Empty |
-Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == new Data.V3.Value((object)null));
+Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == new Data.V3.Value(null));
 
                 }
 

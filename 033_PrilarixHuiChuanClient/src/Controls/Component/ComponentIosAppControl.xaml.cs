@@ -1829,7 +1829,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         NameDic[item.accId] = name;
                     }
 
-                    var _ReaderItem = BComponentIosApp.GetIOSApps(item.accId, (long)item.keys[0]);
+                    var _ReaderItem = BComponentIosApp.GetIOSApps(item.accId, item.keys[0]);
                     if (_ReaderItem != null)
                     {
                         ModuleAndroidIOSApp aModuleAndroidIOSApp = new ModuleAndroidIOSApp();

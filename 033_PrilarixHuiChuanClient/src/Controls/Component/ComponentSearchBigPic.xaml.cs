@@ -827,7 +827,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         // as-is in locale-matched spreadsheet tools.
                         using (StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default))
                         {
-                            using (CsvHelper.CsvWriter writer = new CsvHelper.CsvWriter((TextWriter)sw, CSVConfig.GetConfig("ComponentSearchBigPic")))
+                            using (CsvHelper.CsvWriter writer = new CsvHelper.CsvWriter(sw, CSVConfig.GetConfig("ComponentSearchBigPic")))
                             {
                                 // This returns before any header is written, which leaves an empty
                                 // file and no completion report.

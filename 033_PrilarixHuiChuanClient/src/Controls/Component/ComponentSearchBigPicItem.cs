@@ -300,7 +300,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // The wording for the component's own pause flag comes from CommonTypeManager,
                 // which keeps it consistent with other grids.
-                return CommonTypeManager.GetPauseDesc((object)this[ComponentSearchBigPicEditor.Pause]);
+                return CommonTypeManager.GetPauseDesc(this[ComponentSearchBigPicEditor.Pause]);
             }
         }
         /// <summary>
@@ -313,7 +313,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // This reads the group's pause column, not the component's. It is true only when
                 // the value converts to exactly 1; any other number, and an empty value, give
                 // false.
-                return MyConvert.ToInt((object)this[GroupEditor.Pause]) == 1;
+                return MyConvert.ToInt(this[GroupEditor.Pause]) == 1;
             }
         }
         /// <summary>

@@ -299,8 +299,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     // "Normal" means LocalStatus is neither empty, "0" nor NULL. where2 is the
                     // exact complement, so their OR covers every row.
-                    where1 = (Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "0" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != new Value((object)null));
-                    where2 = (Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "0" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == new Value((object)null));
+                    where1 = (Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "0" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != new Value(null));
+                    where2 = (Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "0" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == new Value(null));
                     where = where1 | where2;
                     // 3 matches neither branch below, so the both-groups condition is returned
                     // unchanged.
@@ -315,13 +315,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
                 if (getpara == 0)
                 {   //审核通过
-                    where.And(Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "0" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != new Value((object)null));
+                    where.And(Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != "0" & Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus != new Value(null));
 
                 }
                 // Values other than 0 and 1 add no condition, so the filter matches all rows.
                 if (getpara == 1)
                 {   //审核异常
-                    where.And(Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "0" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == new Value((object)null));
+                    where.And(Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == "0" | Prilarix.Data.V3.HuiChuan.ComponentServiceBookingEditor.LocalStatus == new Value(null));
                 }
 
                 return where;

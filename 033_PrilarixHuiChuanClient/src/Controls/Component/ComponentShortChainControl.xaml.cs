@@ -745,8 +745,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     // Both choices are ticked when the list holds two values. The condition is
                     // then "edited OR not edited", which matches every row. sear becomes null so
                     // that neither of the single-value branches below adds anything.
-                    WhereBuilder tipSearch = Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != new Value((object)null);
-                    whereSourceTip = Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == new Value((object)null);
+                    WhereBuilder tipSearch = Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != new Value(null);
+                    whereSourceTip = Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == new Value(null);
                     where = tipSearch | whereSourceTip;
                     sear = null;
                 }
@@ -762,11 +762,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // condition empty, so that filter matches everything.
                 if (sear == 0 && sear != null)
                 {
-                    where.And(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != new Value((object)null));
+                    where.And(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != "0" & Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus != new Value(null));
                 }
                 if (sear == 1 && sear != null)
                 {
-                    where.And(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == new Value((object)null));
+                    where.And(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == "0" | Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus == new Value(null));
                 }
                 return where;
             }
@@ -1029,7 +1029,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 var where = new WhereBuilder();
                 where.And(Data.V3.HuiChuan.PlanList.PlanId == planId);
 
-                ((JwDataGrid)this.JwDataGrid_Content).SetFilterAttach(this.uniqueName + "绑定方案", "广告组", planName, where);
+                JwDataGrid_Content.SetFilterAttach(this.uniqueName + "绑定方案", "广告组", planName, where);
             }
             catch (Exception ex)
             {

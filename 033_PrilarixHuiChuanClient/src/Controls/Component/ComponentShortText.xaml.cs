@@ -308,7 +308,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                                 &
                                             ComponentShortLabelEditor.LocalStatus != "NULL"
                                                 &
-                                            ComponentShortLabelEditor.LocalStatus != new Value((object)null));
+                                            ComponentShortLabelEditor.LocalStatus != new Value(null));
                     // "Empty" covers three stored forms: an empty string, the literal text "NULL",
                     // and a database null. All three must be listed, or rows stored in one of
                     // those forms slip through.
@@ -316,7 +316,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                                 |
                                             ComponentShortLabelEditor.LocalStatus == "NULL"
                                                 |
-                                            ComponentShortLabelEditor.LocalStatus == new Value((object)null));
+                                            ComponentShortLabelEditor.LocalStatus == new Value(null));
                     builder = builderN | builder;
                     _intType = null;
                 }
@@ -337,7 +337,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                         &
                                     ComponentShortLabelEditor.LocalStatus != "NULL"
                                         &
-                                    ComponentShortLabelEditor.LocalStatus != new Value((object)null));
+                                    ComponentShortLabelEditor.LocalStatus != new Value(null));
                 }
 
                 if (_intType == 1)
@@ -346,7 +346,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                                 |
                                             ComponentShortLabelEditor.LocalStatus == "NULL"
                                                 |
-                                            ComponentShortLabelEditor.LocalStatus == new Value((object)null));
+                                            ComponentShortLabelEditor.LocalStatus == new Value(null));
                 }
 
                 return builder;

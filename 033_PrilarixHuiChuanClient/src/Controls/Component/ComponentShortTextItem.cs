@@ -322,7 +322,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                return CommonTypeManager.GetPauseDesc((object)this[ComponentShortLabelEditor.Pause]);
+                return CommonTypeManager.GetPauseDesc(this[ComponentShortLabelEditor.Pause]);
             }
         }
         /// <summary>
@@ -333,7 +333,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                return MyConvert.ToInt((object)this[GroupEditor.Pause]) == 1;
+                return MyConvert.ToInt(this[GroupEditor.Pause]) == 1;
             }
         }
         /// <summary>

@@ -1219,8 +1219,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
             for (int i = 0; i < aKeys.Count; i++)
             {
-                if (!dKeys.ContainsKey(aKeys[i].DBIndex.ID)) { dKeys[(long)aKeys[i].DBIndex.ID] = new List<long>(); }
-                dKeys[(long)aKeys[i].DBIndex.ID].Add((long)aKeys[i].Key[0]);
+                if (!dKeys.ContainsKey(aKeys[i].DBIndex.ID)) { dKeys[aKeys[i].DBIndex.ID] = new List<long>(); }
+                dKeys[aKeys[i].DBIndex.ID].Add((long)aKeys[i].Key[0]);
             }
             return dKeys;
         }

@@ -344,10 +344,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     where1 = Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != Data.Constant.LocalAdd
                         & Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != Data.Constant.PhotoError
-                        & Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != new Value((object)null);
+                        & Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != new Value(null);
                     where2 = Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == Data.Constant.LocalAdd
                         | Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == Data.Constant.PhotoError
-                        | Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == new Value((object)null);
+                        | Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == new Value(null);
                     where = where1 | where2;
 
                     errorType = null;
@@ -368,14 +368,14 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     where.And(Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != Data.Constant.LocalAdd
                     & Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != Data.Constant.PhotoError
-                    & Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != new Value((object)null)
+                    & Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus != new Value(null)
                     );
                 }
                 if (errorType == 1)
                 {
                     where.And(Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == Data.Constant.LocalAdd
                     | Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == Data.Constant.PhotoError
-                    | Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == new Value((object)null)
+                    | Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus == new Value(null)
                     );
                 }
 

@@ -41,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
                 // The LocalStatus cell holds a serialized list of LocalStatusModel. It is cast to
                 // string first, so the cell must hold a string or null.
-                List<LocalStatusModel> models = ((string)base[((ComponentEditorTable)Data.V3.HuiChuan.ComponentSinglePicEditor).LocalStatus]).Deserialize<List<LocalStatusModel>>();
+                List<LocalStatusModel> models = ((string)base[Data.V3.HuiChuan.ComponentSinglePicEditor.LocalStatus]).Deserialize<List<LocalStatusModel>>();
                 // When there is no list or the list is empty, no error text is added and an empty
                 // string is returned.
                 if (models != null && models.Count > 0)
@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         // Each error code becomes one line of text for the HuiChuan platform. An
                         // empty string is passed as the third argument. Because AppendLine is
                         // used, the result ends with a line break after the last message.
-                        sb.AppendLine(ErrorManager.GetErrorMessage(EPlatform.HuiChuan, (long)models[i].ErrorCode, ""));
+                        sb.AppendLine(ErrorManager.GetErrorMessage(EPlatform.HuiChuan, models[i].ErrorCode, ""));
                     }
                 }
                 // There is one line per stored error, in the order they were stored.
@@ -66,7 +66,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             // This is an unboxing cast, so the cell must hold a boxed int. Any other stored type,
             // or null, throws instead of falling back.
-            get { return (int)base[((ComponentEditorTable)Data.V3.HuiChuan.ComponentSinglePicEditor).EditorTag]; }
+            get { return (int)base[Data.V3.HuiChuan.ComponentSinglePicEditor.EditorTag]; }
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The sub-component ID is taken from the first part of the row's Key, not from a
                 // column, and falls back to 0. GetKey depends on it, so changing this also changes
                 // the row key.
-                return MyConvert.ToLong((object)Key[0], 0);
+                return MyConvert.ToLong(Key[0], 0);
             }
         }
 
@@ -233,7 +233,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // The binding level is stored as a number and cast to EComponentBindLevel. An
                 // unconvertible value becomes level 0.
-                var temp = base[((ComponentTable)Data.V3.HuiChuan.ComponentSinglePicEditor).ComponentLevel];
+                var temp = base[Data.V3.HuiChuan.ComponentSinglePicEditor.ComponentLevel];
                 if (temp.Value != null)
                 {
                     // The bindings are parsed for every level, even though only the levels other
@@ -271,7 +271,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // The cell holds the list of bound IDs as serialized text, and this property
                 // returns it unparsed.
-                var temp = base[((ComponentTable)Data.V3.HuiChuan.ComponentSinglePicEditor).ComponentBindings];
+                var temp = base[Data.V3.HuiChuan.ComponentSinglePicEditor.ComponentBindings];
                 if (temp.Value != null)
                     return temp.ToString();
                 return "--";
@@ -288,7 +288,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The value stays null only when the cell or its value is missing or DBNull, and
                 // in that case "--" is shown.
                 int? value = null;
-                var temp = base[((ComponentTable)Data.V3.HuiChuan.ComponentSinglePicEditor).Status];
+                var temp = base[Data.V3.HuiChuan.ComponentSinglePicEditor.Status];
                 // Both the stored value and DBNull are checked here, because a database null is
                 // not a .NET null.
                 if (temp.Value != null && !temp.Value.Equals(DBNull.Value))
@@ -314,7 +314,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             // The raw cell, including a missing or null value, is handed to GetPauseDesc for its
             // text.
-            get { return CommonTypeManager.GetPauseDesc(base[((ComponentTable)Data.V3.HuiChuan.ComponentSinglePicEditor).Pause]); }
+            get { return CommonTypeManager.GetPauseDesc(base[Data.V3.HuiChuan.ComponentSinglePicEditor.Pause]); }
         }
 
 
@@ -336,407 +336,407 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         ///<summary>
         ///展示数
         ///</summary>
-        public string display => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Display]);
+        public string display => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Display]);
         ///<summary>
         ///点击数
         ///</summary>
-        public string click => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Click]);
+        public string click => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Click]);
         ///<summary>
         ///消耗
         ///</summary>
-        public string cost => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Cost]);
+        public string cost => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Cost]);
         ///<summary>
         ///点击率
         ///</summary>
-        public string ctr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CTR]);
+        public string ctr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.CTR]);
         ///<summary>
         ///点击均价
         ///</summary>
-        public string cpc => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CPC]);
+        public string cpc => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.CPC]);
         ///<summary>
         ///千展均价
         ///</summary>
-        public string cpm => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CPM]);
+        public string cpm => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.CPM]);
         ///<summary>
         ///深度转化总数
         ///</summary>
-        public string deepbindingconversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DeepBindingConversion]);
+        public string deepbindingconversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.DeepBindingConversion]);
         ///<summary>
         ///转化量
         ///</summary>
-        public string bindingconversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).BindingConversion]);
+        public string bindingconversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.BindingConversion]);
         ///<summary>
         ///应用创建成功归因(子组件)
         ///</summary>
-        public string downloadcreate_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DownloadCreate_conversion]);
+        public string downloadcreate_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.DownloadCreate_conversion]);
         ///<summary>
         ///应用下载开始归因(子组件)
         ///</summary>
-        public string downloaded_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Downloaded_conversion]);
+        public string downloaded_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Downloaded_conversion]);
         ///<summary>
         ///激活归因(子组件)
         ///</summary>
-        public string activate_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Activate_conversion]);
+        public string activate_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Activate_conversion]);
         ///<summary>
         ///注册归因(子组件)
         ///</summary>
-        public string completeregistrationapi_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistrationApi_conversion]);
+        public string completeregistrationapi_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistrationApi_conversion]);
         ///<summary>
         ///加入购物车事件归因(子组件)
         ///</summary>
-        public string addtocartapi_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToCartApi_conversion]);
+        public string addtocartapi_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.AddToCartApi_conversion]);
         ///<summary>
         ///购买事件归因(子组件)
         ///</summary>
-        public string purchaseapi_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).PurchaseApi_conversion]);
+        public string purchaseapi_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.PurchaseApi_conversion]);
         ///<summary>
         ///次留数(子组件)
         ///</summary>
-        public string retained_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Retained_conversion]);
+        public string retained_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Retained_conversion]);
         ///<summary>
         ///查看内容页(子组件)
         ///</summary>
-        public string viewcontent_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).ViewContent_conversion]);
+        public string viewcontent_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.ViewContent_conversion]);
         ///<summary>
         ///搜索触发归因(子组件)
         ///</summary>
-        public string search_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Search_conversion]);
+        public string search_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Search_conversion]);
         ///<summary>
         ///表单提交归因(子组件)
         ///</summary>
-        public string formsubmit_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).FormSubmit_conversion]);
+        public string formsubmit_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.FormSubmit_conversion]);
         ///<summary>
         ///电话拨打归因(子组件)
         ///</summary>
-        public string phone_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Phone_conversion]);
+        public string phone_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Phone_conversion]);
         ///<summary>
         ///下载应用(子组件)
         ///</summary>
-        public string download_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Download_conversion]);
+        public string download_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Download_conversion]);
         ///<summary>
         ///加入购物车归因(子组件)
         ///</summary>
-        public string addtocart_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToCart_conversion]);
+        public string addtocart_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.AddToCart_conversion]);
         ///<summary>
         ///加到愿望清单(子组件)
         ///</summary>
-        public string addtowishlist_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToWishlist_conversion]);
+        public string addtowishlist_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.AddToWishlist_conversion]);
         ///<summary>
         ///提交订单归因(子组件)
         ///</summary>
-        public string initiatecheckout_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).InitiateCheckout_conversion]);
+        public string initiatecheckout_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.InitiateCheckout_conversion]);
         ///<summary>
         ///购买归因(子组件)
         ///</summary>
-        public string purchase_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Purchase_conversion]);
+        public string purchase_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Purchase_conversion]);
         ///<summary>
         ///完成注册(子组件)
         ///</summary>
-        public string completeregistration_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistration_conversion]);
+        public string completeregistration_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistration_conversion]);
         ///<summary>
         ///咨询归因(子组件)
         ///</summary>
-        public string consult_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Consult_conversion]);
+        public string consult_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Consult_conversion]);
         ///<summary>
         ///其他归因(子组件)
         ///</summary>
-        public string other_conversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Other_conversion]);
+        public string other_conversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Other_conversion]);
         ///<summary>
         ///落地页(子组件)
         ///</summary>
-        public string scheme_schemenum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Scheme_schemeNum]);
+        public string scheme_schemenum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Scheme_schemeNum]);
         ///<summary>
         ///拨打电话(子组件)
         ///</summary>
-        public string attachcreative_phoneclick => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_phoneClick]);
+        public string attachcreative_phoneclick => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_phoneClick]);
         ///<summary>
         ///表单提交量(子组件)
         ///</summary>
-        public string attachcreative_formsubmit => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_formSubmit]);
+        public string attachcreative_formsubmit => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_formSubmit]);
         ///<summary>
         ///7日激活消耗
         ///</summary>
-        public string sevendayconsume => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayConsume]);
+        public string sevendayconsume => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayConsume]);
         ///<summary>
         ///7日激活转化量
         ///</summary>
-        public string sevendayconversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayConversion]);
+        public string sevendayconversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayConversion]);
         ///<summary>
         ///7日激活结算方式
         ///</summary>
-        public string sevendaycoststate => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayCostState]);
+        public string sevendaycoststate => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayCostState]);
         ///<summary>
         ///7日激活转化量(包括深度转化)
         ///</summary>
-        public string sevendaydeepconversion => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayDeepConversion]);
+        public string sevendaydeepconversion => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayDeepConversion]);
         ///<summary>
         ///消耗结算方式
         ///</summary>
-        public string daycoststate => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DayCostState]);
+        public string daycoststate => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.DayCostState]);
         ///<summary>
         ///恶意流量过滤扣费(点击量级)
         ///</summary>
-        public string acceptamount => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AcceptAmount]);
+        public string acceptamount => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.AcceptAmount]);
         ///<summary>
         ///扣费状态
         ///</summary>
-        public string paidstate => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).PaidState]);
+        public string paidstate => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.PaidState]);
         ///<summary>
         ///最终有效扣费
         ///</summary>
-        public string amount => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Amount]);
+        public string amount => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Amount]);
         ///<summary>
         ///扣费比值
         ///</summary>
-        public string paidrate => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).PaidRate]);
+        public string paidrate => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.PaidRate]);
         ///<summary>
         ///视频播放数
         ///</summary>
-        public string video_playnum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_playNum]);
+        public string video_playnum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_playNum]);
         ///<summary>
         ///有效播放数
         ///</summary>
-        public string video_effectplaynum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_effectPlayNum]);
+        public string video_effectplaynum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_effectPlayNum]);
         ///<summary>
         ///25%进度播放数
         ///</summary>
-        public string video_p25playnum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_p25PlayNum]);
+        public string video_p25playnum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_p25PlayNum]);
         ///<summary>
         ///50%进度播放数
         ///</summary>
-        public string video_p50playnum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_p50PlayNum]);
+        public string video_p50playnum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_p50PlayNum]);
         ///<summary>
         ///75%进度播放数
         ///</summary>
-        public string video_p75playnum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_p75PlayNum]);
+        public string video_p75playnum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_p75PlayNum]);
         ///<summary>
         ///90%进度播放数
         ///</summary>
-        public string video_p90playnum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_p90PlayNum]);
+        public string video_p90playnum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_p90PlayNum]);
         ///<summary>
         ///100%进度播放数
         ///</summary>
-        public string video_p100playnum => DisplayHelper.Long(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_p100PlayNum]);
+        public string video_p100playnum => DisplayHelper.Long(base[Data.V3.HuiChuan.IdeaReportStatis.Video_p100PlayNum]);
         ///<summary>
         ///视频互动率
         ///</summary>
-        public string video_viewtimecvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_viewTimeCvr]);
+        public string video_viewtimecvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Video_viewTimeCvr]);
         ///<summary>
         ///转化率
         ///</summary>
-        public string bindingcvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).BindingCvr]);
+        public string bindingcvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.BindingCvr]);
         ///<summary>
         ///转化成本
         ///</summary>
-        public string bindingcpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).BindingCpa]);
+        public string bindingcpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.BindingCpa]);
         ///<summary>
         ///深度转化率
         ///</summary>
-        public string deepbindingcvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DeepBindingCvr]);
+        public string deepbindingcvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.DeepBindingCvr]);
         ///<summary>
         ///深度转化成本
         ///</summary>
-        public string deepbindingcpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DeepBindingCpa]);
+        public string deepbindingcpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.DeepBindingCpa]);
         ///<summary>
         ///应用创建（子组件）
         ///</summary>
-        public string downloadcreate_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DownloadCreate_cvr]);
+        public string downloadcreate_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.DownloadCreate_cvr]);
         ///<summary>
         ///应用创建（子组件）
         ///</summary>
-        public string downloadcreate_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).DownloadCreate_cpa]);
+        public string downloadcreate_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.DownloadCreate_cpa]);
         ///<summary>
         ///应用下载(子组件)
         ///</summary>
-        public string downloaded_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Downloaded_cvr]);
+        public string downloaded_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Downloaded_cvr]);
         ///<summary>
         ///应用下载(子组件)
         ///</summary>
-        public string downloaded_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Downloaded_cpa]);
+        public string downloaded_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Downloaded_cpa]);
         ///<summary>
         ///激活(子组件)
         ///</summary>
-        public string activate_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Activate_cvr]);
+        public string activate_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Activate_cvr]);
         ///<summary>
         ///激活(子组件)
         ///</summary>
-        public string activate_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Activate_cpa]);
+        public string activate_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Activate_cpa]);
         ///<summary>
         ///注册转化率(子组件)
         ///</summary>
-        public string completeregistrationapi_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistrationApi_cvr]);
+        public string completeregistrationapi_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistrationApi_cvr]);
         ///<summary>
         ///注册转化成本(子组件)
         ///</summary>
-        public string completeregistrationapi_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistrationApi_cpa]);
+        public string completeregistrationapi_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistrationApi_cpa]);
         ///<summary>
         ///加入购物车事件转化率(子组件)
         ///</summary>
-        public string addtocartapi_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToCartApi_cvr]);
+        public string addtocartapi_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.AddToCartApi_cvr]);
         ///<summary>
         ///加入购物车事件成本(子组件)
         ///</summary>
-        public string addtocartapi_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToCartApi_cpa]);
+        public string addtocartapi_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.AddToCartApi_cpa]);
         ///<summary>
         ///购买事件转化率(子组件)
         ///</summary>
-        public string purchaseapi_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).PurchaseApi_cvr]);
+        public string purchaseapi_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.PurchaseApi_cvr]);
         ///<summary>
         ///购买转化成本(子组件)
         ///</summary>
-        public string purchaseapi_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).PurchaseApi_cpa]);
+        public string purchaseapi_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.PurchaseApi_cpa]);
         ///<summary>
         ///次留转化率(子组件)
         ///</summary>
-        public string retained_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Retained_cvr]);
+        public string retained_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Retained_cvr]);
         ///<summary>
         ///次留转化成本(子组件)
         ///</summary>
-        public string retained_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Retained_cpa]);
+        public string retained_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Retained_cpa]);
         ///<summary>
         ///查看内容页
         ///</summary>
-        public string viewcontent_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).ViewContent_cvr]);
+        public string viewcontent_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.ViewContent_cvr]);
         ///<summary>
         ///查看内容页
         ///</summary>
-        public string viewcontent_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).ViewContent_cpa]);
+        public string viewcontent_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.ViewContent_cpa]);
         ///<summary>
         ///搜索触发归因(子组件)
         ///</summary>
-        public string search_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Search_cvr]);
+        public string search_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Search_cvr]);
         ///<summary>
         ///搜索触发归因(子组件)
         ///</summary>
-        public string search_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Search_cpa]);
+        public string search_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Search_cpa]);
         ///<summary>
         ///表单提交转化率(子组件)
         ///</summary>
-        public string formsubmit_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).FormSubmit_cvr]);
+        public string formsubmit_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.FormSubmit_cvr]);
         ///<summary>
         ///表单提交转化成本(子组件)
         ///</summary>
-        public string formsubmit_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).FormSubmit_cpa]);
+        public string formsubmit_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.FormSubmit_cpa]);
         ///<summary>
         ///电话拨打转化率(子组件)
         ///</summary>
-        public string phone_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Phone_cvr]);
+        public string phone_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Phone_cvr]);
         ///<summary>
         ///电话拨打转化成本(子组件)
         ///</summary>
-        public string phone_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Phone_cpa]);
+        public string phone_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Phone_cpa]);
         ///<summary>
         ///下载应用（子组件）
         ///</summary>
-        public string download_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Download_cvr]);
+        public string download_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Download_cvr]);
         ///<summary>
         ///下载应用（子组件）
         ///</summary>
-        public string download_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Download_cpa]);
+        public string download_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Download_cpa]);
         ///<summary>
         ///加入购物车转化率(子组件)
         ///</summary>
-        public string addtocart_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToCart_cvr]);
+        public string addtocart_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.AddToCart_cvr]);
         ///<summary>
         ///加入购物车成本(子组件)
         ///</summary>
-        public string addtocart_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToCart_cpa]);
+        public string addtocart_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.AddToCart_cpa]);
         ///<summary>
         ///加到愿望清单(子组件)
         ///</summary>
-        public string addtowishlist_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToWishlist_cvr]);
+        public string addtowishlist_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.AddToWishlist_cvr]);
         ///<summary>
         ///加到愿望清单(子组件)
         ///</summary>
-        public string addtowishlist_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AddToWishlist_cpa]);
+        public string addtowishlist_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.AddToWishlist_cpa]);
         ///<summary>
         ///提交订单转化率(子组件)
         ///</summary>
-        public string initiatecheckout_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).InitiateCheckout_cvr]);
+        public string initiatecheckout_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.InitiateCheckout_cvr]);
         ///<summary>
         ///提交订单成本(子组件)
         ///</summary>
-        public string initiatecheckout_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).InitiateCheckout_cpa]);
+        public string initiatecheckout_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.InitiateCheckout_cpa]);
         ///<summary>
         ///购买转化率(子组件)
         ///</summary>
-        public string purchase_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Purchase_cvr]);
+        public string purchase_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Purchase_cvr]);
         ///<summary>
         ///购买转化成本(子组件)
         ///</summary>
-        public string purchase_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Purchase_cpa]);
+        public string purchase_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Purchase_cpa]);
         ///<summary>
         ///完成注册转化率(子组件)
         ///</summary>
-        public string completeregistration_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistration_cvr]);
+        public string completeregistration_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistration_cvr]);
         ///<summary>
         ///完成注册成本(子组件)
         ///</summary>
-        public string completeregistration_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistration_cpa]);
+        public string completeregistration_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistration_cpa]);
         ///<summary>
         ///咨询转化率(子组件)
         ///</summary>
-        public string consult_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Consult_cvr]);
+        public string consult_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Consult_cvr]);
         ///<summary>
         ///咨询转化成本(子组件)
         ///</summary>
-        public string consult_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Consult_cpa]);
+        public string consult_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Consult_cpa]);
         ///<summary>
         ///其他转化率(子组件)
         ///</summary>
-        public string other_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Other_cvr]);
+        public string other_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Other_cvr]);
         ///<summary>
         ///其他转化成本(子组件)
         ///</summary>
-        public string other_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Other_cpa]);
+        public string other_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Other_cpa]);
         ///<summary>
         ///落地页(子组件)
         ///</summary>
-        public string scheme_cvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Scheme_cvr]);
+        public string scheme_cvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Scheme_cvr]);
         ///<summary>
         ///落地页(子组件)
         ///</summary>
-        public string scheme_cpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Scheme_cpa]);
+        public string scheme_cpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Scheme_cpa]);
         ///<summary>
         ///7日激活转化率
         ///</summary>
-        public string sevendaycvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayCvr]);
+        public string sevendaycvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayCvr]);
         ///<summary>
         ///7日激活转化成本
         ///</summary>
-        public string sevendaycpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayCpa]);
+        public string sevendaycpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayCpa]);
         ///<summary>
         ///7日激活(包含深度转化)转化率
         ///</summary>
-        public string sevendaydeepcvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayDeepCvr]);
+        public string sevendaydeepcvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayDeepCvr]);
         ///<summary>
         ///7日激活(包含深度转化)转化成本
         ///</summary>
-        public string sevendaydeepcpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).SevenDayDeepCpa]);
+        public string sevendaydeepcpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.SevenDayDeepCpa]);
         ///<summary>
         ///有效播放率
         ///</summary>
-        public string video_effectplaycvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_effectPlayCvr]);
+        public string video_effectplaycvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Video_effectPlayCvr]);
         ///<summary>
         ///有效播放成本
         ///</summary>
-        public string video_effectplaycpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_effectPlayCpa]);
+        public string video_effectplaycpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Video_effectPlayCpa]);
         ///<summary>
         ///完播率
         ///</summary>
-        public string video_finishplaycvr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_finishPlayCvr]);
+        public string video_finishplaycvr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.Video_finishPlayCvr]);
         ///<summary>
         ///完播成本
         ///</summary>
-        public string video_finishplaycpa => DisplayHelper.Double(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).Video_finishPlayCpa]);
+        public string video_finishplaycpa => DisplayHelper.Double(base[Data.V3.HuiChuan.IdeaReportStatis.Video_finishPlayCpa]);
         ///<summary>
         ///拨打电话(子组件)
         ///</summary>
-        public string attachcreative_phonectr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_phoneCtr]);
+        public string attachcreative_phonectr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_phoneCtr]);
         ///<summary>
         ///表单提交率(子组件)
         ///</summary>
-        public string attachcreative_formctr => DisplayHelper.DoublePercent(base[((TableReportStatis)Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_formCtr]);
+        public string attachcreative_formctr => DisplayHelper.DoublePercent(base[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_formCtr]);
 
         #endregion
     }

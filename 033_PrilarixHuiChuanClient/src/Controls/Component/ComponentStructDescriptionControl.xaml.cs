@@ -1100,11 +1100,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             Dictionary<long, List<long>> dic = new Dictionary<long, List<long>>();
             for (int i = 0; i < aKeys.Count; i++)
             {
-                if (!dic.ContainsKey((long)aKeys[i].DBIndex.ID))
+                if (!dic.ContainsKey(aKeys[i].DBIndex.ID))
                 {
-                    dic[(long)aKeys[i].DBIndex.ID] = new List<long>();
+                    dic[aKeys[i].DBIndex.ID] = new List<long>();
                 }
-                dic[(long)aKeys[i].DBIndex.ID].Add((long)(aKeys[i].Key[0]));
+                dic[aKeys[i].DBIndex.ID].Add((long)(aKeys[i].Key[0]));
             }
             return dic;
         }

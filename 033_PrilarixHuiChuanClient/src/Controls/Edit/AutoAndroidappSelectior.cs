@@ -559,7 +559,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                     return;
                 }
                 string editorTagFlag;
-                dic.TryGetValue(((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor).EditorTag.Name, out editorTagFlag);
+                dic.TryGetValue(SEMSeniorAndroidDetailEditor.EditorTag.Name, out editorTagFlag);
                 // The mode switch is usable only when the editor tag parses to 1. A missing tag
                 // parses to 0 and disables the switch.
                 JwGroupBox_Selection.IsEnabled = Prilarix.Common.MyConvert.ToInt(editorTagFlag) == 1;

@@ -277,7 +277,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
                 // The task may already be cancelled by a newer LoadData call. This check is
                 // repeated after the parameter is read.
                 if (TaskQueueState == null || TaskQueueState.TaskCancel || TaskQueueState.TaskParam == null) return;
-                List<string> keys = (TaskQueueState.TaskParam as object[])[0] as List<string>;
+                List<string> keys = TaskQueueState.TaskParam[0] as List<string>;
                 if (TaskQueueState.TaskCancel) return;
                 selectKey.Clear();
                 // Nlock serialises loads, because they write shared fields such as dialogItem,
@@ -380,7 +380,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
                         {
                             // Dispatcher.Invoke runs synchronously, so SelAccids[i] is read before
                             // i moves on.
-                            ShowLeftContet.Dispatcher.Invoke((Action)(() =>
+                            ShowLeftContet.Dispatcher.Invoke(() =>
                             {
                                 // An account with two or more selected components gets its own
                                 // editor in the left list.
@@ -392,7 +392,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
                                 // This is reset so the flag does not carry over to the next
                                 // account.
                                 isShowEditors = false;
-                            }));
+                            });
                         }
 
                     }

@@ -554,7 +554,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
                             foreach (var item in getkey)
                             {
-                                var aURl = BIdea.GetVideoFileItem((long)item.accId, val1);
+                                var aURl = BIdea.GetVideoFileItem(item.accId, val1);
                                 if (aURl != null && aURl.Url != "")
                                 {
                                     videoUrl = aURl.Url;
@@ -639,17 +639,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                         foreach (var item in list)
                         {
 
-                            val2 = BIdea.GetHcImageUrl((long)item, md5);
+                            val2 = BIdea.GetHcImageUrl(item, md5);
                             if (val2 == "")
                             {
                                 if (val1 != "")
                                 {
-                                    value = BIdea.UploadImageInfo((long)item, new string[] { val1 }).Datas[0].HcImageUrl;
+                                    value = BIdea.UploadImageInfo(item, new string[] { val1 }).Datas[0].HcImageUrl;
                                     PicReplaceSourceByAcc.Add(item, value);
                                 }
                                 else
                                 {
-                                    value = Material.UploadImageByFile((long)item, ret.Data[0].Image).Data.FileUrl;
+                                    value = Material.UploadImageByFile(item, ret.Data[0].Image).Data.FileUrl;
                                     PicReplaceSourceByAcc.Add(item, value);
                                 }
                             }
@@ -929,17 +929,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                         foreach (var item in list)
                         {
 
-                            val2 = BIdea.GetHcImageUrl((long)item, md5);
+                            val2 = BIdea.GetHcImageUrl(item, md5);
                             if (val2 == "")
                             {
                                 if (val1 != "")
                                 {
-                                    value = BIdea.UploadImageInfo((long)item, new string[] { val1 }).Datas[0].HcImageUrl;
+                                    value = BIdea.UploadImageInfo(item, new string[] { val1 }).Datas[0].HcImageUrl;
                                     PicReplaceSourceByAcc.Add(item, value);
                                 }
                                 else
                                 {
-                                    value = Material.UploadImageByFile((long)item, ret.Data[0].Image).Data.FileUrl;
+                                    value = Material.UploadImageByFile(item, ret.Data[0].Image).Data.FileUrl;
                                     PicReplaceSourceByAcc.Add(item, value);
                                 }
                             }
@@ -2000,7 +2000,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                     return;
                 }
 
-                var selected = ((object[])state.TaskParam)[0] as List<string>;
+                var selected = state.TaskParam[0] as List<string>;
 
                 if (state.TaskCancel)
                 {

@@ -630,7 +630,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 if (state.TaskParam == null) { return; }
                 // TaskParam is the object[] built in LoadData. Its only element is the list of
                 // "accId_groupId" keys.
-                var selKeys = ((object[])state.TaskParam)[0] as List<string>;
+                var selKeys = state.TaskParam[0] as List<string>;
                 if (state.TaskCancel) { return; }
                 // _Ids is rebuilt on every load. Handlers read its count to tell single selection
                 // from multiple.

@@ -455,7 +455,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 }
                 // The parameter is packed as a one-element object array holding the list of
                 // selected keys.
-                List<string> taskPatam = (obj.TaskParam as object[])[0] as List<string>;
+                List<string> taskPatam = obj.TaskParam[0] as List<string>;
                 if (obj.TaskCancel)
                 {
                     return;

@@ -72,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                                     {
                                         Chater = Chater.Parent as FrameworkElement;
                                     }
-                                    FocusManager.SetFocusedElement(FocusManager.GetFocusScope(this), (IInputElement)Chater);
+                                    FocusManager.SetFocusedElement(FocusManager.GetFocusScope(this), Chater);
                                 }
                                 catch (Exception ex)
                                 {
@@ -160,11 +160,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
             {
                 // The TaskCancel flag is checked here and again after the id list is unpacked, so
                 // a load replaced by a newer one ends as early as possible.
-                if (state == null || state.TaskCancel || (object[])state.TaskParam == null)
+                if (state == null || state.TaskCancel || state.TaskParam == null)
                 {
                     return;
                 }
-                List<string> planids = (state.TaskParam as object[])[0] as List<string>;
+                List<string> planids = state.TaskParam[0] as List<string>;
                 if (state.TaskCancel)
                 {
                     return;

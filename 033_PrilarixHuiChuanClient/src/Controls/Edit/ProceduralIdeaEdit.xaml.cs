@@ -425,7 +425,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 {
                     return;
                 }
-                if (((UIElement)this.ComboBox_Mode).IsMouseOver == false)
+                if (ComboBox_Mode.IsMouseOver == false)
                 {
                     return;
                 }
@@ -954,7 +954,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                     {
                         // Several creatives keep an account id only when they all share one account.
                         var accIds = this.current_MaterialID.Select(x => x.Split('_')[0]).Distinct().ToList();
-                        dbSelectedAccID = accIds.Count == 1 ? MyConvert.ToLong(accIds[0]) : (long?)null;
+                        dbSelectedAccID = accIds.Count == 1 ? MyConvert.ToLong(accIds[0]) : null;
                         SetComponentDataSource();
                     }
                     else

@@ -294,7 +294,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 cmd.WhereBuilder = HuiChuan.GroupEditor.GroupId == (string)item[HuiChuan.GroupEditor.GroupId];
                 // Both sides go through MyConvert.ToInt with fallback 0, so a null Pause compares
                 // as 0.
-                if (MyConvert.ToInt(cmd.ExecuteScalar(index), 0) == MyConvert.ToInt((object)pause, 0))
+                if (MyConvert.ToInt(cmd.ExecuteScalar(index), 0) == MyConvert.ToInt(pause, 0))
                 {
                     idList.Add((long)item[HuiChuan.GroupEditor.GroupId]);
                 }

@@ -723,7 +723,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     new ColumnPair(PlanList.PlanId, HuiChuan.PlanEditor.PlanId)
                 });
-                serch.WhereBuilder = PlanList.GroupId == (long)groupid;
+                serch.WhereBuilder = PlanList.GroupId == groupid;
 
                 // A null scalar means the group has no plan that also appears in PlanEditor.
                 if (serch.ExecuteScalar(sKey) == null)
@@ -770,7 +770,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                });
             idata.WhereBuilder = HuiChuan.PlanEditor.Pause == (int)pause;
-            idata.WhereBuilder.And(PlanList.GroupId == (long)groupId);
+            idata.WhereBuilder.And(PlanList.GroupId == groupId);
             var pausePlan = idata.ExecuteDataReader(sKey);
             List<long> planIDs = new List<long>();
             foreach (var datarow in pausePlan.Read())
@@ -895,7 +895,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     new ColumnPair(HuiChuan.KeywordEditor.KeywordId, KeywordList.KeywordId)
                 });
-                serch.WhereBuilder = KeywordList.PlanId == (long)planid;
+                serch.WhereBuilder = KeywordList.PlanId == planid;
 
                 // The plan is kept only when no edited keyword row belongs to it.
                 if (serch.ExecuteScalar(sKey) == null)
@@ -931,7 +931,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     new ColumnPair(IdeaList.IdeaId, HuiChuan.SEMIdeaEditor.IdeaId)
                 });
-                serch.WhereBuilder = IdeaList.PlanId == (long)planid;
+                serch.WhereBuilder = IdeaList.PlanId == planid;
 
                 // The plan is kept only when none of its ideas has a row in SEMIdeaEditor.
                 if (serch.ExecuteScalar(sKey) == null)
@@ -968,7 +968,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     new ColumnPair(IdeaList.IdeaId, SEMSeniorHunterEditor.IdeaId)
                 });
-                serch.WhereBuilder = IdeaList.PlanId == (long)planid;
+                serch.WhereBuilder = IdeaList.PlanId == planid;
 
                 if (serch.ExecuteScalar(sKey) == null)
                 {
@@ -1005,7 +1005,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     new ColumnPair(IdeaList.IdeaId, SEMTagAbstractEditor.IdeaId)
                 });
                 
-                serch.WhereBuilder = IdeaList.PlanId == (long)planid;
+                serch.WhereBuilder = IdeaList.PlanId == planid;
 
                 if (serch.ExecuteScalar(sKey) == null)
                 {
@@ -1042,7 +1042,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChainEditor.IdeaId)
                 });
                 
-                serch.WhereBuilder = IdeaList.PlanId == (long)planid;
+                serch.WhereBuilder = IdeaList.PlanId == planid;
 
                 if (serch.ExecuteScalar(sKey) == null)
                 {
@@ -1081,7 +1081,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     new ColumnPair(Editor["idea_id"], IdeaList.IdeaId)
                 });
-                serch.WhereBuilder = IdeaList.PlanId == (long)planid;
+                serch.WhereBuilder = IdeaList.PlanId == planid;
 
                 if (serch.ExecuteScalar(sKey) == null)
                 {

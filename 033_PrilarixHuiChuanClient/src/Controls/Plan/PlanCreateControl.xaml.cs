@@ -1008,7 +1008,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                 #region 批量出价
                 // The charge type comes from the Tag that the optimisation-target handler sets (1
                 // for CPC, 2 for OCPC), so that handler must run before this is read.
-                item.ChargeType = (EChargeType)MyConvert.ToInt((((FrameworkElement)JwTextBlock_ChargeType).Tag));
+                item.ChargeType = (EChargeType)MyConvert.ToInt((JwTextBlock_ChargeType.Tag));
                 BidType bidType = new BidType();
                 if (item.OptTarget == EOptTarget.WebSendCnvCount) // 提升转化
                 {

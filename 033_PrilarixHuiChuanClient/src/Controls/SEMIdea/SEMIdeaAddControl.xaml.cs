@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SEMIdea
                 {
                     // Copy is required because every yielded creative gets different ids; sharing
                     // _Model would leave all of them with the last plan's ids.
-                    var obj = (MIdea)_Model.Copy();
+                    var obj = _Model.Copy();
                     obj.GroupId = groupId;
                     obj.PlanId = planId;
                     yield return obj;

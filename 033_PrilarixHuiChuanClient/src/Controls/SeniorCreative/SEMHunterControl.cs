@@ -390,8 +390,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 if (filterItem.ValueList != null && filterItem.ValueList.Count == 2)
                 {
-                    where2 = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "0" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != new Value((object)null);
-                    where3 = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "0" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == new Value((object)null);
+                    where2 = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "0" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != new Value(null);
+                    where3 = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "0" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == new Value(null);
 
                     where = where2 | where3;
                     // Setting status to null keeps the two single-value branches below from
@@ -406,12 +406,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 if (status == 0)
                 {
-                    where = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "0" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != new Value((object)null);
+                    where = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != "0" & HuiChuanDB.SEMSeniorHunterEditor.LocalStatus != new Value(null);
                 }
 
                 if (status == 1)
                 {
-                    where = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "0" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == new Value((object)null);
+                    where = HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == "0" | HuiChuanDB.SEMSeniorHunterEditor.LocalStatus == new Value(null);
                 }
 
                 return where;

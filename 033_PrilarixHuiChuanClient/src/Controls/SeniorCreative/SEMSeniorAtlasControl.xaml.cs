@@ -72,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // fixCount is the number of frozen leading columns. It is passed together with the
                 // column list so the grid freezes the right count.
                 var columns = GetcolumnCount(out var fixCount);
-                var sort = new ExGridDataSort(((SEMSeniorEditorTable)DbHuiChuan.SEMSeniorAtlasEditor).EditorTag, ListSortDirection.Descending);
+                var sort = new ExGridDataSort(DbHuiChuan.SEMSeniorAtlasEditor.EditorTag, ListSortDirection.Descending);
                 JwDataGrid_SEMSeniorAtlas.InitDataGrid(_cache, columns, sort, fixCount, 120, 50, 2000);
             }
             catch (Exception ex)
@@ -97,12 +97,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
             // LocalStatus and EditorTag are added by position rather than from the config, so they
             // stay at the front whatever order the user saved.
-            GetColumn(((SEMSeniorEditorTable)DbHuiChuan.SEMSeniorAtlasEditor).LocalStatus, out var localstatuscolumn, out _);
+            GetColumn(DbHuiChuan.SEMSeniorAtlasEditor.LocalStatus, out var localstatuscolumn, out _);
             if (localstatuscolumn != null)
             {
                 columns.Insert(0, localstatuscolumn);
             }
-            GetColumn(((SEMSeniorEditorTable)DbHuiChuan.SEMSeniorAtlasEditor).EditorTag, out var editcolumn, out _);
+            GetColumn(DbHuiChuan.SEMSeniorAtlasEditor.EditorTag, out var editcolumn, out _);
             if (editcolumn != null)
             {
                 columns.Insert(1, editcolumn);
@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             var w = new WhereBuilder();
             WhereBuilder localStatusWhere, temp = new();
-            var localStatus = ((SEMSeniorEditorTable)DbHuiChuan.SEMSeniorAtlasEditor).LocalStatus;
+            var localStatus = DbHuiChuan.SEMSeniorAtlasEditor.LocalStatus;
             try
             {
                 var filterItem = filter.FilterItem;
@@ -521,8 +521,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         private Command QueryCommand()
         {
-            var command = ((Table)DbHuiChuan.SEMSeniorAtlasEditor).Select(Bll.BSEMSeniorAtlas.DisplayColumn.Values.ToArray());
-            command.InnerJoin(DbHuiChuan.IdeaList, new ColumnPair(((SEMSeniorTable)DbHuiChuan.SEMSeniorAtlasEditor).IdeaId, DbHuiChuan.IdeaList.IdeaId));
+            var command = DbHuiChuan.SEMSeniorAtlasEditor.Select(Bll.BSEMSeniorAtlas.DisplayColumn.Values.ToArray());
+            command.InnerJoin(DbHuiChuan.IdeaList, new ColumnPair(DbHuiChuan.SEMSeniorAtlasEditor.IdeaId, DbHuiChuan.IdeaList.IdeaId));
             command.InnerJoin(DbHuiChuan.PlanList, new ColumnPair(DbHuiChuan.IdeaList.PlanId, DbHuiChuan.PlanList.PlanId));
             command.InnerJoin(DbHuiChuan.PlanEditor, new ColumnPair(DbHuiChuan.PlanList.PlanId, DbHuiChuan.PlanEditor.PlanId));
             command.InnerJoin(DbHuiChuan.GroupList, new ColumnPair(DbHuiChuan.PlanList.GroupId, DbHuiChuan.GroupList.GroupId));
@@ -831,7 +831,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 List<string> keys = AutoEdit.GetEditKeys();
                 _ColumnsDic = new Dictionary<string, SqlColumn>();
-                var ss = ((Table)DbHuiChuan.SEMSeniorAtlasEditor).GetColumns().ToList();
+                var ss = DbHuiChuan.SEMSeniorAtlasEditor.GetColumns().ToList();
                 foreach (var item in keys)
                 {
                     var column = ss.Find(a => a.Name.Equals(item));
@@ -1096,7 +1096,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         private bool AddNew(long accountId, Dictionary<long, List<long>> indexs, Dictionary<string, object> values, Prilarix.Common.Progress progress)
         {
             var columnValues = new Dictionary<SqlColumn, object>();
-            var columns = ((Table)DbHuiChuan.SEMSeniorAtlasEditor).GetColumns().ToList();
+            var columns = DbHuiChuan.SEMSeniorAtlasEditor.GetColumns().ToList();
             foreach (var item in values.Keys)
             {
                 var column = columns.Find(a => a.Name.Equals(item));

@@ -573,8 +573,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // With two values ticked, both conditions are ORed together so every row
                     // matches; state becomes null so neither single-value branch below overrides
                     // this.
-                    builderA = HuiChuan.SEMSeniorCardEditor.LocalStatus != "" & HuiChuan.SEMSeniorCardEditor.LocalStatus != "0" & HuiChuan.SEMSeniorCardEditor.LocalStatus != new Value((object)null);
-                    builderB = HuiChuan.SEMSeniorCardEditor.LocalStatus == "" | HuiChuan.SEMSeniorCardEditor.LocalStatus == "0" | HuiChuan.SEMSeniorCardEditor.LocalStatus == new Value((object)null);
+                    builderA = HuiChuan.SEMSeniorCardEditor.LocalStatus != "" & HuiChuan.SEMSeniorCardEditor.LocalStatus != "0" & HuiChuan.SEMSeniorCardEditor.LocalStatus != new Value(null);
+                    builderB = HuiChuan.SEMSeniorCardEditor.LocalStatus == "" | HuiChuan.SEMSeniorCardEditor.LocalStatus == "0" | HuiChuan.SEMSeniorCardEditor.LocalStatus == new Value(null);
                     builderAll = builderA | builderB;
                     state = null;
                 }
@@ -588,13 +588,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     // Value 0 means LocalStatus holds something other than "", "0" or NULL. All
                     // three forms must be excluded, because each one counts as "no status".
-                    builderAll = HuiChuan.SEMSeniorCardEditor.LocalStatus != "" & HuiChuan.SEMSeniorCardEditor.LocalStatus != "0" & HuiChuan.SEMSeniorCardEditor.LocalStatus != new Value((object)null);
+                    builderAll = HuiChuan.SEMSeniorCardEditor.LocalStatus != "" & HuiChuan.SEMSeniorCardEditor.LocalStatus != "0" & HuiChuan.SEMSeniorCardEditor.LocalStatus != new Value(null);
                 }
                 if (state == 1)
                 {
                     // Value 1 means LocalStatus is "", "0" or NULL. This is the exact complement
                     // of the value 0 condition.
-                    builderAll = HuiChuan.SEMSeniorCardEditor.LocalStatus == "" | HuiChuan.SEMSeniorCardEditor.LocalStatus == "0" | HuiChuan.SEMSeniorCardEditor.LocalStatus == new Value((object)null);
+                    builderAll = HuiChuan.SEMSeniorCardEditor.LocalStatus == "" | HuiChuan.SEMSeniorCardEditor.LocalStatus == "0" | HuiChuan.SEMSeniorCardEditor.LocalStatus == new Value(null);
                 }
                 return builderAll;
             }

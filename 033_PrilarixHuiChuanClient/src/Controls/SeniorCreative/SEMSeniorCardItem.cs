@@ -157,7 +157,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 object prototype = this[SEMSeniorCardEditor.State];
                 // A null state stays null here instead of becoming 0. That way a missing state
                 // shows "未知" rather than the description of enum value 0.
-                int? status = prototype == null ? (int?)null : prototype.ToInt(0);
+                int? status = prototype == null ? null : prototype.ToInt(0);
                 if (status != null)
                 {
                     // Any int is cast to EIdeaStatus, and its description comes from ToDesc.

@@ -263,8 +263,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // Only used when both enum values are ticked. It ORs the error set with the
                     // normal set, which matches every row. The status then becomes null, so
                     // neither branch below overrides it.
-                    WhereBuilder errorWhere = localStatus != "" & localStatus != "0" & localStatus != new Value((object)null);
-                    WhereBuilder normalWhere = localStatus == "" | localStatus == "0" | localStatus == new Value((object)null);
+                    WhereBuilder errorWhere = localStatus != "" & localStatus != "0" & localStatus != new Value(null);
+                    WhereBuilder normalWhere = localStatus == "" | localStatus == "0" | localStatus == new Value(null);
                     where = errorWhere | normalWhere;
                     status = null;
                 }
@@ -277,11 +277,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // A row counts as an error when LocalStatus is not "", not "0" and not null.
                 if (status == 0)
                 {
-                    where = localStatus != "" & localStatus != "0" & localStatus != new Value((object)null);
+                    where = localStatus != "" & localStatus != "0" & localStatus != new Value(null);
                 }
                 if (status == 1)
                 {
-                    where = localStatus == "" | localStatus == "0" | localStatus == new Value((object)null);
+                    where = localStatus == "" | localStatus == "0" | localStatus == new Value(null);
                 }
                 return where;
             }

@@ -272,8 +272,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 int? value = 0;
                 if (filter.ValueList != null && filter.ValueList.Count == 2)
                 {
-                    var IsTrueWhere = SEMSeniorGoldenzoneEditor.LocalStatus != String.Empty & SEMSeniorGoldenzoneEditor.LocalStatus != MyLocalization.GetString(8914) & SEMSeniorGoldenzoneEditor.LocalStatus != new Value((object)null);
-                    nullWhere = SEMSeniorGoldenzoneEditor.LocalStatus == String.Empty | SEMSeniorGoldenzoneEditor.LocalStatus == MyLocalization.GetString(8914) | SEMSeniorGoldenzoneEditor.LocalStatus == new Value((object)null);
+                    var IsTrueWhere = SEMSeniorGoldenzoneEditor.LocalStatus != String.Empty & SEMSeniorGoldenzoneEditor.LocalStatus != MyLocalization.GetString(8914) & SEMSeniorGoldenzoneEditor.LocalStatus != new Value(null);
+                    nullWhere = SEMSeniorGoldenzoneEditor.LocalStatus == String.Empty | SEMSeniorGoldenzoneEditor.LocalStatus == MyLocalization.GetString(8914) | SEMSeniorGoldenzoneEditor.LocalStatus == new Value(null);
                     Where = IsTrueWhere | nullWhere;
                     value = null;
                 }
@@ -283,11 +283,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 if (value == 0 && value != null)
                 {
-                    Where = SEMSeniorGoldenzoneEditor.LocalStatus != String.Empty & SEMSeniorGoldenzoneEditor.LocalStatus != MyLocalization.GetString(8914) & SEMSeniorGoldenzoneEditor.LocalStatus != new Value((object)null);
+                    Where = SEMSeniorGoldenzoneEditor.LocalStatus != String.Empty & SEMSeniorGoldenzoneEditor.LocalStatus != MyLocalization.GetString(8914) & SEMSeniorGoldenzoneEditor.LocalStatus != new Value(null);
                 }
                 if (value == 1 && value != null)
                 {
-                    Where = SEMSeniorGoldenzoneEditor.LocalStatus == String.Empty | SEMSeniorGoldenzoneEditor.LocalStatus == MyLocalization.GetString(8914) | SEMSeniorGoldenzoneEditor.LocalStatus == new Value((object)null);
+                    Where = SEMSeniorGoldenzoneEditor.LocalStatus == String.Empty | SEMSeniorGoldenzoneEditor.LocalStatus == MyLocalization.GetString(8914) | SEMSeniorGoldenzoneEditor.LocalStatus == new Value(null);
                 }
 
                 return Where;

@@ -178,7 +178,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			get
 			{
-				return MyConvert.ToLong((object)this.Key[0], 0L);
+				return MyConvert.ToLong(this.Key[0], 0L);
 			}
 		}
 		public string pause
@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			{
 				// The raw pause value is passed through unchanged, and CommonTypeManager decides
 				// how to describe it.
-				return CommonTypeManager.GetPauseDesc((object)base[SEMSeniorGoldenzoneEditor.Pause]);
+				return CommonTypeManager.GetPauseDesc(base[SEMSeniorGoldenzoneEditor.Pause]);
 			}
 		}
 		public string showmode

@@ -182,7 +182,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 if (v.HasValue)
                 {
-                    return CommonEnumExtensions.ToDesc((EIdeaStatus)v.Value);
+                    return CommonEnumExtensions.ToDesc(v.Value);
                 }
 
                 return "未知";

@@ -465,8 +465,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     // With both choices ticked, the result is error OR normal, which matches every
                     // row. value is set to null so neither branch below replaces it.
-                    var errorWhere = SEMSeniorImgLinkEditor.LocalStatus != "" & SEMSeniorImgLinkEditor.LocalStatus != "正常" & SEMSeniorImgLinkEditor.LocalStatus != new Value((object)null);
-                    emptyWhere = SEMSeniorImgLinkEditor.LocalStatus == "" | SEMSeniorImgLinkEditor.LocalStatus == "正常" | SEMSeniorImgLinkEditor.LocalStatus == new Value((object)null);
+                    var errorWhere = SEMSeniorImgLinkEditor.LocalStatus != "" & SEMSeniorImgLinkEditor.LocalStatus != "正常" & SEMSeniorImgLinkEditor.LocalStatus != new Value(null);
+                    emptyWhere = SEMSeniorImgLinkEditor.LocalStatus == "" | SEMSeniorImgLinkEditor.LocalStatus == "正常" | SEMSeniorImgLinkEditor.LocalStatus == new Value(null);
                     result = errorWhere | emptyWhere;
                     value = null;
                 }
@@ -479,13 +479,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // 0 means "has an error": LocalStatus is not empty, not "正常" and not null.
                 if (value == 0)
                 {
-                    result = SEMSeniorImgLinkEditor.LocalStatus != "" & SEMSeniorImgLinkEditor.LocalStatus != "正常" & SEMSeniorImgLinkEditor.LocalStatus != new Value((object)null);
+                    result = SEMSeniorImgLinkEditor.LocalStatus != "" & SEMSeniorImgLinkEditor.LocalStatus != "正常" & SEMSeniorImgLinkEditor.LocalStatus != new Value(null);
                 }
                 // 1 means "normal": LocalStatus is empty, "正常" or null. This is the exact
                 // complement of the error condition.
                 if (value == 1)
                 {
-                    result = SEMSeniorImgLinkEditor.LocalStatus == "" | SEMSeniorImgLinkEditor.LocalStatus == "正常" | SEMSeniorImgLinkEditor.LocalStatus == new Value((object)null);
+                    result = SEMSeniorImgLinkEditor.LocalStatus == "" | SEMSeniorImgLinkEditor.LocalStatus == "正常" | SEMSeniorImgLinkEditor.LocalStatus == new Value(null);
                 }
                 // On an exception the result built so far is returned, which may be an empty
                 // builder that adds no restriction.

@@ -290,8 +290,8 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 			// num to null then stops the single-value branches below from overwriting that union.
 			if (filterItem.ValueList != null && filterItem.ValueList.Count == 2)
 			{
-				whereBuilder = B.SEMSeniorIndustrySeniorEditor.LocalStatus != "" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != "0" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != new Value((object)null);
-				whereBuilder2 = B.SEMSeniorIndustrySeniorEditor.LocalStatus == "" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == "0" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == new Value((object)null);
+				whereBuilder = B.SEMSeniorIndustrySeniorEditor.LocalStatus != "" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != "0" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != new Value(null);
+				whereBuilder2 = B.SEMSeniorIndustrySeniorEditor.LocalStatus == "" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == "0" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == new Value(null);
 				result = whereBuilder | whereBuilder2;
 				num = null;
 			}
@@ -305,11 +305,11 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 			// result empty.
 			if (num == 0)
 			{
-				result = B.SEMSeniorIndustrySeniorEditor.LocalStatus != "" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != "0" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != new Value((object)null);
+				result = B.SEMSeniorIndustrySeniorEditor.LocalStatus != "" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != "0" & B.SEMSeniorIndustrySeniorEditor.LocalStatus != new Value(null);
 			}
 			if (num == 1)
 			{
-				result = B.SEMSeniorIndustrySeniorEditor.LocalStatus == "" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == "0" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == new Value((object)null);
+				result = B.SEMSeniorIndustrySeniorEditor.LocalStatus == "" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == "0" | B.SEMSeniorIndustrySeniorEditor.LocalStatus == new Value(null);
 			}
 			return result;
 		}

@@ -1139,9 +1139,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // Empty, "0" and null all count as "no error". All three must be tested,
                     // because the column can hold any of them.
                     WhereBuilder search1_1 = DataBase.SEMSeniorIosAppEditor.LocalStatus != "" &
-                    DataBase.SEMSeniorIosAppEditor.LocalStatus != "0" & DataBase.SEMSeniorIosAppEditor.LocalStatus != new Value((object)null);
+                    DataBase.SEMSeniorIosAppEditor.LocalStatus != "0" & DataBase.SEMSeniorIosAppEditor.LocalStatus != new Value(null);
                     search2 = DataBase.SEMSeniorIosAppEditor.LocalStatus == "" |
-                     DataBase.SEMSeniorIosAppEditor.LocalStatus == "0" | DataBase.SEMSeniorIosAppEditor.LocalStatus == new Value((object)null);
+                     DataBase.SEMSeniorIosAppEditor.LocalStatus == "0" | DataBase.SEMSeniorIosAppEditor.LocalStatus == new Value(null);
                     search = search1_1 | search2;
                     status = null;
                 }
@@ -1155,13 +1155,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 if (status == 0)
                 {
                     search = DataBase.SEMSeniorIosAppEditor.LocalStatus != "" &
-                    DataBase.SEMSeniorIosAppEditor.LocalStatus != "0" & DataBase.SEMSeniorIosAppEditor.LocalStatus != new Value((object)null);
+                    DataBase.SEMSeniorIosAppEditor.LocalStatus != "0" & DataBase.SEMSeniorIosAppEditor.LocalStatus != new Value(null);
 
                 }
                 else if (status == 1)
                 {
                     search = DataBase.SEMSeniorIosAppEditor.LocalStatus == "" |
-                     DataBase.SEMSeniorIosAppEditor.LocalStatus == "0" | DataBase.SEMSeniorIosAppEditor.LocalStatus == new Value((object)null);
+                     DataBase.SEMSeniorIosAppEditor.LocalStatus == "0" | DataBase.SEMSeniorIosAppEditor.LocalStatus == new Value(null);
                 }
                 return search;
             }

@@ -75,7 +75,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     // The error manager takes a long code, so the unboxed int is widened before
                     // the lookup.
-                    return ErrorManager.GetErrorMessage(EPlatform.BD, (long)(int)a, "");
+                    return ErrorManager.GetErrorMessage(EPlatform.BD, (int)a, "");
                 }
                 return null;
             }

@@ -158,7 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             // thread because this may run off it.
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _tempalte = (DataTemplate)((DataGridTemplateColumn)Resources["select"]).CellTemplate;
+                                _tempalte = ((DataGridTemplateColumn)Resources["select"]).CellTemplate;
                             });
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn.Name,
                                 aSqlColumn, _tempalte, false, true,
@@ -170,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _tempalte = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _tempalte = (DataTemplate)((DataGridTemplateColumn)Resources["json"]).CellTemplate;
+                                _tempalte = ((DataGridTemplateColumn)Resources["json"]).CellTemplate;
                             });
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn.Name,
                                 aSqlColumn, _tempalte, false, true,
@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["url"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["url"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -251,7 +251,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["Para"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["Para"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -261,7 +261,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["url"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["url"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -271,7 +271,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["url"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["url"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -281,7 +281,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["url"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["url"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -291,7 +291,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["url"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["url"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             DataTemplate _dataTemplate = null;
                             InvokeHelper.Invoke(delegate ()
                             {
-                                _dataTemplate = (DataTemplate)((DataGridTemplateColumn)Resources["url"]).CellTemplate;
+                                _dataTemplate = ((DataGridTemplateColumn)Resources["url"]).CellTemplate;
                             }, this);
                             aExGridDataColumn = new ExGridDataColumn(aSqlColumn, _dataTemplate, false, true, null);
                         }
@@ -1477,7 +1477,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     query[plat][accountId] = new List<long>();
                 }
 
-                query[plat][accountId].Add((long)aObjectId);
+                query[plat][accountId].Add(aObjectId);
             }
             return query;
         }

@@ -331,8 +331,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int? num = 0;
 				if (filterItem.ValueList != null && filterItem.ValueList.Count == 2)
 				{
-					WhereBuilder whereBuilder3 = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != "" & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != StringTable.Get(8914) & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != new Value((object)null);
-					whereBuilder2 = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == "" | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == StringTable.Get(8914) | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == new Value((object)null);
+					WhereBuilder whereBuilder3 = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != "" & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != StringTable.Get(8914) & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != new Value(null);
+					whereBuilder2 = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == "" | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == StringTable.Get(8914) | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == new Value(null);
 					whereBuilder = whereBuilder3 | whereBuilder2;
 					num = null;
 				}
@@ -342,11 +342,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				}
 				if (num == 0)
 				{
-					whereBuilder = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != "" & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != StringTable.Get(8914) & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != new Value((object)null);
+					whereBuilder = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != "" & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != StringTable.Get(8914) & HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus != new Value(null);
 				}
 				if (num == 1)
 				{
-					whereBuilder = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == "" | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == StringTable.Get(8914) | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == new Value((object)null);
+					whereBuilder = HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == "" | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == StringTable.Get(8914) | HuiChuanDb.SEMSenitorLabeltextEditor.LocalStatus == new Value(null);
 				}
 				return whereBuilder;
 			}

@@ -1777,7 +1777,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     string value = a.Key;
                     WhereBuilder Where = new WhereBuilder();
-                    Where.And(HuiChuan.PlanList.PlanId == (long)aId);
+                    Where.And(HuiChuan.PlanList.PlanId == aId);
                     JwDataGrid_SEMSeniorNavigationSupreme.SetFilterAttach(ModuleName + "SEMSeniorNavigationSupreme", "backid", value, Where);
                 }
             }

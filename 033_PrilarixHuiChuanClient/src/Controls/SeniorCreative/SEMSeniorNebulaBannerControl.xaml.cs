@@ -297,8 +297,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				// condition.
 				if (filterItem.ValueList != null && filterItem.ValueList.Count == 2)
 				{
-					WhereBuilder val3 = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != TextResources.RCI7UiLdhuU(8914) & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != new Value((object)null);
-					WhereBuilder val4 = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == TextResources.RCI7UiLdhuU(8914) | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == new Value((object)null);
+					WhereBuilder val3 = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != TextResources.RCI7UiLdhuU(8914) & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != new Value(null);
+					WhereBuilder val4 = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == TextResources.RCI7UiLdhuU(8914) | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == new Value(null);
 					val = val3 | val4;
 					num = null;
 				}
@@ -310,11 +310,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				}
 				if (num == 0)
 				{
-					val = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != TextResources.RCI7UiLdhuU(8914) & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != new Value((object)null);
+					val = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != "" & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != TextResources.RCI7UiLdhuU(8914) & Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus != new Value(null);
 				}
 				if (num == 1)
 				{
-					val = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == TextResources.RCI7UiLdhuU(8914) | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == new Value((object)null);
+					val = Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == "" | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == TextResources.RCI7UiLdhuU(8914) | Prilarix.Data.V3.HuiChuan.SEMSeniorNebulaBannerEditor.LocalStatus == new Value(null);
 				}
 				return val;
 			}

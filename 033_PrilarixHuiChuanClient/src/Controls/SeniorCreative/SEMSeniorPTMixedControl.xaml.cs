@@ -152,8 +152,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			try
 			{
 				List<ExGridDataColumn> gridColumns = BuildGridColumns(out var frozenColumnCount);
-				ExGridDataSort sort = new ExGridDataSort(((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).EditorTag, ListSortDirection.Descending);
-				JwDataGrid_SEMSeniorPTMixed.InitDataGrid(searchCache, gridColumns, sort, (int?)frozenColumnCount, 120.0, 50.0, 2000.0);
+				ExGridDataSort sort = new ExGridDataSort(HuiChuan.SEMSeniorPTMixedEditor.EditorTag, ListSortDirection.Descending);
+				JwDataGrid_SEMSeniorPTMixed.InitDataGrid(searchCache, gridColumns, sort, frozenColumnCount, 120.0, 50.0, 2000.0);
 			}
 			catch (Exception e)
 			{
@@ -166,12 +166,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			List<ExColumnConfigModel> list = ColumnConfigHelper.GetColumnConfig(columnConfigTypes, out int _);
 			List<ExGridDataColumn> list2 = new List<ExGridDataColumn>();
 			searchColumns = new List<MSearchColumnType>();
-			CreateColumn((SqlColumn)((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus, out var localStatusColumn, out var _);
+			CreateColumn((SqlColumn)HuiChuan.SEMSeniorPTMixedEditor.LocalStatus, out var localStatusColumn, out var _);
 			if (localStatusColumn != null)
 			{
 				list2.Insert(0, localStatusColumn);
 			}
-			CreateColumn((SqlColumn)((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).EditorTag, out var editorTagColumn, out var _);
+			CreateColumn((SqlColumn)HuiChuan.SEMSeniorPTMixedEditor.EditorTag, out var editorTagColumn, out var _);
 			if (editorTagColumn != null)
 			{
 				list2.Insert(1, editorTagColumn);
@@ -324,8 +324,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int? num = 0;
 				if (filterItem.ValueList != null && filterItem.ValueList.Count == 2)
 				{
-					whereBuilder2 = ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus != "" & ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus != StringTable.Get(8914) & ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus != new Value((object)null);
-					b = ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus == "" | ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus == StringTable.Get(8914) | ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus == new Value((object)null);
+					whereBuilder2 = HuiChuan.SEMSeniorPTMixedEditor.LocalStatus != "" & HuiChuan.SEMSeniorPTMixedEditor.LocalStatus != StringTable.Get(8914) & HuiChuan.SEMSeniorPTMixedEditor.LocalStatus != new Value(null);
+					b = HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == "" | HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == StringTable.Get(8914) | HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == new Value(null);
 					whereBuilder = whereBuilder2 | b;
 					num = null;
 				}
@@ -337,13 +337,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				int? num3 = 0;
 				if (num2.GetValueOrDefault() == num3.GetValueOrDefault() && num2.HasValue)
 				{
-					whereBuilder = ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus != "" & ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus != StringTable.Get(8914) & ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus != new Value((object)null);
+					whereBuilder = HuiChuan.SEMSeniorPTMixedEditor.LocalStatus != "" & HuiChuan.SEMSeniorPTMixedEditor.LocalStatus != StringTable.Get(8914) & HuiChuan.SEMSeniorPTMixedEditor.LocalStatus != new Value(null);
 				}
 				num2 = num;
 				num3 = 1;
 				if (num2.GetValueOrDefault() == num3.GetValueOrDefault() && num2.HasValue)
 				{
-					whereBuilder = ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus == "" | ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus == StringTable.Get(8914) | ((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus == new Value((object)null);
+					whereBuilder = HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == "" | HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == StringTable.Get(8914) | HuiChuan.SEMSeniorPTMixedEditor.LocalStatus == new Value(null);
 				}
 				return whereBuilder;
 			}
@@ -500,7 +500,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				ClientSession.Current.SaveColumnConfig(ColumnConfigEnum.SEMSeniorPTMixed, ((DataGrid)JwDataGrid_SEMSeniorPTMixed).Columns);
+				ClientSession.Current.SaveColumnConfig(ColumnConfigEnum.SEMSeniorPTMixed, JwDataGrid_SEMSeniorPTMixed.Columns);
 			}
 			catch (Exception e)
 			{
@@ -618,8 +618,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
 		private Command BuildCommand()
 		{
-			Command command = ((Table)HuiChuan.SEMSeniorPTMixedEditor).Select(Enumerable.ToArray(BSEMSeniorPTMixed.DisplayColumn.Values));
-			command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(((SEMSeniorTable)HuiChuan.SEMSeniorPTMixedEditor).IdeaId, HuiChuan.IdeaList.IdeaId));
+			Command command = HuiChuan.SEMSeniorPTMixedEditor.Select(Enumerable.ToArray(BSEMSeniorPTMixed.DisplayColumn.Values));
+			command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMSeniorPTMixedEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
 			command.InnerJoin(HuiChuan.PlanList, new ColumnPair(HuiChuan.IdeaList.PlanId, HuiChuan.PlanList.PlanId));
 			command.InnerJoin(HuiChuan.PlanEditor, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
 			command.InnerJoin(HuiChuan.GroupList, new ColumnPair(HuiChuan.PlanList.GroupId, HuiChuan.GroupList.GroupId));
@@ -652,7 +652,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				if (((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount == 0)
+				if (JwDataGrid_SEMSeniorPTMixed.SelectedCount == 0)
 				{
 					MessageHelper.Default.ShowMessage(StringTable.Get(20202), StringTable.Get(9114), false);
 					return;
@@ -688,7 +688,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		private bool AddNew(long id, Dictionary<long, List<long>> ids, Dictionary<string, object> values, Progress progress)
 		{
 			Dictionary<SqlColumn, object> columnValues = new Dictionary<SqlColumn, object>();
-			List<Column> list = ((Table)HuiChuan.SEMSeniorPTMixedEditor).GetColumns().ToList();
+			List<Column> list = HuiChuan.SEMSeniorPTMixedEditor.GetColumns().ToList();
 			foreach (string key in values.Keys)
 			{
 				Column column = list.Find((Column a) => a.Name.Equals(key));
@@ -809,7 +809,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				int selectedCount = ((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount;
+				int selectedCount = JwDataGrid_SEMSeniorPTMixed.SelectedCount;
 				if (selectedCount == 0)
 				{
 					MessageHelper.Default.ShowMessage(StringTable.Get(20202), StringTable.Get(9114), false);
@@ -828,7 +828,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				int selectedCount = ((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount;
+				int selectedCount = JwDataGrid_SEMSeniorPTMixed.SelectedCount;
 				if (selectedCount == 0)
 				{
 					MessageHelper.Default.ShowMessage(StringTable.Get(20202), StringTable.Get(9114), false);
@@ -845,7 +845,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
 		private void Button_Restore_Click(object sender, RoutedEventArgs e)
 		{
-			int selectedCount = ((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount;
+			int selectedCount = JwDataGrid_SEMSeniorPTMixed.SelectedCount;
 			if (selectedCount == 0)
 			{
 				MessageHelper.Default.ShowMessage(StringTable.Get(20202), StringTable.Get(9114), false);
@@ -861,7 +861,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				int selectedCount = ((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount;
+				int selectedCount = JwDataGrid_SEMSeniorPTMixed.SelectedCount;
 				if (selectedCount == 0)
 				{
 					MessageHelper.Default.ShowMessage(StringTable.Get(20202), StringTable.Get(9114), false);
@@ -920,7 +920,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
 		private void Button_Cut_Click(object sender, RoutedEventArgs e)
 		{
-			int selectedCount = ((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount;
+			int selectedCount = JwDataGrid_SEMSeniorPTMixed.SelectedCount;
 			if (selectedCount == 0)
 			{
 				MessageHelper.Default.ShowMessage(StringTable.Get(20202), StringTable.Get(9114), false);
@@ -1037,7 +1037,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		private void RefreshAfterEdit()
 		{
 			FreshControl();
-			this.AutoEdit.LoadData(((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).GetSelectedKeysList());
+			this.AutoEdit.LoadData(JwDataGrid_SEMSeniorPTMixed.GetSelectedKeysList());
 		}
 
 		private SearchIndex[] GetSearchIndexes(ExGridDataCondition condition)
@@ -1076,7 +1076,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 						}
 					}
 					list.Add(item);
-					DBKeyHelper.ReportStatis((TableReportStatis)HuiChuan.IdeaReportStatis, item.Index);
+					DBKeyHelper.ReportStatis(HuiChuan.IdeaReportStatis, item.Index);
 				}
 				searchCache.Sort = condition.Sort;
 				return list.ToArray();
@@ -1155,7 +1155,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
 		private int GetSelectedCount()
 		{
-			return ((JwDataGrid)JwDataGrid_SEMSeniorPTMixed).SelectedCount;
+			return JwDataGrid_SEMSeniorPTMixed.SelectedCount;
 		}
 
 		private SEMSeniorPTMixedItem GetSelectedItem()
@@ -1214,7 +1214,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			try
 			{
 				List<ExGridDataColumn> gridColumns = BuildGridColumns(out var frozenColumnCount);
-				JwDataGrid_SEMSeniorPTMixed.ResetColumn(searchCache, gridColumns, (int?)frozenColumnCount);
+				JwDataGrid_SEMSeniorPTMixed.ResetColumn(searchCache, gridColumns, frozenColumnCount);
 				RefreshData();
 			}
 			catch (Exception e)
@@ -1249,7 +1249,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			ExGridDataColumn exGridDataColumn = sender as ExGridDataColumn;
 			if (exGridDataColumn != null)
 			{
-				TrackingManager.ClickAsync(ETrackCode.TableFunction, 2002001L, StringTable.Get(21202) + ((JwDataGridTemplateColumn)exGridDataColumn).ColumnName + StringTable.Get(21188), StringTable.Get(16706));
+				TrackingManager.ClickAsync(ETrackCode.TableFunction, 2002001L, StringTable.Get(21202) + exGridDataColumn.ColumnName + StringTable.Get(21188), StringTable.Get(16706));
 			}
 		}
 
@@ -1331,7 +1331,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				}
 				if (JwMessageBox.Show(StringTable.Get(21336) + tag.TemplateName + StringTable.Get(21354), StringTable.Get(9114), JwMessageBoxButton.OKCancel) == MessageBoxResult.OK)
 				{
-					MSearchTemplates searchTemplates = AdvSearchManager.GetSearchTemplates(advSearchKey, DataCache.UserId, (Database)HuiChuan.DataBase);
+					MSearchTemplates searchTemplates = AdvSearchManager.GetSearchTemplates(advSearchKey, DataCache.UserId, HuiChuan.DataBase);
 					MAdvSearchTemplateItem mAdvSearchTemplateItem = null;
 					foreach (MAdvSearchTemplateItem item in searchTemplates)
 					{
@@ -1389,7 +1389,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			try
 			{
-				long num = MyConvert.ToLong((object)planItem.Tag, 0L);
+				long num = MyConvert.ToLong(planItem.Tag, 0L);
 				if (num > 0)
 				{
 					string sortName = planItem.Key;
@@ -1413,15 +1413,15 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 					InitEditColumns();
 				}
 				List<SqlColumn> list = editColumns.Values.ToList();
-				list.Add((SqlColumn)((SEMSeniorTable)HuiChuan.SEMSeniorPTMixedEditor).RepeatTag);
-				list.Add((SqlColumn)((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus);
-				Command command = ((Table)HuiChuan.SEMSeniorPTMixedEditor).Select(list.ToArray());
+				list.Add((SqlColumn)HuiChuan.SEMSeniorPTMixedEditor.RepeatTag);
+				list.Add((SqlColumn)HuiChuan.SEMSeniorPTMixedEditor.LocalStatus);
+				Command command = HuiChuan.SEMSeniorPTMixedEditor.Select(list.ToArray());
 				string[] array = key.Split('_');
 				if (array != null && array.Length == 2)
 				{
 					long accountId = MyConvert.ToLong(array[0], 0L);
 					long num = MyConvert.ToLong(array[1], 0L);
-					command.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorPTMixedEditor).IdeaId == (Value)num);
+					command.WhereBuilder = (WhereBuilder)(HuiChuan.SEMSeniorPTMixedEditor.IdeaId == (Value)num);
 					DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId));
 					if (dataReader.Read().Count() != 1)
 					{
@@ -1433,7 +1433,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 						List<string> list2 = new List<string>();
 						foreach (SqlColumn value in editColumns.Values)
 						{
-							if (value.Column.Name.Equals(((SEMSeniorTable)HuiChuan.SEMSeniorPTMixedEditor).State.Name))
+							if (value.Column.Name.Equals(HuiChuan.SEMSeniorPTMixedEditor.State.Name))
 							{
 								object obj = dataReaderItem[value.Column];
 								list2.Add((obj == null) ? StringTable.Get(19576) : ((EIdeaStatus)MyConvert.ToInt(obj, 0)).ToDesc());
@@ -1444,7 +1444,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 							}
 						}
 						this.AutoEdit.SetValues(list2);
-						this.AutoEdit.SetError((long?)dataReaderItem[((SEMSeniorTable)HuiChuan.SEMSeniorPTMixedEditor).RepeatTag], (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorPTMixedEditor).LocalStatus]);
+						this.AutoEdit.SetError((long?)dataReaderItem[HuiChuan.SEMSeniorPTMixedEditor.RepeatTag], (string)dataReaderItem[HuiChuan.SEMSeniorPTMixedEditor.LocalStatus]);
 					}
 				}
 			}
@@ -1515,7 +1515,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			{
 				List<string> list = this.AutoEdit.GetColumnNames();
 				editColumns = new Dictionary<string, SqlColumn>();
-				List<Column> list2 = ((Table)HuiChuan.SEMSeniorPTMixedEditor).GetColumns().ToList();
+				List<Column> list2 = HuiChuan.SEMSeniorPTMixedEditor.GetColumns().ToList();
 				foreach (string item in list)
 				{
 					Column column = list2.Find((Column a) => a.Name.Equals(item));
@@ -1706,8 +1706,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
 		private void LoadSearchTemplatesWork()
 		{
-			MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(advSearchKey, DataCache.UserId, (Database)HuiChuan.DataBase);
-			InvokeHelper.BeginInvoke(() => { ((ItemsControl)JwComboBoxSearch_AdvSearch).ItemsSource = templates; }, this);
+			MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(advSearchKey, DataCache.UserId, HuiChuan.DataBase);
+			InvokeHelper.BeginInvoke(() => { JwComboBoxSearch_AdvSearch.ItemsSource = templates; }, this);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The local status column holds a JSON list of LocalStatusModel entries. Each
                 // entry's ErrorCode is turned into a readable message and added on its own line.
                 // If the list is null or empty, no error lines are added.
-                var localstatus = MyJson.Deserialize<List<LocalStatusModel>>((string)this[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).LocalStatus]);
+                var localstatus = MyJson.Deserialize<List<LocalStatusModel>>((string)this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.LocalStatus]);
                 if (localstatus != null && localstatus.Count > 0)
                 {
                     for (var i = 0; i < localstatus.Count; i++)
@@ -83,9 +83,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // A repeat tag of zero means the row is not a duplicate. Any other value is
                 // treated as an error code and turned into a message.
-                if ((int)this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).RepeatTag] != 0)
+                if ((int)this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.RepeatTag] != 0)
                 {
-                    return SDK.ErrorManager.GetErrorMessage(EPlatform.XiaoluShowCenter, (long)this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).RepeatTag]);
+                    return SDK.ErrorManager.GetErrorMessage(EPlatform.XiaoluShowCenter, (long)this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.RepeatTag]);
                 }
 
                 // Returning null here is what lets localstatus skip the duplicate line.
@@ -100,7 +100,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The editor object is cast to SEMSeniorEditorTable to reach the editor-only columns
             // (EditorTag, LocalStatus). Creative columns go through SEMSeniorTable instead.
-            get { return (int)this[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).EditorTag]; }
+            get { return (int)this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag]; }
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string pause
         {
             // The raw pause value is handed to GetPauseDesc, which chooses the text shown for it.
-            get { return SDK.CommonTypeManager.GetPauseDesc(this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Pause]); }
+            get { return SDK.CommonTypeManager.GetPauseDesc(this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Pause]); }
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The stored show mode is cast to int and then to EShowMode, and the enum's
             // description is returned. showMode below returns the same column as raw text.
-            get { return ((EShowMode)(int)this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).ShowMode]).ToDesc(); }
+            get { return ((EShowMode)(int)this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.ShowMode]).ToDesc(); }
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The state stays null when the column has no value, so the grid can tell "no
                 // state" apart from a state of zero.
                 int? state = null;
-                var originalstate = this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).State];
+                var originalstate = this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.State];
                 if (originalstate.Value != null)
                 {
                     // MyConvert.ToInt is used instead of a direct cast, so the stored value does
@@ -221,7 +221,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The negative reason is shown as the stored value's text, without mapping it to a
             // description.
-            get { return this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).NegativeReason].ToString(); }
+            get { return this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.NegativeReason].ToString(); }
         }
 
         /// <summary>  
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The creative id as stored in the creative table, as text. This is separate from
             // ideaid, which is parsed from the row key.
-            get { return this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).IdeaId].ToString(); }
+            get { return this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.IdeaId].ToString(); }
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The raw show mode as text, for use where the numeric value is needed instead of the
             // description given by showmode.
-            get { return this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).ShowMode].ToString(); }
+            get { return this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.ShowMode].ToString(); }
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string style
         {
             // The creative style as stored, as text.
-            get { return this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).Style].ToString(); }
+            get { return this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.Style].ToString(); }
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string styleType
         {
             // The picture-and-text style id as stored, as text.
-            get { return this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).StyleType].ToString(); }
+            get { return this[Data.V3.HuiChuan.SEMSeniorPTMixedEditor.StyleType].ToString(); }
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             // The report figures below are read as nullable values, so a creative with no report
             // data passes null to DisplayHelper, which chooses how an empty cell looks. Whole
             // counts use DisplayHelper.Long.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Display]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Display]); }
         }
 
         /// <summary>  
@@ -337,7 +337,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string click
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Click]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Click]); }
         }
 
         /// <summary>  
@@ -346,7 +346,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string cost
         {
             // Money figures are read as double? and formatted with DisplayHelper.Double.
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Cost]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Cost]); }
         }
 
         /// <summary>  
@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // Rates are read as double? and formatted with DisplayHelper.DoublePercent. The stored
             // value is passed as is, so it must already be in the scale that helper expects.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CTR]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CTR]); }
         }
 
         /// <summary>  
@@ -366,7 +366,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The average click price is read from its own column. It is not computed here from
             // cost and clicks.
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CPC]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CPC]); }
         }
 
         /// <summary>  
@@ -375,7 +375,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string cpm
         {
             // CPM is read from its own column. It is not computed here from cost and impressions.
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CPM]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CPM]); }
         }
 
         /// <summary>  
@@ -385,7 +385,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // Deep conversions and plain binding conversions are separate columns and are shown
             // separately.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DeepBindingConversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.DeepBindingConversion]); }
         }
 
         /// <summary>  
@@ -393,7 +393,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string bindingconversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).BindingConversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.BindingConversion]); }
         }
 
         /// <summary>  
@@ -403,7 +403,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // Each "流量获取" conversion type has its own column in IdeaReportStatis. The Api-suffixed
             // columns and the plain ones are different columns, even where their labels match.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DownloadCreate_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.DownloadCreate_conversion]); }
         }
 
         /// <summary>  
@@ -411,7 +411,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string downloaded_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Downloaded_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Downloaded_conversion]); }
         }
 
         /// <summary>  
@@ -419,7 +419,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string activate_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Activate_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Activate_conversion]); }
         }
 
         /// <summary>  
@@ -429,7 +429,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This reads CompleteRegistrationApi_conversion. completeregistration_conversion below
             // reads CompleteRegistration_conversion, a different column.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistrationApi_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistrationApi_conversion]); }
         }
 
         /// <summary>  
@@ -439,7 +439,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This reads AddToCartApi_conversion. addtocart_conversion below reads
             // AddToCart_conversion, a different column.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToCartApi_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToCartApi_conversion]); }
         }
 
         /// <summary>  
@@ -449,7 +449,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This reads PurchaseApi_conversion. purchase_conversion below reads
             // Purchase_conversion, a different column.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).PurchaseApi_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.PurchaseApi_conversion]); }
         }
 
         /// <summary>  
@@ -457,7 +457,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string retained_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Retained_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Retained_conversion]); }
         }
 
         /// <summary>  
@@ -465,7 +465,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string viewcontent_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).ViewContent_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.ViewContent_conversion]); }
         }
 
         /// <summary>  
@@ -473,7 +473,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string search_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Search_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Search_conversion]); }
         }
 
         /// <summary>  
@@ -481,7 +481,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string formsubmit_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).FormSubmit_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.FormSubmit_conversion]); }
         }
 
         /// <summary>  
@@ -489,7 +489,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string phone_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Phone_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Phone_conversion]); }
         }
 
         /// <summary>  
@@ -497,7 +497,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string download_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Download_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Download_conversion]); }
         }
 
         /// <summary>  
@@ -505,7 +505,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string addtocart_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToCart_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToCart_conversion]); }
         }
 
         /// <summary>  
@@ -513,7 +513,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string addtowishlist_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToWishlist_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToWishlist_conversion]); }
         }
 
         /// <summary>  
@@ -521,7 +521,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string initiatecheckout_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).InitiateCheckout_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.InitiateCheckout_conversion]); }
         }
 
         /// <summary>  
@@ -529,7 +529,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string purchase_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Purchase_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Purchase_conversion]); }
         }
 
         /// <summary>  
@@ -537,7 +537,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string completeregistration_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistration_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistration_conversion]); }
         }
 
 
@@ -546,14 +546,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string consult_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Consult_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Consult_conversion]); }
         }
         /// <summary>  
         /// 流量获取_其他
         /// </summary>
         public string other_conversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Other_conversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Other_conversion]); }
         }
 
         /// <summary> 
@@ -562,7 +562,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string scheme_schemenum
         {
             // The action count is read from the Scheme_schemeNum column.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Scheme_schemeNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Scheme_schemeNum]); }
         }
 
         /// <summary>  
@@ -572,7 +572,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // Phone clicks and form submits from attached creatives are separate columns from
             // phone_conversion and formsubmit_conversion.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_phoneClick]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_phoneClick]); }
         }
 
         /// <summary>  
@@ -580,7 +580,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string attachcreative_formsubmit
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_formSubmit]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_formSubmit]); }
         }
 
         /// <summary>  
@@ -590,7 +590,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The seven-day consumption is read as long? and shown through DisplayHelper.Long,
             // like the counts.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayConsume]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayConsume]); }
         }
 
         /// <summary>  
@@ -598,7 +598,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string sevendayconversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayConversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayConversion]); }
         }
 
         /// <summary>
@@ -608,7 +608,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The seven-day cost state is a numeric code. It is shown as a number through
             // DisplayHelper.Long and not turned into a description.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayCostState]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayCostState]); }
         }
 
         /// <summary>  
@@ -616,7 +616,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string sevendaydeepconversion
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayDeepConversion]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayDeepConversion]); }
         }
 
         /// <summary> 
@@ -627,7 +627,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The daily cost state is shown as its numeric code through DisplayHelper.Long. No
             // text mapping is done here.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DayCostState]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.DayCostState]); }
         }
 
         /// <summary>  
@@ -636,7 +636,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string acceptamount
         {
             // The CPA cost is read as a double and shown as money.
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AcceptAmount]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AcceptAmount]); }
         }
 
         /// <summary>  
@@ -645,7 +645,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string paidstate
         {
             // The paid state is shown as its numeric code through DisplayHelper.Long.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).PaidState]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.PaidState]); }
         }
 
         /// <summary>  
@@ -653,7 +653,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string amount
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Amount]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Amount]); }
         }
 
         /// <summary>  
@@ -663,7 +663,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The stability percentage goes through DisplayHelper.Double, not DoublePercent, so it
             // is shown in the same form as the money figures.
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).PaidRate]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.PaidRate]); }
         }
 
         /// <summary>  
@@ -672,7 +672,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string video_playnum
         {
             // Video counts are whole numbers, shown through DisplayHelper.Long.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_playNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_playNum]); }
         }
 
         /// <summary>  
@@ -680,7 +680,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string video_effectplaynum
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_effectPlayNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_effectPlayNum]); }
         }
 
         /// <summary>  
@@ -690,7 +690,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The 25/50/75/90/100 percent play counts each have their own column. None of them is
             // derived from video_playnum.
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_p25PlayNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_p25PlayNum]); }
         }
 
         /// <summary>  
@@ -698,7 +698,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string video_p50playnum
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_p50PlayNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_p50PlayNum]); }
         }
 
         /// <summary>  
@@ -706,7 +706,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string video_p75playnum
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_p75PlayNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_p75PlayNum]); }
         }
 
         /// <summary>  
@@ -714,7 +714,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string video_p90playnum
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_p90PlayNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_p90PlayNum]); }
         }
 
         /// <summary>  
@@ -722,7 +722,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string video_p100playnum
         {
-            get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_p100PlayNum]); }
+            get { return DisplayHelper.Long((long?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_p100PlayNum]); }
         }
 
         /// <summary>  
@@ -732,7 +732,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This column is read as a double and shown through DisplayHelper.DoublePercent, the
             // same way as the rates.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_viewTimeCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_viewTimeCvr]); }
         }
 
         /// <summary>  
@@ -743,7 +743,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             // From here on, each conversion type comes in a pair. The _cvr value is a rate shown
             // through DoublePercent, and the _cpa value is a cost shown through Double. Both are
             // read from stored columns and not computed from the counts above.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).BindingCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.BindingCvr]); }
         }
 
         /// <summary>  
@@ -751,7 +751,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string bindingcpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).BindingCpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.BindingCpa]); }
         }
 
         /// <summary>  
@@ -759,7 +759,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string deepbindingcvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DeepBindingCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.DeepBindingCvr]); }
         }
 
         /// <summary>  
@@ -767,7 +767,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string deepbindingcpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DeepBindingCpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.DeepBindingCpa]); }
         }
 
         /// <summary>  
@@ -775,7 +775,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string downloadcreate_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DownloadCreate_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.DownloadCreate_cvr]); }
         }
 
         /// <summary>  
@@ -783,7 +783,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string downloadcreate_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).DownloadCreate_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.DownloadCreate_cpa]); }
         }
 
         /// <summary>  
@@ -791,7 +791,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string downloaded_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Downloaded_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Downloaded_cvr]); }
         }
 
         /// <summary>  
@@ -799,7 +799,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string downloaded_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Downloaded_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Downloaded_cpa]); }
         }
 
         /// <summary>  
@@ -807,7 +807,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string activate_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Activate_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Activate_cvr]); }
         }
 
         /// <summary>  
@@ -815,7 +815,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string activate_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Activate_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Activate_cpa]); }
         }
 
         /// <summary>  
@@ -825,7 +825,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This is the Api-suffixed registration rate. completeregistration_cvr reads the
             // separate CompleteRegistration_cvr column.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistrationApi_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistrationApi_cvr]); }
         }
 
         /// <summary>  
@@ -833,7 +833,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string completeregistrationapi_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistrationApi_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistrationApi_cpa]); }
         }
 
         /// <summary>  
@@ -843,7 +843,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This is the Api-suffixed add-to-cart rate. addtocart_cvr reads the separate
             // AddToCart_cvr column.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToCartApi_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToCartApi_cvr]); }
         }
 
         /// <summary>  
@@ -851,7 +851,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string addtocartapi_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToCartApi_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToCartApi_cpa]); }
         }
 
         /// <summary>  
@@ -861,7 +861,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // This is the Api-suffixed purchase rate. purchase_cvr reads the separate Purchase_cvr
             // column.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).PurchaseApi_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.PurchaseApi_cvr]); }
         }
 
         /// <summary>  
@@ -869,7 +869,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string purchaseapi_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).PurchaseApi_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.PurchaseApi_cpa]); }
         }
 
         /// <summary>  
@@ -877,7 +877,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string retained_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Retained_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Retained_cvr]); }
         }
 
         /// <summary>  
@@ -885,7 +885,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string retained_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Retained_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Retained_cpa]); }
         }
 
         /// <summary>  
@@ -893,7 +893,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string viewcontent_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).ViewContent_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.ViewContent_cvr]); }
         }
 
         /// <summary>  
@@ -901,7 +901,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string viewcontent_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).ViewContent_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.ViewContent_cpa]); }
         }
 
         /// <summary>  
@@ -909,7 +909,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string search_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Search_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Search_cvr]); }
         }
 
         /// <summary>  
@@ -917,7 +917,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string search_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Search_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Search_cpa]); }
         }
 
         /// <summary>  
@@ -925,7 +925,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string formsubmit_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).FormSubmit_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.FormSubmit_cvr]); }
         }
 
         /// <summary>  
@@ -933,7 +933,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string formsubmit_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).FormSubmit_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.FormSubmit_cpa]); }
         }
 
         /// <summary>  
@@ -941,7 +941,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string phone_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Phone_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Phone_cvr]); }
         }
 
         /// <summary>  
@@ -949,7 +949,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string phone_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Phone_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Phone_cpa]); }
         }
 
         /// <summary>  
@@ -957,7 +957,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string download_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Download_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Download_cvr]); }
         }
 
         /// <summary>  
@@ -965,14 +965,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string download_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Download_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Download_cpa]); }
         }
         /// <summary>  
         /// 加入购物车转化率
         /// </summary>
         public string addtocart_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToCart_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToCart_cvr]); }
         }
 
         /// <summary>  
@@ -980,7 +980,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string addtocart_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToCart_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToCart_cpa]); }
         }
 
         /// <summary>  
@@ -988,7 +988,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string addtowishlist_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToWishlist_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToWishlist_cvr]); }
         }
 
         /// <summary>  
@@ -996,14 +996,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string addtowishlist_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AddToWishlist_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AddToWishlist_cpa]); }
         }
         /// <summary>  
         /// 进入购物车转化率
         /// </summary>
         public string initiatecheckout_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).InitiateCheckout_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.InitiateCheckout_cvr]); }
         }
 
         /// <summary>  
@@ -1011,7 +1011,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string initiatecheckout_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).InitiateCheckout_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.InitiateCheckout_cpa]); }
         }
 
         /// <summary>  
@@ -1019,7 +1019,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string purchase_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Purchase_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Purchase_cvr]); }
         }
 
         /// <summary>  
@@ -1027,7 +1027,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string purchase_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Purchase_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Purchase_cpa]); }
         }
 
 
@@ -1036,7 +1036,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string completeregistration_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistration_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistration_cvr]); }
         }
 
         /// <summary>  
@@ -1044,7 +1044,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string completeregistration_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).CompleteRegistration_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.CompleteRegistration_cpa]); }
         }
 
         /// <summary>  
@@ -1052,7 +1052,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string consult_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Consult_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Consult_cvr]); }
         }
 
         /// <summary>  
@@ -1060,7 +1060,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string consult_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Consult_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Consult_cpa]); }
         }
 
         /// <summary>  
@@ -1068,7 +1068,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string other_cvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Other_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Other_cvr]); }
         }
 
         /// <summary>  
@@ -1076,7 +1076,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string other_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Other_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Other_cpa]); }
         }
 
         /// <summary>  
@@ -1086,7 +1086,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The action rate and cost come from the Scheme_cvr and Scheme_cpa columns, the pair
             // that goes with scheme_schemenum.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Scheme_cvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Scheme_cvr]); }
         }
 
         /// <summary> 
@@ -1094,7 +1094,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         ///</summary>  　　
         public string scheme_cpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Scheme_cpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Scheme_cpa]); }
         }
 
         /// <summary>  
@@ -1104,7 +1104,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The seven-day rates and costs are stored columns. They are not derived from
             // sevendayconversion or sevendayconsume.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayCvr]); }
         }
 
         /// <summary>  
@@ -1112,7 +1112,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string sevendaycpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayCpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayCpa]); }
         }
 
         /// <summary>  
@@ -1120,7 +1120,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string sevendaydeepcvr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayDeepCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayDeepCvr]); }
         }
 
         /// <summary>  
@@ -1128,7 +1128,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string sevendaydeepcpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).SevenDayDeepCpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.SevenDayDeepCpa]); }
         }
 
         /// <summary>  
@@ -1138,7 +1138,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The effective-play rate and cost are stored columns. They are not computed from
             // video_effectplaynum.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_effectPlayCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_effectPlayCvr]); }
         }
 
         /// <summary>  
@@ -1146,7 +1146,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string video_effectplaycpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_effectPlayCpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_effectPlayCpa]); }
         }
 
         /// <summary>  
@@ -1156,7 +1156,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The finished-play rate is read from its own column. It is not computed from
             // video_p100playnum and video_playnum.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_finishPlayCvr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_finishPlayCvr]); }
         }
 
         /// <summary>  
@@ -1164,7 +1164,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>  
         public string video_finishplaycpa
         {
-            get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).Video_finishPlayCpa]); }
+            get { return DisplayHelper.Double((double?)this[Data.V3.HuiChuan.IdeaReportStatis.Video_finishPlayCpa]); }
         }
 
         /// <summary>  
@@ -1174,7 +1174,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The attached-creative phone and form rates are read from stored columns and shown as
             // percentages through DoublePercent.
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_phoneCtr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_phoneCtr]); }
         }
 
         /// <summary>  
@@ -1182,7 +1182,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public string attachcreative_formctr
         {
-            get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Huichuan.TableReportStatis)Prilarix.Data.V3.HuiChuan.IdeaReportStatis).AttachCreative_formCtr]); }
+            get { return DisplayHelper.DoublePercent((double?)this[Data.V3.HuiChuan.IdeaReportStatis.AttachCreative_formCtr]); }
         }
     }
 }

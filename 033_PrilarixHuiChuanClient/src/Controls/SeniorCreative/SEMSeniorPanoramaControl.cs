@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 int totalwidth;
                 var columns = GetDataGridColumn(out totalwidth);
-                var sort = new ExGridDataSort(((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).EditorTag, System.ComponentModel.ListSortDirection.Descending);
+                var sort = new ExGridDataSort(HuiChuan.SEMSeniorPanoramaEditor.EditorTag, System.ComponentModel.ListSortDirection.Descending);
                 JwDataGrid_SEMSeniorPanorama.InitDataGrid(_SearchCache, columns, sort, totalwidth, 120, 50, 2000);
             }
             catch (Exception ex)
@@ -90,14 +90,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             // the configured columns. A configured column with the same name could therefore
             // appear twice.
             var (gridColumnLocalStatus, searchColumnTypeLocalStatus) =
-                this.GetDataGridColumn(((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus);
+                this.GetDataGridColumn(HuiChuan.SEMSeniorPanoramaEditor.LocalStatus);
             if (gridColumnLocalStatus != null)
             {
                 gridColumns.Insert(0, gridColumnLocalStatus);
             }
 
             var (gridColumnEditorTag, searchColumnTypeEditorTag) =
-                this.GetDataGridColumn(((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).EditorTag);
+                this.GetDataGridColumn(HuiChuan.SEMSeniorPanoramaEditor.EditorTag);
             if (gridColumnEditorTag != null)
             {
                 gridColumns.Insert(1, gridColumnEditorTag);
@@ -283,13 +283,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // union.
                 if ((filter.ValueList != null) && (filter.ValueList.Count == 2))
                 {
-                    whereAll = (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus != "") &
-                           (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus != Globalization.CS.reompayALEaTS2DdKsnq1A.T()) &
-                           (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus != new Data.V3.Value((object)null));
+                    whereAll = (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus != "") &
+                           (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus != Globalization.CS.reompayALEaTS2DdKsnq1A.T()) &
+                           (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus != new Data.V3.Value(null));
 
-                    nullWhere = (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus == "") |
-                                 (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus == Globalization.CS.reompayALEaTS2DdKsnq1A.T()) |
-                                 (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus == new Data.V3.Value((object)null));
+                    nullWhere = (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus == "") |
+                                 (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus == Globalization.CS.reompayALEaTS2DdKsnq1A.T()) |
+                                 (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus == new Data.V3.Value(null));
 
                     where = whereAll | nullWhere;
                     errorCode = null;
@@ -309,15 +309,15 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // and also lands here.
                 if (errorCode == 0)
                 {
-                    where = (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus != "") &
-                       (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus != Globalization.CS.reompayALEaTS2DdKsnq1A.T()) &
-                       (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus != new Data.V3.Value((object)null));
+                    where = (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus != "") &
+                       (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus != Globalization.CS.reompayALEaTS2DdKsnq1A.T()) &
+                       (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus != new Data.V3.Value(null));
                 }
                 if (errorCode == 1)
                 {
-                    where = (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus == "") |
-                              (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus == Globalization.CS.reompayALEaTS2DdKsnq1A.T()) |
-                              (((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus == new Data.V3.Value((object)null));
+                    where = (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus == "") |
+                              (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus == Globalization.CS.reompayALEaTS2DdKsnq1A.T()) |
+                              (HuiChuan.SEMSeniorPanoramaEditor.LocalStatus == new Data.V3.Value(null));
                 }
                 // If the filter matched none of the cases above, the WhereBuilder comes back with
                 // no conditions. If building it throws, whatever was assigned before the exception
@@ -343,7 +343,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             // The search cache is keyed by IdeaId within AccountId, and it needs the command built
             // by GetCommand. That is why it is created after InitializeComponent and before the
             // event wiring that can trigger loads.
-            _SearchCache = new SearchCache(GetCommand(), ((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).IdeaId, HuiChuan.Account.AccountId);
+            _SearchCache = new SearchCache(GetCommand(), HuiChuan.SEMSeniorPanoramaEditor.IdeaId, HuiChuan.Account.AccountId);
             JwButton_SEMSeniorPanoramaEvent();
         }
 
@@ -502,7 +502,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         private Command GetCommand()
         {
             var command = HuiChuan.SEMSeniorPanoramaEditor.Select(BSEMSeniorPanorama.DisplayColumn.Values.ToArray());
-            command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).IdeaId, HuiChuan.IdeaList.IdeaId));
+            command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMSeniorPanoramaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
             command.InnerJoin(HuiChuan.PlanList, new ColumnPair(HuiChuan.IdeaList.PlanId, HuiChuan.PlanList.PlanId));
             command.InnerJoin(HuiChuan.PlanEditor, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId));
             command.InnerJoin(HuiChuan.GroupList, new ColumnPair(HuiChuan.PlanList.GroupId, HuiChuan.GroupList.GroupId));
@@ -540,7 +540,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         private bool AddNewItem(long accountId, Dictionary<long, List<long>> indexs, Dictionary<string, object> values, Prilarix.Common.Progress progress)
         {
             var data = new Dictionary<SqlColumn, object>();
-            var columns = ((Table)HuiChuan.SEMSeniorPanoramaEditor).GetColumns().ToList();
+            var columns = HuiChuan.SEMSeniorPanoramaEditor.GetColumns().ToList();
             foreach (var item in values.Keys)
             {
                 var column = columns.Find(a => a.Name.Equals(item));
@@ -1479,8 +1479,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // RepeatTag and LocalStatus are added to the query only to feed SetError. They are
                 // not part of the editable values list.
                 var columns = AutoEditColumnName.Values.ToList();
-                columns.Add((SqlColumn)((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).RepeatTag);
-                columns.Add((SqlColumn)((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus);
+                columns.Add((SqlColumn)HuiChuan.SEMSeniorPanoramaEditor.RepeatTag);
+                columns.Add((SqlColumn)HuiChuan.SEMSeniorPanoramaEditor.LocalStatus);
 
                 Command command = HuiChuan.SEMSeniorPanoramaEditor.Select(columns.ToArray());
                 // Split on '_' always returns an array, so only the length check can reject the
@@ -1492,7 +1492,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 var plat = MyConvert.ToLong(item[0]);
                 var id = MyConvert.ToLong(item[1]);
-                command.WhereBuilder = ((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).IdeaId == id;
+                command.WhereBuilder = HuiChuan.SEMSeniorPanoramaEditor.IdeaId == id;
                 DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(plat));
                 // Read() is called once here to count the rows and again below to take the first
                 // row. If the reader cannot be enumerated twice, the second call yields nothing
@@ -1510,7 +1510,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     // The state column is shown as its enum description. A null state shows the
                     // localized empty text. Every other column is passed through as a string cast.
-                    if (property.Column.Name.Equals(((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).State.Name))
+                    if (property.Column.Name.Equals(HuiChuan.SEMSeniorPanoramaEditor.State.Name))
                     {
                         var cok = dataReaderItem[property.Column];
                         dicValue.Add(cok.Value == null ? Globalization.Word.iWJFq2X9AEWETG7KMVMpjQ.T() : ((EIdeaStatus)MyConvert.ToInt(cok)).ToDesc());
@@ -1521,8 +1521,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     }
                 }
                 AutoEdit.SetValue(dicValue);
-                this.AutoEdit.SetError((long?)dataReaderItem[((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).RepeatTag],
-                    (string)dataReaderItem[((SEMSeniorEditorTable)HuiChuan.SEMSeniorPanoramaEditor).LocalStatus]);
+                this.AutoEdit.SetError((long?)dataReaderItem[HuiChuan.SEMSeniorPanoramaEditor.RepeatTag],
+                    (string)dataReaderItem[HuiChuan.SEMSeniorPanoramaEditor.LocalStatus]);
             }
             catch (Exception ex)
             {
@@ -1541,7 +1541,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 var editColumn = this.AutoEdit.GetPropertys();
                 AutoEditColumnName = new Dictionary<string, SqlColumn>();
-                var columns = ((Table)HuiChuan.SEMSeniorPanoramaEditor).GetColumns().ToList();
+                var columns = HuiChuan.SEMSeniorPanoramaEditor.GetColumns().ToList();
                 foreach (var item in editColumn)
                 {
                     var column = columns.Find(a => a.Name.Equals(item));

@@ -190,7 +190,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                return CommonTypeManager.GetPauseDesc((object)base[SEMSeniorPanoramaEditor.Pause]);
+                return CommonTypeManager.GetPauseDesc(base[SEMSeniorPanoramaEditor.Pause]);
             }
         }
 

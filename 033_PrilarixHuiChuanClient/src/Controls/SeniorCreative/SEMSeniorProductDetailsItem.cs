@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     {
                         // Each error code is turned into text through the shared error table under
                         // the GDT platform, with an empty string as the fallback text.
-                        sb.AppendLine(ErrorManager.GetErrorMessage(EPlatform.GDT, (long)list[i].ErrorCode, ""));
+                        sb.AppendLine(ErrorManager.GetErrorMessage(EPlatform.GDT, list[i].ErrorCode, ""));
                     }
                 }
                 // The duplicate-promotion message always comes after the error lines, so it

@@ -458,11 +458,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // NULL. All three forms have to be covered.
                     errorWhere = HuiChuan.SEMSeniorServerBookEditor.LocalStatus == "" |
                                  HuiChuan.SEMSeniorServerBookEditor.LocalStatus == "null" |
-                                 HuiChuan.SEMSeniorServerBookEditor.LocalStatus == new Value((object)null);
+                                 HuiChuan.SEMSeniorServerBookEditor.LocalStatus == new Value(null);
 
                     notErrorWhere = HuiChuan.SEMSeniorServerBookEditor.LocalStatus != "" &
                                     HuiChuan.SEMSeniorServerBookEditor.LocalStatus != "null" &
-                                    HuiChuan.SEMSeniorServerBookEditor.LocalStatus != new Value((object)null);
+                                    HuiChuan.SEMSeniorServerBookEditor.LocalStatus != new Value(null);
                     return notErrorWhere | errorWhere;
                 }
 
@@ -479,14 +479,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     return HuiChuan.SEMSeniorServerBookEditor.LocalStatus != "" &
                            HuiChuan.SEMSeniorServerBookEditor.LocalStatus != "null" &
-                           HuiChuan.SEMSeniorServerBookEditor.LocalStatus != new Value((object)null);
+                           HuiChuan.SEMSeniorServerBookEditor.LocalStatus != new Value(null);
                 }
 
                 if (val == 1)
                 {
                     return HuiChuan.SEMSeniorServerBookEditor.LocalStatus == "" |
                            HuiChuan.SEMSeniorServerBookEditor.LocalStatus == "null" |
-                           HuiChuan.SEMSeniorServerBookEditor.LocalStatus == new Value((object)null);
+                           HuiChuan.SEMSeniorServerBookEditor.LocalStatus == new Value(null);
                 }
 
                 // Any value other than 0 or 1 leaves the filter empty.

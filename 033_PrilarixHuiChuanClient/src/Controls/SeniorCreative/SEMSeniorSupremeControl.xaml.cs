@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     // A single value that does not parse as an integer becomes 0 and so selects
                     // the failed-only filter.
-                    index = (int)filter.ValueList[0].ToInt(0);
+                    index = filter.ValueList[0].ToInt(0);
                 }
                 //显示失败的数据
                 if (index == 0 && index != null)

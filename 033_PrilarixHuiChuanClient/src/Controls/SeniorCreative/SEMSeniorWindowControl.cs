@@ -349,8 +349,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // single-value branches below from overwriting it.
                 if (filterItem.ValueList != null && filterItem.ValueList.Count == 2)
                 {
-                    Prilarix.Data.V3.WhereBuilder left = (SEMSeniorWindowEditor.LocalStatus != "") & (SEMSeniorWindowEditor.LocalStatus != (string)null) & (SEMSeniorWindowEditor.LocalStatus != new Prilarix.Data.V3.Value((object)null));
-                    right = (SEMSeniorWindowEditor.LocalStatus == "") | (SEMSeniorWindowEditor.LocalStatus == (string)null) | (SEMSeniorWindowEditor.LocalStatus == new Prilarix.Data.V3.Value((object)null));
+                    Prilarix.Data.V3.WhereBuilder left = (SEMSeniorWindowEditor.LocalStatus != "") & (SEMSeniorWindowEditor.LocalStatus != (string)null) & (SEMSeniorWindowEditor.LocalStatus != new Prilarix.Data.V3.Value(null));
+                    right = (SEMSeniorWindowEditor.LocalStatus == "") | (SEMSeniorWindowEditor.LocalStatus == (string)null) | (SEMSeniorWindowEditor.LocalStatus == new Prilarix.Data.V3.Value(null));
                     receiver2 = left | right;
                     localStatus = null;
                 }
@@ -363,11 +363,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 if (localStatus == 0 && localStatus.HasValue)
                 {
-                    receiver2 = (SEMSeniorWindowEditor.LocalStatus != "") & (SEMSeniorWindowEditor.LocalStatus != (string)null) & (SEMSeniorWindowEditor.LocalStatus != new Prilarix.Data.V3.Value((object)null));
+                    receiver2 = (SEMSeniorWindowEditor.LocalStatus != "") & (SEMSeniorWindowEditor.LocalStatus != (string)null) & (SEMSeniorWindowEditor.LocalStatus != new Prilarix.Data.V3.Value(null));
                 }
                 if (localStatus == 1 && localStatus.HasValue)
                 {
-                    receiver2 = (SEMSeniorWindowEditor.LocalStatus == "") | (SEMSeniorWindowEditor.LocalStatus == (string)null) | (SEMSeniorWindowEditor.LocalStatus == new Prilarix.Data.V3.Value((object)null));
+                    receiver2 = (SEMSeniorWindowEditor.LocalStatus == "") | (SEMSeniorWindowEditor.LocalStatus == (string)null) | (SEMSeniorWindowEditor.LocalStatus == new Prilarix.Data.V3.Value(null));
                 }
             }
             catch (Exception ex)

@@ -162,11 +162,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     continue;
                 }
                 JwSelectBoxItem kvItem = new JwSelectBoxItem();
-                kvItem.Key = ((KeyValueItem)item).Key;
-                kvItem.Value = ((KeyValueItem)item).Value;
+                kvItem.Key = item.Key;
+                kvItem.Value = item.Value;
                 kvItem.Tag = 0;
                 selectItemsJw.Add(kvItem);
-                selectItems.Add((item as KeyValueItem).Key);
+                selectItems.Add(item.Key);
             }
             foreach (var item in items2)
             {
@@ -175,7 +175,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 {
                     selectItemsJw.Remove(result);
                 }
-                selectItems.Remove((item as KeyValueItem).Key);
+                selectItems.Remove(item.Key);
             }
             var allText = selectItemsJw.FindAll(a => (int)a.Tag == 0);
             JwSelectBox_AppTarget.SetDataSource(allText);

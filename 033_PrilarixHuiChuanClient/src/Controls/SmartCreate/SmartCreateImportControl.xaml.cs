@@ -324,10 +324,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 				case EImportType.Plan:
 					// Only the rows the user selected are returned. The other list stays null in
 					// the result.
-					importModel.PlanImportModel = ((JwDataGrid)JwDataGrid_Content).GetSelectedDataList<PlanImportModel>();
+					importModel.PlanImportModel = JwDataGrid_Content.GetSelectedDataList<PlanImportModel>();
 					break;
 				case EImportType.Label:
-					importModel.LabelImportModel = ((JwDataGrid)JwDataGrid_Content).GetSelectedDataList<LabelImportModel>();
+					importModel.LabelImportModel = JwDataGrid_Content.GetSelectedDataList<LabelImportModel>();
 					break;
 				}
 				// The result is built fresh on each call and is not stored in mResult.

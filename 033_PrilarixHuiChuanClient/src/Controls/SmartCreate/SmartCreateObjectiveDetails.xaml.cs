@@ -229,7 +229,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                         UserName = VrackResult,
                         Token = token.AccessToken,
                         Password = token.Password,
-                        Target = token.AuthType == 2 ? (string)VrackResult : null,
+                        Target = token.AuthType == 2 ? VrackResult : null,
                         AR = token.AuthType
                     };
                     var service = new QuaveNor.Feed.Lanmenia.AdConvert();

@@ -144,7 +144,7 @@ namespace Prilarix.LanmeNia.Client.Controls
 					}
 				}
 				this.inSolid = true;
-				UnionSelectItem unionSelectItem = (this.ListBox_Default.ItemsSource as List<UnionSelectItem>).Find((UnionSelectItem match) => match.Children != null && match.Children.Contains((long)tag));
+				UnionSelectItem unionSelectItem = (this.ListBox_Default.ItemsSource as List<UnionSelectItem>).Find((UnionSelectItem match) => match.Children != null && match.Children.Contains(tag));
 				if (unionSelectItem != null)
 				{
 					// When all children are ticked the parent is ticked; when only some are, the
@@ -209,7 +209,7 @@ namespace Prilarix.LanmeNia.Client.Controls
 					}
 				}
 				this.inSolid = true;
-				UnionSelectItem unionSelectItem = (this.ListBox_Default.ItemsSource as List<UnionSelectItem>).Find((UnionSelectItem match) => match.Children != null && match.Children.Contains((long)tag));
+				UnionSelectItem unionSelectItem = (this.ListBox_Default.ItemsSource as List<UnionSelectItem>).Find((UnionSelectItem match) => match.Children != null && match.Children.Contains(tag));
 				if (unionSelectItem != null)
 				{
 					// The parent is unticked only when no child is left ticked. Otherwise it
