@@ -90,7 +90,7 @@ namespace Prilarix.IPC
             try
             {
                 // The cast to object selects the overload that takes a generic payload.
-                BaseRequest.RequestNoResponse(InnerIpcServer.GetPipeServer(), aPid, CommandStr.SetWindowPos, (object)aPostData, Enums.EPipeProtocol.Pipe, 0);
+                BaseRequest.RequestNoResponse(InnerIpcServer.GetPipeServer(), aPid, CommandStr.SetWindowPos, aPostData, Enums.EPipeProtocol.Pipe, 0);
             }
             catch (Exception ex)
             {
@@ -105,7 +105,7 @@ namespace Prilarix.IPC
         {
             try
             {
-                BaseRequest.RequestNoResponse(InnerIpcServer.GetPipeServer(), aPid, CommandStr.StateChanged, (object)aPostData, Enums.EPipeProtocol.Pipe, 0);
+                BaseRequest.RequestNoResponse(InnerIpcServer.GetPipeServer(), aPid, CommandStr.StateChanged, aPostData, Enums.EPipeProtocol.Pipe, 0);
             }
             catch (Exception ex)
             {
