@@ -1391,10 +1391,10 @@ namespace Prilarix.KuaiShou.Client.Controls
                             // Resources belong to the UI thread, and this method also runs from
                             // the thread-pool ColumnsInit, so the template is read through
                             // InvokeHelper.
-                            InvokeHelper.Invoke(this, (Action)(() =>
+                            InvokeHelper.Invoke(this, () =>
                             {
                                 dataTemplate = (Resources["CellTemplateTools"] as DataGridTemplateColumn).CellTemplate;
-                            }));
+                            });
                             column = new ExGridDataColumn(sc, dataTemplate, true, true, new ExGridDataFilterText(), null);
                             searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         }
@@ -1403,10 +1403,10 @@ namespace Prilarix.KuaiShou.Client.Controls
                     case "ideasize":
                         {
                             DataTemplate dataTemplate = null;
-                            InvokeHelper.Invoke(this, (Action)(() =>
+                            InvokeHelper.Invoke(this, () =>
                             {
                                 dataTemplate = (Resources["CellTemplateImageExpand"] as DataGridTemplateColumn).CellTemplate;
-                            }));
+                            });
                             column = new ExGridDataColumn(sc, dataTemplate, false, true);
                             searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         }
@@ -1485,10 +1485,10 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 var templates = AdvSearchManager.GetSearchTemplates(ConfigName, User.UserId, KuaiShou.DataBase);
 
-                InvokeHelper.BeginInvoke(this, (Action)(() =>
+                InvokeHelper.BeginInvoke(this, () =>
                 {
                     JwComboBoxSearch_AdvSearch.ItemsSource = templates;
-                }));
+                });
             }, "");
         }
 

@@ -295,7 +295,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             // Each row's remove button carries its row item in Tag through the DataTemplate
             // binding.
-            var item = (button as FrameworkElement).Tag as AdvProgramIdeaGridItem;
+            var item = button.Tag as AdvProgramIdeaGridItem;
             if (item == null)
             {
                 return;

@@ -112,191 +112,191 @@ public class BaseReportIdeaStaticItem : ExGridDataItem
 	/// reaches DisplayHelper as null instead of failing the cast. The cast type must match the
 	/// stored column type: amounts are double?, counts are long?.
 	/// </summary>
-	public string cost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).Cost]);
+	public string cost => DisplayHelper.Double((double?)base[IdeaReportStatis.Cost]);
 
-	public string display => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Display]);
+	public string display => DisplayHelper.Long((long?)base[IdeaReportStatis.Display]);
 
-	public string click => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Click]);
+	public string click => DisplayHelper.Long((long?)base[IdeaReportStatis.Click]);
 
-	public string aclick => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Aclick]);
+	public string aclick => DisplayHelper.Long((long?)base[IdeaReportStatis.Aclick]);
 
-	public string conv => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Conv]);
+	public string conv => DisplayHelper.Long((long?)base[IdeaReportStatis.Conv]);
 
 	/// <summary>
 	/// Rates go through DoublePercent, while the cost-per-unit figures (cpm, cpc, convcost and the
 	/// other *cost fields) go through Double. Moving a column between these changes how it is
 	/// displayed.
 	/// </summary>
-	public string ctr => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).CTR]);
+	public string ctr => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.CTR]);
 
-	public string play3sratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).Play3sRatio]);
+	public string play3sratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.Play3sRatio]);
 
-	public string convratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).ConvRatio]);
+	public string convratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.ConvRatio]);
 
-	public string cpm => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).CPM]);
+	public string cpm => DisplayHelper.Double((double?)base[IdeaReportStatis.CPM]);
 
-	public string cpc => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).CPC]);
+	public string cpc => DisplayHelper.Double((double?)base[IdeaReportStatis.CPC]);
 
-	public string convcost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).ConvCost]);
+	public string convcost => DisplayHelper.Double((double?)base[IdeaReportStatis.ConvCost]);
 
-	public string share => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Share]);
+	public string share => DisplayHelper.Long((long?)base[IdeaReportStatis.Share]);
 
-	public string comment => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Comment]);
+	public string comment => DisplayHelper.Long((long?)base[IdeaReportStatis.Comment]);
 
-	public string like => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Like]);
+	public string like => DisplayHelper.Long((long?)base[IdeaReportStatis.Like]);
 
-	public string follow => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Follow]);
+	public string follow => DisplayHelper.Long((long?)base[IdeaReportStatis.Follow]);
 
-	public string cancelfollow => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).CancelFollow]);
+	public string cancelfollow => DisplayHelper.Long((long?)base[IdeaReportStatis.CancelFollow]);
 
-	public string report => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Report]);
+	public string report => DisplayHelper.Long((long?)base[IdeaReportStatis.Report]);
 
-	public string block => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Block]);
+	public string block => DisplayHelper.Long((long?)base[IdeaReportStatis.Block]);
 
-	public string negative => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Negative]);
+	public string negative => DisplayHelper.Long((long?)base[IdeaReportStatis.Negative]);
 
-	public string submit => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Submit]);
+	public string submit => DisplayHelper.Long((long?)base[IdeaReportStatis.Submit]);
 
-	public string downloadstarted => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).DownloadStarted]);
+	public string downloadstarted => DisplayHelper.Long((long?)base[IdeaReportStatis.DownloadStarted]);
 
-	public string downloadcompleted => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).DownloadCompleted]);
+	public string downloadcompleted => DisplayHelper.Long((long?)base[IdeaReportStatis.DownloadCompleted]);
 
-	public string activation => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).Activation]);
+	public string activation => DisplayHelper.Long((long?)base[IdeaReportStatis.Activation]);
 
-	public string eventpayfirstday => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventPayFirstDay]);
+	public string eventpayfirstday => DisplayHelper.Long((long?)base[IdeaReportStatis.EventPayFirstDay]);
 
-	public string eventpaypurchaseamountfirstday => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventPayPurchaseAmountFirstDay]);
+	public string eventpaypurchaseamountfirstday => DisplayHelper.Double((double?)base[IdeaReportStatis.EventPayPurchaseAmountFirstDay]);
 
 	/// <summary>
 	/// The two first-day and cumulative ROI values use plain Double formatting, whereas the
 	/// order-paid and new-user ROI figures further down use DoublePercent; each follows its own
 	/// formatter as written here.
 	/// </summary>
-	public string eventpayfirstdayroi => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventPayFirstDayRoi]);
+	public string eventpayfirstdayroi => DisplayHelper.Double((double?)base[IdeaReportStatis.EventPayFirstDayRoi]);
 
-	public string eventpay => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventPay]);
+	public string eventpay => DisplayHelper.Long((long?)base[IdeaReportStatis.EventPay]);
 
-	public string eventpaypurchaseamount => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventPayPurchaseAmount]);
+	public string eventpaypurchaseamount => DisplayHelper.Double((double?)base[IdeaReportStatis.EventPayPurchaseAmount]);
 
-	public string eventpayroi => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventPayRoi]);
+	public string eventpayroi => DisplayHelper.Double((double?)base[IdeaReportStatis.EventPayRoi]);
 
 	/// <summary>
 	/// The bound name is register, but it reads the EventRegister column.
 	/// </summary>
-	public string register => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventRegister]);
+	public string register => DisplayHelper.Long((long?)base[IdeaReportStatis.EventRegister]);
 
-	public string eventregistercost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventRegisterCost]);
+	public string eventregistercost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventRegisterCost]);
 
-	public string eventregisterratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).EventRegisterRatio]);
+	public string eventregisterratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventRegisterRatio]);
 
-	public string eventjinjianapp => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventJinJianApp]);
+	public string eventjinjianapp => DisplayHelper.Long((long?)base[IdeaReportStatis.EventJinJianApp]);
 
-	public string eventjinjianappcost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventJinJianAppCost]);
+	public string eventjinjianappcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventJinJianAppCost]);
 
-	public string eventcreditgrantapp => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventCreditGrantApp]);
+	public string eventcreditgrantapp => DisplayHelper.Long((long?)base[IdeaReportStatis.EventCreditGrantApp]);
 
-	public string eventcreditgrantappcost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventCreditGrantAppCost]);
+	public string eventcreditgrantappcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventCreditGrantAppCost]);
 
-	public string eventcreditgrantappratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).EventCreditGrantAppRatio]);
+	public string eventcreditgrantappratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventCreditGrantAppRatio]);
 
-	public string eventorderpaid => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventOrderPaid]);
+	public string eventorderpaid => DisplayHelper.Long((long?)base[IdeaReportStatis.EventOrderPaid]);
 
-	public string eventorderpaidpurchaseamount => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventOrderPaidPurchaseAmount]);
+	public string eventorderpaidpurchaseamount => DisplayHelper.Double((double?)base[IdeaReportStatis.EventOrderPaidPurchaseAmount]);
 
-	public string eventorderpaidcost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventOrderPaidCost]);
+	public string eventorderpaidcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventOrderPaidCost]);
 
-	public string eventnextdaystay => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventNextDayStay]);
+	public string eventnextdaystay => DisplayHelper.Long((long?)base[IdeaReportStatis.EventNextDayStay]);
 
-	public string eventnextdaystaycost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventNextDayStayCost]);
+	public string eventnextdaystaycost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventNextDayStayCost]);
 
-	public string eventnextdaystayratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).EventNextDayStayRatio]);
+	public string eventnextdaystayratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventNextDayStayRatio]);
 
 	/// <summary>
 	/// The bound name is form, but it reads the FormCount column.
 	/// </summary>
-	public string form => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).FormCount]);
+	public string form => DisplayHelper.Long((long?)base[IdeaReportStatis.FormCount]);
 
-	public string formcost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).FormCost]);
+	public string formcost => DisplayHelper.Double((double?)base[IdeaReportStatis.FormCost]);
 
-	public string formactionratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).FormActionRatio]);
+	public string formactionratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.FormActionRatio]);
 
-	public string eventjinjianlandingpage => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventJinJianLandingPage]);
+	public string eventjinjianlandingpage => DisplayHelper.Long((long?)base[IdeaReportStatis.EventJinJianLandingPage]);
 
-	public string eventjinjianlandingpagecost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventJinJianLandingPageCost]);
+	public string eventjinjianlandingpagecost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventJinJianLandingPageCost]);
 
-	public string eventcreditgrantlandingpage => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventCreditGrantLandingPage]);
+	public string eventcreditgrantlandingpage => DisplayHelper.Long((long?)base[IdeaReportStatis.EventCreditGrantLandingPage]);
 
-	public string eventcreditgrantlandingpagecost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventCreditGrantLandingPageCost]);
+	public string eventcreditgrantlandingpagecost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventCreditGrantLandingPageCost]);
 
-	public string eventcreditgrantlandingpageratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).EventCreditGrantLandingPageRatio]);
+	public string eventcreditgrantlandingpageratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventCreditGrantLandingPageRatio]);
 
-	public string eventvalidclues => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventValidClues]);
+	public string eventvalidclues => DisplayHelper.Long((long?)base[IdeaReportStatis.EventValidClues]);
 
-	public string eventvalidcluescost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventValidCluesCost]);
+	public string eventvalidcluescost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventValidCluesCost]);
 
 	/// <summary>
 	/// From here the columns are reached through the TableReportStatis view of the same table
 	/// rather than TableReportBase, because these fields are declared there; the cast picks which
 	/// member is visible.
 	/// </summary>
-	public string adproductcnt => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).AdProductCnt]);
+	public string adproductcnt => DisplayHelper.Long((long?)base[IdeaReportStatis.AdProductCnt]);
 
-	public string eventgoodsview => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).EventGoodsView]);
+	public string eventgoodsview => DisplayHelper.Long((long?)base[IdeaReportStatis.EventGoodsView]);
 
-	public string merchantrecofans => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).MerchantRecoFans]);
+	public string merchantrecofans => DisplayHelper.Long((long?)base[IdeaReportStatis.MerchantRecoFans]);
 
-	public string eventgoodsviewcost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventGoodsViewCost]);
+	public string eventgoodsviewcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventGoodsViewCost]);
 
-	public string merchantrecofanscost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).MerchantRecoFansCost]);
+	public string merchantrecofanscost => DisplayHelper.Double((double?)base[IdeaReportStatis.MerchantRecoFansCost]);
 
-	public string eventnewuserpaycost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserPayCost]);
+	public string eventnewuserpaycost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventNewUserPayCost]);
 
-	public string eventnewuserpayratio => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserPayRatio]);
+	public string eventnewuserpayratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventNewUserPayRatio]);
 
-	public string eventbuttonclick => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).EventButtonClick]);
+	public string eventbuttonclick => DisplayHelper.Long((long?)base[IdeaReportStatis.EventButtonClick]);
 
-	public string eventbuttonclickcost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventButtonClickCost]);
+	public string eventbuttonclickcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventButtonClickCost]);
 
-	public string eventbuttonclickratio => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventButtonClickRatio]);
+	public string eventbuttonclickratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventButtonClickRatio]);
 
-	public string play5sratio => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).Play5sRatio]);
+	public string play5sratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.Play5sRatio]);
 
-	public string playendratio => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).PlayEndRatio]);
+	public string playendratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.PlayEndRatio]);
 
-	public string eventorderpaidroi => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventOrderPaidRoi]);
+	public string eventorderpaidroi => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventOrderPaidRoi]);
 
-	public string eventnewuserjinjianapp => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).EventNewUserJinjianApp]);
+	public string eventnewuserjinjianapp => DisplayHelper.Long((long?)base[IdeaReportStatis.EventNewUserJinjianApp]);
 
-	public string eventnewuserjinjianappcost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserJinjianAppCost]);
+	public string eventnewuserjinjianappcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventNewUserJinjianAppCost]);
 
-	public string eventnewuserjinjianapproi => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserJinjianAppRoi]);
+	public string eventnewuserjinjianapproi => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventNewUserJinjianAppRoi]);
 
-	public string eventnewusercreditgrantapp => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).EventNewUserCreditGrantApp]);
+	public string eventnewusercreditgrantapp => DisplayHelper.Long((long?)base[IdeaReportStatis.EventNewUserCreditGrantApp]);
 
-	public string eventnewusercreditgrantappcost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserCreditGrantAppCost]);
+	public string eventnewusercreditgrantappcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventNewUserCreditGrantAppCost]);
 
-	public string eventnewusercreditgrantapproi => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserCreditGrantAppRoi]);
+	public string eventnewusercreditgrantapproi => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventNewUserCreditGrantAppRoi]);
 
-	public string eventnewuserjinjianpage => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).EventNewUserJinjianPage]);
+	public string eventnewuserjinjianpage => DisplayHelper.Long((long?)base[IdeaReportStatis.EventNewUserJinjianPage]);
 
-	public string eventnewuserjinjianpagecost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserJinjianPageCost]);
+	public string eventnewuserjinjianpagecost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventNewUserJinjianPageCost]);
 
-	public string eventnewuserjinjianpageroi => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserJinjianPageRoi]);
+	public string eventnewuserjinjianpageroi => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventNewUserJinjianPageRoi]);
 
-	public string eventnewusercreditgrantpage => DisplayHelper.Long((long?)base[((TableReportStatis)IdeaReportStatis).EventNewUserCreditGrantPage]);
+	public string eventnewusercreditgrantpage => DisplayHelper.Long((long?)base[IdeaReportStatis.EventNewUserCreditGrantPage]);
 
-	public string eventnewusercreditgrantpagecost => DisplayHelper.Double((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserCreditGrantPageCost]);
+	public string eventnewusercreditgrantpagecost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventNewUserCreditGrantPageCost]);
 
-	public string eventnewusercreditgrantpageroi => DisplayHelper.DoublePercent((double?)base[((TableReportStatis)IdeaReportStatis).EventNewUserCreditGrantPageRoi]);
+	public string eventnewusercreditgrantpageroi => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventNewUserCreditGrantPageRoi]);
 
 	/// <summary>
 	/// The add-WeChat fields go back to the TableReportBase view, like the earlier block.
 	/// </summary>
-	public string eventaddwechat => DisplayHelper.Long((long?)base[((TableReportBase)IdeaReportStatis).EventAddWechat]);
+	public string eventaddwechat => DisplayHelper.Long((long?)base[IdeaReportStatis.EventAddWechat]);
 
-	public string eventaddwechatcost => DisplayHelper.Double((double?)base[((TableReportBase)IdeaReportStatis).EventAddWechatCost]);
+	public string eventaddwechatcost => DisplayHelper.Double((double?)base[IdeaReportStatis.EventAddWechatCost]);
 
-	public string eventaddwechatratio => DisplayHelper.DoublePercent((double?)base[((TableReportBase)IdeaReportStatis).EventAddWechatRatio]);
+	public string eventaddwechatratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.EventAddWechatRatio]);
 
 	/// <summary>
 	/// The row has no state of its own; every value is read through the base indexer on each get,

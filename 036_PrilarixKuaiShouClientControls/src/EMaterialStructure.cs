@@ -7,7 +7,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     public enum EMaterialMarketing
     {
         // A choice: LeftGuideControl gives plan rows the account's platform, the KuaiShou one.
-        计划 = (int)Prilarix.Common.EPlatform.Kuaishou,
+        计划 = Prilarix.Common.EPlatform.Kuaishou,
     }
 
     /// <summary>物料结构</summary>

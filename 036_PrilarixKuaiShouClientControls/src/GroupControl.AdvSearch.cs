@@ -208,7 +208,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// </summary>
         private void AddTemplateDatas()
         {
-            ThreadPoolHelper.Work((Action)delegate
+            ThreadPoolHelper.Work(delegate
             {
                 var templates = AdvSearchManager.GetSearchTemplates(gridSettingsKey, User.UserId, Prilarix.Data.V3.KuaiShou.DataBase);
                 InvokeHelper.BeginInvoke(this, () =>

@@ -177,12 +177,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             if (isSet)
             {
-                where.And(column.Column != new Value((object)null));
+                where.And(column.Column != new Value(null));
                 where.And(column.Column != new Value(string.Empty));
             }
             else
             {
-                var unset = (WhereBuilder)(column.Column == new Value((object)null));
+                var unset = (WhereBuilder)(column.Column == new Value(null));
                 unset.Or(column.Column == new Value(string.Empty));
                 where.And(unset);
             }

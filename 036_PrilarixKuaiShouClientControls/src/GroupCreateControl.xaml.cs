@@ -292,7 +292,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         private void JwGroupBox_NameType_Selected(KeyValueItem obj)
         {
             string Key;
-            Key = ((KeyValueItem)obj).Key;
+            Key = obj.Key;
             if (string.Equals(Key, "1"))
             {
                 AddNameDynamic_GroupName.Visibility = Visibility.Visible;
@@ -685,7 +685,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
                     // The placeholders are filled once, so every group in one batch shares the
                     // same date and time. For example, 20240105 and 143000 for all of them.
-                    var defaultName = text.Replace("{优化目标}", ((EOcpxActionType)_optimize).ToDesc());
+                    var defaultName = text.Replace("{优化目标}", _optimize.ToDesc());
                     defaultName = defaultName.Replace("{%年月日%}", DateTime.Now.ToString("yyyyMMdd"));
                     defaultName = defaultName.Replace("{%时分秒%}", DateTime.Now.ToString("HHmmss"));
 

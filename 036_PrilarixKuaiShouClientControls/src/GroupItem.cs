@@ -150,7 +150,7 @@ namespace Prilarix.KuaiShou.Client.Controls
           if (weekindex == -1) weekindex = 6;
           // The index runs from 0 to 6, so the schedule must hold at least seven entries; a
           // shorter non-empty array throws here.
-          num = (double)weekbudget[weekindex];
+          num = weekbudget[weekindex];
         }
         else
         {
@@ -255,13 +255,13 @@ namespace Prilarix.KuaiShou.Client.Controls
         if (cType != null)
         {
           DeepConversionType? num2 = cType;
-          if (0 != (int)num2.GetValueOrDefault())
+          if (0 != num2.GetValueOrDefault())
           {
             // An unparsable stored bid becomes 0.0 rather than null, so it is still shown as 0.00.
             var cDeepConversionBid = (string)this[Group.DeepConversionBid] != null ? MyConvert.ToDouble((string)this[Group.DeepConversionBid], 0.0) : (double?)null;
             if (cDeepConversionBid != null)
             {
-              num = (double?)cDeepConversionBid;
+              num = cDeepConversionBid;
             }
           }
         }
@@ -386,7 +386,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // Report figures are read through the GroupReportStatis columns. The figures below use
         // TableReportBase or TableReportStatis depending on which table defines the column.
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).Cost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.Cost]);
       }
     }
 
@@ -394,7 +394,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Display]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Display]);
       }
     }
 
@@ -402,7 +402,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Click]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Click]);
       }
     }
 
@@ -410,7 +410,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Aclick]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Aclick]);
       }
     }
 
@@ -418,7 +418,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Conv]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Conv]);
       }
     }
 
@@ -426,7 +426,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).CTR]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.CTR]);
       }
     }
 
@@ -434,7 +434,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).Play3sRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.Play3sRatio]);
       }
     }
 
@@ -442,7 +442,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).ConvRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.ConvRatio]);
       }
     }
 
@@ -450,7 +450,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).CPM]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.CPM]);
       }
     }
 
@@ -458,7 +458,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).CPC]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.CPC]);
       }
     }
 
@@ -466,7 +466,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).ConvCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.ConvCost]);
       }
     }
 
@@ -474,7 +474,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Share]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Share]);
       }
     }
 
@@ -482,7 +482,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Comment]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Comment]);
       }
     }
 
@@ -490,7 +490,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Like]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Like]);
       }
     }
 
@@ -498,7 +498,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Follow]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Follow]);
       }
     }
 
@@ -506,7 +506,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).CancelFollow]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.CancelFollow]);
       }
     }
 
@@ -514,7 +514,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Report]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Report]);
       }
     }
 
@@ -522,7 +522,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Block]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Block]);
       }
     }
 
@@ -530,7 +530,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Negative]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Negative]);
       }
     }
 
@@ -538,7 +538,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Submit]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Submit]);
       }
     }
 
@@ -546,7 +546,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).DownloadStarted]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.DownloadStarted]);
       }
     }
 
@@ -554,7 +554,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).DownloadCompleted]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.DownloadCompleted]);
       }
     }
 
@@ -562,7 +562,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).Activation]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.Activation]);
       }
     }
 
@@ -570,7 +570,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventPayFirstDay]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventPayFirstDay]);
       }
     }
 
@@ -578,7 +578,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventPayPurchaseAmountFirstDay]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventPayPurchaseAmountFirstDay]);
       }
     }
 
@@ -586,7 +586,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventPayFirstDayRoi]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventPayFirstDayRoi]);
       }
     }
 
@@ -594,7 +594,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventPay]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventPay]);
       }
     }
 
@@ -602,7 +602,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventPayPurchaseAmount]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventPayPurchaseAmount]);
       }
     }
 
@@ -610,7 +610,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventPayRoi]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventPayRoi]);
       }
     }
 
@@ -618,7 +618,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventRegister]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventRegister]);
       }
     }
 
@@ -626,7 +626,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventRegisterCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventRegisterCost]);
       }
     }
 
@@ -634,7 +634,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventRegisterRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventRegisterRatio]);
       }
     }
 
@@ -642,7 +642,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventJinJianApp]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventJinJianApp]);
       }
     }
 
@@ -650,7 +650,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventJinJianAppCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventJinJianAppCost]);
       }
     }
 
@@ -658,7 +658,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventCreditGrantApp]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventCreditGrantApp]);
       }
     }
 
@@ -666,7 +666,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventCreditGrantAppCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventCreditGrantAppCost]);
       }
     }
 
@@ -674,7 +674,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventCreditGrantAppRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventCreditGrantAppRatio]);
       }
     }
 
@@ -682,7 +682,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventOrderPaid]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventOrderPaid]);
       }
     }
 
@@ -690,7 +690,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventOrderPaidPurchaseAmount]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventOrderPaidPurchaseAmount]);
       }
     }
 
@@ -698,7 +698,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventOrderPaidCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventOrderPaidCost]);
       }
     }
 
@@ -706,7 +706,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventNextDayStay]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventNextDayStay]);
       }
     }
 
@@ -714,7 +714,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventNextDayStayCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventNextDayStayCost]);
       }
     }
 
@@ -722,7 +722,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventNextDayStayRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventNextDayStayRatio]);
       }
     }
 
@@ -730,7 +730,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).FormCount]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.FormCount]);
       }
     }
 
@@ -738,7 +738,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).FormCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.FormCost]);
       }
     }
 
@@ -746,7 +746,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).FormActionRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.FormActionRatio]);
       }
     }
 
@@ -754,7 +754,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventJinJianLandingPage]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventJinJianLandingPage]);
       }
     }
 
@@ -762,7 +762,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventJinJianLandingPageCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventJinJianLandingPageCost]);
       }
     }
 
@@ -770,7 +770,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventCreditGrantLandingPage]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventCreditGrantLandingPage]);
       }
     }
 
@@ -778,7 +778,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventCreditGrantLandingPageCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventCreditGrantLandingPageCost]);
       }
     }
 
@@ -786,7 +786,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventCreditGrantLandingPageRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventCreditGrantLandingPageRatio]);
       }
     }
 
@@ -794,7 +794,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventValidClues]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventValidClues]);
       }
     }
 
@@ -802,7 +802,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventValidCluesCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventValidCluesCost]);
       }
     }
 
@@ -810,7 +810,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).AdProductCnt]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.AdProductCnt]);
       }
     }
 
@@ -818,7 +818,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventGoodsView]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventGoodsView]);
       }
     }
 
@@ -826,7 +826,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).MerchantRecoFans]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.MerchantRecoFans]);
       }
     }
 
@@ -834,7 +834,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventGoodsViewCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventGoodsViewCost]);
       }
     }
 
@@ -842,7 +842,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).MerchantRecoFansCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.MerchantRecoFansCost]);
       }
     }
 
@@ -850,7 +850,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserPayCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventNewUserPayCost]);
       }
     }
 
@@ -858,7 +858,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserPayRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventNewUserPayRatio]);
       }
     }
 
@@ -866,7 +866,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventButtonClick]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventButtonClick]);
       }
     }
 
@@ -874,7 +874,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventButtonClickCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventButtonClickCost]);
       }
     }
 
@@ -882,7 +882,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventButtonClickRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventButtonClickRatio]);
       }
     }
 
@@ -890,7 +890,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).Play5sRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.Play5sRatio]);
       }
     }
 
@@ -898,7 +898,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).PlayEndRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.PlayEndRatio]);
       }
     }
 
@@ -908,7 +908,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // This ROI is formatted as a percentage, unlike eventpayroi and eventpayfirstdayroi, which
         // use plain Double formatting.
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventOrderPaidRoi]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventOrderPaidRoi]);
       }
     }
 
@@ -916,7 +916,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserJinjianApp]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventNewUserJinjianApp]);
       }
     }
 
@@ -924,7 +924,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserJinjianAppCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventNewUserJinjianAppCost]);
       }
     }
 
@@ -932,7 +932,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserJinjianAppRoi]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventNewUserJinjianAppRoi]);
       }
     }
 
@@ -940,7 +940,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserCreditGrantApp]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventNewUserCreditGrantApp]);
       }
     }
 
@@ -948,7 +948,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserCreditGrantAppCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventNewUserCreditGrantAppCost]);
       }
     }
 
@@ -956,7 +956,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserCreditGrantAppRoi]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventNewUserCreditGrantAppRoi]);
       }
     }
 
@@ -964,7 +964,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserJinjianPage]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventNewUserJinjianPage]);
       }
     }
 
@@ -972,7 +972,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserJinjianPageCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventNewUserJinjianPageCost]);
       }
     }
 
@@ -980,7 +980,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserJinjianPageRoi]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventNewUserJinjianPageRoi]);
       }
     }
 
@@ -988,7 +988,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserCreditGrantPage]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventNewUserCreditGrantPage]);
       }
     }
 
@@ -996,7 +996,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserCreditGrantPageCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventNewUserCreditGrantPageCost]);
       }
     }
 
@@ -1004,7 +1004,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportStatis)GroupReportStatis).EventNewUserCreditGrantPageRoi]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventNewUserCreditGrantPageRoi]);
       }
     }
 
@@ -1012,7 +1012,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Long((long?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventAddWechat]);
+        return DisplayHelper.Long((long?)this[GroupReportStatis.EventAddWechat]);
       }
     }
 
@@ -1020,7 +1020,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.Double((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventAddWechatCost]);
+        return DisplayHelper.Double((double?)this[GroupReportStatis.EventAddWechatCost]);
       }
     }
 
@@ -1028,7 +1028,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return DisplayHelper.DoublePercent((double?)this[((Kuaishou.TableReportBase)GroupReportStatis).EventAddWechatRatio]);
+        return DisplayHelper.DoublePercent((double?)this[GroupReportStatis.EventAddWechatRatio]);
       }
     }
   }

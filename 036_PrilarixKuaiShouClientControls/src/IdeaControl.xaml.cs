@@ -379,17 +379,17 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (name == Prilarix.Data.V3.KuaiShou.Plan.CampaignType.Name.ToLower())
             {
                 var i1 = MyConvert.ToInt(s);
-                return EnumFilterManager.CampaignTypeName.TryGetValue(i1, out var r1) ? r1 : (object)"";
+                return EnumFilterManager.CampaignTypeName.TryGetValue(i1, out var r1) ? r1 : "";
             }
             else if (name == Prilarix.Data.V3.KuaiShou.IdeaList.CreativeStatus.Name.ToLower())
             {
                 var i1 = MyConvert.ToInt(s);
-                return EnumFilterManager.CreativeStatusName.TryGetValue(i1, out var r1) ? r1 : (object)"";
+                return EnumFilterManager.CreativeStatusName.TryGetValue(i1, out var r1) ? r1 : "";
             }
             else if (name == Prilarix.Data.V3.KuaiShou.IdeaList.Pause.Name.ToLower())
             {
                 var i1 = MyConvert.ToInt(s);
-                return EnumFilterManager.PutStatusName.TryGetValue(i1, out var r1) ? r1 : (object)"";
+                return EnumFilterManager.PutStatusName.TryGetValue(i1, out var r1) ? r1 : "";
             }
             else
             {
@@ -488,7 +488,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 foreach (var item in SelectTreeItems)
                 {
                     var accItem = AppConfig.AccountList.Find(a => a.Aid == item.accId.ToString());
-                    if ((object)accItem != null)
+                    if (accItem != null)
                     {
                         accItems.Add(accItem);
                     }
@@ -597,7 +597,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 var ideaIt = GetIdeaItem();
                 // Editing works on exactly one idea; GetIdeaItem returns null when zero or several
                 // rows are selected.
-                if ((int)this.JwDataGrid_Idea.SelectedCount <= 0 || ideaIt == null)
+                if (JwDataGrid_Idea.SelectedCount <= 0 || ideaIt == null)
                 {
                     Prilarix.Control.JwMessageBox.Show("请选择创意");
                     return;
@@ -753,7 +753,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             try
             {
                 if (!ClientHelper.CheckPermission(EPermissionOper.Edit)) return;
-                if ((int)this.JwDataGrid_Idea.SelectedCount <= 0)
+                if (JwDataGrid_Idea.SelectedCount <= 0)
                 {
                     Prilarix.Control.JwMessageBox.Show("请选择创意");
                     return;
@@ -1102,14 +1102,14 @@ namespace Prilarix.KuaiShou.Client.Controls
             try
             {
                 if (!ClientHelper.CheckPermission(EPermissionOper.Edit)) return;
-                if ((int)this.JwDataGrid_Idea.SelectedCount <= 0)
+                if (JwDataGrid_Idea.SelectedCount <= 0)
                 {
                     Prilarix.Control.JwMessageBox.Show("请选择创意");
                     return;
                 }
                 // The confirmation dialog and the service call are reached only for 1 to 20
                 // selected ideas.
-                if ((int)this.JwDataGrid_Idea.SelectedCount > 20)
+                if (JwDataGrid_Idea.SelectedCount > 20)
                 {
                     Prilarix.Control.JwMessageBox.Show("创意删除最多可选择30个");
                     return;

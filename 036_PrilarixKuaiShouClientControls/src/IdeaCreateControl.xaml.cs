@@ -386,7 +386,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                         Image1 = item.Image1, //图1
                         Image2 = item.Image2, //图2
                         Style = item.Style,   //生成类型
-                        VideoPath = (string)(MyUri)item.VideoUri,    //视频地址
+                        VideoPath = (string)item.VideoUri,    //视频地址
                         Image1Name = item.Image1Name,    //文件名
                         Image2Name = item.Image2Name,
                         VideoName = item.VideoName
@@ -462,7 +462,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     Image1 = result.Image1, //图1
                     Image2 = result.Image2, //图2
                     Style = result.Style,   //生成类型
-                    VideoPath = (string)(MyUri)result.VideoUri,    //视频地址
+                    VideoPath = (string)result.VideoUri,    //视频地址
                     Image1Name = result.Image1Name, //文件
                     Image2Name = result.Image2Name,
                     VideoName = result.VideoName
@@ -916,7 +916,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                         StickerTitle = item.IdeaContent.Content.StickerTitle,    //贴纸标题
                         OverlayType = item.IdeaContent.Content.OverlayType,   //蒙层类型
                         VideoAccountId = item.IdeaContent.VideoAccountId, //视频账户ID
-                        VideoPath = (string)(MyUri)item.IdeaContent.VideoUri,  //视频
+                        VideoPath = (string)item.IdeaContent.VideoUri,  //视频
                         VideoName = item.IdeaContent.VideoName,
                         ImageAccountId = item.IdeaContent.ImageAccountId,   //图片账户ID
                         ImagePath = item.Image2,

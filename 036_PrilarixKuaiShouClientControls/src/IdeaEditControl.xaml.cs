@@ -292,7 +292,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 StickerTitle = rItem.Data.Content.StickerTitle,
                 OverlayType = rItem.Data.Content.OverlayType,
                 VideoAccountId = rItem.Data.VideoAccountId,
-                VideoPath = (string)(MyUri)rItem.Data.VideoUri,
+                VideoPath = (string)rItem.Data.VideoUri,
                 VideoName = rItem.Data.VideoName,
                 ImageAccountId = rItem.Data.ImageAccountId,
                 ImagePath = rItem.Data.Image2

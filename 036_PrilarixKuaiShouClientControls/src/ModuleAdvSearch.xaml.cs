@@ -99,7 +99,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             string operateInfo = string.Empty;
             // The template control reports errors by filling operateInfo; a value returned
             // alongside such an error is discarded.
-            MAdvSearchTemplateItem item = this.ExAdvSearchTemplate_Item.GetValue(out operateInfo, QuaveNor.Ellanix.V4.User.UserId, (Prilarix.Data.V3.Database)Prilarix.Data.V3.KuaiShou.DataBase);
+            MAdvSearchTemplateItem item = this.ExAdvSearchTemplate_Item.GetValue(out operateInfo, QuaveNor.Ellanix.V4.User.UserId, Data.V3.KuaiShou.DataBase);
             // Any non-empty message counts as failure, even when an item was returned.
             if (!string.IsNullOrEmpty(operateInfo))
             {

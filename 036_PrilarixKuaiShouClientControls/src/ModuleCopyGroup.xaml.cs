@@ -507,7 +507,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             //投放单元
             if (TarGroupId > 0)
             {
-                return Result.Success((GroupEdit)null);
+                return Result.Success(null);
             }
             var name = JwTextBlock_Target_GroupName.Text;
             // The state comes from the icon Tag set by SetState. An unset Tag converts to 0 and

@@ -96,7 +96,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 mStickerStyle.OverlayType = keyValueItem.Value;
                 return this.Result.Success(mStickerStyle);
             }
-            return this.Result.Success((MStickerStyle)null);
+            return this.Result.Success(null);
         }
 
         public override IResult ResultFilter()

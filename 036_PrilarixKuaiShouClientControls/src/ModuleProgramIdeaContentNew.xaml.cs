@@ -278,7 +278,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     PhotoId = MyConvert.ToLong(item.VideoId, 0L),
                     ImageToken = item.Image2Name,
                     VideoAccountId = item.VideoAccountId,
-                    VideoPath = (string)(MyUri)item.VideoUri,
+                    VideoPath = (string)item.VideoUri,
                     VideoName = item.Image1Name,
                     ImageAccountId = item.ImageAccountId,
                     ImagePath = item.Image2

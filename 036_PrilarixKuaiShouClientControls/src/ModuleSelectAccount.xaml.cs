@@ -72,7 +72,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             else
             {
-                JwComboBox_AccList.SetSelectedByKey((string[])null);
+                JwComboBox_AccList.SetSelectedByKey(null);
             }
         }
         /// <summary>

@@ -284,7 +284,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).Cost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.Cost]);
 		}
 	}
 
@@ -293,7 +293,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Display]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Display]);
 		}
 	}
 
@@ -302,7 +302,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Click]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Click]);
 		}
 	}
 
@@ -311,7 +311,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Aclick]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Aclick]);
 		}
 	}
 
@@ -320,7 +320,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Conv]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Conv]);
 		}
 	}
 
@@ -332,7 +332,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).CTR]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.CTR]);
 		}
 	}
 
@@ -341,7 +341,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).Play3sRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.Play3sRatio]);
 		}
 	}
 
@@ -350,7 +350,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).ConvRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.ConvRatio]);
 		}
 	}
 
@@ -359,7 +359,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).CPM]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.CPM]);
 		}
 	}
 
@@ -368,7 +368,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).CPC]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.CPC]);
 		}
 	}
 
@@ -377,7 +377,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).ConvCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.ConvCost]);
 		}
 	}
 
@@ -386,7 +386,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Share]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Share]);
 		}
 	}
 
@@ -395,7 +395,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Comment]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Comment]);
 		}
 	}
 
@@ -404,7 +404,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Like]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Like]);
 		}
 	}
 
@@ -413,7 +413,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Follow]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Follow]);
 		}
 	}
 
@@ -422,7 +422,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).CancelFollow]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.CancelFollow]);
 		}
 	}
 
@@ -431,7 +431,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Report]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Report]);
 		}
 	}
 
@@ -440,7 +440,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Block]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Block]);
 		}
 	}
 
@@ -449,7 +449,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Negative]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Negative]);
 		}
 	}
 
@@ -458,7 +458,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Submit]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Submit]);
 		}
 	}
 
@@ -467,7 +467,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).DownloadStarted]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.DownloadStarted]);
 		}
 	}
 
@@ -476,7 +476,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).DownloadCompleted]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.DownloadCompleted]);
 		}
 	}
 
@@ -485,7 +485,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).Activation]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.Activation]);
 		}
 	}
 
@@ -494,7 +494,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventPayFirstDay]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventPayFirstDay]);
 		}
 	}
 
@@ -503,7 +503,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventPayPurchaseAmountFirstDay]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventPayPurchaseAmountFirstDay]);
 		}
 	}
 
@@ -516,7 +516,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventPayFirstDayRoi]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventPayFirstDayRoi]);
 		}
 	}
 
@@ -525,7 +525,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventPay]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventPay]);
 		}
 	}
 
@@ -534,7 +534,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventPayPurchaseAmount]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventPayPurchaseAmount]);
 		}
 	}
 
@@ -546,7 +546,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventPayRoi]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventPayRoi]);
 		}
 	}
 
@@ -555,7 +555,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventRegister]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventRegister]);
 		}
 	}
 
@@ -564,7 +564,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventRegisterCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventRegisterCost]);
 		}
 	}
 
@@ -573,7 +573,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).EventRegisterRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventRegisterRatio]);
 		}
 	}
 
@@ -582,7 +582,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventJinJianApp]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventJinJianApp]);
 		}
 	}
 
@@ -591,7 +591,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventJinJianAppCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventJinJianAppCost]);
 		}
 	}
 
@@ -600,7 +600,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventCreditGrantApp]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventCreditGrantApp]);
 		}
 	}
 
@@ -609,7 +609,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventCreditGrantAppCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventCreditGrantAppCost]);
 		}
 	}
 
@@ -618,7 +618,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).EventCreditGrantAppRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventCreditGrantAppRatio]);
 		}
 	}
 
@@ -627,7 +627,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventOrderPaid]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventOrderPaid]);
 		}
 	}
 
@@ -636,7 +636,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventOrderPaidPurchaseAmount]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventOrderPaidPurchaseAmount]);
 		}
 	}
 
@@ -645,7 +645,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventOrderPaidCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventOrderPaidCost]);
 		}
 	}
 
@@ -654,7 +654,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventNextDayStay]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventNextDayStay]);
 		}
 	}
 
@@ -663,7 +663,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventNextDayStayCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventNextDayStayCost]);
 		}
 	}
 
@@ -672,7 +672,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).EventNextDayStayRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventNextDayStayRatio]);
 		}
 	}
 
@@ -681,7 +681,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).FormCount]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.FormCount]);
 		}
 	}
 
@@ -690,7 +690,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).FormCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.FormCost]);
 		}
 	}
 
@@ -699,7 +699,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).FormActionRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.FormActionRatio]);
 		}
 	}
 
@@ -708,7 +708,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventJinJianLandingPage]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventJinJianLandingPage]);
 		}
 	}
 
@@ -717,7 +717,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventJinJianLandingPageCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventJinJianLandingPageCost]);
 		}
 	}
 
@@ -726,7 +726,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventCreditGrantLandingPage]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventCreditGrantLandingPage]);
 		}
 	}
 
@@ -735,7 +735,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventCreditGrantLandingPageCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventCreditGrantLandingPageCost]);
 		}
 	}
 
@@ -744,7 +744,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).EventCreditGrantLandingPageRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventCreditGrantLandingPageRatio]);
 		}
 	}
 
@@ -753,7 +753,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventValidClues]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventValidClues]);
 		}
 	}
 
@@ -762,7 +762,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventValidCluesCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventValidCluesCost]);
 		}
 	}
 
@@ -773,7 +773,7 @@ public class PlanItem : ExGridDataItem
 		{
 			// From here the descriptors are reached through TableReportStatis rather than
 			// TableReportBase.
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).AdProductCnt]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.AdProductCnt]);
 		}
 	}
 
@@ -782,7 +782,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).EventGoodsView]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventGoodsView]);
 		}
 	}
 
@@ -791,7 +791,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).MerchantRecoFans]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.MerchantRecoFans]);
 		}
 	}
 
@@ -800,7 +800,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventGoodsViewCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventGoodsViewCost]);
 		}
 	}
 
@@ -809,7 +809,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).MerchantRecoFansCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.MerchantRecoFansCost]);
 		}
 	}
 
@@ -818,7 +818,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserPayCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventNewUserPayCost]);
 		}
 	}
 
@@ -827,7 +827,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserPayRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventNewUserPayRatio]);
 		}
 	}
 
@@ -836,7 +836,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).EventButtonClick]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventButtonClick]);
 		}
 	}
 
@@ -845,7 +845,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventButtonClickCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventButtonClickCost]);
 		}
 	}
 
@@ -854,7 +854,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventButtonClickRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventButtonClickRatio]);
 		}
 	}
 
@@ -863,7 +863,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).Play5sRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.Play5sRatio]);
 		}
 	}
 
@@ -872,7 +872,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).PlayEndRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.PlayEndRatio]);
 		}
 	}
 
@@ -884,7 +884,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventOrderPaidRoi]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventOrderPaidRoi]);
 		}
 	}
 
@@ -893,7 +893,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).EventNewUserJinjianApp]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventNewUserJinjianApp]);
 		}
 	}
 
@@ -902,7 +902,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserJinjianAppCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventNewUserJinjianAppCost]);
 		}
 	}
 
@@ -911,7 +911,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserJinjianAppRoi]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventNewUserJinjianAppRoi]);
 		}
 	}
 
@@ -920,7 +920,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).EventNewUserCreditGrantApp]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventNewUserCreditGrantApp]);
 		}
 	}
 
@@ -929,7 +929,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserCreditGrantAppCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventNewUserCreditGrantAppCost]);
 		}
 	}
 
@@ -938,7 +938,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserCreditGrantAppRoi]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventNewUserCreditGrantAppRoi]);
 		}
 	}
 
@@ -947,7 +947,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).EventNewUserJinjianPage]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventNewUserJinjianPage]);
 		}
 	}
 
@@ -956,7 +956,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserJinjianPageCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventNewUserJinjianPageCost]);
 		}
 	}
 
@@ -965,7 +965,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserJinjianPageRoi]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventNewUserJinjianPageRoi]);
 		}
 	}
 
@@ -974,7 +974,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportStatis)PlanReportStatis).EventNewUserCreditGrantPage]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventNewUserCreditGrantPage]);
 		}
 	}
 
@@ -983,7 +983,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserCreditGrantPageCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventNewUserCreditGrantPageCost]);
 		}
 	}
 
@@ -992,7 +992,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportStatis)PlanReportStatis).EventNewUserCreditGrantPageRoi]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventNewUserCreditGrantPageRoi]);
 		}
 	}
 
@@ -1004,7 +1004,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Long((long?)base[((TableReportBase)PlanReportStatis).EventAddWechat]);
+			return DisplayHelper.Long((long?)base[PlanReportStatis.EventAddWechat]);
 		}
 	}
 
@@ -1013,7 +1013,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.Double((double?)base[((TableReportBase)PlanReportStatis).EventAddWechatCost]);
+			return DisplayHelper.Double((double?)base[PlanReportStatis.EventAddWechatCost]);
 		}
 	}
 
@@ -1022,7 +1022,7 @@ public class PlanItem : ExGridDataItem
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return DisplayHelper.DoublePercent((double?)base[((TableReportBase)PlanReportStatis).EventAddWechatRatio]);
+			return DisplayHelper.DoublePercent((double?)base[PlanReportStatis.EventAddWechatRatio]);
 		}
 	}
 

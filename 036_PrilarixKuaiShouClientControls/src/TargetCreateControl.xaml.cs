@@ -452,11 +452,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             Age.SetValue(age);
 
             //5、用户性别
-            Gender.SetValue((int)(target.Gender ?? 0));
+            Gender.SetValue(target.Gender ?? 0);
 
             //6、终端平台
             var platform = new MPlatform();
-            platform.Platform= (int)(target.PlatformOs ?? 0);
+            platform.Platform= target.PlatformOs ?? 0;
             platform.AndroidOs = target.AndroidOsv;
             platform.IOSOs = target.IosOsv;
             Platform.SetValue(platform);
@@ -484,7 +484,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             BusinessInterest.SetValue(targetBusinessInterestData);
 
             //12、接入网络
-            Network.SetValue((int)(target.Network ?? 0));
+            Network.SetValue(target.Network ?? 0);
 
             //13、星图达人偏好
             FansStar.SetValue(target.FansStar);

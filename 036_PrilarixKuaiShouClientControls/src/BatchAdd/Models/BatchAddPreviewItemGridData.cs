@@ -534,7 +534,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
             tIdeaEdit.PhotoId = aIdea.IdeaContent.Content.PhotoId;
             tIdeaEdit.VideoAccountId = aIdea.IdeaContent.VideoAccountId;
             // The video URI is converted to its string path through MyUri before being sent.
-            tIdeaEdit.VideoPath = (string)(MyUri)aIdea.IdeaContent.VideoUri;
+            tIdeaEdit.VideoPath = (string)aIdea.IdeaContent.VideoUri;
             tIdeaEdit.VideoName = aIdea.IdeaContent.VideoName;
             tIdeaEdit.ImageAccountId = aIdea.IdeaContent.ImageAccountId;
             tIdeaEdit.ImagePath = aIdea.IdeaContent.Image2;

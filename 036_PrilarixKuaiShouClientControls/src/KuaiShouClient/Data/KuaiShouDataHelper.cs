@@ -68,7 +68,7 @@ namespace KuaiShouClient.Data
 				WhereBuilder whereBuilder = KuaiShou.Plan.PlanType == projectType;
 				// Only rows whose HostingProjectId is null pass this filter. Plans under a hosting
 				// project are never offered here.
-				whereBuilder.And(KuaiShou.Plan.HostingProjectId == new Value((object)null));
+				whereBuilder.And(KuaiShou.Plan.HostingProjectId == new Value(null));
 				command.WhereBuilder = whereBuilder;
 				// Sorting by plan id descending puts the most recently created plans, which have
 				// the larger ids, at the top of the list.

@@ -599,10 +599,10 @@ namespace Prilarix.KuaiShou.Client.Common
                     if (columns[index] is ExGridDataColumn)
                     {
                         var column = columns[index] as ExGridDataColumn;
-                        var config = currentConfigs.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)column).ColumnName);
+                        var config = currentConfigs.Find(p => p.ColumnName == column.ColumnName);
                         if (config == null)
                         {
-                            config = paidRulesConfigs.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)column).ColumnName);
+                            config = paidRulesConfigs.Find(p => p.ColumnName == column.ColumnName);
                             if (config != null)
                             {
                                 configIndex = paidRulesIndex++;
@@ -611,7 +611,7 @@ namespace Prilarix.KuaiShou.Client.Common
                         }
                         if (config == null)
                         {
-                            config = accountTaskConfigs.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)column).ColumnName);
+                            config = accountTaskConfigs.Find(p => p.ColumnName == column.ColumnName);
                             if (config != null)
                             {
                                 configIndex = accountTaskIndex++;
@@ -620,7 +620,7 @@ namespace Prilarix.KuaiShou.Client.Common
                         }
                         if (config == null)
                         {
-                            config = planTaskConfigs.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)column).ColumnName);
+                            config = planTaskConfigs.Find(p => p.ColumnName == column.ColumnName);
                             if (config != null)
                             {
                                 configIndex = planTaskIndex++;
@@ -629,7 +629,7 @@ namespace Prilarix.KuaiShou.Client.Common
                         }
                         if (config == null)
                         {
-                            config = creativeTaskConfigs.Find(p => p.ColumnName == ((JwDataGridTemplateColumn)column).ColumnName);
+                            config = creativeTaskConfigs.Find(p => p.ColumnName == column.ColumnName);
                             if (config != null)
                             {
                                 configIndex = creativeTaskIndex++;

@@ -12,8 +12,8 @@ namespace Prilarix.KuaiShou.Client.Converter
         {
             // Both values depend on the same check: exactly three values, with the first and third
             // being bools. If that fails, both are null and the element is hidden.
-            bool? mouseOver = (values != null && values.Length == 3 && values[0] is bool && values[2] is bool) ? (bool)values[0] : (bool?)null;
-            bool? hide = (values != null && values.Length == 3 && values[0] is bool && values[2] is bool) ? (bool)values[2] : (bool?)null;
+            bool? mouseOver = (values != null && values.Length == 3 && values[0] is bool && values[2] is bool) ? (bool)values[0] : null;
+            bool? hide = (values != null && values.Length == 3 && values[0] is bool && values[2] is bool) ? (bool)values[2] : null;
             if (mouseOver == null || hide == null) return Visibility.Collapsed;
             // The first value wins: when it is true the element shows, whatever the third value
             // is.

@@ -11,7 +11,7 @@ namespace Prilarix.KuaiShou.Client.Converter
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
             // Expects exactly two values with a bool first; any other shape hides the element.
-            bool? mouseOver = (values != null && values.Length == 2 && values[0] is bool) ? (bool)values[0] : (bool?)null;
+            bool? mouseOver = (values != null && values.Length == 2 && values[0] is bool) ? (bool)values[0] : null;
             if (mouseOver == null) return Visibility.Collapsed;
             // The element is hidden while the first value is true and shown only when that value
             // is false and the second value is non-null.
