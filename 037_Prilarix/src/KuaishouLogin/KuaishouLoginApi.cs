@@ -83,7 +83,7 @@ namespace KuaishouLogin
                     byte[] bytes = utf.GetBytes(text);
                     // ContentLength must be set before GetRequestStream, or the request cannot be
                     // sent with a known length.
-                    httpWebRequest.ContentLength = (long)bytes.Length;
+                    httpWebRequest.ContentLength = bytes.Length;
                     using (Stream requestStream = httpWebRequest.GetRequestStream())
                     {
                         requestStream.Write(bytes, 0, bytes.Length);

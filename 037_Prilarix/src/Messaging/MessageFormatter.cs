@@ -18,7 +18,7 @@ namespace Messaging
 		{
 			// Template slots: {0} gets 392, {1} the given text, {2} stored text; further stored
 			// text is appended after formatting.
-			return string.Format(MessageFormatter.messageFormat, (object)392L, (object) c, (object)Strings.StringLookup.GuXYJhDvbs(15258)) + Strings.StringLookup.GuXYJhDvbs(15340);
+			return string.Format(MessageFormatter.messageFormat, 392L, c, Strings.StringLookup.GuXYJhDvbs(15258)) + Strings.StringLookup.GuXYJhDvbs(15340);
 		}
 	}
 }

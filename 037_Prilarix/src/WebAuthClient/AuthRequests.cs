@@ -132,7 +132,7 @@ namespace WebAuthClient
 				if (flag2)
 				{
 					byte[] bytes = Encoding.UTF8.GetBytes(data);
-					httpWebRequest.ContentLength = (long)bytes.Length;
+					httpWebRequest.ContentLength = bytes.Length;
 					using (stream = httpWebRequest.GetRequestStream())
 					{
 						stream.Write(bytes, 0, bytes.Length);

@@ -15,7 +15,7 @@ namespace Sdk.Endpoints
         {
             // The template's indexes are fixed: {0} is the app id, {1} the caller value, {2} the
             // app key.
-            return string.Format(UrlTemplate, (object)AppId, (object)c, (object)AppKey);
+            return string.Format(UrlTemplate, AppId, c, AppKey);
         }
     }
 }

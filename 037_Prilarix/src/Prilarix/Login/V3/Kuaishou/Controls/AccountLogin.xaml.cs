@@ -124,7 +124,7 @@ namespace Prilarix.Login.V3.Kuaishou.Controls
 			{
 				// Runs on every path, even after the window was closed, so the button is usable
 				// again for a retry.
-				base.Dispatcher.Invoke((Action)ResetLoginButton);
+				base.Dispatcher.Invoke(ResetLoginButton);
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace Prilarix.Login.V3.Welvozo.Api
         /// </summary>
         public static implicit operator Return<T>(ApiResult<T> result)
         {
-            var status = (EStatus)EStatus.Success;
+            var status = EStatus.Success;
             if(Fail.AuthTokenFail.Code == result.code)
             {
                 status = EStatus.AuthFail;
