@@ -42,15 +42,15 @@ namespace Prilarix.QianChuan.Bll
             QianChuan.Group.MarketingGoal,
             QianChuan.Group.MarketingScene,
             QianChuan.Group.CreateDate,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Display,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Click,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Cost,
-            ((TableReportStatis)QianChuan.GroupReportStatis).CTR,
-            ((TableReportStatis)QianChuan.GroupReportStatis).CPC,
-            ((TableReportStatis)QianChuan.GroupReportStatis).CPM,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Conv,
-            ((TableReportStatis)QianChuan.GroupReportStatis).ConvCost,
-            ((TableReportStatis)QianChuan.GroupReportStatis).ConvRatio,
+            QianChuan.GroupReportStatis.Display,
+            QianChuan.GroupReportStatis.Click,
+            QianChuan.GroupReportStatis.Cost,
+            QianChuan.GroupReportStatis.CTR,
+            QianChuan.GroupReportStatis.CPC,
+            QianChuan.GroupReportStatis.CPM,
+            QianChuan.GroupReportStatis.Conv,
+            QianChuan.GroupReportStatis.ConvCost,
+            QianChuan.GroupReportStatis.ConvRatio,
         }.ToDictionary(c => c.Name.ToLower());
 
         /// <summary>
@@ -59,20 +59,20 @@ namespace Prilarix.QianChuan.Bll
         /// </summary>
         public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
         {
-            ((TableReport)QianChuan.GroupReport).Day,
+            QianChuan.GroupReport.Day,
             QianChuan.Account.AccountId,
             QianChuan.Account.AccountName,
             QianChuan.GroupList.GroupId,
             QianChuan.GroupList.GroupName,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Display,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Click,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Cost,
-            ((TableReportStatis)QianChuan.GroupReportStatis).CTR,
-            ((TableReportStatis)QianChuan.GroupReportStatis).CPC,
-            ((TableReportStatis)QianChuan.GroupReportStatis).CPM,
-            ((TableReportStatis)QianChuan.GroupReportStatis).Conv,
-            ((TableReportStatis)QianChuan.GroupReportStatis).ConvCost,
-            ((TableReportStatis)QianChuan.GroupReportStatis).ConvRatio,
+            QianChuan.GroupReportStatis.Display,
+            QianChuan.GroupReportStatis.Click,
+            QianChuan.GroupReportStatis.Cost,
+            QianChuan.GroupReportStatis.CTR,
+            QianChuan.GroupReportStatis.CPC,
+            QianChuan.GroupReportStatis.CPM,
+            QianChuan.GroupReportStatis.Conv,
+            QianChuan.GroupReportStatis.ConvCost,
+            QianChuan.GroupReportStatis.ConvRatio,
         };
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Prilarix.QianChuan.Bll
             }
             var builder = new WhereBuilder();
             builder.And(QianChuan.GroupList.GroupId == values.ToArray() &
-                ((TableReport)QianChuan.GroupReport).Day >= startdate & ((TableReport)QianChuan.GroupReport).Day <= enddate);
+                QianChuan.GroupReport.Day >= startdate & QianChuan.GroupReport.Day <= enddate);
             var cmd = QianChuan.GroupList.Select(columns);
             cmd.WhereBuilder = builder;
             return Operation.ExecuteDataReader(DBKeyHelper.GetDBIndex(itemKey.accId), cmd);
