@@ -123,7 +123,7 @@ namespace Prilarix.QianChuan.Client.Common
 					((KeyValueItem)item).Value = region.Name;
 					item.Parent = string.Empty;
 					_provinceItemList.Add(item);
-					_dictProvKey2Item[((KeyValueItem)item).Key] = item;
+					_dictProvKey2Item[item.Key] = item;
 					// Province-level codes and provinces with no children add only the province
 					// entry itself.
 					if (_provinceLevelIds.Contains(region.Code) || region.Child == null || region.Child.Length == 0)
@@ -143,15 +143,15 @@ namespace Prilarix.QianChuan.Client.Common
 						((KeyValueItem)childItem).Value = child.Name;
 						// Children point back to their province key; provinces have an empty
 						// parent.
-						childItem.Parent = ((KeyValueItem)item).Key;
+						childItem.Parent = item.Key;
 						_provinceItemList.Add(childItem);
-						_dictProvKey2Item[((KeyValueItem)childItem).Key] = childItem;
+						_dictProvKey2Item[childItem.Key] = childItem;
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(49914), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(49914), ex);
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace Prilarix.QianChuan.Client.Common
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(49914), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(49914), ex);
 			}
 		}
 
@@ -232,20 +232,20 @@ namespace Prilarix.QianChuan.Client.Common
 				// plain key.
 				if (_provinceLevelIds.Contains(region[i].Code))
 				{
-					if (pCode == StringEncrypt.DecryptSuperSimple(12520) + ((KeyValueItem)item).Key)
+					if (pCode == StringEncrypt.DecryptSuperSimple(12520) + item.Key)
 					{
 						_cityItemList.Add(item);
-						_dictCountyKey2Item[((KeyValueItem)item).Key] = item;
+						_dictCountyKey2Item[item.Key] = item;
 						if (region[i].Child != null && region[i].Child.Length != 0)
 						{
-							ConvertCounty(region[i].Child, ((KeyValueItem)item).Key);
+							ConvertCounty(region[i].Child, item.Key);
 						}
 						// Returning here ends the loop for the single-element array passed by the
 						// recursive call.
 						return;
 					}
 					((KeyValueItem)item).Key = StringEncrypt.DecryptSuperSimple(12520) + ((KeyValueItem)item).Key;
-					ConvertCounty(new RegionItem[1] { region[i] }, ((KeyValueItem)item).Key);
+					ConvertCounty(new RegionItem[1] { region[i] }, item.Key);
 				}
 				else if (region[i].Level == 1 && (region[i].Child == null || region[i].Child.Length == 0))
 				{
@@ -256,23 +256,23 @@ namespace Prilarix.QianChuan.Client.Common
 					}
 					// Level-1 leaves go through the same two-pass prefixing as province-level
 					// codes.
-					if (pCode == StringEncrypt.DecryptSuperSimple(12520) + ((KeyValueItem)item).Key)
+					if (pCode == StringEncrypt.DecryptSuperSimple(12520) + item.Key)
 					{
 						_cityItemList.Add(item);
-						_dictCountyKey2Item[((KeyValueItem)item).Key] = item;
+						_dictCountyKey2Item[item.Key] = item;
 						return;
 					}
 					((KeyValueItem)item).Key = StringEncrypt.DecryptSuperSimple(12520) + ((KeyValueItem)item).Key;
-					ConvertCounty(new RegionItem[1] { region[i] }, ((KeyValueItem)item).Key);
+					ConvertCounty(new RegionItem[1] { region[i] }, item.Key);
 				}
 				else if (region[i].Child != null && region[i].Child.Length != 0)
 				{
-					ConvertCounty(region[i].Child, ((KeyValueItem)item).Key);
+					ConvertCounty(region[i].Child, item.Key);
 				}
 				// Non-special entries are added after their children, so children come before
 				// parents in the list.
 				_cityItemList.Add(item);
-				_dictCountyKey2Item[((KeyValueItem)item).Key] = item;
+				_dictCountyKey2Item[item.Key] = item;
 			}
 		}
 	}

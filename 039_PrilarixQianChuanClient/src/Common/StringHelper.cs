@@ -70,7 +70,7 @@ namespace Prilarix.QianChuan.Client.Common
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(49456), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(49456), ex);
 				// On any failure the bare name is returned, without the extension.
 				return aName;
 			}

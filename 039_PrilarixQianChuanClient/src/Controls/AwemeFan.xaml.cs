@@ -330,7 +330,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     });
                     return Result.Success(data);
             }
-            return Result.Success((List<AwemeFanData>)null);
+            return Result.Success(null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -74,171 +74,171 @@ namespace Prilarix.QianChuan.Client.Controls
             // Each metric reads its own column, casts it to a nullable type and hands it to
             // DisplayHelper for formatting; the cast fails if the stored value is of another
             // numeric type, such as an int boxed where a long is expected.
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Display]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.Display]); }
         }
 
         public string click
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Click]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.Click]); }
         }
 
         public string cost
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Cost]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.Cost]); }
         }
         public string ctr
         {
             // Rates go through DoublePercent so they are shown as percentages, while costs and
             // amounts use plain Double.
-            get { return DisplayHelper.DoublePercent((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).CTR]); }
+            get { return DisplayHelper.DoublePercent((double?)this[QianChuanData.AccountReportStatis.CTR]); }
         }
         public string cpc
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).CPC]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.CPC]); }
         }
         public string cpm
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).CPM]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.CPM]); }
         }
         public string conv
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Conv]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.Conv]); }
         }
         public string convcost
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).ConvCost]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.ConvCost]); }
         }
         public string convratio
         {
             // This column comes from the idea report table, not the account report table, so the
             // row must carry idea-level statistics for it to have a value.
-            get { return DisplayHelper.DoublePercent((double?)this[((TableReportStatis)QianChuanData.IdeaReportStatis).ConvRatio]); }
+            get { return DisplayHelper.DoublePercent((double?)this[QianChuanData.IdeaReportStatis.ConvRatio]); }
         }
 
         public string payordercount
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).PayOrderCount]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.PayOrderCount]); }
         }
         public string payorderamount
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).PayOrderAmount]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.PayOrderAmount]); }
         }
         public string prepayandpayorderroi
         {
             // Return on spend is read as a stored value and is not derived here from amount and
             // cost.
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).PrepayAndPayOrderRoi]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.PrepayAndPayOrderRoi]); }
         }
         public string prepayordercount
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).PrepayOrderCount]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.PrepayOrderCount]); }
         }
         public string prepayorderamount
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).PrepayOrderAmount]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.PrepayOrderAmount]); }
         }
         public string createordercount
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).CreateOrderCount]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.CreateOrderCount]); }
         }
         public string createorderamount
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).CreateOrderAmount]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.CreateOrderAmount]); }
         }
         public string createorderroi
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).CreateOrderRoi]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.CreateOrderRoi]); }
         }
 
         public string dyfollow
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).DyFollow]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.DyFollow]); }
         }
         public string dyshare
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).DyShare]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.DyShare]); }
         }
         public string dycomment
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).DyComment]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.DyComment]); }
         }
         public string dylike
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).DyLike]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.DyLike]); }
         }
 
         public string lubanliveentercnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveEnterCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LubanLiveEnterCnt]); }
         }
         public string livewatchoneminutecount
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LiveWatchOneMinuteCount]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LiveWatchOneMinuteCount]); }
         }
         public string livefansclubjoincnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LiveFansClubJoinCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LiveFansClubJoinCnt]); }
         }
         public string lubanliveslidecartclickcnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveSlidecartClickCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LubanLiveSlidecartClickCnt]); }
         }
         public string lubanliveclickproductcnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveClickProductCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LubanLiveClickProductCnt]); }
         }
         public string lubanlivecommentcnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveCommentCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LubanLiveCommentCnt]); }
         }
         public string lubanlivesharecnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveShareCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LubanLiveShareCnt]); }
         }
         public string lubanlivegiftcnt
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveGiftCnt]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.LubanLiveGiftCnt]); }
         }
         public string lubanlivegiftamount
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LubanLiveGiftAmount]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.LubanLiveGiftAmount]); }
         }
         public string livepayordercostperorder
         {
-            get { return DisplayHelper.Double((double?)this[((TableReportStatis)QianChuanData.AccountReportStatis).LivePayOrderCostPerOrder]); }
+            get { return DisplayHelper.Double((double?)this[QianChuanData.AccountReportStatis.LivePayOrderCostPerOrder]); }
         }
 
         public string totalplay
         {
             // Play count and three-second plays come from the idea report table, like the
             // conversion ratio and the play-over ratio below.
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.IdeaReportStatis).TotalPlay]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.IdeaReportStatis.TotalPlay]); }
         }
         public string playduration3s
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.IdeaReportStatis).PlayDuration3s]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.IdeaReportStatis.PlayDuration3s]); }
         }
         public string play25feedbreak
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Play25FeedBreak]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.Play25FeedBreak]); }
         }
         public string play50feedbreak
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Play50FeedBreak]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.Play50FeedBreak]); }
         }
         public string play75feedbreak
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).Play75FeedBreak]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.Play75FeedBreak]); }
         }
         public string playover
         {
-            get { return DisplayHelper.Long((long?)this[((TableReportStatis)QianChuanData.AccountReportStatis).PlayOver]); }
+            get { return DisplayHelper.Long((long?)this[QianChuanData.AccountReportStatis.PlayOver]); }
         }
         public string playoverratio
         {
             // This ratio is read from the idea report table, while the play-over count above comes
             // from the account report table, so the two can come from different sources.
-            get { return DisplayHelper.DoublePercent((double?)this[((TableReportStatis)QianChuanData.IdeaReportStatis).PlayOverRatio]); }
+            get { return DisplayHelper.DoublePercent((double?)this[QianChuanData.IdeaReportStatis.PlayOverRatio]); }
         }
 
     }

@@ -570,13 +570,13 @@ namespace Prilarix.QianChuan.Client.Controls
         /// </summary>
         private WhereBuilder filterDateTime(SqlColumn col, Prilarix.Control.MSearchFilter b)
         {
-            var count = ((IEnumerable<object>)b.FilterItem.ValueList).Count<object>();
+            var count = b.FilterItem.ValueList.Count<object>();
 
             if (count > 1)
             {
-                int s_date = DateTimeHelper.GetDay(MyConvert.ToDateTime(((IEnumerable<object>)b.FilterItem.ValueList).ElementAt<object>(0)));
+                int s_date = DateTimeHelper.GetDay(MyConvert.ToDateTime(b.FilterItem.ValueList.ElementAt<object>(0)));
 
-                int e_date = DateTimeHelper.GetDay(MyConvert.ToDateTime(((IEnumerable<object>)b.FilterItem.ValueList).ElementAt<object>(1)));
+                int e_date = DateTimeHelper.GetDay(MyConvert.ToDateTime(b.FilterItem.ValueList.ElementAt<object>(1)));
 
                 return col.Column >= s_date & col.Column <= e_date;
             }

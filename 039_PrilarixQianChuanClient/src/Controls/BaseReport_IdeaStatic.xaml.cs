@@ -64,7 +64,7 @@ namespace Prilarix.QianChuan.Client.Controls
         public override void RefreshData()
         {
             _range = _SDate.ToString("yyyy-MM-dd") + "~" + _EDate.ToString("yyyy-MM-dd");
-            ((Prilarix.Control.JwDataGrid)this.JwDataGrid_Report).ToRefreshData();
+            JwDataGrid_Report.ToRefreshData();
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace Prilarix.QianChuan.Client.Controls
             // The filter key "AdvSearch" is the same one used in ApplySearchFun. Both paths set
             // the filter under that one key.
             this.JwDataGrid_Report.SetFilterCustomWhere("AdvSearch", item.TemplateName, item2);
-            ((Prilarix.Control.JwDataGrid)JwDataGrid_Report).ToRefreshData();
+            JwDataGrid_Report.ToRefreshData();
         }
         /// <summary>
         /// ANDs together the clause from each condition and skips conditions that yield nothing. A
@@ -373,7 +373,7 @@ namespace Prilarix.QianChuan.Client.Controls
             // Unlike the button click, this sets the filter even when the builder has no clauses.
             Data.V3.WhereBuilder where = GetAdvSearchWhere(item.Conditions);
             this.JwDataGrid_Report.SetFilterCustomWhere("AdvSearch", item.TemplateName, where);
-            ((Prilarix.Control.JwDataGrid)JwDataGrid_Report).ToRefreshData();
+            JwDataGrid_Report.ToRefreshData();
         }
         /// <summary>
         /// This field is static and replaced by each InitDataGridSearchType run, so every instance

@@ -496,8 +496,8 @@ namespace Prilarix.QianChuan.Client.Controls
                 if (awemeId > 0 || productId > 0)
                     _RA = Keywords.List(accountId, new KeywordList()
                 {
-                    AwemeId = ModuleBatchMarketing.mMarketingGoal == EMarketingGoal.Default_PRODUCT_ACCESS ? (long?)awemeId : null,
-                    ProductId = ModuleBatchMarketing.mMarketingGoal != EMarketingGoal.Default_PRODUCT_ACCESS ? (long?)productId : null,
+                    AwemeId = ModuleBatchMarketing.mMarketingGoal == EMarketingGoal.Default_PRODUCT_ACCESS ? awemeId : null,
+                    ProductId = ModuleBatchMarketing.mMarketingGoal != EMarketingGoal.Default_PRODUCT_ACCESS ? productId : null,
                     Page = 1,
                     PageSize = 1000,
                 });

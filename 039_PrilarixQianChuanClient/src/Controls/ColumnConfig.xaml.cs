@@ -46,7 +46,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             this.ExColumnSet.SetSource(dic, ColumnConfigHelper.mReportTypes);
             // The id comes back as an object and is cast through int to recover the enum value.
-            this.ExColumnSet.GetSource += (id) => ColumnConfigHelper.GetModels((ColumnConfigEnum)(int)id);
+            this.ExColumnSet.GetSource += (id) => ColumnConfigHelper.GetModels((ColumnConfigEnum)id);
             this.ExColumnSet.GetAllSource += () => ColumnConfigHelper.GetColumnConfig();
         }
 

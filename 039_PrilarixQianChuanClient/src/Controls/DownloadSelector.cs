@@ -152,7 +152,7 @@ using Auth = QuaveNor.Auth;
                 view.SortDescriptions.Clear();
                 // The cast of SortDirection assumes it has a value; the first click on an unsorted
                 // column may pass null, and that exception is logged and the sort skipped.
-                view.SortDescriptions.Add(new SortDescription() { Direction = (ListSortDirection)e.Column.SortDirection, PropertyName = (string)e.Column.SortMemberPath });
+                view.SortDescriptions.Add(new SortDescription() { Direction = (ListSortDirection)e.Column.SortDirection, PropertyName = e.Column.SortMemberPath });
             }
             catch (System.Exception ex)
             {

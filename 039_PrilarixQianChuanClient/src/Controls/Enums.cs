@@ -120,6 +120,6 @@ namespace Prilarix.QianChuan.Client.Controls
     /// </summary>
     public enum EDraftInfoType
     {
-        批量创建数据 = (int)Prilarix.QianChuan.AppConfig.ProductType
+        批量创建数据 = AppConfig.ProductType
     }
 }

@@ -1046,7 +1046,7 @@ namespace Prilarix.QianChuan.Client.Controls
                             editor.GroupId = key;
                             // A value of zero or less sends no budget amount, leaving only the
                             // budget mode.
-                            editor.Budget = itemPrice.Value <= 0 ? (double?)null : itemPrice.Value;
+                            editor.Budget = itemPrice.Value <= 0 ? null : itemPrice.Value;
                             editor.BudgetMode = budgetType;
                             itemsBids.Add(editor);
                         }

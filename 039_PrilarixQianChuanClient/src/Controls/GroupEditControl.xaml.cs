@@ -71,7 +71,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 }
                 AccId = data[0].accId;
                 // Only the first group of the first entry is edited; any further ones are ignored.
-                GroupEdit = (GroupEdit)data[0].keys[0];
+                GroupEdit = data[0].keys[0];
 
 
                 JwTextBox_GroupName.Text = GroupEdit.GroupName;

@@ -161,13 +161,13 @@ namespace Prilarix.QianChuan.Client.Controls
 				// opened instead.
 				if (myUriEx != null && !myUriEx.AccountId.HasValue)
 				{
-					Process.Start(((MyUri)currentItem.VideoUri).Uri);
+					Process.Start(currentItem.VideoUri.Uri);
 					return;
 				}
 				// Here Tag is a MyUriEx carrying an account id. The playable address is resolved
 				// in two steps: the URL is looked up for its video id, then the id is listed to
 				// get VideoUrl.
-				List<VideoFileInfo> videoMd5Detail = global::QuaveNor.Feed.Qianchuan.File.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Qianchuan, myUriEx.AccountId.Value, DataOperation.Read, 0), BrilaViaKeyType.Url, new object[1] { ((MyUri)myUriEx).Uri });
+				List<VideoFileInfo> videoMd5Detail = global::QuaveNor.Feed.Qianchuan.File.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Qianchuan, myUriEx.AccountId.Value, DataOperation.Read, 0), BrilaViaKeyType.Url, new object[1] { myUriEx.Uri });
 				if (videoMd5Detail == null || videoMd5Detail.Count <= 0)
 				{
 					return;
@@ -194,7 +194,7 @@ namespace Prilarix.QianChuan.Client.Controls
 			{
 				// Every failure in the preview chain, whether network, lookup or process start, is
 				// logged and swallowed. Clicking a preview never throws into the UI.
-				xlR08Ygu5juhRgswbK.PQRGpcD3fYsWgeWKfe.kOsoBiTul.Error((object)L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(8616), value);
+				xlR08Ygu5juhRgswbK.PQRGpcD3fYsWgeWKfe.kOsoBiTul.Error(L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(8616), value);
 			}
 		}
 
@@ -343,11 +343,11 @@ namespace Prilarix.QianChuan.Client.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static ImageVideo()
 		{
-			ImageSource1Property = DependencyProperty.Register("ImageSource1", typeof(string), typeof(ImageVideo), new PropertyMetadata((object)string.Empty));
-			ImageSource2Property = DependencyProperty.Register("ImageSource2", typeof(string), typeof(ImageVideo), new PropertyMetadata((object)string.Empty));
+			ImageSource1Property = DependencyProperty.Register("ImageSource1", typeof(string), typeof(ImageVideo), new PropertyMetadata(string.Empty));
+			ImageSource2Property = DependencyProperty.Register("ImageSource2", typeof(string), typeof(ImageVideo), new PropertyMetadata(string.Empty));
 			// No defaults to 1. It is the value passed to ReplaceEvent.
-			NoProperty = DependencyProperty.Register("No", typeof(int), typeof(ImageVideo), new PropertyMetadata((object)1));
-			IsMultipleProperty = DependencyProperty.Register("IsMultiple", typeof(bool), typeof(ImageVideo), new PropertyMetadata((object)false));
+			NoProperty = DependencyProperty.Register("No", typeof(int), typeof(ImageVideo), new PropertyMetadata(1));
+			IsMultipleProperty = DependencyProperty.Register("IsMultiple", typeof(bool), typeof(ImageVideo), new PropertyMetadata(false));
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// The change callback keeps the label in step with BusyText: null or empty hides it
         /// (Hidden keeps its space), anything else shows it.
         /// </summary>
-        public static readonly DependencyProperty BusyTextProperty = DependencyProperty.Register("BusyText", typeof(string), typeof(EditorBusySign), new PropertyMetadata("", (PropertyChangedCallback)((sender, e) =>
+        public static readonly DependencyProperty BusyTextProperty = DependencyProperty.Register("BusyText", typeof(string), typeof(EditorBusySign), new PropertyMetadata("", (sender, e) =>
         {
             EditorBusySign dl = sender as EditorBusySign;
             if (dl != null)
@@ -29,7 +29,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     dl.Label_Tip.Visibility = Visibility.Visible;
                 }
             }
-        })));
+        }));
 
         public string BusyText
         {

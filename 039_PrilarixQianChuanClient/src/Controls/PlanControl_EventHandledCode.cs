@@ -341,7 +341,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 if (expr.WhereCount <= 0)
                     continue;
 
-                where.And((WhereBuilder)expr);
+                where.And(expr);
             }
 
             return where;
@@ -387,7 +387,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     // The template list is re-read from storage and matched by UUID rather than
                     // removing the clicked item, because the Tag object is not necessarily the
                     // same instance as the one in the stored list.
-                    var templates = AdvSearchManager.GetSearchTemplates(z8GuGEysBQ, QuaveNor.Ellanix.V4.User.UserId, (Database)Prilarix.Data.V3.QianChuan.DataBase);
+                    var templates = AdvSearchManager.GetSearchTemplates(z8GuGEysBQ, QuaveNor.Ellanix.V4.User.UserId, DataBase);
                     MAdvSearchTemplateItem item = null;
                     foreach (var template in templates)
                     {

@@ -330,7 +330,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     if (ds.SmartBidType != ESmartBidType.Fast)//极速出价
                     {
                         if (ds.FlowControlMode != EFlowControlMode.FastGetFlOW)  //流量竞价
-                            ds.DeepExternalAction = JwComboBox_Convert.IsChecked == true ? EDeepExternalAction.ShortPlayPurchase : (EDeepExternalAction?)null;
+                            ds.DeepExternalAction = JwComboBox_Convert.IsChecked == true ? EDeepExternalAction.ShortPlayPurchase : null;
                     }
                 }
 

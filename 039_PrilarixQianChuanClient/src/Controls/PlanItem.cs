@@ -104,7 +104,7 @@ namespace Prilarix.QianChuan.Client.Controls
         }
         public long groupid
         {
-            get { return ((long)MyConvert.ToLong(this[(PlanList.GroupId)], 0L)); }
+            get { return MyConvert.ToLong(this[(PlanList.GroupId)], 0L); }
         }
 
         public string groupname
@@ -299,7 +299,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 // Null is kept so "no action days set" is not shown as 0 days.
-                return (int?)MyConvert.ToNullableInt(this[(Plan.ActionDays)]);
+                return MyConvert.ToNullableInt(this[(Plan.ActionDays)]);
             }
         }
         public List<EActionScene> vactionscene
@@ -354,7 +354,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 {
                     foreach (long act in MyJson.Deserialize<List<long>>(data))
                     {
-                        all.Add((long)(act));
+                        all.Add(act);
                     }
                     return all;
                 }

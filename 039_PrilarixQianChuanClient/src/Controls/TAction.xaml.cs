@@ -286,7 +286,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     break;
             }
             // Any other option key still counts as success, with a null list.
-            return Result.Success((List<ActionInterestData>)null);
+            return Result.Success(null);
         }
 
         public void SetValue(List<ActionInterestData> data)

@@ -23,7 +23,7 @@ namespace Prilarix.QianChuan.Client.Ipc
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50004), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50004), ex);
 			}
 		}
 
@@ -35,7 +35,7 @@ namespace Prilarix.QianChuan.Client.Ipc
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50038), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50038), ex);
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace Prilarix.QianChuan.Client.Ipc
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50074), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50074), ex);
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace Prilarix.QianChuan.Client.Ipc
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50100), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50100), ex);
 			}
 		}
 	}

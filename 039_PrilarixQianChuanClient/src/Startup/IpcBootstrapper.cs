@@ -24,7 +24,7 @@ namespace Prilarix.QianChuan.Client.Startup
 			{
 				if (!ShellManager.Init(true))
 				{
-					MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50132));
+					MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50132));
 					return false;
 				}
 				// Handlers are registered before IpcClient.Init so events arriving while
@@ -36,14 +36,14 @@ namespace Prilarix.QianChuan.Client.Startup
 				IpcClient.RecvEvent.Acc.AddAcc = IpcActions.AddAcc;
 				if (!IpcClient.Init(StringEncrypt.DecryptSuperSimple(50234), true, true, 300000))
 				{
-					MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50280));
+					MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50280));
 					return false;
 				}
 				IpcResult<ResGetStartParam> result = IpcClient.Request.Soft.GetStartParam(0);
 				// On this status the host is told loading failed before returning.
 				if (result.Status == (EIpcStatus)1)
 				{
-					MyLog.Logger.Error((object)(StringEncrypt.DecryptSuperSimple(50360) + MyJson.SerializeObject((object)result, "")));
+					MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50360) + MyJson.SerializeObject(result, ""));
 					IpcClient.Request.Soft.AppLoadComplete(new ReqAppLoadComplete
 					{
 						Result = false
@@ -52,7 +52,7 @@ namespace Prilarix.QianChuan.Client.Startup
 				}
 				if (result.Body == null)
 				{
-					MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50436));
+					MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50436));
 					return false;
 				}
 				if (result.Body != null && result.Body.Param != null && result.Body.Param.Count > 0)
@@ -91,7 +91,7 @@ namespace Prilarix.QianChuan.Client.Startup
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50586), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50586), ex);
 				return false;
 			}
 		}
@@ -105,7 +105,7 @@ namespace Prilarix.QianChuan.Client.Startup
 			}
 			catch (Exception ex)
 			{
-				MyLog.Logger.Error((object)StringEncrypt.DecryptSuperSimple(50618), ex);
+				MyLog.Logger.Error(StringEncrypt.DecryptSuperSimple(50618), ex);
 			}
 		}
 

@@ -66,7 +66,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             {
                 AwemeFanReturnData data = new AwemeFanReturnData();
 
-                int main = (int)JwGroupBox_AwemeFanSelect.GetSelectedKey<int>();
+                int main = JwGroupBox_AwemeFanSelect.GetSelectedKey<int>();
 
                 // Key 0 returns a plain result carrying only IsNoLimit = true, so the hidden
                 // creator picker is never read.

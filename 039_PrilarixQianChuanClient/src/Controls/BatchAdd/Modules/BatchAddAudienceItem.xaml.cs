@@ -653,7 +653,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 				// Rebuilt below from the stored drafts without the edited one;
 				// BatchAddPreviewItem_EditTargetDataChangedEvent then appends the new version.
 				DraftConfig = new List<BatchAddTemp>();
-				MDataGridItem eGridItem = (btn as FrameworkElement).Tag as MDataGridItem;
+				MDataGridItem eGridItem = btn.Tag as MDataGridItem;
 				if (eGridItem.AudienceType == Constants.AddAudienceTypeItem)
 				{
 					//修改
@@ -724,7 +724,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 			var btn = sender as JwButtonImage;
 			// Rebuilt from the stored drafts minus the deleted set, then saved.
 			DraftConfig = new List<BatchAddTemp>();
-			var gridItem = (btn as FrameworkElement).Tag as MDataGridItem;
+			var gridItem = btn.Tag as MDataGridItem;
 			if (gridItem.AudienceType == Constants.AddAudienceBatch)
 			{
 				//针对一组受众进行删除操作
