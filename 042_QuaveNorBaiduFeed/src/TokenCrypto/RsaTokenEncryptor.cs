@@ -22,7 +22,7 @@ namespace TokenCrypto
             catch (Exception ex)
             {
                 r7dx1JfFfhRF3ZWRAR.njq4OkObUv7jE5DKoj.Logger
-                    .Error((object) StringTable.gTMY93PFvllOi3l0ZV.TnYSP6Q8qO(0), ex);
+                    .Error(StringTable.gTMY93PFvllOi3l0ZV.TnYSP6Q8qO(0), ex);
                 return fallback;
             }
         }
