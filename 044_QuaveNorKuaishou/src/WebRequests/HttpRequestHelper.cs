@@ -173,7 +173,7 @@ namespace WebRequests
             // data followed by the multipart part, and ContentLength then no longer matches.
             if (request.Data != null && request.Data.Length != 0)
             {
-                httpWebRequest.ContentLength = (long)request.Data.Length;
+                httpWebRequest.ContentLength = request.Data.Length;
                 using (Stream requestStream = httpWebRequest.GetRequestStream())
                 {
                     requestStream.Write(request.Data, 0, request.Data.Length);
