@@ -571,7 +571,7 @@ namespace QuaveNor.QH360.Api
 			List<APIHttpParameter> pars = new List<APIHttpParameter>();
             
 				// The id is passed as an object and always sent, including zero.
-				pars.Add(new APIHttpParameter("id" , (object)o.id));
+				pars.Add(new APIHttpParameter("id" , o.id));
             
 
 			return pars;
@@ -654,7 +654,7 @@ namespace QuaveNor.QH360.Api
 			List<APIHttpParameter> pars = new List<APIHttpParameter>();
 			
 				// id is always sent; nothing here checks it for zero.
-				pars.Add(new APIHttpParameter("id" , (object)o.id));
+				pars.Add(new APIHttpParameter("id" , o.id));
 			if(string.IsNullOrEmpty(o.name) == false)
 				pars.Add(new APIHttpParameter("name" , o.name)); //string类型。
 			// budget is sent only when it has a value, unwrapped through .Value so no empty string

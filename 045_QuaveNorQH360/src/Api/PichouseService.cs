@@ -131,17 +131,17 @@ namespace QuaveNor.QH360.Api
             {
                 // The nullable value is boxed as object so the parameter receives the int itself
                 // rather than a preformatted string.
-                ret.Add(new APIHttpParameter(StringTable.LookupStrings.CQVhcl3Syv(4436), (object)o.width));
+                ret.Add(new APIHttpParameter(StringTable.LookupStrings.CQVhcl3Syv(4436), o.width));
             }
             if (o.height.HasValue)
             {
-                ret.Add(new APIHttpParameter(StringTable.LookupStrings.CQVhcl3Syv(4450), (object)o.height));
+                ret.Add(new APIHttpParameter(StringTable.LookupStrings.CQVhcl3Syv(4450), o.height));
             }
             // A page of zero or a negative page is still sent, because only HasValue is checked
             // here; range checks are left to the server.
             if (o.page.HasValue)
             {
-                ret.Add(new APIHttpParameter(StringTable.LookupStrings.CQVhcl3Syv(3756), (object)o.page));
+                ret.Add(new APIHttpParameter(StringTable.LookupStrings.CQVhcl3Syv(3756), o.page));
             }
             return ret;
         }
