@@ -211,7 +211,7 @@ namespace QuaveNor.SEM.Velsalix.Adapter
                 PlanId = PlanId,
                 PlanName = PlanName,
                 Budget = Budget,
-                RegionType = t != null ? (t.Length == 0 ? 0 : (t.Length == 1 && t[0] == 1 ? 1 : 2)) : (int?)null,
+                RegionType = t != null ? (t.Length == 0 ? 0 : (t.Length == 1 && t[0] == 1 ? 1 : 2)) : null,
                 RegionTarget = t,
                 NegativeWords = NegativeWords,
                 ExactNegativeWords = ExactNegativeWords,
