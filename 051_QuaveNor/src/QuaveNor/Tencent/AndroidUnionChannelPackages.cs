@@ -194,8 +194,8 @@ namespace QuaveNor.Tencent
                 var urlQuerys = new UrlQuerys();
                 // The cast to object boxes the nullable. A null account_id therefore stays null in
                 // the map rather than becoming 0.
-                urlQuerys["account_id"] = (object)o.account_id;
-                urlQuerys["android_union_app_id"] = (object)o.android_union_app_id;
+                urlQuerys["account_id"] = o.account_id;
+                urlQuerys["android_union_app_id"] = o.android_union_app_id;
                 // A null or empty filtering array leaves the key out entirely rather than sending
                 // "[]". The array is sent as JSON text inside one query value.
                 if (o.filtering != null && o.filtering.Length > 0)
@@ -204,8 +204,8 @@ namespace QuaveNor.Tencent
                 }
                 // Page and page_size are always sent, even when null. The Model comments give
                 // their documented ranges and defaults.
-                urlQuerys["page"] = (object)o.page;
-                urlQuerys["page_size"] = (object)o.page_size;
+                urlQuerys["page"] = o.page;
+                urlQuerys["page_size"] = o.page_size;
                 // Fields is handled like filtering: skipped when null or empty, otherwise
                 // serialized as a JSON array in a single query value. For example, two names
                 // become ["package_name","version_code"].
