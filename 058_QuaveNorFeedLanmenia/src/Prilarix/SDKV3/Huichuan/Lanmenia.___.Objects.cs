@@ -241,8 +241,8 @@ namespace Prilarix.SDKV3.Huichuan
                 AudienceSize = i.audienceSize,
                 RecommendedCrowdIds = i.recommendedCrowdIds,
                 AddType = i.addType,
-                MatchType = string.IsNullOrEmpty(i.matchType) ? null : (EMatchType?)QuaveNor.EnumHelper.Parse<EMatchType>(i.matchType),
-                KeywordTimeDelta = string.IsNullOrEmpty(i.keywordTimeDelta) ? null : (EKeywordTimeDelta?)QuaveNor.EnumHelper.Parse<EKeywordTimeDelta>(i.keywordTimeDelta)
+                MatchType = string.IsNullOrEmpty(i.matchType) ? null : QuaveNor.EnumHelper.Parse<EMatchType>(i.matchType),
+                KeywordTimeDelta = string.IsNullOrEmpty(i.keywordTimeDelta) ? null : QuaveNor.EnumHelper.Parse<EKeywordTimeDelta>(i.keywordTimeDelta)
             };
         }
 
@@ -282,8 +282,8 @@ namespace Prilarix.SDKV3.Huichuan
                 campaignIds = i.CampaignIds,
                 behavior = i.Behavior == null ? null : ((int?)i.Behavior),
                 timeRange = i.TimeRange,
-                start = i.Start == null ? null : (int?)i.Start.Value.ToString("yyyyMMdd").ToInt(0),
-                end = i.End == null ? null : (int?)i.End.Value.ToString("yyyyMMdd").ToInt(0),
+                start = i.Start == null ? null : i.Start.Value.ToString("yyyyMMdd").ToInt(0),
+                end = i.End == null ? null : i.End.Value.ToString("yyyyMMdd").ToInt(0),
                 @operator = i.Operator,
                 value = i.Value,
                 industryIds = i.IndustryIds,
