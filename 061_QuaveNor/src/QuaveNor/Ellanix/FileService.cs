@@ -76,7 +76,7 @@ namespace QuaveNor.Ellanix
                 var eTag = appendResult.ETag;
                 // After one append from offset zero the next append position equals the number of
                 // bytes written, so it serves as the file length.
-                var fileLen = (long)appendResult.NextAppendPosition;
+                var fileLen = appendResult.NextAppendPosition;
                 // Registration runs only after the object is stored; a rejected registration is
                 // logged and leaves an unregistered object behind.
                 var ackRes = Request(ApiPath.POST_FileUploadAck, new YunFile.iUploadFile

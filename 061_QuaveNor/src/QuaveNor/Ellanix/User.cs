@@ -800,7 +800,7 @@ namespace QuaveNor.Ellanix
                     // Duplicate account ids within that merged platform are dropped, keeping the
                     // first one seen. For example, (0, 5) and (9, 5) collapse into one record (9,
                     // 5). Other platforms are not de-duplicated.
-                    if ((int)record.Plat == 0 || (int)record.Plat == 9)
+                    if (record.Plat == 0 || (int)record.Plat == 9)
                     {
                         if (seen.Contains(record.Accid))
                         {

@@ -68,7 +68,7 @@ namespace QuaveNor.Ellanix
         #region 任务批次模型
         public class FileSoftDataSetRequest
         {
-            public Prilarix.Common.EProduct proid { get; set; } = (Prilarix.Common.EProduct)0;
+            public Prilarix.Common.EProduct proid { get; set; } = 0;
             /// <summary>
             /// -1 marks the platform as unset, since it sits outside the defined platform values;
             /// proid starts at 0 in the same way.
