@@ -131,7 +131,7 @@ namespace Prilarix.TouTiao.Bll
             {
                 // The null is boxed into a Value so the comparison is built against a database
                 // NULL rather than an integer.
-                command.WhereBuilder.And(Tables.PlanIdea.CreativeMaterialMode == new Value((object)null));
+                command.WhereBuilder.And(Tables.PlanIdea.CreativeMaterialMode == new Value(null));
             }
 
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));

@@ -109,7 +109,7 @@ namespace Prilarix.TouTiao.Model
                 // plus 5 becomes 10:22:00.
                 DateTime result = now.AddSeconds((double)(-(double)now.Second));
                 now = result.AddMilliseconds((double)(-(double)now.Millisecond));
-                now = now.AddMinutes((double)intervalue);
+                now = now.AddMinutes(intervalue);
                 // A future StartDate replaces now only when EndDate differs from
                 // MyTools.EndDateTime.
                 if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(EndDate, Prilarix.HuiChuan.Common.MyTools.EndDateTime) != 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(now, StartDate) < 0)
@@ -186,10 +186,10 @@ namespace Prilarix.TouTiao.Model
                         if (this._scheduleRange[i, j].Value == 1)
                         {
                             // Seconds are kept, so the slot time inherits testTime's seconds.
-                            DateTime day = testTime.AddDays((double)daysscore);
+                            DateTime day = testTime.AddDays(daysscore);
                             day = day.AddHours((double)(-(double)testTime.Hour));
                             DateTime time = day.AddMinutes((double)(-(double)testTime.Minute));
-                            DateTime SchedulerTime = time.AddHours((double)j);
+                            DateTime SchedulerTime = time.AddHours(j);
                             // With no interval, a slot in the same hour as testTime is taken at
                             // its exact start.
                             if (intervalue <= 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeHoursDiff(SchedulerTime, testTime) == 0)
