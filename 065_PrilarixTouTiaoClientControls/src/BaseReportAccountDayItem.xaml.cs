@@ -101,7 +101,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // formatter. Unboxing to long? yields null for an empty column, but throws
                 // InvalidCastException if the stored value is boxed as any other numeric type,
                 // such as int or double. The column's stored type must stay long for this to work.
-                return DisplayHelper.Long((long?) base[((TableReport) TouTiao.AccountReport).Display]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReport.Display]);
             }
         }
 
@@ -110,7 +110,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long((long?) base[((TableReport) TouTiao.AccountReport).Click]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReport.Click]);
             }
         }
 
@@ -123,7 +123,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // plain decimal formatter. As with the long columns, the stored value must be
                 // boxed as double exactly. A boxed int, long or decimal makes the cast throw,
                 // while null passes through to the formatter.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Cost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Cost]);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // CTR uses the percent formatter, unlike the other ratio columns further down,
                 // which use the plain decimal formatter. Whether a ratio shows as a percentage
                 // depends on which formatter its property calls, not on the column's name.
-                return DisplayHelper.DoublePercent((double?) base[((TableReport) TouTiao.AccountReport).CTR]);
+                return DisplayHelper.DoublePercent((double?) base[TouTiao.AccountReport.CTR]);
             }
         }
 
@@ -148,7 +148,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // derived here from cost, clicks and impressions. A row with cost but zero clicks
                 // therefore shows whatever the stored CPC is, and no division happens in this
                 // class.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).CPC]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.CPC]);
             }
         }
 
@@ -157,7 +157,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).CPM]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.CPM]);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // installs are stored and formatted as doubles even though they are counts. A
                 // value like 3 goes through the decimal formatter, not the integer one used for
                 // impressions and clicks.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DownloadFinish]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DownloadFinish]);
             }
         }
 
@@ -179,7 +179,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Active]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Active]);
             }
         }
 
@@ -188,7 +188,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Form]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Form]);
             }
         }
 
@@ -197,7 +197,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Install]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Install]);
             }
         }
 
@@ -206,7 +206,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Register]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Register]);
             }
         }
 
@@ -215,7 +215,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Conv]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Conv]);
             }
         }
 
@@ -224,7 +224,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DeepConv]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DeepConv]);
             }
         }
 
@@ -236,7 +236,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The update time column is read through the same nullable double cast and decimal
                 // formatter as the metric columns. Its display is therefore decided by that
                 // formatter, not by any date formatting.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).UpdateTime]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.UpdateTime]);
             }
         }
 
@@ -245,7 +245,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Share]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Share]);
             }
         }
 
@@ -254,7 +254,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Comment]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Comment]);
             }
         }
 
@@ -263,7 +263,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Like]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Like]);
             }
         }
 
@@ -272,7 +272,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Follow]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Follow]);
             }
         }
 
@@ -281,7 +281,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DownloadStart]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DownloadStart]);
             }
         }
 
@@ -290,7 +290,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ClickInstall]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ClickInstall]);
             }
         }
 
@@ -299,7 +299,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionNextDayOpenCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionNextDayOpenCnt]);
             }
         }
 
@@ -308,7 +308,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).GameAddiction]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.GameAddiction]);
             }
         }
 
@@ -317,7 +317,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PayCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PayCount]);
             }
         }
 
@@ -326,7 +326,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LoanCompletion]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LoanCompletion]);
             }
         }
 
@@ -335,7 +335,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PreLoanCredit]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PreLoanCredit]);
             }
         }
 
@@ -344,7 +344,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LoanCredit]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LoanCredit]);
             }
         }
 
@@ -353,7 +353,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InAppUv]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InAppUv]);
             }
         }
 
@@ -362,7 +362,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InAppDetailUv]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InAppDetailUv]);
             }
         }
 
@@ -371,7 +371,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InAppCart]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InAppCart]);
             }
         }
 
@@ -380,7 +380,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InAppPay]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InAppPay]);
             }
         }
 
@@ -389,7 +389,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InAppOrder]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InAppOrder]);
             }
         }
 
@@ -398,7 +398,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Phone]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Phone]);
             }
         }
 
@@ -407,7 +407,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).MapSearch]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.MapSearch]);
             }
         }
 
@@ -416,7 +416,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Button]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Button]);
             }
         }
 
@@ -425,7 +425,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).View]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.View]);
             }
         }
 
@@ -434,7 +434,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Download]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Download]);
             }
         }
 
@@ -443,7 +443,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Qq]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Qq]);
             }
         }
 
@@ -452,7 +452,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Lottery]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Lottery]);
             }
         }
 
@@ -461,7 +461,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Vote]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Vote]);
             }
         }
 
@@ -470,7 +470,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Message]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Message]);
             }
         }
 
@@ -479,7 +479,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Redirect]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Redirect]);
             }
         }
 
@@ -488,7 +488,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Consult]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Consult]);
             }
         }
 
@@ -497,7 +497,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Wechat]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Wechat]);
             }
         }
 
@@ -506,7 +506,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PhoneConfirm]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PhoneConfirm]);
             }
         }
 
@@ -515,7 +515,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PhoneConnect]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PhoneConnect]);
             }
         }
 
@@ -524,7 +524,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ConsultEffective]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ConsultEffective]);
             }
         }
 
@@ -533,7 +533,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Coupon]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Coupon]);
             }
         }
 
@@ -542,7 +542,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).CouponSinglePage]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.CouponSinglePage]);
             }
         }
 
@@ -551,7 +551,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).TotalPlay]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.TotalPlay]);
             }
         }
 
@@ -560,7 +560,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ValidPlay]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ValidPlay]);
             }
         }
 
@@ -574,7 +574,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Play25FeedBreak]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Play25FeedBreak]);
             }
         }
 
@@ -583,7 +583,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Play50FeedBreak]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Play50FeedBreak]);
             }
         }
 
@@ -592,7 +592,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Play75FeedBreak]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Play75FeedBreak]);
             }
         }
 
@@ -601,7 +601,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Play100FeedBreak]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Play100FeedBreak]);
             }
         }
 
@@ -610,7 +610,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AveragePlayTimePerPlay]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AveragePlayTimePerPlay]);
             }
         }
 
@@ -619,7 +619,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WifiPlay]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WifiPlay]);
             }
         }
 
@@ -628,7 +628,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PlayDurationSum]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PlayDurationSum]);
             }
         }
 
@@ -637,7 +637,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AdvancedCreativePhoneClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AdvancedCreativePhoneClick]);
             }
         }
 
@@ -646,7 +646,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AdvancedCreativeCounselClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AdvancedCreativeCounselClick]);
             }
         }
 
@@ -655,7 +655,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AdvancedCreativeFormClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AdvancedCreativeFormClick]);
             }
         }
 
@@ -664,7 +664,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AdvancedCreativeCouponAddition]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AdvancedCreativeCouponAddition]);
             }
         }
 
@@ -673,7 +673,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).HomeVisited]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.HomeVisited]);
             }
         }
 
@@ -682,7 +682,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).IesChallengeClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.IesChallengeClick]);
             }
         }
 
@@ -691,7 +691,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).IesMusicClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.IesMusicClick]);
             }
         }
 
@@ -700,7 +700,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LocationClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LocationClick]);
             }
         }
 
@@ -709,7 +709,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).Shopping]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.Shopping]);
             }
         }
 
@@ -722,7 +722,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // table, like CPC above. None of them is computed from the count columns in this
                 // row, so a count and its cost can disagree if the stored data does. A zero count
                 // never causes a division here.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ConvCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ConvCost]);
             }
         }
 
@@ -734,7 +734,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // This ratio uses the plain decimal formatter rather than the percent formatter
                 // used for CTR. A stored value like 0.25 is shown through the decimal formatter,
                 // not rendered as a percentage.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ConvRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ConvRatio]);
             }
         }
 
@@ -743,7 +743,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ActiveCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ActiveCost]);
             }
         }
 
@@ -752,7 +752,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).RegisterCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.RegisterCost]);
             }
         }
 
@@ -761,7 +761,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).RegisterRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.RegisterRatio]);
             }
         }
 
@@ -770,7 +770,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ShoppingCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ShoppingCost]);
             }
         }
 
@@ -779,7 +779,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ShoppingRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ShoppingRatio]);
             }
         }
 
@@ -788,7 +788,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DeepConvRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DeepConvRatio]);
             }
         }
 
@@ -797,7 +797,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DeepConvCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DeepConvCost]);
             }
         }
 
@@ -806,7 +806,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DownloadStartRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DownloadStartRatio]);
             }
         }
 
@@ -815,7 +815,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DownloadStartCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DownloadStartCost]);
             }
         }
 
@@ -824,7 +824,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DownloadRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DownloadRatio]);
             }
         }
 
@@ -833,7 +833,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).DownloadCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.DownloadCost]);
             }
         }
 
@@ -842,7 +842,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InstallCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InstallCost]);
             }
         }
 
@@ -851,7 +851,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).InstallRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.InstallRatio]);
             }
         }
 
@@ -860,7 +860,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ActiveRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ActiveRatio]);
             }
         }
 
@@ -869,7 +869,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionConvert]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionConvert]);
             }
         }
 
@@ -878,7 +878,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionDeepConvert]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionDeepConvert]);
             }
         }
 
@@ -887,7 +887,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionConvertCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionConvertCost]);
             }
         }
 
@@ -896,7 +896,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionDeepConvertCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionDeepConvertCost]);
             }
         }
 
@@ -905,7 +905,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionNextDayOpenCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionNextDayOpenCost]);
             }
         }
 
@@ -914,7 +914,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionNextDayOpenRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionNextDayOpenRatio]);
             }
         }
 
@@ -923,7 +923,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatLogin30dCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatLogin30dCount]);
             }
         }
 
@@ -932,7 +932,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WechatLoginCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WechatLoginCount]);
             }
         }
 
@@ -945,7 +945,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLivePayOrderStatCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLivePayOrderStatCost]);
             }
         }
 
@@ -954,7 +954,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLivePayOrderCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLivePayOrderCount]);
             }
         }
 
@@ -963,7 +963,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveClickProductCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveClickProductCnt]);
             }
         }
 
@@ -972,7 +972,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveSlidecartClickCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveSlidecartClickCnt]);
             }
         }
 
@@ -981,7 +981,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveGiftAmount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveGiftAmount]);
             }
         }
 
@@ -990,7 +990,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveGiftCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveGiftCnt]);
             }
         }
 
@@ -999,7 +999,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveShareCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveShareCnt]);
             }
         }
 
@@ -1008,7 +1008,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveCommentCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveCommentCnt]);
             }
         }
 
@@ -1017,7 +1017,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LiveFansClubJoinCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LiveFansClubJoinCnt]);
             }
         }
 
@@ -1026,7 +1026,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveFollowCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveFollowCnt]);
             }
         }
 
@@ -1035,7 +1035,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LiveWatchOneMinuteCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LiveWatchOneMinuteCount]);
             }
         }
 
@@ -1044,7 +1044,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanLiveEnterCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanLiveEnterCnt]);
             }
         }
 
@@ -1053,7 +1053,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanOrderRoi]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanOrderRoi]);
             }
         }
 
@@ -1062,7 +1062,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanOrderStatAmount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanOrderStatAmount]);
             }
         }
 
@@ -1071,7 +1071,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LubanOrderCnt]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LubanOrderCnt]);
             }
         }
 
@@ -1080,7 +1080,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PoiAddressClick]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PoiAddressClick]);
             }
         }
 
@@ -1089,7 +1089,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PoiCollect]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PoiCollect]);
             }
         }
 
@@ -1098,7 +1098,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).RedirectToShop]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.RedirectToShop]);
             }
         }
 
@@ -1107,7 +1107,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionGamePay7dCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionGamePay7dCount]);
             }
         }
 
@@ -1116,7 +1116,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionGamePay7dCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionGamePay7dCost]);
             }
         }
 
@@ -1125,7 +1125,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionActivePay7dPerCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionActivePay7dPerCount]);
             }
         }
 
@@ -1134,7 +1134,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).GameAddictionCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.GameAddictionCost]);
             }
         }
 
@@ -1145,7 +1145,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The property and column names are used exactly as spelled in the report table.
                 // Renaming the property changes the name a grid column has to bind to.
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).GameAddictionRation]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.GameAddictionRation]);
             }
         }
 
@@ -1154,7 +1154,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ActivePayCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ActivePayCost]);
             }
         }
 
@@ -1163,7 +1163,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ActivePayRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ActivePayRatio]);
             }
         }
 
@@ -1172,7 +1172,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LoanCompletionCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LoanCompletionCost]);
             }
         }
 
@@ -1181,7 +1181,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LoanCompletionRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LoanCompletionRatio]);
             }
         }
 
@@ -1190,7 +1190,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PreLoanCreditCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PreLoanCreditCost]);
             }
         }
 
@@ -1199,7 +1199,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LoanCreditCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LoanCreditCost]);
             }
         }
 
@@ -1208,7 +1208,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).LoanCreditRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.LoanCreditRatio]);
             }
         }
 
@@ -1217,7 +1217,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).GamePayCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.GamePayCost]);
             }
         }
 
@@ -1226,7 +1226,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).GamePayCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.GamePayCount]);
             }
         }
 
@@ -1235,7 +1235,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WechatLoginCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WechatLoginCost]);
             }
         }
 
@@ -1244,7 +1244,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatLogin30dCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatLogin30dCost]);
             }
         }
 
@@ -1253,7 +1253,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WechatFirstPayCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WechatFirstPayCount]);
             }
         }
 
@@ -1262,7 +1262,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatFirstPay30dCount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatFirstPay30dCount]);
             }
         }
 
@@ -1271,7 +1271,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WechatFirstPayCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WechatFirstPayCost]);
             }
         }
 
@@ -1280,7 +1280,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatFirstPay30dCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatFirstPay30dCost]);
             }
         }
 
@@ -1289,7 +1289,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WechatFirstPayRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WechatFirstPayRatio]);
             }
         }
 
@@ -1298,7 +1298,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatFirstPay30dRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatFirstPay30dRatio]);
             }
         }
 
@@ -1307,7 +1307,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WechatPayAmount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WechatPayAmount]);
             }
         }
 
@@ -1316,7 +1316,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatPay30dAmount]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatPay30dAmount]);
             }
         }
 
@@ -1325,7 +1325,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AttributionWechatPay30dRoi]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AttributionWechatPay30dRoi]);
             }
         }
 
@@ -1334,7 +1334,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PhoneEffective]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PhoneEffective]);
             }
         }
 
@@ -1343,7 +1343,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ValidPlayCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ValidPlayCost]);
             }
         }
 
@@ -1352,7 +1352,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ValidPlayRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ValidPlayRatio]);
             }
         }
 
@@ -1361,7 +1361,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).WifiPlayRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.WifiPlayRatio]);
             }
         }
 
@@ -1370,7 +1370,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).PlayOverRatio]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.PlayOverRatio]);
             }
         }
 
@@ -1379,7 +1379,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).AdvancedCreativeFormSubmit]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.AdvancedCreativeFormSubmit]);
             }
         }
 
@@ -1388,7 +1388,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).CardShow]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.CardShow]);
             }
         }
 
@@ -1397,7 +1397,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).MessageAction]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.MessageAction]);
             }
         }
 
@@ -1406,7 +1406,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ClickLandingPage]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ClickLandingPage]);
             }
         }
 
@@ -1415,7 +1415,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ClickShopwindow]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ClickShopwindow]);
             }
         }
 
@@ -1424,7 +1424,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ClickWebsite]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ClickWebsite]);
             }
         }
 
@@ -1433,7 +1433,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ClickDownload]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ClickDownload]);
             }
         }
 
@@ -1442,7 +1442,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double((double?) base[((TableReport) TouTiao.AccountReport).ClickCallDy]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReport.ClickCallDy]);
             }
         }
 
@@ -1456,7 +1456,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // and a column missing from the statistics table reads as whatever the indexer
                 // returns for it. Click counts here are nullable long and use the integer
                 // formatter.
-                return DisplayHelper.Long((long?) base[((TableReportStatis) TouTiao.AccountReportStatis).LiveComponentClickCount]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReportStatis.LiveComponentClickCount]);
             }
         }
 
@@ -1467,7 +1467,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The cost from the statistics table is a nullable double and uses the decimal
                 // formatter, matching the cost columns of the main report table.
-                return DisplayHelper.Double((double?) base[((TableReportStatis) TouTiao.AccountReportStatis).LiveComponentClickCost]);
+                return DisplayHelper.Double((double?) base[TouTiao.AccountReportStatis.LiveComponentClickCost]);
             }
         }
 
@@ -1479,7 +1479,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // This rate is one of only two columns in the row that go through the percent
                 // formatter, the other being CTR. The stored value is passed in as is, with no
                 // scaling done here.
-                return DisplayHelper.DoublePercent((double?) base[((TableReportStatis) TouTiao.AccountReportStatis).LiveComponentClickRate]);
+                return DisplayHelper.DoublePercent((double?) base[TouTiao.AccountReportStatis.LiveComponentClickRate]);
             }
         }
 
@@ -1492,7 +1492,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // are stored as long. Unlike the conversion counts in the main report table, they
                 // go through the integer formatter. A boxed double or int in these columns makes
                 // the unboxing cast throw.
-                return DisplayHelper.Long((long?) base[((TableReportStatis) TouTiao.AccountReportStatis).ApprovalCount]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReportStatis.ApprovalCount]);
             }
         }
 
@@ -1501,7 +1501,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long((long?) base[((TableReportStatis) TouTiao.AccountReportStatis).FirstRentalOrderCount]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReportStatis.FirstRentalOrderCount]);
             }
         }
 
@@ -1510,7 +1510,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long((long?) base[((TableReportStatis) TouTiao.AccountReportStatis).FirstOrderCount]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReportStatis.FirstOrderCount]);
             }
         }
 
@@ -1519,7 +1519,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long((long?) base[((TableReportStatis) TouTiao.AccountReportStatis).CommuteFirstPayCount]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReportStatis.CommuteFirstPayCount]);
             }
         }
 
@@ -1528,7 +1528,7 @@ namespace Prilarix.TouTiao.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long((long?) base[((TableReportStatis) TouTiao.AccountReportStatis).SubmitCertificationCount]);
+                return DisplayHelper.Long((long?) base[TouTiao.AccountReportStatis.SubmitCertificationCount]);
             }
         }
     }

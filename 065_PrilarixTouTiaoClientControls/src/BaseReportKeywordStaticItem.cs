@@ -348,7 +348,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// <summary>
 		/// 转化时间
 		/// </summary>
-		public string updatetime { get { return this[KeywordReportStatis.UpdateTime] == null ? (string)null : this[KeywordReportStatis.UpdateTime].ToString(); } }
+		public string updatetime { get { return this[KeywordReportStatis.UpdateTime] == null ? null : this[KeywordReportStatis.UpdateTime].ToString(); } }
 		/// <summary>
 		/// 分享数
 		/// </summary>

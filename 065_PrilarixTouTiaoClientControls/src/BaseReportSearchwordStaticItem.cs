@@ -87,7 +87,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// Unlike planid, there is no null check before the conversion. Whether a null key element
 		/// yields 0 depends on MyConvert.ToLong, and any failure to convert falls back to 0.
 		/// </summary>
-		public long wordid => MyConvert.ToLong((object)base.Key[1], 0L);
+		public long wordid => MyConvert.ToLong(base.Key[1], 0L);
 
 		public string query
 		{

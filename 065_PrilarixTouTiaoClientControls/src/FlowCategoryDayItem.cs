@@ -280,56 +280,56 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The funnel rates from here on are read through TableLiveRoomReport fields, not
                 // LiveRoomFlowCategoryReport; the row must hold values under those fields for
                 // these cells to show data.
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveDuration60sCountToLiveWatchCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.LiveDuration60sCountToLiveWatchCountRate]);
             }
         }
         public string clickproductcounttoliveduration60scountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).ClickProductCountToLiveDuration60sCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.ClickProductCountToLiveDuration60sCountRate]);
             }
         }
         public string liveorderscounttoclickproductcountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveOrdersCountToClickProductCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.LiveOrdersCountToClickProductCountRate]);
             }
         }
         public string payordercounttoliveorderscountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).PayOrderCountToLiveOrdersCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.PayOrderCountToLiveOrdersCountRate]);
             }
         }
         public string liveduration60sucounttolivewatchucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveDuration60sUcountToLiveWatchUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.LiveDuration60sUcountToLiveWatchUcountRate]);
             }
         }
         public string clickproductucounttoliveduration60sucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).ClickProductUcountToLiveDuration60sUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.ClickProductUcountToLiveDuration60sUcountRate]);
             }
         }
         public string orderucounttoclickproductucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).OrderUcountToClickProductUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.OrderUcountToClickProductUcountRate]);
             }
         }
         public string payorderucounttoorderucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).PayOrderUcountToOrderUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.PayOrderUcountToOrderUcountRate]);
             }
         }
         public string livecardiconcomponentclickcount
@@ -352,7 +352,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Component click-through rate is also read from the TableLiveRoomReport field
                 // set.
-                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveComponentCtr]);
+                return DisplayHelper.DoublePercent((double?)base[LiveRoomFlowCategoryReport.LiveComponentCtr]);
             }
         }
         public string liveappdownloadstartcount

@@ -17,8 +17,8 @@ namespace Prilarix.TouTiao.Client.Controls
         /// rather than forming a key.
         /// </summary>
         public override string GetKey() => this.platid.ToString() + "_" + this.accountid.ToString() + "_" + (string)this.Key[0];
-        public int platid => (int)this.DBIndex.Plat;
-        public long accountid => (long)this.DBIndex.ID;
+        public int platid => DBIndex.Plat;
+        public long accountid => DBIndex.ID;
         /// <summary>
         /// Account name and first traffic category fall back to an empty string when the stored
         /// value is null, so the grid never shows a null.

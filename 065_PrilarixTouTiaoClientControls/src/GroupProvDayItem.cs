@@ -70,7 +70,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The device column always yields null. Unlike the name columns, it is not turned
                 // into an empty string.
-                return (string)(null);
+                return null;
             }
         }
 
@@ -126,7 +126,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The cast has to match the stored type exactly, since unboxing a boxed long as
                 // double? throws. Display and Click are read as long? and formatted with Long(),
                 // while most other metrics are read as double?.
-                return ((long?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Display]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReport.Display]).Long();
             }
         }
 
@@ -137,7 +137,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((long?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Click]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReport.Click]).Long();
             }
         }
 
@@ -150,7 +150,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Spend is read as double?, so the stored value must be a boxed double or null; a
                 // boxed integer type makes the unboxing cast throw.
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Cost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Cost]).Double();
             }
         }
 
@@ -164,7 +164,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // CTR is the only GroupRegionProvReport rate formatted with DoublePercent(). Ratio
                 // columns such as convratio, registerratio and validPlayRatio go through Double()
                 // instead, so changing one style will not change the other.
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).CTR]).DoublePercent();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.CTR]).DoublePercent();
             }
         }
 
@@ -175,7 +175,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).CPC]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.CPC]).Double();
             }
         }
 
@@ -186,7 +186,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).CPM]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.CPM]).Double();
             }
         }
 
@@ -197,7 +197,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DownloadFinish]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DownloadFinish]).Double();
             }
         }
 
@@ -208,7 +208,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Active]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Active]).Double();
             }
         }
 
@@ -219,7 +219,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Form]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Form]).Double();
             }
         }
 
@@ -230,7 +230,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Install]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Install]).Double();
             }
         }
 
@@ -241,7 +241,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Register]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Register]).Double();
             }
         }
 
@@ -252,7 +252,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Conv]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Conv]).Double();
             }
         }
 
@@ -263,7 +263,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DeepConv]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DeepConv]).Double();
             }
         }
 
@@ -276,7 +276,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The update time is read as double? and formatted with Double() like the metric
                 // columns. No date conversion is applied here, unlike the day column.
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).UpdateTime]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.UpdateTime]).Double();
             }
         }
 
@@ -287,7 +287,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Share]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Share]).Double();
             }
         }
 
@@ -298,7 +298,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Comment]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Comment]).Double();
             }
         }
 
@@ -309,7 +309,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Like]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Like]).Double();
             }
         }
 
@@ -320,7 +320,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Follow]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Follow]).Double();
             }
         }
 
@@ -331,7 +331,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DownloadStart]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DownloadStart]).Double();
             }
         }
 
@@ -342,7 +342,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ClickInstall]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ClickInstall]).Double();
             }
         }
 
@@ -353,7 +353,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionNextDayOpenCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionNextDayOpenCnt]).Double();
             }
         }
 
@@ -364,7 +364,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).GameAddiction]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.GameAddiction]).Double();
             }
         }
 
@@ -375,7 +375,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PayCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PayCount]).Double();
             }
         }
 
@@ -386,7 +386,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LoanCompletion]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LoanCompletion]).Double();
             }
         }
 
@@ -397,7 +397,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PreLoanCredit]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PreLoanCredit]).Double();
             }
         }
 
@@ -408,7 +408,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LoanCredit]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LoanCredit]).Double();
             }
         }
 
@@ -419,7 +419,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InAppUv]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InAppUv]).Double();
             }
         }
 
@@ -430,7 +430,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InAppDetailUv]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InAppDetailUv]).Double();
             }
         }
 
@@ -441,7 +441,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InAppCart]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InAppCart]).Double();
             }
         }
 
@@ -452,7 +452,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InAppPay]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InAppPay]).Double();
             }
         }
 
@@ -463,7 +463,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InAppOrder]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InAppOrder]).Double();
             }
         }
 
@@ -474,7 +474,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Phone]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Phone]).Double();
             }
         }
 
@@ -485,7 +485,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).MapSearch]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.MapSearch]).Double();
             }
         }
 
@@ -496,7 +496,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Button]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Button]).Double();
             }
         }
 
@@ -507,7 +507,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).View]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.View]).Double();
             }
         }
 
@@ -518,7 +518,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Download]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Download]).Double();
             }
         }
 
@@ -529,7 +529,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Qq]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Qq]).Double();
             }
         }
 
@@ -540,7 +540,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Lottery]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Lottery]).Double();
             }
         }
 
@@ -551,7 +551,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Vote]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Vote]).Double();
             }
         }
 
@@ -562,7 +562,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Message]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Message]).Double();
             }
         }
 
@@ -573,7 +573,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Redirect]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Redirect]).Double();
             }
         }
 
@@ -584,7 +584,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Consult]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Consult]).Double();
             }
         }
 
@@ -595,7 +595,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Wechat]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Wechat]).Double();
             }
         }
 
@@ -606,7 +606,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PhoneConfirm]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PhoneConfirm]).Double();
             }
         }
 
@@ -617,7 +617,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PhoneConnect]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PhoneConnect]).Double();
             }
         }
 
@@ -628,7 +628,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ConsultEffective]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ConsultEffective]).Double();
             }
         }
 
@@ -639,7 +639,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Coupon]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Coupon]).Double();
             }
         }
 
@@ -650,7 +650,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).CouponSinglePage]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.CouponSinglePage]).Double();
             }
         }
 
@@ -661,7 +661,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).TotalPlay]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.TotalPlay]).Double();
             }
         }
 
@@ -672,7 +672,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ValidPlay]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ValidPlay]).Double();
             }
         }
 
@@ -683,7 +683,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Play25FeedBreak]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Play25FeedBreak]).Double();
             }
         }
 
@@ -694,7 +694,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Play50FeedBreak]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Play50FeedBreak]).Double();
             }
         }
 
@@ -705,7 +705,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Play75FeedBreak]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Play75FeedBreak]).Double();
             }
         }
 
@@ -716,7 +716,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Play100FeedBreak]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Play100FeedBreak]).Double();
             }
         }
 
@@ -727,7 +727,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AveragePlayTimePerPlay]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AveragePlayTimePerPlay]).Double();
             }
         }
 
@@ -738,7 +738,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WifiPlay]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WifiPlay]).Double();
             }
         }
 
@@ -749,7 +749,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PlayDurationSum]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PlayDurationSum]).Double();
             }
         }
 
@@ -760,7 +760,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AdvancedCreativePhoneClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AdvancedCreativePhoneClick]).Double();
             }
         }
 
@@ -771,7 +771,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AdvancedCreativeCounselClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AdvancedCreativeCounselClick]).Double();
             }
         }
 
@@ -782,7 +782,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AdvancedCreativeFormClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AdvancedCreativeFormClick]).Double();
             }
         }
 
@@ -793,7 +793,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AdvancedCreativeCouponAddition]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AdvancedCreativeCouponAddition]).Double();
             }
         }
 
@@ -804,7 +804,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).HomeVisited]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.HomeVisited]).Double();
             }
         }
 
@@ -815,7 +815,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).IesChallengeClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.IesChallengeClick]).Double();
             }
         }
 
@@ -826,7 +826,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).IesMusicClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.IesMusicClick]).Double();
             }
         }
 
@@ -837,7 +837,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LocationClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LocationClick]).Double();
             }
         }
 
@@ -848,7 +848,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).Shopping]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.Shopping]).Double();
             }
         }
 
@@ -859,7 +859,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ConvCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ConvCost]).Double();
             }
         }
 
@@ -872,7 +872,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The conversion ratio is displayed through Double(), not DoublePercent(), so it
                 // is shown in the same form as stored.
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ConvRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ConvRatio]).Double();
             }
         }
 
@@ -883,7 +883,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ActiveCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ActiveCost]).Double();
             }
         }
 
@@ -894,7 +894,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).RegisterCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.RegisterCost]).Double();
             }
         }
 
@@ -905,7 +905,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).RegisterRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.RegisterRatio]).Double();
             }
         }
 
@@ -916,7 +916,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ShoppingCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ShoppingCost]).Double();
             }
         }
 
@@ -927,7 +927,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ShoppingRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ShoppingRatio]).Double();
             }
         }
 
@@ -938,7 +938,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DeepConvRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DeepConvRatio]).Double();
             }
         }
 
@@ -949,7 +949,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DeepConvCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DeepConvCost]).Double();
             }
         }
 
@@ -960,7 +960,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DownloadStartRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DownloadStartRatio]).Double();
             }
         }
 
@@ -971,7 +971,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DownloadStartCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DownloadStartCost]).Double();
             }
         }
 
@@ -982,7 +982,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DownloadRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DownloadRatio]).Double();
             }
         }
 
@@ -993,7 +993,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).DownloadCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.DownloadCost]).Double();
             }
         }
 
@@ -1004,7 +1004,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InstallCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InstallCost]).Double();
             }
         }
 
@@ -1015,7 +1015,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).InstallRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.InstallRatio]).Double();
             }
         }
 
@@ -1026,7 +1026,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ActiveRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ActiveRatio]).Double();
             }
         }
 
@@ -1037,7 +1037,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionConvert]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionConvert]).Double();
             }
         }
 
@@ -1048,7 +1048,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionDeepConvert]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionDeepConvert]).Double();
             }
         }
 
@@ -1059,7 +1059,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionConvertCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionConvertCost]).Double();
             }
         }
 
@@ -1070,7 +1070,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionDeepConvertCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionDeepConvertCost]).Double();
             }
         }
 
@@ -1081,7 +1081,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionNextDayOpenCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionNextDayOpenCost]).Double();
             }
         }
 
@@ -1092,7 +1092,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionNextDayOpenRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionNextDayOpenRatio]).Double();
             }
         }
 
@@ -1103,7 +1103,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatLogin30dCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatLogin30dCount]).Double();
             }
         }
 
@@ -1114,7 +1114,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WechatLoginCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WechatLoginCount]).Double();
             }
         }
 
@@ -1125,7 +1125,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLivePayOrderStatCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLivePayOrderStatCost]).Double();
             }
         }
 
@@ -1136,7 +1136,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLivePayOrderCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLivePayOrderCount]).Double();
             }
         }
 
@@ -1147,7 +1147,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveClickProductCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveClickProductCnt]).Double();
             }
         }
 
@@ -1158,7 +1158,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveSlidecartClickCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveSlidecartClickCnt]).Double();
             }
         }
 
@@ -1169,7 +1169,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveGiftAmount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveGiftAmount]).Double();
             }
         }
 
@@ -1180,7 +1180,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveGiftCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveGiftCnt]).Double();
             }
         }
 
@@ -1191,7 +1191,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveShareCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveShareCnt]).Double();
             }
         }
 
@@ -1202,7 +1202,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveCommentCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveCommentCnt]).Double();
             }
         }
 
@@ -1213,7 +1213,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LiveFansClubJoinCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LiveFansClubJoinCnt]).Double();
             }
         }
 
@@ -1224,7 +1224,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveFollowCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveFollowCnt]).Double();
             }
         }
 
@@ -1235,7 +1235,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LiveWatchOneMinuteCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LiveWatchOneMinuteCount]).Double();
             }
         }
 
@@ -1246,7 +1246,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanLiveEnterCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanLiveEnterCnt]).Double();
             }
         }
 
@@ -1257,7 +1257,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanOrderRoi]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanOrderRoi]).Double();
             }
         }
 
@@ -1268,7 +1268,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanOrderStatAmount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanOrderStatAmount]).Double();
             }
         }
 
@@ -1279,7 +1279,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LubanOrderCnt]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LubanOrderCnt]).Double();
             }
         }
 
@@ -1290,7 +1290,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PoiAddressClick]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PoiAddressClick]).Double();
             }
         }
 
@@ -1301,7 +1301,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PoiCollect]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PoiCollect]).Double();
             }
         }
 
@@ -1312,7 +1312,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).RedirectToShop]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.RedirectToShop]).Double();
             }
         }
 
@@ -1323,7 +1323,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionGamePay7dCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionGamePay7dCount]).Double();
             }
         }
 
@@ -1334,7 +1334,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionGamePay7dCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionGamePay7dCost]).Double();
             }
         }
 
@@ -1345,7 +1345,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionActivePay7dPerCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionActivePay7dPerCount]).Double();
             }
         }
 
@@ -1356,7 +1356,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).GameAddictionCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.GameAddictionCost]).Double();
             }
         }
 
@@ -1367,7 +1367,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).GameAddictionRation]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.GameAddictionRation]).Double();
             }
         }
 
@@ -1378,7 +1378,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ActivePayCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ActivePayCost]).Double();
             }
         }
 
@@ -1389,7 +1389,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ActivePayRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ActivePayRatio]).Double();
             }
         }
 
@@ -1400,7 +1400,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LoanCompletionCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LoanCompletionCost]).Double();
             }
         }
 
@@ -1411,7 +1411,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LoanCompletionRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LoanCompletionRatio]).Double();
             }
         }
 
@@ -1422,7 +1422,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PreLoanCreditCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PreLoanCreditCost]).Double();
             }
         }
 
@@ -1433,7 +1433,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LoanCreditCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LoanCreditCost]).Double();
             }
         }
 
@@ -1444,7 +1444,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).LoanCreditRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.LoanCreditRatio]).Double();
             }
         }
 
@@ -1455,7 +1455,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).GamePayCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.GamePayCost]).Double();
             }
         }
 
@@ -1466,7 +1466,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).GamePayCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.GamePayCount]).Double();
             }
         }
 
@@ -1477,7 +1477,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WechatLoginCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WechatLoginCost]).Double();
             }
         }
 
@@ -1488,7 +1488,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatLogin30dCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatLogin30dCost]).Double();
             }
         }
 
@@ -1499,7 +1499,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WechatFirstPayCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WechatFirstPayCount]).Double();
             }
         }
 
@@ -1510,7 +1510,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatFirstPay30dCount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatFirstPay30dCount]).Double();
             }
         }
 
@@ -1521,7 +1521,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WechatFirstPayCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WechatFirstPayCost]).Double();
             }
         }
 
@@ -1532,7 +1532,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatFirstPay30dCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatFirstPay30dCost]).Double();
             }
         }
 
@@ -1543,7 +1543,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WechatFirstPayRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WechatFirstPayRatio]).Double();
             }
         }
 
@@ -1554,7 +1554,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatFirstPay30dRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatFirstPay30dRatio]).Double();
             }
         }
 
@@ -1565,7 +1565,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WechatPayAmount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WechatPayAmount]).Double();
             }
         }
 
@@ -1576,7 +1576,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatPay30dAmount]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatPay30dAmount]).Double();
             }
         }
 
@@ -1587,7 +1587,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AttributionWechatPay30dRoi]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AttributionWechatPay30dRoi]).Double();
             }
         }
 
@@ -1598,7 +1598,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PhoneEffective]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PhoneEffective]).Double();
             }
         }
 
@@ -1609,7 +1609,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ValidPlayCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ValidPlayCost]).Double();
             }
         }
 
@@ -1620,7 +1620,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ValidPlayRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ValidPlayRatio]).Double();
             }
         }
 
@@ -1631,7 +1631,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).WifiPlayRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.WifiPlayRatio]).Double();
             }
         }
 
@@ -1642,7 +1642,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).PlayOverRatio]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.PlayOverRatio]).Double();
             }
         }
 
@@ -1653,7 +1653,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).AdvancedCreativeFormSubmit]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.AdvancedCreativeFormSubmit]).Double();
             }
         }
 
@@ -1664,7 +1664,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).CardShow]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.CardShow]).Double();
             }
         }
 
@@ -1675,7 +1675,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).MessageAction]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.MessageAction]).Double();
             }
         }
 
@@ -1686,7 +1686,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ClickLandingPage]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ClickLandingPage]).Double();
             }
         }
 
@@ -1697,7 +1697,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ClickShopwindow]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ClickShopwindow]).Double();
             }
         }
 
@@ -1708,7 +1708,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ClickWebsite]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ClickWebsite]).Double();
             }
         }
 
@@ -1719,7 +1719,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ClickDownload]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ClickDownload]).Double();
             }
         }
 
@@ -1730,7 +1730,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReport)Prilarix.Data.V3.TouTiao.GroupRegionProvReport).ClickCallDy]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReport.ClickCallDy]).Double();
             }
         }
 
@@ -1745,7 +1745,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // GroupRegionProvReportStatis through a TableReportStatis cast rather than from
                 // GroupRegionProvReport. The count columns here use long? and Long(), so they must
                 // be stored as long values.
-                return ((long?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).LiveComponentClickCount]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.LiveComponentClickCount]).Long();
             }
         }
 
@@ -1756,7 +1756,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((double?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).LiveComponentClickCost]).Double();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.LiveComponentClickCost]).Double();
             }
         }
 
@@ -1769,7 +1769,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // This rate uses DoublePercent(), matching ctr rather than the Double()-formatted
                 // ratios.
-                return ((double?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).LiveComponentClickRate]).DoublePercent();
+                return ((double?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.LiveComponentClickRate]).DoublePercent();
             }
         }
 
@@ -1780,7 +1780,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((long?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).ApprovalCount]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.ApprovalCount]).Long();
             }
         }
 
@@ -1791,7 +1791,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((long?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).FirstRentalOrderCount]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.FirstRentalOrderCount]).Long();
             }
         }
 
@@ -1802,7 +1802,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((long?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).FirstOrderCount]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.FirstOrderCount]).Long();
             }
         }
 
@@ -1813,7 +1813,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((long?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).CommuteFirstPayCount]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.CommuteFirstPayCount]).Long();
             }
         }
 
@@ -1824,7 +1824,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                return ((long?)this[((TableReportStatis)Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis).SubmitCertificationCount]).Long();
+                return ((long?)this[Data.V3.TouTiao.GroupRegionProvReportStatis.SubmitCertificationCount]).Long();
             }
         }
 

@@ -1091,7 +1091,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 return Result.Fail("落地页/三级行业不能为空");
             }
 
-            if (CurrentValue.ThirdIndustryId <= (long)0)
+            if (CurrentValue.ThirdIndustryId <= 0)
             {
                 return Result.Fail("落地页/三级行业请选择一个值");
             }

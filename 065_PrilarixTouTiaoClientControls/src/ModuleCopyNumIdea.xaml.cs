@@ -109,9 +109,9 @@ namespace Prilarix.TouTiao.Client.Controls
                         _selectADMarketingGoal.Add(MyConvert.ToInt(item.Value, 0));
                     }
 
-                    if (!_selectADScene.Contains(MyConvert.ToInt((object)item.Tag, 0)))
+                    if (!_selectADScene.Contains(MyConvert.ToInt(item.Tag, 0)))
                     {
-                        _selectADScene.Add(MyConvert.ToInt((object)item.Tag, 0));
+                        _selectADScene.Add(MyConvert.ToInt(item.Tag, 0));
                     }
                 }
             }

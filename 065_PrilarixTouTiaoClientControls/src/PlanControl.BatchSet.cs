@@ -29,7 +29,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // Runs once per selected account and returns one progress job per batch. Each job does
             // its work only when the progress runner calls StartRunFunction.
-            this.SelectWithProgress((Func<SelectedIndex<long>, List<IProgress>>)(item =>
+            this.SelectWithProgress(item =>
             {
                 // The batch size comes from the platform's quantity limit for this material and
                 // operation type. Each Plan.Edit call is kept at or under that count.
@@ -43,7 +43,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // clears it, so each run starts from whatever earlier runs left in it.
                     List<PlanEdit> planEditor = new List<PlanEdit>();
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
-                    sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
+                    sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (long de in its)
                         {
@@ -67,9 +67,9 @@ namespace Prilarix.TouTiao.Client.Controls
                             planEditor.Add(planEdit);
                         }
                         // All plans in the batch go to the platform in a single call.
-                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)0);
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), 0);
                         List<long> longList = new List<long>();
-                        if (((Return)returnArray).Status == (EStatus)0)
+                        if (returnArray.Status == 0)
                         {
                             // PlanId.Value throws if a returned plan has no id.
                             foreach (PlanInfo data in returnArray.Datas)
@@ -82,11 +82,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Ids = longList.ToArray()
                                 });
                         }
-                        if (((Return)returnArray).Status != (EStatus)0)
+                        if (returnArray.Status != 0)
                         {
                             // Each failure is logged as platform, account, plan id, code and
                             // message. The plan id is looked up in this batch.
-                            foreach (Fail fail in ((Return)returnArray).Fails)
+                            foreach (Fail fail in returnArray.Fails)
                                 sp.WriteLog(new string[5]
                                 {
                                     ((EPlatform)6).ToDesc(),
@@ -99,17 +99,17 @@ namespace Prilarix.TouTiao.Client.Controls
                         // The job reports state 1 even when some plans failed. Failures appear
                         // only in the log.
                         return (ProgressState)1;
-                    });
-                    progresses.Add((IProgress)sp);
+                    };
+                    progresses.Add(sp);
                 }
                 return progresses;
-            }));
+            });
         }
 
         //批量设置定向
         public void BatchSetAudience(AudienceItem value)
         {
-            this.SelectWithProgress((Func<SelectedIndex<long>, List<IProgress>>)(item =>
+            this.SelectWithProgress(item =>
             {
                 // Uses the same per-platform limit as region targeting.
                 int num = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, (EMaterialType)3, (EOperationType)2);
@@ -119,7 +119,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     List<PlanEdit> planEditor = new List<PlanEdit>();
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
-                    sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
+                    sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (long de in its)
                         {
@@ -138,7 +138,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // edit, this call passes operation 3.
                         ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)3);
                         List<long> longList = new List<long>();
-                        if (((Return)returnArray).Status == (EStatus)0)
+                        if (returnArray.Status == 0)
                         {
                             foreach (PlanInfo data in returnArray.Datas)
                                 longList.Add(data.PlanId.Value);
@@ -148,9 +148,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Ids = longList.ToArray()
                                 });
                         }
-                        if (((Return)returnArray).Status != (EStatus)0)
+                        if (returnArray.Status != 0)
                         {
-                            foreach (Fail fail in ((Return)returnArray).Fails)
+                            foreach (Fail fail in returnArray.Fails)
                                 sp.WriteLog(new string[5]
                                 {
                                     ((EPlatform)6).ToDesc(),
@@ -161,17 +161,17 @@ namespace Prilarix.TouTiao.Client.Controls
                                 });
                         }
                         return (ProgressState)1;
-                    });
-                    progresses.Add((IProgress)sp);
+                    };
+                    progresses.Add(sp);
                 }
                 return progresses;
-            }));
+            });
         }
 
         //编辑计划
         public void BatchSetPlanPrivateWord(PrivativeWordItem item)
         {
-            this.SelectWithProgress((Func<SelectedIndex<long>, List<IProgress>>)(planItem =>
+            this.SelectWithProgress(planItem =>
             {
                 // Batches of one, so each plan gets its own job and one failing plan does not hold
                 // up the others.
@@ -180,7 +180,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (List<long> its in keys)
                 {
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
-                    sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
+                    sp.StartRunFunction = (p, parent) =>
                     {
                         // A null result means no negative-word update could be built for this
                         // plan.
@@ -209,9 +209,9 @@ namespace Prilarix.TouTiao.Client.Controls
                         // Plan.Edit. No plan refresh follows it.
                         QuaveNor.Return<GetPrivativeWordData> returnArray = Tools.UpdatePrivativeWordAd(planItem.accId, wordAdEdit);
 
-                        if (((QuaveNor.Return)returnArray).Status != (EStatus)0)
+                        if (returnArray.Status != 0)
                         {
-                            foreach (Fail fail in ((QuaveNor.Return)returnArray).Fails)
+                            foreach (Fail fail in returnArray.Fails)
                                 sp.WriteLog(new string[5]
                                 {
                                     ((EPlatform)6).ToDesc(),
@@ -222,11 +222,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                 });
                         }
                         return (ProgressState)1;
-                    });
-                    progresses.Add((IProgress)sp);
+                    };
+                    progresses.Add(sp);
                 }
                 return progresses;
-            }));
+            });
         }
 
         //批量重命名
@@ -235,7 +235,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // The selection is built from tdic, one entry per account, rather than from the
             // current grid selection. Each key value pair carries a plan id as text and its new
             // name.
-            this.SelectWithProgress((Func<List<SelectedIndex<KeyValueItem>>>)(() => tdic.Select(kv => new SelectedIndex<KeyValueItem>((int)EPlatform.Toutiao, kv.Key, kv.Value)).ToList()), (Func<SelectedIndex<KeyValueItem>, List<IProgress>>)(item =>
+            this.SelectWithProgress(() => tdic.Select(kv => new SelectedIndex<KeyValueItem>((int)EPlatform.Toutiao, kv.Key, kv.Value)).ToList(), item =>
             {
                 int num = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, (EMaterialType)3, (EOperationType)2);
                 // Name pairs are split by the same quantity limit as the other plan edits.
@@ -244,7 +244,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (List<KeyValueItem> idList in keyValueItemListList)
                 {
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
-                    sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
+                    sp.StartRunFunction = (p, parent) =>
                     {
                         PlanEdit planEdit;
                         // The plan id is parsed from the key, and 0 is used if it cannot be
@@ -261,9 +261,9 @@ namespace Prilarix.TouTiao.Client.Controls
                         ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, new PlanEdit[1]
                         {
                             planEdit
-                        }, (DataOperation)0);
+                        }, 0);
                         List<long> longList = new List<long>();
-                        if (((Return)returnArray).Status == (EStatus)0)
+                        if (returnArray.Status == 0)
                         {
                             foreach (PlanInfo data in returnArray.Datas)
                                 longList.Add(data.PlanId.Value);
@@ -274,9 +274,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Ids = longList.ToArray()
                                 });
                         }
-                        if (((Return)returnArray).Status != (EStatus)0)
+                        if (returnArray.Status != 0)
                         {
-                            foreach (Fail fail in ((Return)returnArray).Fails)
+                            foreach (Fail fail in returnArray.Fails)
                                 sp.WriteLog(new string[5]
                                 {
                                     ((EPlatform)6).ToDesc(),
@@ -287,11 +287,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                 });
                         }
                         return (ProgressState)1;
-                    });
-                    progresses.Add((IProgress)sp);
+                    };
+                    progresses.Add(sp);
                 }
                 return progresses;
-            }));
+            });
         }
 
         // The written view (PlanControl.xaml) connects no events from styles.

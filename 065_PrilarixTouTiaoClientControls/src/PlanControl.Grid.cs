@@ -61,7 +61,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The columns are reset first and the data is then reloaded, so the grid does not
                 // bind rows to the old column set.
                 this.JwDataGrid_Unit.ResetColumn(planSearchCache, columns, aFrozenColumnCount: freezeCount);
-                ((Control.JwDataGrid)this.JwDataGrid_Unit).ToRefreshData();
+                JwDataGrid_Unit.ToRefreshData();
             }
             catch (Exception e) { Logs.Error("修改列信息", e); }
         }
@@ -160,7 +160,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Groups the selected keys by platform and then by database id, so the selection
                 // turns into one entry per account holding all of that account's plan ids.
-                Dictionary<int, Dictionary<long, List<long>>> keyValues = (Dictionary<int, Dictionary<long, List<long>>>)GetKeyValue(this.JwDataGrid_Unit.GetSelectedKeys());
+                Dictionary<int, Dictionary<long, List<long>>> keyValues = GetKeyValue(this.JwDataGrid_Unit.GetSelectedKeys());
                 foreach (var keyValue1 in keyValues)
                 {
                     foreach (var keyValue in keyValue1.Value)

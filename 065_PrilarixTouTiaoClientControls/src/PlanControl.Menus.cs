@@ -47,7 +47,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Without edit permission the click does nothing and shows no message.
                 if (!Cache.SelfApp.HavePermission(EPermissionOper.编辑))
                     return;
-                if (((JwDataGrid)JwDataGrid_Unit).SelectedCount <= 0)
+                if (JwDataGrid_Unit.SelectedCount <= 0)
                 {
                     JwMessageBox.Show("你还没有选择需要修改的计划，请选择后重试！");
                     return;
@@ -73,7 +73,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 mes.ClickSubmit += ExSchedule_ClickSubmit;
                 mes.SetValue(new ModuleScheduleValue() { Schedule = schedule });
                 // The dialog is told how many rows are selected, for display.
-                mes.SetShow(((JwDataGrid)JwDataGrid_Unit).SelectedCount);
+                mes.SetShow(JwDataGrid_Unit.SelectedCount);
                 if (ShellWindow.PopupShowDialog(title, mes, Window.GetWindow(this)))
                 {
                     //追踪
@@ -96,7 +96,7 @@ namespace Prilarix.TouTiao.Client.Controls
             ModuleScheduleSelect cyx = (ModuleScheduleSelect)b;
             var mpara = cyx.Result.Data;
             IResult r = EditPlanSchedule(mpara);
-            return !(r.State == EResultState.成功) ? r : (IResult)cyx.Result;
+            return !(r.State == EResultState.成功) ? r : cyx.Result;
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The selection is captured before the dialog opens, so the status refresh after
                 // it acts on these rows.
                 var sourceItems = GetData_CommSelectedIndexs();
-                if (((JwDataGrid)JwDataGrid_Unit).SelectedCount <= 0)
+                if (JwDataGrid_Unit.SelectedCount <= 0)
                 {
                     JwMessageBox.Show("你还没有选择需要操作的当前账户，请选择后重试！");
                     return;
@@ -125,7 +125,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     isPause = item.vpause == 1 ? 0 : 1;
                 ModulePause dphsp = new ModulePause();
                 dphsp.ClickSubmit += Dphsp_ClickSubmit;
-                dphsp.SetShow(((JwDataGrid)JwDataGrid_Unit).SelectedCount);
+                dphsp.SetShow(JwDataGrid_Unit.SelectedCount);
                 dphsp.SetValue(isPause);
                 if (ShellWindow.PopupShowDialog(title, dphsp, Window.GetWindow(this)))
                 {
@@ -174,7 +174,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     return;
                 // The confirmation shows the selected count and warns that everything below the
                 // plan is deleted as well.
-                if (JwMessageBox.Show("确定删除选中的 " + ((JwDataGrid)JwDataGrid_Unit).SelectedCount.ToString() + " 条当前账户吗，推广计划下所有创意及其他层级数据都将删除！", "注",
+                if (JwMessageBox.Show("确定删除选中的 " + JwDataGrid_Unit.SelectedCount.ToString() + " 条当前账户吗，推广计划下所有创意及其他层级数据都将删除！", "注",
                     JwMessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
                     TrackingManager.ClickAsync(ETrackCode.操作, 1008000, "11668", "11669");
@@ -200,7 +200,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 if (!Cache.SelfApp.HavePermission(EPermissionOper.编辑))
                     return;
-                if (((JwDataGrid)JwDataGrid_Unit).SelectedCount <= 0)
+                if (JwDataGrid_Unit.SelectedCount <= 0)
                 {
                     JwMessageBox.Show("你还没有选择需要修改的计划，请选择后重试！");
                     return;
@@ -281,7 +281,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     msbp._MaxPrice = 9.99999999E+06;
                 }
                 msbp.ClickSubmit += Msbp_ClickSubmit;
-                msbp.SetShow(((JwDataGrid)JwDataGrid_Unit).SelectedCount, Budget);
+                msbp.SetShow(JwDataGrid_Unit.SelectedCount, Budget);
                 if (ShellWindow.PopupShowDialog(title, msbp, Window.GetWindow(this)))
                 {
                     //追踪
@@ -315,7 +315,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 if (!Cache.SelfApp.HavePermission(EPermissionOper.编辑))
                     return;
-                if (((JwDataGrid)JwDataGrid_Unit).SelectedCount <= 0)
+                if (JwDataGrid_Unit.SelectedCount <= 0)
                 {
                     JwMessageBox.Show("你还没有选择需要修改的计划，请选择后重试！");
                     return;
@@ -334,7 +334,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     ItemsText = "广告组数量"
                 };
                 msbp.ClickSubmit += Msbp_ClickSubmit1;
-                msbp.SetShow(((JwDataGrid)JwDataGrid_Unit).SelectedCount, deep);
+                msbp.SetShow(JwDataGrid_Unit.SelectedCount, deep);
                 // The limits are set after SetShow and apply to every plan: 0.1 to 10000.
                 msbp._MinPrice = 0.1;
                 msbp._MaxPrice = 10000;
@@ -371,7 +371,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 if (!Cache.SelfApp.HavePermission(EPermissionOper.编辑))
                     return;
-                if (((JwDataGrid)JwDataGrid_Unit).SelectedCount <= 0)
+                if (JwDataGrid_Unit.SelectedCount <= 0)
                 {
                     JwMessageBox.Show("你还没有选择需要修改的计划，请选择后重试！");
                     return;
@@ -466,7 +466,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 board_bid.ClickSubmit += Board_bid_ClickSubmit;
                 
-                board_bid.SetShow(((JwDataGrid)JwDataGrid_Unit).SelectedCount, bid);
+                board_bid.SetShow(JwDataGrid_Unit.SelectedCount, bid);
                 if (ShellWindow.PopupShowDialog(title, board_bid, Window.GetWindow(this)))
                 {
                     //追踪
@@ -502,7 +502,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 if (!Cache.SelfApp.HavePermission(EPermissionOper.编辑))
                     return;
-                if (((JwDataGrid)JwDataGrid_Unit).SelectedCount <= 0)
+                if (JwDataGrid_Unit.SelectedCount <= 0)
                 {
                     JwMessageBox.Show("你还没有选择需要修改的计划，请选择后重试！");
                     return;
@@ -523,7 +523,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 };
 
                 va.ClickSubmit += Va_ClickSubmit;
-                va.SetShow(((JwDataGrid)JwDataGrid_Unit).SelectedCount);
+                va.SetShow(JwDataGrid_Unit.SelectedCount);
                 va.SetValue((EGroupPutInSpeedType)speed);
                 if (ShellWindow.PopupShowDialog(title, va, Window.GetWindow(this)))
                 {
@@ -545,7 +545,7 @@ namespace Prilarix.TouTiao.Client.Controls
             ModuleDeliveryMode cyx2 = (ModuleDeliveryMode)cyx;
             var value = cyx2.Result.Data;
             IResult r3 = RunEach(() => Update_Plan_SpeedType(value), "修改成功！");
-            return !(r3.State == EResultState.成功) ? r3 : (IResult)cyx2.Result; ;
+            return !(r3.State == EResultState.成功) ? r3 : cyx2.Result; ;
         }
     }
 }

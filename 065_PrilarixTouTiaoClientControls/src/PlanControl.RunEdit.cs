@@ -63,7 +63,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     bool beyondLimit = priceItem.Value >= 1d
                                         ? newBid > priceItem.MaxValue
                                         : newBid < priceItem.MaxValue;
-                                    edit.DeepCpabid = beyondLimit ? (double?)priceItem.MaxValue : newBid;
+                                    edit.DeepCpabid = beyondLimit ? priceItem.MaxValue : newBid;
                                     edit.Bid = info.Bid;
                                     edit.CpaBid = info.CpaBid;
                                     batchScope.planEditor.Add(edit);
@@ -84,7 +84,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     bool beyondLimit = priceItem.Value >= 0d
                                         ? newBid > priceItem.MaxValue
                                         : newBid < priceItem.MaxValue;
-                                    edit.DeepCpabid = beyondLimit ? (double?)priceItem.MaxValue : newBid;
+                                    edit.DeepCpabid = beyondLimit ? priceItem.MaxValue : newBid;
                                     edit.Bid = info.Bid;
                                     edit.CpaBid = info.CpaBid;
                                     batchScope.planEditor.Add(edit);

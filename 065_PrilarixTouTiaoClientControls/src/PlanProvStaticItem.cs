@@ -113,7 +113,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string display
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Display]); } 
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Display]); } 
 		}
 		/// <summary>
 		/// This column reads a count, formatted as long. The same rule applies as for display: the
@@ -122,7 +122,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string click
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Click]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Click]); }
 		}
 		/// <summary>
 		/// Cost and the metrics that follow are unboxed as (double?), which succeeds only for null
@@ -132,7 +132,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string cost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Cost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Cost]); }
 		}
 		/// <summary>
 		/// CTR goes through DoublePercent, not Double. It is one of only three fields shown through
@@ -143,7 +143,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string ctr
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).CTR]); }
+			get { return DisplayHelper.DoublePercent((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.CTR]); }
 		}
 		/// <summary>
 		/// Plain Double formatting, the same as cost.
@@ -151,7 +151,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string cpc
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).CPC]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.CPC]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -159,7 +159,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string cpm
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).CPM]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.CPM]); }
 		}
 		/// <summary>
 		/// Read as double even though it is a count. The stored value must therefore be a boxed
@@ -168,27 +168,27 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string downloadFinish
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DownloadFinish]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DownloadFinish]); }
 		}
 		public string active
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Active]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Active]); }
 		}
 		public string form
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Form]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Form]); }
 		}
 		public string install
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Install]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Install]); }
 		}
 		public string register
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Register]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Register]); }
 		}
 		/// <summary>
 		/// The conversion count is read as double. The same unboxing rule holds for every Double
@@ -197,12 +197,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string conv
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Conv]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Conv]); }
 		}
 		public string deepConv
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DeepConv]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DeepConv]); }
 		}
 		/// <summary>
 		/// Passes through the Double formatter. It reads the stored field as a boxed double or
@@ -211,267 +211,267 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string updateTime
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).UpdateTime]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.UpdateTime]); }
 		}
 		public string share
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Share]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Share]); }
 		}
 		public string comment
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Comment]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Comment]); }
 		}
 		public string like
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Like]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Like]); }
 		}
 		public string follow
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Follow]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Follow]); }
 		}
 		public string downloadStart
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DownloadStart]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DownloadStart]); }
 		}
 		public string clickInstall
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ClickInstall]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ClickInstall]); }
 		}
 		public string attributionNextDayOpenCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionNextDayOpenCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionNextDayOpenCnt]); }
 		}
 		public string gameAddiction
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).GameAddiction]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.GameAddiction]); }
 		}
 		public string payCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PayCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PayCount]); }
 		}
 		public string loanCompletion
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LoanCompletion]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LoanCompletion]); }
 		}
 		public string preLoanCredit
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PreLoanCredit]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PreLoanCredit]); }
 		}
 		public string loanCredit
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LoanCredit]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LoanCredit]); }
 		}
 		public string inAppUv
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InAppUv]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InAppUv]); }
 		}
 		public string inAppDetailUv
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InAppDetailUv]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InAppDetailUv]); }
 		}
 		public string inAppCart
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InAppCart]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InAppCart]); }
 		}
 		public string inAppPay
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InAppPay]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InAppPay]); }
 		}
 		public string inAppOrder
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InAppOrder]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InAppOrder]); }
 		}
 		public string phone
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Phone]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Phone]); }
 		}
 		public string mapSearch
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).MapSearch]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.MapSearch]); }
 		}
 		public string button
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Button]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Button]); }
 		}
 		public string view
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).View]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.View]); }
 		}
 		public string download
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Download]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Download]); }
 		}
 		public string qq
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Qq]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Qq]); }
 		}
 		public string lottery
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Lottery]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Lottery]); }
 		}
 		public string vote
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Vote]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Vote]); }
 		}
 		public string message
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Message]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Message]); }
 		}
 		public string redirect
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Redirect]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Redirect]); }
 		}
 		public string consult
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Consult]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Consult]); }
 		}
 		public string wechat
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Wechat]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Wechat]); }
 		}
 		public string phoneConfirm
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PhoneConfirm]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PhoneConfirm]); }
 		}
 		public string phoneConnect
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PhoneConnect]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PhoneConnect]); }
 		}
 		public string consultEffective
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ConsultEffective]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ConsultEffective]); }
 		}
 		public string coupon
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Coupon]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Coupon]); }
 		}
 		public string couponSinglePage
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).CouponSinglePage]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.CouponSinglePage]); }
 		}
 		public string totalPlay
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).TotalPlay]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.TotalPlay]); }
 		}
 		public string validPlay
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ValidPlay]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ValidPlay]); }
 		}
 		public string play25FeedBreak
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Play25FeedBreak]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Play25FeedBreak]); }
 		}
 		public string play50FeedBreak
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Play50FeedBreak]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Play50FeedBreak]); }
 		}
 		public string play75FeedBreak
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Play75FeedBreak]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Play75FeedBreak]); }
 		}
 		public string play100FeedBreak
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Play100FeedBreak]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Play100FeedBreak]); }
 		}
 		public string averagePlayTimePerPlay
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AveragePlayTimePerPlay]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AveragePlayTimePerPlay]); }
 		}
 		public string wifiPlay
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WifiPlay]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WifiPlay]); }
 		}
 		public string playDurationSum
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PlayDurationSum]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PlayDurationSum]); }
 		}
 		public string advancedCreativePhoneClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AdvancedCreativePhoneClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AdvancedCreativePhoneClick]); }
 		}
 		public string advancedCreativeCounselClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AdvancedCreativeCounselClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AdvancedCreativeCounselClick]); }
 		}
 		public string advancedCreativeFormClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AdvancedCreativeFormClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AdvancedCreativeFormClick]); }
 		}
 		public string advancedCreativeCouponAddition
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AdvancedCreativeCouponAddition]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AdvancedCreativeCouponAddition]); }
 		}
 		public string homeVisited
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).HomeVisited]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.HomeVisited]); }
 		}
 		public string iesChallengeClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).IesChallengeClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.IesChallengeClick]); }
 		}
 		public string iesMusicClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).IesMusicClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.IesMusicClick]); }
 		}
 		public string locationClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LocationClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LocationClick]); }
 		}
 		public string shopping
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).Shopping]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.Shopping]); }
 		}
 		/// <summary>
 		/// Cost per conversion, with plain Double formatting.
@@ -479,7 +479,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string convcost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ConvCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ConvCost]); }
 		}
 		/// <summary>
 		/// The conversion ratio uses DoublePercent, like ctr.
@@ -487,17 +487,17 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string convratio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ConvRatio]); }
+			get { return DisplayHelper.DoublePercent((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ConvRatio]); }
 		}
 		public string activeCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ActiveCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ActiveCost]); }
 		}
 		public string registercost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).RegisterCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.RegisterCost]); }
 		}
 		/// <summary>
 		/// This ratio goes through plain Double, not DoublePercent. The shown number is the stored
@@ -506,12 +506,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string registerratio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).RegisterRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.RegisterRatio]); }
 		}
 		public string shoppingCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ShoppingCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ShoppingCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting, the same as registerratio.
@@ -519,7 +519,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string shoppingratio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ShoppingRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ShoppingRatio]); }
 		}
 		/// <summary>
 		/// Plain Double formatting. Of the ratio fields in this class, only ctr, convratio and
@@ -528,12 +528,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string deepConvRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DeepConvRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DeepConvRatio]); }
 		}
 		public string deepConvCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DeepConvCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DeepConvCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -541,12 +541,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string downloadStartRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DownloadStartRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DownloadStartRatio]); }
 		}
 		public string downloadStartCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DownloadStartCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DownloadStartCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -554,17 +554,17 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string downloadRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DownloadRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DownloadRatio]); }
 		}
 		public string downloadCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).DownloadCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.DownloadCost]); }
 		}
 		public string installCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InstallCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InstallCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -572,7 +572,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string installRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).InstallRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.InstallRatio]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -580,32 +580,32 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string activeRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ActiveRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ActiveRatio]); }
 		}
 		public string attributionConvert
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionConvert]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionConvert]); }
 		}
 		public string attributionDeepConvert
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionDeepConvert]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionDeepConvert]); }
 		}
 		public string attributionConvertCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionConvertCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionConvertCost]); }
 		}
 		public string attributionDeepConvertCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionDeepConvertCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionDeepConvertCost]); }
 		}
 		public string attributionNextDayOpenCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionNextDayOpenCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionNextDayOpenCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -613,127 +613,127 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string attributionNextDayOpenRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionNextDayOpenRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionNextDayOpenRatio]); }
 		}
 		public string attributionWechatLogin30dCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatLogin30dCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatLogin30dCount]); }
 		}
 		public string wechatLoginCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WechatLoginCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WechatLoginCount]); }
 		}
 		public string lubanLivePayOrderStatCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLivePayOrderStatCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLivePayOrderStatCost]); }
 		}
 		public string lubanLivePayOrderCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLivePayOrderCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLivePayOrderCount]); }
 		}
 		public string lubanLiveClickProductCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveClickProductCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveClickProductCnt]); }
 		}
 		public string lubanLiveSlidecartClickCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveSlidecartClickCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveSlidecartClickCnt]); }
 		}
 		public string lubanLiveGiftAmount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveGiftAmount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveGiftAmount]); }
 		}
 		public string lubanLiveGiftCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveGiftCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveGiftCnt]); }
 		}
 		public string lubanLiveShareCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveShareCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveShareCnt]); }
 		}
 		public string lubanLiveCommentCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveCommentCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveCommentCnt]); }
 		}
 		public string liveFansClubJoinCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LiveFansClubJoinCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LiveFansClubJoinCnt]); }
 		}
 		public string lubanLiveFollowCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveFollowCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveFollowCnt]); }
 		}
 		public string liveWatchOneMinuteCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LiveWatchOneMinuteCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LiveWatchOneMinuteCount]); }
 		}
 		public string lubanLiveEnterCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanLiveEnterCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanLiveEnterCnt]); }
 		}
 		public string lubanOrderRoi
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanOrderRoi]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanOrderRoi]); }
 		}
 		public string lubanOrderStatAmount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanOrderStatAmount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanOrderStatAmount]); }
 		}
 		public string lubanOrderCnt
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LubanOrderCnt]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LubanOrderCnt]); }
 		}
 		public string poiAddressClick
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PoiAddressClick]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PoiAddressClick]); }
 		}
 		public string poiCollect
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PoiCollect]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PoiCollect]); }
 		}
 		public string redirectToShop
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).RedirectToShop]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.RedirectToShop]); }
 		}
 		public string attributionGamePay7dCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionGamePay7dCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionGamePay7dCount]); }
 		}
 		public string attributionGamePay7dCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionGamePay7dCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionGamePay7dCost]); }
 		}
 		public string attributionActivePay7dPerCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionActivePay7dPerCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionActivePay7dPerCount]); }
 		}
 		public string gameAddictionCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).GameAddictionCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.GameAddictionCost]); }
 		}
 		/// <summary>
 		/// The property name and the field name both read "Ration" as they stand. Plain Double
@@ -742,12 +742,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string gameAddictionRation
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).GameAddictionRation]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.GameAddictionRation]); }
 		}
 		public string activePayCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ActivePayCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ActivePayCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -755,12 +755,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string activePayRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ActivePayRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ActivePayRatio]); }
 		}
 		public string loanCompletionCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LoanCompletionCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LoanCompletionCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -768,17 +768,17 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string loanCompletionRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LoanCompletionRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LoanCompletionRatio]); }
 		}
 		public string preLoanCreditCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PreLoanCreditCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PreLoanCreditCost]); }
 		}
 		public string loanCreditCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LoanCreditCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LoanCreditCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -786,47 +786,47 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string loanCreditRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LoanCreditRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LoanCreditRatio]); }
 		}
 		public string gamePayCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).GamePayCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.GamePayCost]); }
 		}
 		public string gamePayCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).GamePayCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.GamePayCount]); }
 		}
 		public string wechatLoginCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WechatLoginCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WechatLoginCost]); }
 		}
 		public string attributionWechatLogin30dCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatLogin30dCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatLogin30dCost]); }
 		}
 		public string wechatFirstPayCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WechatFirstPayCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WechatFirstPayCount]); }
 		}
 		public string attributionWechatFirstPay30dCount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatFirstPay30dCount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatFirstPay30dCount]); }
 		}
 		public string wechatFirstPayCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WechatFirstPayCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WechatFirstPayCost]); }
 		}
 		public string attributionWechatFirstPay30dCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatFirstPay30dCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatFirstPay30dCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -834,7 +834,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string wechatFirstPayRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WechatFirstPayRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WechatFirstPayRatio]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -842,17 +842,17 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string attributionWechatFirstPay30dRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatFirstPay30dRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatFirstPay30dRatio]); }
 		}
 		public string wechatPayAmount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WechatPayAmount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WechatPayAmount]); }
 		}
 		public string attributionWechatPay30dAmount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatPay30dAmount]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatPay30dAmount]); }
 		}
 		/// <summary>
 		/// The ROI figure is shown through plain Double.
@@ -860,17 +860,17 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string attributionWechatPay30dRoi
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AttributionWechatPay30dRoi]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AttributionWechatPay30dRoi]); }
 		}
 		public string phoneEffective
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PhoneEffective]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PhoneEffective]); }
 		}
 		public string validPlayCost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ValidPlayCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ValidPlayCost]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -878,7 +878,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string validPlayRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ValidPlayRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ValidPlayRatio]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -886,7 +886,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string wifiPlayRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).WifiPlayRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.WifiPlayRatio]); }
 		}
 		/// <summary>
 		/// Plain Double formatting.
@@ -894,47 +894,47 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string playOverRatio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).PlayOverRatio]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.PlayOverRatio]); }
 		}
 		public string advancedCreativeFormSubmit
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).AdvancedCreativeFormSubmit]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.AdvancedCreativeFormSubmit]); }
 		}
 		public string cardShow
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).CardShow]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.CardShow]); }
 		}
 		public string messageAction
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).MessageAction]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.MessageAction]); }
 		}
 		public string clickLandingPage
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ClickLandingPage]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ClickLandingPage]); }
 		}
 		public string clickShopwindow
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ClickShopwindow]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ClickShopwindow]); }
 		}
 		public string clickWebsite
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ClickWebsite]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ClickWebsite]); }
 		}
 		public string clickDownload
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ClickDownload]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ClickDownload]); }
 		}
 		public string clickCallDy
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ClickCallDy]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ClickCallDy]); }
 		}
 		/// <summary>
 		/// From this field through submitcertificationcount, the statistics fields are counts and
@@ -943,7 +943,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string livecomponentclickcount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LiveComponentClickCount]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LiveComponentClickCount]); }
 		}
 		/// <summary>
 		/// The cost of this group stays a double, between the long count above it and the percent
@@ -952,7 +952,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string livecomponentclickcost
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Double((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LiveComponentClickCost]); }
+			get { return DisplayHelper.Double((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LiveComponentClickCost]); }
 		}
 		/// <summary>
 		/// This rate uses DoublePercent, the third field in the class that does.
@@ -960,7 +960,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string livecomponentclickrate
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.DoublePercent((double?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).LiveComponentClickRate]); }
+			get { return DisplayHelper.DoublePercent((double?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.LiveComponentClickRate]); }
 		}
 		/// <summary>
 		/// Read as a long count. The stored value must be a boxed long or null, or the read throws.
@@ -968,7 +968,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string approvalcount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).ApprovalCount]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.ApprovalCount]); }
 		}
 		/// <summary>
 		/// Read as a long count, like approvalcount.
@@ -976,7 +976,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string firstrentalordercount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).FirstRentalOrderCount]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.FirstRentalOrderCount]); }
 		}
 		/// <summary>
 		/// Read as a long count.
@@ -984,7 +984,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string firstordercount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).FirstOrderCount]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.FirstOrderCount]); }
 		}
 		/// <summary>
 		/// Read as a long count.
@@ -992,7 +992,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string commutefirstpaycount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).CommuteFirstPayCount]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.CommuteFirstPayCount]); }
 		}
 		/// <summary>
 		/// Read as a long count. It is the last of the long-typed statistics fields in this class.
@@ -1000,7 +1000,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string submitcertificationcount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return DisplayHelper.Long((long?)this[((Prilarix.Data.V3.Toutiao.TableReportStatis)Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis).SubmitCertificationCount]); }
+			get { return DisplayHelper.Long((long?)this[Data.V3.TouTiao.PlanRegionProvReportStatis.SubmitCertificationCount]); }
 		}
 	}
 }

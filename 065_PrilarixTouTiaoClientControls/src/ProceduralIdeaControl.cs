@@ -755,7 +755,7 @@ namespace Prilarix.TouTiao.Client.Controls
 			foreach (var item in SeKey)
 			{
 				var plat = item.DBIndex.Plat;
-				var db = (long)item.DBIndex.ID;
+				var db = item.DBIndex.ID;
 				var id = MyConvert.ToLong(item.Key[0]);
 				//平台色引
 				if (!_dicIndex.ContainsKey(plat))
@@ -1606,7 +1606,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						ExternalUrl = edit.ExternalUrl,
 						IsCommentDisable = edit.IsCommentDisable,
 						AdDownloadStatus = edit.AdDownloadStatus,
-						CreativeDisplayMode = (QuaveNor.Toutiao.EDisplayMode?)edit.CreativeDisplayMode,
+						CreativeDisplayMode = edit.CreativeDisplayMode,
 						Supplements = null
 					}
 				});

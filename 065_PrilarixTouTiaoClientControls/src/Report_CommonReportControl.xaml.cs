@@ -154,7 +154,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     foreach (var item in SelectTreeItems)
                     {
-                        var platKey = (int)item.plat;
+                        var platKey = item.plat;
                         if (!accounts.ContainsKey(platKey))
                         {
                             accounts[platKey] = new List<long>();

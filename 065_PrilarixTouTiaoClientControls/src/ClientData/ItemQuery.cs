@@ -347,7 +347,7 @@ internal class ItemQuery
             }
             else if (videoType == -1)
             {
-                planWhere.And(TouTiao.Plan.UnionVideoType == new Value((object)null));
+                planWhere.And(TouTiao.Plan.UnionVideoType == new Value(null));
             }
 
             // The list is compared as its JSON text, so it matches only when element order and

@@ -393,7 +393,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             // with null data. Callers must treat a null Data as "skip", not as an error.
             if (this.TarIdeaId > 0)
             {
-                return Result.Success((CustomCreativeList)null);
+                return Result.Success(null);
             }
 
             string str = string.Empty;

@@ -532,7 +532,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 SourcePlanId = SourcePlanId,
                                 TarAccountId = TarAccountId,
                                 SourceComponentId = (creatives[0].AdData.ComponentInfo == null ||
-                                 creatives[0].AdData.ComponentInfo.Count <= 0 ? (long?)null : creatives[0].AdData.ComponentInfo[0].ComponentId)
+                                 creatives[0].AdData.ComponentInfo.Count <= 0 ? null : creatives[0].AdData.ComponentInfo[0].ComponentId)
                             };
                             moduleIdeaCopy.SetValue(creatives[0].Creative); moduleIdeaCopy.JwCheckBox_Idea.Checked += JwCheckBox_Idea_Checked;
                             StackPanel_Child.Children.Add(moduleIdeaCopy);

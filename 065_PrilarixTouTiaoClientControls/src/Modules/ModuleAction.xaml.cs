@@ -186,8 +186,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             actionInterestReturnItem.ActionDays = JwComboBox_Day.GetSelectedKey<int>();
             actionInterestReturnItem.ActionScenes = JwComboBox_Action.GetSelectedKeys<int>().Select(x => (EActionScene)x).ToList();
             // A key that does not parse as a number becomes 0 instead of failing.
-            actionInterestReturnItem.CategoryItems = KvDatas[Target.Enum.EActionInterestWordType.Category]?.Select(x => (long)MyConvert.ToLong(x.Key, 0L)).ToList();
-            actionInterestReturnItem.KeywordItems = KvDatas[Target.Enum.EActionInterestWordType.Keyword].Select(x => (long)MyConvert.ToLong(x.Key, 0L)).ToList();
+            actionInterestReturnItem.CategoryItems = KvDatas[Target.Enum.EActionInterestWordType.Category]?.Select(x => MyConvert.ToLong(x.Key, 0L)).ToList();
+            actionInterestReturnItem.KeywordItems = KvDatas[Target.Enum.EActionInterestWordType.Keyword].Select(x => MyConvert.ToLong(x.Key, 0L)).ToList();
             return Result.Success(actionInterestReturnItem);
         }
         /// <summary>

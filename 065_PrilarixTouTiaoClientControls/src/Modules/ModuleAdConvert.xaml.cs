@@ -116,7 +116,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         }
         void initControl()
         {
-            ((Selector)JwGroupBox_ConvertType).SelectionChanged += ConvertType_SelectionChanged;
+            JwGroupBox_ConvertType.SelectionChanged += ConvertType_SelectionChanged;
             JwGroupBox_ConvertType.Selected += convertType_Selected;
         }
 
@@ -319,14 +319,14 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     LandingType = (global::QuaveNor.ELandingType)(ConvertTarget == 2 ? ELandingType.App : ELandingType.WebSite),
                     MarketingPurpose = marketingPurpose,
                     PromotionContent = ConvertTarget == 2 ? (global::QuaveNor.EInventoryContent?)null : (global::QuaveNor.EInventoryContent?)AppType.Value,
-                    ExternalUrl = (string)null,
+                    ExternalUrl = null,
                     AppType = ConvertTarget == 2 ? (global::QuaveNor.EGroupAppDownloadType?)null : (global::QuaveNor.EGroupAppDownloadType?)ConvertTarget,
                     PackageName = string.IsNullOrEmpty(android) ? null : android,
                     ItunesUrl = string.IsNullOrEmpty(ios) ? null : ios,
                 });
                 // A failed status or a null data list leaves externalActionList and the tool-type
                 // text untouched.
-                if (((Return)result).Status != EStatus.Success || result.Datas == null)
+                if (result.Status != EStatus.Success || result.Datas == null)
                 {
                     return;
                 }
@@ -491,7 +491,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             else if (key == 1)
             {
-                ((Table)Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert).Select(Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Id, Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Name).WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.ConvertSourceType == 2;
+                Data.V3.TouTiao.MaterialToolsAdConvert.Select(Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Id, Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Name).WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.ConvertSourceType == 2;
                 List<ActiveConvert> conlist = new List<ActiveConvert>();
                 if (conlist.Count > 0)
                 {
@@ -507,7 +507,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             else if (key == 2)
             {
-                ((Table)Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert).Select(Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Id, Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Name).WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.ConvertSourceType == 4;
+                Data.V3.TouTiao.MaterialToolsAdConvert.Select(Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Id, Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.Name).WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialToolsAdConvert.ConvertSourceType == 4;
                 List<ActiveConvert> conlist = new List<ActiveConvert>();
                 if (conlist.Count > 0)
                 {

@@ -61,9 +61,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     foreach (var item in child.Result.Data)
                     {
                         //已添加
-                        if (_arrKeyValueItems.Find(c => c.Key == ((KeyValueItem)item).Key) == null)
+                        if (_arrKeyValueItems.Find(c => c.Key == item.Key) == null)
                         {
-                            _arrKeyValueItems.Add((KeyValueItem)item);
+                            _arrKeyValueItems.Add(item);
                         }
                     }
                     // The select box is rebound to the whole list after merging, so it always

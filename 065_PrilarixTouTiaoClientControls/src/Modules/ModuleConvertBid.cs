@@ -486,7 +486,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             {
                 // App game ads send the selected key as a convert id. It is null when no list is
                 // loaded, and 0 when the key is not numeric.
-                md.ConvertId = JwComboBox_ConvTarget.ItemsSource == null ? (long?)null : JwComboBox_ConvTarget.GetSelectedKey().ToLong(0);
+                md.ConvertId = JwComboBox_ConvTarget.ItemsSource == null ? null : JwComboBox_ConvTarget.GetSelectedKey().ToLong(0);
             }
             else
             {

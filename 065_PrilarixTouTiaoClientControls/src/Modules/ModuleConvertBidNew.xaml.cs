@@ -140,8 +140,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         LandingType = ELandingType.RESOURCE_URL,
                         MarketingPurpose = _MarketingPurpose,
                         AssetType = t == 1 ? "EVENT" : "SITE",
-                        SiteId = t != 0 ? (long?)AssetIds.First() : null,
-                        AssetId = t == 1 ? (long?)AssetIds.First() : null,
+                        SiteId = t != 0 ? AssetIds.First() : null,
+                        AssetId = t == 1 ? AssetIds.First() : null,
                         AppType = _PromotionData.AppType,
                         CampaignType = GroupType == ECampaignType.REGULAR ? "SEARCH" : "CATALOG"
                     };

@@ -97,7 +97,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     //落地页
                     if (string.IsNullOrEmpty(assetName))
                     {
-                        Command sel = ((Table)Prilarix.Data.V3.TouTiao.MaterialEventAssets).Select(Prilarix.Data.V3.TouTiao.MaterialEventAssets.AssetId, Prilarix.Data.V3.TouTiao.MaterialEventAssets.AssetName);
+                        Command sel = Data.V3.TouTiao.MaterialEventAssets.Select(Prilarix.Data.V3.TouTiao.MaterialEventAssets.AssetId, Prilarix.Data.V3.TouTiao.MaterialEventAssets.AssetName);
                         sel.WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialEventAssets.AssetId == NewAssetIds.First().ToString();
                         var result = sel.ExecuteDataReader(DBKeyHelper.GetDBIndex(_Accid)).Read();
                         foreach (var aitem in result)
@@ -110,7 +110,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     //微信小程序
                     if (string.IsNullOrEmpty(assetName))
                     {
-                        Command sel = ((Table)Prilarix.Data.V3.TouTiao.MaterialSite).Select(Prilarix.Data.V3.TouTiao.MaterialSite.SiteId, Prilarix.Data.V3.TouTiao.MaterialSite.Name);
+                        Command sel = Data.V3.TouTiao.MaterialSite.Select(Prilarix.Data.V3.TouTiao.MaterialSite.SiteId, Prilarix.Data.V3.TouTiao.MaterialSite.Name);
                         sel.WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialSite.SiteId == NewAssetIds.First().ToString();
                         var result = sel.ExecuteDataReader(DBKeyHelper.GetDBIndex(_Accid)).Read();
                         foreach (var aitem in result)
@@ -123,7 +123,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     //程序化落地页
                     if (string.IsNullOrEmpty(assetName))
                     {
-                        Command sel = ((Table)Prilarix.Data.V3.TouTiao.MaterialLandingGroup).Select(Prilarix.Data.V3.TouTiao.MaterialLandingGroup.GroupId, Prilarix.Data.V3.TouTiao.MaterialLandingGroup.GroupTitle);
+                        Command sel = Data.V3.TouTiao.MaterialLandingGroup.Select(Prilarix.Data.V3.TouTiao.MaterialLandingGroup.GroupId, Prilarix.Data.V3.TouTiao.MaterialLandingGroup.GroupTitle);
                         sel.WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialLandingGroup.GroupId == NewAssetIds.First().ToString();
                         var result = sel.ExecuteDataReader(DBKeyHelper.GetDBIndex(_Accid)).Read();
                         foreach (var aitem in result)
@@ -331,7 +331,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             if (selectConvItem != null && selectConvItem.Count > 0)
             {
                 // With a null or empty NewAssetIds this yields null.
-                getConvData.AssetId = NewAssetIds != null && NewAssetIds.Count > 0 ? NewAssetIds.First() : (long?)null;
+                getConvData.AssetId = NewAssetIds != null && NewAssetIds.Count > 0 ? NewAssetIds.First() : null;
                 // ExternalName is only filled after a promotion has been picked through the select
                 // dialog. Before that, it is whatever the new PromotionContent holds.
                 getConvData.AssetName = this.SelectData.ExternalName;

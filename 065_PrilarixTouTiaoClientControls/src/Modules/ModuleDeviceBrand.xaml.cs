@@ -51,7 +51,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     // Only brands whose key is not already listed are added, so picking a brand
                     // twice keeps one entry.
-                    if (Items.Find(c => c.Key == ((KeyValueItem)item).Key) == null)
+                    if (Items.Find(c => c.Key == item.Key) == null)
                     {
                         Items.Add(item);
                     }

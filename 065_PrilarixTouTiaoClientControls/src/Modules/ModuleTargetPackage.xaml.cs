@@ -122,7 +122,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 // Reads from the account's own database, chosen by DBKeyHelper from AccountId. The
                 // range filter means a package saved under another delivery range will not be
                 // found.
-                var sql = ((Table)MaterialTargetingPackage).Select(MaterialTargetingPackage.TargetingPackageId, MaterialTargetingPackage.Name, MaterialTargeting.RetargetingTagsInclude, MaterialTargeting.RetargetingTagsExclude);
+                var sql = MaterialTargetingPackage.Select(MaterialTargetingPackage.TargetingPackageId, MaterialTargetingPackage.Name, MaterialTargeting.RetargetingTagsInclude, MaterialTargeting.RetargetingTagsExclude);
 
                 var where = new WhereBuilder();
                 where.And(MaterialTargetingPackage.DeliveryRange == (Value)(int)DeliveryRange);

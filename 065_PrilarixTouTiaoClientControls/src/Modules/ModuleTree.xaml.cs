@@ -296,7 +296,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 PlanList_command.WhereBuilder = (PlanList.GroupId == (long)item[Group.GroupId]);
                 // A group with no PlanList row at all counts as unpublished. ExecuteScalar
                 // returning null is the signal for that.
-                if ((object)PlanList_command.ExecuteScalar(dBIndex) == null)//如果没有计划这个单元是未发布的
+                if (PlanList_command.ExecuteScalar(dBIndex) == null)//如果没有计划这个单元是未发布的
                 {
                     ids.Add((long)item[Group.GroupId]);
                 }
@@ -530,7 +530,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 command_keyword.WhereBuilder = (KeywordList.PlanId == planId);
                 // A plan with no keyword rows is the one kept. Under the Keyword material type,
                 // status 1 therefore lists plans that have no keywords yet.
-                if ((object)command_keyword.ExecuteScalar(dBIndex) == null)
+                if (command_keyword.ExecuteScalar(dBIndex) == null)
                 {
                     ids.Add(planId);
                 }

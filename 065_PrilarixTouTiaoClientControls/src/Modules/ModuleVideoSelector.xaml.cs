@@ -773,7 +773,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                             // orientation to have been set through SetAccounts.
                             if (this._mHorizontal.Value)
                             {
-                                double suffix = Math.Round((double)video.Width / (double)video.Height, 2);
+                                double suffix = Math.Round(video.Width / (double)video.Height, 2);
                                 // The bounds are fixed here and do not use _mSizes. Horizontal
                                 // means 1280..2560 wide and 720..1440 high, with the ratio rounded
                                 // to 1.78 (16:9).
@@ -797,7 +797,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                             }
                             else
                             {
-                                double suffix = Math.Round((double)video.Width / (double)video.Height, 2);
+                                double suffix = Math.Round(video.Width / (double)video.Height, 2);
                                 // The vertical bounds mirror the horizontal ones: 720..1440 wide
                                 // and 1280..2560 high, with the ratio rounded to 0.56 (720/1280 =
                                 // 0.5625).

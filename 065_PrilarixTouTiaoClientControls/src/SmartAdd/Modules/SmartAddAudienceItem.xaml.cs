@@ -328,7 +328,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             this.ModuleSmartAddRule.AccountName = mCheckedAccountName;
             SmartAddPreviewItemData.SmartAddPreviewItem.ItemNameChanged(this.ModuleSmartAddRule);
 
-            ((UIElement)(this.JwButton_AddAudience)).MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+            this.JwButton_AddAudience.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client
         private static long? ToLong(object value)
         {
             var text = ToStr(value);
-            return string.IsNullOrEmpty(text) ? (long?)null : MyConvert.ToLong(text, 0L);
+            return string.IsNullOrEmpty(text) ? null : MyConvert.ToLong(text, 0L);
         }
 
         /// <summary>A list stored as JSON text; an empty column gives null.</summary>
