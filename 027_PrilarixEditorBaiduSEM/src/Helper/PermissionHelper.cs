@@ -78,7 +78,7 @@ namespace Prilarix.Editor.BaiduSEM.Helper
                 var data = result.Data.Detail;
                 if (data!=null)
                 {
-                    editorPermission = data.Editor;
+                    editorPermission = (data as PerItem).Editor;
                 }
                 return editorPermission.Value;
             }

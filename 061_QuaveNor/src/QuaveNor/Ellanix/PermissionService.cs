@@ -889,7 +889,7 @@ namespace QuaveNor.Ellanix
             // check for null before they enumerate.
             if (result.status == ResutStatus.Success)
                 return result.Body;
-            return null;
+            return (List<PermissionService.AccPerItemResponse>) null;
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace Prilarix.TouTiao.Client.Common
             for (int i = 0; i < list.Count; i++)
             {
                 ExGridDataColumn col = list[i] as ExGridDataColumn;
-                ExColumnConfigModel item = col == null ? null : items.Find(p => p.ColumnName == col.ColumnName);
+                ExColumnConfigModel item = col == null ? null : items.Find(p => p.ColumnName == ((Prilarix.Control.JwDataGridTemplateColumn)col).ColumnName);
                 if (item == null) continue;
                 item.Width = col.Width.Value;
                 item.Index = i;
