@@ -19,15 +19,15 @@ namespace QuaveNor.Feed.Lanmenia
 		小游戏 = 0x100,
 		// 032 CsvImportHelperHuiChuan.TryParseObjectiveType: its default when no description matches
 		DELIVERY = 0x200,
-		// 032 BPlan.8 Add_auto: its web objective, a landing page
+		// 032 BPlan.AddAuto Add_auto: its web objective, a landing page
 		web_universal = LandingPage,
-		// 032 HuiChuanCsvImport.15 GetObjectiveLabel: website (a landing page) and product (goods)
+		// 032 HuiChuanCsvImport.RecordHelpers GetObjectiveLabel: website (a landing page) and product (goods)
 		WebSite = LandingPage,
 		Product = Goods,
 		// 033 SmartCreate/Platform SetObjectiveType: the two objectives that fix its platform list (the next free bits)
 		UNKNOWN = 0x400,
 		SHOP_URL = 0x800,
-		// 032 BPlan.21 SyncObjective: App fills the iOS creative tables, AndroidAppDownload the Android ones
+		// 032 BPlan.ObjectiveSync SyncObjective: App fills the iOS creative tables, AndroidAppDownload the Android ones
 		App = IOSApp,
 		AndroidAppDownload = AndroidApp,
 		// 033 ModuleBatchAddRule: the link objective, a landing page

@@ -11,7 +11,7 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 BPlanEditorTargeting (ALLChina, region keyword 1) and BPlanEditor.GetAccWork
 		ALLChina = Unlimited,
 		AllCityAndNoneSchool = 3,
-		// 032 BPlan.8 Add_auto: the default targeting of a new draft plan
+		// 032 BPlan.AddAuto Add_auto: the default targeting of a new draft plan
 		PreciseLocation = 4,
 		// 033 SmartCreate Regions (the "指定区域" radio item); no value shown: numbered after PreciseLocation (a choice).
 		All = 5,

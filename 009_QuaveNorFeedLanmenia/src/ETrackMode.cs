@@ -30,7 +30,7 @@ namespace QuaveNor.Feed.Lanmenia
 		ActiveApi = 4,
 		[AttachBinderData("SDK")]
 		AppDownloadSDK = 5,
-		// 032 BPlan.21 SyncObjective: link tracking (008's HuichuanEnum calls PathMonitoring the monitoring link); a link list is new
+		// 032 BPlan.ObjectiveSync SyncObjective: link tracking (008's HuichuanEnum calls PathMonitoring the monitoring link); a link list is new
 		Link = PathMonitoring,
 		LinkList = 9,
 		// 033 ModuleConvert's promotion code and conversion monitor items: no values shown, numbered after the largest

@@ -74,13 +74,13 @@ namespace Prilarix.Data.V3.Huichuan
 		private readonly  Column materialLibRelations = Column.Define (typeof(ComponentIosAppEditor), "MaterialLibRelations"); 
 
 		/// <summary>
-        /// App Store 链接 (BComponentIosApp.2 edits it through URLEdit)
+        /// App Store 链接 (BComponentIosApp.EditorData edits it through URLEdit)
         /// </summary>
         public Column AppStoreHttpUrl {get { return appStoreHttpUrl ; }}
 		private readonly  Column appStoreHttpUrl = Column.Define (typeof(ComponentIosAppEditor), "AppStoreHttpUrl"); 
 
 		/// <summary>
-        /// 通用链接 (BComponentIosApp.2 word edits write it)
+        /// 通用链接 (BComponentIosApp.EditorData word edits write it)
         /// </summary>
         public Column AppSchemeUniversal {get { return appSchemeUniversal ; }}
 		private readonly  Column appSchemeUniversal = Column.Define (typeof(ComponentIosAppEditor), "AppSchemeUniversal"); 

@@ -53,7 +53,7 @@ namespace Prilarix.Data.V3.Huichuan
         public Column GroupId => local_group_id;
         public Column GroupName => group_name;
         /// <summary>
-        /// The group's full (region) name text; "--" and "--全网" are placeholders (032 BGroup.2's
+        /// The group's full (region) name text; "--" and "--全网" are placeholders (032 BGroup.EditorData's
         /// GetParameterOrEmpty reads it from an edit's parameters).
         /// </summary>
         public Column FullName => full_name;

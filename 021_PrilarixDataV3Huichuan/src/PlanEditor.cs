@@ -253,7 +253,7 @@ namespace Prilarix.Data.V3.Huichuan
         }
 
         /// <summary>
-        /// The standard-delivery copy of the negative words (032 BPlan.8 writes both stored word
+        /// The standard-delivery copy of the negative words (032 BPlan.AddAuto writes both stored word
         /// lists joined into it for plans in standard delivery mode).
         /// </summary>
         private Column standardNegativeWords;

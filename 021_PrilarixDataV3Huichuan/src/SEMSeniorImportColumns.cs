@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>
-    /// Written from its callers (032 HuiChuan/ImportExport/Import/HuiChuanCsvImport.8, which switches on
+    /// Written from its callers (032 HuiChuan/ImportExport/Import/HuiChuanCsvImport.IosImgLink, which switches on
     /// nameof of these members): plain columns under the callers' names, held by no table here, so those
     /// cases match no column of the table.
     /// </summary>

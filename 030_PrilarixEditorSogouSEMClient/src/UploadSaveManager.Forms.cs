@@ -30,7 +30,7 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static int Report_Sogou_Idea_Edit(IdeaInfo[] infos, List<Command> command, List<long> ids) => INSERT_IDEAS(infos, command, ids);
         internal static int Report_Sogou_Idea_Delete(DBIndex aIndex, List<long> ids) => DELETE_IDEAS(aIndex, ids);
 
-        // Crown lists and crown common keys under the hidden names UploadManager.CrownLists/.CommonKeys call: edited,
+        // Crown lists and crown common keys under the names UploadManager.CrownLists/.CommonKeys call: edited,
         // added (local id to platform id), deleted.
         internal static int ModifyUploadCrownList(CrownListType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_LISTS(items, command, ids);
         internal static int AddUploadCrownList(long oldId, long newId, CrownListType item, int? status, List<Command> command) => UPDATE_CROWNLISTID(oldId, newId, item, status, command);

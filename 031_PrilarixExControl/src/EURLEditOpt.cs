@@ -14,7 +14,7 @@ namespace Prilarix.ExControl
 		Replace = URL,
 		AddOnHead = URL,
 		ReplaceAll = Parameter,
-		// 032 BKeyword.5 URLEditHttp: 替换 replaces the link (URL), 添加后缀 appends a suffix (Append).
+		// 032 BKeyword.Queries URLEditHttp: 替换 replaces the link (URL), 添加后缀 appends a suffix (Append).
 		替换 = URL,
 		添加后缀 = Append,
 		// 029 BKeyword.UrlParam URLEditHttp: Overwrite (覆盖URL) replaces the link, InsertParam (插入URL参数) sets a parameter.

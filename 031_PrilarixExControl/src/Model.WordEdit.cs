@@ -118,7 +118,7 @@ namespace Prilarix.ExControl
         public WordReplaceConfigure Configure { get; set; } = new WordReplaceConfigure();
 
         /// <summary>
-        /// 032 BKeyword.5 SeniorReplaceName writes these to each untagged keyword it selects. No
+        /// 032 BKeyword.Queries SeniorReplaceName writes these to each untagged keyword it selects. No
         /// screen sets it, so it starts null.
         /// </summary>
         public Parameters Parameters { get; set; }

@@ -80,7 +80,7 @@ namespace Prilarix.HuiChuan.Client
         private static string BuildTemplate(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
         private static string SerializeControls(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
 
-        // The same builder and serialiser under the hidden names that ControlHelper.GoldenzoneIosControls/.IndustryProductConfig call.
+        // The same builder and serialiser under the names that ControlHelper.GoldenzoneIosControls/.IndustryProductConfig call.
         private static JwCModel NewJwCModel(EContentType aType, SqlColumn aColumn, Dictionary<string, string> aPropertys = null, string aTitle = "") => BuildJwCModel(aType, aColumn, aPropertys, aTitle);
         private static string BuildCidData(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);
         private static string BuildTableStyle(List<JwCModel> aModels, SqlColumn a1 = null, SqlColumn a2 = null, SqlColumn a3 = null, SqlColumn a4 = null) => GetCidData(aModels, a1, a2, a3, a4);

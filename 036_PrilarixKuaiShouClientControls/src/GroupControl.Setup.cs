@@ -31,7 +31,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     /// </summary>
     public partial class GroupControl: MainControlContent
     {
-        // The fields the pieces share under their hidden names, written from their uses:
+        // The fields the pieces share, written from their uses:
         // the grid's settings key, its search cache, the ClickGroupNameEvent handlers, the
         // advanced-search columns and the column groups fixed for this grid.
         private string gridSettingsKey;

@@ -1,5 +1,5 @@
 // The accounts selected in the left tree, under the names the upload popups read them
-// (UploadImageToAcc: SelectAccIds; UploadVideoToAcc: its hidden name; ModuleImageUpload: CusAccItems;
+// (UploadImageToAcc: SelectAccIds; UploadVideoToAcc: SelectedAccFilters; ModuleImageUpload: CusAccItems;
 // ModuleVideoUpload: SelectedAccountList): MainControl's tree filter.
 using System.Collections.Generic;
 using Prilarix.KuaiShou.Model;

@@ -26,13 +26,13 @@ namespace Prilarix.TouTiao.Client.Controls
         private string platform => UiCaption;
         private List<MSearchColumnType> ModuleBusinessServiceName => SearchColumnTypeList;
 
-        // Hidden: the grid's search cache (.Grid resets its columns and sort on it).
+        // The grid's search cache (.Grid resets its columns and sort on it).
         private SearchCache planSearchCache => searchCache;
 
-        // Hidden: the plan-name double-click event (.cs raises it with the plan id and text).
+        // The plan-name double-click event (.cs raises it with the plan id and text).
         private Action<KeyValueItem, bool> clickPlanNameHandlers => ClickPlanNameEvent;
 
-        // Hidden: the accounts whose plans a batch edit changed (.EasyCopy raises it), as the tree reload.
+        // The accounts whose plans a batch edit changed (.EasyCopy raises it), as the tree reload.
         private Action<List<SelectedIndex<long>>> reloadTreePlanHandlers => ReloadTreePlanEvent;
 
         // .BatchTargets's save outcomes: a plan whose save failed ends its progress in Error; the popup's own result counts on Success.

@@ -1,5 +1,5 @@
 // The resource manager and culture of QuaveNor.Properties.Resources under the names 008's pieces of the
-// class (Properties/Resources.cs, .2, .2.Designer, .3.Designer) read them by: each returns the one
+// class (Properties/Resources.cs, .TextIds, .TaskNames, .PlatformConfig) read them by: each returns the one
 // manager and culture the class holds (053 ResourceClassMembers.cs), as TUaIpiGdQfV does there.
 namespace QuaveNor.Properties
 {

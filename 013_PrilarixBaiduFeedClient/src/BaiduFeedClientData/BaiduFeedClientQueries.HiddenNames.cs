@@ -5,7 +5,7 @@ using static QuaveNor.Ellanix.Account;
 namespace BaiduFeedClientData
 {
     /// <summary>
-    /// Hidden members that the .2 piece and the first piece call and no piece declares, written from
+    /// Members that the PlanEdits piece and the first piece call and no piece declares, written from
     /// their callers.
     /// </summary>
     internal partial class BaiduFeedClientQueries

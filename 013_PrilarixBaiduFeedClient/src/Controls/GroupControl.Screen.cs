@@ -22,7 +22,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 {
     public partial class GroupControl
     {
-        /// <summary>The group-name event under the hidden name the double-click raises: the built ClickGroupNameEvent.</summary>
+        /// <summary>The group-name event the double-click raises: the built ClickGroupNameEvent.</summary>
         Action<KeyValueItem> GroupNameClicked => ClickGroupNameEvent;
 
         /// <summary>The search cache's command (constructor): .GridHandlers's search command.</summary>

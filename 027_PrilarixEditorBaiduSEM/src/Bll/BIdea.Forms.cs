@@ -21,7 +21,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     {
 
         /// <summary>
-        /// The base columns of BIdea.UrlEdit's GetSelectArray (hidden name, no file declares it): the cells
+        /// The base columns of BIdea.UrlEdit's GetSelectArray: the cells
         /// its word-insert and URL edits read from every row besides the edited ones.
         /// </summary>
         private static readonly List<SqlColumn> _ideaBaseColumns = new List<SqlColumn> { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.AdGroupId };

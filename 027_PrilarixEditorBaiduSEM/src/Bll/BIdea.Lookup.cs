@@ -93,7 +93,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
-        /// The columns GetExJoinCommand selects (hidden name, no file declares it): the idea's edit
+        /// The columns GetExJoinCommand selects: the idea's edit
         /// columns (mAllColumn) and its parents (mParentColumn), the cells UpdataEditor sets and reads.
         /// </summary>
         private static List<SqlColumn> AllWithParentColumns => mAllColumn.Concat(mParentColumn).ToList();

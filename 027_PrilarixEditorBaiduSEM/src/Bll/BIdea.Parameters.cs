@@ -25,8 +25,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public partial class BIdea
     {
-        // The lock AddParameter adds a skipped account's rows to the shared progress under (hidden
-        // name, no file declares it).
+        // The lock AddParameter adds a skipped account's rows to the shared progress under.
         private static readonly object _progressLock = new object();
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BIdea
     {
         /// <summary>
-        /// The URL columns RestoreIdea restores (hidden name, no file declares it): the idea's
+        /// The URL columns RestoreIdea restores: the idea's
         /// landing-page URLs, which the URL-parameter edits change.
         /// </summary>
         private static readonly List<SqlColumn> _ideaUrlColumns = new List<SqlColumn> { IdeaEditor.PcDestinationUrl, IdeaEditor.MobileDestinationUrl };

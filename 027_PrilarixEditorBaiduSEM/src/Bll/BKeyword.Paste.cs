@@ -29,7 +29,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BKeyword
     {
         /// <summary>
-        /// The join columns of GetExJoinCommand (hidden name, no file declares it): the plan and group
+        /// The join columns of GetExJoinCommand: the plan and group
         /// of each keyword and their names, from the tables the command joins.
         /// </summary>
         private static readonly List<SqlColumn> _exJoinColumns = new List<SqlColumn>

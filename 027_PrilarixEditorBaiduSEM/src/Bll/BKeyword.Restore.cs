@@ -21,8 +21,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BKeyword
     {
         /// <summary>
-        /// The URL columns RestoreKeyword reads from the keyword lists (hidden name, no file declares
-        /// it): the keyword's landing-page URLs, as the idea restore's _ideaUrlColumns.
+        /// The URL columns RestoreKeyword reads from the keyword lists: the keyword's landing-page URLs, as the idea restore's _ideaUrlColumns.
         /// </summary>
         private static readonly List<SqlColumn> _keywordUrlColumns = new List<SqlColumn> { KeywordEditor.PcDestinationUrl, KeywordEditor.MobileDestinationUrl };
 

@@ -44,7 +44,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         }
 
         // The account list under the names the import screens call it by: ImportSelect (GetAccounts)
-        // and ImportPlan (GetImportAccountItems, a hidden name).
+        // and ImportPlan (GetImportAccountItems).
         internal static List<JwComboBoxItem> GetAccounts() => GetAccountDataSource();
         internal static List<JwComboBoxItem> GetImportAccountItems() => GetAccountDataSource();
 

@@ -1,4 +1,4 @@
-// The report-wide day text BaseReport_PlanStatic's rows read (hidden name ReportDateRangeText): the screen's date range,
+// The report-wide day text BaseReport_PlanStatic's rows read (ReportDateRangeText): the screen's date range,
 // set when it is made, as its export writes it.
 using System;
 

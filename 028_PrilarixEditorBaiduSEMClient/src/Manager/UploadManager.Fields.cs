@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
     /// <summary>
-    /// The fields that the UploadManager pieces (.2-.6, _new_) read and no piece declares, typed from
+    /// The fields that the UploadManager pieces (.Adgroups, .Keywords, .Ideas, .TargetPackages, .Constructors, _new_) read and no piece declares, typed from
     /// their callers: the static column arrays that the static constructor (.Constructors) fills, the lists
     /// that the constructor starts, the database index the selects and updates run on, the account
     /// the requests are made for, and the plans and ad groups whose upload failed.
@@ -29,7 +29,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// <summary>The database index that .Constructors writes the uploaded image segments to.</summary>
         private DBIndex _db;
 
-        /// <summary>The database index the selects, updates and deletes of .2-.5 and _new_ run on.</summary>
+        /// <summary>The database index the selects, updates and deletes of .Adgroups, .Keywords, .Ideas, .TargetPackages and _new_ run on.</summary>
         private DBIndex _uploadDb;
 
         /// <summary>The account id that AuthHelper.GetAuth is asked for.</summary>

@@ -211,7 +211,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Type = ELocalMateriayType.CrownList,
         };
 
-        // Written: the screens' members whose first-commit bodies stand in pieces still out (BCrownList.cs, .3).
+        // Written: the screens' members whose first-commit bodies stand in pieces still out (BCrownList.cs, .Paste).
         public static StringBuilder Copy(long acc, List<long> list, Progress aProgress, bool Title = false) => CrownScreenRows.Copy(ScreenRows, acc, list, mCopyColumns, aProgress, Title);
 
         public static int Delete(long acc, GetExSelectedModel list, Progress aProgress = null) => CrownScreenRows.Delete(ScreenRows, acc, list, aProgress);

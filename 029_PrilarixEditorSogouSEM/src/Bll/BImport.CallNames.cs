@@ -1,5 +1,5 @@
 // The look-ups of an imported row's stored copy (by its parent and its name tag) under the names the
-// Baidu, 360, Velsalix and HuiChuan CSV imports call them (hidden names included): each hands
+// Baidu, 360, Velsalix and HuiChuan CSV imports call them: each hands
 // on to the look-up SogouCsvImport calls.
 using System.Collections.Generic;
 using Prilarix.Data.V3;

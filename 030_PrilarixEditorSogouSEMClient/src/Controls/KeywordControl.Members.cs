@@ -1,4 +1,4 @@
-// The members of the keyword tab that its pieces (KeywordControl.xaml.cs, .2-.6) call and no piece
+// The members of the keyword tab that its pieces (KeywordControl.xaml.cs, .InitEvents, .Handlers, .Buttons, .RepeatSearch, .AdvSearch) call and no piece
 // held, written from their calls in the form of GroupControl beside it: the grid's set-up and search
 // (the cache, the column list, the tree's search indexes), the selection in the forms the pieces and
 // the command managers take, the toolbar, menu and hotkey handlers (each handing on to the piece's

@@ -1,6 +1,6 @@
 using log4net;
 
-// The hidden holders UploadManager's crown pieces (.4, .5) name, declared under exactly those names:
+// The hidden holders UploadManager's crown pieces (.CrownLists, .CommonKeys) name, declared under exactly those names:
 // the log their caught errors go to, and the lookup of the client's hidden text table,
 // which answers "#" and the number it was given as the project's hidden-string lookups do.
 namespace Prilarix.Editor.SogouSEM.Client.Manager

@@ -24,7 +24,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         private ProgressGroup progressSum => _Progress;
         private List<long> failPlanIds => Plan_Del_List ?? (Plan_Del_List = new List<long>());
         private List<long> failGroupIds => _failedGroupIds ?? (_failedGroupIds = new List<long>());
-        // The same values under the hidden names the keyword, idea and crown pieces (.KeywordIdeaTasks, .CrownLists, .CommonKeys) use:
+        // The same values under the names the keyword, idea and crown pieces (.KeywordIdeaTasks, .CrownLists, .CommonKeys) use:
         // the task's progress, account, database, and the plans and groups whose upload failed.
         private ProgressGroup _logProgress => _Progress;
         private long _authAccountId => _Key;

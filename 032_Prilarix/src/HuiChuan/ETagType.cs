@@ -53,7 +53,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] EditByLocal = Add,
     // 032 BComponentLongLabelChain.AddNew (EditorTag.C): a component created here, tagged as added
     [AttachBinderData("新增")] C = Add,
-    // 032 BSEMSeniorPTMixed.WordEdits AddPara: an untagged row whose URL was changed (the same spot in TitleAtlas.6/GoodsHologram.4 sets Update)
+    // 032 BSEMSeniorPTMixed.WordEdits AddPara: an untagged row whose URL was changed (the same spot in TitleAtlas.TitleEdits/GoodsHologram.PlanSync sets Update)
     [AttachBinderData("修改")] Channel = Update,
     // 032 BSEMSeniorArticleDetails.RowEdits AddPara/DeletePara: an untagged row whose URL parameter was changed (as Channel)
     [AttachBinderData("修改")] EidtDataLink = Update,
@@ -89,7 +89,7 @@ namespace Prilarix.HuiChuan
     Video = 11,
     Creative = 12,
     // 032 BSEMSeniorIosApp.CopyCut CutPlans: a cut source creative that exists on the server, deleted there once pasted (the
-    // sibling families' cut marks it Delete, and .9 writes its tag row as Delete): alias.
+    // sibling families' cut marks it Delete, and .CutWorkers writes its tag row as Delete): alias.
     [AttachBinderData("删除")] Move = Delete,
     // 033 UploadTemplateManager's names for 新增, 修改 and 删除.
     [AttachBinderData("新增")] EAdd = Add,

@@ -241,7 +241,7 @@ namespace SemArticleSync
         public static Prilarix.Data.V3.Command VpGeocoKt0(long id, Prilarix.Data.V3.DataReaderItem item, Prilarix.HuiChuan.ETagType tagType, string localStatus)
             => BuildTagInsertFromIdea(id, item, tagType, localStatus);
 
-        // The hidden o63erkasY1 (.2's BuildInsertCommands): the new row's parameters, as BuildArticleParameters builds them.
+        // The hidden o63erkasY1 (BSEMSeniorArticleDetails.RowEdits's BuildInsertCommands): the new row's parameters, as BuildArticleParameters builds them.
         public static Prilarix.Data.V3.Parameter[] o63erkasY1(Prilarix.Data.V3.DataReaderItem item, long ideaId, string localStatus, Dictionary<SqlColumn, object> overrides)
             => BuildArticleParameters(item, ideaId, localStatus, overrides);
     }

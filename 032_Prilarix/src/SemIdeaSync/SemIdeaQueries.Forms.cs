@@ -9,7 +9,7 @@ namespace SemIdeaSync
 		// The delete-and-add insert of one editor row under a new id (BCommandHelper.IdeaDeleteAdd's editor command).
 		public static Command AddIdeaCommand(long ideaId, DataReaderItem item, string localStatus) => BuildInsertCommandById(ideaId, item, localStatus);
 
-		// The by-id update of one editor row (BCommandHelper.IdeaWordEdit's editor command); .7 names it BuildEditorUpdate.
+		// The by-id update of one editor row (BCommandHelper.IdeaWordEdit's editor command, as BSEMSeniorSupreme.EditWorkers passes it).
 		public static Command UpdateIdeaCommand(long ideaId, ParameterArray parameters) => BuildUpdateById(ideaId, parameters);
 
 		public static Command BuildEditorUpdate(long ideaId, ParameterArray parameters) => BuildUpdateById(ideaId, parameters);

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Client.Common
 
     public partial class ExportHelper
     {
-        // .4's log: the client's log.
+        // .FormatList's log: the client's log.
         static log4net.ILog log => global::Prilarix.HuiChuan.Client.Log.Logger;
 
         // GetFastAdd's grid form: the checked rows of the local grid, as formatListFromGroupData reads them.
@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Client.Common
             fa.Plan = GetPlanEdit(item, fa);
         }
 
-        // An idea of the row (a BIdea.Select row) and a procedural idea (BProceduralIdea's row), as .6 adds them to an MFastAdd.
+        // An idea of the row (a BIdea.Select row) and a procedural idea (BProceduralIdea's row), as .FastAddIdeas adds them to an MFastAdd.
         static void formatListFromGroupDataForIdea(long accId, DataReaderItem item, MFastAdd fa) => AddIdea(accId, item, fa);
 
         static void formatProcedurList(long accId, DataReaderItem item, MFastAdd fa) => AddProceduralIdea(accId, item, fa);
@@ -116,7 +116,7 @@ namespace Prilarix.HuiChuan.Client.Common
             }
         }
 
-        // .4's names for the same lookups: the logo url, the video's id as the export cell holds it, a video url's id.
+        // .FormatList's names for the same lookups: the logo url, the video's id as the export cell holds it, a video url's id.
         static class BAssetImage
         {
             public static string GetUrl(long accId, long logoId) => m_LogoEditor.GetLogo(accId, logoId);

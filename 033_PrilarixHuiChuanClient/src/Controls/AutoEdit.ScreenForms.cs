@@ -1,8 +1,8 @@
 // The forms the senior and component screens call AutoEdit by, which no file holds. Each screen
 // asks for the names of the fields (to pair each with its editor column) and later writes the selected
 // row's values, one per field in that order; the names differ from screen to screen:
-// - the field names in layout order (GetColumnNames, GetControlNames, ..., Keys, the hidden ReadFileLabels): GetFileLabels;
-// - the values (SetValues, SetValue, SetData, ..., the hidden ApplyValues): SetValues, which writes each value
+// - the field names in layout order (GetColumnNames, GetControlNames, ..., Keys, ReadFileLabels): GetFileLabels;
+// - the values (SetValues, SetValue, SetData, ..., ApplyValues): SetValues, which writes each value
 //   into the named field of the same position.
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         internal List<MLeftTreeFilter> aFilter => this.treeFilters;
 
-        // LeftTreeFilters (ModuleImageUpload, to preselect its account): the same tree filter under its hidden name.
+        // LeftTreeFilters (ModuleImageUpload, to preselect its account): the same tree filter under another name.
         internal List<MLeftTreeFilter> LeftTreeFilters => this.treeFilters;
 
         // m_Materials (ModuleLogoUpload): the accounts chosen in the left tree, whose first the upload preselects.

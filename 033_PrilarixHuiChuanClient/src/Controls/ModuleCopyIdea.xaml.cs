@@ -367,7 +367,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// 拷贝
         /// </summary>
         /// <param name="planId"></param>
-        // ModuleCopyPlan's call when its target plan changes (hidden name): as CopyPlan.
+        // ModuleCopyPlan's call when its target plan changes: as CopyPlan.
         internal void CopyToPlan(long planId) => CopyPlan(planId);
 
         internal void CopyPlan(long planId)

@@ -11,7 +11,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public static ImageSource ImageErroBrush = new BitmapImage(new Uri(@"../Resources/Images/Copy/icon_500.png", UriKind.RelativeOrAbsolute));
         public static ImageSource ImageWarnBrush = new BitmapImage(new Uri(@"../Resources/Images/Copy/icon_501.png", UriKind.RelativeOrAbsolute));
 
-        // ModuleCopyPlan's call when its target plan changes (hidden name): as SetTarPlanId.
+        // ModuleCopyPlan's call when its target plan changes: as SetTarPlanId.
         internal void SetTargetPlanId(long planId) => SetTarPlanId(planId);
     }
 }

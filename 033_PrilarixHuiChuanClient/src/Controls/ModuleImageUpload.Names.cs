@@ -2,7 +2,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class ModuleImageUpload
     {
-        // ImageUploadLog: the popup's error log (hidden name): the client's shared logger, as LogHelper's.
+        // ImageUploadLog: the popup's error log: the client's shared logger, as LogHelper's.
         private static log4net.ILog ImageUploadLog => LogHelper.Logger;
     }
 }

@@ -1,4 +1,4 @@
-// Members that ModuleNewCopy's pieces (.xaml.cs, .Readers, .UploadModes, .ValidNames, .Publish) name and no piece declares: the hidden names of
+// Members that ModuleNewCopy's pieces (.xaml.cs, .Readers, .UploadModes, .ValidNames, .Publish) name and no piece declares: the names of
 // its row set, accounts, readers and pre-loaded lookups point at the fields the main piece holds; Upload's worker
 // hands on to the publish (.Publish); the group copy adds the group on the target account and stores it locally.
 using System;

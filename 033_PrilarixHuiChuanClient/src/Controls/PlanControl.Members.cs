@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         // The names the pieces give the screen's state: .InitEvents's constructor and search list, .Commands's last grid
-        // condition and sort cache (hidden names), .AdvSearch's template key and group filter.
+        // condition and sort cache, .AdvSearch's template key and group filter.
         private string controlName;
         private RoutedCommand hotkeyCommand1, hotkeyCommand2, hotkeyCommand3, hotkeyCommand4, hotkeyCommand5,
             hotkeyCommand6, hotkeyCommand7, hotkeyCommand8, hotkeyCommand9;

@@ -1,4 +1,4 @@
-// ModuleCopyPlan's lookups in the source and target accounts (hidden names): site, convert,
+// ModuleCopyPlan's lookups in the source and target accounts: site, convert,
 // package, audience, idea, keyword and logo readers. The name/id lookups hand on to UCAddPlan's readers;
 // the idea/keyword/plan reads are written on the 021 HuiChuan tables (the columns the copy children read).
 using System.Collections.Generic;

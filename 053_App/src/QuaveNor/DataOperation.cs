@@ -92,7 +92,7 @@ namespace QuaveNor
         Allow = 19,
         // 032 BMaterialReport reads its account for a report download with DataOperation.DataDownload: Download (same meaning).
         DataDownload = Download,
-        // 032 HuiChuanCsvImport.15 reads the account's data-link auth with DataOperation.Cheetah: no member of that meaning, numbered after Allow.
+        // 032 HuiChuanCsvImport.RecordHelpers reads the account's data-link auth with DataOperation.Cheetah: no member of that meaning, numbered after Allow.
         Cheetah = 20,
         // 036 KuaiShouDataHelper reads plans and groups for display with DataOperation.View: a read (same meaning).
         View = Read,

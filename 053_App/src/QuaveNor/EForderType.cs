@@ -43,7 +43,7 @@ namespace QuaveNor
         compWenanWork = 120,
         // The name 058 Model.Download gives the picture folder it saves logos and images in.
         Picture = Image,
-        // 032 HuiChuanCsvImport.16: the folder the HuiChuan search-material images are saved in (Config.GetUserMaterialPath).
+        // 032 HuiChuanCsvImport.ImageFiles: the folder the HuiChuan search-material images are saved in (Config.GetUserMaterialPath).
         Material = 121,
         // 013 IdeaItem: the default folder (the member of value 0).
         默认 = None,

@@ -163,7 +163,7 @@ namespace Prilarix.TouTiao.Bll
         public static int SetValues(long accId, long planId, Prilarix.Data.V3.Column column, object value, QuaveNor.EPlatform site)
             => SetValues(accId, planId, site, new Parameter[] { column == (value as string ?? MyJson.Serialize(value)) });
 
-        // .6's form with two settings written in one save (the include and exclude tags).
+        // 065 PlanControl.BatchTargets's form with two settings written in one save (the include and exclude tags).
         public static int SetValues(long accId, long planId, Prilarix.Data.V3.Column column, object value, Prilarix.Data.V3.Column column2, object value2, QuaveNor.EPlatform site)
             => SetValues(accId, planId, site, new Parameter[] { column == (value as string ?? MyJson.Serialize(value)), column2 == (value2 as string ?? MyJson.Serialize(value2)) });
 

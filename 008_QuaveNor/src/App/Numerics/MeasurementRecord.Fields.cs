@@ -1,6 +1,6 @@
 namespace App.Numerics
 {
-    // The backing fields that the accessors of MeasurementRecord's pieces (.cs, .2, .3, .5, .6) read
+    // The backing fields that the accessors of MeasurementRecord's pieces (.cs, .Metrics, .PaddedValues, .DayParts, .ResetCounters) read
     // and write and that no piece declares, each typed as its accessors are. Written from them.
     internal partial class MeasurementRecord
     {

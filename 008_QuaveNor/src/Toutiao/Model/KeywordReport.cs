@@ -5,7 +5,7 @@ namespace QuaveNor.Toutiao.Model
     /// <summary>
     /// One day's figures of one keyword of a Toutiao plan: the BasicTtReport figures plus the plan,
     /// group and keyword they belong to; written from its callers (025 DataMethods.GetKeywordParameter KeywordList and
-    /// KeywordReport rows, DataMethods.29 SelectKeywordIds).
+    /// KeywordReport rows, DataMethods.LiveRoomAudience SelectKeywordIds).
     /// </summary>
     [Serializable]
     public class KeywordReport : QuaveNor.Model.BasicTtReport

@@ -1,6 +1,6 @@
 namespace Prilarix.Common
 {
-    // The forms the 032 HuiChuan Android-app component's copy workers (BComponentAndroidApp.5) set a step by:
+    // The forms the 032 HuiChuan Android-app component's copy workers (BComponentAndroidApp.CopyDelete) set a step by:
     // its total (SetMaximum) and its text (SetMsg), handing on to SetTotalValue and SetText.
     public partial class Progress
     {

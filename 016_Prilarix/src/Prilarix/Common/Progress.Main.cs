@@ -2,9 +2,9 @@ using System;
 
 namespace Prilarix.Common
 {
-    // The forms 033 FastAdd's imports make their progress in: new Progress(owner, name) (.10; nothing in Progress reads
-    // the screen that starts it), progress.ProgressRunMain = () => { ... } (.9: the step's work with no result, run as
-    // the start function and done when it returns), and SetTotalValue() with no count (.10's refused file: the total
+    // The forms 033 FastAdd's imports make their progress in: new Progress(owner, name) (.ImportUpdate; nothing in Progress reads
+    // the screen that starts it), progress.ProgressRunMain = () => { ... } (.ImportColumns: the step's work with no result, run as
+    // the start function and done when it returns), and SetTotalValue() with no count (.ImportUpdate's refused file: the total
     // is what has been done, so the bar ends).
     public partial class Progress
     {

@@ -1,5 +1,5 @@
-// The names under which the Baidu, 360, Velsalix and HuiChuan CSV imports call the helpers' parsers
-// (hidden names included): each hands on to the helper's own method of the same job, as
+// The names under which the Baidu, 360, Velsalix and HuiChuan CSV imports call the helpers' parsers:
+// each hands on to the helper's own method of the same job, as
 // SogouCsvImport calls CsvImportHelperSogou/CsvImportHelperCommon.
 using System.Collections.Generic;
 using Prilarix.Editor.SogouSEM.Common;

@@ -1,4 +1,4 @@
-// The two batch jobs KeywordControl.Buttons hands to ParaEditManager under hidden names, written from its calls:
+// The two batch jobs KeywordControl.Buttons hands to ParaEditManager, written from its calls:
 // OpenBatchAdd (the batch edit, which CrownListControl calls as BatchEdit) opens the client's batch popup
 // (ModuleBatchAdd) for that material; ApplyTrackTemplate applies the tracking template set in
 // SetTrackUrl to the selected keywords of each account (BKeyword.TrackURL) while the progress popup shows.

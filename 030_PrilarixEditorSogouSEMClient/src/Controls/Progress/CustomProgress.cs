@@ -178,7 +178,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         }
 
         /// <summary>The end of the work under the names the edit and add popups call (as Close).</summary>
-        // KeywordAdd's hidden end of its work (EndWork): the dialog is closed, as the other end names do.
+        // KeywordAdd's end of its work (EndWork): the dialog is closed, as the other end names do.
         public void EndWork() { Close(); }
         // GroupAdd's end of a finished copy: done, as Ok marks it.
         public void RunSuccess() { Ok(); }

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
     // Entry points of the 033 phone screen (ComponentPhoneControl) on the built data layer. UpdateBindType starts the
-    // LanmeNia piece's BindContext.UpdateBindings per chunk; UpdataEditor sets the value per chunk with .3's row helpers
+    // LanmeNia piece's BindContext.UpdateBindings per chunk; UpdataEditor sets the value per chunk with .SelectedItem's row helpers
     // (.EditorData's forms of both call a progress-row API no part holds). Moved word for word from the pieces that stay out:
     // BuildEditorQuery and IsEditorTagZero from .EditorData, UpdateLocalStatusJson and BuildEditorParameters from .SelectedItem, Delete
     // and SyncAddDataToEditor (DeleteReAdd's worker) from .CopyMove, Copy, GetColumnValueText and the word edits from .cs,
@@ -249,7 +249,7 @@ namespace Prilarix.HuiChuan.Bll
             int _Count = 0;
             string _Lock = "";
             DBIndex _Index = DBKeyHelper.GetDBIndex(aTargetAccount);
-            // Chunks of AppConfig.TaskCount ids, as the family's other entry points run them (.5's BSelectAllTaskHelper,
+            // Chunks of AppConfig.TaskCount ids, as the family's other entry points run them (.CopyMove's BSelectAllTaskHelper,
             // which no part holds).
             Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (ids) =>
             {

@@ -136,7 +136,7 @@ namespace Prilarix.HuiChuan.Bll
 
 	/// <summary>
 	/// The caption of a UserConfigName column: the caption the other components' display lists give the same
-	/// column (BComponent*.4); a column that none of them captions keeps its own name (a choice).
+	/// column (the BComponent*.Columns pieces); a column that none of them captions keeps its own name (a choice).
 	/// </summary>
 	public class CommonData
 	{
