@@ -157,7 +157,7 @@ namespace Prilarix.Login.V3.Tencent.Controls
         private bool? LoginGetData(MLoginAccountRequest my登录信息, out Prilarix.Login.V3.Tencent.Model.MOauthTokenRsponse thisToken)
         {
 
-            string 回调地址 = Config.ApiSecretName;
+            string 回调地址 = Config.RedirectUriName;
             string appId = Config.ClientIdName;
             // The browser receives CallbackUrl as state, and the same value is the key used to
             // poll for the token.
