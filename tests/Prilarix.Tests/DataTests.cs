@@ -158,6 +158,20 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Insert_OnSqlServerAndMySql_WritesEachRowInOneParenthesesPair()
+        {
+            // The value rows come already in parentheses; one more pair round them is no VALUES list either server takes.
+            var c = new Campaign();
+            var sqlServer = new DBIndex { SQLType = SqlType.SqlServer, Name = "feed", Plat = 8 };
+            var mySql = new DBIndex { SQLType = SqlType.MySql, Name = "feed", Plat = 8 };
+            Command insert = c.Insert(new Parameters(c.CampaignId == 1L, c.Name == "Spring sale"), new Parameters(c.CampaignId == 2L, c.Name == "O'Brien's shop"));
+
+            Assert.Equal("INSERT INTO Campaign ([CampaignId],[Name]) VALUES (1,N'Spring sale'),(2,N'O''Brien''s shop');", insert.GetSqlText(sqlServer));
+            Assert.Equal("INSERT INTO `Campaign` (`CampaignId`,`Name`) VALUES (1,N'Spring sale'),(2,N'O''Brien''s shop');", insert.GetSqlText(mySql));
+            Assert.EndsWith("; INSERT INTO Campaign ([CampaignId],[Name]) VALUES (1,N'Spring sale');", c.InsertOrReplace(new Parameters(c.CampaignId == 1L, c.Name == "Spring sale")).GetSqlText(sqlServer));
+        }
+
+        [Fact]
         public void WhereBuilder_JoinsConditionsWithAndOrAndNestedGroups()
         {
             var c = new Campaign();

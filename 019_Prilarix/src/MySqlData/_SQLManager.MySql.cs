@@ -393,19 +393,19 @@ namespace MySqlData
             // An empty string is returned when no column list and values can be built, so callers
             // must check for empty text before executing.
             if (p.TryBuildWhereClause(o, p1, QuoteIdentifier, FormatValue, out string cols, out string vals))
-                return "INSERT INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ");";
+                return "INSERT INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES " + vals + ";";
             return string.Empty;
         }
         public string GetText_InsertIgnore(DBIndex o, Command p, bool p1)
         {
             if (p.TryBuildWhereClause(o, p1, QuoteIdentifier, FormatValue, out string cols, out string vals))
-                return "INSERT IGNORE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ")";
+                return "INSERT IGNORE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES " + vals;
             return string.Empty;
         }
         public string GetText_InsertReplace(DBIndex o, Command p, bool p1)
         {
             if (p.TryBuildWhereClause(o, p1, QuoteIdentifier, FormatValue, out string cols, out string vals))
-                return "REPLACE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ");";
+                return "REPLACE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES " + vals + ";";
             return string.Empty;
         }
         public string GetText_InsertUpdate(DBIndex o, Command p, bool p1)
@@ -422,7 +422,7 @@ namespace MySqlData
                 {
                     ups = ups + "," + cols1[i] + "=VALUES(" + cols1[i] + ")";
                 }
-                return "INSERT INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ") ON DUPLICATE KEY UPDATE " + ups.Substring(1) + ";";
+                return "INSERT INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES " + vals + " ON DUPLICATE KEY UPDATE " + ups.Substring(1) + ";";
             }
             return string.Empty;
         }

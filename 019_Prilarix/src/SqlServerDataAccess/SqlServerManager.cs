@@ -371,7 +371,7 @@ namespace SqlServerDataAccess
         {
             // If the column and value lists cannot be built, an empty string is returned and no
             // statement is produced.
-            if (command.TryBuildWhereClause(index, option, QuoteName, FormatValue, out var columns, out var values)) { return "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES (" + values + ");"; }
+            if (command.TryBuildWhereClause(index, option, QuoteName, FormatValue, out var columns, out var values)) { return "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES " + values + ";"; }
             return string.Empty;
         }
 
@@ -384,7 +384,7 @@ namespace SqlServerDataAccess
                 // Insert-or-ignore needs a primary key condition. Without one, no statement is
                 // produced.
                 if (string.IsNullOrEmpty(keyCondition)) { return string.Empty; }
-                return "IF NOT EXISTS (SELECT * FROM " + command.GetMainTable().GetRawTableName() + " WHERE " + keyCondition + ") " + "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES (" + values + ");";
+                return "IF NOT EXISTS (SELECT * FROM " + command.GetMainTable().GetRawTableName() + " WHERE " + keyCondition + ") " + "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES " + values + ";";
             }
             return string.Empty;
         }
@@ -397,7 +397,7 @@ namespace SqlServerDataAccess
                 string keyCondition = command.BuildPrimaryKeyCondition();
                 if (string.IsNullOrEmpty(keyCondition)) { return string.Empty; }
                 // Replace is a DELETE followed by an INSERT, sent as two statements.
-                return "DELETE FROM " + command.GetMainTable().GetRawTableName() + " WHERE " + keyCondition + "; " + "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES (" + values + ");";
+                return "DELETE FROM " + command.GetMainTable().GetRawTableName() + " WHERE " + keyCondition + "; " + "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES " + values + ";";
             }
             return string.Empty;
         }
@@ -409,7 +409,7 @@ namespace SqlServerDataAccess
             if (string.IsNullOrEmpty(keyCondition)) { return string.Empty; }
             // An upsert updates the row when its key exists and inserts it otherwise. Both the SET
             // list and the insert lists must build, or the result is empty.
-            if (command.TryBuildFirstWhereClause(index, option, QuoteName, FormatValue, out var setText) && command.TryBuildWhereClause(index, option, QuoteName, FormatValue, out var columns, out var values)) { return "IF EXISTS (SELECT * FROM " + command.GetMainTable().GetRawTableName() + " WHERE " + keyCondition + ") " + "UPDATE " + command.GetMainTable().GetRawTableName() + " SET " + setText + " WHERE " + keyCondition + "; " + "ELSE " + "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES (" + values + ");"; }
+            if (command.TryBuildFirstWhereClause(index, option, QuoteName, FormatValue, out var setText) && command.TryBuildWhereClause(index, option, QuoteName, FormatValue, out var columns, out var values)) { return "IF EXISTS (SELECT * FROM " + command.GetMainTable().GetRawTableName() + " WHERE " + keyCondition + ") " + "UPDATE " + command.GetMainTable().GetRawTableName() + " SET " + setText + " WHERE " + keyCondition + "; " + "ELSE " + "INSERT INTO " + command.GetMainTable().GetRawTableName() + " (" + columns + ") VALUES " + values + ";"; }
             return string.Empty;
         }
 
