@@ -27,6 +27,9 @@ namespace MySqlData
                 using (MySqlConnection conn = new MySqlConnection(setting.Connection))
                 {
                     conn.Open();
+                    // Value writes a text as a standard SQL literal (a quote doubled, a backslash kept as it is), which
+                    // MySQL reads as written only without backslash escapes; with them, a text holding \ breaks or ends the literal.
+                    using (MySqlCommand mode = new MySqlCommand("SET SESSION sql_mode=CONCAT_WS(',',NULLIF(@@sql_mode,''),'NO_BACKSLASH_ESCAPES')", conn)) mode.ExecuteNonQuery();
                     h(conn);
                 }
                 return true;

@@ -43,6 +43,9 @@ public class MySqlManager : IDBManager {
             using (MySqlConnection dbConnection = new(setting.Connection)) {
                 // 打开连接
                 dbConnection.Open();
+                // Value writes a text as a standard SQL literal (a quote doubled, a backslash kept as it is), which
+                // MySQL reads as written only without backslash escapes; with them, a text holding \ breaks or ends the literal.
+                using (MySqlCommand mode = new("SET SESSION sql_mode=CONCAT_WS(',',NULLIF(@@sql_mode,''),'NO_BACKSLASH_ESCAPES')", dbConnection)) mode.ExecuteNonQuery();
                 // The callback runs while the connection is open and is disposed right after it
                 // returns. A reference kept past the callback points at a closed connection.
                 action(dbConnection);
