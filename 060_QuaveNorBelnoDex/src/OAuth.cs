@@ -26,7 +26,6 @@ namespace QuaveNor.BelnoDex
             {
                 String get = string.Empty;
                 get += "grant_type=" + model.grant_type;
-                get += "&client_secret=" + model.client_secret;
                 get += "&client_id=" + model.client_id;
                 // Only redirect_uri is URL-encoded; the other values go into the query string as
                 // given, so they must already be URL-safe.
@@ -34,7 +33,8 @@ namespace QuaveNor.BelnoDex
                 get += "&code=" + model.code;
 
                 // The same fields are sent twice, in the query string and as a JSON body, so both
-                // must stay in step if a field is added or renamed.
+                // must stay in step if a field is added or renamed; only client_secret goes in the
+                // body alone, so it stays out of the URL.
                 byte[] payload = Encoding.UTF8.GetBytes(Prilarix.Common.MyJson.SerializeObject(model));
                 string html = null;
                 // The query string is appended directly to the token endpoint constant, which must

@@ -64,12 +64,12 @@ namespace QuaveNor.Lanmenia.Api
 
             string url = string.Empty;
             url += "grant_type=" + tokenRequest.grant_type;
-            url += "&client_secret=" + tokenRequest.client_secret;
             url += "&client_id=" + tokenRequest.client_id;
             url += "&redirect_uri=" + HttpUtility.UrlEncode(tokenRequest.redirect_uri, Encoding.UTF8);
             url += "&code=" + tokenRequest.code;
             // The form fields travel in the query string, while the body carries the request
-            // object serialized as JSON.
+            // object serialized as JSON; client_secret goes in the body only, so it stays out of
+            // the URL.
             string resultStr = HttpUtil.httpURLConnectionPost(Config.AccessUrl + "/token?" + url, MyJson.SerializeObject(tokenRequest, ""));
             AccessTokenResponse tokenResponse = MyJson.Deserialize<AccessTokenResponse>(resultStr);
 
