@@ -102,6 +102,7 @@ namespace QuaveNor.Tencent
         // ReportService (getUrl of two names from the absent string table) call.
         internal const string path_ads = "ads";
         internal const string path_adcreative_templates = "adcreative_templates";
+        internal const string path_adcreative_template_detail = "adcreative_template_detail";
         internal const string path_batch_requests = "batch_requests";
         internal const string path_advertiserUpdateDailyBudget = "advertiser/update_daily_budget";
         internal const string path_batch_async_requests = "batch_async_requests";

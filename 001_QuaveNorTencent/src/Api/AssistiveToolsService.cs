@@ -15,7 +15,7 @@ public class AssistiveToolsService : serviceBaisc
     public Result<getAdcreativeTemplateDetailResponse> getAdcreativeTemplateDetail(AuthHeader header, getAdcreativeTemplateDetailRequest getAdcreativeTemplateDetailRequest)
     {
         string pars = GetAdcreativeTemplateDetailRequestString(getAdcreativeTemplateDetailRequest);
-        return base.doMethod<getAdcreativeTemplateDetailResponse>(header, path_adcreative_templates, pars);
+        return base.doMethod<getAdcreativeTemplateDetailResponse>(header, path_adcreative_template_detail, pars);
     }
 
     private string GetAdcreativeTemplatesRequestString(getAdcreativeTemplatesRequest o)
