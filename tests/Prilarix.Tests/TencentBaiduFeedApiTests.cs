@@ -302,6 +302,29 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Tencent_AdcreativeTemplateDetail_SendsTheDynamicCreativeFlagInLowercase()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[]}}", out var seen, out listener);
+
+                new QuaveNor.Tencent.Api.AssistiveToolsService().getAdcreativeTemplateDetail(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.getAdcreativeTemplateDetailRequest { account_id = 9, adcreative_template_id = 311, promoted_object_type = "0", automatic_site_enabled = false, is_dynamic_creative_ad = true });
+
+                string url = seen.Result.url;
+                Assert.Contains("&automatic_site_enabled=false", url);
+                Assert.Contains("&is_dynamic_creative_ad=true", url);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
         public void Tencent_CampaignsGet_KeepsAFilterValueWithAnAmpersand_AndSendsTheDeletedFlagInLowercase()
         {
             string host = QuaveNor.Tencent.Config.ApiHost;

@@ -65,10 +65,10 @@ public class AssistiveToolsService : serviceBaisc
             pars += "&site_set=" + MyJson.SerializeObject(o.site_set);
 
         if (o.automatic_site_enabled != null)
-            pars += "&automatic_site_enabled=" + o.automatic_site_enabled.ToString();
+            pars += "&automatic_site_enabled=" + (o.automatic_site_enabled.Value ? "true" : "false");
 
         if (o.is_dynamic_creative_ad != null)
-            pars += "&is_dynamic_creative_ad=" + o.is_dynamic_creative_ad.ToString();
+            pars += "&is_dynamic_creative_ad=" + (o.is_dynamic_creative_ad.Value ? "true" : "false");
 
         return pars;
     }
