@@ -105,7 +105,15 @@ namespace QuaveNor.Tencent
         internal const string path_adcreative_template_detail = "adcreative_template_detail";
         internal const string path_batch_requests = "batch_requests";
         internal const string path_advertiserUpdateDailyBudget = "advertiser/update_daily_budget";
+        internal const string path_campaignsUpdateDailyBudget = "campaigns/update_daily_budget";
+        internal const string path_adgroupsUpdateDailyBudget = "adgroups/update_daily_budget";
+        internal const string path_campaignsUpdateConfiguredStatus = "campaigns/update_configured_status";
+        internal const string path_adgroupsUpdateConfiguredStatus = "adgroups/update_configured_status";
+        internal const string path_adsUpdateConfiguredStatus = "ads/update_configured_status";
+        internal const string path_adgroupsUpdateDatetime = "adgroups/update_datetime";
+        internal const string path_adgroupsUpdateBidAmount = "adgroups/update_bid_amount";
         internal const string path_batch_async_requests = "batch_async_requests";
+        internal const string path_batch_async_request_specification = "batch_async_request_specification";
 
         internal Result<T> doMethod<T>(AuthHeader header, string path, object param) where T : class, new()
         {

@@ -325,6 +325,56 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Tencent_BatchAsyncRequestSpecification_AsksTheSpecificationPath_NotTheTaskList()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.BatchService().getBatchAsyncRequestSpecification(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.getBatchAsyncRequestSpecification { account_id = 9, task_id = 4401 });
+
+                var req = seen.Result;
+                Assert.Equal("GET", req.method);
+                Assert.StartsWith("/batch_async_request_specification?access_token=tok-1&", req.url);
+                Assert.Contains("&task_id=4401", req.url);
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
+        public void Tencent_BatchCampaignsUpdateDailyBudget_PostsToTheCampaignBudgetPath_NotTheAdvertisers()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[]}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.BatchService().campaignsUpdateDailyBudget(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.campaignsUpdateDailyBudget { account_id = 9, update_daily_budget_spec = new[] { new QuaveNor.Tencent.Api.updateDailyBudgetSpec { campaign_id = 3301, daily_budget = 5000 } } });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.method);
+                Assert.StartsWith("/campaigns/update_daily_budget?access_token=tok-1&", req.url);
+                Assert.Contains("\"campaign_id\":3301", req.body);
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
         public void Tencent_CampaignsGet_KeepsAFilterValueWithAnAmpersand_AndSendsTheDeletedFlagInLowercase()
         {
             string host = QuaveNor.Tencent.Config.ApiHost;

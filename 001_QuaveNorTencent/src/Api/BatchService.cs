@@ -21,43 +21,43 @@ public class BatchService : serviceBaisc
     public Result<advertiserUpdateResponse> campaignsUpdateDailyBudget(AuthHeader header, campaignsUpdateDailyBudget campaignsUpdateDailyBudget)
     {
         var pars = campaignsUpdateDailyBudget;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_campaignsUpdateDailyBudget, pars);
     }
 
     public Result<advertiserUpdateResponse> adgroupsUpdateDailyBudget(AuthHeader header, adgroupsUpdateDailyBudget adgroupsUpdateDailyBudget)
     {
         var pars = adgroupsUpdateDailyBudget;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_adgroupsUpdateDailyBudget, pars);
     }
 
     public Result<advertiserUpdateResponse> campaignsUpdateDailyBudgets(AuthHeader header, campaignsUpdateDailyBudgets campaignsUpdateDailyBudgets)
     {
         var pars = campaignsUpdateDailyBudgets;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_campaignsUpdateConfiguredStatus, pars);
     }
 
     public Result<advertiserUpdateResponse> adgroupsUpdateDailyBudgets(AuthHeader header, adgroupsUpdateDailyBudgets adgroupsUpdateDailyBudgets)
     {
         var pars = adgroupsUpdateDailyBudgets;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_adgroupsUpdateConfiguredStatus, pars);
     }
 
     public Result<advertiserUpdateResponse> adsUpdateConfiguredStaus(AuthHeader header, adsUpdateConfiguredStaus adsUpdateConfiguredStaus)
     {
         var pars = adsUpdateConfiguredStaus;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_adsUpdateConfiguredStatus, pars);
     }
 
     public Result<advertiserUpdateResponse> adgroupsUpdateDatetime(AuthHeader header, adgroupsUpdateDatetime adgroupsUpdateDatetime)
     {
         var pars = adgroupsUpdateDatetime;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_adgroupsUpdateDatetime, pars);
     }
 
     public Result<advertiserUpdateResponse> adgroupsUpdateBidAmount(AuthHeader header, adgroupsUpdateBidAmount adgroupsUpdateBidAmount)
     {
         var pars = adgroupsUpdateBidAmount;
-        return base.doMethod<advertiserUpdateResponse>(header, path_advertiserUpdateDailyBudget, pars);
+        return base.doMethod<advertiserUpdateResponse>(header, path_adgroupsUpdateBidAmount, pars);
     }
 
     public Result<addBatchAsyncResponse> addBatchAsyncRequests(AuthHeader header,addBatchAsyncRequests addBatchAsyncRequests)
@@ -75,7 +75,7 @@ public class BatchService : serviceBaisc
     public Result<getBatchAsyncResponseSpecification> getBatchAsyncRequestSpecification(AuthHeader header, getBatchAsyncRequestSpecification getBatchAsyncRequestSpecification)
     {
         string pars = GetBatchAsyncRequestSpecificationString(getBatchAsyncRequestSpecification);
-        return base.doMethod<getBatchAsyncResponseSpecification>(header, path_batch_async_requests, pars);
+        return base.doMethod<getBatchAsyncResponseSpecification>(header, path_batch_async_request_specification, pars);
     }
 
     private string GetBatchAsyncRequestsString(getBatchAsyncRequests o)
