@@ -101,6 +101,8 @@ namespace QuaveNor.Tencent
         // The forms AdsService, AssistiveToolsService, BatchService (doMethod on an object path) and
         // ReportService (getUrl of two names from the absent string table) call.
         internal const string path_ads = "ads";
+        internal const string path_ads_update = "ads/update";
+        internal const string path_ads_delete = "ads/delete";
         internal const string path_adcreative_templates = "adcreative_templates";
         internal const string path_adcreative_template_detail = "adcreative_template_detail";
         internal const string path_batch_requests = "batch_requests";

@@ -375,6 +375,31 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Tencent_AdsUpdate_PostsToTheUpdatePath_NotTheAddPath()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"ad_id\":6601}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.AdsService().updateAds(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.AdsServices.updateAdsRequest { account_id = 9, ad_id = 6601, ad_name = "spring" });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.method);
+                Assert.StartsWith("/ads/update?access_token=tok-1&", req.url);
+                Assert.Contains("\"ad_id\":6601", req.body);
+                Assert.Equal(6601, result.data.ad_id);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
         public void Tencent_CampaignsGet_KeepsAFilterValueWithAnAmpersand_AndSendsTheDeletedFlagInLowercase()
         {
             string host = QuaveNor.Tencent.Config.ApiHost;

@@ -20,12 +20,12 @@ public class AdsService : serviceBaisc
 
     public Result<addAdsResponse> updateAds(AuthHeader header, updateAdsRequest updateAdsRequest)
     {
-        return base.doMethod<addAdsResponse>(header, path_ads, updateAdsRequest);
+        return base.doMethod<addAdsResponse>(header, path_ads_update, updateAdsRequest);
     }
 
     public Result<addAdsResponse> deleteAds(AuthHeader header, deleteAdsRequest deleteAdsRequest)
     {
-        return base.doMethod<addAdsResponse>(header, path_ads, deleteAdsRequest);
+        return base.doMethod<addAdsResponse>(header, path_ads_delete, deleteAdsRequest);
     }
 
     private string GetAdsString(adsRequest o)
