@@ -277,7 +277,7 @@ namespace Prilarix.Tests
         }
 
         [Fact]
-        public void Tencent_AdcreativeTemplateDetail_AsksTheDetailPath_NotTheTemplateList()
+        public void Tencent_AdcreativeTemplateDetail_AsksTheDetailPath_AndSendsTheFlagsInLowercase()
         {
             string host = QuaveNor.Tencent.Config.ApiHost;
             HttpListener listener = null;
@@ -286,36 +286,15 @@ namespace Prilarix.Tests
                 QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[]}}", out var seen, out listener);
 
                 var result = new QuaveNor.Tencent.Api.AssistiveToolsService().getAdcreativeTemplateDetail(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
-                    new QuaveNor.Tencent.Api.getAdcreativeTemplateDetailRequest { account_id = 9, adcreative_template_id = 311, promoted_object_type = "0" });
+                    new QuaveNor.Tencent.Api.getAdcreativeTemplateDetailRequest { account_id = 9, adcreative_template_id = 311, promoted_object_type = "0", automatic_site_enabled = false, is_dynamic_creative_ad = true });
 
                 var req = seen.Result;
                 Assert.Equal("GET", req.method);
                 Assert.StartsWith("/adcreative_template_detail?access_token=tok-1&", req.url);
                 Assert.Contains("&adcreative_template_id=311", req.url);
+                Assert.Contains("&automatic_site_enabled=false", req.url);
+                Assert.Contains("&is_dynamic_creative_ad=true", req.url);
                 Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
-            }
-            finally
-            {
-                QuaveNor.Tencent.Config.ApiHost = host;
-                listener?.Stop();
-            }
-        }
-
-        [Fact]
-        public void Tencent_AdcreativeTemplateDetail_SendsTheDynamicCreativeFlagInLowercase()
-        {
-            string host = QuaveNor.Tencent.Config.ApiHost;
-            HttpListener listener = null;
-            try
-            {
-                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[]}}", out var seen, out listener);
-
-                new QuaveNor.Tencent.Api.AssistiveToolsService().getAdcreativeTemplateDetail(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
-                    new QuaveNor.Tencent.Api.getAdcreativeTemplateDetailRequest { account_id = 9, adcreative_template_id = 311, promoted_object_type = "0", automatic_site_enabled = false, is_dynamic_creative_ad = true });
-
-                string url = seen.Result.url;
-                Assert.Contains("&automatic_site_enabled=false", url);
-                Assert.Contains("&is_dynamic_creative_ad=true", url);
             }
             finally
             {
