@@ -434,5 +434,57 @@ namespace Prilarix.Tests
                 listener?.Stop();
             }
         }
+
+        [Fact]
+        public void Tencent_TargetingsUpdate_SendsTheInterestTagsUnderTargetingTags()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"targeting_id\":81}}", out var seen, out listener);
+
+                new QuaveNor.Tencent.Api.AdcreativesService().targetings_Update(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.AdcreativesService.TargetingsUpdateRequest
+                    {
+                        account_id = 9, targeting_id = 81,
+                        targeting = new QuaveNor.Tencent.Api.AdcreativesService.targeting_Add
+                        {
+                            behavior_or_interest = new QuaveNor.Tencent.Api.behavior_or_interest { interest = new QuaveNor.Tencent.Api.interest { inttargeting_tagserest = new[] { "t-1" } } }
+                        }
+                    });
+
+                Assert.Contains("\"interest\":{\"targeting_tags\":[\"t-1\"]}", seen.Result.body);
+                Assert.Contains("\"targeting_tags\":", Newtonsoft.Json.JsonConvert.SerializeObject(
+                    new QuaveNor.Tencent.Api.AdvertisingManagementServices.interest { inttargeting_tagserest = new[] { "t-1" } }));
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
+        public void Tencent_AddMelvoliaPage_ReadsTheNewPageIdOfEachEntry()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[{\"landing_page_id\":5501,\"id\":\"p-1\",\"code\":0}]}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.MarketingAssetsService().addMelvoliaPage(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.addMelvoliaPageRequest { account_id = 9 });
+
+                Assert.Equal("POST", seen.Result.method);
+                Assert.Equal(5501, result.data.list[0].landingPageId);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
     }
 }

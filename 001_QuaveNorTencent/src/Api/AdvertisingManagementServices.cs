@@ -1148,7 +1148,7 @@ namespace QuaveNor.Tencent.Api
             /// <summary>
             /// 标签列表
             /// </summary>
-            [JsonProperty("inttargeting_tagserest")]
+            [JsonProperty("targeting_tags")]
             public string[] inttargeting_tagserest { get; set; }
             /// <summary>
             /// 类目 Id 列表

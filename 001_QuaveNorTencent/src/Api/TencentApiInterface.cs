@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace QuaveNor.Tencent.Api
 {
     /// <summary>
@@ -42,6 +44,7 @@ namespace QuaveNor.Tencent.Api
         /// <summary>
         /// 定向人群ID列表。可以通过intention/targeting_tags_suggestions.get接口，获取推荐词对应的定向人群ID。
         /// </summary>
+        [JsonProperty("targeting_tags")]
         public string[] inttargeting_tagserest { get; set; }
         /// <summary>
         /// 热门橱窗ID列表，具体分类表见“附录/行为兴趣/”行为兴趣定向词包”部分

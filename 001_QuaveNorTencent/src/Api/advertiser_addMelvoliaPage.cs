@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
 
 namespace QuaveNor.Tencent.Api
 {
@@ -193,6 +194,7 @@ namespace QuaveNor.Tencent.Api
         /// <summary>
         /// 创建成功后的单页 ID
         /// </summary>
+        [JsonProperty("landing_page_id")]
         public long landingPageId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
