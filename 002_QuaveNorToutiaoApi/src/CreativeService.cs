@@ -372,7 +372,7 @@ namespace QuaveNor.Toutiao.Api
         /// </summary>
         public Result<object> procedural_creative_update(AuthHeader header, CreativeCustomCreateV2Req req)
         {
-            var url = GetUrl(URLIds.CreativeProceduralCreate);
+            var url = GetUrl(URLIds.CreativeProceduralUpdate);
             return HttpApiClient.SendJsonRequest<object>(header, url, req, 3, false);
         }
         #endregion

@@ -184,7 +184,7 @@ namespace QuaveNor.Toutiao.Api
             private string advertiserIdValue;
             private string advertiserNameValue;
             private string adIdValue;
-            private long adNameValue;
+            private string adNameValue;
             private string siteIdValue;
             private string externalUrlValue;
             /// <summary>
@@ -233,7 +233,7 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>必填；广告计划 ID</summary>
             public string ad_id { get { return adIdValue; } set { adIdValue = value; } }
             /// <summary>必填；广告计划名称</summary>
-            public long ad_name { get { return adNameValue; } set { adNameValue = value; } }
+            public string ad_name { get { return adNameValue; } set { adNameValue = value; } }
             /// <summary>必填；站点 ID</summary>
             public string site_id { get { return siteIdValue; } set { siteIdValue = value; } }
             /// <summary>必填；落地页地址</summary>

@@ -113,6 +113,33 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Toutiao_ProceduralCreativeUpdate_PostsToTheUpdatePath_NotTheCreatePath()
+        {
+            QuaveNor.Toutiao.Config.ApiHost = Serve(s => "{\"code\":0,\"message\":\"OK\",\"data\":{}}", out var seen) + "/open_api/";
+
+            new QuaveNor.Toutiao.Api.CreativeService().procedural_creative_update(new QuaveNor.Toutiao.AuthHeader(42, "tok"),
+                new QuaveNor.Toutiao.Api.CreativeService.CreativeCustomCreateV2Req { advertiser_id = 42, ad_id = 7 });
+
+            var req = seen.Result;
+            Assert.Equal("POST", req.Method);
+            Assert.Equal("/open_api/2/creative/procedural/update/", req.PathAndQuery);
+            Assert.Contains("\"ad_id\":7", req.Body);
+        }
+
+        [Fact]
+        public void Toutiao_ClueGet_ReadsThePlanNameAsText()
+        {
+            QuaveNor.Toutiao.Config.ApiHost = Serve(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"clue_id\":\"c-1\",\"ad_id\":\"7\",\"ad_name\":\"spring plan\"}]}}", out var seen) + "/open_api/";
+
+            var r = new QuaveNor.Toutiao.Api.ToolsService().tools_clue_get(new QuaveNor.Toutiao.AuthHeader(42, "tok"),
+                new QuaveNor.Toutiao.Api.ToolsService.ToolsClueGetReq { advertiser_ids = new List<string> { "42" } });
+
+            Assert.Equal(QuaveNor.Toutiao.ResultStatus.Success, r.status);
+            Assert.Equal("c-1", r.data.list[0].clue_id);
+            Assert.Equal<object>("spring plan", r.data.list[0].ad_name);
+        }
+
+        [Fact]
         public void Kuaishou_GetVideo_PostsTheIdsWithTheTokenHeader_AndReadsTheVideos()
         {
             QuaveNor.Kuaishou.Config.ApiHost = Serve(s => "{\"code\":0,\"message\":\"OK\",\"data\":[{\"photo_id\":\"p1\",\"width\":720,\"status\":1}]}", out var seen);

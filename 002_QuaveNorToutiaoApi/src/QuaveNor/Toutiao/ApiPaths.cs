@@ -73,6 +73,7 @@ namespace QuaveNor.Toutiao.Api
         public const string CreativeGet = "2/creative/get/";
         public const string CreativeMaterialRead = "2/creative/material/read/";
         public const string CreativeProceduralCreate = "2/creative/procedural/create/";
+        public const string CreativeProceduralUpdate = "2/creative/procedural/update/";
         public const string CreativeReadV2 = "2/creative/read_v2/";
         public const string CreativeRejectReason = "2/creative/reject/reason/";
         public const string CreativeUpdateStatus = "2/creative/update/status/";
