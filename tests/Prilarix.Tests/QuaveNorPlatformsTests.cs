@@ -90,6 +90,22 @@ namespace Prilarix.Tests
             public int Cost = -1;
         }
 
+        // Kuaishou batch creative add: an item with a creative id sends that id (an update), an
+        // item without one sends none (a new creative); the name goes out as the name.
+        [Fact]
+        public void KuaishouBatchCreatives_SendTheCreativeIdAsTheId()
+        {
+            var sent = QuaveNor.Kuaishou.AdapterIdea.ToRequest(new[]
+            {
+                new IdeaKsBatchEditItem { IdeaName = "idea a", IdeaId = 501 },
+                new IdeaKsBatchEditItem { IdeaName = "idea b" },
+            });
+
+            Assert.Equal("idea a", sent[0].creative_name);
+            Assert.Equal("501", sent[0].creative_id);
+            Assert.Null(sent[1].creative_id);
+        }
+
         // Kuaishou report files: the header row sets the column index, each row becomes one model,
         // and rows the converter turns down (null) are skipped.
         [Fact]

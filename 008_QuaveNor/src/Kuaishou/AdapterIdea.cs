@@ -446,7 +446,7 @@ namespace QuaveNor.Kuaishou
                 value[i] = new batchAddInfo()
                 {
                     creative_name = a[i].IdeaName,
-                    creative_id = a[i].IdeaName,
+                    creative_id = a[i].IdeaId?.ToString(),
                     photo_id = a[i].PhotoId,
                     image_token = a[i].ImageToken,
                     creative_material_type = a[i].CreativeMaterialType.GetValueOrDefault(),
