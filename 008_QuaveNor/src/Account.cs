@@ -57,18 +57,17 @@ namespace QuaveNor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return Edit(Auth auth, QuaveNor.Model.AccountTenEdit info)//指定配额修改
         {
-            // The slot is cast with "as", so this returns null both when the slot is empty and
-            // when it holds an instance of another type. The AccountTenEdit overload only reaches
-            // an instance of the Tencent Account type.
-            return (_instances[(int)auth.Plat] as QuaveNor.Tencent.Account)?.Edit(auth, info);
+            // The Tencent Account is no IAccount and has no slot, so a Tencent auth reaches a
+            // Tencent Account directly; any other platform returns null.
+            return auth.Plat == EPlatform.Tencent ? new QuaveNor.Tencent.Account().Edit(auth, info) : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return Edit(Auth auth, QuaveNor.Model.AccountTtEdit info)//头条配额设置
         {
-            // Same rule as above. A non-null result needs a Toutiao Account instance in the slot
-            // for auth.Plat, and the call goes to UpdateBudget rather than Edit.
-            return _instances[(int)auth.Plat] is QuaveNor.Toutiao.Account ? QuaveNor.Toutiao.Account.UpdateBudget(auth.AccountId, info) : null;
+            // Same rule as above. A non-null result needs a Toutiao auth, and the call goes to
+            // UpdateBudget rather than Edit.
+            return auth.Plat == EPlatform.TouTiao ? QuaveNor.Toutiao.Account.UpdateBudget(auth.AccountId, info) : null;
         }
 
         #region 管理员账户登录

@@ -114,7 +114,8 @@ namespace Prilarix.Tests
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 77 };
 
                 // 19.99 * 100 is 1998.9999999999998 as a double.
-                var result = new QuaveNor.Tencent.Account().Edit(auth, new QuaveNor.Model.AccountTenEdit { AccountId = 77, Budget = 19.99 });
+                // Through the library's Account.Edit, which hands a Tencent auth to the Tencent Account.
+                var result = QuaveNor.Account.Edit(auth, new QuaveNor.Model.AccountTenEdit { AccountId = 77, Budget = 19.99 });
 
                 Assert.True(server.Wait(10000));
                 Assert.Contains("\"daily_budget\":1999", bodies[0]);

@@ -62,6 +62,22 @@ namespace Prilarix.Tests
             Assert.Equal(88.5, r.Data.Balance);
         }
 
+        // Budget edit through the library's Account.Edit with a Toutiao auth: the budget goes to
+        // the account's budget update under the account's token.
+        [Fact]
+        public void AccountBudgetEdit_ThroughTheLibraryAccount_PostsTheBudgetUpdate()
+        {
+            Serve(7064, s => Ok("{}"));
+
+            var r = QuaveNor.Account.Edit(QuaveNor.Auth.GetAuth(QuaveNor.EPlatform.TouTiao, 7064L, 0), new QuaveNor.Model.AccountTtEdit { AccountId = 7064, Budget = 500 });
+
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+            var sent = Assert.Single(server.Requests);
+            Assert.Contains("/advertiser/budget/update/", sent.PathAndQuery);
+            Assert.Equal("tok7064", sent.Headers["Access-Token"]);
+            Assert.Contains("\"budget\":500", sent.Body);
+        }
+
         // Creative create (IdeaControl's add: Idea.AddCustom per account, then the new creatives'
         // ids are read again): the creative goes out under its plan and the new id comes back.
         [Fact]
