@@ -57,6 +57,30 @@ namespace Prilarix.Tests
             Assert.Equal(9, group.DeepConversionBid);
         }
 
+        // The batch add's targeting rows are copies (BatchAddTargetPopupData.GetCopy, through
+        // Target.GetCopy): an edit of a copy's behaviour keyword, label or scene leaves the source alone.
+        [Fact]
+        public void TargetCopy_BehaviourEditsLeaveTheSourceTargetAlone()
+        {
+            var behavior = new QuaveNor.Feed.Kuaishou.Model.Behavior
+            {
+                Keyword = new[] { new QuaveNor.Feed.Kuaishou.Model.Keyword { Id = 1, Name = "game" } },
+                Label = new[] { "a" },
+                SceneType = new[] { 1 },
+            };
+            var target = new QuaveNor.Feed.Kuaishou.Model.Target { BehaviorInterest = new QuaveNor.Feed.Kuaishou.Model.BehaviorInterest { Behavior = behavior } };
+            var source = new BatchAddTargetPopupData { Target = target };
+
+            var copy = source.GetCopy().Target.BehaviorInterest.Behavior;
+            copy.Keyword[0] = new QuaveNor.Feed.Kuaishou.Model.Keyword { Id = 2, Name = "other" };
+            copy.Label[0] = "b";
+            copy.SceneType[0] = 2;
+
+            Assert.Equal(1L, behavior.Keyword[0].Id);
+            Assert.Equal("a", behavior.Label[0]);
+            Assert.Equal(1, behavior.SceneType[0]);
+        }
+
         [Fact]
         public void CreativeListEdit_ShowsCopies_WhoseDescriptionChangesLeaveTheSourceCreativeAlone()
         {

@@ -31,8 +31,9 @@ namespace QuaveNor.Feed.Kuaishou.Model
         /// </summary>
         public int[] SceneType { get; set; }
         /// <summary>
-        /// Shallow copy: the Keyword, Label and SceneType arrays are shared with the source, so
-        /// changing an element through the copy also changes the original.
+        /// The Keyword, Label and SceneType arrays are new arrays on the copy, so replacing an
+        /// element through the copy leaves the original alone; the Keyword entries themselves are
+        /// the same objects.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal Behavior GetCopy()
@@ -42,18 +43,18 @@ namespace QuaveNor.Feed.Kuaishou.Model
             // unset on the copy.
             if (Keyword != null)
             {
-                o.Keyword = Keyword;
+                o.Keyword = (Keyword[])Keyword.Clone();
             }
             if (Label != null)
             {
-                o.Label = Label;
+                o.Label = Prilarix.Common.CopyValueHelper.CopyValue(Label);
             }
             // The nullable ints are copied as they are, so null means "not set" on both objects.
             o.TimeType = TimeType;
             o.StrengthType = StrengthType;
             if (SceneType != null)
             {
-                o.SceneType = SceneType;
+                o.SceneType = Prilarix.Common.CopyValueHelper.CopyValue(SceneType);
             }
 
             return o;
