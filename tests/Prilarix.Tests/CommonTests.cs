@@ -61,6 +61,24 @@ namespace Prilarix.Tests
             Assert.Equal("abc", Base64Tools.Base64Codec.DecodeBase64(Base64Tools.Base64Codec.EncodeBase64("abc")));
         }
 
+        // Part 006's archive helper (ArchiveUtilities.CompressionHelper) set to Zip: a text packed
+        // to Base64 unpacks to the same text.
+        [Fact]
+        public void ArchiveHelperZip_UnpacksWhatItPacked()
+        {
+            var type = ArchiveUtilities.CompressionHelper.CurrentCompressionType;
+            try
+            {
+                ArchiveUtilities.CompressionHelper.CurrentCompressionType = ArchiveUtilities.CompressionType.Zip;
+                string packed = ArchiveUtilities.CompressionHelper.CompressToBase64("pwd 密码");
+                Assert.Equal("pwd 密码", ArchiveUtilities.CompressionHelper.DecompressFromBase64(packed));
+            }
+            finally
+            {
+                ArchiveUtilities.CompressionHelper.CurrentCompressionType = type;
+            }
+        }
+
         private static string SafeDecrypt(string text, string key)
         {
             try { return Encryption.AesCipher.DecryptWithKey(text, key); }

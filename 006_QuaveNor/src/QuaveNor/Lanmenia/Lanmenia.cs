@@ -131,8 +131,11 @@ namespace ArchiveUtilities
                 case CompressionType.BZip2:
                     return new BZip2OutputStream(b);
                 case CompressionType.Zip:
-                    // ZLib selects a Zip archive stream here, not a raw zlib stream.
-                    return new ZipOutputStream(b);
+                    // Zip writes the bytes as the one entry of a Zip archive; ZLib, like any value
+                    // not listed, falls to GZip below.
+                    ZipOutputStream zipStream = new ZipOutputStream(b);
+                    zipStream.PutNextEntry(new ZipEntry("data"));
+                    return zipStream;
                 default:
                     // Any value not listed, GZip included, produces GZip.
                     return new GZipOutputStream(b);
@@ -309,7 +312,9 @@ namespace ArchiveUtilities
                 case CompressionType.BZip2:
                     return new BZip2InputStream(b);
                 case CompressionType.Zip:
-                    return new ZipInputStream(b);
+                    ZipInputStream zipInput = new ZipInputStream(b);
+                    zipInput.GetNextEntry();
+                    return zipInput;
                 default:
                     return new GZipInputStream(b);
             }
