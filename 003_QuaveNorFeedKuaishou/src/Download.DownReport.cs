@@ -124,14 +124,14 @@ namespace QuaveNor.Feed.Kuaishou
                     List<Model.AccountReport> reports = new List<Model.AccountReport>();
                     foreach (var detail in data.details)
                     {
-                        // Every metric is cast to int. Where the source value has a fractional
-                        // part, the cast drops it toward zero, so a charge of 12.9 is stored as
-                        // 12.
+                        // Every metric but the charge is cast to int. Where the source value has
+                        // a fractional part, the cast drops it toward zero, so a play_3s_ratio of
+                        // 0.45 is stored as 0; a charge of 12.9 stays 12.9.
                         reports.Add(new Model.AccountReport
                         {
                             AccountId = auth.AccountId,
                             Date = Common.MyConvert.ToDateTime(detail.stat_date),
-                            Cost = (int)detail.charge,
+                            Cost = (double)detail.charge,
                             Display = (int)detail.show,
                             Click = (int)detail.photo_click,
                             AClick = (int)detail.aclick,
@@ -239,14 +239,14 @@ namespace QuaveNor.Feed.Kuaishou
                     foreach (var detail in data.details)
                     {
                         // Each campaign row is stored as a PlanReport with its campaign id and
-                        // name. Numeric metrics are truncated to int.
+                        // name. Numeric metrics but the charge are truncated to int.
                         reports.Add(new Model.PlanReport
                         {
                             AccountId = auth.AccountId,
                             PlanId = detail.campaign_id,
                             PlanName = detail.campaign_name,
                             Date = Common.MyConvert.ToDateTime(detail.stat_date),
-                            Cost = (int)detail.charge,
+                            Cost = (double)detail.charge,
                             Display = (int)detail.show,
                             Click = (int)detail.photo_click,
                             AClick = (int)detail.aclick,
@@ -352,7 +352,7 @@ namespace QuaveNor.Feed.Kuaishou
                             GroupName = detail.unit_name,
                             GroupType = detail.tasktype,
                             Date = Common.MyConvert.ToDateTime(detail.stat_date),
-                            Cost = (int)detail.charge,
+                            Cost = (double)detail.charge,
                             Display = (int)detail.show,
                             Click = (int)detail.photo_click,
                             AClick = (int)detail.aclick,

@@ -126,15 +126,15 @@ namespace QuaveNor.Feed.Kuaishou
             var list = new List<GroupReport>();
             foreach (UnitReportInfo item in data.details)
             {
-                // Each (int) cast drops any fractional part toward zero. For example, a charge of
-                // 12.9 becomes 12, and a ratio such as play_3s_ratio 0.45 becomes 0.
+                // Each (int) cast drops any fractional part toward zero. For example, a ratio such
+                // as play_3s_ratio 0.45 becomes 0; the charge keeps its fraction.
                 list.Add(new GroupReport
                 {
                     PlanId = item.campaign_id,
                     GroupId = item.unit_id,
                     GroupName = item.unit_name,
                     Date = MyConvert.ToDateTime(item.stat_date),
-                    Cost = (int)item.charge,
+                    Cost = (double)item.charge,
                     Display = (int)item.show,
                     Click = (int)item.photo_click,
                     AClick = (int)item.aclick,
@@ -193,8 +193,8 @@ namespace QuaveNor.Feed.Kuaishou
             foreach (CreativeReportInfo item in data.details)
             {
                 // This maps the same fields as ToGroupReports, with creative_id and creative_name
-                // in place of the unit name. The (int) casts here also drop fractions, so 12.9
-                // becomes 12.
+                // in place of the unit name. The (int) casts here also drop fractions, so 0.45
+                // becomes 0.
                 list.Add(new IdeaReport
                 {
                     PlanId = item.campaign_id,
@@ -202,7 +202,7 @@ namespace QuaveNor.Feed.Kuaishou
                     IdeaId = item.creative_id,
                     IdeaName = item.creative_name,
                     Date = MyConvert.ToDateTime(item.stat_date),
-                    Cost = (int)item.charge,
+                    Cost = (double)item.charge,
                     Display = (int)item.show,
                     Click = (int)item.photo_click,
                     AClick = (int)item.aclick,

@@ -39,7 +39,7 @@ public partial class Download : BasicApi, IDownload {
                 , Description = by.description
                 , Date = MyConvert.ToDateTime(by.stat_date)
 
-                , Cost = (int)by.charge
+                , Cost = (double)by.charge
                 , Display = (int)by.show
                 , Click = (int)by.photo_click
                 , AClick = (int)by.aclick
