@@ -131,6 +131,18 @@ namespace Prilarix.Tests
             Assert.Equal(new long[] { 8101 }, removed);
         }
 
+        // Binding (008 QuaveNor.Baidu.Feed.AtpFeed.Bind → AtpFeedService bindAtpFeed): the feed goes out with
+        // the ad groups it binds, as a bind and not as an update of the feed.
+        [Fact]
+        public void AtpFeedBind_SendsTheFeedWithItsGroups_AsABind()
+        {
+            string request = Serve("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"atpFeedId\":31}]}}",
+                () => QuaveNor.Baidu.Feed.AtpFeed.Bind(8, new[] { new QuaveNor.Baidu.Feed.Model.BindAtpEdit { AtpFeedId = 31, GroupIds = new long[] { 7201 } } }));
+
+            Assert.Contains("\"atpBindFeedTypes\":[{", request);
+            Assert.Contains("\"adgroupFeedIds\":[7201]", request);
+        }
+
         // Images (ImageControl's delete → 008 QuaveNor.Baidu.Feed.Image.Delete → ImageService deleteImage).
         [Fact]
         public void Images_ImageDelete_SendsTheImageIds_AndReadsTheDeletedImage()

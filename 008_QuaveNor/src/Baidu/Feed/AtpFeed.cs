@@ -66,9 +66,9 @@ namespace QuaveNor.Baidu.Feed
                EOperationType.Delete);
         }
 
-        public static ReturnArray<AtpFeedInfo> Bind(long accountId, AtpFeedEdit[] datas)
+        public static ReturnArray<AtpFeedInfo> Bind(long accountId, BindAtpEdit[] datas)
         {
-            return Instance.Edit(QuaveNor.Auth.GetAuth(EPlatform.BaiduFeed, accountId), datas);
+            return Instance.Bind(QuaveNor.Auth.GetAuth(EPlatform.BaiduFeed, accountId), datas);
         }
         #endregion
 
