@@ -218,5 +218,22 @@ namespace Prilarix.Tests
             Assert.Same(newer, pool.GetPogressByKey("download-7"));
             Assert.Same(newer, Assert.Single(pool.ToArray()));
         }
+
+        // The schedule text (QuaveNor.Common.ScheduleManager): a day's set hours show as their hour
+        // ranges, the last one running to 24:00; a day with every hour set shows as all-time.
+        [Fact]
+        public void ScheduleText_ShowsTheSetHoursAsHourRanges()
+        {
+            var monday = new QuaveNor.Model.PlanSchedule { Week = 1 };
+            var sunday = new QuaveNor.Model.PlanSchedule { Week = 7 };
+            for (int h = 0; h < 24; h++)
+            {
+                monday.Hour[h] = (h >= 9 && h < 18) || h >= 20 ? 1 : 0;
+                sunday.Hour[h] = 1;
+            }
+
+            Assert.Equal("周一-9:00至18:00；周一-20:00至24:00；周日-全时段；",
+                QuaveNor.Common.ScheduleManager.ToScheduleText(new List<QuaveNor.Model.PlanSchedule> { monday, sunday }));
+        }
     }
 }

@@ -87,16 +87,16 @@ namespace QuaveNor.Common
                 int num2 = 0;
                 // Without the first marker substring, the whole day is reported as one all-time
                 // range.
-                if (temp.Contains("49152"))
+                if (temp.Contains("0"))
                 {
                     while (num2 < 24)
                     {
                         // The start of a range is the offset of this substring, searched from num2
                         // onward.
-                        index = temp.IndexOf("24576", num2);
+                        index = temp.IndexOf("1", num2);
                         if (index > -1)
                         {
-                            num2 = temp.IndexOf("49152", index);
+                            num2 = temp.IndexOf("0", index);
                             if (num2 == -1)
                             {
                                 // A range with no closing marker runs to the end of the joined
