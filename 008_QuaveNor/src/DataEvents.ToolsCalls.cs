@@ -233,7 +233,7 @@ public partial class DataEvents
         {
             return 0;
         }
-        return Audience_AddArrayEvent?.Invoke(auth, infoArray) ?? 0;
+        return Audience_UpdateArrayEvent?.Invoke(auth, infoArray) ?? 0;
     }
 
     #endregion

@@ -76,5 +76,29 @@ namespace Prilarix.Tests
             // A package with no rules keeps none.
             Assert.Null(AdapterMaterial.ToTargetingPackageType(new[] { new MaterialService.TargetingPackageType { id = 8 } })[0].Content);
         }
+
+        // The audience packages' store call (008 DataEvents, which Audience's push writes through): an
+        // update of stored packages reaches the update handler, not the insert one.
+        [Fact]
+        public void AudienceUpdate_ReachesTheUpdateHandler_NotTheInsertOne()
+        {
+            var methods = QuaveNor.DataManager.Methods;
+            var add = methods.Audience_AddArrayEvent;
+            var update = methods.Audience_UpdateArrayEvent;
+            var heard = new System.Collections.Generic.List<string>();
+            methods.Audience_AddArrayEvent = (a, d) => { heard.Add("add"); return d.Length; };
+            methods.Audience_UpdateArrayEvent = (a, d) => { heard.Add("update"); return d.Length; };
+            try
+            {
+                methods.Audience_UpdateArray(null, new[] { new QuaveNor.Feed.Lanmenia.Model.AudienceInfo { Id = 5, PushStatus = 0 } });
+
+                Assert.Equal(new[] { "update" }, heard);
+            }
+            finally
+            {
+                methods.Audience_AddArrayEvent = add;
+                methods.Audience_UpdateArrayEvent = update;
+            }
+        }
     }
 }
