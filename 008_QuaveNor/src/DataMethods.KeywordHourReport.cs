@@ -36,12 +36,11 @@ namespace QuaveNor
                 };
             GroupList = gl.ToArray();
 
-            // The plan name here is filled from the group id, not a plan name, so a plan first
-            // seen through this report is stored under that value.
+            // A plan first seen through this report is stored under the report's plan name.
             var pl = new ParameterArray() {
                     Db.PlanList.AccountId == infomode.AccountId,
                     Db.PlanList.PlanId == infomode.PlanId,
-                    Db.PlanList.PlanName == infomode.GroupId,
+                    Db.PlanList.PlanName == infomode.PlanName,
                 };
 
             PlanList = pl.ToArray();

@@ -61,6 +61,46 @@ namespace Prilarix.Tests
             Assert.Equal(new Column[] { report.Device, report.PlanId, report.Click, report.CPC }, insert.Columns.Select(c => c.Column).ToArray());
         }
 
+        /// <summary>
+        /// Runs one call of DataMethods for an account of the given platform, its databases in a folder of the test's
+        /// own and every statement going to the store of BaiduSemEditorBllTests, and hands back what it wrote.
+        /// </summary>
+        private static System.Collections.Generic.List<string> Writes(QuaveNor.EPlatform plat, System.Action<QuaveNor.DataMethods, QuaveNor.Auth> call)
+        {
+            var setting = Config.DefaultSetting;
+            var server = Operation.Server;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dm-writes-" + System.Guid.NewGuid().ToString("N"));
+            var store = new BaiduSemEditorBllTests.Store(server);
+            try
+            {
+                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+                Operation.Server = store;
+                call(new QuaveNor.DataMethods(), new QuaveNor.Auth { Plat = plat, UserId = 9150, GroupId = 3, AccountId = 776 });
+                return store.Written.Where(t => t.Length > 0).ToList();
+            }
+            finally
+            {
+                Operation.Server = server;
+                Config.DefaultSetting = setting;
+                try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
+            }
+        }
+
+        [Fact]
+        public void KeywordHourReport_APlanNotYetListed_IsListedUnderItsPlanName()
+        {
+            // KeywordHourReport_AddArrayEventDefault (Baidu): the keyword, group and plan lists are filled before
+            // the hour rows; plan 41 comes with its name, in group 4101.
+            var plans = Prilarix.Data.SEM.PlanList;
+            var written = Writes(QuaveNor.EPlatform.Baidu, (m, auth) => m.KeywordHourReport_AddArrayEventDefault(auth, new[] { new QuaveNor.Model.KeywordHourReport
+            {
+                AccountId = 776, PlanId = 41, PlanName = "plan-41", GroupId = 4101, GroupName = "group-4101", KeywordId = 410101, Keyword = "kw", Date = new System.DateTime(2026, 12, 1), Hour = 9,
+            } }));
+
+            var row = HuiChuanDataMethodsTests.InsertedRow(written, plans.PlanId, plans.PlanName);
+            Assert.Equal("'plan-41'", row[plans.PlanName.Name]);
+        }
+
         [Fact]
         public void DetailLists_TakeTheStringIdsTheirCallersPass_AndListNothingForAnEmptyAccount()
         {

@@ -105,7 +105,7 @@ namespace Prilarix.Tests
         }
 
         /// <summary> The one written insert that names all the given columns (past its first, which follows the table name), as column name → value text (the first of a repeated name). </summary>
-        private static Dictionary<string, string> InsertedRow(List<string> written, params Column[] columns)
+        internal static Dictionary<string, string> InsertedRow(List<string> written, params Column[] columns)
         {
             string insert = Assert.Single(written, t => t.IndexOf('(') > 0 && columns.All(c => t.Substring(0, t.IndexOf('(')).Split(',').Contains(c.Name)));
             int open = insert.IndexOf('(');
