@@ -90,9 +90,9 @@ namespace QuaveNor
                     FeedHuiChuan.IdeaReport.Phone_cpa == MyConvert.Division(data.Cost, data.PhoneCallCount, 4),
                     FeedHuiChuan.IdeaReport.Phone_cvr == MyConvert.Division(data.PhoneCallCount * 100, data.Click, 4),
 
-                    FeedHuiChuan.IdeaReport.Downloaded_conversion == data.DownloadClick,
-                    FeedHuiChuan.IdeaReport.Downloaded_cpa == MyConvert.Division(data.Cost, data.DownloadClick, 4),
-                    FeedHuiChuan.IdeaReport.Downloaded_cvr == MyConvert.Division(data.DownloadClick * 100, data.Click, 4),
+                    FeedHuiChuan.IdeaReport.Download_conversion == data.DownloadClick,
+                    FeedHuiChuan.IdeaReport.Download_cpa == MyConvert.Division(data.Cost, data.DownloadClick, 4),
+                    FeedHuiChuan.IdeaReport.Download_cvr == MyConvert.Division(data.DownloadClick * 100, data.Click, 4),
 
                     FeedHuiChuan.IdeaReport.AddToCartApi_conversion == data.WebAddToCartCount,
                     FeedHuiChuan.IdeaReport.AddToCartApi_cpa == MyConvert.Division(data.Cost, data.WebAddToCartCount, 4),

@@ -84,9 +84,9 @@ namespace QuaveNor
 					FeedHuiChuan.AccountReport.Phone_cpa == MyConvert.Division(report.Cost, report.PhoneCallCount, 4),
 					FeedHuiChuan.AccountReport.Phone_cvr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
 
-					FeedHuiChuan.AccountReport.Downloaded_conversion == report.DownloadClick,
-					FeedHuiChuan.AccountReport.Downloaded_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
-					FeedHuiChuan.AccountReport.Downloaded_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
+					FeedHuiChuan.AccountReport.Download_conversion == report.DownloadClick,
+					FeedHuiChuan.AccountReport.Download_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
+					FeedHuiChuan.AccountReport.Download_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
 
 					FeedHuiChuan.AccountReport.AddToCartApi_conversion == report.WebAddToCartCount,
 					FeedHuiChuan.AccountReport.AddToCartApi_cpa == MyConvert.Division(report.Cost, report.WebAddToCartCount, 4),

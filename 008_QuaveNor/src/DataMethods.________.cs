@@ -113,9 +113,9 @@ namespace QuaveNor
                 FeedHuiChuan.PlanReport.Phone_cpa == MyConvert.Division(report.Cost, report.PhoneCallCount, 4),
                 FeedHuiChuan.PlanReport.Phone_cvr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
 
-                FeedHuiChuan.PlanReport.Downloaded_conversion == report.DownloadClick,
-                FeedHuiChuan.PlanReport.Downloaded_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
-                FeedHuiChuan.PlanReport.Downloaded_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
+                FeedHuiChuan.PlanReport.Download_conversion == report.DownloadClick,
+                FeedHuiChuan.PlanReport.Download_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
+                FeedHuiChuan.PlanReport.Download_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
 
                 FeedHuiChuan.PlanReport.AddToCartApi_conversion == report.WebAddToCartCount,
                 FeedHuiChuan.PlanReport.AddToCartApi_cpa == MyConvert.Division(report.Cost, report.WebAddToCartCount, 4),
@@ -150,7 +150,7 @@ namespace QuaveNor
                 FeedHuiChuan.PlanReport.Scheme_cvr == MyConvert.Division(report.AppCallSuccess * 100, report.Click, 4),
 
                 FeedHuiChuan.PlanReport.AttachCreative_phoneClick == report.PhoneCallCount,
-                FeedHuiChuan.PlanReport.AttachCreative_phoneCtr == MyConvert.Division(report.AppCallSuccess * 100, report.Click, 4),
+                FeedHuiChuan.PlanReport.AttachCreative_phoneCtr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
                 FeedHuiChuan.PlanReport.AttachCreative_formSubmit == report.FormClick,
                 FeedHuiChuan.PlanReport.AttachCreative_formCtr == MyConvert.Division(report.FormClick * 100, report.Click, 4),
 
@@ -450,9 +450,9 @@ namespace QuaveNor
                     /*47*/FeedHuiChuan.IdeaReport.Phone_cpa == MyConvert.Division(report.Cost, report.PhoneCallCount, 4),
                     /*48*/FeedHuiChuan.IdeaReport.Phone_cvr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
 
-                    /*49*/FeedHuiChuan.IdeaReport.Downloaded_conversion == report.DownloadClick,
-                    /*50*/FeedHuiChuan.IdeaReport.Downloaded_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
-                    /*51*/FeedHuiChuan.IdeaReport.Downloaded_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
+                    /*49*/FeedHuiChuan.IdeaReport.Download_conversion == report.DownloadClick,
+                    /*50*/FeedHuiChuan.IdeaReport.Download_cpa == MyConvert.Division(report.Cost, report.DownloadClick, 4),
+                    /*51*/FeedHuiChuan.IdeaReport.Download_cvr == MyConvert.Division(report.DownloadClick * 100, report.Click, 4),
 
                     /*52*/FeedHuiChuan.IdeaReport.AddToCartApi_conversion == report.WebAddToCartCount,
                     /*53*/FeedHuiChuan.IdeaReport.AddToCartApi_cpa == MyConvert.Division(report.Cost, report.WebAddToCartCount, 4),
@@ -487,7 +487,7 @@ namespace QuaveNor
                     /*75*/FeedHuiChuan.IdeaReport.Scheme_cvr == MyConvert.Division(report.AppCallSuccess * 100, report.Click, 4),
 
                     /*76*/FeedHuiChuan.IdeaReport.AttachCreative_phoneClick == report.PhoneCallCount,
-                    /*77*/FeedHuiChuan.IdeaReport.AttachCreative_phoneCtr == MyConvert.Division(report.AppCallSuccess * 100, report.Click, 4),
+                    /*77*/FeedHuiChuan.IdeaReport.AttachCreative_phoneCtr == MyConvert.Division(report.PhoneCallCount * 100, report.Click, 4),
                     /*78*/FeedHuiChuan.IdeaReport.AttachCreative_formSubmit == report.FormClick,
                     /*79*/FeedHuiChuan.IdeaReport.AttachCreative_formCtr == MyConvert.Division(report.FormClick * 100, report.Click, 4),
 

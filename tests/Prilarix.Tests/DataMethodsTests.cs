@@ -102,6 +102,56 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void HuiChuanAccountReport_DownloadClicksAndFinishedDownloads_AreStoredInTheirOwnColumns()
+        {
+            // AccountReport_AddArrayEvent (HuiChuan account day row): 9 download clicks and 4 finished downloads.
+            var report = Prilarix.Data.FeedHuiChuan.AccountReport;
+            var written = Writes(QuaveNor.EPlatform.HuiChuan, (m, auth) => m.AccountReport_AddArrayEvent(auth, new[] { new QuaveNor.Model.AccountHcReport
+            {
+                AccountId = 776, Date = new System.DateTime(2026, 12, 1), Click = 50, DownloadFinish = 4, DownloadClick = 9,
+            } }));
+
+            var row = HuiChuanDataMethodsTests.InsertedRow(written, report.Downloaded_conversion);
+            Assert.Equal("4", row[report.Downloaded_conversion.Name]);
+            Assert.True(row.ContainsKey(report.Download_conversion.Name), "no download-click column in the insert");
+            Assert.Equal("9", row[report.Download_conversion.Name]);
+        }
+
+        [Fact]
+        public void HuiChuanGroupReport_DownloadClicksAndFinishedDownloads_AreStoredInTheirOwnColumns()
+        {
+            // GroupReport_AddArrayEvent (HuiChuan group day row): 9 download clicks and 4 finished downloads.
+            var report = Prilarix.Data.FeedHuiChuan.GroupReport;
+            var written = Writes(QuaveNor.EPlatform.HuiChuan, (m, auth) => m.GroupReport_AddArrayEvent(auth, new[] { new QuaveNor.Model.GroupHcReport
+            {
+                AccountId = 776, GroupId = 4301, GroupName = "group-4301", Date = new System.DateTime(2026, 12, 1), Click = 50, DownloadFinish = 4, DownloadClick = 9,
+            } }));
+
+            var row = HuiChuanDataMethodsTests.InsertedRow(written, report.Downloaded_conversion);
+            Assert.Equal("4", row[report.Downloaded_conversion.Name]);
+            Assert.True(row.ContainsKey(report.Download_conversion.Name), "no download-click column in the insert");
+            Assert.Equal("9", row[report.Download_conversion.Name]);
+        }
+
+        [Fact]
+        public void HuiChuanIdeaReport_DownloadClicksAndPhoneCalls_AreStoredInTheirOwnColumns()
+        {
+            // IdeaReport_AddArrayEvent (HuiChuan creative day row): 9 download clicks, 4 finished downloads and
+            // 5 phone calls over 50 clicks, with no app calls.
+            var report = Prilarix.Data.FeedHuiChuan.IdeaReport;
+            var written = Writes(QuaveNor.EPlatform.HuiChuan, (m, auth) => m.IdeaReport_AddArrayEvent(auth, new[] { new QuaveNor.Model.IdeaHcReport
+            {
+                PlanId = 43, GroupId = 4301, IdeaId = 430101, Date = new System.DateTime(2026, 12, 1), Click = 50, DownloadFinish = 4, DownloadClick = 9, PhoneCallCount = 5,
+            } }));
+
+            var row = HuiChuanDataMethodsTests.InsertedRow(written, report.Downloaded_conversion);
+            Assert.Equal("4", row[report.Downloaded_conversion.Name]);
+            Assert.True(row.ContainsKey(report.Download_conversion.Name), "no download-click column in the insert");
+            Assert.Equal("9", row[report.Download_conversion.Name]);
+            Assert.Equal("10", row[report.AttachCreative_phoneCtr.Name]);
+        }
+
+        [Fact]
         public void DetailLists_TakeTheStringIdsTheirCallersPass_AndListNothingForAnEmptyAccount()
         {
             // Toutiao's Material.VideoList (by md5), HuiChuan's video list and Kuaishou's Image (by image token)
