@@ -95,15 +95,17 @@ namespace QuaveNor
             var target = new List<Parameter[]>();
             foreach (var info in infoArray)
             {
-                // The out value is added even when it is null (package without Audience), so
-                // target can hold null entries alongside real ones.
                 commands.Add(AtpFeedInfo_Parameter(info, out var target2));
-                target.Add(target2);
+                // Only packages that carry an Audience contribute an audience row to insert.
+                if (target2 != null)
+                {
+                    target.Add(target2);
+                }
             }
             // Audience rows are inserted before packages so each package's TargetMd5 has a
-            // matching audience row; if that insert affects no rows the packages are not inserted
-            // and -1 is returned.
-            if (FeedBaiduFeed.MaterialAudience.Insert(GetDBIndex(auth), target.ToArray()).ExecuteNonQuery() > 0)
+            // matching audience row; with no audience data the insert is skipped, and if it
+            // affects no rows the packages are not inserted and -1 is returned.
+            if (target.Count == 0 || FeedBaiduFeed.MaterialAudience.Insert(GetDBIndex(auth), target.ToArray()).ExecuteNonQuery() > 0)
             {
                 return FeedBaiduFeed.MaterialAudiencePackage.Insert(GetDBIndex(auth), commands.ToArray()).ExecuteNonQuery();
             }
@@ -185,7 +187,8 @@ namespace QuaveNor
         private Parameter[] AtpFeedInfo_Parameter(AtpFeedInfo data, out Parameter[] target, bool isNull = false)
         {
             // target stays null when the package has no Audience; callers must tolerate a null
-            // target, and only the update path filters nulls out before inserting audience rows.
+            // target, and both the add and the update path filter nulls out before inserting
+            // audience rows.
             target = null;
             ParameterArray parameterArray = new ParameterArray();
             if (data.Audience != null)
@@ -235,8 +238,13 @@ namespace QuaveNor
 
                 // TargetMd5 is written to the package row only when an Audience exists, linking
                 // the package to the audience row inserted with the same hash; with no Audience
-                // the column is not set by this method.
+                // the column is NULL on an add (so every row of one insert names the same
+                // columns) and not set on an update.
                 parameterArray.Add(FeedBaiduFeed.MaterialAudiencePackage.TargetMd5, md5, isNull);
+            }
+            else
+            {
+                parameterArray.Add(FeedBaiduFeed.MaterialAudiencePackage.TargetMd5, (string)null, isNull);
             }
             parameterArray.Add(FeedBaiduFeed.MaterialAudiencePackage.AtpFeedId, data.AtpFeedId, isNull);
             parameterArray.Add(FeedBaiduFeed.MaterialAudiencePackage.AtpFeedName, data.AtpFeedName, isNull);

@@ -63,9 +63,10 @@ namespace Prilarix.Tests
 
         /// <summary>
         /// Runs one call of DataMethods for an account of the given platform, its databases in a folder of the test's
-        /// own and every statement going to the store of BaiduSemEditorBllTests, and hands back what it wrote.
+        /// own and every statement going to the store of BaiduSemEditorBllTests, and hands back what it wrote
+        /// (after the account's store is set up through index, where one is given).
         /// </summary>
-        private static System.Collections.Generic.List<string> Writes(QuaveNor.EPlatform plat, System.Action<QuaveNor.DataMethods, QuaveNor.Auth> call)
+        private static System.Collections.Generic.List<string> Writes(QuaveNor.EPlatform plat, System.Action<QuaveNor.DataMethods, QuaveNor.Auth> call, System.Func<QuaveNor.Auth, DBIndex> index = null)
         {
             var setting = Config.DefaultSetting;
             var server = Operation.Server;
@@ -75,7 +76,10 @@ namespace Prilarix.Tests
             {
                 Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
                 Operation.Server = store;
-                call(new QuaveNor.DataMethods(), new QuaveNor.Auth { Plat = plat, UserId = 9150, GroupId = 3, AccountId = 776 });
+                var auth = new QuaveNor.Auth { Plat = plat, UserId = 9150, GroupId = 3, AccountId = 776 };
+                index?.Invoke(auth);
+                store.Written.Clear();
+                call(new QuaveNor.DataMethods(), auth);
                 return store.Written.Where(t => t.Length > 0).ToList();
             }
             finally
@@ -149,6 +153,22 @@ namespace Prilarix.Tests
             Assert.True(row.ContainsKey(report.Download_conversion.Name), "no download-click column in the insert");
             Assert.Equal("9", row[report.Download_conversion.Name]);
             Assert.Equal("10", row[report.AttachCreative_phoneCtr.Name]);
+        }
+
+        [Fact]
+        public void AtpFeedAdd_StoresAPackageWithoutAudience_BesideOneWithIt()
+        {
+            int added = 0;
+            var written = Writes(QuaveNor.EPlatform.BaiduFeed,
+                (m, bf) => added = m.AtpFeedInfo_AddArrayEvent(bf, new[] {
+                    new QuaveNor.Baidu.Feed.Model.AtpFeedInfo { AtpFeedId = 51, AtpFeedName = "通投一", Audience = new QuaveNor.Baidu.Feed.Model.AudienceType { Sex = 1 } },
+                    new QuaveNor.Baidu.Feed.Model.AtpFeedInfo { AtpFeedId = 52, AtpFeedName = "通投二" } }),
+                bf => Prilarix.Data.FeedBaiduFeed.GetIndex(bf.UMainid, bf.Userid, (int)bf.Plat, bf.AccountId));
+            // The one audience row, then both packages in one insert: the second one's TargetMd5 is NULL.
+            Assert.Equal(1, added);
+            Assert.Equal(2, written.Count);
+            Assert.DoesNotContain("),(", written[0]);
+            Assert.EndsWith(",51,'通投一',NULL,0,NULL,NULL,NULL,0,0),(NULL,52,'通投二',NULL,0,NULL,NULL,NULL,0,0)", written[1]);
         }
 
         [Fact]
