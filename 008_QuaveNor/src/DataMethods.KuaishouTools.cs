@@ -288,15 +288,23 @@ namespace QuaveNor
             return FeedKuaiShou.Material_TargetTemplate.Delete(ToDataAuth(auth), condition).ExecuteNonQuery();
         }
         /// <summary>
-        /// datas is not used here. The condition is always empty, so both calls delete every
-        /// Group_Target and Group_Targeting row for the account. The result of the Group_Target
-        /// delete is dropped, and only the Group_Targeting count is returned.
+        /// datas are group ids: only their Group_Targeting rows are deleted, and the Group_Target
+        /// profiles, which groups and templates share by TargetMd5, stay. With no ids, every
+        /// Group_Target and Group_Targeting row for the account is deleted. The result of the
+        /// Group_Target delete is dropped, and only the Group_Targeting count is returned.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int TargetingKsInfo_DeleteArrayEvent(Auth auth, params long[] datas)
         {
             var condition = new ParameterBuilder();
-            FeedKuaiShou.Group_Target.Delete(ToDataAuth(auth), condition).ExecuteNonQuery();
+            if (datas.Length != 0)
+            {
+                condition.And(FeedKuaiShou.Group_Targeting.GroupId == datas.Select(a => (Value)a).ToArray());
+            }
+            else
+            {
+                FeedKuaiShou.Group_Target.Delete(ToDataAuth(auth), condition).ExecuteNonQuery();
+            }
             return FeedKuaiShou.Group_Targeting.Delete(ToDataAuth(auth), condition).ExecuteNonQuery();
         }
         /// <summary>

@@ -172,6 +172,16 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void KuaishouTargetingDelete_GivenGroupIds_DeletesOnlyTheirRows_GivenNone_ClearsTheAccount()
+        {
+            var written = Writes(QuaveNor.EPlatform.KuaiShou,
+                (m, ks) => { m.TargetingKsInfo_DeleteArrayEvent(ks, 61L, 63L); m.TargetingKsInfo_DeleteArrayEvent(ks); },
+                ks => Prilarix.Data.FeedKuaiShou.GetIndex(ks.UMainid, ks.Userid, (int)ks.Plat, ks.AccountId));
+            // Given ids, only those groups' targeting rows go (the shared profiles stay); given none, both tables are cleared.
+            Assert.Equal(new[] { "GroupTargeting where GroupId IN (61,63)", "GroupTarget", "GroupTargeting" }, written);
+        }
+
+        [Fact]
         public void DetailLists_TakeTheStringIdsTheirCallersPass_AndListNothingForAnEmptyAccount()
         {
             // Toutiao's Material.VideoList (by md5), HuiChuan's video list and Kuaishou's Image (by image token)
