@@ -61,33 +61,48 @@ namespace Prilarix.Tests
             Assert.Equal(new Column[] { report.Device, report.PlanId, report.Click, report.CPC }, insert.Columns.Select(c => c.Column).ToArray());
         }
 
-        /// <summary>
-        /// Runs one call of DataMethods for an account of the given platform, its databases in a folder of the test's
-        /// own and every statement going to the store of BaiduSemEditorBllTests, and hands back what it wrote
-        /// (after the account's store is set up through index, where one is given).
-        /// </summary>
-        private static System.Collections.Generic.List<string> Writes(QuaveNor.EPlatform plat, System.Action<QuaveNor.DataMethods, QuaveNor.Auth> call, System.Func<QuaveNor.Auth, DBIndex> index = null)
+        [Fact]
+        public void DetailLists_TakeTheStringIdsTheirCallersPass_AndListNothingForAnEmptyAccount()
         {
+            // Toutiao's Material.VideoList (by md5), HuiChuan's video list and Kuaishou's Image (by image token)
+            // pass string ids boxed as objects; the account's store is a file of the test's own, still empty.
             var setting = Config.DefaultSetting;
-            var server = Operation.Server;
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dm-writes-" + System.Guid.NewGuid().ToString("N"));
-            var store = new BaiduSemEditorBllTests.Store(server);
+            string dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dm-detail-" + System.Guid.NewGuid().ToString("N") + ".db");
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
             try
             {
-                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-                Operation.Server = store;
-                var auth = new QuaveNor.Auth { Plat = plat, UserId = 9150, GroupId = 3, AccountId = 776 };
-                index?.Invoke(auth);
-                store.Written.Clear();
-                call(new QuaveNor.DataMethods(), auth);
-                return store.Written.Where(t => t.Length > 0).ToList();
+                var methods = new QuaveNor.DataMethods();
+                var tt = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.TouTiao, UserId = 9150, GroupId = 3, AccountId = 773 };
+                var hc = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.HuiChuan, UserId = 9150, GroupId = 3, AccountId = 774 };
+                var ks = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.KuaiShou, UserId = 9150, GroupId = 3, AccountId = 775 };
+                Assert.Empty(methods.VideoTtMd5_DetailListArrayEvent(tt, QuaveNor.Toutiao.BrilaViaKeyType.Md5, "0cc175b9c0f1b6a831c399e269772661"));
+                Assert.Empty(methods.VideoMd5_DetailListArrayEvent(hc, "0cc175b9c0f1b6a831c399e269772661"));
+                Assert.Empty(methods.ImageKsMd5_DetailListArrayEvent(ks, false, "token-1"));
             }
             finally
             {
-                Operation.Server = server;
                 Config.DefaultSetting = setting;
-                try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
+                try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
             }
+        }
+    }
+
+    /// <summary>
+    /// What QuaveNor.DataMethods (008) writes for one call, its statements going to the store of StoreTests.
+    /// </summary>
+    public class DataMethodsStoreTests : StoreTests
+    {
+        /// <summary>
+        /// Runs one call of DataMethods for an account of the given platform against the store and hands back the
+        /// statements it wrote (after the account's store is set up through index, where one is given).
+        /// </summary>
+        private System.Collections.Generic.List<string> Writes(QuaveNor.EPlatform plat, System.Action<QuaveNor.DataMethods, QuaveNor.Auth> call, System.Func<QuaveNor.Auth, DBIndex> index = null)
+        {
+            var auth = new QuaveNor.Auth { Plat = plat, UserId = 9150, GroupId = 3, AccountId = 776 };
+            index?.Invoke(auth);
+            store.Written.Clear();
+            call(new QuaveNor.DataMethods(), auth);
+            return store.Written.Where(t => t.Length > 0).ToList();
         }
 
         [Fact]
@@ -179,31 +194,6 @@ namespace Prilarix.Tests
                 ks => Prilarix.Data.FeedKuaiShou.GetIndex(ks.UMainid, ks.Userid, (int)ks.Plat, ks.AccountId));
             // Given ids, only those groups' targeting rows go (the shared profiles stay); given none, both tables are cleared.
             Assert.Equal(new[] { "GroupTargeting where GroupId IN (61,63)", "GroupTarget", "GroupTargeting" }, written);
-        }
-
-        [Fact]
-        public void DetailLists_TakeTheStringIdsTheirCallersPass_AndListNothingForAnEmptyAccount()
-        {
-            // Toutiao's Material.VideoList (by md5), HuiChuan's video list and Kuaishou's Image (by image token)
-            // pass string ids boxed as objects; the account's store is a file of the test's own, still empty.
-            var setting = Config.DefaultSetting;
-            string dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dm-detail-" + System.Guid.NewGuid().ToString("N") + ".db");
-            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
-            try
-            {
-                var methods = new QuaveNor.DataMethods();
-                var tt = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.TouTiao, UserId = 9150, GroupId = 3, AccountId = 773 };
-                var hc = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.HuiChuan, UserId = 9150, GroupId = 3, AccountId = 774 };
-                var ks = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.KuaiShou, UserId = 9150, GroupId = 3, AccountId = 775 };
-                Assert.Empty(methods.VideoTtMd5_DetailListArrayEvent(tt, QuaveNor.Toutiao.BrilaViaKeyType.Md5, "0cc175b9c0f1b6a831c399e269772661"));
-                Assert.Empty(methods.VideoMd5_DetailListArrayEvent(hc, "0cc175b9c0f1b6a831c399e269772661"));
-                Assert.Empty(methods.ImageKsMd5_DetailListArrayEvent(ks, false, "token-1"));
-            }
-            finally
-            {
-                Config.DefaultSetting = setting;
-                try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
-            }
         }
     }
 }
