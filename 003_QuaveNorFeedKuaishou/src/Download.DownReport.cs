@@ -125,8 +125,8 @@ namespace QuaveNor.Feed.Kuaishou
                     foreach (var detail in data.details)
                     {
                         // Every metric but the charge is cast to int. Where the source value has
-                        // a fractional part, the cast drops it toward zero, so a play_3s_ratio of
-                        // 0.45 is stored as 0; a charge of 12.9 stays 12.9.
+                        // a fractional part, the cast drops it toward zero; a charge of 12.9 stays
+                        // 12.9, and a play_3s_ratio of 0.45 is stored as the percent 45.
                         reports.Add(new Model.AccountReport
                         {
                             AccountId = auth.AccountId,
@@ -136,7 +136,7 @@ namespace QuaveNor.Feed.Kuaishou
                             Click = (int)detail.photo_click,
                             AClick = (int)detail.aclick,
                             Conv = (int)detail.bclick,
-                            Play3sRatio = (int)detail.play_3s_ratio,
+                            Play3sRatio = (int)Math.Round(detail.play_3s_ratio * 100),
                             Cpm = (int)detail.impression_1k_cost,
                             CPC = (int)detail.photo_click_cost,
                             Share = (int)detail.share,
@@ -251,7 +251,7 @@ namespace QuaveNor.Feed.Kuaishou
                             Click = (int)detail.photo_click,
                             AClick = (int)detail.aclick,
                             Conv = (int)detail.bclick,
-                            Play3sRatio = (int)detail.play_3s_ratio,
+                            Play3sRatio = (int)Math.Round(detail.play_3s_ratio * 100),
                             Cpm = (int)detail.impression_1k_cost,
                             CPC = (int)detail.photo_click_cost,
                             Share = (int)detail.share,
@@ -357,7 +357,7 @@ namespace QuaveNor.Feed.Kuaishou
                             Click = (int)detail.photo_click,
                             AClick = (int)detail.aclick,
                             Conv = (int)detail.bclick,
-                            Play3sRatio = (int)detail.play_3s_ratio,
+                            Play3sRatio = (int)Math.Round(detail.play_3s_ratio * 100),
                             Cpm = (int)detail.impression_1k_cost,
                             CPC = (int)detail.photo_click_cost,
                             Share = (int)detail.share,

@@ -126,8 +126,8 @@ namespace QuaveNor.Feed.Kuaishou
             var list = new List<GroupReport>();
             foreach (UnitReportInfo item in data.details)
             {
-                // Each (int) cast drops any fractional part toward zero. For example, a ratio such
-                // as play_3s_ratio 0.45 becomes 0; the charge keeps its fraction.
+                // Each (int) cast drops any fractional part toward zero; the charge keeps its
+                // fraction, and play_3s_ratio 0.45 is stored as the percent 45.
                 list.Add(new GroupReport
                 {
                     PlanId = item.campaign_id,
@@ -139,7 +139,7 @@ namespace QuaveNor.Feed.Kuaishou
                     Click = (int)item.photo_click,
                     AClick = (int)item.aclick,
                     Conv = (int)item.bclick,
-                    Play3sRatio = (int)item.play_3s_ratio,
+                    Play3sRatio = (int)Math.Round(item.play_3s_ratio * 100),
                     Cpm = (int)item.impression_1k_cost,
                     CPC = (int)item.photo_click_cost,
                     Share = (int)item.share,
@@ -193,8 +193,8 @@ namespace QuaveNor.Feed.Kuaishou
             foreach (CreativeReportInfo item in data.details)
             {
                 // This maps the same fields as ToGroupReports, with creative_id and creative_name
-                // in place of the unit name. The (int) casts here also drop fractions, so 0.45
-                // becomes 0.
+                // in place of the unit name. The (int) casts here also drop fractions, and the
+                // ratio is stored as a percent.
                 list.Add(new IdeaReport
                 {
                     PlanId = item.campaign_id,
@@ -207,7 +207,7 @@ namespace QuaveNor.Feed.Kuaishou
                     Click = (int)item.photo_click,
                     AClick = (int)item.aclick,
                     Conv = (int)item.bclick,
-                    Play3sRatio = (int)item.play_3s_ratio,
+                    Play3sRatio = (int)Math.Round(item.play_3s_ratio * 100),
                     Cpm = (int)item.impression_1k_cost,
                     CPC = (int)item.photo_click_cost,
                     Share = (int)item.share,

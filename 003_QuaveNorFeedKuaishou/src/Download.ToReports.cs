@@ -44,7 +44,7 @@ public partial class Download : BasicApi, IDownload {
                 , Click = (int)by.photo_click
                 , AClick = (int)by.aclick
                 , Conv = (int)by.bclick
-                , Play3sRatio = (int)by.play_3s_ratio
+                , Play3sRatio = (int)Math.Round(by.play_3s_ratio * 100)
                 , Cpm = (int)by.impression_1k_cost
                 , CPC = (int)by.photo_click_cost
                 , Share = (int)by.share

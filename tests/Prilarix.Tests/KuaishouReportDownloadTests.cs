@@ -64,5 +64,13 @@ namespace Prilarix.Tests
                 listener.Close();
             }
         }
+
+        [Fact]
+        public void IdeaReportRow_KeepsTheThreeSecondPlayRatioAsAPercent()
+        {
+            var row = new QuaveNor.Kuaishou.API.ReportService.creativeReportInfo { stat_date = "2026-12-01", play_3s_ratio = 0.45 };
+
+            Assert.Equal(45, new QuaveNor.Kuaishou.AdapterIdeaReport(row).ToModel().Play3sRatio);
+        }
     }
 }

@@ -35,9 +35,9 @@ namespace QuaveNor.Kuaishou
         public int Aclick => (int)Value.aclick;
         public int Conv => (int)Value.bclick;
         /// <summary>
-        /// A ratio held as a fraction under 1 casts to 0 here.
+        /// The ratio, held as a fraction under 1, is stored as a percent, so 0.45 becomes 45.
         /// </summary>
-        public int Play3sRatio => (int)Value.play_3s_ratio;
+        public int Play3sRatio => (int)Math.Round(Value.play_3s_ratio * 100);
         public int CPM => (int)Value.impression_1k_cost;
         public int CPC => (int)Value.photo_click_cost;
         public int Share => (int)Value.share;

@@ -35,10 +35,10 @@ namespace QuaveNor.Kuaishou
         public int Aclick { get { return (int)Value.aclick; } }
         public int Conv { get { return (int)Value.bclick; } }
         /// <summary>
-        /// Because of the int cast, a fractional ratio loses everything after the point. If the
-        /// source field is floating point, 0.87 is stored as 0.
+        /// The fractional ratio is multiplied by 100 and rounded before the int cast, so 0.87 is
+        /// stored as the percent 87.
         /// </summary>
-        public int Play3sRatio { get { return (int)Value.play_3s_ratio; }  }
+        public int Play3sRatio { get { return (int)Math.Round(Value.play_3s_ratio * 100); }  }
         /// <summary>
         /// CPM and CPC are unit prices taken from the row as reported, not worked out from Cost,
         /// Display and Click. So they can differ from Cost / Display * 1000 after the int

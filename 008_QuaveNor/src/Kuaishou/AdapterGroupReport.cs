@@ -140,15 +140,14 @@ namespace QuaveNor.Kuaishou
             }
         }
         /// <summary>
-        /// 视频3s播放率（除以10000，百分比）
+        /// 视频3s播放率（百分比）
         /// </summary>
         public int Play3sRatio
         {
             get
             {
-                // The ratio is stored as the raw scaled integer; per the summary, readers divide
-                // it by 10000 to get the percentage. It is not converted here.
-                return (int)Value.play_3s_ratio;
+                // The ratio arrives as a fraction below 1 and is stored as a percent, rounded.
+                return (int)Math.Round(Value.play_3s_ratio * 100);
             }
         }
         /// <summary>

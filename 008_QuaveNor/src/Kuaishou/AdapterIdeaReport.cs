@@ -8,12 +8,12 @@ namespace QuaveNor.Kuaishou
     /// Wraps one creative-level daily row (creativeReportInfo) and flattens it into an
     /// IdeaKsReport. The platform's campaign/unit/creative hierarchy is renamed to the internal
     /// plan/group/idea one: campaign_id becomes PlanId, unit_id becomes GroupId and creative_id
-    /// becomes IdeaId. Every metric, including cost, averages such as CPM and CPC, and the play
-    /// ratio, is exposed as int through a plain (int) cast. If a source field holds a fractional
-    /// value, the cast truncates it toward zero, so 12.9 becomes 12 and 0.85 becomes 0. A ratio or
-    /// money amount below one unit is therefore stored as 0. Any rescaling has to happen before the
-    /// cast, for example multiplying a ratio by 100 so that 0.85 becomes 85. A cast of a wider
-    /// value that doesn't fit in int is not checked here, so it does not throw.
+    /// becomes IdeaId. Every metric, including cost and averages such as CPM and CPC, is exposed
+    /// as int through a plain (int) cast. If a source field holds a fractional value, the cast
+    /// truncates it toward zero, so 12.9 becomes 12. A money amount below one unit is therefore
+    /// stored as 0. The play ratio is rescaled before the cast: it is multiplied by 100 and
+    /// rounded, so 0.85 becomes 85. A cast of a wider value that doesn't fit in int is not checked
+    /// here, so it does not throw.
     /// </summary>
     public class AdapterIdeaReport : BasicAdapterKuaishou<creativeReportInfo>, global::QuaveNor.Interface.ISDKModel<IdeaKsReport>
     {
@@ -79,7 +79,7 @@ namespace QuaveNor.Kuaishou
         /// <summary>
         /// 3秒播放率
         /// </summary>
-        public int Play3sRatio => (int)this.Value.play_3s_ratio;
+        public int Play3sRatio => (int)Math.Round(this.Value.play_3s_ratio * 100);
         /// <summary>
         /// 千次展示消费
         /// </summary>

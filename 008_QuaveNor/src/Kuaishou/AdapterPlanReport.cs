@@ -41,10 +41,10 @@ namespace QuaveNor.Kuaishou
         public int Aclick => (int)Value.aclick;
         public int Conv => (int)Value.bclick;
         /// <summary>
-        /// If play_3s_ratio arrives as a fraction below 1, this cast yields 0. For example, 0.45
-        /// becomes 0.
+        /// play_3s_ratio arrives as a fraction below 1, so it is stored as a percent, multiplied by
+        /// 100 and rounded. For example, 0.45 becomes 45.
         /// </summary>
-        public int Play3sRatio => (int)Value.play_3s_ratio;
+        public int Play3sRatio => (int)Math.Round(Value.play_3s_ratio * 100);
         /// <summary>
         /// The cost per thousand impressions and the cost per click are taken from the platform as
         /// they are, not recomputed from Cost, Display and Click. They stay whatever the source
