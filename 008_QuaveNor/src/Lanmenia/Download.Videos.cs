@@ -431,21 +431,22 @@ namespace QuaveNor.Lanmenia
                  return state ? ProgressState.Complete : ProgressState.Fail;
              }));
 
-            // Each step completes together with the step after it. The order is request id, post
-            // data, wait for ready, download, save, so mainProgress finishes only when the save
+            // Each step completes together with the step after it. The order is request id, wait
+            // for ready, post data, download, save, so mainProgress finishes only when the save
             // does.
             downReport.AutoCompleteDependOn = saveData;
-            getFile.AutoCompleteDependOn =  downReport;
-            getPostData.AutoCompleteDependOn =  getFile;
-            getFileInfo.AutoCompleteDependOn =  getPostData;
+            getFile.AutoCompleteDependOn =  getPostData;
+            getPostData.AutoCompleteDependOn =  downReport;
+            getFileInfo.AutoCompleteDependOn =  getFile;
             mainProgress.AutoCompleteDependOn =  getFileInfo;
 
             // Starting the main progress starts the request. Each later step is started from the
             // completion event of the step before it.
             mainProgress.ProgressEvent += (parent) => { getFileInfo.Run(); };
             downReport.ProgressEvent += (parent) => { saveData.Run(); };
-            getFile.ProgressEvent += (parent) => { downReport.Run(); };
-            getPostData.ProgressEvent += (parent) => { getFile.Run(); };
+            getFile.ProgressEvent += (parent) => { getPostData.Run(); };
+            getPostData.ProgressEvent += (parent) => { downReport.Run(); };
+            getFileInfo.ProgressEvent += (parent) => { getFile.Run(); };
             return mainProgress;
         }
     }
