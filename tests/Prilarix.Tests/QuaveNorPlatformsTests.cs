@@ -127,5 +127,18 @@ namespace Prilarix.Tests
                 File.Delete(file);
             }
         }
+
+        // HuiChuan report totals: Add sums the counters, and the average play time stays an average
+        // over the plays of the records added.
+        [Fact]
+        public void HcReportTotal_KeepsTheAveragePlayTimeAnAverage()
+        {
+            var total = new QuaveNor.Models.HcReportBase();
+            total.Add(new QuaveNor.Models.HcReportBase { totalplay = 10, avgplaytime = 30 });
+            total.Add(new QuaveNor.Models.HcReportBase { totalplay = 10, avgplaytime = 50 });
+
+            Assert.Equal(20, total.totalplay);
+            Assert.Equal(40, total.avgplaytime);
+        }
     }
 }

@@ -98,9 +98,10 @@ namespace QuaveNor.Models
 			this.play75 += data.play75;
 			this.play90 += data.play90;
 			this.play100 += data.play100;
-			// avgplaytime is summed like the other counters, so after adding two records with 30
-			// and 50 it holds 80, not an average.
-			this.avgplaytime += data.avgplaytime;
+			// avgplaytime is an average per play, so the two averages are weighted by their plays;
+			// totalplay above already holds both records' plays.
+			if (this.totalplay != 0)
+				this.avgplaytime = (this.avgplaytime * (this.totalplay - data.totalplay) + data.avgplaytime * data.totalplay) / this.totalplay;
 			// The type strings are replaced rather than combined, so after several adds they hold
 			// the values of the last record added.
 			this.convtype = data.convtype;
