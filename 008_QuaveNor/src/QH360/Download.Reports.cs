@@ -472,18 +472,15 @@ namespace QuaveNor.QH360
             Progress getReport = new Progress("新建下载任务 360", (progress, parent) =>
             {
 
-                // This fetches the keyword report, yet the save step below casts Tag to
-                // IEnumerable<UnitIdea>.
-                progress.Tag = this.downloadReportKeyword(auth, down, progress);
+                // downloadIdeaReport belongs to another part of this class.
+                progress.Tag = this.downloadIdeaReport(auth, down, progress);
                 return ProgressState.成功;
 
             });
 
-            Progress task = new Progress("关键词报表", (progress, parent) =>
+            Progress task = new Progress("创意报表", (progress, parent) =>
             {
-                // The cast needs the downloaded elements to be assignable to UnitIdea, or it
-                // throws.
-                return DataManager.SaveData(auth, (IEnumerable<UnitIdea>)parent.Tag, progress, DataManager.Methods.UnitIdea_AddArray) ? ProgressState.成功 : ProgressState.拷贝失败;
+                return DataManager.SaveData(auth, (IEnumerable<IdeaReport>)parent.Tag, progress, DataManager.Methods.IdeaReport_AddArray) ? ProgressState.成功 : ProgressState.拷贝失败;
             }, getReport);
 
 
