@@ -73,7 +73,7 @@ namespace QuaveNor.QH360
                 down.EndDate = down.EndDate.AddDays(-1);
             }
             // If the range was only today, the end date is now before the start date and this
-            // block is skipped.
+            // block is skipped; success is still reported below.
             if (down.EndDate.Date >= down.StartDate.Date)
             {
 
@@ -121,11 +121,11 @@ namespace QuaveNor.QH360
                         yield return GroupRegionReport(info, auth.AccountId, down.Device, null);
                     }
                 }
-                // Success is reported only here, after every historical page has been read.
-                getReport.SetText("下载成功");
-                getReport.SetComplete(ProgressState.Success);
-                yield break;
             }
+            // Success is reported only here, after every page of both passes has been read.
+            getReport.SetText("下载成功");
+            getReport.SetComplete(ProgressState.Success);
+            yield break;
         }
              
 
