@@ -361,7 +361,7 @@ namespace QuaveNor
             while (tempDate.Date <= down.EndDate.Date)
             {
                 var days = (tempDate.Date - date.Date).TotalDays;
-                if (days > splitDays)
+                if (days >= splitDays - 1)
                 {
                     var tempdown = down.Copy();
                     tempdown.StartDate = date;

@@ -69,5 +69,15 @@ namespace Prilarix.Tests
                 listener.Stop();
             }
         }
+
+        // Report.Account asks the advertiser report in windows of SplitDate(range, 30): ninety days
+        // make three windows of thirty days, each starting the day after the last one ended.
+        [Fact]
+        public void SplitDate_CutsNinetyDaysIntoThreeWindowsOfThirtyDays()
+        {
+            var windows = System.Linq.Enumerable.ToList(QuaveNor.Report.SplitDate(new QuaveNor.DownReport { StartDate = new DateTime(2024, 1, 1), EndDate = new DateTime(2024, 3, 30) }, 30));
+
+            Assert.Equal(new[] { "0101-0130", "0131-0229", "0301-0330" }, windows.ConvertAll(d => d.StartDate.ToString("MMdd") + "-" + d.EndDate.ToString("MMdd")));
+        }
     }
 }
