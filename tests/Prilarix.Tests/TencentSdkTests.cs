@@ -161,5 +161,14 @@ namespace Prilarix.Tests
                 server.Dispose();
             }
         }
+
+        [Fact]
+        public void PlanAdapter_SendsABudgetWithCentsAsTheWholeSmallestUnits()
+        {
+            var edit = new QuaveNor.Model.PlanTenEdit { AccountId = 77, PlanId = 501, Budget = 19.99 };
+
+            Assert.Equal(1999L, QuaveNor.Tencent.AdapterPlan._Add(edit).daily_budget);
+            Assert.Equal(1999L, QuaveNor.Tencent.AdapterPlan._Update(edit).daily_budget);
+        }
     }
 }

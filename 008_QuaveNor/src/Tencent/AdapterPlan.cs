@@ -79,7 +79,7 @@ namespace QuaveNor.Tencent
             account_id = value.AccountId,
             campaign_name = value.PlanName,
             configured_status = (value.Status == null ? null : ((Api.EConfiguredStatus)((int)value.Status)).ToString()),
-            daily_budget = ((value.Budget == null) ? null : ((long?)(value.Budget.GetValueOrDefault() * 100.0))),
+            daily_budget = ((value.Budget == null) ? null : ((long?)Math.Round(value.Budget.GetValueOrDefault() * 100.0))),
             speed_mode = (value.SpeedMode == null ? null : ((Api.ESpeedMode)((int)value.SpeedMode)).ToString()),
             campaign_type = (value.PlanType == null ? null : ((Api.ECampaign_Type)((int)value.PlanType)).ToString()),
         };
@@ -95,7 +95,7 @@ namespace QuaveNor.Tencent
             campaign_type = (value.PlanType == null ? null : ((Api.ECampaign_Type)((int)value.PlanType)).ToString()),
             campaign_name = value.PlanName,
             configured_status = (value.Status == null ? null : ((Api.EConfiguredStatus)((int)value.Status)).ToString()),
-            daily_budget = ((value.Budget == null) ? null : ((long?)(value.Budget.GetValueOrDefault() * 100.0))),
+            daily_budget = ((value.Budget == null) ? null : ((long?)Math.Round(value.Budget.GetValueOrDefault() * 100.0))),
             speed_mode = (value.SpeedMode == null ? null : ((Api.ESpeedMode)((int)value.SpeedMode)).ToString()),
         };
     }
