@@ -40,8 +40,8 @@ namespace QuaveNor.Toutiao.Adapter
         {
             get
             {
-                // PlanId is the record's own id. ToUpdateItem sends the edit model's GroupId as
-                // ad_id, so on update the caller's GroupId refers to this id.
+                // PlanId is the record's own id. ToUpdateItem sends the edit model's PlanId as
+                // ad_id, so on update the caller's PlanId refers to this id.
                 return Value.id;
             }
         }
@@ -719,7 +719,7 @@ namespace QuaveNor.Toutiao.Adapter
             // back from the platform through ModifyTime.
             AdUpateItem value = new AdUpateItem
             {
-                ad_id = item.GroupId,
+                ad_id = item.PlanId,
                 advertiser_id = item.AccountId,
                 name = item.GroupName,
                 modify_time = item.ModifyTime,
