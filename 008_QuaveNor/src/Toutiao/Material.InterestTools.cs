@@ -140,7 +140,7 @@ namespace QuaveNor.Toutiao
 
             // The request carries the existing tag id. The returned tag then replaces the stored
             // entry rather than being added as a new one.
-            var result = Result(auth, h => Api.ToolsService.ToolsInterestTagsCreate(h.access_token, new Toutiao.Api.ToolsService.ToolsInterestTagsCreateReq()
+            var result = Result(auth, h => Api.ToolsService.ToolsInterestTagsUpdate(h.access_token, new Toutiao.Api.ToolsService.ToolsInterestTagsUpdateReq()
             {
                 advertiser_id = long.Parse(h.advertiser_id),
                 id = ddata.Id,
