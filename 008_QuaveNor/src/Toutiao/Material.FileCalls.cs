@@ -684,7 +684,7 @@ namespace QuaveNor.Toutiao
         public Keywrod[] ToolsInterestActionKeywordSuggest(Auth auth, string ad_audience_industry_id, EActionScene action_scene, 
             string search_text)
         {
-            return Run<Keywrod[]>(ToolsInterestActionKeywordSuggest, (data) => ((ToolsInterestActionKeywordSuggestRsp)data).Adapter());
+            return Run<Keywrod[], string, EActionScene, string>(ToolsInterestActionKeywordSuggest, ad_audience_industry_id, action_scene, search_text, (data) => ((ToolsInterestActionKeywordSuggestRsp)data).Adapter());
         }
         /// <summary>
         /// （新）-作者兴趣标签选择（v1.1）
