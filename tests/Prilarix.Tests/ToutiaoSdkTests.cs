@@ -39,5 +39,16 @@ namespace Prilarix.Tests
 
             Assert.Equal(QuaveNor.EIdeaOperateStatus.CREATIVE_STATUS_ENABLE, info.OptStatus);
         }
+
+        // A creative of the material listing belongs to the ad plan its ad_id names, as the detail
+        // adapters read it.
+        [Fact]
+        public void IdeaMaterial_AdIdIsThePlan()
+        {
+            var info = new QuaveNor.Toutiao.AdapterIdea2(new QuaveNor.Toutiao.Api.CreativeService.CreativeMaterialReadItem { id = 3, ad_id = 5 }).ToModel();
+
+            Assert.Equal(5L, info.PlanId);
+            Assert.Null(info.GroupId);
+        }
     }
 }

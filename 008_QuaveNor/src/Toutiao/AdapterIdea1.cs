@@ -331,15 +331,15 @@ namespace QuaveNor.Toutiao
 
         /// <summary>
         /// Builds a new model on every call and copies each property once. IdeaId, GroupId and the
-        /// status fields are not set here; they come from the material listing adapter.
+        /// status fields are not set here; IdeaId and the status fields come from the material
+        /// listing adapter.
         /// </summary>
         public IdeaTtInfo ToModel()
         {
             IdeaTtInfo dest = new IdeaTtInfo();
             // The advertiser id becomes the model's account id.
             dest.AccountId = AdvertiserId;
-            // Here ad_id is stored as PlanId. The material listing adapter stores its ad_id as
-            // GroupId instead, so the two models fill different fields.
+            // Here ad_id is stored as PlanId, as the material listing adapter stores its ad_id.
             dest.PlanId = AdId;
             dest.ModifyTime = ModifyTime;
             dest.TrackUrl = TrackUrl;

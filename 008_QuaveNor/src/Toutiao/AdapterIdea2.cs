@@ -83,14 +83,14 @@ namespace QuaveNor.Toutiao
         }
 
         /// <summary>
-        /// Unlike the detail and creation adapters, this one fills IdeaId and puts ad_id into
-        /// GroupId, not PlanId.
+        /// Unlike the detail and creation adapters, this one fills IdeaId; ad_id goes into PlanId
+        /// as there.
         /// </summary>
         public IdeaTtInfo ToModel()
         {
             IdeaTtInfo dest = new IdeaTtInfo();
             dest.IdeaId = this.IdeaId;
-            dest.GroupId = this.AdId;
+            dest.PlanId = this.AdId;
             dest.AccountId = this.AccoundId;
             dest.Title = this.Title;
             dest.Status = (QuaveNor.EIdeaStatus?)this.Status;
