@@ -62,5 +62,15 @@ namespace Prilarix.Tests
             Assert.Equal(7L, r.Datas[0].Id);
             Assert.Equal("pkg-a", r.Datas[0].Name);
         }
+
+        // An estimate that leaves a list unset (no age limit, ...) is built without it.
+        [Fact]
+        public void EstimateAudience_UnsetListsAreLeftOut()
+        {
+            var req = QuaveNor.Toutiao.Adapter.AdapterMaterial.AdapterToolsEstimateAudience.ToReq(new QuaveNor.Model.ToolsEstimateAudience { AccountId = 42, Age = new System.Collections.Generic.List<string> { "AGE_BETWEEN_18_23" } });
+
+            Assert.Equal(new[] { "AGE_BETWEEN_18_23" }, req.age);
+            Assert.Null(req.carrier);
+        }
     }
 }

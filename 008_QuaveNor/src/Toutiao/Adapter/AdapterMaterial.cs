@@ -742,8 +742,8 @@ namespace QuaveNor.Toutiao.Adapter
 
             /// <summary>
             /// Builds the estimate request. Single enums are sent as their names; for list fields
-            /// the parsed result is only a null test, and the list items' own ToString values are
-            /// what get sent.
+            /// the parsed result is only a null test (it is never null, so an unset list stays null
+            /// through ?.), and the list items' own ToString values are what get sent.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static ToolsEstimateAudienceReq ToReq(QuaveNor.Model.ToolsEstimateAudience model)
@@ -756,17 +756,17 @@ namespace QuaveNor.Toutiao.Adapter
                     retargeting_tags_include = model.RetargetingTagsInclude,
                     retargeting_tags_exclude = model.RetargetingTagsExclude,
                     gender = EnumHelper.Parse<EGender>(model.Gender).ApiName(),
-                    age = EnumHelper.Parse<EAge>(model.Age) != null ? model.Age.Select(a => a.ToString()).ToList() : null,
+                    age = EnumHelper.Parse<EAge>(model.Age) != null ? model.Age?.Select(a => a.ToString()).ToList() : null,
                     android_osv = EnumHelper.Parse<EAndroidVersion>(model.AndroidOsv).ApiName(),
                     ios_osv = EnumHelper.Parse<EIosVersion>(model.IosOsv).ApiName(),
-                    carrier = EnumHelper.Parse<ECarrierType>(model.Carrier) != null ? model.Carrier.Select(a => a.ToString()).ToList() : null,
-                    ac = EnumHelper.Parse<ENetType>(model.Ac) != null ? model.Ac.Select(a => a.ToString()).ToList() : null,
-                    device_brand = EnumHelper.Parse<EDeviceBrand>(model.DeviceBrand) != null ? model.DeviceBrand.Select(a => a.ToString()).ToList() : null,
-                    article_category = EnumHelper.Parse<EArticleCategory>(model.ArticleCategory) != null ? model.ArticleCategory.Select(a => a.ToString()).ToList() : null,
-                    activate_type = EnumHelper.Parse<EFirstActive>(model.ActivateType) != null ? model.ActivateType.Select(a => a.ToString()).ToList() : null,
-                    platform = EnumHelper.Parse<EPlatformType>(model.Platform) != null ? model.Platform.Select(a => a.ToString()).ToList() : null,
+                    carrier = EnumHelper.Parse<ECarrierType>(model.Carrier) != null ? model.Carrier?.Select(a => a.ToString()).ToList() : null,
+                    ac = EnumHelper.Parse<ENetType>(model.Ac) != null ? model.Ac?.Select(a => a.ToString()).ToList() : null,
+                    device_brand = EnumHelper.Parse<EDeviceBrand>(model.DeviceBrand) != null ? model.DeviceBrand?.Select(a => a.ToString()).ToList() : null,
+                    article_category = EnumHelper.Parse<EArticleCategory>(model.ArticleCategory) != null ? model.ArticleCategory?.Select(a => a.ToString()).ToList() : null,
+                    activate_type = EnumHelper.Parse<EFirstActive>(model.ActivateType) != null ? model.ActivateType?.Select(a => a.ToString()).ToList() : null,
+                    platform = EnumHelper.Parse<EPlatformType>(model.Platform) != null ? model.Platform?.Select(a => a.ToString()).ToList() : null,
                     city = model.City,
-                    district = EnumHelper.Parse<EDistrict>(model.District) != null ? model.District.Select(a => a.ToString()).ToList() : null,
+                    district = EnumHelper.Parse<EDistrict>(model.District) != null ? model.District?.Select(a => a.ToString()).ToList() : null,
                     business_ids = model.BusinessIds,
                     location_type = EnumHelper.Parse<EDistrict>(model.LocationType).ApiName(),
                     ad_tag = model.AdTag,
