@@ -72,5 +72,14 @@ namespace Prilarix.Tests
             Assert.Equal(new[] { "AGE_BETWEEN_18_23" }, req.age);
             Assert.Null(req.carrier);
         }
+
+        // The location type goes out as the location type named.
+        [Fact]
+        public void EstimateAudience_SendsTheLocationType()
+        {
+            var req = QuaveNor.Toutiao.Adapter.AdapterMaterial.AdapterToolsEstimateAudience.ToReq(new QuaveNor.Model.ToolsEstimateAudience { AccountId = 42, LocationType = "CURRENT" });
+
+            Assert.Equal("CURRENT", req.location_type);
+        }
     }
 }

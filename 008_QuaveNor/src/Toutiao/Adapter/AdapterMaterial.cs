@@ -768,7 +768,7 @@ namespace QuaveNor.Toutiao.Adapter
                     city = model.City,
                     district = EnumHelper.Parse<EDistrict>(model.District) != null ? model.District?.Select(a => a.ToString()).ToList() : null,
                     business_ids = model.BusinessIds,
-                    location_type = EnumHelper.Parse<EDistrict>(model.LocationType).ApiName(),
+                    location_type = EnumHelper.Parse<ELocationType>(model.LocationType).ApiName(),
                     ad_tag = model.AdTag,
                     interest_tags = model.InterestTags,
                     app_behavior_target = EnumHelper.Parse<EActionAudienceType>(model.AppBehaviorTarget).ToString(),
