@@ -233,8 +233,7 @@ namespace QuaveNor.Feed.Lanmenia
         }
 
         /// <summary>
-        /// Keyword status labels. Enable maps to the text for an unbound item, and Unextension maps
-        /// to "推广中"; EIdeaStatus.ToDesc maps the same member names the other way round.
+        /// Keyword status labels, the same as EIdeaStatus.ToDesc gives for the same member names.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToDesc(this EKeywordStatus data)
@@ -242,13 +241,13 @@ namespace QuaveNor.Feed.Lanmenia
             switch (data)
             {
                 case EKeywordStatus.Enable:
-                    return "已解除绑定";
+                    return "推广中";
                 case EKeywordStatus.Pause:
                     return "暂停";
                 case EKeywordStatus.Auditing:
                     return "审核中";
                 case EKeywordStatus.Unextension:
-                    return "推广中";
+                    return "已解除绑定";
                 default:
                     return "-";
             }

@@ -120,6 +120,14 @@ namespace Prilarix.Tests
             Assert.Equal("1.15", sent.optBid);
         }
 
+        // An active keyword reads as in promotion and an unbound one as unbound, as ideas do.
+        [Fact]
+        public void KeywordStatus_ActiveAndUnbound_ShowTheirOwnLabels()
+        {
+            Assert.Equal("推广中", QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(QuaveNor.Feed.Lanmenia.EKeywordStatus.Enable));
+            Assert.Equal("已解除绑定", QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(QuaveNor.Feed.Lanmenia.EKeywordStatus.Unextension));
+        }
+
         // A keyword delete that does not go through removes nothing locally: the keywords are
         // still on the platform.
         [Fact]
