@@ -172,6 +172,7 @@ namespace QuaveNor.Feed.Lanmenia
                         taskId = fileId
                     }), (reportInfo) =>
                     {
+                        isGenerated = reportInfo.status;
                     });
                     ++times;
                     // Any failed status query ends polling with Error and a log entry.
