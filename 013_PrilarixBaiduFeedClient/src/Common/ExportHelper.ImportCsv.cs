@@ -33,7 +33,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         {
             Dictionary<long, Dictionary<long, AppinfoType>> appDic = new Dictionary<long, Dictionary<long, AppinfoType>>();
             MImport _Model = null;
-            List<MImport> _List = new List<MImport>();
+            List<MImport> _List = ExportTypes();
             int num = _DataRows.Count();
             int num_Fin = 0;
             int num_suc = 0;
@@ -181,9 +181,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
             using (var streamWriter = new StreamWriter(stream, Encoding.Default))//换为gbk格式以识别中文
             using (var csv = new CsvWriter(streamWriter, CultureInfo.InvariantCulture, false))
             {
-                // The first two list entries are written as template header rows and then removed,
-                // so the data loop below never sees them; with fewer than two entries _List[0]
-                // throws.
+                // The first two list entries are the template header rows from ExportTypes; they
+                // are written and then removed, so the data loop below never sees them.
                 for (int i = 0; i < 2; i++)//写前两行
                 {
                     foreach (var item in _List[0].GetType().GetProperties())
