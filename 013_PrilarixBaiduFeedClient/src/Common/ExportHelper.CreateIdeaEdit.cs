@@ -169,11 +169,11 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             // word adds nothing.
                             if (isHorizontal)
                             {
-                                VerticalVideos.Add(string.Format("{0}|{1}|{2}", first, vid, poster));
+                                HorizontalVideos.Add(string.Format("{0}|{1}|{2}", first, vid, poster));
                             }
                             else if ("竖屏".Equals(type))
                             {
-                                HorizontalVideos.Add(string.Format("{0}|{1}|{2}", first, vid, poster));
+                                VerticalVideos.Add(string.Format("{0}|{1}|{2}", first, vid, poster));
                             }
                         }
                     }
