@@ -339,6 +339,7 @@ namespace Prilarix.Baidu.Feed.Client
                     Idea.ShowMt
                 };
                 var cmd = IdeaList.Select(columns);
+                cmd.InnerJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
                 cmd.WhereBuilder = IdeaList.GroupId == groupId;
                 // The table index is taken from accId here, while the other readers pass planId to
                 // the same helper; both ids must map to the same shard for this to hit the right

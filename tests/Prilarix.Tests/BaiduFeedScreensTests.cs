@@ -66,5 +66,41 @@ namespace Prilarix.Tests
                 try { File.Delete(dbFile); } catch (IOException) { }
             }
         }
+
+        // The copy group screen (ModuleCopyGroup → BaiduFeed.Idea.QuqeryIdeaDatas → 013 CommonFunction.GetIdeaEdits):
+        // the group's ideas are read from IdeaList with the Idea table joined in for their style, state and material.
+        [Fact]
+        public void CopyGroup_GetIdeaEdits_JoinsTheIdeaTable_AndReadsTheIdeas()
+        {
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            var server = Prilarix.Data.V3.Operation.Server;
+            string folder = Path.Combine(Path.GetTempPath(), "bf-ideaedits-" + System.Guid.NewGuid().ToString("N"));
+            var store = new BaiduSemEditorBllTests.Store(server);
+            try
+            {
+                Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, folder);
+                Prilarix.Data.V3.Operation.Server = store;
+                var l = Prilarix.Data.V3.BaiduFeed.IdeaList;
+                var i = Prilarix.Data.V3.BaiduFeed.Idea;
+                store.Header = new[] { l.IdeaId.Name, l.Name.Name, i.MaterialStyle.Name, i.Pause.Name, i.Material.Name, i.IdeaType.Name, i.ShowMt.Name };
+                store.Rows.Add(new Prilarix.Data.V3.DataReaderValue[] { "8101", "idea one", 101, "1", "{\"title\":\"t1\"}", "0", 2 });
+                // Like the database, only a read that joins the Idea table can give its columns.
+                store.Answers = sql => sql.Contains(" join " + i.GetTableName());
+
+                var ideas = Prilarix.Baidu.Feed.Client.CommonFunction.GetIdeaEdits(8, 7201, 6101);
+
+                var idea = Assert.Single(ideas);
+                Assert.Equal(8101L, idea.IdeaId);
+                Assert.Equal("idea one", idea.IdeaName);
+                Assert.True(idea.Pause);
+                Assert.Equal(101L, idea.Materialstyle);
+            }
+            finally
+            {
+                Prilarix.Data.V3.Operation.Server = server;
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
     }
 }
