@@ -99,6 +99,25 @@ namespace Prilarix.Tests
             Assert.Equal(new long[] { 77 }, copy.EldsCrowdPackageList);
         }
 
+        // Batch add's saved settings (ModuleBatchAdd.CopyIdea): each call fills a creative's empty brand, portrait
+        // and link with the values it is given, and the saved creative templates stay as they were.
+        [Fact]
+        public void BatchAdd_CopyIdea_FillsEachCallsValues_AndLeavesTheTemplateAlone()
+        {
+            var template = new Prilarix.Baidu.Feed.Client.Controls.BatchAddRuleIdeaGridItem { IdeaContent = new Prilarix.Baidu.Feed.Client.Controls.IdeaContent() };
+            var batch = new Prilarix.Baidu.Feed.Client.Controls.ModuleBatchAdd();
+            batch.DicIdeas["t"] = template;
+
+            var first = batch.CopyIdea("brand A", "portrait A", "http://a.example");
+            var second = batch.CopyIdea("brand B", "portrait B", "http://b.example");
+
+            Assert.Equal("brand A", first[0].IdeaContent.Brand);
+            Assert.Equal("brand B", second[0].IdeaContent.Brand);
+            Assert.Equal("portrait B", second[0].IdeaContent.UserPortrait);
+            Assert.Equal("http://b.example", second[0].IdeaContent.Url);
+            Assert.True(string.IsNullOrEmpty(template.IdeaContent.Brand));
+        }
+
         // Delete (PlanControl's delete → 008 QuaveNor.Baidu.Feed.Plan.Delete → deleteCampaignFeed).
         [Fact]
         public void Delete_PlanDelete_SendsTheIds_AndReadsTheDeletedId()

@@ -103,9 +103,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<BatchAddRuleIdeaGridItem> ret = new List<BatchAddRuleIdeaGridItem>();
             foreach (var item in DicIdeas)
             {
-                // Each entry is copied before it is filled, so callers get their own objects. The
-                // filled values are also written back to the stored template below, so that
-                // template is changed too.
+                // Each entry is copied before it is filled, so callers get their own objects and
+                // the stored template is left unchanged.
                 var v = item.Value.Copy(false);
                 // A copy without IdeaContent is still added to the result, just with nothing
                 // filled in.
@@ -116,31 +115,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     if (string.IsNullOrEmpty(v.IdeaContent.Brand))
                     {
                         v.IdeaContent.Brand = aBrand;
-                        // The template's own IdeaContent gets the same value, so a later call sees
-                        // the field as set and no longer overwrites it. For example, after a call
-                        // with brand "A", a second call with brand "B" keeps "A".
-                        if (item.Value?.IdeaContent != null)
-                        {
-                            item.Value.IdeaContent.Brand = aBrand;
-                        }
                     }
                     if (string.IsNullOrEmpty(v.IdeaContent.UserPortrait))
                     {
                         v.IdeaContent.UserPortrait = aUserPortrait;
-                        if (item.Value?.IdeaContent != null)
-                        {
-                            item.Value.IdeaContent.UserPortrait = aUserPortrait;
-                        }
                     }
                     // The content Url is filled from aClickMonitorUrl, the third argument.
                     // ModuleBatchAdd.Url is not read here.
                     if (string.IsNullOrEmpty(v.IdeaContent.Url))
                     {
                         v.IdeaContent.Url = aClickMonitorUrl;
-                        if (item.Value?.IdeaContent != null)
-                        {
-                            item.Value.IdeaContent.Url = aClickMonitorUrl;
-                        }
                     }
                 }
                 // Copies are added whether or not anything was filled in.
