@@ -341,9 +341,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                                         image1 = this.GetImagePaths(accid, imagelist[0]);//1-b7021243fd10b5ee79c810b6307b84fa.jpg| 取出图片
                                         // The second image group is read only when the entry
-                                        // contains the "|" separator. Otherwise image2 stays an
-                                        // array of nulls.
-                                        if (strArray[2].Contains("|") && imagelist[1] != null)
+                                        // has names after the "|" separator. Otherwise image2
+                                        // stays an array of nulls.
+                                        if (strArray[2].Contains("|") && imagelist.Length > 1)
                                         {
                                             image2 = this.GetImagePaths(accid, imagelist[1]);
                                         }
