@@ -170,5 +170,20 @@ namespace Prilarix.Tests
             Assert.Equal(1999L, QuaveNor.Tencent.AdapterPlan._Add(edit).daily_budget);
             Assert.Equal(1999L, QuaveNor.Tencent.AdapterPlan._Update(edit).daily_budget);
         }
+
+        [Fact]
+        public void GroupAdapter_SendsABudgetAndBidWithCentsAsTheWholeSmallestUnits()
+        {
+            var edit = new QuaveNor.Model.GroupTenEdit
+            {
+                AccountId = 77, PlanId = 501, GroupId = 601, Budget = 0.29, MaxPrice = 19.99,
+                AutoDerivedCreativeEnabled = false, AutoAudience = false, ExpandEnabled = false, AutoAcquisitionEnabled = false,
+                TimeSeries = new QuaveNor.Model.PlanSchedule[0], CustomizedCategory = new string[0]
+            };
+
+            var add = QuaveNor.Tencent.Adapter.AdapterGroup.ToTencent(edit);
+            var update = QuaveNor.Tencent.Adapter.AdapterGroup.ToTencentUpdate(edit);
+            Assert.Equal(new long?[] { 29, 1999, 29, 1999 }, new[] { add.daily_budget, add.bid_amount, update.daily_budget, update.bid_amount });
+        }
     }
 }

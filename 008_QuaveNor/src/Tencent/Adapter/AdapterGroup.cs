@@ -428,17 +428,15 @@ namespace QuaveNor.Tencent.Adapter
             value.first_day_begin_time  = item.FirstDayBeginTime;
             value.end_date  = item.EndDate.ToString();
             value.billing_event  = item.BillingEvent.ToString();
-            value.bid_amount  = (long?)(item.MaxPrice * 100);
+            value.bid_amount  = item.MaxPrice == null ? null : (long?)Math.Round(item.MaxPrice.Value * 100);
             value.optimization_goal  = item.OptimizationGoal.ToString();
             value.time_series  = item.TimeSeries.ToString();
             value.automatic_site_enabled  = item.AutoAcquisitionEnabled;
             value.site_set  = item.SiteSet;
-            // The daily budget is edited in yuan and sent in fen. The cast to long drops the
-            // fraction toward zero, so 12.345 yuan becomes 1234.5 and then 1234 fen. Binary
-            // doubles can also land just under a whole number: 0.29 * 100 gives
-            // 28.999999999999996, which becomes 28 fen. A null Budget stays null through the
-            // multiply and the cast, so daily_budget is sent as null.
-            value.daily_budget  = (long?)(item.Budget * 100);
+            // The daily budget is edited in yuan and sent in fen, rounded to the nearest fen, so
+            // 0.29 * 100, which gives 28.999999999999996 in binary doubles, is sent as 29 fen.
+            // A null Budget is sent as null.
+            value.daily_budget  = item.Budget == null ? null : (long?)Math.Round(item.Budget.Value * 100);
             value.promoted_object_id  = item.PromotedObjectId;
             value.app_android_channel_package_id  = item.AppAndroidChannelPackageId;
             value.targeting  = GetTargeting(item.Targeting);
@@ -459,15 +457,15 @@ namespace QuaveNor.Tencent.Adapter
             value.deep_optimization_action_type = item.DeepOptimizationActionType.ToString();
             value.poi_list  = item.PoiList;
             value.conversion_id = item.ConversionId;
-            // Yuan becomes fen with the same truncation as the daily budget: 3.456 becomes 345.6,
-            // then 345 fen. A null bid stays null.
-            value.deep_conversion_behavior_bid = (long?)(item.DeepConversionBehaviorBid * 100);
+            // Yuan becomes fen with the same rounding as the daily budget: 3.456 becomes 345.6,
+            // then 346 fen. A null bid stays null.
+            value.deep_conversion_behavior_bid = item.DeepConversionBehaviorBid == null ? null : (long?)Math.Round(item.DeepConversionBehaviorBid.Value * 100);
             value.deep_conversion_worth_rate = item.DeepConversionWorthRate;
             value.bid_mode  = item.BidMode.ToString();
             value.bid_adjustment  = GetBidAdjustment(item.BidAdjustment);
             value.auto_acquisition_enabled  = item.AutoAcquisitionEnabled;
-            // Yuan becomes fen with the same truncation rule, so 50.009 becomes 5000 fen.
-            value.auto_acquisition_budget = (long?)(item.AutoAcquisitionBudget * 100);
+            // Yuan becomes fen with the same rounding rule, so 50.009 becomes 5001 fen.
+            value.auto_acquisition_budget = item.AutoAcquisitionBudget == null ? null : (long?)Math.Round(item.AutoAcquisitionBudget.Value * 100);
             // An explicit cast of a null bool? throws InvalidOperationException, so
             // AutoDerivedCreativeEnabled must be set for every create.
             value.auto_derived_creative_enabled = (bool)item.AutoDerivedCreativeEnabled;
@@ -496,12 +494,12 @@ namespace QuaveNor.Tencent.Adapter
             value.begin_date = item.BeginDate.ToString();
             value.first_day_begin_time  = item.FirstDayBeginTime;
             value.end_date = item.EndDate.ToString();
-            value.bid_amount = (long?)(item.MaxPrice * 100);
+            value.bid_amount = item.MaxPrice == null ? null : (long?)Math.Round(item.MaxPrice.Value * 100);
             value.conversion_id = item.ConversionId;
             value.optimization_goal = item.OptimizationGoal.ToString();
             value.time_series = item.TimeSeries.ToString();
-            // The budget goes from yuan to fen and the cast truncates, so 99.999 becomes 9999 fen.
-            value.daily_budget = (long?)(item.Budget * 100);
+            // The budget goes from yuan to fen, rounded, so 99.999 becomes 10000 fen.
+            value.daily_budget = item.Budget == null ? null : (long?)Math.Round(item.Budget.Value * 100);
             value.app_android_channel_package_id = item.AppAndroidChannelPackageId;
             // Both the targeting ID and the inline targeting go into the same request. Changing
             // either one changes what the platform receives.
@@ -524,16 +522,16 @@ namespace QuaveNor.Tencent.Adapter
             value.expand_targeting = item.ExpandTargeting;
             value.deep_conversion_spec = GetDeePconversionSpec(item.DeepConversionSpec);
             value.poi_list = item.PoiList;
-            // Yuan to fen with truncation, the same rule as for the create request.
-            value.deep_conversion_behavior_bid = (long?)(item.DeepConversionBehaviorBid * 100);
+            // Yuan to fen, rounded, the same rule as for the create request.
+            value.deep_conversion_behavior_bid = item.DeepConversionBehaviorBid == null ? null : (long?)Math.Round(item.DeepConversionBehaviorBid.Value * 100);
             value.deep_conversion_worth_rate = item.DeepConversionWorthRate;
             value.bid_mode = item.BidMode.ToString();
             value.bid_adjustment = GetBidAdjustment(item.BidAdjustment);
             // A null AutoAcquisitionEnabled throws InvalidOperationException on this cast.
             value.auto_acquisition_enabled = (bool)item.AutoAcquisitionEnabled;
             
-            // Yuan to fen with truncation; a null budget is sent as null.
-            value.auto_acquisition_budget = (long?)(item.AutoAcquisitionBudget * 100);
+            // Yuan to fen, rounded; a null budget is sent as null.
+            value.auto_acquisition_budget = item.AutoAcquisitionBudget == null ? null : (long?)Math.Round(item.AutoAcquisitionBudget.Value * 100);
 
             return value;
         }
