@@ -287,11 +287,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // again.
                 _FastAdd.JwButton_Import.IsEnabled = false;
             }
-            this.forceClose = true;
             // After a fully successful publish the button only closes the drawer; forceClose is
-            // already set, so no prompt appears.
+            // set for that close alone, so no prompt appears.
             if (this.canClose)
             {
+                this.forceClose = true;
                 _myDrawer.Close();
                 return;
             }
