@@ -157,10 +157,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             int add_region = 0;
                             List<int> add_citys = new List<int>();
 
-                            // Region codes are merged into groupItem.Region, never replaced.
-                            // Existing regions stay, and a code is added only if it is not already
-                            // present. For example, existing {10} with selection "10,20" becomes
-                            // {10,20}.
+                            // The chosen codes replace groupItem.Region, as .Overrides
+                            // UpdateEditTarget does. For example, existing {10,30} with selection
+                            // "10,20" becomes {10,20}.
+                            groupItem.Region.Clear();
                             foreach (string r in __value)
                             {
                                 Prilarix.SDKV3.Feed.Baidu.Utilities.RegionHelper.GetCodeType((EPlatform)account.platform, Prilarix.Common.MyConvert.ToInt(r, -1), out add_trade, out add_city_id, out add_region);
