@@ -153,9 +153,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             else if (item.IsH != null && item.IsH == false)
             {
                 // isH is nullable and is only assigned by the parameterized constructor. A control
-                // built with the parameterless constructor has no value here, so reading it
-                // throws.
-                if (isH.Value)//新需求计划上有无图标的标示
+                // built without it takes true, the same default as the account filter below.
+                if (isH ?? true)//新需求计划上有无图标的标示
                 {
                     image.SetImageSize(item.Style, 1);
                 }
