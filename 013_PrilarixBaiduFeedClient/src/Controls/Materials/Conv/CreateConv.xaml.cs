@@ -243,7 +243,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                         var getUrl = this.FeedBackUrl.Text.Trim();
                         var dlUrl = this.DownLoadUrl.Text.Trim();
                         var appName = this.ConvName.Text.Trim();
-                        var dlFeedFull = new OcpcTransFeedEdit(){};
+                        var dlFeedFull = new OcpcTransFeedEdit()
+                        {
+                            TransTypes = new int[] { MyConvert.ToInt(convType.Key) },
+                            ApkName = packageName,
+                            MonitorUrl = getUrl,
+                            DownloadUrl = dlUrl,
+                            AppName = appName,
+                        };
                         var uploadFile = new OcpcTransFeedEdit[] { dlFeedFull };
 
                         // This adds one record per selected account. The return below then ends
@@ -285,6 +292,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                         var iTunesIDContent = long.Parse(this.iTunesIDContent.Text.Trim());
                         var dlFeedFull = new OcpcTransFeedEdit()
                         {
+                            TransTypes = new int[] { MyConvert.ToInt(convType.Key) },
+                            MonitorUrl = getUrl,
                             AppName =appName,
                         };
                         var uploadFile = new OcpcTransFeedEdit[] { dlFeedFull };
@@ -323,6 +332,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                         var appName = this.ConvName.Text.Trim();
                         var dlFeedFull = new OcpcTransFeedEdit()
                         {
+                            TransTypes = new int[] { MyConvert.ToInt(convType.Key) },
+                            ApkName = packageName,
+                            MonitorUrl = getUrl,
+                            DownloadUrl = dlUrl,
+                            AppName = appName,
                         };
                         var uploadFile = new OcpcTransFeedEdit[] { dlFeedFull };
 

@@ -339,7 +339,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 								{
 									return Result.Fail("转化子类型输入有误");
 								}
-								OcpcTransFeedEdit convedit = new OcpcTransFeedEdit();
+								OcpcTransFeedEdit convedit = new OcpcTransFeedEdit
+								{
+									TransName = items[0],
+									TransTypes = new int[] { Convert.ToInt32(items[1]) },
+									DeepTransTypes = new int[] { Convert.ToInt32(items[2]) }
+								};
 								info.Add(convedit);
 							}
 							for (int a = 0; a < Accountlist.Count; a++)
@@ -412,7 +417,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 								{
 									return Result.Fail("转化子类型输入有误");
 								}
-								OcpcTransFeedEdit convedit = new OcpcTransFeedEdit();
+								OcpcTransFeedEdit convedit = new OcpcTransFeedEdit
+								{
+									TransName = items[0],
+									TransTypes = new int[] { Convert.ToInt32(items[1]) },
+									DeepTransTypes = new int[] { Convert.ToInt32(items[2]) }
+								};
 								
 								info.Add(convedit);
 							}
@@ -484,7 +494,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 								{
 									return Result.Fail("转化子类型输入有误");
 								}
-								OcpcTransFeedEdit convedit = new OcpcTransFeedEdit();
+								OcpcTransFeedEdit convedit = new OcpcTransFeedEdit
+								{
+									TransName = items[0],
+									TransTypes = new int[] { Convert.ToInt32(items[1]) },
+									DeepTransTypes = new int[] { Convert.ToInt32(items[2]) }
+								};
 								
 								info.Add(convedit);
 							}
