@@ -352,9 +352,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         TransForm = (int)device[BaiduFeed.GroupOcpcPackage.TransFrom]
                     };
                     // Only the exact lowercase text "true" turns on deep optimisation. When it
-                    // does, fields 3 and 4 are read as the deep type and the bid.
+                    // does, fields 3 and 4 must be given and are read as the deep type and the bid.
                     if (readyModify.Length > 2 && readyModify[2] == "true")
                     {
+                        if (readyModify.Length < 5)
+                        {
+                            return this.Result.Fail("转化目标填写不正确");
+                        }
                         obj.optimizeDeepTrans = true;
                         obj.deepTransType = readyModify[3].ToInt(0);
                         obj.deepOcpcBid = readyModify[4].ToDouble(0);
