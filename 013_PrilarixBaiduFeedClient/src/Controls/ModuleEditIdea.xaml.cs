@@ -383,6 +383,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                      
                     _IdeaContent.Image1Path = item?.Image;
                     _IdeaContent.Image1Url = item?.ImageUrl;
+                    _IdeaContent.Image1 = item?.Image;
 
                     Image1.Source = item?.Image.LoadImageFile();
                     Image1.ToolTip = item?.ImageName;
@@ -424,6 +425,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {   
                     _IdeaContent.Image3Path = item?.Image;
                     _IdeaContent.Image3Url = item?.ImageUrl;
+                    _IdeaContent.Image3 = item?.Image;
                     Image3.Source = item?.Image.LoadImageFile();
                     Image3.ToolTip = item?.ImageName;
                     itemImage.Image3 = _IdeaContent.Image3Path;
