@@ -310,16 +310,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         public void SetJwGroupBoxInterest(int obj)
         {
-            // The keys depend on the mode: with 0 the "do not select" entry is keyed 0, and
-            // otherwise the two add options are keyed 0. GetValue treats key 0 as no targeting
-            // either way.
+            // Each entry is "key:text". In either mode the two add options carry a nonzero key and
+            // the "do not select" entry is keyed 0, which GetValue treats as no targeting.
             if (obj == 0)
             {
-                JwGroupBox_Type.ItemsText = "新增兴趣定向:-11;新增关键词定向:-11;以下不选:0";
+                JwGroupBox_Type.ItemsText = "-11:新增兴趣定向;-11:新增关键词定向;0:以下不选";
             }
             else
             {
-                JwGroupBox_Type.ItemsText = "新增兴趣定向:0;新增关键词定向:0;以下不选:-1";
+                JwGroupBox_Type.ItemsText = "-1:新增兴趣定向;-1:新增关键词定向;0:以下不选";
             }
         }
 
