@@ -336,7 +336,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Md5 = fileInfo.MD5,
                     VideoName = fileInfo.FileName
                 };
-                this.dicMd5.Clear();
                 this.myItemsSource.Add(videoSelectorItem);
                 // When the first real video is added, an IsAdd placeholder goes to index 0. The
                 // template shows that item as the "+" button instead of a video.
