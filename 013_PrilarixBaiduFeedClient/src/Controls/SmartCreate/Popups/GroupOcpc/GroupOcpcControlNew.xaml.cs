@@ -418,27 +418,23 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.GroupOcpc
             {
                 _accId = accId;
                 _convList.Clear();
-                // The list reloads only when the subject type changes; with the same type
-                // _convList is cleared but the combo keeps its old source.
-                if (subType != _subType)
+                // The list is loaded on every call, for the account and subject type given.
+                _subType = subType;
+                var list = BGroup.GetConvDataSource(_accId, (ESubjectType)subType).Read();
+                foreach (var item in list)
                 {
-                    _subType = subType;
-                    var list = BGroup.GetConvDataSource(_accId, (ESubjectType)subType).Read();
-                    foreach (var item in list)
+                    JwComboBoxItem j = new JwComboBoxItem();
+                    j.Tag = new KeyValueItem
                     {
-                        JwComboBoxItem j = new JwComboBoxItem();
-                        j.Tag = new KeyValueItem
-                        {
-                            Key = item[GroupOcpcPackage.TransTypes].ToString(),
-                            Value = item[GroupOcpcPackage.DeepTransTypes].ToString()
-                        };
-                        j.Content = item[GroupOcpcPackage.TransName].ToString();
-                        j.Key = item[GroupOcpcPackage.TransName].ToString();
+                        Key = item[GroupOcpcPackage.TransTypes].ToString(),
+                        Value = item[GroupOcpcPackage.DeepTransTypes].ToString()
+                    };
+                    j.Content = item[GroupOcpcPackage.TransName].ToString();
+                    j.Key = item[GroupOcpcPackage.TransName].ToString();
 
-                        _convList.Add(j);
-                    }
-                    JwComboBox_ConvertName.SetDataSource(_convList);
+                    _convList.Add(j);
                 }
+                JwComboBox_ConvertName.SetDataSource(_convList);
             }
             catch (Exception ex)
             {
