@@ -103,6 +103,14 @@ namespace Prilarix.Tests
             Assert.Equal("{\"A\":1}", MyJson.SerializeObjectIgnoreNull(new { A = 1, B = (string)null }));
         }
 
+        // A grid cell formatted as Double shows the number, not empty text.
+        [Fact]
+        public void FormatTo_Double_ShowsTheNumber()
+        {
+            Assert.Equal(2.5.ToString(), ((object)2.5).FormatTo(FormatType.Double));
+            Assert.Equal("7", ((object)7).FormatTo(FormatType.Double));
+        }
+
         // SimpleHttpClient.Request against a stand-in server: path and query values filled in, the
         // bearer token as Authorization, the JSON body sent; an HTTP error comes back with its own
         // status and its body as ErrorMessage.

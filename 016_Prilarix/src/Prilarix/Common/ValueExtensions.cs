@@ -32,8 +32,7 @@ namespace Prilarix.Common
         public static object FormatTo(this object aValue, FormatType aFormatType)
         {
 			// Each case returns display text, but the return type is object so callers can treat
-			// this like ConvertTo; an unknown format, including FormatType.Double, falls to the
-			// default and yields an empty string.
+			// this like ConvertTo; an unknown format falls to the default and yields an empty string.
 			switch (aFormatType)
             {
                 case FormatType.None:
@@ -104,6 +103,8 @@ namespace Prilarix.Common
                         int v = MyConvert.ToInt(aValue, 0);
                         return v.ToString();
                     }
+                case FormatType.Double:
+                    return MyConvert.ToDouble(aValue, 0).ToString();
                 case FormatType.Double0:
                     // The rounded double is printed with the default ToString, so trailing zeros
                     // drop: rounding 3.10 to "0.00" still shows "3.1", not "3.10".
