@@ -230,7 +230,7 @@ namespace Prilarix.Control
 		{
 			try
 			{
-				var _FilterItem = new MSearchFilterItem(SearchColumnValueType.Double);
+				var _FilterItem = new MSearchFilterItem(SearchColumnValueType.DateTime);
 				// These defaults stand if the dispatcher call does not run the body. With no
 				// selected item, the sign stays BetweenAnd.
 				DateTime _FilterOne = DateTime.Now;
