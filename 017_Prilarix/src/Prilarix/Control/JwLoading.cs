@@ -116,31 +116,29 @@ namespace Prilarix.Control
         {
             try
             {
-                lock (this)
-                {
-                    // Invoke is synchronous, so callers on worker threads wait until the visual
-                    // state has changed.
-                    this.Dispatcher.Invoke(new Action(
-                         () =>
+                // Invoke is synchronous, so callers on worker threads wait until the visual
+                // state has changed. No lock is held around it: the UI thread may be entering
+                // Show from the timer tick at the same time.
+                this.Dispatcher.Invoke(new Action(
+                     () =>
+                     {
+                         if (this._IsVisible != b)
                          {
-                             if (this._IsVisible != b)
+                             this._IsVisible = b;
+                             if (this._IsVisible)
                              {
-                                 this._IsVisible = b;
-                                 if (this._IsVisible)
-                                 {
-                                     Content = string.Empty;
-                                     Spin = true;
-                                     Visibility = Visibility.Visible;
-                                 }
-                                 else
-                                 {
-                                     Content = string.Empty;
-                                     Visibility = Visibility.Collapsed;
-                                     Spin = false;
-                                 }
+                                 Content = string.Empty;
+                                 Spin = true;
+                                 Visibility = Visibility.Visible;
                              }
-                         }));
-                }
+                             else
+                             {
+                                 Content = string.Empty;
+                                 Visibility = Visibility.Collapsed;
+                                 Spin = false;
+                             }
+                         }
+                     }));
             }
             catch (Exception ex)
             {
