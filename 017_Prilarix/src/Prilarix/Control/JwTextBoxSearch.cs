@@ -513,27 +513,32 @@ namespace Prilarix.Control
                 if (string.IsNullOrEmpty(text))
                     return;
 
-                // A repeated search is neither moved to the front nor saved again; the list stays
-                // newest first.
-                if (_RecordDict.ContainsKey(text)) return; // 已经存在
-
-                _Record.Insert(0, text);
-                _RecordDict[text] = 0; // 添加到字典
-
-                // Drops the oldest entries past the cap and rebuilds the lookup, e.g. cap 50 with
-                // 51 entries removes index 50.
-                if (_Record.Count > _RecordMaxCount)
+                // Overlapping searches (thread pool) and the remove and clear below (UI thread)
+                // share the history, so it is changed and saved under one lock.
+                lock (_RecordDict)
                 {
-                    _Record.RemoveRange(_RecordMaxCount, _Record.Count - _RecordMaxCount);
-                    _RecordDict.Clear();
-                    foreach (var item in _Record)
-                    {
-                        _RecordDict[item] = 0;
-                    }
-                }
+                    // A repeated search is neither moved to the front nor saved again; the list
+                    // stays newest first.
+                    if (_RecordDict.ContainsKey(text)) return; // 已经存在
 
-                // The whole list is written on every accepted search.
-                ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
+                    _Record.Insert(0, text);
+                    _RecordDict[text] = 0; // 添加到字典
+
+                    // Drops the oldest entries past the cap and rebuilds the lookup, e.g. cap 50
+                    // with 51 entries removes index 50.
+                    if (_Record.Count > _RecordMaxCount)
+                    {
+                        _Record.RemoveRange(_RecordMaxCount, _Record.Count - _RecordMaxCount);
+                        _RecordDict.Clear();
+                        foreach (var item in _Record)
+                        {
+                            _RecordDict[item] = 0;
+                        }
+                    }
+
+                    // The whole list is written on every accepted search.
+                    ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
+                }
             }
             catch (Exception ex)
             {
@@ -552,12 +557,15 @@ namespace Prilarix.Control
                 if (!_ShowSearchRecord)
                     return;
 
-                // Only known entries are removed and saved; unknown text changes nothing.
-                if (_RecordDict.ContainsKey(text))
+                lock (_RecordDict)
                 {
-                    _Record.Remove(text);
-                    _RecordDict.Remove(text);
-                    ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
+                    // Only known entries are removed and saved; unknown text changes nothing.
+                    if (_RecordDict.ContainsKey(text))
+                    {
+                        _Record.Remove(text);
+                        _RecordDict.Remove(text);
+                        ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
+                    }
                 }
             }
             catch (Exception ex)
@@ -576,10 +584,13 @@ namespace Prilarix.Control
                 if (!_ShowSearchRecord)
                     return;
 
-                // The empty list is saved too, so the stored history is cleared as well.
-                _Record.Clear();
-                _RecordDict.Clear();
-                ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
+                lock (_RecordDict)
+                {
+                    // The empty list is saved too, so the stored history is cleared as well.
+                    _Record.Clear();
+                    _RecordDict.Clear();
+                    ConfigStorage.ConfigFileStore.WriteStringList(_Unique, _Record);
+                }
             }
             catch (Exception ex)
             {
