@@ -57,9 +57,9 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // Conversions for the whole account are summed per device and day; the first column is
             // the literal 0, not the device, so every row lands in device 0. ConvCost is cost over
-            // conversions, e.g. 120 cost / 8 conv = 15. ConvRatio is clicks over conversions, e.g.
-            // 40 clicks / 8 conv = 5.
-            Command command = BaiduFeed.IdeaReportConvert.Select(Column.ToValue(0), BaiduFeed.IdeaReportConvert.Day, Column.ToValue((int)auth.Plat), Column.ToValue(auth.AccountId), BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Cost.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Click.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM());
+            // conversions, e.g. 120 cost / 8 conv = 15. ConvRatio is conversions as a percentage of
+            // clicks, e.g. 8 conv * 100 / 40 clicks = 20.
+            Command command = BaiduFeed.IdeaReportConvert.Select(Column.ToValue(0), BaiduFeed.IdeaReportConvert.Day, Column.ToValue((int)auth.Plat), Column.ToValue(auth.AccountId), BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Cost.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM(), Column.ToRound(BaiduFeed.IdeaReportConvert.Conv.SUM()) * Column.ToValue(100) / BaiduFeed.IdeaReport.Click.SUM());
             // The inner join keeps only conversion rows whose creative exists in IdeaList, so
             // conversions for creatives missing from the list are dropped from the totals.
             command.InnerJoin(BaiduFeed.IdeaReportConvert, BaiduFeed.IdeaList, new ColumnPair(BaiduFeed.IdeaReportConvert.IdeaId, BaiduFeed.IdeaList.IdeaId));
@@ -88,7 +88,7 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // This is the same rollup as the account level, keyed by the campaign id taken from
             // IdeaList. Device is again the constant 0.
-            Command command = BaiduFeed.IdeaReportConvert.Select(Column.ToValue(0), BaiduFeed.IdeaReportConvert.Day, BaiduFeed.IdeaList.PlanId, BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Cost.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Click.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM());
+            Command command = BaiduFeed.IdeaReportConvert.Select(Column.ToValue(0), BaiduFeed.IdeaReportConvert.Day, BaiduFeed.IdeaList.PlanId, BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Cost.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM(), Column.ToRound(BaiduFeed.IdeaReportConvert.Conv.SUM()) * Column.ToValue(100) / BaiduFeed.IdeaReport.Click.SUM());
             command.InnerJoin(BaiduFeed.IdeaReportConvert, BaiduFeed.IdeaList, new ColumnPair(BaiduFeed.IdeaReportConvert.IdeaId, BaiduFeed.IdeaList.IdeaId));
             command.InnerJoin(BaiduFeed.IdeaReportConvert, BaiduFeed.IdeaReport, new ColumnPair(BaiduFeed.IdeaReportConvert.IdeaId, BaiduFeed.IdeaReport.IdeaId), new ColumnPair(BaiduFeed.IdeaReportConvert.Device, BaiduFeed.IdeaReport.Device), new ColumnPair(BaiduFeed.IdeaReportConvert.Day, BaiduFeed.IdeaReport.Day));
             command.WhereBuilder = BaiduFeed.IdeaReportConvert.Day >= DateTimeHelper.GetDay(startDate) & BaiduFeed.IdeaReportConvert.Day <= DateTimeHelper.GetDay(endDate);
@@ -107,7 +107,7 @@ namespace Prilarix.Data.V3.Baidufeed
             }
             // This is the same rollup as the campaign level, keyed by the ad-group id taken from
             // IdeaList.
-            Command command = BaiduFeed.IdeaReportConvert.Select(Column.ToValue(0), BaiduFeed.IdeaReportConvert.Day, BaiduFeed.IdeaList.GroupId, BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Cost.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Click.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM());
+            Command command = BaiduFeed.IdeaReportConvert.Select(Column.ToValue(0), BaiduFeed.IdeaReportConvert.Day, BaiduFeed.IdeaList.GroupId, BaiduFeed.IdeaReportConvert.Conv.SUM(), BaiduFeed.IdeaReport.Cost.SUM() / BaiduFeed.IdeaReportConvert.Conv.SUM(), Column.ToRound(BaiduFeed.IdeaReportConvert.Conv.SUM()) * Column.ToValue(100) / BaiduFeed.IdeaReport.Click.SUM());
             command.InnerJoin(BaiduFeed.IdeaReportConvert, BaiduFeed.IdeaList, new ColumnPair(BaiduFeed.IdeaReportConvert.IdeaId, BaiduFeed.IdeaList.IdeaId));
             command.InnerJoin(BaiduFeed.IdeaReportConvert, BaiduFeed.IdeaReport, new ColumnPair(BaiduFeed.IdeaReportConvert.IdeaId, BaiduFeed.IdeaReport.IdeaId), new ColumnPair(BaiduFeed.IdeaReportConvert.Device, BaiduFeed.IdeaReport.Device), new ColumnPair(BaiduFeed.IdeaReportConvert.Day, BaiduFeed.IdeaReport.Day));
             command.WhereBuilder = BaiduFeed.IdeaReportConvert.Day >= DateTimeHelper.GetDay(startDate) & BaiduFeed.IdeaReportConvert.Day <= DateTimeHelper.GetDay(endDate);

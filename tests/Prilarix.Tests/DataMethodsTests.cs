@@ -195,5 +195,27 @@ namespace Prilarix.Tests
             // Given ids, only those groups' targeting rows go (the shared profiles stay); given none, both tables are cleared.
             Assert.Equal(new[] { "GroupTargeting where GroupId IN (61,63)", "GroupTarget", "GroupTargeting" }, written);
         }
+
+        [Fact]
+        public void BaiduFeedConversionRollups_StoreConversionsPerHundredClicksAsTheRatio()
+        {
+            // 020 Prilarix.Data.V3.Baidufeed.DataMethods.StatisReportEvent: the account, plan and group rollups insert
+            // ConvRatio right after ConvCost as conversions * 100 / clicks (a percentage, as the creative rows hold it),
+            // e.g. 8 conversions over 40 clicks give 20. The statement's keywords are hidden texts, so the inserted
+            // expression is matched by the text the library gives it.
+            var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.BaiduFeed, UserId = 9150, GroupId = 3, AccountId = 776 };
+            var index = Prilarix.Data.V3.BaiduFeed.GetDBIndex(auth.UserId, auth.GroupId, auth.AccountId);
+            var conv = Prilarix.Data.V3.BaiduFeed.IdeaReportConvert;
+            var report = Prilarix.Data.V3.BaiduFeed.IdeaReport;
+            string cost = (report.Cost.SUM() / conv.Conv.SUM()).GetText(index, ColumnNameStyle.AsTableName, false);
+            string ratio = (Column.ToRound(conv.Conv.SUM()) * Column.ToValue(100) / report.Click.SUM()).GetText(index, ColumnNameStyle.AsTableName, false);
+            var methods = new Prilarix.Data.V3.Baidufeed.DataMethods();
+            foreach (var level in new[] { QuaveNor.EReportType.Account, QuaveNor.EReportType.Plan, QuaveNor.EReportType.Group })
+            {
+                store.Written.Clear();
+                methods.StatisReportEvent(auth, level, new System.DateTime(2026, 12, 1), new System.DateTime(2026, 12, 3));
+                Assert.Contains(store.Written, s => s.Contains("," + cost + "," + ratio + conv.GetTableName()));
+            }
+        }
     }
 }
