@@ -701,9 +701,11 @@ namespace Prilarix.Control
                 { levels.AddRange(level); }
                 //全匹配 去重
                 var allmatch = new Dictionary<string, JwTreeViewItemV2>();
+                // Keys put in as ancestors of a match are checked again, as their own descendants may not be in yet.
+                var ancestors = new HashSet<string>();
                 foreach (var item in list)
                 {
-                    if (allmatch.ContainsKey(item.Key))
+                    if (allmatch.ContainsKey(item.Key) && !ancestors.Contains(item.Key))
                     { continue; }
                     // With a level filter set, only items on those levels can match directly.
                     // Ancestors and descendants are then added regardless of level, except that
@@ -727,6 +729,7 @@ namespace Prilarix.Control
                                 if (!cache.TryGetItem(parentKey, out parent))
                                 { break; }
                                 allmatch[parent.Key] = parent;
+                                ancestors.Add(parent.Key);
                                 parentKey = parent.Parent;
                             }
                         }
