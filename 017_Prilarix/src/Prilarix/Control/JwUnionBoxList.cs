@@ -788,12 +788,12 @@ namespace Prilarix.Control
                         if (LastLevel)
                         {
                             SelectionMode = SelectionMode.Multiple;
-                            this.ItemContainerStyle = ResourceHelper.GetStyle("JwUnionBoxList_Item_UnLastLevel");
+                            this.ItemContainerStyle = ResourceHelper.GetStyle("JwUnionBoxList_Item_LastLevel");
                         }
                         else
                         {
                             SelectionMode = SelectionMode.Single;
-                            this.ItemContainerStyle = ResourceHelper.GetStyle("JwUnionBoxList_Item_LastLevel");
+                            this.ItemContainerStyle = ResourceHelper.GetStyle("JwUnionBoxList_Item_UnLastLevel");
 
                         }
                         break;
